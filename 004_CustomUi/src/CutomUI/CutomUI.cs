@@ -1,0 +1,62 @@
+using System.Windows.Forms;
+using GALNOTIA.Controls;
+using GALNOTIA.ControlHelpers;
+using System.Reflection.Emit;
+using Telerik.WinControls.UI;
+using static System.Net.Mime.MediaTypeNames;
+using System.Security.Cryptography.X509Certificates;
+using GALNOTIA.Models.Appliance;
+using System.Security.Policy;
+using System.Xml.Serialization;
+using Telerik.WinControls;
+using GALNOTIA.Security;
+using CustomUi.Common;
+using CustomUi.JALVANEX;
+using CustomUi.Dialogs;
+using CustomUi.Common.Enums;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Styles;
+using GALNOTIA.SharedAssemblyCode.Framework.Extenders.BasicFormW;
+using GridView;
+using GALNOTIA.C1.GridView;
+using GALNOTIA;
+
+namespace CutomUI
+{
+    #region m4UI.cs Enumerations
+    public enum ImageVerticalPosition
+    {
+        Top,
+        /// <summary>
+        /// These three values place the image relative to half of a value, at minus one, minus half
+        /// the image, or plus one.
+        /// </summary>
+        HalfValueMinus1,
+        HalfValueMinusHalfImage,
+        HalfValuePlus1
+    }
+
+    public enum Line3DStyle
+    {
+        /// <summary>
+        /// Flat is listed first, so it is the default value of a Line3DStyle field.
+        /// </summary>
+        Flat,
+        Inset,
+        Outset
+    }
+
+    public enum LineOrientation
+    {
+        Horizontal,
+        Vertical,
+        /// <summary>
+        /// DiagonalUp and DiagonalDown name a diagonal's direction; the drawing code decides which
+        /// corners each joins.
+        /// </summary>
+        DiagonalUp,
+        DiagonalDown
+    }
+
+    #endregion
+}

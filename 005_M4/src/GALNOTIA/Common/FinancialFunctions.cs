@@ -1,0 +1,27 @@
+using System.Runtime.InteropServices;
+
+namespace GALNOTIA.Common
+{
+    public class FinancialFunctions
+    {
+        #region IRR_DLL
+
+        /// <summary>
+        /// Native cdecl entry point. SizeParamIndex sets the marshalled array length from
+        /// cashflowCount, so the count must not exceed the array length.
+        /// </summary>
+        [DllImport("IRR_DLL", CallingConvention = CallingConvention.Cdecl)]
+        public static extern double irr([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] double[] cashflows, int cashflowCount, double guess, int max_iter, double tol);
+
+        /// <summary>
+        /// Each array takes its marshalled length from its own count argument: cashflowCount for
+        /// cashflows, dateCount for dateOffsets.
+        /// </summary>
+        [DllImport("IRR_DLL", CallingConvention = CallingConvention.Cdecl)]
+
+        public static extern double xirr([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] double[] cashflows, int cashflowCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] double[] dateOffsets, int dateCount, double guess, int max_iter, double tol);
+
+        #endregion IRR_DLL
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace GALNOTIA.Trading.Base.Entries
+{
+    public class ChartPositionInfo
+    {
+        public PositionInfo Position { get; set; }
+        public double PL { get; set; }
+    }
+}

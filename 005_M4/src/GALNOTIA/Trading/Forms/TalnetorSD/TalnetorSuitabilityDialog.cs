@@ -1,0 +1,698 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Data;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.UI;
+using System.Data.Entity;
+
+namespace GALNOTIA.Trading.Forms.TalnetorSD
+{
+    public partial class TalnetorSuitabilityDialog : RadForm
+    {
+        /// <summary>
+        /// Columns of the search row. Each Name must match a grdInstruments column, since Search
+        /// reads row.Cells by that name.
+        /// </summary>
+        private GridViewTextBoxColumn _SearchclmnPortfolioCode;
+        private GridViewTextBoxColumn _SearchclmnName;
+        private GridViewTextBoxColumn _SearchclmnPortfolioCCY;
+        private GridViewTextBoxColumn _SearchclmnAccountAlias;
+        private GridViewTextBoxColumn _SearchclmnAccountCCY;
+        private GridViewTextBoxColumn _SearchclmnCustodialAccount;
+        private GridViewTextBoxColumn _SearchclmnCustodian;
+        private GridViewTextBoxColumn _SearchclmnPositions;
+        private GridViewTextBoxColumn _SearchclmnAccountValue;
+        private GridViewTextBoxColumn _SearchclmnAccountCash;
+        private GridViewTextBoxColumn _SearchclmnPortfolioValue;
+        private GridViewTextBoxColumn _SearchclmnPortfolioCash;
+        private GridViewCheckBoxColumn _SearchclmnOperatorSelect;
+        private GridViewTextBoxColumn _SearchclmnOperator;
+        private GridViewTextBoxColumn _SearchclmnOperatorPrice;
+        private GridViewTextBoxColumn _SearchclmnTranslatedValue;
+        private GridViewTextBoxColumn _SearchclmnTranslatedCash;
+        private GridViewCheckBoxColumn _SearchclmnCheckbox1;
+        private GridViewTextBoxColumn _SearchclmnDecimal1;
+        private GridViewTextBoxColumn _SearchclmnAmount1;
+        private GridViewTextBoxColumn _SearchclmnUnits1;
+        private GridViewCheckBoxColumn _SearchclmnExistingAllocSelect;
+        private GridViewTextBoxColumn _SearchclmnExistingAlloc;
+        private GridViewTextBoxColumn _SearchclmnNeeded;
+        private GridViewCheckBoxColumn _SearchclmnSizeSelect;
+        private GridViewTextBoxColumn _SearchclmnSize;
+        private GridViewTextBoxColumn _SearchclmnAdjSize;
+        private GridViewTextBoxColumn _SearchclmnActualAlloc;
+        private GridViewTextBoxColumn _SearchclmnAccountSettle;
+
+        #region The Filtering Expression can be seen below:
+
+        /// <summary>
+        /// One entry per grdInstruments row in grouped mode. When not null it is used instead of
+        /// _resultsOriginal for Positions filtering.
+        /// </summary>
+        private List<IGrouping<string, Account>> _resultsGroup;
+        /// <summary>
+        /// One account per grdInstruments row when results are not grouped.
+        /// </summary>
+        private List<Account> _resultsOriginal;
+        private async void Search(string columnName, string SearchText)
+        {
+            // Empty or whitespace text, including the null sent by a cleared tick box, lets every
+            // row pass for this column. This test must stay first so null never reaches the string
+            // checks below.
+            if (string.IsNullOrWhiteSpace(SearchText))
+            {
+                // Each filtering pass locks grdInstruments, so passes that lock on the same grid
+                // do not interleave.
+                lock (grdInstruments)
+                {
+                    foreach (GridViewRowInfo row in grdInstruments.Rows)
+                    {
+                        FilterResult(row, columnName, true);
+                    }
+
+                }
+
+            }
+            else if (_numbersOnly.FirstOrDefault(x => x == columnName) != null)
+            {
+                double number = 0;
+                // Only a single leading < or > is an operator. The rest must parse as a double in
+                // the current culture, e.g. "<100" parses 100.
+                if (SearchText.StartsWith("<") || SearchText.StartsWith(">"))
+                {
+                    if (!Double.TryParse(SearchText.Substring(1), out number))
+                    {
+                        RadMessageBox.Show("It's not a number");
+                    }
+
+                }
+                else
+                {
+                    if (!Double.TryParse(SearchText, out number))
+                    {
+                        RadMessageBox.Show("It's not a number");
+                    }
+
+                }
+                lock (grdInstruments)
+                {
+                    if (SearchText.StartsWith("<"))
+                    {
+
+                        foreach (GridViewRowInfo row in grdInstruments.Rows)
+                        {
+                            FilterResult(row, columnName, (Convert.ToDouble(row.Cells[columnName].Value) < number));
+                        }
+
+                    }
+                    else if (SearchText.StartsWith(">"))
+                    {
+                        foreach (GridViewRowInfo row in grdInstruments.Rows)
+                        {
+                            FilterResult(row, columnName, (Convert.ToDouble(row.Cells[columnName].Value) > number));
+                        }
+
+                    }
+                    else
+                    {
+                        foreach (GridViewRowInfo row in grdInstruments.Rows)
+                        {
+                            // Without an operator the match is textual on the parsed number. "5.0"
+                            // parses to 5 and prints as "5", so cells such as 15 or 250 pass.
+                            FilterResult(row, columnName, row.Cells[columnName].Value.ToString().Contains(number.ToString()));
+                        }
+
+                    }
+
+                }
+
+
+            }
+            else if (columnName.Contains("Select"))
+            {
+                // Tick-box filtering depends on the column Name containing "Select".
+                lock (grdInstruments)
+                {
+                    // Only the exact text "True" shows ticked rows. Any other non-empty text, such
+                    // as "False", shows unticked rows. Cells are compared by their ToString form.
+                    if (SearchText == "True")
+                    {
+                        foreach (GridViewRowInfo row in grdInstruments.Rows)
+                        {
+                            FilterResult(row, columnName, row.Cells[columnName].Value.ToString() == "True");
+                        }
+
+                    }
+                    else
+                    {
+                        foreach (GridViewRowInfo row in grdInstruments.Rows)
+                        {
+                            FilterResult(row, columnName, row.Cells[columnName].Value.ToString() == "False");
+                        }
+
+                    }
+
+                }
+
+            }
+            else if (columnName.Contains("clmnPositions"))
+            {
+                // Expected form is "<RIC text> Yes" or "<RIC text> No". Anything else leaves the
+                // current filter for this column as it was.
+                if(!SearchText.Contains("Yes") && !SearchText.Contains("No"))
+                {
+                    RadMessageBox.Show("You should write 'RICName Yes' to filter accounts which have or 'RICName No' which haven't positions");
+                    return;
+                }
+
+                // Yes is tested before No, so text holding both words is treated as a Yes filter.
+                // Both words are case-sensitive.
+                if(SearchText.Contains("Yes"))
+                {
+                    // Positions are not read from grid cells. Row i is paired with entry i of
+                    // _resultsGroup or _resultsOriginal, so those lists must follow grdInstruments
+                    // row order and count.
+                    for (int i = 0; i < grdInstruments.Rows.Count; i++)
+                    {
+                        if(_resultsGroup != null)
+                        {
+                            // Grouped mode: grid row i shows group i, and the group matches when
+                            // any of its accounts has a RIC containing the text before " Yes". For
+                            // "ABC Yes" the probe is "ABC", so a RIC of "XABC1" also matches.
+                            FilterResult(grdInstruments.Rows[i], columnName, _resultsGroup[i].Any(x => x.RICs.Any(y => y.RIC.Contains(SearchText.Replace(" Yes", "")))));
+                        }
+                        else
+                        {
+                            // Ungrouped mode: an account with no RIC list never passes a Yes
+                            // filter.
+                            FilterResult(grdInstruments.Rows[i], columnName, _resultsOriginal[i].RICs != null && _resultsOriginal[i].RICs.Any(x => x.RIC.Contains(SearchText.Replace(" Yes", ""))));
+                        }
+
+                    }
+
+                }
+                else  if (SearchText.Contains("No"))
+                {
+                    for (int i = 0; i < grdInstruments.Rows.Count; i++)
+                    {
+                        if (_resultsGroup != null)
+                        {
+                            FilterResult(grdInstruments.Rows[i], columnName, !_resultsGroup[i].Any(x => x.RICs.Any(y => y.RIC.Contains(SearchText.Replace(" No", "")))));
+                        }
+                        else
+                        {
+                            // An account with no RIC list always passes a No filter.
+                            FilterResult(grdInstruments.Rows[i], columnName, _resultsOriginal[i].RICs == null || !_resultsOriginal[i].RICs.Any(x => x.RIC.Contains(SearchText.Replace(" No", ""))));
+                        }
+                    }
+
+                }
+
+
+            }
+            else
+            {
+                lock (grdInstruments)
+                {
+                    // Text wrapped in parentheses asks for an exact match, e.g. "(USD)" passes
+                    // only cells equal to "USD". Every parenthesis is removed, not only the outer
+                    // pair. Other text is a case-sensitive substring match.
+                    if(SearchText.Contains("(") && SearchText.Contains(")"))
+                    {
+                        SearchText = SearchText.Replace("(", "").Replace(")", "");
+                        foreach (GridViewRowInfo row in grdInstruments.Rows)
+                        {
+                            FilterResult(row, columnName, row.Cells[columnName].Value.ToString() == (SearchText));
+                        }
+                    }
+                    else
+                    {
+                        foreach (GridViewRowInfo row in grdInstruments.Rows)
+                        {
+                            FilterResult(row, columnName, row.Cells[columnName].Value.ToString().Contains(SearchText));
+                        }
+                    }
+                }
+            }
+        }
+        #endregion
+
+
+        /// <summary>
+        /// Runs when an edit in the search row is pushed to its model. Each column stores its text
+        /// in the AccountSearch entry for that row, re-runs Search on the grdInstruments column
+        /// with the same Name, then redraws the row so the cell shows the stored value.
+        /// </summary>
+        private void grdSearch_CellValuePushed(object sender, GridViewCellValueEventArgs e)
+        {
+            int row = grdSearch.Rows.IndexOf(e.RowInfo);
+            // IndexOf gives -1 for a row not in grdSearch. The index goes straight into
+            // _resultsSearch, so grdSearch rows and that list must stay in the same order.
+            if (row < 0 || row > _resultsSearch.Count)
+            {
+                return;
+            }
+
+            // A negative column index is not a data column, so there is nothing to store.
+            int col = e.ColumnIndex;
+            if (col < 0)
+            {
+                return;
+            }
+
+            AccountSearch c = _resultsSearch[row];
+
+            #region Columns
+            if (col == _SearchclmnPortfolioCode.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                // Filtering runs only on a real change, so pushing the same value again does not
+                // re-filter.
+                if (c.PortfolioCode != newVal)
+                {
+                    c.PortfolioCode = newVal;
+                    Search(_SearchclmnPortfolioCode.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnName.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.PortfolioName != newVal)
+                {
+                    c.PortfolioName = newVal;
+                    Search(_SearchclmnName.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnPortfolioCCY.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.PortfolioCCY != newVal)
+                {
+                    c.PortfolioCCY = newVal;
+                    Search(_SearchclmnPortfolioCCY.Name,newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnAccountAlias.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.AccountAlias != newVal)
+                {
+                    c.AccountAlias = newVal;
+                    Search(_SearchclmnAccountAlias.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnAccountCCY.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.AccountCCY != newVal)
+                {
+                    c.AccountCCY = newVal;
+                    Search(_SearchclmnAccountCCY.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnCustodialAccount.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.CustodialAccount != newVal)
+                {
+                    c.CustodialAccount = newVal;
+                    Search(_SearchclmnCustodialAccount.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnCustodian.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Custodian != newVal)
+                {
+                    c.Custodian = newVal;
+                    Search(_SearchclmnCustodian.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnPositions.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Position != newVal)
+                {
+                    c.Position = newVal;
+                    Search(_SearchclmnPositions.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnAccountValue.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.AccountValue != newVal)
+                {
+                    c.AccountValue = newVal;
+                    Search(_SearchclmnAccountValue.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnAccountCash.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.AccountCash != newVal)
+                {
+                    c.AccountCash = newVal;
+                    Search(_SearchclmnAccountCash.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnPortfolioValue.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.PortfolioValue != newVal)
+                {
+                    c.PortfolioValue = newVal;
+                    Search(_SearchclmnPortfolioValue.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnPortfolioCash.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.PortfolioCash != newVal)
+                {
+                    c.PortfolioCash = newVal;
+                    Search(_SearchclmnPortfolioCash.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+            #endregion
+
+            #region Operator
+            else if (col == _SearchclmnOperatorSelect.Index)
+            {
+                // A cleared tick box stores null and passes null to Search, which lets all rows
+                // pass for that column.
+                if (e.Value == null)
+                {
+                    c.OperatorSelect = null;
+                    Search(_SearchclmnOperatorSelect.Name, null);
+                    e.RowInfo.InvalidateRow();
+                    return;
+                }
+
+                // Only a boxed true counts as ticked. Any other value, including the string
+                // "True", becomes false.
+                bool newVal = object.Equals(e.Value, true);
+
+                // OperatorSelect can be null, so going from cleared to unticked (null to false)
+                // still counts as a change and re-filters.
+                if (c.OperatorSelect != newVal)
+                {
+                    c.OperatorSelect = newVal;
+                    // A bool? with a value prints "True" or "False", the exact text Search tests
+                    // for.
+                    Search(_SearchclmnOperatorSelect.Name, c.OperatorSelect.ToString());
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+            else if (col == _SearchclmnOperator.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Operator != newVal)
+                {
+                    c.Operator = newVal;
+                    Search(_SearchclmnOperator.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnOperatorPrice.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.OperatorPrice != newVal)
+                {
+                    c.OperatorPrice = newVal;
+                    Search(_SearchclmnOperatorPrice.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnTranslatedValue.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.TranslatedValue != newVal)
+                {
+                    c.TranslatedValue = newVal;
+                    Search(_SearchclmnTranslatedValue.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnTranslatedCash.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.TranslatedCash != newVal)
+                {
+                    c.TranslatedCash = newVal;
+                    Search(_SearchclmnTranslatedCash.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+            #endregion
+
+            else if (col == _SearchclmnCheckbox1.Index)
+            {
+                if (e.Value == null)
+                {
+                    c.CheckBox1 = null;
+                    Search(_SearchclmnCheckbox1.Name, null);
+                    e.RowInfo.InvalidateRow();
+                    return;
+                }
+
+                bool newVal = object.Equals(e.Value, true);
+
+                if (c.CheckBox1 != newVal)
+                {
+                    c.CheckBox1 = newVal;
+                    Search(_SearchclmnCheckbox1.Name, c.CheckBox1.ToString());
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnDecimal1.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Decimal1 != newVal)
+                {
+                    c.Decimal1 = newVal;
+                    Search(_SearchclmnDecimal1.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnAmount1.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Amount1 != newVal)
+                {
+                    c.Amount1 = newVal;
+                    Search(_SearchclmnAmount1.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnUnits1.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Units1 != newVal)
+                {
+                    c.Units1 = newVal;
+                    Search(_SearchclmnUnits1.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            #region Existing Alloc
+            else if (col == _SearchclmnExistingAllocSelect.Index)
+            {
+                if (e.Value == null)
+                {
+                    c.ExistingAllocSelect = null;
+                    Search(_SearchclmnExistingAllocSelect.Name, null);
+                    e.RowInfo.InvalidateRow();
+                    return;
+                }
+
+                bool newVal = object.Equals(e.Value, true);
+
+                if (c.ExistingAllocSelect != newVal)
+                {
+                    c.ExistingAllocSelect = newVal;
+                    Search(_SearchclmnExistingAllocSelect.Name, c.ExistingAllocSelect.ToString());
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+
+            else if (col == _SearchclmnExistingAlloc.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.ExistingAlloc != newVal)
+                {
+                    c.ExistingAlloc = newVal;
+                    Search(_SearchclmnExistingAlloc.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+            #endregion
+
+            else if (col == _SearchclmnNeeded.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Needed != newVal)
+                {
+                    c.Needed = newVal;
+                    Search(_SearchclmnNeeded.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnSizeSelect.Index)
+            {
+                if (e.Value == null)
+                {
+                    c.SizeSelect = null;
+                    Search(_SearchclmnSizeSelect.Name, null);
+                    e.RowInfo.InvalidateRow();
+                    return;
+                }
+
+                bool newVal = object.Equals(e.Value, true);
+
+                if (c.SizeSelect != newVal)
+                {
+                    c.SizeSelect = newVal;
+                    Search(_SearchclmnSizeSelect.Name, c.SizeSelect.ToString());
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnSize.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.Size != newVal)
+                {
+                    c.Size = newVal;
+                    Search(_SearchclmnSize.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnAdjSize.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.AdjSize != newVal)
+                {
+                    c.AdjSize = newVal;
+                    Search(_SearchclmnAdjSize.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnActualAlloc.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.ActualAlloc != newVal)
+                {
+                    c.ActualAlloc = newVal;
+                    Search(_SearchclmnActualAlloc.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+
+            else if (col == _SearchclmnAccountSettle.Index)
+            {
+                string newVal = e.Value?.ToString();
+
+                if (c.AccountSettle != newVal)
+                {
+                    c.AccountSettle = newVal;
+                    Search(_SearchclmnAccountSettle.Name, newVal);
+                    e.RowInfo.InvalidateRow();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Model behind grdSearch. The grdSearch row index is the index into this list.
+        /// </summary>
+        private BindingList<AccountSearch> _resultsSearch;
+        #region Designer
+
+        #region Dispose
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+        private System.ComponentModel.IContainer components;
+        private RadGridView grdInstruments;
+        private RadGridView grdSearch;
+        /// <summary>
+        /// Names of grdInstruments columns that Search filters numerically.
+        /// </summary>
+        private List<string> _numbersOnly;
+        #endregion
+    }
+}

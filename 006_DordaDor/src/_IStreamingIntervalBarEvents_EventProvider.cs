@@ -1,0 +1,395 @@
+#pragma warning disable 1591
+
+namespace DordaDor
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+    using System.Collections;
+
+    internal sealed partial class _IStreamingIntervalBarEvents_EventProvider : _IStreamingIntervalBarEvents_Event, IDisposable
+    {
+
+        /// <summary>
+        /// Looks up the connection point for this event interface and starts an empty sink list. It
+        /// runs on the first add. It runs again on any later add once the last remove has released
+        /// the connection point and nulled both fields.
+        /// </summary>
+        private void Init()
+        {
+            IConnectionPoint pIConnectionPoint = null;
+            // Guid(byte[]) needs exactly 16 bytes and reads its first three fields little-endian,
+            // so this array is not in the textual order of the interface id.
+            Guid tmp0 = new Guid(new byte[] {
+                    (byte)26,
+                    (byte)217,
+                    (byte)95,
+                    (byte)44,
+                    (byte)189,
+                    (byte)204,
+                    (byte)147,
+                    (byte)74,
+                    (byte)154,
+                    (byte)83,
+                    (byte)159,
+                    (byte)145,
+                    (byte)185,
+                    (byte)16,
+                    (byte)194,
+                    (byte)252});
+            // Every Advise and Unadvise for all five events goes through the connection point
+            // returned here.
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out pIConnectionPoint);
+            m_ConnectionPoint = ((IConnectionPoint)(pIConnectionPoint));
+            // One list holds the sink helpers of all five events, so its count spans every event,
+            // not just one.
+            m_aEventSinkHelpers = new ArrayList();
+        }
+
+        #region _IStreamingIntervalBarEvents_Event Members
+
+        /// <summary>
+        /// Each add advises its own sink helper, which opens a separate COM connection with its own
+        /// cookie. Adding the same handler twice makes two connections, and each remove undoes only
+        /// one of them.
+        /// </summary>
+        public event _IStreamingIntervalBarEvents_OnSystemMsgEventHandler OnSystemMsg
+        {
+            add
+            {
+                // Locking on the provider instance serializes add and remove across all events.
+                // Any caller that locks on this object shares the same lock.
+                lock (this)
+                {
+                    // A null connection point means nothing is subscribed, either because nothing
+                    // was ever added or because the last remove released it.
+                    if ((m_ConnectionPoint == null))
+                    {
+                        this.Init();
+                    }
+                    DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = new DordaDor._IStreamingIntervalBarEvents_SinkHelper();
+                    int tempCookie = 0;
+                    // Unadvise accepts only the cookie returned by Advise, so the cookie is kept
+                    // on the helper that owns the connection.
+                    m_ConnectionPoint.Advise(_IStreamingIntervalBarEvents_SinkHelper, out tempCookie);
+                    _IStreamingIntervalBarEvents_SinkHelper.m_dwCookie = tempCookie;
+                    _IStreamingIntervalBarEvents_SinkHelper.m_OnSystemMsgDelegate = value;
+                    // If Advise throws, the helper is never listed, so the list holds only advised
+                    // helpers.
+                    m_aEventSinkHelpers.Add(_IStreamingIntervalBarEvents_SinkHelper);
+                }
+            }
+            remove
+            {
+                lock (this)
+                {
+                    // This is null before any add and after the last helper was removed, and then
+                    // removing does nothing.
+                    if ((m_aEventSinkHelpers != null))
+                    {
+                        // Count is taken once before the loop. Every path that removes an item
+                        // breaks out at once, so the stale count never indexes the shorter list.
+                        int Count = m_aEventSinkHelpers.Count;
+                        int index = 0;
+                        if ((0 < Count))
+                        {
+                            do
+                            {
+                                DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = ((DordaDor._IStreamingIntervalBarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                                // Each helper sets only one delegate field, so helpers advised for
+                                // other events have this field null and are skipped. Only the
+                                // first helper holding an equal handler is removed. A null or
+                                // never-added handler matches nothing.
+                                if (((_IStreamingIntervalBarEvents_SinkHelper.m_OnSystemMsgDelegate != null)
+                                            && _IStreamingIntervalBarEvents_SinkHelper.m_OnSystemMsgDelegate.Equals(value)))
+                                {
+                                    m_aEventSinkHelpers.RemoveAt(index);
+                                    m_ConnectionPoint.Unadvise(_IStreamingIntervalBarEvents_SinkHelper.m_dwCookie);
+                                    // Count is the size before removal, so a value above one means
+                                    // helpers for this or another event still need the connection
+                                    // point.
+                                    if ((Count > 1))
+                                    {
+                                        break;
+                                    }
+                                    // The last helper is gone, so the connection point is released
+                                    // and the list dropped. The next add then runs Init again.
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                    m_ConnectionPoint = null;
+                                    m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                index = (index + 1);
+                            }
+                            while ((index < Count));
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// This follows the OnSystemMsg pattern, keyed on each helper's OnOtherMsg delegate.
+        /// </summary>
+        public event _IStreamingIntervalBarEvents_OnOtherMsgEventHandler OnOtherMsg
+        {
+            add
+            {
+                lock (this)
+                {
+                    if ((m_ConnectionPoint == null))
+                    {
+                        this.Init();
+                    }
+                    DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = new DordaDor._IStreamingIntervalBarEvents_SinkHelper();
+                    int tempCookie = 0;
+                    m_ConnectionPoint.Advise(_IStreamingIntervalBarEvents_SinkHelper, out tempCookie);
+                    _IStreamingIntervalBarEvents_SinkHelper.m_dwCookie = tempCookie;
+                    _IStreamingIntervalBarEvents_SinkHelper.m_OnOtherMsgDelegate = value;
+                    m_aEventSinkHelpers.Add(_IStreamingIntervalBarEvents_SinkHelper);
+                }
+            }
+            remove
+            {
+                lock (this)
+                {
+                    if ((m_aEventSinkHelpers != null))
+                    {
+                        int Count = m_aEventSinkHelpers.Count;
+                        int index = 0;
+                        if ((0 < Count))
+                        {
+                            do
+                            {
+                                DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = ((DordaDor._IStreamingIntervalBarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                                // Helpers advised for the other four events hold null here and
+                                // never match.
+                                if (((_IStreamingIntervalBarEvents_SinkHelper.m_OnOtherMsgDelegate != null)
+                                            && _IStreamingIntervalBarEvents_SinkHelper.m_OnOtherMsgDelegate.Equals(value)))
+                                {
+                                    m_aEventSinkHelpers.RemoveAt(index);
+                                    m_ConnectionPoint.Unadvise(_IStreamingIntervalBarEvents_SinkHelper.m_dwCookie);
+                                    // Only when the removed helper was the sole one in the list is
+                                    // the shared connection point released.
+                                    if ((Count > 1))
+                                    {
+                                        break;
+                                    }
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                    m_ConnectionPoint = null;
+                                    m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                index = (index + 1);
+                            }
+                            while ((index < Count));
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// This follows the OnSystemMsg pattern, keyed on the OnIntervalBarHistoryMsg delegate.
+        /// </summary>
+        public event _IStreamingIntervalBarEvents_OnIntervalBarHistoryMsgEventHandler OnIntervalBarHistoryMsg
+        {
+            add
+            {
+                lock (this)
+                {
+                    if ((m_ConnectionPoint == null))
+                    {
+                        this.Init();
+                    }
+                    DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = new DordaDor._IStreamingIntervalBarEvents_SinkHelper();
+                    int tempCookie = 0;
+                    m_ConnectionPoint.Advise(_IStreamingIntervalBarEvents_SinkHelper, out tempCookie);
+                    _IStreamingIntervalBarEvents_SinkHelper.m_dwCookie = tempCookie;
+                    _IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarHistoryMsgDelegate = value;
+                    m_aEventSinkHelpers.Add(_IStreamingIntervalBarEvents_SinkHelper);
+                }
+            }
+            remove
+            {
+                lock (this)
+                {
+                    if ((m_aEventSinkHelpers != null))
+                    {
+                        int Count = m_aEventSinkHelpers.Count;
+                        int index = 0;
+                        if ((0 < Count))
+                        {
+                            do
+                            {
+                                DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = ((DordaDor._IStreamingIntervalBarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                                if (((_IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarHistoryMsgDelegate != null)
+                                            && _IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarHistoryMsgDelegate.Equals(value)))
+                                {
+                                    m_aEventSinkHelpers.RemoveAt(index);
+                                    m_ConnectionPoint.Unadvise(_IStreamingIntervalBarEvents_SinkHelper.m_dwCookie);
+                                    if ((Count > 1))
+                                    {
+                                        break;
+                                    }
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                    m_ConnectionPoint = null;
+                                    m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                index = (index + 1);
+                            }
+                            while ((index < Count));
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// This follows the OnSystemMsg pattern, keyed on the OnIntervalBarUpdateMsg delegate.
+        /// </summary>
+        public event _IStreamingIntervalBarEvents_OnIntervalBarUpdateMsgEventHandler OnIntervalBarUpdateMsg
+        {
+            add
+            {
+                lock (this)
+                {
+                    if ((m_ConnectionPoint == null))
+                    {
+                        this.Init();
+                    }
+                    DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = new DordaDor._IStreamingIntervalBarEvents_SinkHelper();
+                    int tempCookie = 0;
+                    m_ConnectionPoint.Advise(_IStreamingIntervalBarEvents_SinkHelper, out tempCookie);
+                    _IStreamingIntervalBarEvents_SinkHelper.m_dwCookie = tempCookie;
+                    _IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarUpdateMsgDelegate = value;
+                    m_aEventSinkHelpers.Add(_IStreamingIntervalBarEvents_SinkHelper);
+                }
+            }
+            remove
+            {
+                lock (this)
+                {
+                    if ((m_aEventSinkHelpers != null))
+                    {
+                        int Count = m_aEventSinkHelpers.Count;
+                        int index = 0;
+                        if ((0 < Count))
+                        {
+                            do
+                            {
+                                DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = ((DordaDor._IStreamingIntervalBarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                                if (((_IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarUpdateMsgDelegate != null)
+                                            && _IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarUpdateMsgDelegate.Equals(value)))
+                                {
+                                    m_aEventSinkHelpers.RemoveAt(index);
+                                    m_ConnectionPoint.Unadvise(_IStreamingIntervalBarEvents_SinkHelper.m_dwCookie);
+                                    if ((Count > 1))
+                                    {
+                                        break;
+                                    }
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                    m_ConnectionPoint = null;
+                                    m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                index = (index + 1);
+                            }
+                            while ((index < Count));
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// This follows the OnSystemMsg pattern, keyed on the OnIntervalBarCompleteMsg delegate.
+        /// </summary>
+        public event _IStreamingIntervalBarEvents_OnIntervalBarCompleteMsgEventHandler OnIntervalBarCompleteMsg
+        {
+            add
+            {
+                lock (this)
+                {
+                    if ((m_ConnectionPoint == null))
+                    {
+                        this.Init();
+                    }
+                    DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = new DordaDor._IStreamingIntervalBarEvents_SinkHelper();
+                    int tempCookie = 0;
+                    m_ConnectionPoint.Advise(_IStreamingIntervalBarEvents_SinkHelper, out tempCookie);
+                    _IStreamingIntervalBarEvents_SinkHelper.m_dwCookie = tempCookie;
+                    _IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarCompleteMsgDelegate = value;
+                    m_aEventSinkHelpers.Add(_IStreamingIntervalBarEvents_SinkHelper);
+                }
+            }
+            remove
+            {
+                lock (this)
+                {
+                    if ((m_aEventSinkHelpers != null))
+                    {
+                        int Count = m_aEventSinkHelpers.Count;
+                        int index = 0;
+                        if ((0 < Count))
+                        {
+                            do
+                            {
+                                DordaDor._IStreamingIntervalBarEvents_SinkHelper _IStreamingIntervalBarEvents_SinkHelper = ((DordaDor._IStreamingIntervalBarEvents_SinkHelper)(m_aEventSinkHelpers[index]));
+                                if (((_IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarCompleteMsgDelegate != null)
+                                            && _IStreamingIntervalBarEvents_SinkHelper.m_OnIntervalBarCompleteMsgDelegate.Equals(value)))
+                                {
+                                    m_aEventSinkHelpers.RemoveAt(index);
+                                    m_ConnectionPoint.Unadvise(_IStreamingIntervalBarEvents_SinkHelper.m_dwCookie);
+                                    if ((Count > 1))
+                                    {
+                                        break;
+                                    }
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                    m_ConnectionPoint = null;
+                                    m_aEventSinkHelpers = null;
+                                    break;
+                                }
+                                index = (index + 1);
+                            }
+                            while ((index < Count));
+                        }
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        #region Constructor
+        /// <summary>
+        /// The argument must implement IConnectionPointContainer, or the cast throws and no
+        /// provider is built. Nothing is advised until the first add.
+        /// </summary>
+        public _IStreamingIntervalBarEvents_EventProvider(object pIConnectionPoint)
+        {
+            m_ConnectionPointContainer = ((IConnectionPointContainer)(pIConnectionPoint));
+        }
+        #endregion
+
+        #region Fields
+        private IConnectionPointContainer m_ConnectionPointContainer;
+        private System.Collections.ArrayList m_aEventSinkHelpers;
+        private IConnectionPoint m_ConnectionPoint;
+        #endregion
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// SuppressFinalize comes after Finalize so the garbage collector does not run the
+        /// finalizer a second time.
+        /// </summary>
+        public void Dispose() {
+            Finalize();
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

@@ -194,6 +194,8 @@ namespace CommonObjects
 
         public string StraderName { get; set; }
 
+        public string IxnovikName { get; set; }
+
         public string CustodianName { get; set; }
 
         public string Exchange { get; set; }

@@ -1,4 +1,4 @@
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Plain holder in which every field, ConId included, is a string.

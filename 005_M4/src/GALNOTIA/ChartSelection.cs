@@ -1,7 +1,7 @@
 using System;
 using CommonObjects;
 
-namespace GALNOTIA
+namespace M4
 {
     [Serializable]
     public class ChartSelection

@@ -2,14 +2,14 @@ using CommonObjects;
 using CsvHelper;
 using CutomUI;
 using EWP.Metastock;
-using GALNOTIA.Data_Feed.SynevelMarkets;
-using GALNOTIA.Data_Feed.Feeds.QuoteMedia;
-using GALNOTIA.Data_Feed.Feeds.TDAmeritrade;
-using GALNOTIA.Data_Feed.InteractiveBroker;
-using GALNOTIA.M4Components.Chart.Base.ControlsChart;
-using GALNOTIA.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
-using GALNOTIA.M4Components.Chart.Base.ControlsTradingChart;
-using GALNOTIA.M4Components.Watchlists;
+using M4.Data_Feed.SynevelMarkets;
+using M4.Data_Feed.Feeds.QuoteMedia;
+using M4.Data_Feed.Feeds.TDAmeritrade;
+using M4.Data_Feed.InteractiveBroker;
+using M4.M4Components.Chart.Base.ControlsChart;
+using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
+using M4.M4Components.Chart.Base.ControlsTradingChart;
+using M4.M4Components.Watchlists;
 using NCalc;
 using System;
 using System.Collections.Concurrent;
@@ -28,7 +28,7 @@ using System.Xml.Serialization;
 using Telerik.WinControls;
 using Telerik.WinControls.UI.Docking;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Central hub for the quote and history feeds. It routes history requests by feed key, caches
@@ -212,7 +212,7 @@ namespace GALNOTIA
                 
                 // Auto-login runs as async void, so its failures are not observed here. Feeds
                 // created before an exception are still wired for quotes below.
-                if(GALNOTIA.Properties.Settings.Default.AutoLoginFeedsOnStartup)
+                if(M4.Properties.Settings.Default.AutoLoginFeedsOnStartup)
                     AutoLogin();
             }
             catch (FileNotFoundException ex)

@@ -4,30 +4,30 @@ using System.Threading;
 using CommonObjects;
 using Telerik.WinControls;
 using System.IO;
-using GALNOTIA.Trading;
+using M4.Trading;
 using System.Windows.Forms;
-using GALNOTIA.Common;
-using GALNOTIA.Data_Feed.GainCapital;
+using M4.Common;
+using M4.Data_Feed.GainCapital;
 using SuperSocket.ClientEngine;
 using System.Drawing;
 using System.Threading.Tasks;
-using GALNOTIA.Trading.FXCMTrading;
-using GALNOTIA.Trading.FXCMTrading.Helpers;
+using M4.Trading.FXCMTrading;
+using M4.Trading.FXCMTrading.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.Concurrent;
 using System.Xml.Linq;
 using System.Resources;
-using GALNOTIA.Properties;
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Properties;
+using M4.Trading.Base;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
+using M4.Trading.Base.Helpers;
 using DateTime = System.DateTime;
 using Exception = System.Exception;
 using Timer = System.Timers.Timer;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Класс фида FXCM

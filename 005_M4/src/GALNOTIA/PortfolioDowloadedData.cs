@@ -1,7 +1,7 @@
 using ProtoBuf;
 using System;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// The protobuf field numbers are the stored format. Keep them when renaming fields, and give

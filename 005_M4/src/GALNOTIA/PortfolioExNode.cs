@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Tree node backed either by PortfolioExNodeMetaData or by an InstrumentPanelEntity. Which one

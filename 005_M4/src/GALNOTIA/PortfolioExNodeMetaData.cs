@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Tree data behind a PortfolioExNode. It can exist before its node, and Node links back once

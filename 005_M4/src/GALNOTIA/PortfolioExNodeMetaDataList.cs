@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Keeps each child's Index equal to its position and its Parent equal to the owner. Add and

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Entity Framework row for a panel tree. A null ParentId marks a root, and Childs holds the

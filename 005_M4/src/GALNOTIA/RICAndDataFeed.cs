@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-namespace GALNOTIA
+namespace M4
 {
     public class RICandDataFeedComparer : IEqualityComparer<RICAndDataFeed>
 

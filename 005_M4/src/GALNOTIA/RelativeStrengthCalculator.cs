@@ -7,11 +7,11 @@ using System.Web;
 using System.Windows.Forms;
 using CommonObjects;
 using CutomUI;
-using GALNOTIA.Chart.ChartTools.TSIndicators.Custom;
+using M4.Chart.ChartTools.TSIndicators.Custom;
 using Modulus.TradeScript;
 using Telerik.WinControls;
 
-namespace GALNOTIA
+namespace M4
 {
     public class RelativeStrengthCalculator
     {

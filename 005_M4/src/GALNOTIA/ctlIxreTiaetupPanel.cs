@@ -1,4 +1,4 @@
-using GALNOTIA.JALVANEX.Baskets;
+using M4.JALVANEX.Baskets;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA
+namespace M4
 {
     public class ctlIxreTiaetupPanel : UserControl
     {
@@ -1203,19 +1203,19 @@ namespace GALNOTIA
             // 
             // mnuAddGroup
             // 
-            this.mnuAddGroup.Image = global::GALNOTIA.Properties.Resources._4_Add_Group;
+            this.mnuAddGroup.Image = global::M4.Properties.Resources._4_Add_Group;
             this.mnuAddGroup.Name = "mnuAddGroup";
             this.mnuAddGroup.Text = "Add Group";
             // 
             // mnuEditGroup
             // 
-            this.mnuEditGroup.Image = global::GALNOTIA.Properties.Resources._6_Edit_Group;
+            this.mnuEditGroup.Image = global::M4.Properties.Resources._6_Edit_Group;
             this.mnuEditGroup.Name = "mnuEditGroup";
             this.mnuEditGroup.Text = "Edit Group";
             // 
             // mnuDeleteGroup
             // 
-            this.mnuDeleteGroup.Image = global::GALNOTIA.Properties.Resources._5_Delete_Group;
+            this.mnuDeleteGroup.Image = global::M4.Properties.Resources._5_Delete_Group;
             this.mnuDeleteGroup.Name = "mnuDeleteGroup";
             this.mnuDeleteGroup.Text = "Delete Group";
             // 

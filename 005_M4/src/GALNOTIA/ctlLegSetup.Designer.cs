@@ -1,4 +1,4 @@
-namespace GALNOTIA
+namespace M4
 {
     partial class ctlLegSetup
     {
@@ -49,8 +49,8 @@ namespace GALNOTIA
             this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
             this.numTradeSize = new Telerik.WinControls.UI.RadSpinEditor();
             this.label3 = new Telerik.WinControls.UI.RadLabel();
-            this.ctlLegRiskLevel2 = new GALNOTIA.User_Controls.IxreTia.ctlLegCondition();
-            this.ctlLegRiskLevel1 = new GALNOTIA.User_Controls.IxreTia.ctlLegCondition();
+            this.ctlLegRiskLevel2 = new M4.User_Controls.IxreTia.ctlLegCondition();
+            this.ctlLegRiskLevel1 = new M4.User_Controls.IxreTia.ctlLegCondition();
             this.tlpMain.SuspendLayout();
             this.tlpLinks.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel1)).BeginInit();
@@ -340,7 +340,7 @@ namespace GALNOTIA
             // btnChangeStepType
             // 
             this.btnChangeStepType.BackColor = System.Drawing.Color.Transparent;
-            this.btnChangeStepType.BackgroundImage = global::GALNOTIA.Properties.Resources._1A_Bgreen;
+            this.btnChangeStepType.BackgroundImage = global::M4.Properties.Resources._1A_Bgreen;
             this.btnChangeStepType.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnChangeStepType.Dock = System.Windows.Forms.DockStyle.Fill;
             this.btnChangeStepType.Location = new System.Drawing.Point(0, 0);
@@ -359,9 +359,9 @@ namespace GALNOTIA
             this.cmbLoopType.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cmbLoopType.DropDownMinSize = new System.Drawing.Size(100, 0);
             this.cmbLoopType.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            radListDataItem1.Image = global::GALNOTIA.Properties.Resources._1A_Bgreen;
+            radListDataItem1.Image = global::M4.Properties.Resources._1A_Bgreen;
             radListDataItem1.Text = "Buy";
-            radListDataItem2.Image = global::GALNOTIA.Properties.Resources._1B_Sred;
+            radListDataItem2.Image = global::M4.Properties.Resources._1B_Sred;
             radListDataItem2.Text = "Sell";
             this.cmbLoopType.Items.Add(radListDataItem1);
             this.cmbLoopType.Items.Add(radListDataItem2);
@@ -580,9 +580,9 @@ namespace GALNOTIA
         private Telerik.WinControls.UI.RadCheckBox checkBox2;
         private Telerik.WinControls.Themes.VisualStudio2012DarkTheme visualStudio2012DarkTheme1;
         private System.Windows.Forms.TableLayoutPanel tlpLinks;
-        private GALNOTIA.User_Controls.IxreTia.ctlLegCondition ctlLegRiskLevel2;
+        private M4.User_Controls.IxreTia.ctlLegCondition ctlLegRiskLevel2;
         private Telerik.WinControls.UI.RadLabel radLabel1;
-        private GALNOTIA.User_Controls.IxreTia.ctlLegCondition ctlLegRiskLevel1;
+        private M4.User_Controls.IxreTia.ctlLegCondition ctlLegRiskLevel1;
         public System.Windows.Forms.TableLayoutPanel tlpConditions;
         private System.Windows.Forms.ImageList imgLstBuySell;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;

@@ -1,4 +1,4 @@
-using GALNOTIA.User_Controls.IxreTia;
+using M4.User_Controls.IxreTia;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Humanizer;
 
-namespace GALNOTIA
+namespace M4
 {
     public partial class ctlLegSetup : UserControl
     {
@@ -237,7 +237,7 @@ namespace GALNOTIA
                     int rowIndex = 0;
                     foreach (var condition in _currentLeg.Conditions)
                     {
-                        GALNOTIA.User_Controls.IxreTia.ctlLegCondition condUI = new GALNOTIA.User_Controls.IxreTia.ctlLegCondition(condition, frmMain.GInstance.AllFormulas);
+                        M4.User_Controls.IxreTia.ctlLegCondition condUI = new M4.User_Controls.IxreTia.ctlLegCondition(condition, frmMain.GInstance.AllFormulas);
                         condUI.Dock = DockStyle.Fill;
                         // Each condition row also refreshes its formulas when custom indicators
                         // reload.
@@ -363,7 +363,7 @@ namespace GALNOTIA
                 // and 3.
                 for (int i = tlpConditions.Controls.Count; i < numConditions.Value; i++)
                 {
-                    GALNOTIA.User_Controls.IxreTia.ctlLegCondition condUI = new GALNOTIA.User_Controls.IxreTia.ctlLegCondition();
+                    M4.User_Controls.IxreTia.ctlLegCondition condUI = new M4.User_Controls.IxreTia.ctlLegCondition();
                     condUI.Dock = DockStyle.Fill;
                     condUI.LoadFormulas(frmMain.GInstance.AllFormulas);
                     frmMain.GInstance.CustomIndicatorsReloaded += condUI.LoadFormulas;
@@ -404,7 +404,7 @@ namespace GALNOTIA
 
             for (int i = 0; i < tlpConditions.Controls.Count; i++)
             {
-                if (tlpConditions.Controls[i] is GALNOTIA.User_Controls.IxreTia.ctlLegCondition cc)
+                if (tlpConditions.Controls[i] is M4.User_Controls.IxreTia.ctlLegCondition cc)
                 {
                     var vali = cc.ValidateCondition();
                     if (!vali.Item1)
@@ -474,7 +474,7 @@ namespace GALNOTIA
                 {
                     // This relies on the rows matching the spinner value, which
                     // numConditions_ValueChanged keeps in step, so row i edits condition i.
-                    _currentLeg.Conditions[i] = (tlpConditions.Controls[i] as GALNOTIA.User_Controls.IxreTia.ctlLegCondition).GetCondition();
+                    _currentLeg.Conditions[i] = (tlpConditions.Controls[i] as M4.User_Controls.IxreTia.ctlLegCondition).GetCondition();
                     UpdateTreeView(Operations.Edit, _currentStep.Side, cmbStep.SelectedIndex, cmbLeg.SelectedIndex, i, _currentLeg.Conditions[i].ToString());
                 }
 

@@ -10,7 +10,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 
-namespace GALNOTIA
+namespace M4
 {
     public partial class ctlSymbolsTreePanel : UserControl
     {

@@ -2,12 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GALNOTIA.Properties;
+using M4.Properties;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Image = System.Drawing.Image;
 
-namespace GALNOTIA
+namespace M4
 {
     public partial class ctlSymbolsTreePanel : UserControl
     {
@@ -23,9 +23,9 @@ namespace GALNOTIA
             tlpMain = new CutomUI.NoScrollOnFocusTableLayoutPanel();
             tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             radLabel2 = new Telerik.WinControls.UI.RadLabel();
-            txtInitialDate = new GALNOTIA.Trading.Forms.SearchTextBox();
+            txtInitialDate = new M4.Trading.Forms.SearchTextBox();
             radLabel1 = new Telerik.WinControls.UI.RadLabel();
-            txtFinalDate = new GALNOTIA.Trading.Forms.SearchTextBox();
+            txtFinalDate = new M4.Trading.Forms.SearchTextBox();
             tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             btnUploadmissingPricesDialog = new Telerik.WinControls.UI.RadButton();
             btnTalnetorDownload = new Telerik.WinControls.UI.RadButton();
@@ -145,7 +145,7 @@ namespace GALNOTIA
             txtInitialDate.Size = new System.Drawing.Size(154, 21);
             txtInitialDate.TabIndex = 19;
             txtInitialDate.ThemeName = "VisualStudio2012Dark";
-            txtInitialDate.Search += new System.EventHandler<GALNOTIA.Trading.Forms.SearchTextBox.SearchBoxEventArgs>(txtInitialDate_Search);
+            txtInitialDate.Search += new System.EventHandler<M4.Trading.Forms.SearchTextBox.SearchBoxEventArgs>(txtInitialDate_Search);
             // 
             // radLabel1
             // 
@@ -165,7 +165,7 @@ namespace GALNOTIA
             txtFinalDate.Size = new System.Drawing.Size(154, 21);
             txtFinalDate.TabIndex = 21;
             txtFinalDate.ThemeName = "VisualStudio2012Dark";
-            txtFinalDate.Search += new System.EventHandler<GALNOTIA.Trading.Forms.SearchTextBox.SearchBoxEventArgs>(txtFinalDate_Search);
+            txtFinalDate.Search += new System.EventHandler<M4.Trading.Forms.SearchTextBox.SearchBoxEventArgs>(txtFinalDate_Search);
             // 
             // tableLayoutPanel2
             // 

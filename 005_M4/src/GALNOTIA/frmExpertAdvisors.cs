@@ -1,4 +1,4 @@
-using GALNOTIA.Properties;
+using M4.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +16,7 @@ using System.IO;
 using System.Drawing;
 using CutomUI;
 
-namespace GALNOTIA
+namespace M4
 {
     /// <summary>
     /// Dialog over a list of expert advisors sorted into named groups. Group membership is held
@@ -895,7 +895,7 @@ namespace GALNOTIA
             // 
             // btnAddNewEa
             // 
-            this.btnAddNewEa.Image = global::GALNOTIA.Properties.Resources.Add;
+            this.btnAddNewEa.Image = global::M4.Properties.Resources.Add;
             this.btnAddNewEa.Location = new System.Drawing.Point(356, 10);
             this.btnAddNewEa.Name = "btnAddNewEa";
             this.btnAddNewEa.Padding = new System.Windows.Forms.Padding(10);

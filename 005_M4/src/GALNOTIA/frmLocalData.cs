@@ -1,4 +1,4 @@
-namespace GALNOTIA
+namespace M4
 {
     using System;
     using System.Collections.Generic;
@@ -9,7 +9,7 @@ namespace GALNOTIA
     using System.Windows.Forms;
     using System.Xml.Serialization;
     using EWP.Metastock;
-    using GALNOTIA.User_Controls;
+    using M4.User_Controls;
     using Telerik.WinControls;
     using Telerik.WinControls.Themes;
     using Telerik.WinControls.UI;
@@ -579,7 +579,7 @@ namespace GALNOTIA
         #region Windows Form Designer generated code
 
         private System.ComponentModel.IContainer components = null;
-        private GALNOTIA.User_Controls.ctlFolderFileBrowser fileBrowser;
+        private M4.User_Controls.ctlFolderFileBrowser fileBrowser;
         private System.Windows.Forms.TableLayoutPanel tlpMain;
         private System.Windows.Forms.TableLayoutPanel tlpBrowserAndOptions;
         private System.Windows.Forms.TableLayoutPanel tlpOptions;
@@ -623,7 +623,7 @@ namespace GALNOTIA
             Telerik.WinControls.UI.RadListDataItem radListDataItem3 = new Telerik.WinControls.UI.RadListDataItem();
             this.tlpMain = new System.Windows.Forms.TableLayoutPanel();
             this.tlpBrowserAndOptions = new System.Windows.Forms.TableLayoutPanel();
-            this.fileBrowser = new GALNOTIA.User_Controls.ctlFolderFileBrowser();
+            this.fileBrowser = new M4.User_Controls.ctlFolderFileBrowser();
             this.tlpOptions = new System.Windows.Forms.TableLayoutPanel();
             this.tlpDataType = new System.Windows.Forms.TableLayoutPanel();
             this.label3 = new Telerik.WinControls.UI.RadLabel();
@@ -709,7 +709,7 @@ namespace GALNOTIA
             // fileBrowser
             // 
             this.fileBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.fileBrowser.FilesLook = GALNOTIA.User_Controls.FilesLook.Default;
+            this.fileBrowser.FilesLook = M4.User_Controls.FilesLook.Default;
             this.fileBrowser.Location = new System.Drawing.Point(3, 119);
             this.fileBrowser.Name = "fileBrowser";
             this.fileBrowser.Size = new System.Drawing.Size(648, 607);

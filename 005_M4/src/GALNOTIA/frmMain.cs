@@ -12,26 +12,26 @@ using CommLib;
 
 using CsvHelper;
 
-using GALNOTIA.BarChart;
-using GALNOTIA.Backtesting;
-using GALNOTIA.EWI;
-using GALNOTIA.ChartBuilder;
-using GALNOTIA.Charts.Relationships;
-using GALNOTIA.DataProviders;
-using GALNOTIA.DataProviders.Stage5;
-using GALNOTIA.Dialogs;
-using GALNOTIA.Forms;
-using GALNOTIA.Forms.NewsLetterStore;
-using GALNOTIA.ModulusFE;
-using GALNOTIA.Pattern_Recognition;
-using GALNOTIA.Properties;
-using GALNOTIA.States;
-using GALNOTIA.UserControls;
-using GALNOTIA.Utilities;
-using GALNOTIA.Watch;
-using GALNOTIA.WatchLists;
-using GALNOTIA.Macros;
-using GALNOTIA.MarketScanner;
+using M4.BarChart;
+using M4.Backtesting;
+using M4.EWI;
+using M4.ChartBuilder;
+using M4.Charts.Relationships;
+using M4.DataProviders;
+using M4.DataProviders.Stage5;
+using M4.Dialogs;
+using M4.Forms;
+using M4.Forms.NewsLetterStore;
+using M4.ModulusFE;
+using M4.Pattern_Recognition;
+using M4.Properties;
+using M4.States;
+using M4.UserControls;
+using M4.Utilities;
+using M4.Watch;
+using M4.WatchLists;
+using M4.Macros;
+using M4.MarketScanner;
 
 using Newtonsoft.Json;
 
@@ -43,7 +43,7 @@ using MessageBox = Telerik.WinControls.RadMessageBox;
 using Form = System.Windows.Forms.Form;
 using Application = System.Windows.Forms.Application;
 
-namespace GALNOTIA
+namespace M4
 {
 #pragma warning disable 1591
     public partial class frmMain : RadForm

@@ -1,5 +1,5 @@
-using GALNOTIA.FormulasService;
-using GALNOTIA.M4Components.Portfolio_Panel.Helpers;
+using M4.FormulasService;
+using M4.M4Components.Portfolio_Panel.Helpers;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA
+namespace M4
 {
     public class frmScheduleSetup : RadForm
     {

@@ -41,15 +41,8 @@ namespace M4
 
     public partial class ctlScheduler
     {
-        public class CustodialDataEvent : SchedulerEvent
+        public partial class CustodialDataEvent : SchedulerEvent
         {
-            List<Helpers.TemplateDefinitionResult> _templateDefinitions;
-            List<Helpers.TemplateDefinitionResult> _constants;
-            List<GroupFileName> _filedata;
-            private DateTime _minDate, _maxDate;
-            private TalnetorApi _talnetor;
-            private NumberFormatInfo _nfi;
-            private static readonly Logger _logger = LogManager.GetCurrentClassLogger();
             /// <summary>
             /// Keeps only the rows whose value under filter.Property meets the chosen operator.
             /// Every row must have that key, or the indexer throws KeyNotFoundException. The result

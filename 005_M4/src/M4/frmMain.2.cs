@@ -48,33 +48,6 @@ namespace M4
     public partial class frmMain : RadForm
     {
         #region WindowMangers
-        private const string StatusPanelName = "Status Panel";
-
-        public string RS_SCHEDULER_ITEMS;
-        public RelativeStrengthManager RsManager;
-
-        public PortfoliosDirectory CustomSymbolPortfolios
-        {
-            get;
-            set;
-        }
-        
-        public PortfoliosDirectory DownloadedPortfolios
-        {
-            get;
-            set;
-        }
-        
-        private OutputWindow _outputControl;
-        private DockWindow _outputWindow;
-        private ctlScheduler _scheduler;
-        private DockWindow _schedulerWindow;
-
-        private readonly BindingList<TradePanelData> _tradePanelData;
-        public readonly Dictionary<string, ctlWatch> IxreTiaWindows;
-
-        private bool _loaded;
-        public RadDock DockingManager;
         #endregion
 
         #region WindowFunctions

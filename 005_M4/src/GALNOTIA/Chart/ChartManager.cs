@@ -1,14 +1,14 @@
 using CommonObjects;
-using GALNOTIA.Chart.ChartComponent.Indicators;
-using GALNOTIA.Chart.ChartTools;
-using GALNOTIA.Chart.ChartTools.SVAIndicators;
-using GALNOTIA.Chart.ChartTools.TSIndicators;
-using GALNOTIA.Chart.ChartTools.TSIndicators.Base;
-using GALNOTIA.Chart.ChartTools.TSIndicators.Builtin;
-using GALNOTIA.Chart.ChartTools.TSIndicators.Custom;
-using GALNOTIA.ChartTools.CustomIndicatorMenu;
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Chart.ChartComponent.Indicators;
+using M4.Chart.ChartTools;
+using M4.Chart.ChartTools.SVAIndicators;
+using M4.Chart.ChartTools.TSIndicators;
+using M4.Chart.ChartTools.TSIndicators.Base;
+using M4.Chart.ChartTools.TSIndicators.Builtin;
+using M4.Chart.ChartTools.TSIndicators.Custom;
+using M4.ChartTools.CustomIndicatorMenu;
+using M4.Trading.Base;
+using M4.Trading.Base.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -20,13 +20,13 @@ using TASDK;
 using Telerik.WinControls;
 using Telerik.WinControls.UI.Docking;
 
-namespace GALNOTIA.Chart
+namespace M4.Chart
 {
     public class ChartManager
     {
         private ctlChart _chart;
 
-        public GALNOTIA.Trading.Base.PegManager PegManager { get; }
+        public M4.Trading.Base.PegManager PegManager { get; }
         public SVAIndicatorsManager SVAManager { get; }
         public ChartSymbolsManager SymbolsManager { get; }
         public CustomIndicatorsManager IndicatorsManager { get; }

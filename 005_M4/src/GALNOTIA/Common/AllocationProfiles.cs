@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace GALNOTIA.Common
+namespace M4.Common
 {
     [System.SerializableAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]

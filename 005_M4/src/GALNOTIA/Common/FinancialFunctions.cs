@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace GALNOTIA.Common
+namespace M4.Common
 {
     public class FinancialFunctions
     {

@@ -1,4 +1,4 @@
-namespace GALNOTIA.JALVANEX
+namespace M4.JALVANEX
 {
     partial class JALVANEXChart
     {
@@ -199,7 +199,7 @@ namespace GALNOTIA.JALVANEX
             this.btnAddNewChart.DrawText = false;
             this.btnAddNewChart.Font = new System.Drawing.Font("Segoe UI", 8.5F, System.Drawing.FontStyle.Bold);
             this.btnAddNewChart.ForeColor = System.Drawing.Color.Empty;
-            this.btnAddNewChart.Image = global::GALNOTIA.Properties.Resources._1_CreateNewJALVANEX_26x26_White;
+            this.btnAddNewChart.Image = global::M4.Properties.Resources._1_CreateNewJALVANEX_26x26_White;
             this.btnAddNewChart.ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnAddNewChart.Name = "btnAddNewChart";
             this.btnAddNewChart.Opacity = 1D;
@@ -337,7 +337,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnShowFilterDialog.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnShowFilterDialog.DisplayName = "commandBarButton2";
-            this.btnShowFilterDialog.Image = global::GALNOTIA.Properties.Resources._2_JALVANEX_Filter_Dialog_26x26_White;
+            this.btnShowFilterDialog.Image = global::M4.Properties.Resources._2_JALVANEX_Filter_Dialog_26x26_White;
             this.btnShowFilterDialog.Name = "btnShowFilterDialog";
             this.btnShowFilterDialog.Text = "";
             this.btnShowFilterDialog.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -348,7 +348,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnEditBasket.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnEditBasket.DisplayName = "commandBarButton3";
-            this.btnEditBasket.Image = global::GALNOTIA.Properties.Resources._4_EditBasket_Dialog_White;
+            this.btnEditBasket.Image = global::M4.Properties.Resources._4_EditBasket_Dialog_White;
             this.btnEditBasket.Name = "btnEditBasket";
             this.btnEditBasket.Text = "";
             this.btnEditBasket.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -359,7 +359,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnEditJALVANEXName.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnEditJALVANEXName.DisplayName = "commandBarButton3";
-            this.btnEditJALVANEXName.Image = global::GALNOTIA.Properties.Resources._5_Edit_JALVANEXName_Dialog_26x26_White;
+            this.btnEditJALVANEXName.Image = global::M4.Properties.Resources._5_Edit_JALVANEXName_Dialog_26x26_White;
             this.btnEditJALVANEXName.Name = "btnEditJALVANEXName";
             this.btnEditJALVANEXName.Text = "";
             this.btnEditJALVANEXName.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -370,7 +370,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnContrast.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnContrast.DisplayName = "commandBarButton3";
-            this.btnContrast.Image = global::GALNOTIA.Properties.Resources._6_Contrast_26x26_White;
+            this.btnContrast.Image = global::M4.Properties.Resources._6_Contrast_26x26_White;
             this.btnContrast.Name = "btnContrast";
             this.btnContrast.Text = "";
             this.btnContrast.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -404,7 +404,7 @@ namespace GALNOTIA.JALVANEX
             this.btnPlotType.Alignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnPlotType.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnPlotType.DisplayName = "commandBarButton3";
-            this.btnPlotType.Image = global::GALNOTIA.Properties.Resources._8_Plot_Type_26x26_White;
+            this.btnPlotType.Image = global::M4.Properties.Resources._8_Plot_Type_26x26_White;
             this.btnPlotType.Name = "btnPlotType";
             this.btnPlotType.Text = "";
             this.btnPlotType.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -415,7 +415,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnPlayPause.BorderBoxStyle = Telerik.WinControls.BorderBoxStyle.SingleBorder;
             this.btnPlayPause.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
-            this.btnPlayPause.Image = global::GALNOTIA.Properties.Resources._9_Play_26x26_White;
+            this.btnPlayPause.Image = global::M4.Properties.Resources._9_Play_26x26_White;
             this.btnPlayPause.Name = "btnPlayPause";
             this.btnPlayPause.Text = "";
             this.btnPlayPause.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -426,7 +426,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnTags.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnTags.DisplayName = "commandBarButton3";
-            this.btnTags.Image = global::GALNOTIA.Properties.Resources._10_Tags_26x26_White;
+            this.btnTags.Image = global::M4.Properties.Resources._10_Tags_26x26_White;
             this.btnTags.Name = "btnTags";
             this.btnTags.Text = "";
             this.btnTags.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -437,7 +437,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnTrail.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnTrail.DisplayName = "commandBarButton3";
-            this.btnTrail.Image = global::GALNOTIA.Properties.Resources._11_Trail_26x26_White;
+            this.btnTrail.Image = global::M4.Properties.Resources._11_Trail_26x26_White;
             this.btnTrail.Name = "btnTrail";
             this.btnTrail.Text = "";
             this.btnTrail.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -448,7 +448,7 @@ namespace GALNOTIA.JALVANEX
             // 
             this.btnScheduler.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnScheduler.DisplayName = "commandBarButton3";
-            this.btnScheduler.Image = global::GALNOTIA.Properties.Resources._12_Scheduler_26x26_White;
+            this.btnScheduler.Image = global::M4.Properties.Resources._12_Scheduler_26x26_White;
             this.btnScheduler.Name = "btnScheduler";
             this.btnScheduler.Text = "";
             this.btnScheduler.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
@@ -460,7 +460,7 @@ namespace GALNOTIA.JALVANEX
             this.btnBarChartHistory.Alignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnBarChartHistory.DisabledTextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnBarChartHistory.DisplayName = "commandBarButton3";
-            this.btnBarChartHistory.Image = global::GALNOTIA.Properties.Resources._13_BarChartHistory_26x26_White;
+            this.btnBarChartHistory.Image = global::M4.Properties.Resources._13_BarChartHistory_26x26_White;
             this.btnBarChartHistory.Name = "btnBarChartHistory";
             this.btnBarChartHistory.Text = "";
             this.btnBarChartHistory.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;

@@ -9,13 +9,13 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
 using CustomUi.JALVANEX;
 using CustomUi.JALVANEX.Helpers;
-using GALNOTIA.JALVANEX.Base;
-using GALNOTIA.JALVANEX.Base.Helpers;
-using GALNOTIA.JALVANEX.Baskets;
-using GALNOTIA.JALVANEX.Baskets.Forms;
+using M4.JALVANEX.Base;
+using M4.JALVANEX.Base.Helpers;
+using M4.JALVANEX.Baskets;
+using M4.JALVANEX.Baskets.Forms;
 using Modulus.FormManagement;
 
-namespace GALNOTIA.JALVANEX
+namespace M4.JALVANEX
 {
     public partial class JALVANEXChart : UserControl
     {

@@ -1,20 +1,20 @@
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Base;
-using GALNOTIA.Base.OutputModule;
-using GALNOTIA.Base.Path;
-using GALNOTIA.Base.Resource;
-using GALNOTIA.Base.ThreadModule;
-using GALNOTIA.Chart.MainChart;
-using GALNOTIA.Data_Feed;
-using GALNOTIA.Data_Feed.Feeds.TDAmeritrade;
-using GALNOTIA.Data_Feed.InteractiveBroker;
-using GALNOTIA.Helpers;
-using GALNOTIA.Portfolio_Managers.Interfaces;
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
-using GALNOTIA.Trading.Controls;
-using GALNOTIA.Trading.FXCMTrading;
-using GALNOTIA.Trading.RithmicTrading;
+using M4.Trading.Base;
+using M4.Base;
+using M4.Base.OutputModule;
+using M4.Base.Path;
+using M4.Base.Resource;
+using M4.Base.ThreadModule;
+using M4.Chart.MainChart;
+using M4.Data_Feed;
+using M4.Data_Feed.Feeds.TDAmeritrade;
+using M4.Data_Feed.InteractiveBroker;
+using M4.Helpers;
+using M4.Portfolio_Managers.Interfaces;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
+using M4.Trading.Controls;
+using M4.Trading.FXCMTrading;
+using M4.Trading.RithmicTrading;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +23,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
 using TraderShared.View.TraderOutput;
 
-namespace GALNOTIA.Trading
+namespace M4.Trading
 {
     public class TradingManager : IDisposable
     {

@@ -1,4 +1,4 @@
-namespace GALNOTIA.User_Controls
+namespace M4.User_Controls
 {
     partial class GroupsProfilesAccountsManager
     {
@@ -152,7 +152,7 @@ namespace GALNOTIA.User_Controls
             // btnDelete
             // 
             this.btnDelete.Enabled = false;
-            this.btnDelete.Image = global::GALNOTIA.Properties.Resources._16_Delete_IB_Profiles;
+            this.btnDelete.Image = global::M4.Properties.Resources._16_Delete_IB_Profiles;
             this.btnDelete.ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnDelete.Location = new System.Drawing.Point(16, 240);
             this.btnDelete.Name = "btnDelete";
@@ -164,7 +164,7 @@ namespace GALNOTIA.User_Controls
             // btnCopy
             // 
             this.btnCopy.Enabled = false;
-            this.btnCopy.Image = global::GALNOTIA.Properties.Resources._15_Copy_Paste_IB_Profiles;
+            this.btnCopy.Image = global::M4.Properties.Resources._15_Copy_Paste_IB_Profiles;
             this.btnCopy.ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnCopy.Location = new System.Drawing.Point(16, 209);
             this.btnCopy.Name = "btnCopy";

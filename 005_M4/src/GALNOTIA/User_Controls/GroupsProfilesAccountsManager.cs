@@ -4,12 +4,12 @@ using System.Windows.Forms;
 using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
-using GALNOTIA.FormulasService;
-using GALNOTIA.Common;
-using GALNOTIA.Trading.Forms;
+using M4.FormulasService;
+using M4.Common;
+using M4.Trading.Forms;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.User_Controls
+namespace M4.User_Controls
 {
     public partial class GroupsProfilesAccountsManager : UserControl
     {

@@ -6,12 +6,12 @@ using System.Linq;
 using System.Threading;
 using Telerik.WinControls.UI;
 using CommonObjects;
-using GALNOTIA.Data_Feed.InteractiveBroker.Helpers;
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
+using M4.Data_Feed.InteractiveBroker.Helpers;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
 using IBApi;
 
-namespace GALNOTIA.Data_Feed.InteractiveBroker
+namespace M4.Data_Feed.InteractiveBroker
 {
     public class IBEWrapper : EWrapper
     {

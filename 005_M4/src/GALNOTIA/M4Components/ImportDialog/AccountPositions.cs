@@ -6,23 +6,23 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using GALNOTIA.FormulasService;
-using GALNOTIA.M4Components.Charts;
-using GALNOTIA.M4Components.Utilities;
-using GALNOTIA.Portfolio_Managers.Interfaces;
+using M4.FormulasService;
+using M4.M4Components.Charts;
+using M4.M4Components.Utilities;
+using M4.Portfolio_Managers.Interfaces;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
-using GALNOTIA.Data_Feed.InteractiveBroker;
-using GALNOTIA.Data_Feed.Talnetor;
-using GALNOTIA.Portfolio_Managers.MA;
-using GALNOTIA.Trading.Base.Entries;
+using M4.Data_Feed.InteractiveBroker;
+using M4.Data_Feed.Talnetor;
+using M4.Portfolio_Managers.MA;
+using M4.Trading.Base.Entries;
 using Talnetor.Api.Models;
 using System.Runtime.InteropServices;
 
 
-namespace GALNOTIA.M4Components.ImportDialog
+namespace M4.M4Components.ImportDialog
 {
     public partial class AccountPositions : RadForm
     {

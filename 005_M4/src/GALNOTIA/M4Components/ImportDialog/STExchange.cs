@@ -1,4 +1,4 @@
-namespace GALNOTIA.M4Components.ImportDialog
+namespace M4.M4Components.ImportDialog
 {
 	/// <summary>
 	/// The stExchange.

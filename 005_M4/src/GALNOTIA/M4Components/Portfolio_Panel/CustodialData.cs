@@ -4,19 +4,19 @@ using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Xml.Serialization;
 using System.Drawing;
-using GALNOTIA.M4Sources;
+using M4.M4Sources;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using GALNOTIA.UI.Forms;
-using GALNOTIA.Utilities;
+using M4.UI.Forms;
+using M4.Utilities;
 using System.Security.Policy;
 
 using Telerik.WinControls;
-using GALNOTIA.Db.Models;
-using GALNOTIA.Core.Resources.Strings;
+using M4.Db.Models;
+using M4.Core.Resources.Strings;
 
-namespace GALNOTIA.M4Components.Portfolio_Panel
+namespace M4.M4Components.Portfolio_Panel
 {
     /// <summary>
     /// One custody file found on disk, with its type, date, custodian and account.

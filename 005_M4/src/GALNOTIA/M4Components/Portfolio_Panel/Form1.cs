@@ -9,9 +9,9 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
-using GALNOTIA.UI.Forms;
+using M4.UI.Forms;
 
-namespace GALNOTIA.M4Components.Portfolio_Panel
+namespace M4.M4Components.Portfolio_Panel
 {
     public class Form1 : RadForm
     {

@@ -1,4 +1,4 @@
-namespace GALNOTIA.M4Components.Portfolio_Panel
+namespace M4.M4Components.Portfolio_Panel
 {
     partial class ctlRICSymbols
     {
@@ -119,7 +119,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             // pictureBox1
             // 
             this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBox1.Image = global::GALNOTIA.Properties.Resources.FontSize;
+            this.pictureBox1.Image = global::M4.Properties.Resources.FontSize;
             this.pictureBox1.Location = new System.Drawing.Point(3, 3);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(24, 21);
@@ -210,7 +210,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             // btnFuturesOptionsDialog
             // 
             this.btnFuturesOptionsDialog.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.btnFuturesOptionsDialog.Image = global::GALNOTIA.Properties.Resources._15_SYMBOL_BUILD1;
+            this.btnFuturesOptionsDialog.Image = global::M4.Properties.Resources._15_SYMBOL_BUILD1;
             this.btnFuturesOptionsDialog.ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnFuturesOptionsDialog.Location = new System.Drawing.Point(436, 0);
             this.btnFuturesOptionsDialog.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
@@ -220,7 +220,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             this.btnFuturesOptionsDialog.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnFuturesOptionsDialog.ThemeName = "VisualStudio2012Dark";
             this.btnFuturesOptionsDialog.Click += new System.EventHandler(this.btnFuturesOptionsDialog_Click);
-            ((Telerik.WinControls.UI.RadButtonElement)(this.btnFuturesOptionsDialog.GetChildAt(0))).Image = global::GALNOTIA.Properties.Resources._15_SYMBOL_BUILD1;
+            ((Telerik.WinControls.UI.RadButtonElement)(this.btnFuturesOptionsDialog.GetChildAt(0))).Image = global::M4.Properties.Resources._15_SYMBOL_BUILD1;
             ((Telerik.WinControls.UI.RadButtonElement)(this.btnFuturesOptionsDialog.GetChildAt(0))).ImageIndex = -1;
             ((Telerik.WinControls.UI.RadButtonElement)(this.btnFuturesOptionsDialog.GetChildAt(0))).TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             ((Telerik.WinControls.UI.RadButtonElement)(this.btnFuturesOptionsDialog.GetChildAt(0))).ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
@@ -259,7 +259,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             // 
             // mnuEditFileName
             // 
-            this.mnuEditFileName.Image = global::GALNOTIA.Properties.Resources._5_Edit_Chart_Name;
+            this.mnuEditFileName.Image = global::M4.Properties.Resources._5_Edit_Chart_Name;
             this.mnuEditFileName.Name = "mnuEditFileName";
             this.mnuEditFileName.Text = "Edit File Name";
             this.mnuEditFileName.UseCompatibleTextRendering = false;
@@ -267,7 +267,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             // 
             // mnuDeleteFile
             // 
-            this.mnuDeleteFile.Image = global::GALNOTIA.Properties.Resources._6_Delete_Chart;
+            this.mnuDeleteFile.Image = global::M4.Properties.Resources._6_Delete_Chart;
             this.mnuDeleteFile.Name = "mnuDeleteFile";
             this.mnuDeleteFile.Text = "Delete File";
             this.mnuDeleteFile.UseCompatibleTextRendering = false;
@@ -275,7 +275,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             // 
             // mnuPegToCustodian
             // 
-            this.mnuPegToCustodian.Image = global::GALNOTIA.Properties.Resources._11_PegToCustodian;
+            this.mnuPegToCustodian.Image = global::M4.Properties.Resources._11_PegToCustodian;
             this.mnuPegToCustodian.Name = "mnuPegToCustodian";
             this.mnuPegToCustodian.Text = "Peg To Custodian";
             this.mnuPegToCustodian.UseCompatibleTextRendering = false;
@@ -283,7 +283,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             // 
             // mnuPegToDataFeed
             // 
-            this.mnuPegToDataFeed.Image = global::GALNOTIA.Properties.Resources._10_PegToDataFeed;
+            this.mnuPegToDataFeed.Image = global::M4.Properties.Resources._10_PegToDataFeed;
             this.mnuPegToDataFeed.Name = "mnuPegToDataFeed";
             this.mnuPegToDataFeed.Text = "Peg to DataFeed";
             this.mnuPegToDataFeed.UseCompatibleTextRendering = false;
@@ -291,7 +291,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             // 
             // mnuCloneSymbol
             // 
-            this.mnuCloneSymbol.Image = global::GALNOTIA.Properties.Resources._9_Clone_Symbol;
+            this.mnuCloneSymbol.Image = global::M4.Properties.Resources._9_Clone_Symbol;
             this.mnuCloneSymbol.Name = "mnuCloneSymbol";
             this.mnuCloneSymbol.Text = "Clone Symbol";
             this.mnuCloneSymbol.UseCompatibleTextRendering = false;

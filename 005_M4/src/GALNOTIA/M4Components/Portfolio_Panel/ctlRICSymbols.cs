@@ -14,18 +14,18 @@ using System.Xml.Serialization;
 using CommonObjects;
 using CutomUI;
 using Ionic.Zip;
-using GALNOTIA;
-using GALNOTIA.Data_Feed.InteractiveBroker;
-using GALNOTIA.FormulasService;
-using GALNOTIA.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
-using GALNOTIA.M4Components.Portfolio_Panel.Helpers;
-using GALNOTIA.M4Components.Portfolio_Panel.Helpers.RICSymbols;
-using GALNOTIA.Properties;
-using GALNOTIA.Trading.FXCMTrading;
+using M4;
+using M4.Data_Feed.InteractiveBroker;
+using M4.FormulasService;
+using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
+using M4.M4Components.Portfolio_Panel.Helpers;
+using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
+using M4.Properties;
+using M4.Trading.FXCMTrading;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.M4Components.Portfolio_Panel
+namespace M4.M4Components.Portfolio_Panel
 {
     public partial class ctlRICSymbols : UserControl
     {
@@ -996,7 +996,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel
             var pdfFiles = Directory.GetFiles(tempPath, "*.pdf").ToList();
             if (!pdfFiles.Contains(destFile))
             {
-                using (GALNOTIA.FormulasService.Service clientPdf = new GALNOTIA.FormulasService.Service())
+                using (M4.FormulasService.Service clientPdf = new M4.FormulasService.Service())
                 {
 
                     var returnData = clientPdf.DownloadHelpContentsFile(filePath);

@@ -1,4 +1,4 @@
-namespace GALNOTIA.Trading.Base
+namespace M4.Trading.Base
 {
     /// <summary>
     /// Display-name keys for brokers. Most add the " Trading" suffix, for example IB gives "IB

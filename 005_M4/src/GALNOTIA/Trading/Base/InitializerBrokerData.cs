@@ -1,9 +1,9 @@
-using GALNOTIA.Common;
+using M4.Common;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 
-namespace GALNOTIA.Trading.Base
+namespace M4.Trading.Base
 {
         /// <summary>
         /// Process-wide holder of the IB sub-accounts, allocation profiles and groups, created on
@@ -96,14 +96,14 @@ namespace GALNOTIA.Trading.Base
         {
             Boolean Update = false;
 
-            if (DataFeed.FirstOrDefault(feed => feed is GALNOTIA.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed) != null)
+            if (DataFeed.FirstOrDefault(feed => feed is M4.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed) != null)
             {
 
-                var SubAccounts = await GALNOTIA.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.RequestAliasAsync<ListOfAccountAliases>(Data_Feed.InteractiveBroker.enumEGP.Accounts);
-                var Profiles = await GALNOTIA.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.RequestAliasAsync<ListOfAllocationProfiles>(Data_Feed.InteractiveBroker.enumEGP.Profiles);
-                var Groups = await GALNOTIA.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.RequestAliasAsync<ListOfGroups>(Data_Feed.InteractiveBroker.enumEGP.Groups);
+                var SubAccounts = await M4.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.RequestAliasAsync<ListOfAccountAliases>(Data_Feed.InteractiveBroker.enumEGP.Accounts);
+                var Profiles = await M4.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.RequestAliasAsync<ListOfAllocationProfiles>(Data_Feed.InteractiveBroker.enumEGP.Profiles);
+                var Groups = await M4.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.RequestAliasAsync<ListOfGroups>(Data_Feed.InteractiveBroker.enumEGP.Groups);
 
-                var Accounts = await GALNOTIA.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.FamilyCodes();
+                var Accounts = await M4.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.FamilyCodes();
 
                 // Compared before the stored lists are replaced below, so the check sees the
                 // previous data.

@@ -1,4 +1,4 @@
-namespace GALNOTIA.Trading.Controls{
+namespace M4.Trading.Controls{
     partial class AccountRow
     {
         /// <summary> 

@@ -1,8 +1,8 @@
-using GALNOTIA.Trading.Base;
+using M4.Trading.Base;
 using System;
 using System.Windows.Forms;
 
-namespace GALNOTIA.Trading.Controls
+namespace M4.Trading.Controls
 {
     public partial class AccountRow : UserControl, IDisposable
     {

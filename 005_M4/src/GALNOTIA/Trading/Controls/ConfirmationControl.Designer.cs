@@ -1,6 +1,6 @@
 using Telerik.WinControls.UI;
-using GALNOTIA.Trading.Utils;
-namespace GALNOTIA.Trading.Controls
+using M4.Trading.Utils;
+namespace M4.Trading.Controls
 {
     partial class ConfirmationControl
     {

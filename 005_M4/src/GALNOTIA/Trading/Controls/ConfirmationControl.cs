@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Telerik.WinControls.UI.Data;
-using GALNOTIA.Trading.Utils;
+using M4.Trading.Utils;
 
-namespace GALNOTIA.Trading.Controls
+namespace M4.Trading.Controls
 {
     public partial class ConfirmationControl : UserControl
     {

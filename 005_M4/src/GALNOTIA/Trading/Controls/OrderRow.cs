@@ -1,6 +1,6 @@
-using GALNOTIA.Common;
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
+using M4.Common;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -10,7 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Controls {
+namespace M4.Trading.Controls {
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;

@@ -1,10 +1,10 @@
-using GALNOTIA.Portfolio_Managers.Interfaces;
+using M4.Portfolio_Managers.Interfaces;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace GALNOTIA.Trading.Controls
+namespace M4.Trading.Controls
 {
     /// <summary>
     /// One row per portfolio manager. It shows the connection state and broker logo, and raises
@@ -185,7 +185,7 @@ namespace GALNOTIA.Trading.Controls
             // picDelete
             // 
             this.picDelete.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picDelete.Image = global::GALNOTIA.Properties.Resources.delete1;
+            this.picDelete.Image = global::M4.Properties.Resources.delete1;
             this.picDelete.Location = new System.Drawing.Point(160, 0);
             this.picDelete.Margin = new System.Windows.Forms.Padding(0);
             this.picDelete.Name = "picDelete";
@@ -198,7 +198,7 @@ namespace GALNOTIA.Trading.Controls
             // picEdit
             // 
             this.picEdit.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picEdit.Image = global::GALNOTIA.Properties.Resources.edit;
+            this.picEdit.Image = global::M4.Properties.Resources.edit;
             this.picEdit.Location = new System.Drawing.Point(120, 0);
             this.picEdit.Margin = new System.Windows.Forms.Padding(0);
             this.picEdit.Name = "picEdit";
@@ -269,7 +269,7 @@ namespace GALNOTIA.Trading.Controls
             // picConnected
             // 
             this.picConnected.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picConnected.Image = global::GALNOTIA.Properties.Resources.disconnected;
+            this.picConnected.Image = global::M4.Properties.Resources.disconnected;
             this.picConnected.Location = new System.Drawing.Point(0, 0);
             this.picConnected.Margin = new System.Windows.Forms.Padding(0);
             this.picConnected.Name = "picConnected";

@@ -1,10 +1,10 @@
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Trading.Base.Helpers;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace GALNOTIA.Trading.Controls
+namespace M4.Trading.Controls
 {
     public class TickerInfoRow : UserControl
     {

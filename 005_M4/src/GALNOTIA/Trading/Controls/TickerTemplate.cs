@@ -1,11 +1,11 @@
 using CutomUI;
-using GALNOTIA.Trading.Base;
+using M4.Trading.Base;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace GALNOTIA.Trading.Controls
+namespace M4.Trading.Controls
 {
     /// <summary>
     /// Expandable in a property grid, where only the bid and ask formats are shown.

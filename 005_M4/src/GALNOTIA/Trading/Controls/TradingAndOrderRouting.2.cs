@@ -3,18 +3,18 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
-using GALNOTIA.Trading.Base.Entries;
+using M4.Trading.Base.Entries;
 
 using Utils;
 
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Trading.Base.Enums;
-using GALNOTIA.Trading.Base.Helpers;
-using GALNOTIA.Trading.Base.ViewEntries;
-using GALNOTIA.Trading.Forms.OrdersManagement;
+using M4.Trading.Base;
+using M4.Trading.Base.Enums;
+using M4.Trading.Base.Helpers;
+using M4.Trading.Base.ViewEntries;
+using M4.Trading.Forms.OrdersManagement;
 
 
-namespace GALNOTIA.Trading.Controls
+namespace M4.Trading.Controls
 {
     public partial class TradingAndOrderRouting : UserControl
     {

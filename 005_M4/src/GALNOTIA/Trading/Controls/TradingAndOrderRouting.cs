@@ -1,19 +1,19 @@
 using CommonObjects;
 using CutomUI;
-using GALNOTIA.Common;
-using GALNOTIA.M4Components.IxreTia.Basics.Helpers;
-using GALNOTIA.M4Components.IxreTia.Basics.Models;
-using GALNOTIA.Trading.Base.Dto.Brokers;
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
-using GALNOTIA.Trading.Controls.Ctls.TickerTemplates;
-using GALNOTIA.Trading.Data;
-using GALNOTIA.Trading.Enums;
-using GALNOTIA.Trading.Extensions;
-using GALNOTIA.Trading.Forms;
-using GALNOTIA.Trading.Tickers;
-using GALNOTIA.Trading.Tickers.Templates;
-using GALNOTIA.Trading.Utils;
+using M4.Common;
+using M4.M4Components.IxreTia.Basics.Helpers;
+using M4.M4Components.IxreTia.Basics.Models;
+using M4.Trading.Base.Dto.Brokers;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
+using M4.Trading.Controls.Ctls.TickerTemplates;
+using M4.Trading.Data;
+using M4.Trading.Enums;
+using M4.Trading.Extensions;
+using M4.Trading.Forms;
+using M4.Trading.Tickers;
+using M4.Trading.Tickers.Templates;
+using M4.Trading.Utils;
 using Modulus.MarketSession;
 using Newtonsoft.Json;
 using System;
@@ -28,7 +28,7 @@ using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
 
-namespace GALNOTIA.Trading.Controls
+namespace M4.Trading.Controls
 {
     public partial class TradingAndOrderRouting : UserControl
     {

@@ -1,21 +1,21 @@
 #region Using Directives
 
-using GALNOTIA.Trading.FXCMTrading.Helpers;
+using M4.Trading.FXCMTrading.Helpers;
 using System.Drawing;
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Trading.Base.Helpers;
-using GALNOTIA.Trading.Common;
-using GALNOTIA.Trading.DataFeed;
+using M4.Trading.Base;
+using M4.Trading.Base.Helpers;
+using M4.Trading.Common;
+using M4.Trading.DataFeed;
 using Newtonsoft.Json;
 using System.Net.Http;
-using GALNOTIA.Trading.Account;
-using GALNOTIA.Trading.DataFeed.Components;
-using GALNOTIA.Trading.DataGovernance;
-using GALNOTIA.Trading.Trading.Helpers.OneChart;
+using M4.Trading.Account;
+using M4.Trading.DataFeed.Components;
+using M4.Trading.DataGovernance;
+using M4.Trading.Trading.Helpers.OneChart;
 
 #endregion
 
-namespace GALNOTIA.Trading.FXCMTrading
+namespace M4.Trading.FXCMTrading
 {
     public class FriedbergDirect : FXCMDataFeed, ITradingBroker
     {

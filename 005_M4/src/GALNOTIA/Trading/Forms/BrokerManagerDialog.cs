@@ -1,5 +1,5 @@
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Trading.Controls;
+using M4.Trading.Base;
+using M4.Trading.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,10 +9,10 @@ using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
-using static GALNOTIA.Trading.Base.InitializerBrokerData;
-using static GALNOTIA.Trading.Forms.frmMain;
+using static M4.Trading.Base.InitializerBrokerData;
+using static M4.Trading.Forms.frmMain;
 
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
     public class BrokerManagerDialog : RadForm
     {
@@ -119,7 +119,7 @@ namespace GALNOTIA.Trading.Forms
 
                         // Only this feed type gets the extra SetData(true) step once it is
                         // connected.
-                        if (feed is GALNOTIA.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed)
+                        if (feed is M4.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed)
                         {
                             await InitializerBrokerData.Instance.SetData(true);
                         }
@@ -475,7 +475,7 @@ namespace GALNOTIA.Trading.Forms
             // btnAddAccount
             // 
             this.btnAddAccount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnAddAccount.Image = GALNOTIA.Properties.Resources.Add;
+            this.btnAddAccount.Image = M4.Properties.Resources.Add;
             this.btnAddAccount.Location = new System.Drawing.Point(202, 453);
             this.btnAddAccount.Name = "btnAddAccount";
             this.btnAddAccount.Size = new System.Drawing.Size(100, 24);

@@ -1,9 +1,9 @@
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Trading.Base.Helpers;
 using System.Windows.Forms;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
     public partial class ConnectionDialog : RadForm
     {

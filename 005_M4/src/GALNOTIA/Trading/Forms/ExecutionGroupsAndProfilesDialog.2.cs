@@ -1,21 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GALNOTIA.Modulus.Ensemble.ExecutionGroups;
+using M4.Modulus.Ensemble.ExecutionGroups;
 using CommonObjects;
 using System.ComponentModel;
-using GALNOTIA.Orders;
+using M4.Orders;
 
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
-	using GALNOTIA.Modulus.Ensemble.Equities;
+	using M4.Modulus.Ensemble.Equities;
 	using Telerik.WinControls.UI;
 	using Telerik.WinControls.Enumerations;
 	using Telerik.WinControls.Data;
-	using GALNOTIA.Modulus.Ensemble;
+	using M4.Modulus.Ensemble;
 	using Telerik.WinControls;
 	using Telerik.WinControls.UI.Docking;
-	using GALNOTIA.Modulus.Ensemble.ExecutionProfiles;
+	using M4.Modulus.Ensemble.ExecutionProfiles;
 	using Modulus.Core.Extensions;
 
 	public partial class ExecutionGroupsAndProfilesDialog : RadForm

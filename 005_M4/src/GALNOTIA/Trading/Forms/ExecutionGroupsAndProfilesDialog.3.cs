@@ -4,15 +4,15 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using GALNOTIA.Common;
-using GALNOTIA.Data_Feed.InteractiveBroker;
-using GALNOTIA.FormulasService;
-using GALNOTIA.Trading.Forms.Helpers;
-using GALNOTIA.User_Controls;
+using M4.Common;
+using M4.Data_Feed.InteractiveBroker;
+using M4.FormulasService;
+using M4.Trading.Forms.Helpers;
+using M4.User_Controls;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
     public partial class ExecutionGroupsAndProfilesDialog : RadForm
     {

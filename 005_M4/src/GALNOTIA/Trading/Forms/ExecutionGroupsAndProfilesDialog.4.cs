@@ -1,6 +1,6 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using GALNOTIA.Trading.Core.Controls.HeaderControls;
+using M4.Trading.Core.Controls.HeaderControls;
 using OfficeOpenXml;
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
     public partial class ExecutionGroupsAndProfilesDialog : RadForm
     {

@@ -4,20 +4,20 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using GALNOTIA.Common;
-using GALNOTIA.Trading.Properties;
-using GALNOTIA.Trading.Forms.cyrirel;
+using M4.Common;
+using M4.Trading.Properties;
+using M4.Trading.Forms.cyrirel;
 using CommonObjects;
 using DataFeeds;
 using Telerik.WinControls.UI;
 using System.Collections.Generic;
 using TopTrader.DataManagers;
 using Telerik.WinControls.Primitives;
-using static GALNOTIA.Trading.Forms.ExecutionGroupsAndProfilesDialog;
+using static M4.Trading.Forms.ExecutionGroupsAndProfilesDialog;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.Data;
 
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
     public partial class ExecutionGroupsAndProfilesDialog : RadForm
     {
@@ -79,7 +79,7 @@ namespace GALNOTIA.Trading.Forms
         private List<Account> _resultsTest;
         private List<IGrouping<string, Account>> _resultsGroup;
         private BindingList<AccountSearch> _resultsSearch;
-        private List<GALNOTIA.Trading.Base.Entries.AccountInfo> _AccountsCurrencyAndValue = new List<GALNOTIA.Trading.Base.Entries.AccountInfo>();
+        private List<M4.Trading.Base.Entries.AccountInfo> _AccountsCurrencyAndValue = new List<M4.Trading.Base.Entries.AccountInfo>();
 
         private ListOfAccountAliases _accounts;
         private ListOfGroups _groups;
@@ -88,7 +88,7 @@ namespace GALNOTIA.Trading.Forms
         private ListOfAllocationProfiles _profilessArchived;
         private Dictionary<string, decimal> _coef = new Dictionary<string, decimal>();
         private Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed _instance;
-        private GALNOTIA.Portfolio_Managers.Interfaces.IPortfolioManager _manager;
+        private M4.Portfolio_Managers.Interfaces.IPortfolioManager _manager;
         private double _multiplier = 1;
         private List<int> _indexes = new List<int>();
 
@@ -114,8 +114,8 @@ namespace GALNOTIA.Trading.Forms
         private RadPageViewPage Groups;
         private RadPageViewPage Profiles;
         private RadPageViewPage Accounts;
-        private GALNOTIA.User_Controls.GroupsProfilesAccountsManager gpaManagerGroups;
-        private GALNOTIA.User_Controls.GroupsProfilesAccountsManager gpaManagerProfiles;
+        private M4.User_Controls.GroupsProfilesAccountsManager gpaManagerGroups;
+        private M4.User_Controls.GroupsProfilesAccountsManager gpaManagerProfiles;
         private RadCheckBox procentCheckbox;
         private RadCheckBox radioCheckbox;
         private RadCheckBox amountCheckbox;
@@ -210,7 +210,7 @@ namespace GALNOTIA.Trading.Forms
             // such feed, indexing element 0 throws and the dialog cannot be constructed. The same
             // feed is then used as the portfolio manager.
             _dataFeed = _dataFeed = frmMain.GInstance.DataManager.GetFeeds().Where(n => n is Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed).ToArray()[0];
-            _manager = _dataFeed as GALNOTIA.Portfolio_Managers.Interfaces.IPortfolioManager;
+            _manager = _dataFeed as M4.Portfolio_Managers.Interfaces.IPortfolioManager;
             _dataManager = frmMain.GInstance.DataManager;
             _dataManager.NewQuote += OnNewQuote;
 

@@ -1,4 +1,4 @@
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
     partial class OrderDialog
     {

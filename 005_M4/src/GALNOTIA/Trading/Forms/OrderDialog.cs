@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Trading.Controls.OrderControls;
+using M4.Trading.Base;
+using M4.Trading.Controls.OrderControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Forms
+namespace M4.Trading.Forms
 {
     public partial class OrderDialog : RadForm
     {

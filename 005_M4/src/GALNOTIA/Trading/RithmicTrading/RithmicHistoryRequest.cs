@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using com.omnesys.rapi;
-using GALNOTIA.Trading.RithmicTrading.Helpers;
+using M4.Trading.RithmicTrading.Helpers;
 
-namespace GALNOTIA.Trading.RithmicTrading
+namespace M4.Trading.RithmicTrading
 {
     /// <summary>
     /// Requests compare by value over all seven fields, so two requests with the same symbol,

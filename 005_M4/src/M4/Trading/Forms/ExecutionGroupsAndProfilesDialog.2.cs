@@ -11,32 +11,6 @@ namespace M4.Trading.Forms
 {
     public partial class ExecutionGroupsAndProfilesDialog : RadForm
     {
-        private GridViewCheckBoxColumn _clmnCheckbox1;
-        private GridViewCheckBoxColumn _SearchclmnSelect;
-        private GridViewTextBoxColumn _SearchclmnAlias;
-        private GridViewTextBoxColumn _SearchclmnNumber;
-        private GridViewTextBoxColumn _SearchclmnCurrency;
-        private GridViewTextBoxColumn _SearchclmnValue;
-        private GridViewTextBoxColumn _SearchclmnCash;
-        private GridViewCheckBoxColumn _SearchclmnOperatorSelect;
-        private GridViewTextBoxColumn _SearchclmnOperator;
-        private GridViewTextBoxColumn _SearchclmnOperatorPrice;
-        private GridViewTextBoxColumn _SearchclmnTranslatedValue;
-        private GridViewTextBoxColumn _SearchclmnTranslatedCash;
-        private GridViewTextBoxColumn _SearchclmnPositions;
-        private GridViewTextBoxColumn _SearchclmnProcent;
-        private GridViewTextBoxColumn _SearchclmnRatio;
-        private GridViewTextBoxColumn _SearchclmnAmount;
-        private GridViewTextBoxColumn _SearchclmnUnits;
-        private GridViewCheckBoxColumn _SearchclmnCheckbox1;
-        private GridViewTextBoxColumn _SearchclmnDecimal1;
-        private GridViewTextBoxColumn _SearchclmnAmount1;
-        private GridViewTextBoxColumn _SearchclmnUnits1;
-        private GridViewComboBoxColumn _SearchclmnSize;
-        private GridViewCheckBoxColumn _SearchclmnSizeSelect;
-        private GridViewComboBoxColumn _SearchclmnBoardLot;
-        private GridViewCheckBoxColumn _SearchclmnBoardLotSelect;
-        private Telerik.WinControls.UI.RadGridView grdSearch;
 
         /// <summary>
         /// Creates the account search grid's columns and appends them to grdSearch in one AddRange

@@ -3,9 +3,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using CommonObjects;
-using GALNOTIA.Data_Feed.Feeds.QuoteMedia.Helpers;
+using M4.Data_Feed.Feeds.QuoteMedia.Helpers;
 
-namespace GALNOTIA.Data_Feed.Feeds.QuoteMedia
+namespace M4.Data_Feed.Feeds.QuoteMedia
 {
     /// <summary>
     /// Data feed that counts subscribers per symbol and relays quotes from the API object to the
@@ -77,7 +77,7 @@ namespace GALNOTIA.Data_Feed.Feeds.QuoteMedia
         /// <summary>
         /// The CredentialsHelper associated with DataManager
         /// </summary>
-        public virtual GALNOTIA.Trading.Base.Helpers.ILoginCredentials Credentials
+        public virtual M4.Trading.Base.Helpers.ILoginCredentials Credentials
         {
             get
             {

@@ -1,4 +1,4 @@
-namespace GALNOTIA.JALVANEX.Baskets.Controls
+namespace M4.JALVANEX.Baskets.Controls
 {
 	partial class BasketStructureFilterControl
 	{

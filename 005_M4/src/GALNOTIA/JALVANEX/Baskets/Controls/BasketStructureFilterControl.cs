@@ -6,7 +6,7 @@ using Telerik.WinControls.UI;
 using CommonObjects;
 using CustomUi.JALVANEX.Helpers;
 
-namespace GALNOTIA.JALVANEX.Baskets.Controls
+namespace M4.JALVANEX.Baskets.Controls
 {
 	public partial class BasketStructureFilterControl : BasketStructureControl
 	{

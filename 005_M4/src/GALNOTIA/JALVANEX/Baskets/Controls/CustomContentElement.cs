@@ -4,7 +4,7 @@ using CommonObjects;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.JALVANEX.Baskets.Controls
+namespace M4.JALVANEX.Baskets.Controls
 {
 	public class CustomContentElement : TreeNodeContentElement
 	{

@@ -2,7 +2,7 @@ using System;
 using CommonObjects;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.JALVANEX.Baskets.Controls
+namespace M4.JALVANEX.Baskets.Controls
 {
 	public class CustomTreeNodeElement : TreeNodeElement
 	{

@@ -1,12 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GALNOTIA.CommUtils;
-using GALNOTIA.JALVANEX.Base.Helpers;
+using M4.CommUtils;
+using M4.JALVANEX.Base.Helpers;
 
 // ReSharper disable LocalizableElement
 
-namespace GALNOTIA.JALVANEX.Baskets.Forms
+namespace M4.JALVANEX.Baskets.Forms
 {
 
     public class JALVANEXSelectionDialog : Telerik.WinControls.UI.RadForm

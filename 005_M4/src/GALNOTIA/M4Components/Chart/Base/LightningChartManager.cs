@@ -1,20 +1,20 @@
-using GALNOTIA.M4Components.Chart.ChartComponent.Base.Interfaces;
-using GALNOTIA.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom;
-using GALNOTIA.M4Components.Chart.ChartComponent.Indicators.TradeScript.BuiltIn;
-using GALNOTIA.M4Components.Chart.ChartComponent.MultiSymbol;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
+using M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom;
+using M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.BuiltIn;
+using M4.M4Components.Chart.ChartComponent.MultiSymbol;
 using Telerik.WinControls;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GALNOTIA.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
-using GALNOTIA.Chart;
-using GALNOTIA.Chart.ChartComponent.Indicators;
-using GALNOTIA.Chart.ChartTools.TSIndicators.Base;
-using GALNOTIA.Chart.ChartTools.SVAIndicators;
+using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
+using M4.Chart;
+using M4.Chart.ChartComponent.Indicators;
+using M4.Chart.ChartTools.TSIndicators.Base;
+using M4.Chart.ChartTools.SVAIndicators;
 using CommonObjects;
 using TASDK;
 
-namespace GALNOTIA.M4Components.Chart.Base
+namespace M4.M4Components.Chart.Base
 {
     /// <summary>
     /// Holds the chart's managers and rebuilds the chart when its symbol or timeframe changes, by

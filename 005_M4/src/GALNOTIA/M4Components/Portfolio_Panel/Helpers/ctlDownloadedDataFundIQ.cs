@@ -8,18 +8,18 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using CommonObjects;
-using GALNOTIA.Forms;
-using GALNOTIA.Forms.Data_input_forms;
-using GALNOTIA.FormulasService;
-using GALNOTIA.M4Components.Symbols_Panel.Helpers.UploadMissingPricesDialog;
-using GALNOTIA.Properties;
+using M4.Forms;
+using M4.Forms.Data_input_forms;
+using M4.FormulasService;
+using M4.M4Components.Symbols_Panel.Helpers.UploadMissingPricesDialog;
+using M4.Properties;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using AssetCategory = GALNOTIA.Trading.Managers.AssetCategory;
-using SearchTextBox = GALNOTIA.Trading.Forms.SearchTextBox;
-using GALNOTIA.FormulasService;
+using AssetCategory = M4.Trading.Managers.AssetCategory;
+using SearchTextBox = M4.Trading.Forms.SearchTextBox;
+using M4.FormulasService;
 
-namespace GALNOTIA.M4Components.Portfolio_Panel.Helpers
+namespace M4.M4Components.Portfolio_Panel.Helpers
 {
     /// <summary>
     /// Panel that lists server benchmarks in a tree. Checked ones are downloaded from a chosen feed
@@ -1302,9 +1302,9 @@ namespace GALNOTIA.M4Components.Portfolio_Panel.Helpers
             this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
             this.ctlProgressBar2 = new CutomUI.ctlProgressBar();
             this.radLabel1 = new Telerik.WinControls.UI.RadLabel();
-            this.txtInitialDate = new GALNOTIA.Trading.Forms.SearchTextBox();
+            this.txtInitialDate = new M4.Trading.Forms.SearchTextBox();
             this.radLabel2 = new Telerik.WinControls.UI.RadLabel();
-            this.txtFinalDate = new GALNOTIA.Trading.Forms.SearchTextBox();
+            this.txtFinalDate = new M4.Trading.Forms.SearchTextBox();
             this.chbxAll = new Telerik.WinControls.UI.RadCheckBox();
             this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
             this.tlpMain = new CutomUI.NoScrollOnFocusTableLayoutPanel();
@@ -1374,7 +1374,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel.Helpers
             // pictureBox1
             // 
             this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBox1.Image = global::GALNOTIA.Properties.Resources.FontSize;
+            this.pictureBox1.Image = global::M4.Properties.Resources.FontSize;
             this.pictureBox1.Location = new System.Drawing.Point(3, 3);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(24, 21);
@@ -1384,7 +1384,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel.Helpers
             // pictureBox2
             // 
             this.pictureBox2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBox2.Image = global::GALNOTIA.Properties.Resources.ShowFullNames;
+            this.pictureBox2.Image = global::M4.Properties.Resources.ShowFullNames;
             this.pictureBox2.Location = new System.Drawing.Point(94, 3);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new System.Drawing.Size(21, 21);
@@ -1474,7 +1474,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel.Helpers
             this.btnUploadMissingPricesDialog.DisplayStyle = Telerik.WinControls.DisplayStyle.Image;
             this.btnUploadMissingPricesDialog.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.btnUploadMissingPricesDialog.ForeColor = System.Drawing.Color.Black;
-            this.btnUploadMissingPricesDialog.Image = global::GALNOTIA.Properties.Resources._8_DownloadedData_MissingAssetPrices;
+            this.btnUploadMissingPricesDialog.Image = global::M4.Properties.Resources._8_DownloadedData_MissingAssetPrices;
             this.btnUploadMissingPricesDialog.ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnUploadMissingPricesDialog.Location = new System.Drawing.Point(301, 46);
             this.btnUploadMissingPricesDialog.Name = "btnUploadMissingPricesDialog";
@@ -1491,7 +1491,7 @@ namespace GALNOTIA.M4Components.Portfolio_Panel.Helpers
             this.btnDownload.DisplayStyle = Telerik.WinControls.DisplayStyle.Image;
             this.btnDownload.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.btnDownload.ForeColor = System.Drawing.Color.Black;
-            this.btnDownload.Image = global::GALNOTIA.Properties.Resources.saveTemplate;
+            this.btnDownload.Image = global::M4.Properties.Resources.saveTemplate;
             this.btnDownload.ImageAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnDownload.Location = new System.Drawing.Point(233, 46);
             this.btnDownload.Name = "btnDownload";
@@ -1702,9 +1702,9 @@ namespace GALNOTIA.M4Components.Portfolio_Panel.Helpers
         private Telerik.WinControls.UI.RadButton btnDownload;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
         private CutomUI.ctlProgressBar ctlProgressBar2;
-        internal GALNOTIA.Trading.Forms.SearchTextBox txtInitialDate;
+        internal M4.Trading.Forms.SearchTextBox txtInitialDate;
         internal Telerik.WinControls.UI.RadLabel radLabel1;
-        internal GALNOTIA.Trading.Forms.SearchTextBox txtFinalDate;
+        internal M4.Trading.Forms.SearchTextBox txtFinalDate;
         internal Telerik.WinControls.UI.RadLabel radLabel2;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
         private CutomUI.NoScrollOnFocusTableLayoutPanel tlpMain;

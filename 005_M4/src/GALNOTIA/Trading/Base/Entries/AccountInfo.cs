@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
-using GALNOTIA.Trading.Base.Enums;
+using M4.Trading.Base.Enums;
 
 
-namespace GALNOTIA.Trading.Base.Entries
+namespace M4.Trading.Base.Entries
 {
     public class AccountInfo : IEquatable<AccountInfo>, IComparable<AccountInfo>
     {

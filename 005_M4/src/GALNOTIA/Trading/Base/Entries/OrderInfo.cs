@@ -1,9 +1,9 @@
-using GALNOTIA.Trading.Base.Enums;
+using M4.Trading.Base.Enums;
 using System;
 using System.ComponentModel;
 
 
-namespace GALNOTIA.Trading.Base.Entries
+namespace M4.Trading.Base.Entries
 {
     [Serializable]
     [ReadOnly(true)]

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using IBApi;
 
-namespace GALNOTIA.Trading.Base.Entries
+namespace M4.Trading.Base.Entries
 {
     public class PositionInfo : INotifyPropertyChanged
     {

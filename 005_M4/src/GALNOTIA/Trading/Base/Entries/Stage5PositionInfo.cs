@@ -1,4 +1,4 @@
-namespace GALNOTIA.Trading.Base.Entries
+namespace M4.Trading.Base.Entries
 {
     public class Stage5PositionInfo : PositionInfo
     {

@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
-using GALNOTIA.Trading.Base.Managers;
-using GALNOTIA.Utils;
+using M4.Trading.Base.Managers;
+using M4.Utils;
 
-namespace GALNOTIA.Trading.Base.Helpers
+namespace M4.Trading.Base.Helpers
 {
     public class SerializationManager<T> where T : class, new()
     {

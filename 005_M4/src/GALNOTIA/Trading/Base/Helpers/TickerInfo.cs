@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace GALNOTIA.Trading.Base.Helpers
+namespace M4.Trading.Base.Helpers
 {
     public class TickerInfo : ITemplate, ICloneable
     {

@@ -1,5 +1,5 @@
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
 using Telerik.WinControls.UI;
 using System;
 using System.Collections.Generic;
@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 
-namespace GALNOTIA.Trading.Controls.OrderControls
+namespace M4.Trading.Controls.OrderControls
 {
     /// <summary>
     /// Entry, profit and stop rows. The profit and stop rows close the entry, so they take the side

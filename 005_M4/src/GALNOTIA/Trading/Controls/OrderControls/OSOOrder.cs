@@ -1,11 +1,11 @@
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 
-namespace GALNOTIA.Trading.Controls.OrderControls
+namespace M4.Trading.Controls.OrderControls
 {
     /// <summary>
     /// Three-row one-sends-other panel. Rows are found by these tag strings, so the constants must

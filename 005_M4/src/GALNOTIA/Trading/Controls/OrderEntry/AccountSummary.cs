@@ -1,4 +1,4 @@
-using GALNOTIA.Trading.Base.Entries;
+using M4.Trading.Base.Entries;
 
 using System;
 using System.ComponentModel;
@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Controls.OrderEntry
+namespace M4.Trading.Controls.OrderEntry
 {
 	/// <summary>
 	/// Read-only grid of broker accounts bound to a BindingList. It is filled once on load, then

@@ -1,7 +1,7 @@
-using GALNOTIA.Trading.Base.Entries;
-using GALNOTIA.Trading.Base.Enums;
-using GALNOTIA.Trading.Base.Helpers;
-using GALNOTIA.Trading.Forms.OrdersManagement;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
+using M4.Trading.Base.Helpers;
+using M4.Trading.Forms.OrdersManagement;
 
 using System;
 using System.ComponentModel;
@@ -14,7 +14,7 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Controls.OrderEntry
+namespace M4.Trading.Controls.OrderEntry
 {
     /// <summary>
     /// Hierarchical grid of ParentOrder rows with their child orders. In trades mode it shows

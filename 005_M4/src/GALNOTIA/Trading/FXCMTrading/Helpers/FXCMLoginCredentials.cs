@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Trading.Base.Helpers;
 
-namespace GALNOTIA.Trading.FXCMTrading.Helpers
+namespace M4.Trading.FXCMTrading.Helpers
 {
     internal class FXCMLoginCredentials : LoginCredentials
     {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.Trading.Forms.Helpers
+namespace M4.Trading.Forms.Helpers
 {
     /// <summary>
     /// Dialog with one checkbox per duplicate account. Value holds the sum of the sizes ticked when

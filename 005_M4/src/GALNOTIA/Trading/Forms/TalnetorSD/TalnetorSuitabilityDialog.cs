@@ -10,55 +10,13 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
 using System.Data.Entity;
 
-namespace GALNOTIA.Trading.Forms.TalnetorSD
+namespace M4.Trading.Forms.TalnetorSD
 {
     public partial class TalnetorSuitabilityDialog : RadForm
     {
-        /// <summary>
-        /// Columns of the search row. Each Name must match a grdInstruments column, since Search
-        /// reads row.Cells by that name.
-        /// </summary>
-        private GridViewTextBoxColumn _SearchclmnPortfolioCode;
-        private GridViewTextBoxColumn _SearchclmnName;
-        private GridViewTextBoxColumn _SearchclmnPortfolioCCY;
-        private GridViewTextBoxColumn _SearchclmnAccountAlias;
-        private GridViewTextBoxColumn _SearchclmnAccountCCY;
-        private GridViewTextBoxColumn _SearchclmnCustodialAccount;
-        private GridViewTextBoxColumn _SearchclmnCustodian;
-        private GridViewTextBoxColumn _SearchclmnPositions;
-        private GridViewTextBoxColumn _SearchclmnAccountValue;
-        private GridViewTextBoxColumn _SearchclmnAccountCash;
-        private GridViewTextBoxColumn _SearchclmnPortfolioValue;
-        private GridViewTextBoxColumn _SearchclmnPortfolioCash;
-        private GridViewCheckBoxColumn _SearchclmnOperatorSelect;
-        private GridViewTextBoxColumn _SearchclmnOperator;
-        private GridViewTextBoxColumn _SearchclmnOperatorPrice;
-        private GridViewTextBoxColumn _SearchclmnTranslatedValue;
-        private GridViewTextBoxColumn _SearchclmnTranslatedCash;
-        private GridViewCheckBoxColumn _SearchclmnCheckbox1;
-        private GridViewTextBoxColumn _SearchclmnDecimal1;
-        private GridViewTextBoxColumn _SearchclmnAmount1;
-        private GridViewTextBoxColumn _SearchclmnUnits1;
-        private GridViewCheckBoxColumn _SearchclmnExistingAllocSelect;
-        private GridViewTextBoxColumn _SearchclmnExistingAlloc;
-        private GridViewTextBoxColumn _SearchclmnNeeded;
-        private GridViewCheckBoxColumn _SearchclmnSizeSelect;
-        private GridViewTextBoxColumn _SearchclmnSize;
-        private GridViewTextBoxColumn _SearchclmnAdjSize;
-        private GridViewTextBoxColumn _SearchclmnActualAlloc;
-        private GridViewTextBoxColumn _SearchclmnAccountSettle;
 
         #region The Filtering Expression can be seen below:
 
-        /// <summary>
-        /// One entry per grdInstruments row in grouped mode. When not null it is used instead of
-        /// _resultsOriginal for Positions filtering.
-        /// </summary>
-        private List<IGrouping<string, Account>> _resultsGroup;
-        /// <summary>
-        /// One account per grdInstruments row when results are not grouped.
-        /// </summary>
-        private List<Account> _resultsOriginal;
         private async void Search(string columnName, string SearchText)
         {
             // Empty or whitespace text, including the null sent by a cleared tick box, lets every
@@ -664,10 +622,6 @@ namespace GALNOTIA.Trading.Forms.TalnetorSD
             }
         }
 
-        /// <summary>
-        /// Model behind grdSearch. The grdSearch row index is the index into this list.
-        /// </summary>
-        private BindingList<AccountSearch> _resultsSearch;
         #region Designer
 
         #region Dispose
@@ -686,13 +640,6 @@ namespace GALNOTIA.Trading.Forms.TalnetorSD
         }
 
         #endregion
-        private System.ComponentModel.IContainer components;
-        private RadGridView grdInstruments;
-        private RadGridView grdSearch;
-        /// <summary>
-        /// Names of grdInstruments columns that Search filters numerically.
-        /// </summary>
-        private List<string> _numbersOnly;
         #endregion
     }
 }

@@ -1,6 +1,6 @@
 using com.omnesys.rapi;
 
-namespace GALNOTIA.Trading.RithmicTrading.Helpers
+namespace M4.Trading.RithmicTrading.Helpers
 {
     /// <summary>
     /// Admin alerts from the service are received and ignored.

@@ -1,7 +1,7 @@
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Trading.Base.Helpers;
 using System.ComponentModel;
 
-namespace GALNOTIA.Trading.RithmicTrading.Helpers
+namespace M4.Trading.RithmicTrading.Helpers
 {
     /// <summary>
     /// Changed is set when any login value is assigned a different value and is never cleared here;

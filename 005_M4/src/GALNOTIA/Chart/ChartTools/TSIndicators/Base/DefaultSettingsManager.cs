@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using GALNOTIA.ChartTools.CustomIndicatorMenu;
-using GALNOTIA.Libs.Common.Files;
-using GALNOTIA.Trading.Base.TradingLink.Manager;
+using M4.ChartTools.CustomIndicatorMenu;
+using M4.Libs.Common.Files;
+using M4.Trading.Base.TradingLink.Manager;
 
-namespace GALNOTIA.Chart.ChartTools.TSIndicators.Base
+namespace M4.Chart.ChartTools.TSIndicators.Base
 {
     /// <summary>
     /// The `new` LineColor and LabelColor hide the base Color properties with OLE integers. The

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using TASDK;
 using System.Drawing.Drawing2D;
-using GALNOTIA.ChartTools.CustomIndicatorMenu;
-using GALNOTIA.Trading.Base.TradingLink.Manager;
+using M4.ChartTools.CustomIndicatorMenu;
+using M4.Trading.Base.TradingLink.Manager;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
-namespace GALNOTIA.Chart.ChartTools.TSIndicators.Base
+namespace M4.Chart.ChartTools.TSIndicators.Base
 {
     public class TSIndicatorResult
     {
@@ -135,7 +135,7 @@ namespace GALNOTIA.Chart.ChartTools.TSIndicators.Base
             }
             // Stored default styles, keyed "Name SubName", override the item's series styles
             // before parameters are read.
-            GALNOTIA.Trading.Base.TradingLink.Manager.DefaultSettingsManager.Get(Name, Series);
+            M4.Trading.Base.TradingLink.Manager.DefaultSettingsManager.Get(Name, Series);
             _variableIndicator = indicator.IndciatorObject;
 
             GetDefaultParameters();

@@ -1,4 +1,4 @@
-namespace GALNOTIA.Chart.ChartTools.TSIndicators.Forms
+namespace M4.Chart.ChartTools.TSIndicators.Forms
 {
     partial class InsertIndicatorDialog
     {

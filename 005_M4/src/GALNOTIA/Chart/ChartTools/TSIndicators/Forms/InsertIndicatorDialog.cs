@@ -1,12 +1,12 @@
 using Telerik.WinControls.UI;
-using GALNOTIA.Chart.Forms.ChartControls;
+using M4.Chart.Forms.ChartControls;
 using TASDK;
-using GALNOTIA.ChartTools.CustomIndicatorMenu;
-using GALNOTIA.Chart.Models.Indicators;
+using M4.ChartTools.CustomIndicatorMenu;
+using M4.Chart.Models.Indicators;
 using System.Drawing;
 using System;
 
-namespace GALNOTIA.Chart.ChartTools.TSIndicators.Forms
+namespace M4.Chart.ChartTools.TSIndicators.Forms
 {
     public partial class InsertIndicatorDialog : RadForm
     {

@@ -7,11 +7,11 @@ using System;
 using System.Threading.Tasks;
 using System.Threading;
 using CsvHelper;
-using GALNOTIA.Data_Feed.Feeds.QuoteMedia.Api.Models;
+using M4.Data_Feed.Feeds.QuoteMedia.Api.Models;
 using Newtonsoft.Json;
 using System.IO;
 using System.Linq;
-using GALNOTIA.Data_Feed.Feeds.QuoteMedia.Api.Interfeces;
+using M4.Data_Feed.Feeds.QuoteMedia.Api.Interfeces;
 using System.Net.Security;
 using CommonObjects;
 using QuoteMedia.Streamer.Client;
@@ -19,7 +19,7 @@ using QuoteMedia.Streamer.Message.Control;
 using QuoteMedia.Streamer.Message.Marketdata;
 using QuoteMedia.Streamer.Client.Auth;
 
-namespace GALNOTIA.Data_Feed.Feeds.QuoteMedia.Api
+namespace M4.Data_Feed.Feeds.QuoteMedia.Api
 {
     /// <summary>
     /// Wraps the token web service over HttpClient, and the streaming client for live quotes.

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Trading.Base.Helpers;
 
-namespace GALNOTIA.Data_Feed.Feeds.QuoteMedia.Helpers
+namespace M4.Data_Feed.Feeds.QuoteMedia.Helpers
 {
     /// <summary>
     /// Credentials edited in the login control. Each setter raises PropertyChanged only when the

@@ -1,9 +1,9 @@
-using GALNOTIA.Chart.ChartTools.TSIndicators.Base;
-using GALNOTIA.Chart.ChartTools.TSIndicators.Forms;
-using GALNOTIA.M4Components.Chart.ChartComponent.Indicators.TradeScript.BuiltIn;
-using GALNOTIA.NativeMethods;
-using GALNOTIA.Properties;
-using GALNOTIA.JALVANEX.Baskets;
+using M4.Chart.ChartTools.TSIndicators.Base;
+using M4.Chart.ChartTools.TSIndicators.Forms;
+using M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.BuiltIn;
+using M4.NativeMethods;
+using M4.Properties;
+using M4.JALVANEX.Baskets;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,7 +17,7 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.TreeView.Dom;
 
-namespace GALNOTIA.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
+namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
 {
     /// <summary>
     /// Dialog that edits named indicator templates. The template name is the single key shared by
@@ -1168,21 +1168,21 @@ namespace GALNOTIA.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             // 
             // mnuAddGroup
             // 
-            this.mnuAddGroup.Image = global::GALNOTIA.Properties.Resources._4_Add_Group;
+            this.mnuAddGroup.Image = global::M4.Properties.Resources._4_Add_Group;
             this.mnuAddGroup.Name = "mnuAddGroup";
             this.mnuAddGroup.Text = "Add Group";
             this.mnuAddGroup.UseCompatibleTextRendering = false;
             // 
             // mnuEditGroup
             // 
-            this.mnuEditGroup.Image = global::GALNOTIA.Properties.Resources._6_Edit_Group;
+            this.mnuEditGroup.Image = global::M4.Properties.Resources._6_Edit_Group;
             this.mnuEditGroup.Name = "mnuEditGroup";
             this.mnuEditGroup.Text = "Edit Group";
             this.mnuEditGroup.UseCompatibleTextRendering = false;
             // 
             // mnuDeleteGroup
             // 
-            this.mnuDeleteGroup.Image = global::GALNOTIA.Properties.Resources._5_Delete_Group;
+            this.mnuDeleteGroup.Image = global::M4.Properties.Resources._5_Delete_Group;
             this.mnuDeleteGroup.Name = "mnuDeleteGroup";
             this.mnuDeleteGroup.Text = "Delete Group";
             this.mnuDeleteGroup.UseCompatibleTextRendering = false;

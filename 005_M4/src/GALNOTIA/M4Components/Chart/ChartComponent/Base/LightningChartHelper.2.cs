@@ -3,9 +3,9 @@ using LightningChartLib.WinForms.Charting.Annotations;
 using LightningChartLib.WinForms.Charting.Axes;
 using LightningChartLib.WinForms.Charting.Series3D;
 using LightningChartLib.WinForms.Charting.Views.View3D;
-using GALNOTIA.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
-using GALNOTIA.M4Components.Chart.ChartComponent.Base.Interfaces;
-using GALNOTIA.M4Components.Chart.ChartComponent.MultiSymbol;
+using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
+using M4.M4Components.Chart.ChartComponent.MultiSymbol;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,7 +14,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.M4Components.Chart.ChartComponent.Base
+namespace M4.M4Components.Chart.ChartComponent.Base
 {
     public partial class LightningChartHelper : ILightningChartUIHelper
     {

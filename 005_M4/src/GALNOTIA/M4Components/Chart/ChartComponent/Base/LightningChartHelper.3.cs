@@ -1,11 +1,11 @@
 using LightningChartLib.WinForms.Charting;
 using LightningChartLib.WinForms.Charting.Axes;
 using LightningChartLib.WinForms.Charting.EventMarkers;
-using GALNOTIA.M4Components.Chart.ChartComponent.Base.Interfaces;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace GALNOTIA.M4Components.Chart.ChartComponent.Base
+namespace M4.M4Components.Chart.ChartComponent.Base
 {
     public partial class LightningChartHelper : ILightningChartUIHelper
     {

@@ -25,16 +25,16 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Timers;
-using GALNOTIA.M4Components.Chart.ChartComponent.Base.Interfaces;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
 using LightningChartLib.WinForms.Charting.Titles;
-using GALNOTIA.M4Components.Chart.ChartComponent.MultiSymbol;
+using M4.M4Components.Chart.ChartComponent.MultiSymbol;
 
-using GALNOTIA.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
-using GALNOTIA.M4Components.Chart.ChartComponent.Base;
+using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
+using M4.M4Components.Chart.ChartComponent.Base;
 using NCalc;
 using Telerik.WinControls.UI;
 
-namespace GALNOTIA.M4Components.Chart.ChartComponent.Base
+namespace M4.M4Components.Chart.ChartComponent.Base
 {
     public partial class LightningChartHelper : ILightningChartUIHelper
     {

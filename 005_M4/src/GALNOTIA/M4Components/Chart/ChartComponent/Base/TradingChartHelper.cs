@@ -3,15 +3,15 @@ using LightningChartLib.WinForms.Charting.CustomControls;
 using LightningChartLib.WinForms.Charting.SeriesXY;
 using LightningChartLib.WinForms.Trader;
 using LightningChartLib.WinForms.Trader.TechnicalIndicators;
-using GALNOTIA.ChartTools.CustomIndicatorMenu;
-using GALNOTIA.M4Components.Chart.ChartComponent.Base.Interfaces;
+using M4.ChartTools.CustomIndicatorMenu;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
 using LightningChartLib.WinForms.Charting;
 using CommonObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace GALNOTIA.M4Components.Chart.ChartComponent.Base
+namespace M4.M4Components.Chart.ChartComponent.Base
 {
     /// <summary>
     /// Feeds bars into the trading chart and mirrors their close prices into a zoom-bar preview
@@ -114,7 +114,7 @@ namespace GALNOTIA.M4Components.Chart.ChartComponent.Base
             _tradingChart.ZoomToFit();
         }
 
-        public void EditValue(string symbol, GALNOTIA.Chart.OhlcType seriesType, BarData bar)
+        public void EditValue(string symbol, M4.Chart.OhlcType seriesType, BarData bar)
         {
             // Overwrites the last stored bar in place, so _bars must not be empty.
             _bars[_bars.Count - 1] = bar;

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using LightningChartLib.WinForms.Charting;
 using CommonObjects;
-using GALNOTIA.M4Components.Chart.ChartComponent.Base.Interfaces;
-using GALNOTIA.Chart;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
+using M4.Chart;
 
-namespace GALNOTIA.M4Components.Chart.ChartComponent.MultiSymbol
+namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
 {
     public class LightningChartSymbolManager : IDisposable
     {

@@ -1,8 +1,8 @@
-using GALNOTIA.Trading.Base;
-using GALNOTIA.Trading.Base.Helpers;
+using M4.Trading.Base;
+using M4.Trading.Base.Helpers;
 using Newtonsoft.Json;
 
-namespace GALNOTIA.Trading.TDAmeritrade.Models.Requests
+namespace M4.Trading.TDAmeritrade.Models.Requests
 {
     /// <summary>
     /// Property names are bound to the lowercase JSON keys through JsonProperty, so renaming a C#

@@ -170,19 +170,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         private List<DateTime> _dates;
         private List<AccountFeeCalculation> _accountFeeCalculationList;
 
-        private IContainer components;
-        private RadGridView grdInstruments;
-        internal RadButton btnSaveReports;
-        internal RadLabel radLabel17;
-        private RadDropDownList cmbLevel;
-        private RadDateTimePicker pickerDate;
-        internal RadLabel radLabel1;
-        private RadDropDownList cmbOperator;
-        internal RadLabel radLabel6;
-        private RadSpinEditor numManagementFeeProcent;
-        internal RadLabel radLabel2;
-        private RadSpinEditor numCustodyFeeProcent;
-        internal RadButton btnAccounting;
 
         public FeeSplitsReportsDialog(List<DateTime> Dates,List<AccountFeeCalculation> accountFeeCalculation)
         {

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace GALNOTIA.Data_Feed.Feeds.QuoteMedia.Api.Models
+namespace M4.Data_Feed.Feeds.QuoteMedia.Api.Models
 {
     /// <summary>
     /// Status object nested in the token response, holding a numeric value and a name.

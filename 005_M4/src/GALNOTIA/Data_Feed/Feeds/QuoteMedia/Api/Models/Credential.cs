@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace GALNOTIA.Data_Feed.Feeds.QuoteMedia.Api.Models
+namespace M4.Data_Feed.Feeds.QuoteMedia.Api.Models
 {
     /// <summary>
     /// The JSON names wmId and webservicePassword form the request body of the token call.

@@ -125,7 +125,7 @@ namespace AxSTOCKCHARTXLib {
             // The control returns the color as a uint in OLE form. GetColorFromOleColor maps it to
             // a managed Color, including system-color values.
             uint retVal = this.ocx.get_SeriesPriceColor(name);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(((System.UInt32) (retVal)));
+            return GetColorFromOleColor(((System.UInt32) (retVal)));
         }
         /// <summary>
         /// param0 is passed through as a raw OLE color and is not converted here. Use
@@ -319,7 +319,7 @@ namespace AxSTOCKCHARTXLib {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectFontColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             uint retVal = this.ocx.GetObjectFontColor(type, key);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(((System.UInt32) (retVal)));
+            return GetColorFromOleColor(((System.UInt32) (retVal)));
         }
         public virtual string GetObjectFontName(STOCKCHARTXLib.ObjectType type, string key) {
             if ((ocx == null)) {
@@ -379,7 +379,7 @@ namespace AxSTOCKCHARTXLib {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelLineColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             uint retVal = this.ocx.GetObjectLevelLineColor(key, index);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(((System.UInt32) (retVal)));
+            return GetColorFromOleColor(((System.UInt32) (retVal)));
         }
         public virtual int GetObjectLevelLineStyle(string key, short index) {
             if ((ocx == null)) {

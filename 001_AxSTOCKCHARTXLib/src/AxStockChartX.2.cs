@@ -19,7 +19,7 @@ namespace AxSTOCKCHARTXLib {
             // it into a System.Drawing.Color. For example, 0x000000FF becomes red and 0x00FF0000
             // becomes blue. The byte order is the reverse of Color.ToArgb, so a raw value must
             // never be passed to Color.FromArgb.
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -41,7 +41,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_BackgroundColorVerticalLabel(key);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -77,7 +77,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_ForeColorHorizontalLabel(key);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -117,7 +117,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_ObjectLevelForeColorLabel(key, index);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -137,7 +137,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_ObjectLevelBackgroundColorLabel(key, index);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -177,7 +177,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_TrendLineForeColorTipLabel(key, leftOrRightTextPositionParamNum);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -217,7 +217,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_TrendChannelForeColorLabel(key, index, leftOrRightTextPositionParamNum);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -240,7 +240,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_BarBorderColor(record, key);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -261,7 +261,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_BarWickColor(record, key);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -378,7 +378,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.get_PositionColor(key, parameter);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
         
         /// <summary>
@@ -562,7 +562,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.GetSerieCandlesDownColor(name);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
 
         /// <summary>
@@ -575,7 +575,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.GetSerieCandlesUpColor(name);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
 
         public virtual STOCKCHARTXLib.LabelType get_SeriesLabelType(string name) {
@@ -723,7 +723,7 @@ namespace AxSTOCKCHARTXLib {
             }
             uint p;
             p = this.ocx.GetObjectLevelFontColor(key, index);
-            return System.Windows.Forms.AxHost.GetColorFromOleColor(p);
+            return GetColorFromOleColor(p);
         }
 
         /// <summary>

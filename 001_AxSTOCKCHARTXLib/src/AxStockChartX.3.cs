@@ -540,7 +540,7 @@ namespace AxSTOCKCHARTXLib
             // it into a System.Drawing.Color, which makes this the only colour getter in this
             // wrapper that does not return the raw number.
             uint num = this.ocx.get_ObjectColor(objectType, key);
-            return AxHost.GetColorFromOleColor(num);
+            return GetColorFromOleColor(num);
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace AxSTOCKCHARTXLib
                 // GetColorFromOleColor turns the OLE colour value from the component into a Color.
                 // Reading a value back may therefore give a Color that is not reference-equal to
                 // the one assigned, for example a system or named colour.
-                return AxHost.GetColorFromOleColor(this.ocx.BackGradientBottom);
+                return GetColorFromOleColor(this.ocx.BackGradientBottom);
             }
             set
             {
@@ -93,7 +93,7 @@ namespace AxSTOCKCHARTXLib
                 // GetOleColorFromColor packs the Color into the OLE colour format before it
                 // crosses to COM. The alpha channel is not part of that format, so a partly
                 // transparent Color cannot be kept this way.
-                this.ocx.BackGradientBottom = AxHost.GetOleColorFromColor(value);
+                this.ocx.BackGradientBottom = GetOleColorFromColor(value);
             }
         }
 
@@ -110,7 +110,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("BackGradientTop", ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(this.ocx.BackGradientTop);
+                return GetColorFromOleColor(this.ocx.BackGradientTop);
             }
             set
             {
@@ -118,7 +118,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("BackGradientTop", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.BackGradientTop = AxHost.GetOleColorFromColor(value);
+                this.ocx.BackGradientTop = GetOleColorFromColor(value);
             }
         }
 
@@ -185,7 +185,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandlesLowerShadow", ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(this.ocx.CandlesLowerShadow);
+                return GetColorFromOleColor(this.ocx.CandlesLowerShadow);
             }
             set
             {
@@ -193,7 +193,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandlesLowerShadow", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.CandlesLowerShadow = AxHost.GetOleColorFromColor(value);
+                this.ocx.CandlesLowerShadow = GetOleColorFromColor(value);
             }
         }
 
@@ -206,7 +206,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandlesUpperShadow", ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(this.ocx.CandlesUpperShadow);
+                return GetColorFromOleColor(this.ocx.CandlesUpperShadow);
             }
             set
             {
@@ -214,7 +214,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandlesUpperShadow", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.CandlesUpperShadow = AxHost.GetOleColorFromColor(value);
+                this.ocx.CandlesUpperShadow = GetOleColorFromColor(value);
             }
         }
 
@@ -341,7 +341,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandleDownOutlineColor", ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(this.ocx.CandleDownOutlineColor);
+                return GetColorFromOleColor(this.ocx.CandleDownOutlineColor);
             }
             set
             {
@@ -349,7 +349,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandleDownOutlineColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.CandleDownOutlineColor = AxHost.GetOleColorFromColor(value);
+                this.ocx.CandleDownOutlineColor = GetOleColorFromColor(value);
             }
         }
 
@@ -362,7 +362,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandleUpOutlineColor", ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(this.ocx.CandleUpOutlineColor);
+                return GetColorFromOleColor(this.ocx.CandleUpOutlineColor);
             }
             set
             {
@@ -370,7 +370,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("CandleUpOutlineColor", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.CandleUpOutlineColor = AxHost.GetOleColorFromColor(value);
+                this.ocx.CandleUpOutlineColor = GetOleColorFromColor(value);
             }
         }
 
@@ -808,7 +808,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("ValueViewGradientBottom", ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(this.ocx.ValueViewGradientBottom);
+                return GetColorFromOleColor(this.ocx.ValueViewGradientBottom);
             }
             set
             {
@@ -816,7 +816,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("ValueViewGradientBottom", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.ValueViewGradientBottom = AxHost.GetOleColorFromColor(value);
+                this.ocx.ValueViewGradientBottom = GetOleColorFromColor(value);
             }
         }
 
@@ -829,7 +829,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("ValueViewGradientTop", ActiveXInvokeKind.PropertyGet);
                 }
-                return AxHost.GetColorFromOleColor(this.ocx.ValueViewGradientTop);
+                return GetColorFromOleColor(this.ocx.ValueViewGradientTop);
             }
             set
             {
@@ -837,7 +837,7 @@ namespace AxSTOCKCHARTXLib
                 {
                     throw new InvalidActiveXStateException("ValueViewGradientTop", ActiveXInvokeKind.PropertySet);
                 }
-                this.ocx.ValueViewGradientTop = AxHost.GetOleColorFromColor(value);
+                this.ocx.ValueViewGradientTop = GetOleColorFromColor(value);
             }
         }
 

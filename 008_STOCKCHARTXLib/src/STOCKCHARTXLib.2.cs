@@ -6,15 +6,6 @@ using System.Runtime.InteropServices.ComTypes;
 namespace STOCKCHARTXLib
 {
   /// <summary>
-  /// The ComEventInterface attribute pairs this source interface with the provider below, which
-  /// supplies the add_ and remove_ methods behind each event.
-  /// </summary>
-  [System.Runtime.InteropServices.ComEventInterface(typeof(_DStockChartXEvents), typeof(_DStockChartXEvents_EventProvider))]
-  [System.Runtime.InteropServices.TypeLibType(1024)]
-  [System.Runtime.InteropServices.Guid("14568C62-1399-11D2-98F4-00104B2AFB41")]
-  internal interface _DStockChartXEvents {}
-
-  /// <summary>
   /// Connects managed event subscriptions to the control's connection point. Every subscribed
   /// handler gets its own sink object and its own Advise cookie, so one control connection can
   /// carry many independent handlers. The connection point is looked up only on the first

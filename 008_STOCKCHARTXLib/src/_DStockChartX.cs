@@ -13,7 +13,7 @@ namespace STOCKCHARTXLib {
     [System.Runtime.InteropServices.GuidAttribute("68A22D73-5C59-47A3-96A0-978E141AACA3")]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    public interface _DStockChartX {
+    public partial interface _DStockChartX {
         
         /// <summary>
         /// Name picks the target series by its string key. JDate is a Julian-style date as returned

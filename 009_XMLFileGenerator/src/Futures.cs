@@ -152,8 +152,8 @@ namespace XMLFileGenerator
                         doc.Save(curPath);
                         #endregion
 
-                        // A fresh document is saved even when the column says "NO". In that case
-                        // the file contains no elements.
+                        // With "NO" the fresh document stays empty and is not saved: XmlDocument
+                        // refuses to save a document without a root element.
                         doc = new XmlDocument();
                         #region
                         // Only the exact text "NO" skips generation. Any other value, including
@@ -169,7 +169,8 @@ namespace XMLFileGenerator
                                 0, 9);
                         }
                         curPath = destinationFolder + curFolder + "\\" + FuturesSubfolders.OneDigitYearContracts + "\\" + fileName;
-                        doc.Save(curPath);
+                        if (doc.DocumentElement != null)
+                            doc.Save(curPath);
                         #endregion
 
                         doc = new XmlDocument();
@@ -187,7 +188,8 @@ namespace XMLFileGenerator
                                     COL_MONTHS, 50);
                         }
                         curPath = destinationFolder + curFolder + "\\" + FuturesSubfolders.TwoDigitYearContracts + "\\" + fileName;
-                        doc.Save(curPath);
+                        if (doc.DocumentElement != null)
+                            doc.Save(curPath);
                         #endregion
                     }
 

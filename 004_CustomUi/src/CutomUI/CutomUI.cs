@@ -1,25 +1,14 @@
 using System.Windows.Forms;
-using GALNOTIA.Controls;
-using GALNOTIA.ControlHelpers;
 using System.Reflection.Emit;
 using Telerik.WinControls.UI;
 using static System.Net.Mime.MediaTypeNames;
 using System.Security.Cryptography.X509Certificates;
-using GALNOTIA.Models.Appliance;
 using System.Security.Policy;
 using System.Xml.Serialization;
 using Telerik.WinControls;
-using GALNOTIA.Security;
-using CustomUi.Common;
 using CustomUi.JALVANEX;
-using CustomUi.Dialogs;
-using CustomUi.Common.Enums;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Styles;
-using GALNOTIA.SharedAssemblyCode.Framework.Extenders.BasicFormW;
-using GridView;
-using GALNOTIA.C1.GridView;
-using GALNOTIA;
 
 namespace CutomUI
 {

@@ -24,6 +24,19 @@ namespace CustomUi.Components
         {
         }
 
+        // Hides the parent's children behind a spinning waiting bar until EndLoadData.
+        private void StartLoadData()
+        {
+            if (_futureParent == null) return;
+            Control c = _futureParent;
+            c.SuspendLayout();
+            foreach (Control cc in c.Controls) cc.Visible = false;
+            RadWaitingBar bar = new RadWaitingBar { Dock = DockStyle.Fill, WaitingStyle = Telerik.WinControls.Enumerations.WaitingBarStyles.SegmentedRing };
+            c.Controls.Add(bar);
+            bar.StartWaiting();
+            c.ResumeLayout(true);
+        }
+
         public void OnComponentLoaded()
         {
             // Later calls do nothing, so OnLoaded fires and the parent is rebuilt at most once.

@@ -1,0 +1,667 @@
+// Stand-in for Telerik UI for WinForms: RadDock and its windows. Documents show as tabs in the middle;
+// tool windows show as tabs on the side they are docked to (or in a floating form); every change of
+// place is a transaction that raises TransactionCommitting/TransactionCommitted, and activating or
+// closing a window raises the window events.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI.Docking
+{
+    public delegate void DockWindowEventHandler(object sender, DockWindowEventArgs e);
+    public delegate void DockWindowCancelEventHandler(object sender, DockWindowCancelEventArgs e);
+    public delegate void RadDockTransactionEventHandler(object sender, RadDockTransactionEventArgs e);
+    public delegate void RadDockTransactionCancelEventHandler(object sender, RadDockTransactionCancelEventArgs e);
+    public delegate void FloatingWindowEventHandler(object sender, FloatingWindowEventArgs e);
+    public delegate void AutoHideWindowDisplayingEventHandler(object sender, AutoHideWindowDisplayingEventArgs e);
+    public delegate void DockTabStripItemCreatingEventHandler(object sender, TabStripItemCreatingEventArgs e);
+
+    public class DockWindowEventArgs : EventArgs
+    {
+        public DockWindowEventArgs(DockWindow window) { DockWindow = window; }
+        public DockWindow DockWindow { get; }
+    }
+
+    public class DockWindowCancelEventArgs : CancelEventArgs
+    {
+        public DockWindowCancelEventArgs(DockWindow oldWindow, DockWindow newWindow) { OldWindow = oldWindow; NewWindow = newWindow; }
+        public DockWindowCancelEventArgs(DockWindow window) { NewWindow = window; OldWindow = window; }
+        public DockWindow OldWindow { get; }
+        public DockWindow NewWindow { get; }
+        public DockWindow DockWindow => NewWindow;
+    }
+
+    public class AutoHideWindowDisplayingEventArgs : DockWindowCancelEventArgs
+    {
+        public AutoHideWindowDisplayingEventArgs(DockWindow window, AutoHidePosition position) : base(window) { DisplayPosition = position; }
+        public AutoHidePosition DisplayPosition { get; }
+    }
+
+    public class RadDockTransactionEventArgs : EventArgs
+    {
+        public RadDockTransactionEventArgs(RadDockTransaction transaction) { Transaction = transaction; }
+        public RadDockTransaction Transaction { get; }
+    }
+
+    public class RadDockTransactionCancelEventArgs : CancelEventArgs
+    {
+        public RadDockTransactionCancelEventArgs(RadDockTransaction transaction) { Transaction = transaction; }
+        public RadDockTransaction Transaction { get; }
+    }
+
+    public class FloatingWindowEventArgs : EventArgs
+    {
+        public FloatingWindowEventArgs(FloatingWindow window) { Window = window; }
+        public FloatingWindow Window { get; set; }
+    }
+
+    public class TabStripItemCreatingEventArgs : EventArgs
+    {
+        public TabStripItemCreatingEventArgs(TabStripItem item, DockWindow window) { TabItem = item; Window = window; }
+        public TabStripItem TabItem { get; set; }
+        public DockWindow Window { get; }
+    }
+
+    public class StateServiceStartingEventArgs : CancelEventArgs { }
+
+    /// <summary>Events raised for every dock of the program.</summary>
+    public static class RadDockEvents
+    {
+        public static event DockTabStripItemCreatingEventHandler TabStripItemCreating;
+        internal static void RaiseTabStripItemCreating(object sender, TabStripItemCreatingEventArgs e) => TabStripItemCreating?.Invoke(sender, e);
+    }
+
+    public enum DockTransactionType { DockWindow, AutoHide, Float, Close, Redock, DragDrop }
+
+    /// <summary>A change of place of some windows.</summary>
+    public class RadDockTransaction
+    {
+        public RadDockTransaction(DockState state, IEnumerable<DockWindow> windows) { TargetState = state; AssociatedWindows = windows.ToList(); }
+        public DockState TargetState { get; }
+        public List<DockWindow> AssociatedWindows { get; }
+        public virtual DockTransactionType TransactionType => DockTransactionType.DockWindow;
+    }
+
+    public class PerformDockTransaction : RadDockTransaction
+    {
+        public PerformDockTransaction(DockState state, IEnumerable<DockWindow> windows, DockPosition position) : base(state, windows) { Position = position; }
+        public DockPosition Position { get; }
+    }
+
+    public class FloatTransaction : RadDockTransaction
+    {
+        public FloatTransaction(IEnumerable<DockWindow> windows) : base(DockState.Floating, windows) { }
+        public override DockTransactionType TransactionType => DockTransactionType.Float;
+    }
+
+    public class RedockTransaction : RadDockTransaction
+    {
+        public RedockTransaction(DockState state, IEnumerable<DockWindow> windows, RedockTransactionReason reason) : base(state, windows) { Reason = reason; }
+        public RedockTransactionReason Reason { get; }
+        public override DockTransactionType TransactionType => DockTransactionType.Redock;
+    }
+
+    public class DragDropTransaction : RadDockTransaction
+    {
+        public DragDropTransaction(DockState state, IEnumerable<DockWindow> windows) : base(state, windows) { }
+        public DragDropTransaction(DockState state, DockWindow window, object target, object tabStrip, DockPosition position) : base(state, new[] { window }) { Position = position; }
+        public DockPosition Position { get; }
+        public override DockTransactionType TransactionType => DockTransactionType.DragDrop;
+    }
+
+    public class CloseTransaction : RadDockTransaction
+    {
+        public CloseTransaction(IEnumerable<DockWindow> windows) : base(DockState.Hidden, windows) { }
+        public override DockTransactionType TransactionType => DockTransactionType.Close;
+    }
+
+    /// <summary>The tab that shows a window in a strip.</summary>
+    public class TabStripItem : RadButtonItem
+    {
+        internal TabPage Page;
+        public TabStripPanel TabPanel { get; internal set; }
+        public new string Text { get => base.Text; set { base.Text = value; if (Page != null) Page.Text = value; } }
+    }
+
+    public class AutoHideTabStripElement : LightVisualElement { }
+
+    /// <summary>The element tree of RadDock; child 2 holds the auto-hide strips (the last at 3).</summary>
+    internal class RadDockElement : LightVisualElement
+    {
+        public RadDockElement()
+        {
+            var strips = new LightVisualElement();
+            strips.Children.Clear();
+            for (int i = 0; i < 4; i++) strips.Children.Add(new AutoHideTabStripElement());
+            Children[2] = strips;
+        }
+    }
+
+
+    /// <summary>A window of a RadDock: a container control shown as a tab.</summary>
+    public class DockWindow : ContainerControl
+    {
+        private Image _image;
+        internal RadDock Manager;
+        internal DockPosition Side = DockPosition.Fill;
+
+        public DockWindow() { Dock = DockStyle.Fill; }
+
+        private DockState _state = DockState.Docked;
+
+        /// <summary>Where the window is; setting it moves the window there.</summary>
+        public DockState DockState
+        {
+            get => _state;
+            set { if (Manager != null && _state != value) Manager.SetWindowState(this, value); else _state = value; }
+        }
+        internal void SetStateValue(DockState s) => _state = s;
+        public DockState PreviousDockState { get; set; } = DockState.Docked;
+        public TabStripItem AutoHideTab => DockState == DockState.AutoHide ? TabStripItem : null;
+        public AllowedDockState AllowedDockState { get; set; } = AllowedDockState.All;
+        public DockWindowCloseAction CloseAction { get; set; } = DockWindowCloseAction.CloseAndDispose;
+        public ToolStripCaptionButtons ToolCaptionButtons { get; set; } = ToolStripCaptionButtons.All;
+        public DocumentStripButtons DocumentButtons { get; set; } = DocumentStripButtons.All;
+        public RadDock DockManager => Manager;
+        public Image Image { get => _image; set { _image = value; Manager?.UpdateTab(this); } }
+        public TabStripItem TabStripItem { get; } = new TabStripItem();
+        public DockTabStrip DockTabStrip => Manager?.StripOf(this);
+        public DockTabStrip TabStrip => DockTabStrip;
+        public Form FloatingParent { get; internal set; }
+        public bool IsInFloatingMode => FloatingParent != null;
+        public string Caption { get => Text; set => Text = value; }
+        public Size DefaultFloatingSize { get; set; } = new Size(300, 300);
+        public bool IsActive => Manager?.ActiveWindow == this;
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            TabStripItem.Text = Text;
+            Manager?.UpdateTab(this);
+            if (FloatingParent != null) FloatingParent.Text = Text;
+        }
+
+        /// <summary>Closes the window as its CloseAction says (hide, close, or close and dispose).</summary>
+        public void Close() => Manager?.CloseWindow(this);
+        public void DockTo(DockWindow target, DockPosition position) => Manager?.DockWindow(this, target, position);
+        public void DockTo(DockPosition position) => Manager?.DockWindow(this, position);
+        public void AutoHide() => Manager?.AutoHideWindow(this);
+        public void Float() => Manager?.FloatWindow(this);
+        public void EnsureVisible() { if (Manager != null) Manager.ActiveWindow = this; }
+        public void Show() => Manager?.DisplayWindow(this);
+        public new void Hide() => Manager?.HideWindow(this);
+    }
+
+    public class ToolWindow : DockWindow
+    {
+        public ToolWindow() { DockState = DockState.Docked; }
+        public ToolWindow(string text) : this() { Text = text; }
+        public AutoHidePosition AutoHidePosition { get; set; } = AutoHidePosition.Auto;
+    }
+
+    public class DocumentWindow : DockWindow
+    {
+        public DocumentWindow() { DockState = DockState.TabbedDocument; Side = DockPosition.Fill; }
+        public DocumentWindow(string text) : this() { Text = text; }
+    }
+
+    public class HostWindow : DockWindow
+    {
+        public HostWindow() { }
+        public HostWindow(Control content) { LoadContent(content); }
+        public HostWindow(Control content, DockType type) { LoadContent(content); }
+        public Control Content { get; private set; }
+        public void LoadContent(Control content) { Content = content; content.Dock = DockStyle.Fill; Controls.Add(content); Text = content.Text; }
+    }
+
+    public enum DockType { ToolWindow, Document }
+
+    public class TabStripPanel : SplitPanel
+    {
+        public int SelectedIndex { get; set; }
+        public bool CanUpdateChildIndex { get; set; }
+        public RadPageViewStripElement TabStripElement { get; } = new RadPageViewStripElement();
+    }
+
+    /// <summary>A strip of window tabs; the dock keeps one per side and one for documents.</summary>
+    public class DockTabStrip : TabStripPanel
+    {
+        public RadDock DockManager { get; internal set; }
+        public DockWindow ActiveWindow { get => DockManager?.ActiveWindow; set { if (DockManager != null) DockManager.ActiveWindow = value; } }
+        public AutoHidePosition AutoHidePosition { get; set; }
+    }
+
+    public class ToolTabStrip : DockTabStrip
+    {
+        public RadButtonElement AutoHideButton { get; } = new RadButtonElement();
+    }
+
+    public class DocumentTabStrip : DockTabStrip { }
+
+    public class DocumentContainer : SplitPanel
+    {
+        public int SplitterWidth { get; set; } = 4;
+    }
+
+    public class FloatingWindow : Form
+    {
+        public FloatingWindow() { FormBorderStyle = FormBorderStyle.SizableToolWindow; ShowInTaskbar = false; StartPosition = FormStartPosition.CenterScreen; }
+        public RadFormElement FormElement { get; } = new RadFormElement();
+        public RadDock DockManager { get; internal set; }
+        public string ThemeName { get; set; }
+    }
+
+    public class DocumentManager
+    {
+        internal RadDock Owner;
+        public DockWindowInsertOrder DocumentInsertOrder { get; set; }
+        public DockWindow ActiveDocument => Owner?.ActiveWindow is DockWindow w && w.DockState == DockState.TabbedDocument ? w : null;
+        public DockWindow[] DocumentArray => Owner?.DockWindows.Where(w => w.DockState == DockState.TabbedDocument).ToArray() ?? new DockWindow[0];
+    }
+
+    /// <summary>Lets a dock's context menus be turned on or off.</summary>
+    public class ContextMenuService
+    {
+        public bool AllowDocumentContextMenu { get; set; } = true;
+        public bool AllowToolContextMenu { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+    }
+
+    public class DragDropService
+    {
+        public bool Enabled { get; set; } = true;
+        public DragDropMode DragDropMode { get; set; }
+        public event EventHandler<StateServiceStartingEventArgs> Starting;
+        internal void RaiseStarting(StateServiceStartingEventArgs e) => Starting?.Invoke(this, e);
+    }
+
+    public class DockWindowCollection : ReadOnlyCollection<DockWindow>
+    {
+        internal DockWindowCollection(IList<DockWindow> list) : base(list) { }
+        public DockWindow this[string name] => this.FirstOrDefault(w => w.Name == name);
+        public IEnumerable<DockWindow> ToolWindows => this.Where(w => w is ToolWindow);
+        public IEnumerable<DockWindow> DocumentWindows => this.Where(w => w is DocumentWindow);
+        public DockWindow[] GetWindows(DockState state) => this.Where(w => w.DockState == state).ToArray();
+    }
+
+    public class RadDockXmlSerializationInfo
+    {
+        public bool SerializeDefaultValues { get; set; }
+        public List<PropertySerializationMetadata> SerializationMetadata { get; } = new List<PropertySerializationMetadata> { new PropertySerializationMetadata() };
+    }
+
+    /// <summary>Whether one property is written when the layout is saved.</summary>
+    public class PropertySerializationMetadata
+    {
+        public bool ShouldSerializeProperty { get; set; } = true;
+        public string PropertyName { get; set; }
+    }
+
+    /// <summary>
+    /// A docking manager. DockWindow puts a window on a side (as a tab of that side's strip),
+    /// AddDocument puts it among the documents in the middle, FloatWindow in a form of its own.
+    /// </summary>
+    public class RadDock : RadSplitContainer
+    {
+        private readonly TabControl _documents = new TabControl { Dock = DockStyle.Fill };
+        private readonly Dictionary<DockPosition, TabControl> _sides = new Dictionary<DockPosition, TabControl>();
+        private readonly Dictionary<DockPosition, Splitter> _splitters = new Dictionary<DockPosition, Splitter>();
+        private readonly List<DockWindow> _windows = new List<DockWindow>();
+        private readonly Dictionary<DockPosition, ToolTabStrip> _strips = new Dictionary<DockPosition, ToolTabStrip>();
+        private readonly DocumentTabStrip _docStrip = new DocumentTabStrip();
+        private readonly ContextMenuService _menus = new ContextMenuService();
+        private readonly DragDropService _drag = new DragDropService();
+        private DockWindow _active;
+        private int _transactions;
+        private bool _syncing;
+
+        public event DockWindowCancelEventHandler ActiveWindowChanging;
+        public event DockWindowEventHandler ActiveWindowChanged;
+        public event DockWindowCancelEventHandler DockWindowClosing;
+        public event DockWindowEventHandler DockWindowClosed;
+        public event DockWindowEventHandler DockWindowAdded;
+        public event DockWindowEventHandler DockWindowRemoved;
+        public event DockWindowEventHandler DockStateChanged;
+        public event RadDockTransactionEventHandler TransactionCommitted;
+        public event RadDockTransactionCancelEventHandler TransactionCommitting;
+        public event FloatingWindowEventHandler FloatingWindowCreated;
+        public event DockWindowEventHandler AutoHideWindowDisplayed;
+        public event AutoHideWindowDisplayingEventHandler AutoHideWindowDisplaying;
+        public event DockTabStripItemCreatingEventHandler TabStripItemCreating;
+
+        public RadDock()
+        {
+            base.Controls.Add(_documents);
+            _documents.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(_documents.SelectedTab?.Tag as DockWindow); };
+            _docStrip.DockManager = this;
+            DocumentManager = new DocumentManager { Owner = this };
+        }
+
+        protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadDockElement());
+
+        public DocumentManager DocumentManager { get; }
+        public DocumentContainer MainDocumentContainer { get; set; }
+        public bool MainDocumentContainerVisible { get => _documents.Visible; set => _documents.Visible = value; }
+        public DragDropMode DragDropMode { get => _drag.DragDropMode; set => _drag.DragDropMode = value; }
+        public DockWindowInsertOrder ToolWindowInsertOrder { get; set; }
+        public RadDockXmlSerializationInfo XmlSerializationInfo { get; } = new RadDockXmlSerializationInfo();
+        public DockWindowCollection DockWindows => new DockWindowCollection(_windows.ToList());
+        public DocumentWindow[] DocumentWindows => _windows.OfType<DocumentWindow>().ToArray();
+        public ToolWindow[] ToolWindows => _windows.OfType<ToolWindow>().ToArray();
+        public new ControlCollection Controls => base.Controls;
+
+        public DockWindow ActiveWindow
+        {
+            get => _active;
+            set => Activate(value);
+        }
+
+        public T GetService<T>() where T : class
+        {
+            if (typeof(T) == typeof(ContextMenuService)) return _menus as T;
+            if (typeof(T) == typeof(DragDropService)) return _drag as T;
+            return null;
+        }
+
+        public DockWindow[] GetWindows(DockState state) => _windows.Where(w => w.DockState == state).ToArray();
+        public T[] GetWindows<T>() where T : DockWindow => _windows.OfType<T>().ToArray();
+        public DockWindow this[string name] => _windows.FirstOrDefault(w => w.Name == name);
+
+        public void BeginTransactionBlock() => _transactions++;
+        public void BeginTransactionBlock(bool suspendLayout) => _transactions++;
+        public void EndTransactionBlock() { if (_transactions > 0) _transactions--; }
+
+        /// <summary>Docks the window on a side of the dock (Fill puts it among the documents).</summary>
+        public void DockWindow(DockWindow window, DockPosition position) => Place(window, position == DockPosition.Fill ? DockState.TabbedDocument : DockState.Docked, position, new PerformDockTransaction(DockState.Docked, new[] { window }, position));
+
+        public void DockWindow(DockWindow window, DockWindow target, DockPosition position)
+        {
+            DockPosition side = target != null && position == DockPosition.Fill ? target.Side : position;
+            DockState state = target != null && position == DockPosition.Fill ? target.DockState : (side == DockPosition.Fill ? DockState.TabbedDocument : DockState.Docked);
+            Place(window, state, side, new PerformDockTransaction(state, new[] { window }, position));
+        }
+
+        public void DockWindow(DockWindow window, SplitPanel target, DockPosition position) => DockWindow(window, position);
+
+        public void DockControl(Control control, DockPosition position) => DockWindow(new HostWindow(control), position);
+        public HostWindow DockControl(Control control, DockPosition position, DockType type)
+        {
+            var h = new HostWindow(control);
+            if (type == DockType.Document) AddDocument(h); else DockWindow(h, position);
+            return h;
+        }
+
+        /// <summary>Adds the window among the documents and makes it active.</summary>
+        public void AddDocument(DockWindow window) => Place(window, DockState.TabbedDocument, DockPosition.Fill, new PerformDockTransaction(DockState.TabbedDocument, new[] { window }, DockPosition.Fill));
+        public void AddDocument(DockWindow window, DockWindow target, DockPosition position) => AddDocument(window);
+
+        public void FloatWindow(DockWindow window) => FloatWindow(window, new Rectangle(Point.Empty, window.DefaultFloatingSize));
+
+        public void FloatWindow(DockWindow window, Rectangle bounds)
+        {
+            var t = new FloatTransaction(new[] { window });
+            if (!Committing(t)) return;
+            Detach(window);
+            Register(window);
+            var f = new FloatingWindow { Text = window.Text, DockManager = this, Size = bounds.Size };
+            if (bounds.Location != Point.Empty) { f.StartPosition = FormStartPosition.Manual; f.Location = bounds.Location; }
+            f.Controls.Add(window);
+            window.Dock = DockStyle.Fill;
+            window.FloatingParent = f;
+            f.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing && window.FloatingParent == f) { e.Cancel = true; CloseWindow(window); } };
+            SetState(window, DockState.Floating);
+            FloatingWindowCreated?.Invoke(this, new FloatingWindowEventArgs(f));
+            f.Show(FindForm());
+            Committed(t);
+            Activate(window);
+        }
+
+        public void AutoHideWindow(DockWindow window)
+        {
+            var side = window is ToolWindow tw && tw.AutoHidePosition != AutoHidePosition.Auto ? (DockPosition)(int)tw.AutoHidePosition : (window.Side == DockPosition.Fill ? DockPosition.Left : window.Side);
+            var e = new AutoHideWindowDisplayingEventArgs(window, (AutoHidePosition)(int)side);
+            AutoHideWindowDisplaying?.Invoke(this, e);
+            Place(window, DockState.AutoHide, side, new RadDockTransaction(DockState.AutoHide, new[] { window }));
+            AutoHideWindowDisplayed?.Invoke(this, new DockWindowEventArgs(window));
+        }
+
+
+        /// <summary>Shows a hidden window again where it was.</summary>
+        public void DisplayWindow(DockWindow window)
+        {
+            if (window.DockState != DockState.Hidden) { Activate(window); return; }
+            Place(window, window.PreviousDockState == DockState.Hidden ? DockState.Docked : window.PreviousDockState, window.Side, new RadDockTransaction(window.PreviousDockState, new[] { window }));
+        }
+
+        public void HideWindow(DockWindow window)
+        {
+            Detach(window);
+            SetState(window, DockState.Hidden);
+        }
+
+        public void SetWindowState(DockWindow window, DockState state)
+        {
+            switch (state)
+            {
+                case DockState.TabbedDocument: AddDocument(window); break;
+                case DockState.Floating: FloatWindow(window); break;
+                case DockState.AutoHide: AutoHideWindow(window); break;
+                case DockState.Hidden: HideWindow(window); break;
+                default: DockWindow(window, window.Side == DockPosition.Fill ? DockPosition.Left : window.Side); break;
+            }
+        }
+
+        /// <summary>Closes the window: DockWindowClosing may cancel; CloseAction decides hide or close.</summary>
+        public void CloseWindow(DockWindow window)
+        {
+            if (window == null || !_windows.Contains(window)) return;
+            var c = new DockWindowCancelEventArgs(window);
+            DockWindowClosing?.Invoke(this, c);
+            if (c.Cancel) return;
+            var t = new CloseTransaction(new[] { window });
+            if (!Committing(t)) return;
+            if (window.CloseAction == DockWindowCloseAction.Hide) HideWindow(window);
+            else
+            {
+                Detach(window);
+                _windows.Remove(window);
+                window.Manager = null;
+                SetState(window, DockState.Hidden);
+                DockWindowRemoved?.Invoke(this, new DockWindowEventArgs(window));
+                if (window.CloseAction == DockWindowCloseAction.CloseAndDispose) window.Dispose();
+            }
+            DockWindowClosed?.Invoke(this, new DockWindowEventArgs(window));
+            Committed(t);
+        }
+
+        public void CloseWindows(IEnumerable<DockWindow> windows) { foreach (var w in windows.ToList()) CloseWindow(w); }
+        public void CloseAllWindows() => CloseWindows(_windows.ToList());
+
+        /// <summary>Takes the window out of the dock without closing events.</summary>
+        public void RemoveWindow(DockWindow window) => RemoveWindow(window, DockWindowCloseAction.Close);
+
+        public void RemoveWindow(DockWindow window, DockWindowCloseAction action)
+        {
+            if (window == null) return;
+            Detach(window);
+            _windows.Remove(window);
+            window.Manager = null;
+            DockWindowRemoved?.Invoke(this, new DockWindowEventArgs(window));
+            if (action == DockWindowCloseAction.CloseAndDispose) window.Dispose();
+        }
+
+
+        public void SaveToXml(string fileName) => LayoutXml().Save(fileName);
+
+        /// <summary>The layout: each window's name, text, state and side.</summary>
+        private System.Xml.Linq.XDocument LayoutXml()
+        {
+            return new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("RadDock",
+                _windows.Select(w => new System.Xml.Linq.XElement("Window", new System.Xml.Linq.XAttribute("Name", w.Name ?? string.Empty), new System.Xml.Linq.XAttribute("Text", w.Text ?? string.Empty), new System.Xml.Linq.XAttribute("State", w.DockState), new System.Xml.Linq.XAttribute("Side", w.Side)))));
+        }
+
+        public void LoadFromXml(string fileName) => LoadFromXml(System.Xml.Linq.XDocument.Load(fileName));
+
+        /// <summary>Puts the windows named in the layout back in the state and side saved for them.</summary>
+        private void LoadFromXml(System.Xml.Linq.XDocument doc)
+        {
+            if (doc.Root == null) return;
+            foreach (var e in doc.Root.Elements("Window"))
+            {
+                var w = this[(string)e.Attribute("Name")];
+                if (w == null) continue;
+                if (Enum.TryParse((string)e.Attribute("Side"), out DockPosition side)) w.Side = side;
+                if (Enum.TryParse((string)e.Attribute("State"), out DockState state)) SetWindowState(w, state);
+            }
+        }
+
+        public void LoadFromXml(System.IO.Stream stream) { var doc = System.Xml.Linq.XDocument.Load(stream); LoadFromXml(doc); }
+        public void SaveToXml(System.IO.Stream stream) => LayoutXml().Save(stream);
+
+        internal DockTabStrip StripOf(DockWindow w)
+        {
+            if (w.DockState == DockState.TabbedDocument) return _docStrip;
+            if (!_strips.TryGetValue(w.Side, out var s)) _strips[w.Side] = s = new ToolTabStrip { DockManager = this };
+            return s;
+        }
+
+        internal void UpdateTab(DockWindow w)
+        {
+            var page = w.Parent as TabPage;
+            if (page == null) return;
+            page.Text = w.Text;
+            if (w.Image != null)
+            {
+                var tc = page.Parent as TabControl;
+                if (tc == null) return;
+                if (tc.ImageList == null) tc.ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+                string key = w.Image.GetHashCode().ToString();
+                if (!tc.ImageList.Images.ContainsKey(key)) tc.ImageList.Images.Add(key, w.Image);
+                page.ImageKey = key;
+            }
+        }
+
+        private void Register(DockWindow window)
+        {
+            if (_windows.Contains(window)) return;
+            window.Manager = this;
+            _windows.Add(window);
+            DockWindowAdded?.Invoke(this, new DockWindowEventArgs(window));
+        }
+
+        private bool Committing(RadDockTransaction t)
+        {
+            var e = new RadDockTransactionCancelEventArgs(t);
+            TransactionCommitting?.Invoke(this, e);
+            return !e.Cancel;
+        }
+
+        private void Committed(RadDockTransaction t) => TransactionCommitted?.Invoke(this, new RadDockTransactionEventArgs(t));
+
+        private void SetState(DockWindow window, DockState state)
+        {
+            if (window.DockState == state) return;
+            window.PreviousDockState = window.DockState;
+            window.SetStateValue(state);
+            DockStateChanged?.Invoke(this, new DockWindowEventArgs(window));
+        }
+
+        private void Place(DockWindow window, DockState state, DockPosition side, RadDockTransaction t)
+        {
+            if (!Committing(t)) return;
+            Detach(window);
+            Register(window);
+            window.Side = side;
+            TabControl tabs = state == DockState.TabbedDocument ? _documents : SideTabs(side);
+            var page = new TabPage(window.Text ?? string.Empty) { Tag = window };
+            window.Dock = DockStyle.Fill;
+            page.Controls.Add(window);
+            var item = new TabStripItemCreatingEventArgs(window.TabStripItem, window);
+            TabStripItemCreating?.Invoke(this, item);
+            RadDockEvents.RaiseTabStripItemCreating(this, item);
+            window.TabStripItem.Page = page;
+            _syncing = true;
+            try
+            {
+                bool inFront = state == DockState.TabbedDocument ? DocumentManager.DocumentInsertOrder != DockWindowInsertOrder.ToBack : ToolWindowInsertOrder == DockWindowInsertOrder.InFront;
+                if (inFront && state == DockState.TabbedDocument) tabs.TabPages.Insert(0, page); else tabs.TabPages.Add(page);
+                tabs.Visible = true;
+                if (_splitters.TryGetValue(side, out var sp)) sp.Visible = true;
+            }
+            finally { _syncing = false; }
+            UpdateTab(window);
+            SetState(window, state);
+            Committed(t);
+            Activate(window);
+        }
+
+        private TabControl SideTabs(DockPosition side)
+        {
+            if (side == DockPosition.Fill) return _documents;
+            if (_sides.TryGetValue(side, out var tabs)) return tabs;
+            DockStyle ds = side == DockPosition.Left ? DockStyle.Left : side == DockPosition.Right ? DockStyle.Right : side == DockPosition.Top ? DockStyle.Top : DockStyle.Bottom;
+            tabs = new TabControl { Dock = ds, Alignment = TabAlignment.Bottom };
+            if (ds == DockStyle.Left || ds == DockStyle.Right) tabs.Width = Math.Max(150, Width / 4); else tabs.Height = Math.Max(100, Height / 4);
+            tabs.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(tabs.SelectedTab?.Tag as DockWindow); };
+            var splitter = new Splitter { Dock = ds, Width = Math.Max(2, SplitterWidth), Height = Math.Max(2, SplitterWidth) };
+            _sides[side] = tabs;
+            _splitters[side] = splitter;
+            base.Controls.Add(splitter);
+            base.Controls.Add(tabs);
+            _documents.SendToBack();
+            _documents.BringToFront();
+            return tabs;
+        }
+
+        private void Detach(DockWindow window)
+        {
+            if (window.Parent is TabPage page)
+            {
+                var tabs = page.Parent as TabControl;
+                _syncing = true;
+                try
+                {
+                    page.Controls.Remove(window);
+                    tabs?.TabPages.Remove(page);
+                    page.Dispose();
+                    if (tabs != null && tabs != _documents && tabs.TabCount == 0)
+                    {
+                        tabs.Visible = false;
+                        foreach (var kv in _sides) if (kv.Value == tabs && _splitters.TryGetValue(kv.Key, out var sp)) sp.Visible = false;
+                    }
+                }
+                finally { _syncing = false; }
+            }
+            else if (window.FloatingParent != null)
+            {
+                var f = window.FloatingParent;
+                window.FloatingParent = null;
+                f.Controls.Remove(window);
+                f.Close();
+                f.Dispose();
+            }
+            if (_active == window) _active = null;
+        }
+
+        private void Activate(DockWindow window)
+        {
+            if (window == null || window == _active) return;
+            var c = new DockWindowCancelEventArgs(_active, window);
+            ActiveWindowChanging?.Invoke(this, c);
+            if (c.Cancel) return;
+            _active = window;
+            _syncing = true;
+            try
+            {
+                if (window.Parent is TabPage page && page.Parent is TabControl tabs) tabs.SelectedTab = page;
+                else window.FloatingParent?.Activate();
+            }
+            finally { _syncing = false; }
+            ActiveWindowChanged?.Invoke(this, new DockWindowEventArgs(window));
+        }
+    }
+}

@@ -1,0 +1,601 @@
+// Stand-in for Telerik UI for WinForms: RadListView, RadCheckedListBox and their items, groups and
+// columns. The list is a Windows Forms ListView (details, list or icons) rebuilt from the items when
+// they change; item clicks, checks and selection raise the Telerik events.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.UI.Data;
+
+namespace Telerik.WinControls.UI
+{
+    public delegate void ListViewItemEventHandler(object sender, ListViewItemEventArgs e);
+    public delegate void ListViewItemMouseEventHandler(object sender, ListViewItemMouseEventArgs e);
+    public delegate void ListViewItemValidatingEventHandler(object sender, ListViewItemValidatingEventArgs e);
+    public delegate void ListViewItemCancelEventHandler(object sender, ListViewItemCancelEventArgs e);
+    public delegate void ListViewCellElementCreatingEventHandler(object sender, ListViewCellElementCreatingEventArgs e);
+    public delegate void ListViewVisualItemEventHandler(object sender, ListViewVisualItemEventArgs e);
+
+    public class ListViewItemEventArgs : EventArgs
+    {
+        public ListViewItemEventArgs(ListViewDataItem item) { Item = item; }
+        public ListViewDataItem Item { get; }
+        public RadListViewElement ListViewElement => Item?.Owner?.ListViewElement;
+    }
+
+    public class ListViewItemCancelEventArgs : CancelEventArgs
+    {
+        public ListViewItemCancelEventArgs(ListViewDataItem item) { Item = item; }
+        public ListViewDataItem Item { get; }
+    }
+
+    public class ListViewItemMouseEventArgs : ListViewItemEventArgs
+    {
+        public ListViewItemMouseEventArgs(ListViewDataItem item, MouseEventArgs original) : base(item) { OriginalEventArgs = original; }
+        public MouseEventArgs OriginalEventArgs { get; }
+    }
+
+    public class ListViewItemValidatingEventArgs : ListViewItemCancelEventArgs
+    {
+        public ListViewItemValidatingEventArgs(ListViewDataItem item, object oldValue, object newValue) : base(item) { OldValue = oldValue; NewValue = newValue; }
+        public object OldValue { get; }
+        public object NewValue { get; set; }
+    }
+
+    public class ListViewCellElementCreatingEventArgs : EventArgs
+    {
+        public ListViewCellElementCreatingEventArgs(DetailListViewCellElement cell) { CellElement = cell; }
+        public DetailListViewCellElement CellElement { get; set; }
+    }
+
+    public class ListViewVisualItemEventArgs : EventArgs
+    {
+        public ListViewVisualItemEventArgs(BaseListViewVisualItem item) { VisualItem = item; }
+        public BaseListViewVisualItem VisualItem { get; }
+    }
+
+    public class BaseListViewVisualItem : LightVisualElement
+    {
+        public ListViewDataItem Data { get; internal set; }
+    }
+
+    public class SimpleListViewVisualItem : BaseListViewVisualItem { }
+    public class SimpleListViewGroupVisualItem : BaseListViewVisualItem { }
+    public class DetailListViewVisualItem : BaseListViewVisualItem { }
+
+    public class DetailListViewCellElement : LightVisualElement
+    {
+        public DetailListViewCellElement() { }
+        public DetailListViewCellElement(DetailListViewVisualItem owner, ListViewDetailColumn column) { RowElement = owner; Data = column; }
+        public ListViewDetailColumn Data { get; internal set; }
+        public DetailListViewVisualItem RowElement { get; internal set; }
+        public ListViewDataItem Row => RowElement?.Data;
+        public virtual bool IsCompatible(ListViewDetailColumn data, object context) => true;
+        public virtual void Synchronize() { }
+    }
+
+    public class DetailListViewDataCellElement : DetailListViewCellElement
+    {
+        public DetailListViewDataCellElement(DetailListViewVisualItem owner, ListViewDetailColumn column) : base(owner, column) { }
+    }
+
+    public class DetailListViewHeaderCellElement : DetailListViewCellElement
+    {
+        public DetailListViewHeaderCellElement(DetailListViewVisualItem owner, ListViewDetailColumn column) : base(owner, column) { }
+    }
+
+    public class RadListViewElement : LightVisualElement
+    {
+        internal RadListView Owner;
+        public ListViewType ViewType { get => Owner?.ViewType ?? ListViewType.ListView; set { if (Owner != null) Owner.ViewType = value; } }
+        public Size ItemSize { get => Owner?.ItemSize ?? Size.Empty; set { if (Owner != null) Owner.ItemSize = value; } }
+        public int ItemSpacing { get; set; }
+        public bool AllowArbitraryItemHeight { get; set; }
+        public bool FullRowSelect { get; set; } = true;
+        public bool AllowEdit { get => Owner?.AllowEdit ?? false; set { if (Owner != null) Owner.AllowEdit = value; } }
+        public IList<ListViewDataItem> CheckedItems => Owner?.CheckedItems ?? new ListViewDataItem[0];
+        public int SelectedIndex { get => Owner?.SelectedIndex ?? -1; set { if (Owner != null) Owner.SelectedIndex = value; } }
+        public bool BeginEdit() => Owner?.BeginEdit() ?? false;
+        public RadDragDropService DragDropService { get; } = new RadDragDropService();
+        public CheckBoxesPosition CheckBoxesPosition { get; set; }
+        public CheckBoxesAlignment CheckBoxesAlignment { get; set; }
+        public RadListViewElementViewElement ViewElement { get; } = new RadListViewElementViewElement();
+    }
+
+    public class RadListViewElementViewElement : LightVisualElement
+    {
+        internal RadListView Owner;
+        public ListViewDataItem GetItemAt(Point location) => Owner?.ItemAt(location);
+        public LightVisualElement ViewElement => this;
+        public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
+    }
+
+    /// <summary>An item of a list view: text, value, picture, check state, group and column values.</summary>
+    public class ListViewDataItem : INotifyPropertyChanged
+    {
+        private string _text;
+        private ToggleState _check;
+        private ListViewDataItemGroup _group;
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        internal RadListView Owner;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public ListViewDataItem() { SubItems = new ListViewSubDataItemCollection(this); }
+        public ListViewDataItem(string text) : this() { _text = text; }
+        public ListViewDataItem(object value) : this() { Value = value; }
+        public ListViewDataItem(string text, string[] values) : this(text) { foreach (var v in values) SubItems.Add(v); }
+
+        public string Text { get => _text ?? Convert.ToString(Value); set { _text = value; Changed(nameof(Text)); } }
+        public object Value { get; set; }
+        public object Tag { get; set; }
+        public object DataBoundItem { get; internal set; }
+        public Image Image { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public string Key { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public Font Font { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
+        public ContentAlignment ImageAlignment { get; set; }
+        public TextImageRelation TextImageRelation { get; set; }
+        public ListViewSubDataItemCollection SubItems { get; }
+        public RadListView ListView => Owner;
+        public int Index => Owner?.Items.IndexOf(this) ?? -1;
+        public bool Current => Owner?.SelectedItem == this;
+
+        public ToggleState CheckState
+        {
+            get => _check;
+            set
+            {
+                if (_check == value) return;
+                _check = value;
+                Owner?.OnItemChecked(this);
+                Changed(nameof(CheckState));
+            }
+        }
+
+        public bool Checked { get => _check == ToggleState.On; set => CheckState = value ? ToggleState.On : ToggleState.Off; }
+
+        public bool Selected
+        {
+            get => Owner != null && Owner.SelectedItems.Contains(this);
+            set { if (Owner != null) Owner.SetSelected(this, value); }
+        }
+
+        public ListViewDataItemGroup Group
+        {
+            get => _group;
+            set
+            {
+                if (_group == value) return;
+                _group?.ItemsList.Remove(this);
+                _group = value;
+                _group?.ItemsList.Add(this);
+                Changed(nameof(Group));
+            }
+        }
+
+        /// <summary>The item's value in a column (found by the column's name).</summary>
+        public object this[string columnName]
+        {
+            get
+            {
+                if (_values.TryGetValue(columnName, out object v)) return v;
+                int i = Owner?.Columns.IndexOf(columnName) ?? -1;
+                return i >= 0 && i < SubItems.Count ? SubItems[i] : null;
+            }
+            set { _values[columnName] = value; Changed(columnName); }
+        }
+
+        public object this[int columnIndex]
+        {
+            get => Owner != null && columnIndex < Owner.Columns.Count ? this[Owner.Columns[columnIndex].Name] : columnIndex < SubItems.Count ? SubItems[columnIndex] : null;
+            set { if (Owner != null && columnIndex < Owner.Columns.Count) this[Owner.Columns[columnIndex].Name] = value; }
+        }
+
+        public override string ToString() => Text;
+
+        internal void Changed(string name)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+            Owner?.ItemChanged(this);
+        }
+    }
+
+    public class ListViewSubDataItemCollection : Collection<object>
+    {
+        private readonly ListViewDataItem _item;
+        internal ListViewSubDataItemCollection(ListViewDataItem item) { _item = item; }
+        public void AddRange(params object[] values) { foreach (var v in values) Add(v); }
+        protected override void InsertItem(int index, object item) { base.InsertItem(index, item); _item.Changed("SubItems"); }
+        protected override void SetItem(int index, object item) { base.SetItem(index, item); _item.Changed("SubItems"); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); _item.Changed("SubItems"); }
+    }
+
+    /// <summary>A named group of list items.</summary>
+    public class ListViewDataItemGroup : ListViewDataItem
+    {
+        internal readonly List<ListViewDataItem> ItemsList = new List<ListViewDataItem>();
+        internal RadListView GroupOwner;
+
+        public ListViewDataItemGroup() { }
+        public ListViewDataItemGroup(string text) : base(text) { }
+
+        public bool Expanded { get; set; } = true;
+        public GradientStyles GradientStyle { get; set; }
+        public IReadOnlyList<ListViewDataItem> Items => ItemsList;
+    }
+
+    public class ListViewDataItemGroupCollection : Collection<ListViewDataItemGroup>
+    {
+        private readonly RadListView _owner;
+        private int _updates;
+        internal ListViewDataItemGroupCollection(RadListView owner) { _owner = owner; }
+        public ListViewDataItemGroup Add(string text) { var g = new ListViewDataItemGroup(text); Add(g); return g; }
+        public ListViewDataItemGroup Find(Predicate<ListViewDataItemGroup> match) => this.FirstOrDefault(g => match(g));
+        public void AddRange(params ListViewDataItemGroup[] groups) { foreach (var g in groups) Add(g); }
+        public void BeginUpdate() => _updates++;
+        public void EndUpdate() { if (_updates > 0 && --_updates == 0) _owner.Rebuild(); }
+        protected override void InsertItem(int index, ListViewDataItemGroup item) { item.GroupOwner = _owner; base.InsertItem(index, item); if (_updates == 0) _owner.Rebuild(); }
+        protected override void RemoveItem(int index)
+        {
+            var g = this[index];
+            foreach (var i in g.ItemsList.ToList()) i.Group = null;
+            base.RemoveItem(index);
+            if (_updates == 0) _owner.Rebuild();
+        }
+        protected override void ClearItems() { foreach (var g in this) foreach (var i in g.ItemsList.ToList()) i.Group = null; base.ClearItems(); if (_updates == 0) _owner.Rebuild(); }
+    }
+
+    /// <summary>A column of the details view.</summary>
+    public class ListViewDetailColumn
+    {
+        internal RadListView Owner;
+        public ListViewDetailColumn() { }
+        public ListViewDetailColumn(string name) { Name = name; HeaderText = name; }
+        public ListViewDetailColumn(string name, string headerText) { Name = name; HeaderText = headerText; }
+        public string Name { get; set; }
+        public string HeaderText { get; set; }
+        public string FieldName { get; set; }
+        public float Width { get; set; } = 150;
+        public float MinWidth { get; set; }
+        public float MaxWidth { get; set; }
+        public bool Visible { get; set; } = true;
+        public object Tag { get; set; }
+        public bool Current { get; set; }
+        public ListViewDetailColumn Column => this;
+    }
+
+    public class ListViewColumnCollection : ObservableCollection<ListViewDetailColumn>
+    {
+        private readonly RadListView _owner;
+        private int _updates;
+        internal ListViewColumnCollection(RadListView owner) { _owner = owner; }
+        public ListViewDetailColumn this[string name] => this.FirstOrDefault(c => c.Name == name);
+        public ListViewDetailColumn Add(string name) { var c = new ListViewDetailColumn(name); Add(c); return c; }
+        public ListViewDetailColumn Add(string name, string header) { var c = new ListViewDetailColumn(name, header); Add(c); return c; }
+        public void AddRange(params ListViewDetailColumn[] columns) { BeginUpdate(); foreach (var c in columns) Add(c); EndUpdate(); }
+        public bool Contains(string name) => this.Any(c => c.Name == name);
+        public int IndexOf(string name) { for (int i = 0; i < Count; i++) if (this[i].Name == name) return i; return -1; }
+        public void Remove(string name) { var c = this[name]; if (c != null) Remove(c); }
+        public void BeginUpdate() => _updates++;
+        public void EndUpdate() { if (_updates > 0 && --_updates == 0) _owner.Rebuild(); }
+        protected override void InsertItem(int index, ListViewDetailColumn item) { item.Owner = _owner; base.InsertItem(index, item); }
+        protected override void OnCollectionChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e) { base.OnCollectionChanged(e); if (_updates == 0) _owner.Rebuild(); }
+    }
+
+    public class ListViewDataItemCollection : Collection<ListViewDataItem>
+    {
+        private readonly RadListView _owner;
+        internal ListViewDataItemCollection(RadListView owner) { _owner = owner; }
+        public ListViewDataItem Add(string text) { var i = new ListViewDataItem(text); Add(i); return i; }
+        public void AddRange(params ListViewDataItem[] items) { _owner.BeginUpdate(); foreach (var i in items) Add(i); _owner.EndUpdate(); }
+        public void AddRange(IEnumerable<ListViewDataItem> items) => AddRange(items.ToArray());
+        public void BeginUpdate() => _owner.BeginUpdate();
+        public void EndUpdate() => _owner.EndUpdate();
+        protected override void InsertItem(int index, ListViewDataItem item) { item.Owner = _owner; base.InsertItem(index, item); _owner.ItemsChanged(item, true); }
+        protected override void SetItem(int index, ListViewDataItem item) { item.Owner = _owner; base.SetItem(index, item); _owner.Rebuild(); }
+        protected override void RemoveItem(int index)
+        {
+            var i = this[index];
+            base.RemoveItem(index);
+            i.Group = null;
+            _owner.ItemsChanged(i, false);
+            i.Owner = null;
+        }
+        protected override void ClearItems() { foreach (var i in this) { i.Group = null; i.Owner = null; } base.ClearItems(); _owner.Rebuild(); }
+    }
+
+    /// <summary>
+    /// A list of items shown as a list, icons or a details table with columns; items may have check
+    /// boxes and belong to groups.
+    /// </summary>
+    public class RadListView : RadControl
+    {
+        private readonly ListView _list = new ListView { HideSelection = false, BorderStyle = BorderStyle.None, View = View.List, FullRowSelect = true };
+        private readonly List<ListViewDataItem> _selected = new List<ListViewDataItem>();
+        private ListViewType _viewType = ListViewType.ListView;
+        private int _updates;
+        private bool _syncing;
+        private ImageList _images;
+
+        public event ListViewItemEventHandler ItemCheckedChanged;
+        public event ListViewItemCancelEventHandler ItemCheckedChanging;
+        public event ListViewItemMouseEventHandler ItemMouseDown;
+        public event ListViewItemMouseEventHandler ItemMouseUp;
+        public event ListViewItemMouseEventHandler ItemMouseMove;
+        public event ListViewItemMouseEventHandler ItemMouseDoubleClick;
+        public event ListViewItemEventHandler ItemMouseClick;
+        public event ListViewItemValidatingEventHandler ItemValidating;
+        public event ListViewItemEventHandler ItemEdited;
+        public event EventHandler SelectedItemChanged;
+        public event EventHandler SelectedItemsChanged;
+        public event EventHandler SelectedIndexChanged;
+        public event ListViewItemCancelEventHandler SelectedItemChanging;
+        public event ListViewCellElementCreatingEventHandler CellCreating;
+        public event ListViewVisualItemEventHandler VisualItemFormatting;
+
+        public RadListView()
+        {
+            Items = new ListViewDataItemCollection(this);
+            Groups = new ListViewDataItemGroupCollection(this);
+            Columns = new ListViewColumnCollection(this);
+            ListViewElement.Owner = this;
+            ListViewElement.ViewElement.Owner = this;
+            HostChild(_list);
+            _list.ItemChecked += (s, e) =>
+            {
+                if (_syncing || !(e.Item.Tag is ListViewDataItem item)) return;
+                var c = new ListViewItemCancelEventArgs(item);
+                ItemCheckedChanging?.Invoke(this, c);
+                if (c.Cancel) { _syncing = true; e.Item.Checked = item.Checked; _syncing = false; return; }
+                item.Checked = e.Item.Checked;
+            };
+            _list.SelectedIndexChanged += (s, e) =>
+            {
+                if (_syncing) return;
+                _selected.Clear();
+                foreach (ListViewItem li in _list.SelectedItems) if (li.Tag is ListViewDataItem d) _selected.Add(d);
+                RaiseSelection();
+            };
+            _list.MouseDown += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDown?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
+            _list.MouseUp += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseUp?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
+            _list.MouseMove += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseMove?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
+            _list.MouseClick += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseClick?.Invoke(this, new ListViewItemEventArgs(i)); };
+            _list.MouseDoubleClick += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDoubleClick?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
+            _list.AfterLabelEdit += (s, e) =>
+            {
+                if (e.Label == null || !(_list.Items[e.Item].Tag is ListViewDataItem item)) return;
+                var v = new ListViewItemValidatingEventArgs(item, item.Text, e.Label);
+                ItemValidating?.Invoke(this, v);
+                if (v.Cancel) { e.CancelEdit = true; return; }
+                item.Text = Convert.ToString(v.NewValue);
+                ItemEdited?.Invoke(this, new ListViewItemEventArgs(item));
+            };
+            Size = new Size(120, 95);
+        }
+
+        protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadListViewElement());
+
+        private ListViewDataItem Hit(MouseEventArgs e) => _list.GetItemAt(e.X, e.Y)?.Tag as ListViewDataItem;
+        internal ListViewDataItem ItemAt(Point p) => _list.GetItemAt(p.X, p.Y)?.Tag as ListViewDataItem;
+
+        public RadListViewElement ListViewElement => (RadListViewElement)GetChildAt(0);
+        public ListViewDataItemCollection Items { get; }
+        public ListViewDataItemGroupCollection Groups { get; }
+        public ListViewColumnCollection Columns { get; }
+        public IList<ListViewDataItem> SelectedItems => _selected;
+        public IList<ListViewDataItem> CheckedItems => Items.Where(i => i.CheckState == ToggleState.On).ToList();
+        public bool ShowCheckBoxes { get => _list.CheckBoxes; set { _list.CheckBoxes = value; Rebuild(); } }
+        public bool ShowGroups { get => _list.ShowGroups; set { _list.ShowGroups = value; Rebuild(); } }
+        public bool EnableCustomGrouping { get; set; }
+        public bool EnableGrouping { get; set; }
+        public bool EnableSorting { get; set; }
+        public bool EnableColumnSort { get; set; }
+        public bool EnableFiltering { get; set; }
+        public bool ShowColumnHeaders { get => _list.HeaderStyle != ColumnHeaderStyle.None; set => _list.HeaderStyle = value ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None; }
+        public bool ShowGridLines { get => _list.GridLines; set => _list.GridLines = value; }
+        public bool MultiSelect { get => _list.MultiSelect; set => _list.MultiSelect = value; }
+        public bool AllowEdit { get => _list.LabelEdit; set => _list.LabelEdit = value; }
+        public bool AllowRemove { get; set; }
+        public bool AllowDragDrop { get; set; }
+        public bool AllowArbitraryItemHeight { get; set; }
+        public bool FullRowSelect { get => _list.FullRowSelect; set => _list.FullRowSelect = value; }
+        public bool HotTracking { get => _list.HotTracking; set => _list.HotTracking = value; }
+        public bool SelectLastAddedItem { get; set; }
+        public int ItemSpacing { get; set; }
+        public int GroupIndent { get; set; }
+        public Size ItemSize { get; set; } = new Size(200, 20);
+        public CheckBoxesPosition CheckBoxesPosition { get; set; }
+        public CheckBoxesAlignment CheckBoxesAlignment { get; set; }
+        public CheckOnClickMode CheckOnClickMode { get; set; }
+        public object DataSource { get; set; }
+        public string DisplayMember { get; set; }
+        public string ValueMember { get; set; }
+        public new ImageList ImageList { get => _images; set { _images = value; _list.SmallImageList = value; _list.LargeImageList = value; } }
+
+        public ListViewType ViewType
+        {
+            get => _viewType;
+            set
+            {
+                _viewType = value;
+                _list.View = value == ListViewType.DetailsView ? View.Details : value == ListViewType.IconsView ? View.LargeIcon : View.List;
+                Rebuild();
+            }
+        }
+
+        public ListViewDataItem SelectedItem
+        {
+            get => _selected.FirstOrDefault();
+            set
+            {
+                if (SelectedItem == value && _selected.Count <= 1) return;
+                if (value != null)
+                {
+                    var c = new ListViewItemCancelEventArgs(value);
+                    SelectedItemChanging?.Invoke(this, c);
+                    if (c.Cancel) return;
+                }
+                _selected.Clear();
+                if (value != null) _selected.Add(value);
+                SyncSelection();
+                RaiseSelection();
+            }
+        }
+
+        public int SelectedIndex { get => SelectedItem == null ? -1 : Items.IndexOf(SelectedItem); set => SelectedItem = value >= 0 && value < Items.Count ? Items[value] : null; }
+
+        public new void BeginUpdate() { _updates++; }
+        public new void EndUpdate() { if (_updates > 0 && --_updates == 0) Rebuild(); }
+        public void CheckAllItems() { BeginUpdate(); foreach (var i in Items) i.CheckState = ToggleState.On; EndUpdate(); }
+        public void UncheckAllItems() { BeginUpdate(); foreach (var i in Items) i.CheckState = ToggleState.Off; EndUpdate(); }
+        public void CheckSelectedItems() { BeginUpdate(); foreach (var i in _selected) i.CheckState = ToggleState.On; EndUpdate(); }
+        public void ExpandAll() { foreach (var g in Groups) g.Expanded = true; Rebuild(); }
+        public void CollapseAll() { foreach (var g in Groups) g.Expanded = false; Rebuild(); }
+        public void SelectAll() { _selected.Clear(); _selected.AddRange(Items); SyncSelection(); RaiseSelection(); }
+        public void ClearSelection() { _selected.Clear(); SyncSelection(); RaiseSelection(); }
+        public bool BeginEdit() { var li = _list.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Tag == SelectedItem); if (li == null) return false; li.BeginEdit(); return true; }
+        public bool EndEdit() => true;
+        public bool CancelEdit() => true;
+        public void Select(ListViewDataItem item) => SelectedItem = item;
+        public ListViewDataItem FindItemExact(string text) => Items.FirstOrDefault(i => i.Text == text);
+
+        internal void SetSelected(ListViewDataItem item, bool value)
+        {
+            if (value && !_selected.Contains(item)) { if (!MultiSelect) _selected.Clear(); _selected.Add(item); }
+            else if (!value) _selected.Remove(item);
+            SyncSelection();
+            RaiseSelection();
+        }
+
+        private void RaiseSelection()
+        {
+            SelectedItemChanged?.Invoke(this, EventArgs.Empty);
+            SelectedItemsChanged?.Invoke(this, EventArgs.Empty);
+            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void SyncSelection()
+        {
+            _syncing = true;
+            try { foreach (ListViewItem li in _list.Items) li.Selected = _selected.Contains(li.Tag as ListViewDataItem); }
+            finally { _syncing = false; }
+        }
+
+        internal void OnItemChecked(ListViewDataItem item)
+        {
+            var li = _list.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Tag == item);
+            if (li != null && li.Checked != item.Checked) { _syncing = true; li.Checked = item.Checked; _syncing = false; }
+            ItemCheckedChanged?.Invoke(this, new ListViewItemEventArgs(item));
+        }
+
+        internal void ItemsChanged(ListViewDataItem item, bool added)
+        {
+            if (!added && _selected.Remove(item)) RaiseSelection();
+            Rebuild();
+            if (added && SelectLastAddedItem && _updates == 0) SelectedItem = item;
+        }
+
+        internal void ItemChanged(ListViewDataItem item)
+        {
+            if (_updates > 0) return;
+            var li = _list.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Tag == item);
+            if (li == null) { Rebuild(); return; }
+            Fill(li, item);
+        }
+
+        /// <summary>Shows the items again, with their groups and column values.</summary>
+        internal void Rebuild()
+        {
+            if (_updates > 0) return;
+            _syncing = true;
+            try
+            {
+                _list.BeginUpdate();
+                _list.Items.Clear();
+                _list.Groups.Clear();
+                _list.Columns.Clear();
+                if (_viewType == ListViewType.DetailsView)
+                {
+                    if (Columns.Count == 0) _list.Columns.Add(string.Empty, Math.Max(60, Width - 4));
+                    foreach (var c in Columns.Where(c => c.Visible)) _list.Columns.Add(c.Name, c.HeaderText, (int)c.Width);
+                }
+                var groups = new Dictionary<ListViewDataItemGroup, ListViewGroup>();
+                bool grouping = _list.ShowGroups && (EnableCustomGrouping || EnableGrouping);
+                if (grouping)
+                    foreach (var g in Groups.Where(g => g.Visible))
+                    {
+                        var lg = new ListViewGroup(g.Text ?? string.Empty);
+                        groups[g] = lg;
+                        _list.Groups.Add(lg);
+                    }
+                IEnumerable<ListViewDataItem> items = Items.Where(i => i.Visible && (!grouping || i.Group == null || (i.Group.Expanded && i.Group.Visible)));
+                if (grouping) items = items.OrderBy(i => i.Group == null ? int.MaxValue : Groups.IndexOf(i.Group));
+                foreach (var item in items)
+                {
+                    var li = new ListViewItem { Tag = item };
+                    Fill(li, item);
+                    if (grouping && item.Group != null && groups.TryGetValue(item.Group, out var lg)) li.Group = lg;
+                    _list.Items.Add(li);
+                }
+                _list.EndUpdate();
+            }
+            finally { _syncing = false; }
+        }
+
+        private void Fill(ListViewItem li, ListViewDataItem item)
+        {
+            bool wasSyncing = _syncing;
+            _syncing = true;
+            li.SubItems.Clear();
+            li.Text = item.Text;
+            if (_viewType == ListViewType.DetailsView && Columns.Count > 0)
+            {
+                var shown = Columns.Where(c => c.Visible).ToList();
+                li.Text = Convert.ToString(item[shown[0].Name] ?? item.Text);
+                for (int k = 1; k < shown.Count; k++) li.SubItems.Add(Convert.ToString(item[shown[k].Name]));
+            }
+            li.Checked = item.Checked;
+            li.Selected = _selected.Contains(item);
+            li.ForeColor = item.Enabled ? (item.ForeColor.IsEmpty ? ForeColor : item.ForeColor) : SystemColors.GrayText;
+            if (!item.BackColor.IsEmpty) li.BackColor = item.BackColor;
+            if (item.Font != null) li.Font = item.Font;
+            if (item.Image != null)
+            {
+                if (_list.SmallImageList == null) _list.SmallImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+                string key = item.Image.GetHashCode().ToString();
+                if (!_list.SmallImageList.Images.ContainsKey(key)) _list.SmallImageList.Images.Add(key, item.Image);
+                li.ImageKey = key;
+            }
+            else if (item.ImageIndex >= 0) li.ImageIndex = item.ImageIndex;
+            if (VisualItemFormatting != null)
+            {
+                var v = new SimpleListViewVisualItem { Data = item };
+                VisualItemFormatting(this, new ListViewVisualItemEventArgs(v));
+                if (v.HasLocalValue(RadElement.ForeColorProperty)) li.ForeColor = v.ForeColor;
+                if (v.HasLocalValue(RadElement.BackColorProperty)) li.BackColor = v.BackColor;
+                if (v.HasLocalValue(RadElement.FontProperty)) li.Font = v.Font;
+            }
+            _syncing = wasSyncing;
+        }
+
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _list.BackColor = BackColor; }
+        protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _list.ForeColor = ForeColor; }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _list.Font = Font; }
+    }
+
+    /// <summary>A list view whose items have check boxes.</summary>
+    public class RadCheckedListBox : RadListView
+    {
+        public RadCheckedListBox() { ShowCheckBoxes = true; }
+    }
+}

@@ -1,0 +1,220 @@
+// Stand-in for Telerik UI for WinForms: drag-and-drop service and its event arguments, the graphics
+// wrapper custom cells paint with, the cell editors a grid reports as ActiveEditor, a shape, and the
+// zip reader (over System.IO.Compression).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls
+{
+    /// <summary>
+    /// Drag and drop inside a control: PreviewDragStart may refuse the start, PreviewDragOver tells
+    /// whether the place under the mouse takes the drop, PreviewDragDrop does the drop.
+    /// </summary>
+    public class RadDragDropService
+    {
+        public event EventHandler<PreviewDragStartEventArgs> PreviewDragStart;
+        public event EventHandler<RadDragOverEventArgs> PreviewDragOver;
+        public event EventHandler<RadDropEventArgs> PreviewDragDrop;
+        public event EventHandler<RadServiceStartingEventArgs> Starting;
+        public event EventHandler Stopped;
+
+        public bool Enabled { get; set; } = true;
+        public bool IsActive { get; private set; }
+
+        internal bool RaiseStart(object dragInstance)
+        {
+            var s = new RadServiceStartingEventArgs(dragInstance);
+            Starting?.Invoke(this, s);
+            if (s.Cancel) return false;
+            var e = new PreviewDragStartEventArgs(dragInstance);
+            PreviewDragStart?.Invoke(this, e);
+            IsActive = e.CanStart;
+            return e.CanStart;
+        }
+
+        internal bool RaiseOver(object dragInstance, object hitTarget)
+        {
+            var e = new RadDragOverEventArgs(dragInstance, hitTarget);
+            PreviewDragOver?.Invoke(this, e);
+            return e.CanDrop;
+        }
+
+        internal bool RaiseDrop(object dragInstance, object hitTarget, Point location)
+        {
+            var e = new RadDropEventArgs(dragInstance, hitTarget, location);
+            PreviewDragDrop?.Invoke(this, e);
+            IsActive = false;
+            Stopped?.Invoke(this, EventArgs.Empty);
+            return e.Handled;
+        }
+
+        public void Stop(bool commit) { IsActive = false; Stopped?.Invoke(this, EventArgs.Empty); }
+    }
+
+    public class PreviewDragStartEventArgs : EventArgs
+    {
+        public PreviewDragStartEventArgs(object dragInstance) { DragInstance = dragInstance; }
+        public object DragInstance { get; }
+        public bool CanStart { get; set; } = true;
+    }
+
+    public class RadDragOverEventArgs : EventArgs
+    {
+        public RadDragOverEventArgs(object dragInstance, object hitTarget) { DragInstance = dragInstance; HitTarget = hitTarget; }
+        public object DragInstance { get; }
+        public object HitTarget { get; }
+        public bool CanDrop { get; set; } = true;
+    }
+
+    public class RadDropEventArgs : EventArgs
+    {
+        public RadDropEventArgs(object dragInstance, object hitTarget, Point dropLocation) { DragInstance = dragInstance; HitTarget = hitTarget; DropLocation = dropLocation; }
+        public object DragInstance { get; }
+        public object HitTarget { get; }
+        public Point DropLocation { get; }
+        public bool Handled { get; set; }
+    }
+
+    /// <summary>A ring shape: an ellipse with a hole.</summary>
+    public class DonutShapeBase : ElementShape
+    {
+        public int Thickness { get; set; } = 10;
+        public override GraphicsPath CreatePath(Rectangle r)
+        {
+            var p = new GraphicsPath();
+            p.AddEllipse(r);
+            var inner = Rectangle.Inflate(r, -Thickness, -Thickness);
+            if (inner.Width > 0 && inner.Height > 0) p.AddEllipse(inner);
+            return p;
+        }
+    }
+}
+
+namespace Telerik.WinControls.Tests
+{
+    public class DonutShape : DonutShapeBase
+    {
+        public DonutShape() { }
+        public DonutShape(IContainer container) { container?.Add(this); }
+    }
+}
+
+namespace Telerik.WinControls.Paint
+{
+    /// <summary>The graphics a custom cell paints on.</summary>
+    public interface IGraphics
+    {
+        Graphics UnderlayGraphics { get; }
+        void DrawImage(Rectangle rectangle, Image image, ContentAlignment alignment, bool enabled);
+        void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, ShadowSettings shadow, TextRenderingHint textRendering);
+        SizeF MeasureString(string text, Font font, StringFormat stringFormat);
+    }
+
+    public class ShadowSettings { }
+    public enum TextRenderingHint { SystemDefault, AntiAlias, ClearTypeGridFit }
+
+    /// <summary>IGraphics over a GDI+ Graphics.</summary>
+    public class RadGdiGraphics : IGraphics
+    {
+        public RadGdiGraphics(Graphics g) { UnderlayGraphics = g; }
+        public Graphics UnderlayGraphics { get; }
+
+        public void DrawImage(Rectangle rectangle, Image image, ContentAlignment alignment, bool enabled)
+        {
+            if (image == null) return;
+            var r = Telerik.WinControls.UI.ElementPainter.Align(rectangle, image.Size, alignment);
+            if (enabled) UnderlayGraphics.DrawImage(image, r);
+            else ControlPaint.DrawImageDisabled(UnderlayGraphics, image, r.X, r.Y, Color.Transparent);
+        }
+
+        public void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, ShadowSettings shadow, TextRenderingHint textRendering)
+        {
+            using (var b = new SolidBrush(color)) UnderlayGraphics.DrawString(s, font, b, layoutRectangle, stringFormat);
+        }
+
+        public SizeF MeasureString(string text, Font font, StringFormat stringFormat) => UnderlayGraphics.MeasureString(text, font, PointF.Empty, stringFormat);
+    }
+}
+
+namespace Telerik.WinControls.Zip
+{
+    /// <summary>Reads a zip archive from a stream (System.IO.Compression does the work).</summary>
+    public class ZipArchive : IDisposable
+    {
+        private readonly System.IO.Compression.ZipArchive _zip;
+
+        public ZipArchive(Stream stream)
+        {
+            _zip = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Read, true);
+        }
+
+        public IEnumerable<ZipArchiveEntry> Entries => _zip.Entries.Select(e => new ZipArchiveEntry(e)).ToList();
+
+        public ZipArchiveEntry GetEntry(string name)
+        {
+            var e = _zip.GetEntry(name);
+            return e == null ? null : new ZipArchiveEntry(e);
+        }
+
+        public void Dispose() => _zip.Dispose();
+    }
+
+    public class ZipArchiveEntry
+    {
+        private readonly System.IO.Compression.ZipArchiveEntry _entry;
+        internal ZipArchiveEntry(System.IO.Compression.ZipArchiveEntry entry) { _entry = entry; }
+        public string FullName => _entry.FullName;
+        public string Name => _entry.Name;
+        public long Length => _entry.Length;
+        public long CompressedLength => _entry.CompressedLength;
+        public DateTimeOffset LastWriteTime => _entry.LastWriteTime;
+        public Stream Open() => _entry.Open();
+    }
+}
+
+namespace Telerik.WinControls.UI
+{
+    /// <summary>Base of the editors a grid cell opens.</summary>
+    public class BaseInputEditor : IInputEditor
+    {
+        public virtual object Value { get; set; }
+        public virtual void BeginEdit() { }
+        public virtual bool EndEdit() => true;
+        public RadElement EditorElement { get; protected set; } = new LightVisualElement();
+    }
+
+    public class RadTextBoxEditor : BaseInputEditor
+    {
+        public CharacterCasing CharacterCasing { get; set; }
+        public int MaxLength { get; set; }
+        public bool Multiline { get; set; }
+    }
+
+    public class GridSpinEditor : BaseInputEditor
+    {
+        public decimal MinValue { get; set; }
+        public decimal MaxValue { get; set; } = 100;
+        public int DecimalPlaces { get; set; }
+        public decimal Step { get; set; } = 1;
+    }
+
+    public class RadCheckBoxEditor : BaseInputEditor { }
+
+    public class RadDateTimeEditor : BaseInputEditor
+    {
+        public DateTime MinValue { get; set; } = DateTimePicker.MinimumDateTime;
+        public DateTime MaxValue { get; set; } = DateTimePicker.MaximumDateTime;
+        public string CustomFormat { get; set; }
+    }
+
+    public class RadDropDownListEditor : BaseInputEditor
+    {
+        public RadDropDownStyle DropDownStyle { get; set; }
+    }
+}

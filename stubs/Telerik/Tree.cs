@@ -1,0 +1,592 @@
+// Stand-in for Telerik UI for WinForms: RadTreeView and RadTreeNode. The tree is a Windows Forms
+// TreeView that mirrors the RadTreeNode tree (each RadTreeNode keeps its TreeNode up to date) and raises
+// the Telerik node events from the native ones.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Telerik.WinControls.Enumerations;
+
+namespace Telerik.WinControls.UI
+{
+    public delegate void TreeNodeCheckedEventHandler(object sender, TreeNodeCheckedEventArgs e);
+    public delegate void TreeNodeFormattingEventHandler(object sender, TreeNodeFormattingEventArgs e);
+    public delegate void CreateTreeNodeElementEventHandler(object sender, CreateTreeNodeElementEventArgs e);
+    public delegate void NodesNeededEventHandler(object sender, NodesNeededEventArgs e);
+
+    public class RadTreeViewEventArgs : EventArgs
+    {
+        public RadTreeViewEventArgs(RadTreeNode node) { Node = node; }
+        public RadTreeViewEventArgs(RadTreeNode node, RadTreeViewAction action) { Node = node; Action = action; }
+        public RadTreeNode Node { get; }
+        public RadTreeViewAction Action { get; }
+    }
+
+    public enum RadTreeViewAction { Unknown, ByKeyboard, ByMouse, Expand, Collapse }
+
+    public class RadTreeViewCancelEventArgs : CancelEventArgs
+    {
+        public RadTreeViewCancelEventArgs(RadTreeNode node) { Node = node; }
+        public RadTreeViewCancelEventArgs(RadTreeNode node, RadTreeViewAction action) { Node = node; Action = action; }
+        public RadTreeNode Node { get; }
+        public RadTreeViewAction Action { get; }
+    }
+
+    public class RadTreeViewMouseEventArgs : RadTreeViewEventArgs
+    {
+        public RadTreeViewMouseEventArgs(RadTreeNode node, MouseEventArgs original) : base(node) { OriginalEventArgs = original; }
+        public MouseEventArgs OriginalEventArgs { get; }
+    }
+
+    public class TreeNodeCheckedEventArgs : RadTreeViewEventArgs
+    {
+        public TreeNodeCheckedEventArgs(RadTreeNode node) : base(node) { }
+        public TreeNodeCheckedEventArgs(RadTreeNode node, RadTreeViewAction action) : base(node, action) { }
+    }
+
+    public class TreeNodeFormattingEventArgs : EventArgs
+    {
+        public TreeNodeFormattingEventArgs(TreeNodeElement element) { NodeElement = element; }
+        public TreeNodeElement NodeElement { get; }
+        public RadTreeNode Node => NodeElement.Data;
+    }
+
+    public class CreateTreeNodeElementEventArgs : EventArgs
+    {
+        public CreateTreeNodeElementEventArgs(RadTreeNode node) { Node = node; }
+        public RadTreeNode Node { get; }
+        public TreeNodeElement NodeElement { get; set; }
+    }
+
+    public class NodesNeededEventArgs : EventArgs
+    {
+        public NodesNeededEventArgs(RadTreeNode parent, IList<RadTreeNode> nodes) { Parent = parent; Nodes = nodes; }
+        public RadTreeNode Parent { get; }
+        public IList<RadTreeNode> Nodes { get; }
+    }
+
+    /// <summary>The element that shows a node; a formatting handler sets its look.</summary>
+    public class TreeNodeElement : LightVisualElement
+    {
+        public TreeNodeElement() { ContentElement = new TreeNodeContentElement(); }
+        public RadTreeNode Data { get; internal set; }
+        public TreeNodeContentElement ContentElement { get; protected set; }
+        public RadTreeViewElement TreeViewElement { get; internal set; }
+        public LightVisualElement ExpanderElement { get; } = new LightVisualElement();
+        public bool IsSelected => Data?.Selected ?? false;
+        public bool IsExpanded => Data?.Expanded ?? false;
+        public virtual bool IsCompatible(RadTreeNode data, object context) => true;
+        public virtual void Synchronize() { }
+        protected virtual TreeNodeContentElement CreateContentElement() => new TreeNodeContentElement();
+    }
+
+    public class TreeNodeContentElement : LightVisualElement
+    {
+        public TreeNodeElement NodeElement { get; internal set; }
+        public virtual void Synchronize() { }
+    }
+
+    /// <summary>The tree's element; Update redraws it after changes.</summary>
+    public class RadTreeViewElement : LightVisualElement
+    {
+        public enum UpdateActions { Reset, Resume, ResumePaint, ViewReset, ExpandedChanged, ExpandedChangedUsingAnimation, StateChanged, ItemEdited, ItemAdded, ItemRemoved, ItemMoved, SortChanged }
+
+        internal RadTreeView Owner;
+        public void Update(UpdateActions action) => Owner?.RefreshNodes();
+        public void Update(UpdateActions action, params RadTreeNode[] nodes) => Owner?.RefreshNodes();
+        public int ItemHeight { get => Owner?.ItemHeight ?? 20; set { if (Owner != null) Owner.ItemHeight = value; } }
+        public bool AllowArbitraryItemHeight { get; set; }
+        public bool AutoSizeItems { get; set; }
+        public RadTreeNode SelectedNode => Owner?.SelectedNode;
+        public Color LineColor { get; set; }
+        public bool ShowExpandCollapse { get; set; } = true;
+        public bool BeginEdit() => false;
+        public bool EndEdit() => false;
+    }
+
+    /// <summary>A node of a tree: text, picture, check state, child Nodes.</summary>
+    public class RadTreeNode : INotifyPropertyChanged
+    {
+        private string _text = string.Empty;
+        private bool _checked;
+        private bool _expanded;
+        private bool _visible = true;
+        private bool _enabled = true;
+        private Image _image;
+        private Color _fore = Color.Empty;
+        private Color _back = Color.Empty;
+        private Font _font;
+        private string _toolTip;
+        private CheckType _checkType = CheckType.None;
+        internal TreeNode Native;
+        internal RadTreeView TreeViewOwner;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public RadTreeNode() { Nodes = new RadTreeNodeCollection(this, null); }
+        public RadTreeNode(string text) : this() { _text = text ?? string.Empty; }
+        public RadTreeNode(string text, bool expanded) : this(text) { _expanded = expanded; }
+        public RadTreeNode(string text, Image image) : this(text) { _image = image; }
+        public RadTreeNode(string text, RadTreeNode[] children) : this(text) { Nodes.AddRange(children); }
+
+        public RadTreeNodeCollection Nodes { get; }
+        public RadTreeNode Parent { get; internal set; }
+        public RadTreeView TreeView => Parent != null ? Parent.TreeView : TreeViewOwner;
+        public object Tag { get; set; }
+        public object Value { get; set; }
+        public object DataBoundItem { get; internal set; }
+        public string Name { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public string ImageKey { get; set; }
+        public int ItemHeight { get; set; }
+        public bool AllowDrop { get; set; } = true;
+        public RadContextMenu ContextMenu { get; set; }
+        public string Key { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
+        public int Level => Parent == null ? 0 : Parent.Level + 1;
+        public int Index => Parent != null ? Parent.Nodes.IndexOf(this) : TreeViewOwner?.Nodes.IndexOf(this) ?? -1;
+        public bool Current { get => TreeView?.SelectedNode == this; set { if (value && TreeView != null) TreeView.SelectedNode = this; } }
+        private RadTreeNodeCollection Siblings => Parent != null ? Parent.Nodes : TreeViewOwner?.Nodes;
+
+        public string FullPath
+        {
+            get
+            {
+                string sep = TreeView?.PathSeparator ?? "\\";
+                return Parent == null ? Text : Parent.FullPath + sep + Text;
+            }
+        }
+
+        public virtual string Text { get => _text; set { _text = value ?? string.Empty; Update(); Notify(nameof(Text)); } }
+        public Image Image { get => _image; set { _image = value; Update(); } }
+        public Color ForeColor { get => _fore; set { _fore = value; Update(); } }
+        public Color BackColor { get => _back; set { _back = value; Update(); } }
+        public Font Font { get => _font; set { _font = value; Update(); } }
+        public string ToolTipText { get => _toolTip; set { _toolTip = value; Update(); } }
+        public bool Enabled { get => _enabled; set { _enabled = value; Update(); } }
+        public CheckType CheckType { get => _checkType; set { _checkType = value; Update(); } }
+
+        public bool Visible
+        {
+            get => _visible;
+            set { if (_visible == value) return; _visible = value; (Parent?.Nodes ?? TreeViewOwner?.Nodes)?.Resync(); }
+        }
+
+        public bool Expanded
+        {
+            get => _expanded;
+            set
+            {
+                if (_expanded == value) return;
+                var tv = TreeView;
+                if (tv != null && !tv.RaiseExpandedChanging(this)) return;
+                _expanded = value;
+                if (Native != null && Native.IsExpanded != value) { if (value) Native.Expand(); else Native.Collapse(); }
+                tv?.RaiseExpandedChanged(this);
+                Notify(nameof(Expanded));
+            }
+        }
+
+        public bool Checked
+        {
+            get => _checked;
+            set => SetChecked(value, true);
+        }
+
+        public ToggleState CheckState
+        {
+            get => _checked ? ToggleState.On : ToggleState.Off;
+            set => Checked = value != ToggleState.Off;
+        }
+
+        public bool Selected
+        {
+            get => TreeView != null && TreeView.SelectedNodes.Contains(this);
+            set { if (value && TreeView != null) TreeView.SelectedNode = this; }
+        }
+
+        internal void SetChecked(bool value, bool propagate)
+        {
+            if (_checked == value) return;
+            var tv = TreeView;
+            if (tv != null && !tv.RaiseCheckedChanging(this)) return;
+            _checked = value;
+            if (Native != null && Native.Checked != value) { tv?.BeginSync(); Native.Checked = value; tv?.EndSync(); }
+            if (propagate && tv != null && tv.TriStateMode)
+            {
+                foreach (var c in Nodes) c.SetChecked(value, true);
+                Parent?.UpdateFromChildren();
+            }
+            tv?.RaiseCheckedChanged(this);
+            Notify(nameof(Checked));
+        }
+
+        private void UpdateFromChildren()
+        {
+            bool all = Nodes.Count > 0 && Nodes.All(n => n.Checked);
+            if (_checked != all) SetChecked(all, false);
+            Parent?.UpdateFromChildren();
+        }
+
+        protected internal virtual void UpdateChildrenCheckState() { foreach (var c in Nodes) c.SetChecked(_checked, true); }
+
+        public void Expand() => Expanded = true;
+        public void Collapse() => Expanded = false;
+        public void Collapse(bool ignoreChildren) { Expanded = false; if (!ignoreChildren) foreach (var n in Nodes) n.Collapse(false); }
+        public void ExpandAll() { Expanded = true; foreach (var n in Nodes) n.ExpandAll(); }
+        public void CollapseAll() { foreach (var n in Nodes) n.CollapseAll(); Expanded = false; }
+        public void EnsureVisible() { Native?.EnsureVisible(); }
+        public void Remove() => (Parent?.Nodes ?? TreeViewOwner?.Nodes)?.Remove(this);
+        public void BeginEdit() => Native?.BeginEdit();
+        public void EndEdit() => Native?.EndEdit(false);
+        public void InvalidateOnState() => Update();
+        protected internal virtual void NotifyExpandedChanged(RadTreeNode node) => TreeView?.RaiseExpandedChanged(node);
+        public RadTreeNode Find(Predicate<RadTreeNode> match) => Nodes.FirstOrDefault(n => match(n)) ?? Nodes.Select(n => n.Find(match)).FirstOrDefault(n => n != null);
+
+        public override string ToString() => Text;
+
+        /// <summary>Brings the node's TreeNode in line with it.</summary>
+        internal void Update()
+        {
+            if (Native == null) return;
+            Native.Text = _text;
+            Native.ToolTipText = _toolTip;
+            Native.ForeColor = _enabled ? _fore : SystemColors.GrayText;
+            Native.BackColor = _back;
+            Native.NodeFont = _font;
+            TreeView?.ApplyImage(this);
+            TreeView?.FormatNode(this);
+        }
+
+        internal TreeNode MakeNative()
+        {
+            Native = new TreeNode(_text) { Tag = this, Checked = _checked };
+            Update();
+            foreach (var c in Nodes.Where(n => n.Visible)) Native.Nodes.Add(c.MakeNative());
+            if (_expanded) Native.Expand();
+            return Native;
+        }
+
+        protected void Notify(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+    }
+
+    /// <summary>The child nodes of a node or the roots of a tree; changes show at once.</summary>
+    public class RadTreeNodeCollection : Collection<RadTreeNode>
+    {
+        private readonly RadTreeNode _ownerNode;
+        private readonly RadTreeView _ownerTree;
+
+        internal RadTreeNodeCollection(RadTreeNode node, RadTreeView tree) { _ownerNode = node; _ownerTree = tree; }
+
+        public RadTreeNode this[string name] => this.FirstOrDefault(n => n.Name == name || n.Text == name);
+
+        public RadTreeNode Add(string text) { var n = new RadTreeNode(text); Add(n); return n; }
+        public RadTreeNode Add(string key, string text) { var n = new RadTreeNode(text) { Name = key }; Add(n); return n; }
+        public void AddRange(params RadTreeNode[] nodes) { foreach (var n in nodes) Add(n); }
+        public void AddRange(IEnumerable<RadTreeNode> nodes) { foreach (var n in nodes.ToList()) Add(n); }
+        public bool Contains(string name) => this.Any(n => n.Name == name);
+        public int IndexOf(string name) { for (int i = 0; i < Count; i++) if (this[i].Name == name) return i; return -1; }
+        public void Remove(string name) { var n = this[name]; if (n != null) Remove(n); }
+        public RadTreeNode[] Find(string key, bool searchAllChildren)
+        {
+            var result = new List<RadTreeNode>();
+            foreach (var n in this)
+            {
+                if (n.Name == key) result.Add(n);
+                if (searchAllChildren) result.AddRange(n.Nodes.Find(key, true));
+            }
+            return result.ToArray();
+        }
+
+        private TreeNodeCollection NativeCollection => _ownerNode != null ? _ownerNode.Native?.Nodes : _ownerTree?.NativeTree.Nodes;
+        private RadTreeView Tree => _ownerTree ?? _ownerNode?.TreeView;
+
+        protected override void InsertItem(int index, RadTreeNode item)
+        {
+            item.Parent = _ownerNode;
+            item.TreeViewOwner = _ownerTree;
+            base.InsertItem(index, item);
+            Resync();
+        }
+
+        protected override void SetItem(int index, RadTreeNode item)
+        {
+            item.Parent = _ownerNode;
+            item.TreeViewOwner = _ownerTree;
+            base.SetItem(index, item);
+            Resync();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            var n = this[index];
+            base.RemoveItem(index);
+            n.Native?.Remove();
+            n.Native = null;
+            n.Parent = null;
+            n.TreeViewOwner = null;
+            Tree?.NodeRemoved(n);
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (var n in this) { n.Parent = null; n.TreeViewOwner = null; n.Native = null; }
+            base.ClearItems();
+            NativeCollection?.Clear();
+        }
+
+        /// <summary>Rebuilds the native children from this collection.</summary>
+        internal void Resync()
+        {
+            var native = NativeCollection;
+            var tree = Tree;
+            if (native == null || tree == null || tree.UpdateCount > 0) return;
+            tree.BeginSync();
+            try
+            {
+                native.Clear();
+                var nodes = this.Where(n => n.Visible);
+                if (tree.SortOrder != SortOrder.None)
+                    nodes = tree.SortOrder == SortOrder.Ascending ? nodes.OrderBy(n => n.Text, StringComparer.CurrentCulture) : nodes.OrderByDescending(n => n.Text, StringComparer.CurrentCulture);
+                foreach (var n in nodes) native.Add(n.MakeNative());
+            }
+            finally { tree.EndSync(); }
+        }
+    }
+
+    public class CheckedTreeNodeCollection : ReadOnlyCollection<RadTreeNode>
+    {
+        internal CheckedTreeNodeCollection(IList<RadTreeNode> nodes) : base(nodes) { }
+    }
+
+    /// <summary>
+    /// A tree of RadTreeNode. Expanding, collapsing, checking and selecting a node raise the Telerik
+    /// events; a Changing handler may cancel the change.
+    /// </summary>
+    public class RadTreeView : RadControl
+    {
+        public delegate void RadTreeViewCancelEventHandler(object sender, RadTreeViewCancelEventArgs e);
+        public delegate void TreeViewEventHandler(object sender, RadTreeViewEventArgs e);
+        public delegate void TreeViewMouseEventHandler(object sender, RadTreeViewMouseEventArgs e);
+
+        private readonly System.Windows.Forms.TreeView _tree = new System.Windows.Forms.TreeView { HideSelection = false, BorderStyle = BorderStyle.None };
+        private readonly List<RadTreeNode> _selected = new List<RadTreeNode>();
+        private int _sync;
+        private ImageList _images;
+        private SortOrder _sortOrder = SortOrder.None;
+        internal int UpdateCount;
+
+        public event RadTreeViewCancelEventHandler NodeExpandedChanging;
+        public event TreeViewEventHandler NodeExpandedChanged;
+        public event RadTreeViewCancelEventHandler NodeCheckedChanging;
+        public event TreeNodeCheckedEventHandler NodeCheckedChanged;
+        public event TreeViewMouseEventHandler NodeMouseDown;
+        public event TreeViewMouseEventHandler NodeMouseUp;
+        public event TreeViewMouseEventHandler NodeMouseDoubleClick;
+        public event TreeViewEventHandler NodeMouseClick;
+        public event RadTreeViewCancelEventHandler SelectedNodeChanging;
+        public event TreeViewEventHandler SelectedNodeChanged;
+        public event EventHandler<RadTreeViewEventArgs> SelectedNodesChanged;
+        public event TreeNodeFormattingEventHandler NodeFormatting;
+        public event CreateTreeNodeElementEventHandler CreateNodeElement;
+        public event NodesNeededEventHandler NodesNeeded;
+
+        public RadTreeView()
+        {
+            Nodes = new RadTreeNodeCollection(null, this);
+            TreeViewElement.Owner = this;
+            HostChild(_tree);
+            _tree.BeforeExpand += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && !n.Expanded) { n.Expanded = true; e.Cancel = !n.Expanded; } };
+            _tree.BeforeCollapse += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && n.Expanded) { n.Expanded = false; e.Cancel = n.Expanded; } };
+            _tree.AfterCheck += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && n.Checked != e.Node.Checked) { n.Checked = e.Node.Checked; if (n.Checked != e.Node.Checked) { BeginSync(); e.Node.Checked = n.Checked; EndSync(); } } };
+            _tree.BeforeSelect += (s, e) =>
+            {
+                if (_sync > 0 || !(Rad(e.Node) is RadTreeNode n)) return;
+                var c = new RadTreeViewCancelEventArgs(n);
+                SelectedNodeChanging?.Invoke(this, c);
+                e.Cancel = c.Cancel;
+            };
+            _tree.AfterSelect += (s, e) =>
+            {
+                if (_sync > 0) return;
+                var n = Rad(e.Node);
+                _selected.Clear();
+                if (n != null) _selected.Add(n);
+                SelectedNodeChanged?.Invoke(this, new RadTreeViewEventArgs(n));
+                SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
+            };
+            _tree.NodeMouseClick += (s, e) => { if (Rad(e.Node) is RadTreeNode n) NodeMouseClick?.Invoke(this, new RadTreeViewEventArgs(n)); };
+            _tree.NodeMouseDoubleClick += (s, e) => { if (Rad(e.Node) is RadTreeNode n) NodeMouseDoubleClick?.Invoke(this, new RadTreeViewMouseEventArgs(n, e)); };
+            _tree.MouseDown += (s, e) =>
+            {
+                var hit = Rad(_tree.GetNodeAt(e.Location));
+                if (hit == null) return;
+                if (e.Button == MouseButtons.Right) SelectedNode = hit;
+                NodeMouseDown?.Invoke(this, new RadTreeViewMouseEventArgs(hit, e));
+                if (e.Button == MouseButtons.Right && hit.ContextMenu != null) hit.ContextMenu.Show(_tree, e.Location);
+            };
+            _tree.MouseUp += (s, e) => { var hit = Rad(_tree.GetNodeAt(e.Location)); if (hit != null) NodeMouseUp?.Invoke(this, new RadTreeViewMouseEventArgs(hit, e)); };
+            Size = new Size(150, 250);
+        }
+
+        protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadTreeViewElement());
+
+        private static RadTreeNode Rad(TreeNode n) => n?.Tag as RadTreeNode;
+        internal System.Windows.Forms.TreeView NativeTree => _tree;
+        internal void BeginSync() => _sync++;
+        internal void EndSync() => _sync--;
+
+        public RadTreeViewElement TreeViewElement => (RadTreeViewElement)GetChildAt(0);
+        public RadTreeNodeCollection Nodes { get; }
+        public bool CheckBoxes { get => _tree.CheckBoxes; set { _tree.CheckBoxes = value; RefreshNodes(); } }
+        public bool TriStateMode { get; set; }
+        public bool ShowNodeToolTips { get => _tree.ShowNodeToolTips; set => _tree.ShowNodeToolTips = value; }
+        public bool ShowLines { get => _tree.ShowLines; set => _tree.ShowLines = value; }
+        public bool ShowRootLines { get => _tree.ShowRootLines; set => _tree.ShowRootLines = value; }
+        public bool ShowExpandCollapse { get => _tree.ShowPlusMinus; set => _tree.ShowPlusMinus = value; }
+        public bool FullRowSelect { get => _tree.FullRowSelect; set => _tree.FullRowSelect = value; }
+        public bool HideSelection { get => _tree.HideSelection; set => _tree.HideSelection = value; }
+        public bool HotTracking { get => _tree.HotTracking; set => _tree.HotTracking = value; }
+        public bool AllowEdit { get => _tree.LabelEdit; set => _tree.LabelEdit = value; }
+        public bool AllowDragDrop { get; set; }
+        public bool AllowDrop { get => _tree.AllowDrop; set => _tree.AllowDrop = value; }
+        public bool MultiSelect { get; set; }
+        public bool LazyMode { get; set; }
+        public bool AllowArbitraryItemHeight { get; set; }
+        public int ItemHeight { get => _tree.ItemHeight; set => _tree.ItemHeight = Math.Max(1, value); }
+        public int SpacingBetweenNodes { get; set; }
+        public string PathSeparator { get => _tree.PathSeparator; set => _tree.PathSeparator = value; }
+        public Color LineColor { get => _tree.LineColor; set => _tree.LineColor = value; }
+        public ExpandAnimation ExpandAnimation { get; set; }
+        public ToggleMode ToggleMode { get; set; }
+        public new ImageList ImageList { get => _images; set { _images = value; _tree.ImageList = value; } }
+        public SortOrder SortOrder { get => _sortOrder; set { _sortOrder = value; RefreshNodes(); } }
+        public IList<RadTreeNode> SelectedNodes => _selected;
+        public CheckedTreeNodeCollection CheckedNodes => new CheckedTreeNodeCollection(AllNodes().Where(n => n.Checked).ToList());
+        public RadTreeNode TopNode => Rad(_tree.TopNode);
+
+        public RadTreeNode SelectedNode
+        {
+            get => _selected.FirstOrDefault();
+            set
+            {
+                if (SelectedNode == value) return;
+                if (value?.Native != null) _tree.SelectedNode = value.Native;
+                else
+                {
+                    _selected.Clear();
+                    if (value != null) _selected.Add(value);
+                    BeginSync(); _tree.SelectedNode = null; EndSync();
+                    SelectedNodeChanged?.Invoke(this, new RadTreeViewEventArgs(value));
+                    SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
+                }
+            }
+        }
+
+        public new void BeginUpdate() { UpdateCount++; _tree.BeginUpdate(); }
+        public new void EndUpdate() { if (UpdateCount > 0 && --UpdateCount == 0) { RefreshNodes(); } _tree.EndUpdate(); }
+        public void ExpandAll() { foreach (var n in Nodes) n.ExpandAll(); }
+        public void CollapseAll() { foreach (var n in Nodes) n.CollapseAll(); }
+        public void ClearSelection() { SelectedNode = null; }
+        public RadTreeNode GetNodeAt(Point location) => Rad(_tree.GetNodeAt(location));
+        public RadTreeNode GetNodeAt(int x, int y) => Rad(_tree.GetNodeAt(x, y));
+        public RadTreeNode GetNodeByName(string name) => AllNodes().FirstOrDefault(n => n.Name == name);
+        public RadTreeNode GetNodeByName(string name, RadTreeNode root) => (root == null ? AllNodes() : Flatten(root.Nodes)).FirstOrDefault(n => n.Name == name);
+        public RadTreeNode GetNodeByPath(string path) => AllNodes().FirstOrDefault(n => n.FullPath == path);
+        public RadTreeNode Find(string text) => AllNodes().FirstOrDefault(n => n.Text == text);
+        public RadTreeNode Find(Predicate<RadTreeNode> match) => AllNodes().FirstOrDefault(n => match(n));
+        public RadTreeNode[] FindNodes(string text) => AllNodes().Where(n => n.Text == text).ToArray();
+        public RadTreeNode[] FindNodes(Predicate<RadTreeNode> match) => AllNodes().Where(n => match(n)).ToArray();
+
+        internal IEnumerable<RadTreeNode> AllNodes() => Flatten(Nodes);
+        private static IEnumerable<RadTreeNode> Flatten(IEnumerable<RadTreeNode> nodes)
+        {
+            foreach (var n in nodes.ToList())
+            {
+                yield return n;
+                foreach (var c in Flatten(n.Nodes)) yield return c;
+            }
+        }
+
+        internal void RefreshNodes() => Nodes.Resync();
+
+        internal void NodeRemoved(RadTreeNode n)
+        {
+            if (_selected.Remove(n)) SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
+        }
+
+        internal bool RaiseExpandedChanging(RadTreeNode n)
+        {
+            var e = new RadTreeViewCancelEventArgs(n, RadTreeViewAction.Expand);
+            NodeExpandedChanging?.Invoke(this, e);
+            if (!e.Cancel && !n.Expanded && n.Nodes.Count == 0 && NodesNeeded != null)
+            {
+                var list = new List<RadTreeNode>();
+                NodesNeeded(this, new NodesNeededEventArgs(n, list));
+                n.Nodes.AddRange(list);
+            }
+            return !e.Cancel;
+        }
+
+        internal void RaiseExpandedChanged(RadTreeNode n) => NodeExpandedChanged?.Invoke(this, new RadTreeViewEventArgs(n));
+
+        internal bool RaiseCheckedChanging(RadTreeNode n)
+        {
+            var e = new RadTreeViewCancelEventArgs(n);
+            NodeCheckedChanging?.Invoke(this, e);
+            return !e.Cancel;
+        }
+
+        internal void RaiseCheckedChanged(RadTreeNode n) => NodeCheckedChanged?.Invoke(this, new TreeNodeCheckedEventArgs(n));
+
+        internal void ApplyImage(RadTreeNode n)
+        {
+            if (n.Native == null) return;
+            if (n.Image == null) { n.Native.ImageIndex = n.ImageIndex; n.Native.SelectedImageIndex = n.ImageIndex; return; }
+            if (_tree.ImageList == null) _tree.ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16) };
+            var list = _tree.ImageList;
+            int i = -1;
+            for (int k = 0; k < list.Images.Count; k++) if (list.Images.Keys[k] == n.Image.GetHashCode().ToString()) { i = k; break; }
+            if (i < 0) { list.Images.Add(n.Image.GetHashCode().ToString(), n.Image); i = list.Images.Count - 1; }
+            n.Native.ImageIndex = i;
+            n.Native.SelectedImageIndex = i;
+        }
+
+        internal TreeNodeElement MakeElement(RadTreeNode node)
+        {
+            var c = new CreateTreeNodeElementEventArgs(node);
+            CreateNodeElement?.Invoke(this, c);
+            var el = c.NodeElement ?? new TreeNodeElement();
+            el.Data = node;
+            el.TreeViewElement = TreeViewElement;
+            el.ContentElement.NodeElement = el;
+            el.Text = node.Text;
+            return el;
+        }
+
+        /// <summary>Lets NodeFormatting set the node's colours and font.</summary>
+        internal void FormatNode(RadTreeNode node)
+        {
+            if (NodeFormatting == null || node.Native == null) return;
+            var el = MakeElement(node);
+            NodeFormatting(this, new TreeNodeFormattingEventArgs(el));
+            var content = el.ContentElement;
+            if (content.HasLocalValue(RadElement.ForeColorProperty)) node.Native.ForeColor = content.ForeColor;
+            else if (el.HasLocalValue(RadElement.ForeColorProperty)) node.Native.ForeColor = el.ForeColor;
+            if (content.HasLocalValue(RadElement.FontProperty)) node.Native.NodeFont = content.Font;
+            else if (el.HasLocalValue(RadElement.FontProperty)) node.Native.NodeFont = el.Font;
+            if (el.HasLocalValue(RadElement.BackColorProperty)) node.Native.BackColor = el.BackColor;
+        }
+
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _tree.BackColor = BackColor; }
+        protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _tree.ForeColor = ForeColor; }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _tree.Font = Font; }
+    }
+
+    public enum ExpandAnimation { None, Opacity }
+    public enum ToggleMode { None, SingleClick, DoubleClick }
+}

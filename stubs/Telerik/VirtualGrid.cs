@@ -1,0 +1,385 @@
+// Stand-in for Telerik UI for WinForms: RadVirtualGrid, a grid that holds no data: it asks for each
+// shown cell's value (CellValueNeeded; row -1 is the header) and reports edits (CellValuePushed). It is
+// a Windows Forms DataGridView in virtual mode; CellFormatting lets a handler colour each cell.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Telerik.WinControls.Data;
+
+namespace Telerik.WinControls.UI
+{
+    public delegate void VirtualGridCellValueNeededEventHandler(object sender, VirtualGridCellValueNeededEventArgs e);
+    public delegate void VirtualGridCellValuePushedEventHandler(object sender, VirtualGridCellValuePushedEventArgs e);
+    public delegate void VirtualGridCellElementEventHandler(object sender, VirtualGridCellElementEventArgs e);
+    public delegate void VirtualGridCreateCellEventHandler(object sender, VirtualGridCreateCellEventArgs e);
+    public delegate void VirtualGridEditorRequiredEventHandler(object sender, VirtualGridEditorRequiredEventArgs e);
+    public delegate void VirtualGridQueryHasChildRowsEventHandler(object sender, VirtualGridQueryHasChildRowsEventArgs e);
+    public delegate void VirtualGridRowExpandingEventHandler(object sender, VirtualGridRowExpandingEventArgs e);
+    public delegate void VirtualGridEventHandler(object sender, VirtualGridEventArgs e);
+    public delegate void VirtualGridViewInfoPropertyChangedEventHandler(object sender, VirtualGridViewInfoPropertyChangedEventArgs e);
+
+    public class VirtualGridEventArgs : EventArgs
+    {
+        public VirtualGridEventArgs(VirtualGridViewInfo viewInfo) { ViewInfo = viewInfo; }
+        public VirtualGridViewInfo ViewInfo { get; }
+    }
+
+    public class VirtualGridCellValueNeededEventArgs : VirtualGridEventArgs
+    {
+        public VirtualGridCellValueNeededEventArgs(int rowIndex, int columnIndex, VirtualGridViewInfo viewInfo) : base(viewInfo) { RowIndex = rowIndex; ColumnIndex = columnIndex; }
+        public int RowIndex { get; }
+        public int ColumnIndex { get; }
+        public object Value { get; set; }
+        public string FieldName { get; set; }
+        public string FormatString { get; set; }
+    }
+
+    public class VirtualGridCellValuePushedEventArgs : VirtualGridEventArgs
+    {
+        public VirtualGridCellValuePushedEventArgs(int rowIndex, int columnIndex, object value, VirtualGridViewInfo viewInfo) : base(viewInfo) { RowIndex = rowIndex; ColumnIndex = columnIndex; Value = value; }
+        public int RowIndex { get; }
+        public int ColumnIndex { get; }
+        public object Value { get; }
+    }
+
+    public class VirtualGridCellElementEventArgs : VirtualGridEventArgs
+    {
+        public VirtualGridCellElementEventArgs(VirtualGridCellElement cell, VirtualGridViewInfo viewInfo) : base(viewInfo) { CellElement = cell; }
+        public VirtualGridCellElement CellElement { get; }
+    }
+
+    public class VirtualGridCreateCellEventArgs : VirtualGridEventArgs
+    {
+        public VirtualGridCreateCellEventArgs(int rowIndex, int columnIndex, VirtualGridViewInfo viewInfo) : base(viewInfo) { RowIndex = rowIndex; ColumnIndex = columnIndex; }
+        public int RowIndex { get; }
+        public int ColumnIndex { get; }
+        public VirtualGridCellElement CellElement { get; set; }
+        public Type CellType { get; set; }
+    }
+
+    public class VirtualGridEditorRequiredEventArgs : VirtualGridEventArgs
+    {
+        public VirtualGridEditorRequiredEventArgs(int rowIndex, int columnIndex, VirtualGridViewInfo viewInfo) : base(viewInfo) { RowIndex = rowIndex; ColumnIndex = columnIndex; }
+        public int RowIndex { get; }
+        public int ColumnIndex { get; }
+        public IInputEditor Editor { get; set; }
+        public Type EditorType { get; set; }
+    }
+
+    public class VirtualGridQueryHasChildRowsEventArgs : VirtualGridEventArgs
+    {
+        public VirtualGridQueryHasChildRowsEventArgs(int rowIndex, VirtualGridViewInfo viewInfo) : base(viewInfo) { RowIndex = rowIndex; }
+        public int RowIndex { get; }
+        public bool HasChildRows { get; set; }
+    }
+
+    public class VirtualGridRowExpandingEventArgs : CancelEventArgs
+    {
+        public VirtualGridRowExpandingEventArgs(int rowIndex, VirtualGridViewInfo childViewInfo) { RowIndex = rowIndex; ChildViewInfo = childViewInfo; }
+        public int RowIndex { get; }
+        public VirtualGridViewInfo ChildViewInfo { get; }
+    }
+
+    public class VirtualGridViewInfoPropertyChangedEventArgs : EventArgs
+    {
+        public VirtualGridViewInfoPropertyChangedEventArgs(VirtualGridViewInfo viewInfo, string propertyName) { ViewInfo = viewInfo; PropertyName = propertyName; }
+        public VirtualGridViewInfo ViewInfo { get; }
+        public string PropertyName { get; }
+    }
+
+    /// <summary>The element of one virtual grid cell; a formatting handler sets its look.</summary>
+    public class VirtualGridCellElement : LightVisualElement
+    {
+        public int RowIndex { get; internal set; }
+        public int ColumnIndex { get; internal set; }
+        public object Value { get; set; }
+        public VirtualGridViewInfo ViewInfo { get; internal set; }
+        public BorderDrawModes BorderDrawMode { get; set; }
+    }
+
+
+    /// <summary>The rows and columns of one level of a virtual grid (the master or a child).</summary>
+    public class VirtualGridViewInfo
+    {
+        private int _rows;
+        private int _columns;
+        private readonly Dictionary<int, VirtualGridViewInfo> _children = new Dictionary<int, VirtualGridViewInfo>();
+        private readonly HashSet<int> _expanded = new HashSet<int>();
+        internal RadVirtualGrid Grid;
+
+        public VirtualGridViewInfo(RadVirtualGrid grid, int parentRowIndex, VirtualGridViewInfo parent)
+        {
+            Grid = grid;
+            ParentRowIndex = parentRowIndex;
+            ParentViewInfo = parent;
+            FilterDescriptors.CollectionChanged += (s, e) => Grid?.RaiseFilterChanged(this);
+        }
+
+        public int RowCount { get => _rows; set { _rows = Math.Max(0, value); Changed(nameof(RowCount)); } }
+        public int ColumnCount { get => _columns; set { _columns = Math.Max(0, value); Changed(nameof(ColumnCount)); } }
+        public int ParentRowIndex { get; }
+        public VirtualGridViewInfo ParentViewInfo { get; }
+        public int HierarchyLevel => ParentViewInfo == null ? 0 : ParentViewInfo.HierarchyLevel + 1;
+        public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
+        public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
+        public VirtualGridAutoSizeColumnsMode AutoSizeColumnsMode { get; set; }
+        public bool ShowNewRow { get; set; }
+        public bool ShowFilterRow { get; set; }
+        public bool AllowEdit { get; set; } = true;
+        public bool AllowDelete { get; set; }
+        public bool AllowCut { get; set; }
+        public bool AllowPaste { get; set; }
+        public bool AllowRowResize { get; set; }
+        public bool AllowColumnResize { get; set; } = true;
+        public bool AllowMultiColumnSorting { get; set; }
+        public bool AllowCellContextMenu { get; set; }
+        public bool AllowColumnHeaderContextMenu { get; set; }
+        public int RowHeight { get; set; } = 24;
+        public int ExpandedHeight { get; set; } = 200;
+        public int MinColumnWidth { get; set; } = 20;
+        private readonly Dictionary<int, Type> _dataTypes = new Dictionary<int, Type>();
+        public void SetColumnDataType(int columnIndex, Type type) => _dataTypes[columnIndex] = type;
+
+        private readonly Dictionary<int, Type> _customColumns = new Dictionary<int, Type>();
+        public void RegisterCustomColumn(int columnIndex) => _customColumns[columnIndex] = null;
+        public void UnregisterCustomColumn(int columnIndex) => _customColumns.Remove(columnIndex);
+
+        public VirtualGridViewInfo GetChildViewInfo(int rowIndex)
+        {
+            if (!_children.TryGetValue(rowIndex, out var v)) _children[rowIndex] = v = new VirtualGridViewInfo(Grid, rowIndex, this);
+            return v;
+        }
+
+        public bool IsRowExpanded(int rowIndex) => _expanded.Contains(rowIndex);
+
+        /// <summary>Opens a row's child rows (RowExpanding may cancel).</summary>
+        public void ExpandRow(int rowIndex)
+        {
+            if (_expanded.Contains(rowIndex)) return;
+            var e = new VirtualGridRowExpandingEventArgs(rowIndex, GetChildViewInfo(rowIndex));
+            Grid?.RaiseRowExpanding(e);
+            if (e.Cancel) return;
+            _expanded.Add(rowIndex);
+            Grid?.Rebuild();
+        }
+
+        public void CollapseRow(int rowIndex)
+        {
+            if (_expanded.Remove(rowIndex)) Grid?.Rebuild();
+        }
+
+        public void SetColumnWidth(int columnIndex, int width) => Grid?.SetColumnWidth(this, columnIndex, width);
+
+        private void Changed(string name)
+        {
+            Grid?.RaiseViewInfoPropertyChanged(this, name);
+            Grid?.Rebuild();
+        }
+    }
+
+    public class RadVirtualGridElement : LightVisualElement
+    {
+        internal RadVirtualGrid Owner;
+        public event VirtualGridCellValueNeededEventHandler CellValueNeeded;
+        protected virtual void OnCellValueNeeded(VirtualGridCellValueNeededEventArgs args)
+        {
+            CellValueNeeded?.Invoke(this, args);
+            Owner?.RaiseCellValueNeeded(args);
+        }
+        internal void RaiseCellValueNeeded(VirtualGridCellValueNeededEventArgs args) => OnCellValueNeeded(args);
+        public VirtualGridTableElement TableElement => Owner?.TableElement;
+    }
+
+    public class VirtualGridTableElement : LightVisualElement
+    {
+        internal RadVirtualGrid Owner;
+        public void SynchronizeRows() => Owner?.Rebuild();
+        public void SynchronizeRows(bool recycle, bool update) => Owner?.Rebuild();
+        public void UpdateLayout() => Owner?.Rebuild();
+        public int RowHeight { get; set; } = 24;
+        public VirtualGridViewInfo ViewInfo => Owner?.MasterViewInfo;
+    }
+
+    public class VirtualGridDropDownListEditor : IInputEditor
+    {
+        public object Value { get; set; }
+        public RadDropDownListElement EditorElement { get; } = new RadDropDownListElement();
+        public void BeginEdit() { }
+        public bool EndEdit() => true;
+    }
+
+    /// <summary>
+    /// A grid without data of its own: it shows MasterViewInfo.RowCount rows of ColumnCount columns and
+    /// asks CellValueNeeded for each value it shows (row -1 gives the column headers). An expanded row
+    /// shows its child rows under it.
+    /// </summary>
+    public class RadVirtualGrid : RadControl
+    {
+        private readonly VirtualDataGridView _dgv = new VirtualDataGridView();
+        private readonly List<(VirtualGridViewInfo info, int row)> _rows = new List<(VirtualGridViewInfo, int)>();
+        private bool _building;
+
+        public event VirtualGridCellValueNeededEventHandler CellValueNeeded;
+        public event VirtualGridCellValuePushedEventHandler CellValuePushed;
+        public event VirtualGridCellElementEventHandler CellFormatting;
+        public event VirtualGridCreateCellEventHandler CreateCellElement;
+        public event VirtualGridEditorRequiredEventHandler EditorRequired;
+        public event VirtualGridQueryHasChildRowsEventHandler QueryHasChildRows;
+        public event VirtualGridRowExpandingEventHandler RowExpanding;
+        public event VirtualGridEventHandler FilterChanged;
+        public event VirtualGridViewInfoPropertyChangedEventHandler ViewInfoPropertyChanged;
+        public event EventHandler SelectionChanged;
+
+        public RadVirtualGrid()
+        {
+            MasterViewInfo = new VirtualGridViewInfo(this, -1, null);
+            VirtualGridElement = CreateElement();
+            VirtualGridElement.Owner = this;
+            TableElement = new VirtualGridTableElement { Owner = this };
+            HostChild(_dgv);
+            _dgv.Owner = this;
+            Size = new Size(240, 150);
+        }
+
+        protected virtual RadVirtualGridElement CreateElement() => new RadVirtualGridElement();
+
+        public RadVirtualGridElement VirtualGridElement { get; }
+        public VirtualGridTableElement TableElement { get; }
+        public VirtualGridViewInfo MasterViewInfo { get; }
+        public int RowCount { get => MasterViewInfo.RowCount; set => MasterViewInfo.RowCount = value; }
+        public int ColumnCount { get => MasterViewInfo.ColumnCount; set => MasterViewInfo.ColumnCount = value; }
+        public bool AllowFiltering { get; set; }
+        public bool AllowEdit { get => MasterViewInfo.AllowEdit; set => MasterViewInfo.AllowEdit = value; }
+        public bool UseScrollbarsInHierarchy { get; set; }
+        public VirtualGridSelectionMode SelectionMode { get => _dgv.SelectionMode == DataGridViewSelectionMode.FullRowSelect ? VirtualGridSelectionMode.FullRowSelect : VirtualGridSelectionMode.CellSelect; set => _dgv.SelectionMode = value == VirtualGridSelectionMode.FullRowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect; }
+        public VirtualGridAutoSizeColumnsMode AutoSizeColumnsMode { get => MasterViewInfo.AutoSizeColumnsMode; set { MasterViewInfo.AutoSizeColumnsMode = value; _dgv.AutoSizeColumnsMode = value == VirtualGridAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; } }
+
+        internal void RaiseCellValueNeeded(VirtualGridCellValueNeededEventArgs e) => CellValueNeeded?.Invoke(this, e);
+        internal void RaiseRowExpanding(VirtualGridRowExpandingEventArgs e) => RowExpanding?.Invoke(this, e);
+        internal void RaiseFilterChanged(VirtualGridViewInfo info) { FilterChanged?.Invoke(this, new VirtualGridEventArgs(info)); }
+        internal void RaiseViewInfoPropertyChanged(VirtualGridViewInfo info, string name) => ViewInfoPropertyChanged?.Invoke(this, new VirtualGridViewInfoPropertyChangedEventArgs(info, name));
+
+        internal void SetColumnWidth(VirtualGridViewInfo info, int column, int width)
+        {
+            if (info == MasterViewInfo && column >= 0 && column < _dgv.ColumnCount) _dgv.Columns[column].Width = Math.Max(2, width);
+        }
+
+        /// <summary>Lays out the shown rows again: each master row, then the child rows of expanded ones.</summary>
+        internal void Rebuild()
+        {
+            if (_building) return;
+            _building = true;
+            try
+            {
+                int columns = MasterViewInfo.ColumnCount;
+                if (_dgv.ColumnCount != columns)
+                {
+                    _dgv.RowCount = 0;
+                    _dgv.Columns.Clear();
+                    for (int c = 0; c < columns; c++) _dgv.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable });
+                }
+                for (int c = 0; c < columns; c++)
+                {
+                    var e = new VirtualGridCellValueNeededEventArgs(-1, c, MasterViewInfo);
+                    VirtualGridElement.RaiseCellValueNeeded(e);
+                    _dgv.Columns[c].HeaderText = Convert.ToString(e.Value ?? e.FieldName);
+                }
+                _rows.Clear();
+                void Add(VirtualGridViewInfo info)
+                {
+                    for (int r = 0; r < info.RowCount; r++)
+                    {
+                        _rows.Add((info, r));
+                        if (info.IsRowExpanded(r)) Add(info.GetChildViewInfo(r));
+                    }
+                }
+                Add(MasterViewInfo);
+                _dgv.RowCount = 0;
+                if (_rows.Count > 0) _dgv.RowCount = _rows.Count;
+                _dgv.Invalidate();
+            }
+            finally { _building = false; }
+        }
+
+        internal object Value(int row, int column)
+        {
+            if (row < 0 || row >= _rows.Count) return null;
+            var (info, r) = _rows[row];
+            var e = new VirtualGridCellValueNeededEventArgs(r, column, info);
+            VirtualGridElement.RaiseCellValueNeeded(e);
+            return e.Value;
+        }
+
+        internal void Push(int row, int column, object value)
+        {
+            if (row < 0 || row >= _rows.Count) return;
+            var (info, r) = _rows[row];
+            CellValuePushed?.Invoke(this, new VirtualGridCellValuePushedEventArgs(r, column, value, info));
+        }
+
+        internal void Format(DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex >= _rows.Count) return;
+            var (info, r) = _rows[e.RowIndex];
+            var create = new VirtualGridCreateCellEventArgs(r, e.ColumnIndex, info);
+            CreateCellElement?.Invoke(this, create);
+            var cell = create.CellElement ?? new VirtualGridCellElement();
+            cell.RowIndex = r;
+            cell.ColumnIndex = e.ColumnIndex;
+            cell.ViewInfo = info;
+            cell.Value = e.Value;
+            cell.Text = Convert.ToString(e.Value);
+            CellFormatting?.Invoke(this, new VirtualGridCellElementEventArgs(cell, info));
+            if (cell.HasLocalValue(RadElement.BackColorProperty) && !cell.BackColor.IsEmpty) e.CellStyle.BackColor = cell.BackColor;
+            if (cell.HasLocalValue(RadElement.ForeColorProperty) && !cell.ForeColor.IsEmpty) e.CellStyle.ForeColor = cell.ForeColor;
+            if (cell.HasLocalValue(RadElement.FontProperty)) e.CellStyle.Font = cell.Font;
+            if (info != MasterViewInfo && e.ColumnIndex == 0) e.CellStyle.Padding = new Padding(16 * info.HierarchyLevel, 0, 0, 0);
+            e.Value = cell.Text;
+            e.FormattingApplied = true;
+        }
+
+        internal void ToggleRow(int row)
+        {
+            if (row < 0 || row >= _rows.Count) return;
+            var (info, r) = _rows[row];
+            var q = new VirtualGridQueryHasChildRowsEventArgs(r, info);
+            QueryHasChildRows?.Invoke(this, q);
+            if (!q.HasChildRows) return;
+            if (info.IsRowExpanded(r)) info.CollapseRow(r); else info.ExpandRow(r);
+        }
+
+        internal void RaiseSelectionChanged() => SelectionChanged?.Invoke(this, EventArgs.Empty);
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Rebuild();
+        }
+    }
+
+    internal class VirtualDataGridView : DataGridView
+    {
+        internal RadVirtualGrid Owner;
+
+        public VirtualDataGridView()
+        {
+            VirtualMode = true;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            RowHeadersVisible = false;
+            BackgroundColor = SystemColors.Window;
+            BorderStyle = BorderStyle.None;
+            DoubleBuffered = true;
+        }
+
+        protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e) { base.OnCellValueNeeded(e); e.Value = Owner.Value(e.RowIndex, e.ColumnIndex); }
+        protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e) { base.OnCellValuePushed(e); Owner.Push(e.RowIndex, e.ColumnIndex, e.Value); }
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e) { base.OnCellFormatting(e); Owner.Format(e); }
+        protected override void OnCellDoubleClick(DataGridViewCellEventArgs e) { base.OnCellDoubleClick(e); Owner.ToggleRow(e.RowIndex); }
+        protected override void OnSelectionChanged(EventArgs e) { base.OnSelectionChanged(e); Owner.RaiseSelectionChanged(); }
+        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
+    }
+}

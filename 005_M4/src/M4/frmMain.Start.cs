@@ -1,0 +1,21 @@
+using System.ComponentModel;
+using Telerik.WinControls.UI;
+
+namespace M4
+{
+    public partial class frmMain : RadForm
+    {
+        /// <summary>
+        /// How this program names itself to the licence service (ValidateLicenseKey2); the licence
+        /// key itself is the user's (Settings.LSTR).
+        /// </summary>
+        private const string ClientID = "M4";
+        private const string ClientPassword = "";
+
+        public frmMain()
+        {
+            _tradePanelData = new BindingList<TradePanelData>();
+            Init();
+        }
+    }
+}

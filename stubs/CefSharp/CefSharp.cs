@@ -1,0 +1,111 @@
+// Stand-in for CefSharp (Chromium Embedded Framework for .NET): Cef, the browser and frame
+// interfaces and the event arguments the M4 code handles.
+// Plain stand-in: there is no browser engine here. Written from the callers in 005_M4.
+using System;
+using System.Threading.Tasks;
+
+namespace CefSharp
+{
+    public enum CefErrorCode
+    {
+        None = 0,
+        Failed = -2,
+        Aborted = -3,
+        ConnectionRefused = -102,
+        NameNotResolved = -105,
+    }
+
+    public abstract class CefSettingsBase { }
+
+    public static class Cef
+    {
+        public static bool IsInitialized { get; private set; }
+
+        /// <summary>Marks CEF as set up; like CEF it may be done once per process.</summary>
+        public static bool Initialize(CefSettingsBase settings)
+        {
+            if (IsInitialized)
+                return false;
+            IsInitialized = true;
+            return true;
+        }
+    }
+
+    public class JavascriptResponse
+    {
+        public bool Success { get; set; }
+        public string Message { get; set; }
+        public object Result { get; set; }
+    }
+
+    public interface IBrowser
+    {
+        bool CanGoBack { get; }
+        bool CanGoForward { get; }
+        bool IsDisposed { get; }
+        void GoBack();
+        void GoForward();
+    }
+
+    public interface IFrame
+    {
+        bool IsDisposed { get; }
+        string Url { get; }
+        Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl = "about:blank", int startLine = 1, TimeSpan? timeout = null);
+    }
+
+    public class AddressChangedEventArgs : EventArgs
+    {
+        public AddressChangedEventArgs(IBrowser browser, string address) { Browser = browser; Address = address; }
+        public IBrowser Browser { get; }
+        public string Address { get; }
+    }
+
+    public class IsBrowserInitializedChangedEventArgs : EventArgs
+    {
+        public IsBrowserInitializedChangedEventArgs(bool isBrowserInitialized) { IsBrowserInitialized = isBrowserInitialized; }
+        public bool IsBrowserInitialized { get; }
+    }
+
+    public class LoadingStateChangedEventArgs : EventArgs
+    {
+        public LoadingStateChangedEventArgs(IBrowser browser, bool canGoBack, bool canGoForward, bool isLoading)
+        {
+            Browser = browser; CanGoBack = canGoBack; CanGoForward = canGoForward; IsLoading = isLoading;
+        }
+        public IBrowser Browser { get; }
+        public bool CanGoBack { get; }
+        public bool CanGoForward { get; }
+        public bool IsLoading { get; }
+    }
+
+    public class FrameLoadStartEventArgs : EventArgs
+    {
+        public FrameLoadStartEventArgs(IBrowser browser, IFrame frame) { Browser = browser; Frame = frame; Url = frame?.Url; }
+        public IBrowser Browser { get; }
+        public IFrame Frame { get; }
+        public string Url { get; }
+    }
+
+    public class FrameLoadEndEventArgs : EventArgs
+    {
+        public FrameLoadEndEventArgs(IBrowser browser, IFrame frame, int httpStatusCode) { Browser = browser; Frame = frame; Url = frame?.Url; HttpStatusCode = httpStatusCode; }
+        public IBrowser Browser { get; }
+        public IFrame Frame { get; }
+        public string Url { get; }
+        public int HttpStatusCode { get; }
+    }
+
+    public class LoadErrorEventArgs : EventArgs
+    {
+        public LoadErrorEventArgs(IBrowser browser, IFrame frame, CefErrorCode errorCode, string errorText, string failedUrl)
+        {
+            Browser = browser; Frame = frame; ErrorCode = errorCode; ErrorText = errorText; FailedUrl = failedUrl;
+        }
+        public IBrowser Browser { get; }
+        public IFrame Frame { get; }
+        public CefErrorCode ErrorCode { get; }
+        public string ErrorText { get; }
+        public string FailedUrl { get; }
+    }
+}

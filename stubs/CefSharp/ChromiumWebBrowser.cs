@@ -1,0 +1,85 @@
+// Stand-in for CefSharp.WinForms (Chromium Embedded Framework for .NET): ChromiumWebBrowser and
+// CefSettings.
+// Plain stand-in: a Control that shows the address it was asked to load. It has no engine, so
+// once its window exists it reports the address and then a failed load (LoadError) for it.
+using System;
+using System.Drawing;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace CefSharp.WinForms
+{
+    public class CefSettings : CefSettingsBase { }
+
+    public class ChromiumWebBrowser : Control, IBrowser, IFrame
+    {
+        private const string NoEngineText = "This browser stand-in has no engine and loads no pages.";
+
+        private readonly Label _label;
+
+        public ChromiumWebBrowser(string address)
+        {
+            _label = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
+            Controls.Add(_label);
+            SetAddress(address);
+        }
+
+        public string Address { get; private set; }
+        public bool IsBrowserInitialized { get; private set; }
+
+        public event EventHandler<IsBrowserInitializedChangedEventArgs> IsBrowserInitializedChanged;
+        public event EventHandler<AddressChangedEventArgs> AddressChanged;
+        public event EventHandler<LoadingStateChangedEventArgs> LoadingStateChanged;
+        public event EventHandler<FrameLoadStartEventArgs> FrameLoadStart;
+        public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
+        public event EventHandler<LoadErrorEventArgs> LoadError;
+
+        public IBrowser GetBrowser() => IsBrowserInitialized ? this : null;
+
+        /// <summary>Shows the new address and reports it (and its failed load) like a page load.</summary>
+        public void Load(string url)
+        {
+            SetAddress(url);
+            if (IsBrowserInitialized)
+                ReportLoad();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (IsBrowserInitialized)
+                return;
+            BeginInvoke(new Action(() =>
+            {
+                IsBrowserInitialized = true;
+                IsBrowserInitializedChanged?.Invoke(this, new IsBrowserInitializedChangedEventArgs(true));
+                ReportLoad();
+            }));
+        }
+
+        private void SetAddress(string address)
+        {
+            Address = address ?? "";
+            _label.Text = Address + Environment.NewLine + Environment.NewLine + NoEngineText;
+        }
+
+        private void ReportLoad()
+        {
+            AddressChanged?.Invoke(this, new AddressChangedEventArgs(this, Address));
+            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(this, false, false, true));
+            FrameLoadStart?.Invoke(this, new FrameLoadStartEventArgs(this, this));
+            LoadError?.Invoke(this, new LoadErrorEventArgs(this, this, CefErrorCode.Failed, NoEngineText, Address));
+            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(this, false, false, false));
+        }
+
+        // IBrowser / IFrame: one page, no history, no script engine.
+        bool IBrowser.CanGoBack => false;
+        bool IBrowser.CanGoForward => false;
+        void IBrowser.GoBack() { }
+        void IBrowser.GoForward() { }
+        string IFrame.Url => Address;
+
+        Task<JavascriptResponse> IFrame.EvaluateScriptAsync(string script, string scriptUrl, int startLine, TimeSpan? timeout) =>
+            Task.FromResult(new JavascriptResponse { Success = false, Message = NoEngineText });
+    }
+}

@@ -10,16 +10,15 @@ namespace M4.Common
         /// Native cdecl entry point. SizeParamIndex sets the marshalled array length from
         /// cashflowCount, so the count must not exceed the array length.
         /// </summary>
-        [DllImport("IRR_DLL", CallingConvention = CallingConvention.Cdecl)]
-        public static extern double irr([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] double[] cashflows, int cashflowCount, double guess, int max_iter, double tol);
+        public static double irr([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] double[] cashflows, int cashflowCount, double guess, int max_iter, double tol)
+            => IRR_DLL.IrrFunctions.irr(cashflows, cashflowCount, guess, max_iter, tol);
 
         /// <summary>
         /// Each array takes its marshalled length from its own count argument: cashflowCount for
         /// cashflows, dateCount for dateOffsets.
         /// </summary>
-        [DllImport("IRR_DLL", CallingConvention = CallingConvention.Cdecl)]
-
-        public static extern double xirr([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] double[] cashflows, int cashflowCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] double[] dateOffsets, int dateCount, double guess, int max_iter, double tol);
+        public static double xirr([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] double[] cashflows, int cashflowCount, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] double[] dateOffsets, int dateCount, double guess, int max_iter, double tol)
+            => IRR_DLL.IrrFunctions.xirr(cashflows, cashflowCount, dateOffsets, dateCount, guess, max_iter, tol);
 
         #endregion IRR_DLL
 

@@ -1,0 +1,336 @@
+// Stand-in for the FormulasService web service (the program's proxy M4.FormulasService.Service).
+// What a Save method is given is kept, one XML document per store in a folder (the setting
+// FORMULAS_SERVICE_DATA, else FormulasServiceData beside the program), and the matching Get returns
+// it. With nothing saved a Get answers as the service does for a new user: an empty list (or an
+// empty document, or no result where the program expects none). Filters in a Get's arguments are
+// not applied: it returns the whole store.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+
+namespace WebServices
+{
+    public static class FormulasService
+    {
+        public const string FolderSetting = "FORMULAS_SERVICE_DATA";
+
+        // Get method, the store it reads ("-" for none) and the root element of its empty answer.
+        private static readonly Dictionary<string, string[]> Gets = Table(@"
+GetAccTypes - ArrayOfAccType
+GetAccountTypes - ArrayOfIdWithName
+GetActiveDataFeeds - ArrayOfDatafeed
+GetBenchMarksAndTypes - BenchmarksAndTypes
+GetCRM2StatementDefinitions CRM2StatementDefinitions ArrayOfCRM2StatementRow
+GetCRM2Statements CRM2Statements ArrayOfCRM2Statement
+GetCurrencies - ArrayOfIdWithName
+GetCurrenciesWithId - ArrayOfIdWithNameNumber
+GetCustodialDirectories - CustodialDataDownload
+GetCustodialFilters CustodialFilters ArrayOfCustodialFilter
+GetCustodialFiltersByFilterType CustodialFilters ArrayOfCustodialFilter
+GetCustodialFiltersByTemplateId CustodialFilters ArrayOfCustodialFilter
+GetCustodialFiltersByTemplateIdExcel CustodialFilters ArrayOfCustodialFilter
+GetCustodianPortfololioFilterssAndAllData - ArrayOfCustodialPortfolioFilter
+GetCustodianPortfololiosAndAllData - CustodialTemplate2Lists
+GetCustodianPortfololiosAndAllDataWithDataFeedFromClientCode - ArrayOfCustodialTemplateWithAsset
+GetCustodianPortfololiosAndAllDataWithDataFeedFromDate - ArrayOfCustodialTemplateWithAsset
+GetCustodians - ArrayOfIdWithName
+GetCustodiansWithAllProperties - ArrayOfCustodians
+GetDataFeedSymbolsByDataFeed - ArrayOfString
+GetDataFeedSymbolsByDataFeedAndRIC - ArrayOfIdWithName
+GetDataFeedSymbolsByRICID - ArrayOfRICToDataFeed
+GetDataFeedSymbolsByRICSymbols - ArrayOfRICWithDataFeed
+GetDataFeedWebSites - ArrayOfDataFeedWebSite
+GetExcelFormulasByTemplateId - ArrayOfFormulaForTemplate
+GetExcelTypeWithDefinitions - ArrayOfFileTypeDefinition
+GetFeeSheetOrInvoiceTemplate - ArrayOfFeeSheetOrInvoiceTemplate
+GetFeeSheetOrInvoiceTemplateDefinitions - ArrayOfCsvFeeSheetOrInvoiceTemplate
+GetFileImportDefinitions - ArrayOfFileTypeDefinition
+GetFileStatus FileStatus ArrayOfFileStatus
+GetFileTypeDefinitions - FileTypeDefinitionWithSeparator
+GetFileTypes - ArrayOfFileType
+GetFilterDataForFunds - DataForFunds
+GetFilterGroups - ArrayOfIdWithName
+GetFiltertypes - ArrayOfIdWithName
+GetFormulas - ArrayOfFormulaGroupItem
+GetFormulasByTemplateId - ArrayOfFormulaForTemplate
+GetFundPromoters - ArrayOfString
+GetGlobalCategories - ArrayOfIdWithNameNumber
+GetGrRels GrRels ArrayOfGrRelRow
+GetHWMByDate - ArrayOfIdWithValue
+GetIBGroups IBGroups ListOfGroups
+GetIBPortfolios IBProfiles ListOfAllocationProfiles
+GetInformationFromTablesToRICInstrumentDialog - InformationToRICInstrumentDialog
+GetInformationOfFiles - ArrayOfFileInformation
+GetInstruments - ArrayOfInstrument
+GetInstrumentsToCustodiansToTradeTicketFill - ArrayOfSymbolData
+GetInvestmentObjectives - ArrayOfIdWithNameNumber
+GetInvestmentStyle - ArrayOfIdWithNameNumber
+GetMainAndArchivePathes - ArrayOfMainAndArchivedPath
+GetMasterAccounts - ArrayOfString
+GetOnlyPortfolios - ArrayOfRelationShipTreeDialogRow
+GetOnlyPortfoliosFilterByPM - ArrayOfInt
+GetOnlyPortfoliosNamesToAccountFeeCalculationDialog - ArrayOfAccountFeeCalculationRow
+GetOnlyPortfoliosNamesToFeeSplitsSetup - ArrayOfFeeSplitsRow
+GetOnlyPortfoliosNamesToPerformanceFeeCalculationDialog - ArrayOfPerformanceFeeRow
+GetOnlyPortfolioscalculatingByProvince - ArrayOfPortfolioCalculatingProviceRow
+GetOrderFlags - ArrayOfIdWithName
+GetPegSymbols - ArrayOfSymbolInfo
+GetPerfFeeCalculations PerfFeeCalculations ArrayOfPerformanceFeeCalculation
+GetPerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions ArrayOfPerformanceFeeRow
+GetPerfFeeCalculationsDefinitionsStatementData - ArrayOfPerformanceFeeStatementRow
+GetPortfolioEomValues PortfolioEomValues ArrayOfCsvFilePortfolioEomValues
+GetPortfolioEomValuesDates - ArrayOfDateTime
+GetPortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions ArrayOfAccountFeeCalculationRow
+GetPortfolioFeeCalculationDefinitionsStatementData - ArrayOfAccountFeeCalculationStatementRow
+GetPortfolioFeeCalculations PortfolioFeeCalculations ArrayOfAccountFeeCalculation
+GetPortfolioFlags PortfolioFlags ArrayOfPortfolioFlag
+GetPortfolioHoldingDatesFromName - ArrayOfDateTime
+GetPortfolioHoldingsPrivateinvPrices - ArrayOfPortfolioHoldingsPrivateinvPrice
+GetPortfolioHoldingsReconcoliation PortfolioHoldings ArrayOfCustodialTemplate
+GetPortfolioPerffeeViewActivities PerffeeViewActivities ArrayOfViewActivity
+GetPortfolioPerffeeViewActivitiesOnlyDepositsAndWithdrawals - ArrayOfViewActivity
+GetPortfoliosByAccountsAndCurrencyIds - ArrayOfPortfolioWithAccountAndCurrencyId
+GetRICSymbol - RICSymbolWithAllProperties
+GetRICSymbolsAndAsset - RICSymbolsAndAssets
+GetRICSymbolsWithISINNSINCUSIP RICSymbols ArrayOfRICSymbolWithAllProperties
+GetRICToCustodianByRICID RICToCustodians ArrayOfRICToCustodian
+GetRICsAndSTExchages Symbols ArrayOfSymbolData
+GetRICsByDataFeedSymbols - ArrayOfRICWithDataFeedName
+GetRelFees RelFees ArrayOfRelFee
+GetRelationShipTrees RelationShipTrees FolderImport
+GetSTExchanges - ArrayOfSTExchange
+GetSalesTaxSetup SalesTaxSetup ArrayOfSalesTaxSetupRow
+GetSecondaryAccount - ArrayOfPortfolioSecondaryAccount
+GetSettlerSetup - ArrayOfSettlerSetup
+GetStakeholderSalesTaxes - ArrayOfStakeholderSalesTax
+GetStakeholdersFees StakeholdersFees ArrayOfFeeSplitsRow
+GetStakeholdersSetup StakeholdersSetup ArrayOfStakeholderSetupRow
+GetTalnetorPropertyValues - ArrayOfTalnetorPropertyValue
+GetTalnetorTypeWithDefinitions - ArrayOfFileTypeDefinition
+GetTemplateDefinitions - ArrayOfTemplateDefinitionResult
+GetTemplateDefinitionsExcel - ArrayOfTemplateDefinitionResult
+GetTemplates - ArrayOfTemplate
+GetTemplates1 - ArrayOfTemplate
+GetTemplatesExcel - ArrayOfTemplate
+GetTicketFiles TicketFiles ArrayOfTicketFile
+GetTickets Tickets ArrayOfTicket
+GetTicketsForReport - ArrayOfTradeTicketReportRow
+GetTradeAllocationDetails TradeAllocationDetails ArrayOfTradeTicketAllocationRow
+GetTradeAllocations TradeAllocations ArrayOfTradeAllocation
+GetTradeReconciliationDetails TradeReconciliationDetails ArrayOfReconciliationRow
+GetTradeReconciliations TradeReconciliations ArrayOfReconciliationTop
+GetTradeTicketUniqueAccounts - TradeTicketUniqueAccounts
+GetTradersPms - ArrayOfTicketsPms
+GetTradersPmsAndTradetype - TicketsPmsAndType
+GetTrades Trades ArrayOfTrade
+GetTradingInterfaces - ArrayOfTradingInterface
+GetTransaltionSymbolsByCurrencies - ArrayOfTranslationSymbol
+GetTranslationTradeTypeAllocation - ArrayOfTradeType
+GetTranslations - ArrayOfTranslation
+");
+
+        // Get methods whose callers take no answer as "nothing there" (default content at start,
+        // files): they answer null.
+        private static readonly HashSet<string> NoAnswer = new HashSet<string>
+        {
+            "GetPortfolios", "GetHelpContentsStructure", "GetBreakpoints", "GetSVAMetrics", "DownloadHelpContentsFile",
+            "GetFile", "GetZipFile", "GetUserId"
+        };
+
+        // Save method, its store, and how the payload (argument data) is kept: "doc" replaces the
+        // store; an element name adds the payload item to the store's list, or replaces the item
+        // with the same value of that element (its id).
+        private static readonly Dictionary<string, string[]> Saves = Table(@"
+SaveTicket Tickets TicketId
+SaveTrade Trades TradeId
+SaveTradeAllocation TradeAllocations TradeAllocationId
+SaveTradeReconciliation TradeReconciliations ReconciliationId
+SaveCustodialFilter CustodialFilters CustodialFilterID
+SavePortfolioFeeCalculations PortfolioFeeCalculations FeeCalculationID
+SavePerfFeeCalculations PerfFeeCalculations PerformanceFeeCalculationID
+SaveCRM2Statements CRM2Statements CRM2StatementID
+EditCRM2Statements CRM2Statements CRM2StatementID
+SaveFileStatus FileStatus Id
+SaveRICToCustodian RICToCustodians Id
+SaveRICSymbol RICSymbols Instrument_ID
+UpdateRICSymbol RICSymbols Instrument_ID
+SaveRelationShipTrees RelationShipTrees doc
+SaveRelFees RelFees doc
+SavePortfolioFlags PortfolioFlags doc
+SaveSalesTaxSetup SalesTaxSetup doc
+SaveStakeholdersSetup StakeholdersSetup doc
+SaveStakeholdersFees StakeholdersFees doc
+SaveGrRels GrRels doc
+SavePortfolioEomValues PortfolioEomValues doc
+SavePortfolioHoldings PortfolioHoldings doc
+SavePerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions doc
+SavePortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions doc
+SavePortfolioPerffeeViewActivity PerffeeViewActivities doc
+SaveCRM2StatementDefinitions CRM2StatementDefinitions doc
+SaveTradeReconciliationDetails TradeReconciliationDetails doc
+SaveTradeAllocationDetails TradeAllocationDetails doc
+SaveSymbol Symbols doc
+");
+
+        // Delete method, its store, and argument=element pairs: the first argument given removes
+        // the items whose element has its value.
+        private static readonly Dictionary<string, string[]> Deletes = Table(@"
+DeleteTicket Tickets ticketID=TicketId
+DeleteTrades Trades tradeId=TradeId ticketID=TicketId
+DeleteTradeAllocations TradeAllocations tradeAllocationId=TradeAllocationId ticketID=TicketId
+DeleteTradeReconciliation TradeReconciliations reconciliationId=ReconciliationId
+DeleteCustodialFilter CustodialFilters custodialFilterID=CustodialFilterID
+DeletePortfolioFeeCalculations PortfolioFeeCalculations feeCalculationID=FeeCalculationID
+DeletePerfFeeCalculation PerfFeeCalculations performanceFeeCalculationID=PerformanceFeeCalculationID
+DeleteCRM2Statements CRM2Statements cRM2StatementID=CRM2StatementID
+DeleteRICToCustodian RICToCustodians id=Id
+DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
+");
+
+        // Calls whose callers take an empty answer as success; the others take "1" (or a new id).
+        private static readonly HashSet<string> EmptyIsSuccess = new HashSet<string>
+        {
+            "SaveIBGroupsOrProfiles", "DeleteRICSymbol", "CreateTemplate", "CreateTemplate1", "CreateTemplateExcel",
+            "DeleteSecondaryAccount", "DeleteFilterGroup"
+        };
+
+        private static readonly object Lock = new object();
+
+        public static string Folder
+        {
+            get
+            {
+                var folder = Environment.GetEnvironmentVariable(FolderSetting);
+                return string.IsNullOrEmpty(folder) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FormulasServiceData") : folder;
+            }
+        }
+
+        public static SoapHost Start(string url)
+        {
+            return new SoapHost(url, Call);
+        }
+
+        public static object Call(string operation, IDictionary<string, string> args)
+        {
+            lock (Lock)
+            {
+                string[] entry;
+                switch (operation)
+                {
+                    case "GetUserTableName": return "M4";
+                    case "GetCurrentPortfoliosVersion": return "1.0";
+                    case "GetFirstAssetClass":
+                    case "GetMultiplier":
+                    case "GetRICNameByDataFeedName": return "";
+                    case "GetXmlFileCustomList": return File.Exists(PathOf("XmlFileCustomList")) ? File.ReadAllText(PathOf("XmlFileCustomList")) : "";
+                    case "SaveXmlFileCustomList":
+                        Write("XmlFileCustomList", Encoding.UTF8.GetBytes(Arg(args, "xml") ?? ""));
+                        return "1";
+                    case "SaveIBGroupsOrProfiles":
+                        Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
+                        return "";
+                }
+                if (NoAnswer.Contains(operation))
+                    return null;
+                if (Gets.TryGetValue(operation, out entry))
+                    return entry[0] != "-" && File.Exists(PathOf(entry[0])) ? File.ReadAllBytes(PathOf(entry[0])) : Encoding.UTF8.GetBytes("<" + entry[1] + " />");
+                if (operation.StartsWith("Get"))
+                    throw new InvalidOperationException("Unknown operation " + operation);
+                if (Saves.TryGetValue(operation, out entry))
+                    return entry[1] == "doc" ? Replace(entry[0], Payload(args)) : Upsert(entry[0], entry[1], Payload(args));
+                if (Deletes.TryGetValue(operation, out entry))
+                    Delete(entry, args);
+                if (EmptyIsSuccess.Contains(operation)
+                    || operation == "SaveFilterGroup" && Arg(args, "groupId") != null
+                    || operation.StartsWith("SaveFilterGroupToTemplate") && Arg(args, "selectedItem") == null)
+                    return "";
+                return "1";
+            }
+        }
+
+        private static string Replace(string store, byte[] payload)
+        {
+            Write(store, payload);
+            return "1";
+        }
+
+        /// <summary>
+        /// Adds the item, giving it the next id when its id is 0 or missing (the answer is then
+        /// that id), or replaces the stored item with the same id (the answer is "1").
+        /// </summary>
+        private static string Upsert(string store, string idElement, byte[] payload)
+        {
+            var item = XDocument.Load(new MemoryStream(payload)).Root;
+            var list = Read(store, "ArrayOf" + item.Name.LocalName);
+            var id = (string)item.Element(idElement);
+            if (string.IsNullOrEmpty(id) || id == "0")
+            {
+                id = (list.Elements().Select(e => { long n; return long.TryParse((string)e.Element(idElement), out n) ? n : 0; }).DefaultIfEmpty(0).Max() + 1).ToString();
+                item.SetElementValue(idElement, id);
+                list.Add(item);
+                Save(store, list);
+                return id;
+            }
+            var old = list.Elements().FirstOrDefault(e => (string)e.Element(idElement) == id);
+            if (old != null) old.ReplaceWith(item);
+            else list.Add(item);
+            Save(store, list);
+            return "1";
+        }
+
+        private static void Delete(string[] entry, IDictionary<string, string> args)
+        {
+            if (!File.Exists(PathOf(entry[0]))) return;
+            foreach (var pair in entry.Skip(1).Select(p => p.Split('=')))
+            {
+                var value = Arg(args, pair[0]);
+                if (string.IsNullOrEmpty(value)) continue;
+                var list = Read(entry[0], null);
+                list.Elements().Where(e => (string)e.Element(pair[1]) == value).Remove();
+                Save(entry[0], list);
+                return;
+            }
+        }
+
+        private static XElement Read(string store, string root)
+        {
+            return File.Exists(PathOf(store)) ? XDocument.Load(PathOf(store)).Root : new XElement(root);
+        }
+
+        private static void Save(string store, XElement list)
+        {
+            Write(store, Encoding.UTF8.GetBytes(list.ToString()));
+        }
+
+        private static void Write(string store, byte[] data)
+        {
+            Directory.CreateDirectory(Folder);
+            File.WriteAllBytes(PathOf(store), data);
+        }
+
+        private static string PathOf(string store)
+        {
+            return Path.Combine(Folder, store + ".xml");
+        }
+
+        private static byte[] Payload(IDictionary<string, string> args)
+        {
+            return Convert.FromBase64String(Arg(args, "data") ?? "");
+        }
+
+        private static string Arg(IDictionary<string, string> args, string name)
+        {
+            string value;
+            return args.TryGetValue(name, out value) ? value : null;
+        }
+
+        private static Dictionary<string, string[]> Table(string text)
+        {
+            return text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(l => l.Split(' ')).ToDictionary(f => f[0], f => f.Skip(1).ToArray());
+        }
+    }
+}

@@ -11,7 +11,7 @@ namespace CommonObjects
         /// Throws if value is null or is not the name of a member of T, and the match is case
         /// sensitive.
         /// </summary>
-        public static T ToCurrencyType<T>(string value) where T : Enum
+        public static T ToCurrencyType<T>(this string value) where T : Enum
         {
             return (T)Enum.Parse(typeof(T), value);
         }
@@ -19,7 +19,7 @@ namespace CommonObjects
         /// <summary>
         /// Returns true for an empty string and throws for null; only ASCII 0-9 count as digits.
         /// </summary>
-        public static bool IsDigitsOnly(string str)
+        public static bool IsDigitsOnly(this string str)
         {
             foreach (char c in str)
             {

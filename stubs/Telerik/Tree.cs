@@ -97,6 +97,8 @@ namespace Telerik.WinControls.UI
 
         internal RadTreeView Owner;
         public void Update(UpdateActions action) => Owner?.RefreshNodes();
+        public void BeginUpdate() => Owner?.BeginUpdate();
+        public void EndUpdate(bool performUpdate, UpdateActions action) => Owner?.EndUpdate();
         public void Update(UpdateActions action, params RadTreeNode[] nodes) => Owner?.RefreshNodes();
         public int ItemHeight { get => Owner?.ItemHeight ?? 20; set { if (Owner != null) Owner.ItemHeight = value; } }
         public bool AllowArbitraryItemHeight { get; set; }
@@ -218,7 +220,7 @@ namespace Telerik.WinControls.UI
             if (Native != null && Native.Checked != value) { tv?.BeginSync(); Native.Checked = value; tv?.EndSync(); }
             if (propagate && tv != null && tv.TriStateMode)
             {
-                foreach (var c in Nodes) c.SetChecked(value, true);
+                if (tv.AutoCheckChildNodes) foreach (var c in Nodes) c.SetChecked(value, true);
                 Parent?.UpdateFromChildren();
             }
             tv?.RaiseCheckedChanged(this);
@@ -444,6 +446,7 @@ namespace Telerik.WinControls.UI
         public RadTreeNodeCollection Nodes { get; }
         public bool CheckBoxes { get => _tree.CheckBoxes; set { _tree.CheckBoxes = value; RefreshNodes(); } }
         public bool TriStateMode { get; set; }
+        public bool AutoCheckChildNodes { get; set; } = true;
         public bool ShowNodeToolTips { get => _tree.ShowNodeToolTips; set => _tree.ShowNodeToolTips = value; }
         public bool ShowLines { get => _tree.ShowLines; set => _tree.ShowLines = value; }
         public bool ShowRootLines { get => _tree.ShowRootLines; set => _tree.ShowRootLines = value; }

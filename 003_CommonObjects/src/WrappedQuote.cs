@@ -37,6 +37,11 @@ namespace CommonObjects
             SetValues(mSymbol, last, volume, timeStamp, ask, askSize, bid, bidSize, additionalFields, isHistory);
         }
 
+        public WrappedQuote(string symbol, double price, int quantity, DateTime timestamp, double? ask = null, int? askSize = null, double? bid = null, int? bidSize = null)
+            : this(symbol, price, quantity, timestamp, ask, askSize, bid, bidSize, new Dictionary<string, decimal>())
+        {
+        }
+
         public WrappedQuote(ManagerSymbol symbol, double last, int volume, DateTime timeStamp, double? ask, int? askSize, double? bid, int? bidSize, Dictionary<string, decimal> additionalFields, bool isHistory = false)
         {
             SetValues(symbol, last, volume, timeStamp, ask, askSize, bid, bidSize, additionalFields, isHistory);

@@ -297,6 +297,12 @@ namespace Telerik.WinControls.UI
         private readonly RadListView _owner;
         internal ListViewDataItemCollection(RadListView owner) { _owner = owner; }
         public ListViewDataItem Add(string text) { var i = new ListViewDataItem(text); Add(i); return i; }
+        public ListViewDataItem Add(params object[] values)
+        {
+            var i = new ListViewDataItem(values.Length > 0 ? Convert.ToString(values[0]) : string.Empty, values.Select(v => Convert.ToString(v)).ToArray());
+            Add(i);
+            return i;
+        }
         public void AddRange(params ListViewDataItem[] items) { _owner.BeginUpdate(); foreach (var i in items) Add(i); _owner.EndUpdate(); }
         public void AddRange(IEnumerable<ListViewDataItem> items) => AddRange(items.ToArray());
         public void BeginUpdate() => _owner.BeginUpdate();

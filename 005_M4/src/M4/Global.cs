@@ -82,7 +82,7 @@ namespace M4
             // Each symbol name goes online only once. After that the cached zone is used.
             if (!SymbolTimeZones.ContainsKey(symbol.Name))
             {
-                var result = OpenURL("http://extras.ddfplus.com/instruments/?lookup=" + symbol.Name);
+                var result = OpenURL(Properties.BarChartSettings.Default.WebUrl + "instruments/?lookup=" + symbol.Name);
                 if (result != "")
                 {
                     // The default is Eastern. A response mentioning Chicago wins over one

@@ -9,6 +9,7 @@ using M4.Data_Feed.InteractiveBroker;
 using M4.M4Components.Chart.Base.ControlsChart;
 using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
 using M4.M4Components.Chart.Base.ControlsTradingChart;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
 using M4.M4Components.Watchlists;
 using NCalc;
 using System;
@@ -2355,12 +2356,12 @@ namespace M4
         /// This polls once a second, so the timeout is in seconds. It returns silently on timeout,
         /// and the caller must re-check the condition.
         /// </summary>
-        public static async Task WaitForResponse(int timeout, Func<bool> predicate)
+        public static async Task WaitForResponse(int timeout, Func<bool> predicate, CancellationToken cancellationToken = default)
         {
             var syncResponseWaitTime = timeout;
             while (syncResponseWaitTime > 0)
             {
-                await Task.Delay(1000);
+                await Task.Delay(1000, cancellationToken);
                 if (predicate())
                 {
                     break;

@@ -37,7 +37,7 @@ namespace M4
         /// <summary>
         /// Адрес сервера FXCM
         /// </summary>
-        private const string _connectionUrl = "http://www.fxcorporate.com/Hosts.jsp";
+        private static readonly string _connectionUrl = FXCMSettings.Default.HostsUrl;
 
         /// <summary>
         /// Менеджер таблиц FXCM
@@ -335,6 +335,38 @@ namespace M4
             _loginError = false;
 
             return LoginInternal(onLogined);
+        }
+
+        /// <summary>
+        /// Opens a new session, logs in and waits until it is connected or the login failed. Once
+        /// connected, the Orders table reports its rows to this feed and the credentials are saved.
+        /// onLogined gets an empty string on success, the error text otherwise.
+        /// </summary>
+        private async Task LoginInternal(Action<string> onLogined)
+        {
+            _session = O2GTransport.createSession();
+            _session.subscribeSessionStatus(this);
+            _session.subscribeResponse(this);
+            _session.login(_userId, _assword, _connectionUrl, _connectionType);
+
+            await DataManager.WaitForResponse(40, () => _loginError || IsConnected);
+
+            if (!IsConnected)
+            {
+                NotifyConnectionStatus("Invalid login credentials.");
+                onLogined("Data feed authentication failed!\n\rYou must sign up for a data feed account.");
+                return;
+            }
+
+            _tableManager = _session.getTableManager();
+            var ordersTable = _tableManager.getTable(O2GTableType.Orders);
+            ordersTable.subscribeUpdate(O2GTableUpdateType.Insert, this);
+            ordersTable.subscribeUpdate(O2GTableUpdateType.Update, this);
+            ordersTable.subscribeUpdate(O2GTableUpdateType.Delete, this);
+
+            SaveCredentials();
+            NotifyConnectionStatus();
+            onLogined(string.Empty);
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using CommonObjects;
 
 using CommLib;
 
@@ -163,7 +164,7 @@ namespace M4
                 // otherwise the saved workspace replaces it.
                 if (string.IsNullOrWhiteSpace(path))
                 {
-                    AddNewWatch();
+                    AddNewWatch(false);
                     BacktestRun();
                     AddNewWatch(true);
                     mnuShowLsTradePanel_Click(null, null);

@@ -33,8 +33,8 @@ namespace M4
         }
 
         private const string DateTimeFormat = "yyyyMMddHHmmss";
-        private const string HistoryBaseUrl = @"http://ds01.ddfplus.com/historical/";
-        private const string QuotesBaseUrl = @"http://qs01.ddfplus.com/stream/quotes.jsx";
+        private static readonly string HistoryBaseUrl = BarChartSettings.Default.WebUrl + "historical/";
+        private static readonly string QuotesBaseUrl = BarChartSettings.Default.WebUrl + "stream/quotes.jsx";
 
         readonly ConcurrentDictionary<string, SubscriptionInfo> _subscribes = new ConcurrentDictionary<string, SubscriptionInfo>();
         private frmMain _frmMain;
@@ -92,11 +92,11 @@ namespace M4
                 Connection.Password = _password;
 
                 // Get server
-                Connection.Server = await OpenURL($"http://www.ddfplus.com/getdataserver.htx?username={HttpUtility.UrlEncode(_userName)}&password={HttpUtility.UrlEncode(_password)}");
+                Connection.Server = await OpenURL($"{BarChartSettings.Default.WebUrl}getdataserver.htx?username={HttpUtility.UrlEncode(_userName)}&password={HttpUtility.UrlEncode(_password)}");
 
                 if (Connection.Server.Length < 5)
                 {
-                    Connection.Server = "qs01.ddfplus.com"; // fallback, if can't get server name from above service
+                    Connection.Server = BarChartSettings.Default.Server; // fallback, if can't get server name from above service
                 }
                 else
                 {
@@ -108,7 +108,7 @@ namespace M4
                     }
                 }
                 // Login Quick and easy check
-                var reply = await OpenURL("http://ds01.ddfplus.com/historical/queryeod.ashx?username=" + HttpUtility.UrlEncode(_userName) + "&password=" + HttpUtility.UrlEncode(_password) + "&symbol=MSFT&maxrecords=1");
+                var reply = await OpenURL(HistoryBaseUrl + "queryeod.ashx?username=" + HttpUtility.UrlEncode(_userName) + "&password=" + HttpUtility.UrlEncode(_password) + "&symbol=MSFT&maxrecords=1");
                 reply = reply.Replace("\r\n", "");
                 string testreply = reply.ToLower();
                 if (testreply.Contains("login failed") || testreply.Contains("invalid"))

@@ -43,8 +43,8 @@ namespace M4
             }
 
             // A null prevSelection gives both editors null settings.
-            _topLine = new TrendLinePropertiesDialog(topLine, isCompact: true);
-            _botLine = new TrendLinePropertiesDialog(botLine, isCompact: true);
+            _topLine = new TrendLinePropertiesDialog(topLine, isEmbeddedForm: true);
+            _botLine = new TrendLinePropertiesDialog(botLine, isEmbeddedForm: true);
 
             // A form can only be added to another control's Controls after TopLevel is false. Once
             // embedded it stays hidden until Show is called.

@@ -15,6 +15,8 @@ namespace M4
         public event SymbolChangedHandler SymbolChanged;
 
         private IChartUiHelper _chartUiHelper;
+
+        public AxStockChartX StockChartX1 { get; private set; }
         private readonly Dictionary<ManagerSymbol, SymbolData> SymbolsData = new Dictionary<ManagerSymbol, SymbolData>();
         private readonly Queue<Tuple<ManagerSymbol, List<BarData>>> barsQueue = new Queue<Tuple<ManagerSymbol, List<BarData>>>();
         private object _rtLocker = new object();

@@ -55,6 +55,13 @@ namespace M4
             }
             return taken;
         }
+        /// <summary>
+        /// True when some item of the source equals value by the given comparison.
+        /// </summary>
+        public static bool Contains<T>(this IEnumerable<T> source, T value, Func<T, T, bool> equals)
+        {
+            return source.Any(item => equals(item, value));
+        }
         public static bool IsNullOrEmpty<T>(this ICollection<T> source)
         {
             return source == null || source.Count == 0;

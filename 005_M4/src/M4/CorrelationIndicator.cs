@@ -132,8 +132,8 @@ namespace M4
                         // take effect over the whole history.
                         _indicator = new CorrelationNew();
 
-                        _indicator.Source1 = new Variable();
-                        _indicator.Source2 = new Variable();
+                        _indicator.Source1 = new TASDK.Variable();
+                        _indicator.Source2 = new TASDK.Variable();
 
                         _indicator.Source1.Field.AddRange(series1);
                         _indicator.Source2.Field.AddRange(series2);

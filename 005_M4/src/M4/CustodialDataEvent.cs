@@ -1,3 +1,4 @@
+using CommonObjects;
 using CustomUi.Components;
 using CustomUi.Essentials;
 using M4.Classes;

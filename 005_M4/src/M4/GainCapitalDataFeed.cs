@@ -11,6 +11,9 @@ using M4.Trading.GainCapitalTrading.Helpers;
 using OEC.API;
 using OEC.API.Custom;
 using OEC.Data;
+using OrderType = OEC.Data.OrderType;
+using OrderSide = OEC.Data.OrderSide;
+using Version = OEC.API.Version;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -539,6 +542,7 @@ namespace M4
                 {
                     _credentials = new GainCapitalLoginCredentials()
                     {
+                        Host = GainCapitalSettings.Default.Host,
                         Port = GainCapitalSettings.Default.Port,
                         Username = GainCapitalSettings.Default.UserName,
                         Password = GainCapitalSettings.Default.Password
@@ -1208,7 +1212,7 @@ namespace M4
                 var fill = position.Fills[i];
                 if (fill.Quantity > 0)
                 {
-                    xposition.Bought += (long)fill.AbsQuantity;
+                    xposition.Bought += fill.AbsQuantity;
                     // The averages are plain means of fill prices and are not weighted by
                     // quantity. For example, buys of 1 at 10 and 3 at 20 give an AverageBuy of 15.
                     averageBuy += (decimal)fill.Price;
@@ -1216,7 +1220,7 @@ namespace M4
                 }
                 else
                 {
-                    xposition.Sold += (long)fill.AbsQuantity;
+                    xposition.Sold += fill.AbsQuantity;
                     averageSell += (decimal)fill.Price;
                     sCounter++;
                 }

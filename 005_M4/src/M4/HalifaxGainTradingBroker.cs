@@ -58,6 +58,7 @@ namespace M4
                 {
                     _credentials = new GainCapitalLoginCredentials()
                     {
+                        Host = M4.Properties.HalifaxGainCapitalSettings.Default.Host,
                         Port = M4.Properties.HalifaxGainCapitalSettings.Default.Port,
                         Username = M4.Properties.HalifaxGainCapitalSettings.Default.UserName,
                         Password = M4.Properties.HalifaxGainCapitalSettings.Default.Password,

@@ -331,6 +331,13 @@ namespace M4
             _historyLookup.OnHistoryReceived += OnHistoryReceived;
             _historyLookup.OnErrorMsg += _historyLookup_OnErrorMsg;
 
+            _newsLookup = new DordaDor.NewsLookup2();
+            _newsLookup.OnError += _newsLookup_OnError;
+            _newsLookup.OnOtherMsg += _newsLookup_OnOtherMsg;
+            _newsLookup.OnNewsStoryMsg += _newsLookup_OnNewsStoryMsg;
+            _newsLookup.OnNewsHeadlinesMsg += _newsLookup_OnNewsHeadlinesMsg;
+            _newsLookup.OnNewsConfigMsg += _newsLookup_OnNewsConfigMsg;
+
             try
             {
                 if (!ValidateInstallation())
@@ -711,6 +718,45 @@ namespace M4
         #endregion
 
         #region iqFeedConntorol Methods
+
+        /// <summary>
+        /// Stops the feed: pending history requests fail with "Stopped", and requests made after
+        /// this are refused until the next Login.
+        /// </summary>
+        public void StopData()
+        {
+            Disposed = true;
+            ClearHistoryContexts("Stopped");
+            Close();
+        }
+
+        /// <summary>
+        /// Drops the feed's service objects, so the feed counts as not connected.
+        /// </summary>
+        private void Close()
+        {
+            _levelOne = null;
+            _historyLookup = null;
+            _newsLookup = null;
+            Status = FeedStatus.NotConnected;
+        }
+
+        /// <summary>
+        /// A new login takes the feed back from a stop.
+        /// </summary>
+        private void SetSettings()
+        {
+            Disposed = false;
+        }
+
+        /// <summary>
+        /// Writes the protocol version this feed speaks to the IQ Connect startup settings of the
+        /// user, which the launcher reads.
+        /// </summary>
+        private void PimpIQConnectToSettingsConfig()
+        {
+            Microsoft.Win32.Registry.SetValue(UserSettingsRegPath, "Protocol", ProtocolVersion);
+        }
 
         private void _launcherProcess_Exited(object sender, EventArgs e)
         {

@@ -232,7 +232,7 @@ namespace M4
                     SymbolsData[symbol] = result.Data.Where(x => x.TradeDate >= minDate && x.TradeDate <= maxDate).ToList();
 
                     // Freshly loaded bars restart the tick count used to group ticks into bars.
-                    if (_chartSelection.Periodicity == Periodicity.Tick)
+                    if (_chartSelection.Periodicity == ManagerPeriodicity.Tick)
                         _ticksAfterLastUpdate[symbol] = 0;
                 }
             }
@@ -256,7 +256,7 @@ namespace M4
                 {
                     SymbolsData.Add(symbol, new List<BarData>());
 
-                    if (_chartSelection.Periodicity == Periodicity.Tick)
+                    if (_chartSelection.Periodicity == ManagerPeriodicity.Tick)
                         _ticksAfterLastUpdate[symbol] = 0;
 
                     DataManager.Subscribe(ChartManager.FeedName, symbol);
@@ -297,7 +297,7 @@ namespace M4
 
                 QuoteUpdate update;
 
-                if (_chartSelection.Periodicity == Periodicity.Tick)
+                if (_chartSelection.Periodicity == ManagerPeriodicity.Tick)
                 {
                     // A missing counter starts from zero.
                     _ticksAfterLastUpdate.TryGetValue(e.Symbol, out var ticks);

@@ -69,7 +69,7 @@ namespace M4
         /// <summary>
         /// Maps a one-letter period code to a timeframe. Quarterly becomes three months.
         /// </summary>
-        public static TimeFrame GetTimeFrameFromMetastockFromat(string value)
+        public static TimeFrame GetTimeFrameFromMetastockFromat(this string value)
         {
             //T - ticks, S - seconds, D - daily, W - weekly, M - monthly, Q - quarterly, Y - Yearly 
             switch (value)
@@ -111,7 +111,7 @@ namespace M4
         /// <summary>
         /// Only these combobox texts are accepted; any other text throws.
         /// </summary>
-        public static ManagerPeriodicity GetPeriodicityFromComboboxValue(string value)
+        public static ManagerPeriodicity GetPeriodicityFromComboboxValue(this string value)
         {
             switch (value)
             {

@@ -26,7 +26,9 @@ using InteractiveBrokers;
 using static M4.ctlWatch;
 using System.Collections.Concurrent;
 using M4.Properties;
+using M4.Forms;
 using M4.M4Components.Auto_Trade_Execution_Profiles_Dialog.Models;
+using M4.Watch;
 
 namespace M4
 {

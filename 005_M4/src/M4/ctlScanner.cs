@@ -23,6 +23,7 @@ using Button = System.Windows.Forms.Button;
 using Cursors = System.Windows.Forms.Cursors;
 using Image = System.Drawing.Image;
 using M4.Chart.ChartTools.TSIndicators.Custom;
+using M4.Watch;
 namespace M4
 {
     public class ctlScanner : CustomUi.Components.M4Component, IGridLoadSupportive

@@ -1,3 +1,4 @@
+using Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ using CustodialDataLib;
 using Talnetor.Api;
 using Talnetor.Api.Models;
 using NLog;
-using M4.M4Components.ImportDialog.AccountPositions;
+using static M4.M4Components.ImportDialog.AccountPositions;
 using M4.M4Components.PaymentDialog;
 using EWealthReportNew;
 using M4.M4Components.ImportDialog.PerformanceFee.Helpers;
@@ -278,7 +279,7 @@ namespace M4
             /// <summary>
             /// List of the RIC in the global parameters and connected account with this RIC
             /// </summary>
-            private List<SymbolData> _RICToCustodians;
+            private List<M4Components.ImportDialog.AccountPositions.SymbolData> _RICToCustodians;
 
             /// <summary>
             /// Name of the Custodian

@@ -1,3 +1,5 @@
+using Entities;
+using CommonObjects;
 using CustomUi.Components;
 using Telerik.WinControls;
 using System;
@@ -10,7 +12,7 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using M4.FormulasService;
 using M4.M4Components.Portfolio_Panel;
-using M4.M4Components.ImportDialog.AccountPositions;
+using static M4.M4Components.ImportDialog.AccountPositions;
 using M4.M4Components.Portfolio_Panel.Helpers;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 
@@ -60,7 +62,7 @@ namespace M4
                 Custodians custodian = _custodians.FirstOrDefault(x => x.Name == _custodianName);
                 // Only symbol mappings for the current custodian are kept. If no custodian matches
                 // _custodianName, custodian is null and reading Id throws.
-                List<SymbolData> allSymbolsSource = _RICToCustodians.Where(x => x.CustodianId == custodian.Id)
+                List<M4Components.ImportDialog.AccountPositions.SymbolData> allSymbolsSource = _RICToCustodians.Where(x => x.CustodianId == custodian.Id)
     .ToList();
                 if (propertySymbol != null)
                 {
@@ -78,7 +80,7 @@ namespace M4
                                     // ConId or Propert2 to Propert5. Blank alternate keys are
                                     // skipped, so an empty row value cannot match them. The first
                                     // matching mapping wins.
-                                    SymbolData ricSymbol = allSymbolsSource.FirstOrDefault(x => x.CustodianSymbol == row[propertySymbol.typeProperty].Value ||
+                                    M4Components.ImportDialog.AccountPositions.SymbolData ricSymbol = allSymbolsSource.FirstOrDefault(x => x.CustodianSymbol == row[propertySymbol.typeProperty].Value ||
                                     (!string.IsNullOrWhiteSpace(x.ConId) && x.ConId == row[propertySymbol.typeProperty].Value) ||
                                     (!string.IsNullOrWhiteSpace(x.Propert2) && x.Propert2 == row[propertySymbol.typeProperty].Value) ||
                                     (!string.IsNullOrWhiteSpace(x.Propert3) && x.Propert3 == row[propertySymbol.typeProperty].Value) ||
@@ -270,8 +272,8 @@ namespace M4
                     using (var reader = new MemoryStream(ArrayOfInstrumentsToCustodiansToTradeTicket))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<SymbolData>));
-                        _RICToCustodians = (List<SymbolData>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer2 = new XmlSerializer(typeof(List<M4Components.ImportDialog.AccountPositions.SymbolData>));
+                        _RICToCustodians = (List<M4Components.ImportDialog.AccountPositions.SymbolData>)xmlSerializer2.Deserialize(reader);
                     }
                 }
                 if (ArrayOfCustodians != null)

@@ -1,3 +1,4 @@
+using M4.Trading.Forms;
 using System;
 using System.Linq;
 using System.Collections.Generic;

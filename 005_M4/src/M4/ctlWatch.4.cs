@@ -45,6 +45,7 @@ using System.Web.UI.WebControls;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Native;
 using Telerik.WindowsForms.Controls;
 using TWSLib;
+using M4.Watch;
 
 #endregion
 

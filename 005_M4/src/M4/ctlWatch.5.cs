@@ -31,6 +31,7 @@ using M4.Trading.Quote.Components.TimeSales.Entities;
 
 using CustomUi.Components;
 using CommonObjects;
+using M4.Watch;
 
 namespace M4
 {

@@ -28,9 +28,12 @@ namespace M4
     public partial class frmMain : RadForm
     {
         private const string StatusPanelName = "Status Panel";
+        public static readonly Color WindowDefaultBackColor = ColorTranslator.FromHtml("#252526");
+        private readonly Color _defaultTabColor = ColorTranslator.FromHtml("#2D2D30");
+        private readonly Color _activeTabColor = ColorTranslator.FromHtml("#007ACC");
         public static frmMain GInstance;
         public static string LicenseKey;
-        public string RS_SCHEDULER_ITEMS;
+        public string RS_SCHEDULER_ITEMS = "RS_SchedulerItems.rss";
         public const string JALVANEX_TAB_TEXT = "RRGs";
 
         public string FirstAssetClass { get; set; }
@@ -57,7 +60,7 @@ namespace M4
         private NewsReader _newsReader;
         private M4.User_Controls.ctlDataFeedNews _dataFeedNews;
         private ctlGeneticProgramming _geneticAlgorithm;
-        public TradingManager TradingManager;
+        public TradingManager TradingManager = new TradingManager();
 
         #region Async Operation
 
@@ -252,7 +255,7 @@ namespace M4
 
         public string UserId { get; private set; }
 
-        public TalnetorApi TalnetorApi { get; set; }
+        public TalnetorApi TalnetorApi { get; set; } = new TalnetorApi();
 
         public string UserName { get; private set; }
 

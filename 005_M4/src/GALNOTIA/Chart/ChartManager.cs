@@ -22,8 +22,14 @@ using Telerik.WinControls.UI.Docking;
 
 namespace M4.Chart
 {
+    using Variable = TASDK.Variable;
     public class ChartManager
     {
+        /// <summary>
+        /// The chart's "no value", which it leaves undrawn.
+        /// </summary>
+        public const double NaN = -987654321d;
+
         private ctlChart _chart;
 
         public M4.Trading.Base.PegManager PegManager { get; }
@@ -207,7 +213,7 @@ namespace M4.Chart
             fileManager.SaveBytes(bytes);
         }
 
-        private ChartSaveInfo GetChartSaveInfo()
+        internal ChartSaveInfo GetChartSaveInfo()
         {
             var chartInfo = new ChartSaveInfo();
             chartInfo.FeedName = _chart.SelectedFeedKey;
@@ -459,7 +465,7 @@ namespace M4.Chart
 
                 chart.SymbolsManager.SymbolChanged += async (symbol, action) =>
                 {
-                    if (action != ActionType.New || saveInfo == null) return;
+                    if (action != ActionType.Init || saveInfo == null) return;
 
                     if (symbol.Name == saveInfo.MainSymbol.Symbol.Name)
                     {
@@ -594,7 +600,7 @@ namespace M4.Chart
             }
         }
 
-        private async Task AddChartIndicators(List<ChartIndicatorInfo> chartIndicators)
+        internal async Task AddChartIndicators(List<ChartIndicatorInfo> chartIndicators)
         {
             if (chartIndicators == null || chartIndicators.Count == 0) return;
 

@@ -95,6 +95,25 @@ namespace M4.Chart
             return (PlotType)stockChartX.get_SeriesPlotType(seriesName);
         }
 
+        internal static string GetChartSymbol(this string symbol)
+        {
+            return StockChartXHelper.GetChartSymbol(symbol);
+        }
+
+        internal static string GetSeriesName(this string symbol, OhlcType seriesType)
+        {
+            return StockChartXHelper.GetSeriesName(symbol, seriesType);
+        }
+
+        /// <summary>
+        /// The chart's Julian dates count days from noon of 1 January 4713 BC; an OLE date counts
+        /// from 30 December 1899, 2415018.5 days later.
+        /// </summary>
+        internal static DateTime FromJDate(this double jDate)
+        {
+            return DateTime.FromOADate(jDate - 2415018.5);
+        }
+
         private static System.Drawing.Color FromOle(int oleColor)
         {
             return System.Drawing.ColorTranslator.FromOle(oleColor);

@@ -1,4 +1,5 @@
 using CommonObjects;
+using M4.Chart.ChartComponent.Indicators;
 using M4.Chart.ChartTools.TSIndicators.Base;
 using M4.Chart.ChartTools.SVAIndicators.Helpers;
 using M4.Forms;

@@ -22,6 +22,10 @@ namespace M4.Chart
         /// </summary>
         private const double xNull = -987654321.0;
 
+        public const double EmptyValue = xNull;
+
+        private readonly AxSTOCKCHARTXLib.AxStockChartX _stockChartX;
+
         public static readonly uint RedColor = Color.Red.ToUint();
 
         public static readonly uint GreenColor = Color.Green.ToUint();
@@ -513,7 +517,7 @@ namespace M4.Chart
         /// For example, "ABC.L" with Close gives "ABC,L.close". OhlcType names are lower-cased to
         /// match the suffix constants.
         /// </summary>
-        public static string GetSeriesName(string symbol, OhlcType seriesType)
+        public static string GetSeriesName(string symbol, OhlcType seriesType = OhlcType.Close)
         {
             var chartSymbol = GetChartSymbol(symbol);
             var type = seriesType.ToString().ToLower();

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using M4;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace M4.Forms

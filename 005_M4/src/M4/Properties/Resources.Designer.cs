@@ -5371,6 +5371,16 @@ namespace M4.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap stgloballogo {
+            get {
+                object obj = ResourceManager.GetObject("stgloballogo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap STraderDesktop {
             get {
                 object obj = ResourceManager.GetObject("STraderDesktop", resourceCulture);

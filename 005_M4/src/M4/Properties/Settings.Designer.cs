@@ -51,6 +51,18 @@ namespace M4.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1:8092")]
+        public string ChatServerAddress {
+            get {
+                return ((string)(this["ChatServerAddress"]));
+            }
+            set {
+                this["ChatServerAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("net.tcp://127.0.0.1:8091/DataServer")]
         public string DataServerAddress {
             get {

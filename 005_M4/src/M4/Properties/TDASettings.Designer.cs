@@ -94,5 +94,31 @@ namespace M4.Properties {
                 this["Logo"] = value;
             }
         }
+        
+        /// <summary>Address of the broker's web API.</summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8095/tda/")]
+        public string ServerUrl {
+            get {
+                return ((string)(this["ServerUrl"]));
+            }
+            set {
+                this["ServerUrl"] = value;
+            }
+        }
+        
+        /// <summary>Scheme put before the streamer host that the user principals name.</summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ws://")]
+        public string StreamerScheme {
+            get {
+                return ((string)(this["StreamerScheme"]));
+            }
+            set {
+                this["StreamerScheme"] = value;
+            }
+        }
     }
 }

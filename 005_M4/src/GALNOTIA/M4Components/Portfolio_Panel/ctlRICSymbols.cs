@@ -1,3 +1,4 @@
+using M4.Trading.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -86,7 +87,7 @@ namespace M4.M4Components.Portfolio_Panel
             // The folder is created on every access if it is missing.
             get
             {
-                string path = System.IO.Path.Combine(CommonObjects.PathConstants.MyDocuments, TEMP_DIRECTORY);
+                string path = System.IO.Path.Combine(PathConstants.MyDocuments, TEMP_DIRECTORY);
                 Utils.CreateDirectoryIfNotExist(path);
                 return path;
             }
@@ -132,7 +133,7 @@ namespace M4.M4Components.Portfolio_Panel
     
         private string PathCombineWithDocumetsPath(string folderToAttach)
         {
-            var portfoliosPath = System.IO.Path.Combine(CommonObjects.PathConstants.MyDocuments,
+            var portfoliosPath = System.IO.Path.Combine(PathConstants.MyDocuments,
                 folderToAttach);
             Utils.CreateDirectoryIfNotExist(portfoliosPath);
             return portfoliosPath;

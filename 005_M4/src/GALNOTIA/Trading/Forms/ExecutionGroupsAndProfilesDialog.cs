@@ -268,10 +268,10 @@ namespace M4.Trading.Forms
             cmbMethod.SelectedIndex = 0;
             // The header elements are subscribed through class-level members. Their changes are
             // applied to every row whose matching select flag is set.
-            this.NumericUpDownElement.NumericValueChanged += this.NumericResult;
-            this.ComboBoxHeaderElement.RadDropDownListValueChanged += this.RadDropDownlistResult;
-            this.BoardLotComboBoxHeaderElement.RadDropDownListValueChanged += this.BoardLotHeaderResult;
-            this.OperatorHeaderElement.OperatorValueChanged += OperatorHeaderElement_OperatorValueChanged;
+            NumericUpDownElement.NumericValueChanged += this.NumericResult;
+            ComboBoxHeaderElement.RadDropDownListValueChanged += this.RadDropDownlistResult;
+            BoardLotComboBoxHeaderElement.RadDropDownListValueChanged += this.BoardLotHeaderResult;
+            OperatorHeaderElement.OperatorValueChanged += OperatorHeaderElement_OperatorValueChanged;
             this.Load += (s, e) =>
             {
                 GridViewDataColumn s1 = grdInstruments.Columns["_clmnDecimal1"];

@@ -189,11 +189,24 @@ namespace M4.Data_Feed.SynevelMarkets
         #region IHistoryManager implementations
         public Task<HistoryRequestAnswer> GetHistory(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, int barsCount, CancellationToken cancellationToken = default(CancellationToken))
         {
-            return new Task<HistoryRequestAnswer>(delegate ()
+            return Task.Run(delegate ()
             {
                 return new HistoryRequestAnswer();
             });
         }
+
+        // The FIX feed serves no history: every form answers as the one above.
+        public Task<HistoryRequestAnswer> GetHistory(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, DateTime endTime, int barsCount, CancellationToken cancellationToken = default(CancellationToken))
+            => GetHistory(feedKey, symbol, periodicity, interval, barsCount, cancellationToken);
+
+        public Task<HistoryRequestAnswer> GetHistory(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, DateTime startTime, DateTime endTime, int timeout = 40, CancellationToken cancellationToken = default(CancellationToken))
+            => GetHistory(feedKey, symbol, periodicity, interval, 0, cancellationToken);
+
+        public Task<HistoryRequestAnswer> GetHistoryAsync(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, int barsCount, DateTime? startTime = null, DateTime? endTime = null, int timeout = 40, CancellationToken cancellationToken = default(CancellationToken))
+            => GetHistory(feedKey, symbol, periodicity, interval, barsCount, cancellationToken);
+
+        public async void GetHistoryCallBack(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, int barsCount, Action<HistoryRequestAnswer> onCompleted, DateTime? startTime = null, DateTime? endTime = null, CancellationToken cancellationToken = default(CancellationToken))
+            => onCompleted(await GetHistory(feedKey, symbol, periodicity, interval, barsCount, cancellationToken));
         #endregion
 
         #region ILevel1Provider implementations

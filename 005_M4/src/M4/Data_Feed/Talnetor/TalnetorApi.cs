@@ -1,3 +1,4 @@
+using AccountInfo = M4.Portfolio_Managers.Models.AccountInfo;
 using M4.Portfolio_Managers.Interfaces;
 using M4.Portfolio_Managers.Models;
 using System;
@@ -116,7 +117,7 @@ namespace M4.Data_Feed.Talnetor
                 _talnetor.Url = _credentials.Url;
                 // Url has to be set before Connect is called so the client targets the configured
                 // address.
-                IsConnected = await _talnetor.Connect(_credentials.Login, _credentials.Password);
+                IsConnected = await _talnetor.Connect(_credentials.Login, _credentials.Password, default);
                 // Saves credentials and reports the connection even when Connect returned false,
                 // because IsConnected is never checked here.
                 SaveCredentials();
@@ -182,7 +183,7 @@ namespace M4.Data_Feed.Talnetor
 
         public async Task<FileResult> SendFile(string filePath, string fileName)
         {
-            return await _talnetor.SendFileAsync(filePath, fileName);
+            return await _talnetor.SendFileAsync(filePath, fileName, default);
 
         }
         /// <summary>
@@ -190,7 +191,7 @@ namespace M4.Data_Feed.Talnetor
         /// </summary>
         public async Task<List<Asset>> GetAssets(string symbol)
         {
-            return await _talnetor.GetAssetsAsync(symbol);
+            return await _talnetor.GetAssetsAsync(symbol, default);
         }
 
         /// <summary>
@@ -201,7 +202,7 @@ namespace M4.Data_Feed.Talnetor
             List<AssetPrice> assetPrices = new List<AssetPrice>();
             // Copies the results into a new list, so callers get their own List no matter what
             // collection type the client returns.
-            foreach (var asset in await _talnetor.GetAssetPricesAsync(initialDate, finalDate, assetId))
+            foreach (var asset in await _talnetor.GetAssetPricesAsync(initialDate, finalDate, assetId, default))
             {
                 assetPrices.Add(asset);
             }
@@ -213,12 +214,12 @@ namespace M4.Data_Feed.Talnetor
         /// </summary>
         public async Task<AssetPrice> CreateAssetPriceAsync(AssetPrice assetPrice)
         {
-            return await _talnetor.CreateAssePricetAsync(assetPrice);
+            return await _talnetor.CreateAssePricetAsync(assetPrice, default);
         }
 
         public async Task<DeleteResult> DeleteAssetPriceAsync(string assetId, string date)
         {
-            return await _talnetor.DeleteAssetPriceAsync(assetId, date);
+            return await _talnetor.DeleteAssetPriceAsync(assetId, date, default);
         }
 
         /// <summary>
@@ -226,22 +227,22 @@ namespace M4.Data_Feed.Talnetor
         /// </summary>
         public async Task<List<global::Talnetor.Api.Models.AssetOrder>> GetAssetOrders(DateTime initialDate, DateTime finalDate)
         {
-            return await _talnetor.GetAssetOrdersAsync(initialDate, finalDate);
+            return await _talnetor.GetAssetOrdersAsync(initialDate, finalDate, default);
         }
 
         public async Task<global::Talnetor.Api.Models.AssetOrder> CreateAssetOrderAsync(global::Talnetor.Api.Models.AssetOrder assetOrder)
         {
-            return await _talnetor.CreateAsseOrderAsync(assetOrder);
+            return await _talnetor.CreateAsseOrderAsync(assetOrder, default);
         }
 
         public async Task<List<CurrencyOfTalnetor>> GetCurrencies()
         {
-            return await _talnetor.GetCurrenciesAsync();
+            return await _talnetor.GetCurrenciesAsync(default);
         }
 
         public async Task<MetaData> GetMetaData()
         {
-            return await _talnetor.GetMetaData();
+            return await _talnetor.GetMetaData(default);
         }
 
         /// <summary>
@@ -250,7 +251,7 @@ namespace M4.Data_Feed.Talnetor
         public async Task<List<AccountInfo>> GetAccountsInfoAsync()
         {
             List<AccountInfo> list = new List<AccountInfo>();
-            foreach (var investor in await _talnetor.GetInvestorsAsync())
+            foreach (var investor in await _talnetor.GetInvestorsAsync(null, default))
             {
                 // The investor Id becomes the account identifier as a string, with Nickname as the
                 // display name.
@@ -261,13 +262,13 @@ namespace M4.Data_Feed.Talnetor
 
         public async Task<List<Investor>> GetInvestorsInfoAsync()
         {
-            return await _talnetor.GetInvestorsAsync();            
+            return await _talnetor.GetInvestorsAsync(null, default);            
         }
 
         public async Task<List<InvestorAccount>> GetInvestorAccountsInfoAsync()
         {
             List<InvestorAccount> list = new List<InvestorAccount>();
-            foreach (var investorAccount in await _talnetor.GetInvestorAccountsAsync())
+            foreach (var investorAccount in await _talnetor.GetInvestorAccountsAsync(null, null, default))
             {
                 list.Add(investorAccount);
             }
@@ -279,7 +280,7 @@ namespace M4.Data_Feed.Talnetor
         /// </summary>
         public async Task<List<Transaction>> GetTransactionInfoAsync(DateTime initialDate, DateTime Finaldate)
         {
-            return await _talnetor.GetTransactionsAsync(initialDate, Finaldate);
+            return await _talnetor.GetTransactionsAsync(initialDate, Finaldate, default);
         }
 
         /// <summary>
@@ -287,7 +288,7 @@ namespace M4.Data_Feed.Talnetor
         /// </summary>
         public async Task<Transaction> CreateTransactionInfoAsync(Transaction transaction)
         {
-            return await _talnetor.CreateTransactionAsync(transaction);
+            return await _talnetor.CreateTransactionAsync(transaction, default);
         }
 
         /// <summary>
@@ -295,22 +296,22 @@ namespace M4.Data_Feed.Talnetor
         /// </summary>
         public async Task<DeleteResult> DeleteTransactionInfoAsync(string transactionId)
         {
-            return await _talnetor.DeleteTransactionAsync(transactionId);
+            return await _talnetor.DeleteTransactionAsync(transactionId, default);
         }
 
         public async Task<Asset> CreateAssetAsync(Asset asset)
         {
-            return await _talnetor.CreateAssetAsync(asset);
+            return await _talnetor.CreateAssetAsync(asset, default);
         }
 
         public async Task<List<MissingPrice>> GetMissingPricesAsync()
         {
-            return await _talnetor.GetMissingPricesAsync();
+            return await _talnetor.GetMissingPricesAsync(default);
         }
 
         public async Task<List<PositionPortfolioHoldings>> GetPortfolioPositionsAsync(DateTime startdate, DateTime endDate, string Accountnumber)
         {
-            return await _talnetor.GetPortfolioPositionsHoldingsAsync(startdate,endDate,Accountnumber);
+            return await _talnetor.GetPortfolioPositionsHoldingsAsync(startdate,endDate,Accountnumber, default);
 
         }
 
@@ -323,7 +324,7 @@ namespace M4.Data_Feed.Talnetor
 
             // Requests positions for today only, passing DateTime.Now as both the start and end
             // date.
-            List<global::Talnetor.Api.Models.Position> investorAccounts = await _talnetor.GetPortfolioPositionsAsync(DateTime.Now, DateTime.Now, Accountnumber);
+            List<global::Talnetor.Api.Models.Position> investorAccounts = await _talnetor.GetPortfolioPositionsAsync(DateTime.Now, DateTime.Now, Accountnumber, default);
 
             foreach (var item in investorAccounts)
             {

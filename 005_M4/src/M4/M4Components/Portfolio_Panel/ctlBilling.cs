@@ -1,3 +1,4 @@
+using M4.Trading.Forms;
 using CommonObjects;
 using CsvHelper;
 using CsvHelper.Configuration;

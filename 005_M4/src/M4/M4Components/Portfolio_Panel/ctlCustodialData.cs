@@ -1,3 +1,4 @@
+using M4.Trading.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1857,7 +1858,7 @@ namespace M4.M4Components.Portfolio_Panel
             var selectedSymbols = GetCheckedStructuredSymbols();
             if (selectedSymbols.Count > 0)
             {
-                using (frmScheduleSetup f = new frmScheduleSetup(name: getCustodianName()))
+                using (frmScheduleSetup f = new frmScheduleSetup(custodianName: getCustodianName()))
                 {
                     f.ShowDialog();
                     if (f.Result != null)
@@ -1873,7 +1874,7 @@ namespace M4.M4Components.Portfolio_Panel
                         var dates = getMinMaxDate();
                         downloadInfoSchedule.ScheduleInfo.minDate = dates.minDate;
                         downloadInfoSchedule.ScheduleInfo.maxDate = dates.maxDate;
-                        var user = frmMain.GInstance.AddTaskToScheduler(downloadInfoSchedule);
+                        frmMain.GInstance.AddTaskToScheduler(downloadInfoSchedule);
                     }
                 }
             }

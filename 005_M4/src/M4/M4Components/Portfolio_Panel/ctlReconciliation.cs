@@ -1,3 +1,4 @@
+using M4.Trading.Forms;
 using CefSharp;
 using M4.FormulasService;
 using M4.M4Components.Portfolio_Panel.Helpers;

@@ -1,3 +1,4 @@
+using M4.Trading.Forms;
 using CommonObjects;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Trading.Forms.TalnetorSD;

@@ -50,6 +50,7 @@ using M4.M4Components.Chart.Ui;
 using M4.Security;
 using ZetaLongPaths;
 using M4.ExternalComponents.Trading;
+using M4.Watch;
 
 namespace M4.M4Components.Watch
 {

@@ -23,6 +23,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
+using M4.Watch;
 
 namespace M4.M4Components.Watch
 {

@@ -25,6 +25,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
+using M4.Watch;
 
 namespace M4.M4Components.Watch
 {

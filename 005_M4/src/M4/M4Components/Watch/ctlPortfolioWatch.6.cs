@@ -35,6 +35,7 @@ using System.Reflection.Emit;
 using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
+using M4.Watch;
 
 
 namespace M4.M4Components.Watch;

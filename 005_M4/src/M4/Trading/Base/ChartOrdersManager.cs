@@ -477,7 +477,7 @@ namespace M4.Trading.Base
 
         private string GetPegSymbol()
         {
-            return PegManager.GetPegSymbol(DataFeed, _tradingManager.GetBrokerNameByAccount(CurrentBroker), TradeSymbol);
+            return TradingLink.Manager.PegManager.GetPegSymbol(DataFeed, _tradingManager.GetBrokerNameByAccount(CurrentBroker), TradeSymbol);
         }
 
         /// <summary>

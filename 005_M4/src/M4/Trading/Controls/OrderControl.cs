@@ -40,7 +40,7 @@ namespace M4.Trading.Controls
                 {
                     _priceSource = value;
 
-                    var text = _priceSource.GetEnumTextByValue();
+                    var text = EnumHelper.GetEnumTextByValue(_priceSource);
                     // The selection changes only when needed. Selecting an item raises
                     // SelectedIndexChanged, which calls this setter again. The equality check
                     // above then stops the loop.
@@ -140,7 +140,7 @@ namespace M4.Trading.Controls
                 {
                     _flags = value;
 
-                    var text = _flags.GetEnumTextByValue();
+                    var text = EnumHelper.GetEnumTextByValue(_flags);
                     if (cmbFlags.SelectedItem == null || cmbFlags.SelectedItem.Text != text)
                     {
                         cmbFlags.SelectedItem = cmbFlags.FindItemExact(text, false);

@@ -290,9 +290,9 @@ namespace M4.Trading.Forms
                     }
                 }
             }
-            if (!string.IsNullOrWhiteSpace(this.OperatorHeaderElement.txtOperator.Text) && this.OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1) == e.Symbol.Name)
+            if (!string.IsNullOrWhiteSpace(OperatorHeaderElement.txtOperator.Text) && OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1) == e.Symbol.Name)
             {
-                this.OperatorPriceHeaderElement.txtOperatorPrice.Text = e.Last.ToString();
+                OperatorPriceHeaderElement.txtOperatorPrice.Text = e.Last.ToString();
             }
             if (_symbol != null && _symbol.Name == e.Symbol.Name)
                 UpdatePrices(e);

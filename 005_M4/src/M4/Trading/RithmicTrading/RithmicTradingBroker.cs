@@ -45,6 +45,25 @@ namespace M4.Trading.RithmicTrading
                 return _instance;
             }
         }
+
+        private RithmicTradingBroker()
+        {
+            _historicalSubscribers = new Dictionary<RithmicHistoryRequest, List<Action<HistoryRequestAnswer>>>();
+            _subscribes = new ConcurrentDictionary<string, SubscriptionInfo>();
+            _historicalLocker = new object();
+            _realtimeLocker = new object();
+            _accounts = new Dictionary<string, AccountInfo>();
+            _positions = new Dictionary<string, PositionInfo>();
+            _orders = new Dictionary<string, OrderInfo>();
+            _accLocker = new object();
+            _posLocker = new object();
+            _orderLocker = new object();
+            SymbolExchanges = new Dictionary<string, string>();
+            TradeMarks = new Image[] { Resources.Logo_Rithmic };
+            LoginControl = new ctlRithmicLoginInfo();
+            _tradingCallback = new TradingCallback();
+            SubscribeEvents();
+        }
         #endregion Singleton
 
         #region Consts
@@ -54,15 +73,15 @@ namespace M4.Trading.RithmicTrading
 
         private const string CERTIFICATE_FILE = "RithmicCertificate.pk12";
 
-        private const string DOMAIN_SERVER_ADDRESS = "rituz00100.00.rithmic.com:65000~rituz00100.00.rithmic.net:65000~rituz00100.00.theomne.net:65000~rituz00100.00.theomne.com:65000";
+        private static readonly string DOMAIN_SERVER_ADDRESS = RithmicSettings.Default.Host + ":65000";
 
         private const string DOMAIN_NAME = "rithmic_uat_dmz_domain";
 
-        private const string LICENSE_SERVER_ADDRESS = "rituz00100.00.rithmic.com:56000~rituz00100.00.rithmic.net:56000~rituz00100.00.theomne.net:56000~rituz00100.00.theomne.com:56000";
+        private static readonly string LICENSE_SERVER_ADDRESS = RithmicSettings.Default.Host + ":56000";
 
-        private const string LOCAL_BROKER_ADDRESS = "rituz00100.00.rithmic.com:64100";
+        private static readonly string LOCAL_BROKER_ADDRESS = RithmicSettings.Default.Host + ":64100";
 
-        private const string LOGGER_ADDRESS = "rituz00100.00.rithmic.com:45454~rituz00100.00.rithmic.net:45454~rituz00100.00.theomne.com:45454~rituz00100.00.theomne.net:45454";
+        private static readonly string LOGGER_ADDRESS = RithmicSettings.Default.Host + ":45454";
 
         private const string MdCnnctPt = "login_agent_tpc";
 

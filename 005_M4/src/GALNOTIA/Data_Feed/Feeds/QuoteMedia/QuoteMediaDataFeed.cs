@@ -74,6 +74,8 @@ namespace M4.Data_Feed.Feeds.QuoteMedia
         public bool LoggedIn => Status == FeedStatus.Connected;
         public bool Disposed { get; set; } = false;
 
+        public string SignUpUrl { get; set; } = "";
+
         /// <summary>
         /// The CredentialsHelper associated with DataManager
         /// </summary>
@@ -204,7 +206,25 @@ namespace M4.Data_Feed.Feeds.QuoteMedia
 
         public Task<HistoryRequestAnswer> GetHistory(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, int barsCount, System.Threading.CancellationToken cancellationToken = default)
         {
-            return new Task<HistoryRequestAnswer>(() => new HistoryRequestAnswer());
+            return Task.Run(() => new HistoryRequestAnswer());
+        }
+
+        // The feed serves no history: every form answers as the one above.
+        public Task<HistoryRequestAnswer> GetHistory(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, DateTime endTime, int barsCount, System.Threading.CancellationToken cancellationToken = default)
+            => GetHistory(feedKey, symbol, periodicity, interval, barsCount, cancellationToken);
+
+        public Task<HistoryRequestAnswer> GetHistory(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, DateTime startTime, DateTime endTime, int timeout = 40, System.Threading.CancellationToken cancellationToken = default)
+            => GetHistory(feedKey, symbol, periodicity, interval, 0, cancellationToken);
+
+        public Task<HistoryRequestAnswer> GetHistoryAsync(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, int barsCount, DateTime? startTime = null, DateTime? endTime = null, int timeout = 40, System.Threading.CancellationToken cancellationToken = default)
+            => GetHistory(feedKey, symbol, periodicity, interval, barsCount, cancellationToken);
+
+        public async void GetHistoryCallBack(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, int barsCount, Action<HistoryRequestAnswer> onCompleted, DateTime? startTime = null, DateTime? endTime = null, System.Threading.CancellationToken cancellationToken = default)
+            => onCompleted(await GetHistory(feedKey, symbol, periodicity, interval, barsCount, cancellationToken));
+
+        public void StopData()
+        {
+            _QuoteMedia.Disconnect();
         }
 
         public event NewQuoteDelegate NewQuote;

@@ -17,7 +17,7 @@ namespace M4.JALVANEX.Baskets.Forms
         public JALVANEXSelectionDialog( JALVANEXChartSelection chartSelection = null )
         {
             InitializeComponent();
-            Icon = Utils.IconHelper.ProgramIcon;
+            Icon = IconHelper.ProgramIcon;
             if( chartSelection == null ) chartSelection = JALVANEXChartSelection.Default;
             Selection = chartSelection;
             // A BarsCount of int.MaxValue means "no count limit". The count check runs first, so a

@@ -16,6 +16,7 @@ using TASDK;
 
 namespace M4.M4Components.Chart.Base
 {
+    using Variable = TASDK.Variable;
     /// <summary>
     /// Holds the chart's managers and rebuilds the chart when its symbol or timeframe changes, by
     /// capturing its state and loading a new one.

@@ -1,3 +1,4 @@
+using M4.Trading.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +12,7 @@ using CommonObjects;
 using M4.Forms;
 using M4.Forms.Data_input_forms;
 using M4.FormulasService;
-using M4.M4Components.Symbols_Panel.Helpers.UploadMissingPricesDialog;
+using static M4.M4Components.Symbols_Panel.Helpers.UploadMissingPricesDialog;
 using M4.Properties;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;

@@ -35,6 +35,15 @@ namespace M4.Trading.Base.Entries
         [Browsable(false)]
         public string Comment { get; set; }
 
+        [Browsable(false)]
+        public string Alias { get; set; }
+        [Browsable(false)]
+        public string Account => Id;
+        [Browsable(false)]
+        public double ValueDecimal => (double)NetLiq;
+        [Browsable(false)]
+        public double CashDecimal => (double)CashValue;
+
         public void Set(AccountInfo acc)
         {
             Id = acc.Id;

@@ -14,6 +14,7 @@ using Telerik.WinControls;
 
 namespace M4.Chart.ChartTools.TSIndicators
 {
+    using Variable = TASDK.Variable;
     public class TSIndicatorsManager
     {
         IChartUiHelper _chartUiHelper;

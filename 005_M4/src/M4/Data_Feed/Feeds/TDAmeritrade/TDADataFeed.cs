@@ -88,18 +88,18 @@ if (userName || password)
 if (submit)
   submit.click();";
 
-        private const string BASE_URL = "https://www.tdameritrade.com/home.page";
-        private const string POST_ACCESS_TOKEN_URL = "https://www.tdameritrade.com/home.pagev1/oauth2/token";
-        private const string MARKET_DATA_BASE_URL = "https://www.tdameritrade.com/home.pagev1/marketdata/";
-        private const string GET_QUOTES_URL = "https://www.tdameritrade.com/home.pagev1/marketdata/quotes?symbol={symbol}";
-        private const string GET_PRICE_HISTORY_URL = "https://www.tdameritrade.com/home.pagev1/marketdata/{symbol}/pricehistory?periodType={periodType}&frequencyType={frequencyType}&frequency={frequency}&startDate={startDate}&endDate={endDate}";
-        private const string GET_USER_PRINCIPALS_URL = "https://www.tdameritrade.com/home.page/v1/userprincipals?fields=streamerSubscriptionKeys%2CstreamerConnectionInfo";
+        private static readonly string BASE_URL = TDASettings.Default.ServerUrl;
+        private static readonly string POST_ACCESS_TOKEN_URL = BASE_URL + "v1/oauth2/token";
+        private static readonly string MARKET_DATA_BASE_URL = BASE_URL + "v1/marketdata/";
+        private static readonly string GET_QUOTES_URL = BASE_URL + "v1/marketdata/quotes?symbol={symbol}";
+        private static readonly string GET_PRICE_HISTORY_URL = BASE_URL + "v1/marketdata/{symbol}/pricehistory?periodType={periodType}&frequencyType={frequencyType}&frequency={frequency}&startDate={startDate}&endDate={endDate}";
+        private static readonly string GET_USER_PRINCIPALS_URL = BASE_URL + "v1/userprincipals?fields=streamerSubscriptionKeys%2CstreamerConnectionInfo";
 
-        private const string TRADING_BASE_URL = "https://www.tdameritrade.com/home.pagev1/accounts";
-        private const string ACCOUNTS_BASE_URL = "https://www.tdameritrade.com/home.pagev1/accounts?fields=positions%2Corders";
-        private const string ORDERS_BASE_URL = "https://www.tdameritrade.com/home.pagev1/accounts/{accountId}/orders";
-        private const string ORDER_URL = "https://www.tdameritrade.com/home.pagev1/accounts/{accountId}/orders/{orderId}";
-        private const string TRANSACTIONS_BASE_URL = "https://www.tdameritrade.com/home.pagev1/accounts/{accountId}/transactions?type=TRADE&startDate={startDate}";
+        private static readonly string TRADING_BASE_URL = BASE_URL + "v1/accounts";
+        private static readonly string ACCOUNTS_BASE_URL = BASE_URL + "v1/accounts?fields=positions%2Corders";
+        private static readonly string ORDERS_BASE_URL = BASE_URL + "v1/accounts/{accountId}/orders";
+        private static readonly string ORDER_URL = BASE_URL + "v1/accounts/{accountId}/orders/{orderId}";
+        private static readonly string TRANSACTIONS_BASE_URL = BASE_URL + "v1/accounts/{accountId}/transactions?type=TRADE&startDate={startDate}";
 
         /// <summary>
         /// HTTP status that ends the quote polling loop instead of retrying.
@@ -375,7 +375,7 @@ if (submit)
             });
             var loginMessage = JsonConvert.SerializeObject(loginRequest, Converter.Settings);
 
-            _wsClient = new WebSocket("wss://" + _streamerInfo.StreamerSocketUrl + "/ws", "", null, null, "", "", WebSocketVersion.None, null, SslProtocols.None, 0);
+            _wsClient = new WebSocket(Settings.StreamerScheme + _streamerInfo.StreamerSocketUrl + "/ws", "", null, null, "", "", WebSocketVersion.None, null, SslProtocols.None, 0);
             // The login must be the first message on the socket. The account activity subscription
             // is queued right behind it. The handler runs again on every reopen, so both are
             // resent after SendToWS reopens a closed socket.
@@ -948,7 +948,7 @@ if (submit)
         {
             var redirectEncoded = HttpUtility.UrlEncode(REDIRECT_URL);
 
-            return $"https://auth.tdameritrade.com/auth?response_type=code&redirect_uri={redirectEncoded}&client_id={_encodedConsumerKey}";
+            return $"{BASE_URL}auth?response_type=code&redirect_uri={redirectEncoded}&client_id={_encodedConsumerKey}";
         }
 
         /// <summary>
@@ -1519,6 +1519,72 @@ if (submit)
         }
 
         /// <summary>
+        /// Posts the order to the account and reloads the account's orders, so the new entries get
+        /// listed. A refused order raises NewError.
+        /// </summary>
+        private async Task SendOrder(string accountId, TDAOrderStrategy order)
+        {
+            var content = new StringContent(JsonConvert.SerializeObject(order, Converter.Settings), System.Text.Encoding.UTF8, "application/json");
+            var response = await _httpClient.PostAsync(Format(ORDERS_BASE_URL, ("accountId", accountId)), content, _cancellationToken.Token);
+            if (!response.IsSuccessStatusCode)
+            {
+                await SendError(response);
+                return;
+            }
+            await UpdateOrders(long.Parse(accountId));
+        }
+
+        /// <summary>
+        /// Replaces the order found by its local id with the new one (PUT on the order) and reloads
+        /// the account's orders.
+        /// </summary>
+        public async void ModifyOrder(int orderId, OrderInfo newOrder)
+        {
+            OrderInfo order;
+            lock (_orders)
+            {
+                order = _orders.Values.FirstOrDefault(x => x.LocalOrderId == orderId);
+            }
+            if (order == null)
+            {
+                NewError?.Invoke(this, $"Order \"{orderId}\" not found.");
+                return;
+            }
+
+            var content = new StringContent(JsonConvert.SerializeObject(ToLocalOrder(newOrder), Converter.Settings), System.Text.Encoding.UTF8, "application/json");
+            var response = await _httpClient.PutAsync(Format(ORDER_URL, ("accountId", order.AccountId), ("orderId", order.ExchangeOrderId)), content, _cancellationToken.Token);
+            if (!response.IsSuccessStatusCode)
+            {
+                await SendError(response);
+                return;
+            }
+            await UpdateOrders(long.Parse(order.AccountId));
+        }
+
+        /// <summary>
+        /// Cancels the order with this exchange id (DELETE on the order) and reloads the account's
+        /// orders. Unknown ids are ignored.
+        /// </summary>
+        public async void CancelOrder(object originalOrderId)
+        {
+            OrderInfo order;
+            lock (_orders)
+            {
+                _orders.TryGetValue(Convert.ToInt64(originalOrderId), out order);
+            }
+            if (order == null)
+                return;
+
+            var response = await _httpClient.DeleteAsync(Format(ORDER_URL, ("accountId", order.AccountId), ("orderId", originalOrderId)), _cancellationToken.Token);
+            if (!response.IsSuccessStatusCode)
+            {
+                await SendError(response);
+                return;
+            }
+            await UpdateOrders(long.Parse(order.AccountId));
+        }
+
+        /// <summary>
         /// The enum casts rely on the application and broker enums sharing numeric values. Price
         /// and stop price are set only for limit and stop types. Orders always go out as SINGLE in
         /// the normal session.
@@ -1682,7 +1748,7 @@ if (submit)
         {
             // The response is an object keyed by symbol, and its first entry is used. An empty
             // object gives null.
-            var url = Format("https://www.tdameritrade.com/home.page/v1/instruments?symbol={symbol}&projection=symbol-search", ("symbol", HttpUtility.UrlEncode(symbol)));
+            var url = Format(BASE_URL + "v1/instruments?symbol={symbol}&projection=symbol-search", ("symbol", HttpUtility.UrlEncode(symbol)));
             var response = await _httpClient.GetAsync(url);
             if (!response.IsSuccessStatusCode)
             {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using M4.Trading.Base.TemplatesManagement;
 using M4.Trading.Base.Enums;

@@ -1,3 +1,4 @@
+using CommonObjects;
 using System.Collections.Generic;
 using M4.JALVANEX.Baskets;
 

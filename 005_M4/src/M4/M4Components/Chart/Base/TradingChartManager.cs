@@ -175,7 +175,7 @@ namespace M4.M4Components.Chart.Base
                 // restore settings, and removals or other changes are ignored.
                 chart.SymbolsManager.SymbolChanged += (symbol, action) =>
                 {
-                    if (action != ActionType.Added || saveInfo == null)
+                    if (action != ActionType.Replace || saveInfo == null)
                     {
                         return;
                     }

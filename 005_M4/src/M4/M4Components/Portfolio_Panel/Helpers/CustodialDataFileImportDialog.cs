@@ -1,3 +1,5 @@
+using Telerik.WinControls;
+using CommonObjects;
 using M4.Forms.Data_input_forms;
 using System;
 using System.Collections.Generic;
@@ -18,7 +20,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
     {
         private List<CustodialColumn> _columns;
         private List<Template> _templates;
-        private List<Helpers.Translation> _translations;
+        private List<Translation> _translations;
         private string _typeName;
         
 
@@ -172,8 +174,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 {
                     memStream.Position = 0;
 
-                    var deserializer = new XmlSerializer(typeof(List<Helpers.Translation>));
-                    var myObject = (List<Helpers.Translation>)deserializer.Deserialize(memStream);
+                    var deserializer = new XmlSerializer(typeof(List<Translation>));
+                    var myObject = (List<Translation>)deserializer.Deserialize(memStream);
                     custodialDataWatchVirtualGrid1.Translations = myObject;
                     // Translations are grouped by TalnetorProperty, and Distinct gives one entry per
                     // property. The dictionary is not cleared here, unlike the filters.
@@ -199,8 +201,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 {
                     memStream.Position = 0;
 
-                    var deserializer = new XmlSerializer(typeof(List<Helpers.CustodialFilter>));
-                    var myObject = (List<Helpers.CustodialFilter>)deserializer.Deserialize(memStream);
+                    var deserializer = new XmlSerializer(typeof(List<CustodialFilter>));
+                    var myObject = (List<CustodialFilter>)deserializer.Deserialize(memStream);
                     var properties = myObject.Select(x => x.Property).Distinct();
                     // This runs on every template change, and the filters belong to the selected
                     // template, so entries from the previous template are removed first.

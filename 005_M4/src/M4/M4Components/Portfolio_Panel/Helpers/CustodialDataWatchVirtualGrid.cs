@@ -1,3 +1,4 @@
+using Entities;
 using System;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using System.Collections.Concurrent;
@@ -15,7 +16,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using CommonObjects;
 using M4.Data_Feed.Talnetor;
-using M4.M4Components.ImportDialog.AccountPositions;
+using static M4.M4Components.ImportDialog.AccountPositions;
 using M4.Portfolio_Managers.Models;
 using M4.Trading.Forms;
 using M4.Watch;
@@ -29,6 +30,7 @@ using Telerik.WinControls.UI;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers
 {
+    using SymbolData = M4.M4Components.ImportDialog.AccountPositions.SymbolData;
 	/// <summary>
 	/// User control around a two-level RadVirtualGrid. Master rows are files, and child rows are
 	/// that file's records, each a dictionary from column name to ValueAndTalnetorProperty. Several

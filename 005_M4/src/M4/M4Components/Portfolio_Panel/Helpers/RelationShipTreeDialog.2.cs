@@ -22,7 +22,7 @@ using Telerik.WinControls.UI.JsonSerialization;
 using Telerik.WinControls.UI.TouchVisualization;
 using CommLib;
 using System.Xml.Serialization;
-using static M4.M4Components.Portfolio_Panel.Helpers.Billing;
+using M4.M4Components.Portfolio_Panel.Helpers.Billing;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers
 {

@@ -1,3 +1,4 @@
+using Telerik.WinControls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using CommonObjects;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -13,7 +14,7 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using M4.FormulasService;
 using M4.M4Components.ExecutionReport;
-using M4.M4Components.ImportDialog.AccountPositions;
+using static M4.M4Components.ImportDialog.AccountPositions;
 using M4.M4Components.Order_Management;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Trading.Forms.TalnetorSD;
@@ -27,6 +28,7 @@ using Telerik.WinControls.UI.Data;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers
 {
+    using SymbolData = M4.M4Components.ImportDialog.AccountPositions.SymbolData;
     public partial class TradeTicketAllocation : RadForm
     {
         #region Members

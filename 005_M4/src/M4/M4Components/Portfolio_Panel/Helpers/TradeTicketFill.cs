@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using CutomUI;
 using M4.FormulasService;
-using M4.M4Components.ImportDialog.AccountPositions;
+using static M4.M4Components.ImportDialog.AccountPositions;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Properties;
 using M4.Trading.Base.Enums;
@@ -17,6 +17,7 @@ using Telerik.WinControls.UI;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers
 {
+    using SymbolData = M4.M4Components.ImportDialog.AccountPositions.SymbolData;
     public partial class TradeTicketFill : RadForm
     {
         /// <summary>

@@ -1,7 +1,7 @@
 using M4.Forms.Data_input_forms;
 using M4.FormulasService;
 using M4.M4Components.Symbols_Panel.Helpers;
-using M4.M4Components.Symbols_Panel.Helpers.UploadMissingPricesDialog;
+using static M4.M4Components.Symbols_Panel.Helpers.UploadMissingPricesDialog;
 using M4.Trading.Forms;
 using System;
 using System.Collections.Generic;

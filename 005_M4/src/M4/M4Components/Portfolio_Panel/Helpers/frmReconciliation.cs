@@ -1,6 +1,7 @@
+using CommonObjects;
 using M4.Common;
 using M4.FormulasService;
-using M4.M4Components.ImportDialog.AccountPositions;
+using static M4.M4Components.ImportDialog.AccountPositions;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Properties;
 using M4.Trading.Forms.TalnetorSD;
@@ -24,6 +25,7 @@ using CutomUI;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers
 {
+    using SymbolData = M4.M4Components.ImportDialog.AccountPositions.SymbolData;
     public class frmReconciliation : RadForm
     {
         private CorrectTreeView _trvStructure;

@@ -1,3 +1,4 @@
+using CommonObjects;
 using M4.Data;
 using M4.Data_Feed;
 using M4.Data_Feed.InteractiveBroker;

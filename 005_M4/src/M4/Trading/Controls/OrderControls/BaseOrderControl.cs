@@ -9,6 +9,7 @@ using M4.Common;
 using M4.Data_Feed.InteractiveBroker;
 using M4.Trading.Base;
 using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
 using M4.Trading.Forms.OrdersManagement;
 using CutomUI;
 using Telerik.WinControls;

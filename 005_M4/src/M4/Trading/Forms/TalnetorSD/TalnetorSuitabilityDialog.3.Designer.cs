@@ -5,6 +5,7 @@ namespace M4.Trading.Forms.TalnetorSD
     using System.Collections.Generic;
     using System.Xml.Serialization;
     using System.Linq;
+    using Telerik.WinControls;
     using Telerik.WinControls.UI;
     using APISCommon;
     using APIS;

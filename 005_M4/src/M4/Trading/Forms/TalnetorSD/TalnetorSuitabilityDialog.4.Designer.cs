@@ -57,10 +57,10 @@ namespace M4.Trading.Forms.TalnetorSD
             this.radWaitingBar1 = new Telerik.WinControls.UI.RadWaitingBar();
             this.segmentedRingWaitingBarIndicatorElement2 = new Telerik.WinControls.UI.SegmentedRingWaitingBarIndicatorElement();
             this.btnRunOn = new Telerik.WinControls.UI.RadButton();
-            this.txtCalendarRunOn = new M4.Trading.Forms.TalnetorSD.SearchTextBox();
+            this.txtCalendarRunOn = new M4.Trading.Forms.SearchTextBox();
             this.chkbxPriceSync = new Telerik.WinControls.UI.RadCheckBox();
             this.radLabel4 = new Telerik.WinControls.UI.RadLabel();
-            this.txtCalendarRefreshHoldings = new M4.Trading.Forms.TalnetorSD.SearchTextBox();
+            this.txtCalendarRefreshHoldings = new M4.Trading.Forms.SearchTextBox();
             this.radLabel5 = new Telerik.WinControls.UI.RadLabel();
             this.btnSYNEVEL = new Telerik.WinControls.UI.RadButton();
             this.lblSYNEVEL = new Telerik.WinControls.UI.RadLabel();
@@ -521,7 +521,7 @@ namespace M4.Trading.Forms.TalnetorSD
             this.txtCalendarRunOn.Size = new System.Drawing.Size(146, 20);
             this.txtCalendarRunOn.TabIndex = 52;
             this.txtCalendarRunOn.ThemeName = "VisualStudio2012Dark";
-            this.txtCalendarRunOn.Search += new System.EventHandler<M4.Trading.Forms.TalnetorSD.SearchTextBox.SearchBoxEventArgs>(this.txtCalendarRunOn_Search);
+            this.txtCalendarRunOn.Search += new System.EventHandler<M4.Trading.Forms.SearchTextBox.SearchBoxEventArgs>(this.txtCalendarRunOn_Search);
             // 
             // chkbxPriceSync
             // 
@@ -548,7 +548,7 @@ namespace M4.Trading.Forms.TalnetorSD
             this.txtCalendarRefreshHoldings.Size = new System.Drawing.Size(146, 20);
             this.txtCalendarRefreshHoldings.TabIndex = 55;
             this.txtCalendarRefreshHoldings.ThemeName = "VisualStudio2012Dark";
-            this.txtCalendarRefreshHoldings.Search += new System.EventHandler<M4.Trading.Forms.TalnetorSD.SearchTextBox.SearchBoxEventArgs>(this.txtCalendarRefreshHoldings_Search);
+            this.txtCalendarRefreshHoldings.Search += new System.EventHandler<M4.Trading.Forms.SearchTextBox.SearchBoxEventArgs>(this.txtCalendarRefreshHoldings_Search);
             // 
             // radLabel5
             // 

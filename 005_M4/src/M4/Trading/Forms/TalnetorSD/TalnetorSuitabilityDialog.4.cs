@@ -61,9 +61,9 @@ namespace M4.Trading.Forms.TalnetorSD
 					{
 						// Checking the row copies the operator and price from the header editors;
 						// the price is kept only if the header text parses as a double.
-						account.Operator = this.OperatorHeaderElement.txtOperator.Text;
+						account.Operator = OperatorHeaderElement.txtOperator.Text;
 						double wd;
-						if (double.TryParse(this.OperatorPriceHeaderElement.txtOperatorPrice.Text, out wd))
+						if (double.TryParse(OperatorPriceHeaderElement.txtOperatorPrice.Text, out wd))
 						{
 							account.OperatorPrice = wd;
 						}
@@ -71,15 +71,15 @@ namespace M4.Trading.Forms.TalnetorSD
 						// The symbol is the operator text with brackets removed and its first
 						// character dropped, so "*[ABC]" subscribes "ABC". The length check keeps
 						// Substring(1) from leaving an empty name.
-						if (this.cmbFeeds.SelectedItem != null && this.OperatorHeaderElement.txtOperator.Text.Length > 2)
+						if (this.cmbFeeds.SelectedItem != null && OperatorHeaderElement.txtOperator.Text.Length > 2)
 						{
 							// _SymbolsSubscribed stops a second subscription to the same symbol
 							// from the header path.
-							if (!(_SymbolsSubscribed.Any(x => x.Name == this.OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1))))
+							if (!(_SymbolsSubscribed.Any(x => x.Name == OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1))))
 							{
-								_dataManager.Subscribe(cmbFeeds.SelectedItem.Text, new ManagerSymbol[] { new ManagerSymbol(this.OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1)) });
+								_dataManager.Subscribe(cmbFeeds.SelectedItem.Text, new ManagerSymbol[] { new ManagerSymbol(OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1)) });
 
-								_SymbolsSubscribed.Add(new Symbol() { Name = this.OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1) });
+								_SymbolsSubscribed.Add(new Symbol() { Name = OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1) });
 							}
 						}
 					}
@@ -223,7 +223,7 @@ namespace M4.Trading.Forms.TalnetorSD
 					account.SizeSelect = isTrue;
 					// Selecting the size copies the header combo box's SelectedText, which is the
 					// highlighted text portion and not necessarily the selected item.
-					account.Size = this.ComboBoxHeaderElement.comboBox.SelectedText;
+					account.Size = ComboBoxHeaderElement.comboBox.SelectedText;
 
 					e.RowInfo.InvalidateRow();
 					return;

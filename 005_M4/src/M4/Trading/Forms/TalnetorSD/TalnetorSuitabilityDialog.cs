@@ -117,7 +117,7 @@ namespace M4.Trading.Forms.TalnetorSD
 
         //downloading data from feeds variable
         private M4.Data_Feed.Talnetor.TalnetorApi _talnetor = frmMain.GInstance.TalnetorApi;
-        private readonly FeedsDataDownloader feedsDataDownloader = new M4.M4Components.Portfolio_Panel.Helpers.FeedsDataDownloader();
+        private readonly FeedsDataDownloader feedsDataDownloader = new FeedsDataDownloader();
         /// <summary>
         /// Folder under My Documents for downloaded missing-price data; it is deleted each time the
         /// dialog is constructed.
@@ -340,6 +340,15 @@ namespace M4.Trading.Forms.TalnetorSD
         private void btnRunOn_Click(object sender, EventArgs e)
         {
             AddDataToTable();
+        }
+
+        /// <summary>
+        /// Spin editors of the decimal columns take the column's decimal places.
+        /// </summary>
+        private void GrdInstruments_CellEditorInitialized(object sender, GridViewCellEventArgs e)
+        {
+            if (e.ActiveEditor is GridSpinEditor spin && e.Column is GridViewDecimalColumn column)
+                spin.DecimalPlaces = column.DecimalPlaces;
         }
 
         /// <summary>

@@ -257,11 +257,11 @@ namespace M4.Trading.RithmicTrading.Helpers
 
 
                         BarData newBar = BarFactory.Create(
-                            timestamp: date,
-                            open: oInfo.OpenPrice,
-                            high: oInfo.HighPrice,
-                            low: oInfo.LowPrice,
-                            close: oInfo.ClosePrice,
+                            barDateTime: date,
+                            openPrice: oInfo.OpenPrice,
+                            highPrice: oInfo.HighPrice,
+                            lowPrice: oInfo.LowPrice,
+                            closePrice: oInfo.ClosePrice,
                             volume: oInfo.Volume);
                         _historicalSubscribers[req].Add(newBar);
                     }
@@ -288,7 +288,7 @@ namespace M4.Trading.RithmicTrading.Helpers
                         _historicalSubscribers.Remove(req);
                     }
                 }
-                HistoryRequestAnswer response = new HistoryRequestAnswer(subscribers: barDatas);
+                HistoryRequestAnswer response = new HistoryRequestAnswer(bars: barDatas);
                 if (!success)
                 {
                     string errMessage = OMErrors.OMgetErrorDesc(oInfo.RpCode);

@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 
 namespace M4.Chart.ChartTools.TSIndicators.Base
 {
+    using Variable = TASDK.Variable;
     public class TSIndicatorResult
     {
         public double? Result { get; set; }
@@ -128,8 +129,8 @@ namespace M4.Chart.ChartTools.TSIndicators.Base
                 series.Color = s.PriceColor;
                 series.FontColor = s.LineColor;
                 series.Name = s.SubName;
-                series.PlotType = s.LineStyle;
-                series.Style = s.DashStyle;
+                series.PlotType = (PlotType)s.LineStyle;
+                series.Style = (IndicatorDashStyle)s.DashStyle;
                 series.Thickness = s.Width;
                 Series.Add(series);
             }

@@ -26,8 +26,8 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
     /// </summary>
     public class QuoteMediaApi : IQuoteMedia
     {
-        private const string EastURL = "https://quotes.quotemedia.com/";
-        private const string WestURL = "https://app.quotemedia.com/";
+        private static readonly string EastURL = Properties.QuoteMediaSettings.Default.EastUrl;
+        private static readonly string WestURL = Properties.QuoteMediaSettings.Default.WestUrl;
 
         private const string ContentTypeJson = "application/json";
         private const string PostToken = "auth/v0/enterprise/token";
@@ -127,7 +127,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
         }
 
 
-        private static string SERVICE_URI = "https://app.quotemedia.com/cache/stream/v1";
+        private static string SERVICE_URI = Properties.QuoteMediaSettings.Default.StreamUrl;
         private static string[] SYMBOLS = { "GOOG" };
         /// <summary>
         /// Each subscription asks for trades and quotes. Only Quote messages are forwarded to
@@ -143,7 +143,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
 
             var options = new StreamConfig().
                     Auth(new AuthConfig().
-                        Host("app.quotemedia.com").
+                        Host(Properties.QuoteMediaSettings.Default.AuthHost).
                         Path("/auth/p/authenticate/v0/").
                         TimeoutMs(15000)).
                     IntervalPeriodMs(60000).

@@ -248,7 +248,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 {
                     // The old relation is dropped without saving, then the name is added under the
                     // target group.
-                    _groupRelationManager.Delete(oldGroup, dragItem.Text, save: false);
+                    _groupRelationManager.Delete(oldGroup, dragItem.Text);
                     _groupRelationManager.Add(targetGroup.Text, dragItem.Text);
 
                     dragItem.Group = targetGroup;
@@ -517,7 +517,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             {
                 // The relation is dropped without saving and re-added under the same group below,
                 // under the current name.
-                _groupRelationManager.Delete(oldGroup, _template.Name, save: false);
+                _groupRelationManager.Delete(oldGroup, _template.Name);
 
                 var item = lvTemplates.Items.FirstOrDefault(x => x.Text == lastName);
 

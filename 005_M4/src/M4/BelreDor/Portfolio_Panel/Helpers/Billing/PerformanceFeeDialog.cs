@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using Telerik.WinControls.UI;
 
-namespace M4.BelreDor.Portfolio_Panel.Helpers.Billing
+namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 {
     public partial class PerformanceFeeDialog : RadForm
     {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CommonObjects;
 using M4.Chart.ChartTools.SVAIndicators;
 using M4.Chart.ChartTools.TSIndicators.Base;
 using M4.Common;

@@ -14,7 +14,7 @@ using Telerik.WinControls.UI;
 using CutomUI;
 using M4.Chart.ChartTools.TSIndicators.Base;
 using System.Drawing.Drawing2D;
-using M4.Trading.Base.TradingLink;
+using static M4.Trading.Base.TradingLink;
 
 using R = M4.Chart.ChartTools.Properties.Resources;
 using TASDK;

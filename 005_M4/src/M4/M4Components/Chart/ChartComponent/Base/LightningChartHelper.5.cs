@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace M4.M4Components.Chart.ChartComponent.Base
 {
+    using ChartTools = LightningChartLib.WinForms.Charting.ChartTools;
     public partial class LightningChartHelper:ILightningChartUIHelper
     {
         public void UpdateMultiData3D()

@@ -11,7 +11,7 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
 {
     public delegate void RecordsCountChangedDelegate(int recordsCount, int buy, int sell);
     public delegate void SymbolUpdatedDelegate(QuoteUpdate update);
-    public delegate void SymbolChangedHandler(object sender, ActionType action);
+    public delegate void SymbolChangedHandler(ManagerSymbol sender, ActionType action);
 
     public class TradingChartSymbolManager : IDisposable
     {

@@ -352,6 +352,16 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             }
         }
 
+        /// <summary>
+        /// A ticked select box is committed at once, so CellValueChanged applies it without
+        /// waiting for the cell to lose focus.
+        /// </summary>
+        private void grdInstruments_ValueChanged(object sender, EventArgs e)
+        {
+            if (grdInstruments.ActiveEditor is RadCheckBoxEditor)
+                grdInstruments.EndEdit();
+        }
+
         private void grdInstruments_CellValueChanged(object sender, GridViewCellEventArgs e)
         {
             var row = _results[grdInstruments.CurrentCell.RowIndex];

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using CommonObjects;
 using M4.FormulasService;
-using RelationShipTreeDialog;
+using static M4.M4Components.Portfolio_Panel.Helpers.RelationShipTreeDialog;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 

@@ -632,7 +632,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 ItemName = "Instruments",
                 ItemData = listSS,
                 ScheduleInfo = evntSchedule
-            }) as ctlScheduler.CustodialDataEvent;
+            }, frmMain.GInstance.DataManager, null) as ctlScheduler.CustodialDataEvent;
 
             var pb = new ctlProgressBar
             {

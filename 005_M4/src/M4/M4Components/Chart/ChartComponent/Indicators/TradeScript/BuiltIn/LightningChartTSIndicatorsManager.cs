@@ -1,6 +1,8 @@
 using CommonObjects;
 using M4.Chart;
 using M4.Chart.ChartTools.CustomIndicatorMenu;
+using M4.ChartTools.CustomIndicatorMenu;
+using M4.M4Components.Chart.ChartComponent.Base;
 using M4.Chart.ChartTools.SVAIndicators;
 using M4.Chart.ChartTools.SVAIndicators.Helpers;
 using M4.Chart.ChartTools.TSIndicators;
@@ -28,6 +30,7 @@ using System.Xml.Serialization;
 
 namespace M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.BuiltIn
 {
+	using Variable = TASDK.Variable;
 	/// <summary>
 	/// Owns the TradeScript indicators of one chart. It keeps a per-symbol cache of bar records for
 	/// their calculation and a cache of SVA studies per symbol and feed, and it writes each

@@ -1,0 +1,14 @@
+namespace M4
+{
+    /// <summary>
+    /// The icon shown beside a Status Panel message.
+    /// </summary>
+    public enum OutputIcon
+    {
+        Info,
+        Warning,
+        Established,
+        NotEstablished,
+        LicenseKeyExpired
+    }
+}

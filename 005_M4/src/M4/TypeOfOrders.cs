@@ -1,0 +1,15 @@
+namespace M4
+{
+    /// <summary>
+    /// The orders of an automatic trading execution profile.
+    /// </summary>
+    public enum TypeOfOrders
+    {
+        BuyLong,
+        SellShort,
+        ExitLong,
+        ExitShort,
+        StopLong,
+        StopShort
+    }
+}

@@ -16,6 +16,12 @@ namespace M4
     {
         public static readonly List<string> LiveProviders = new List<string>();
         public static readonly List<string> DownloadedDataProviders = new List<string>();
+        // The state of a Talnetor upload or delete run (Schedule_DoWork, Schedule_DoWorkDeleteFromTalnetor).
+        private List<StructuredSymbol> symbols = new List<StructuredSymbol>();
+        private string symbolsText = "";
+        private string time1;
+        private DateTime initialDate, finalDate;
+        private Data_Feed.Talnetor.TalnetorApi talnetor;
 
         private void EndTreeViewUpdate()
         {

@@ -234,7 +234,7 @@ namespace M4
                         // symbol and data.
                         ctl.StockChartX1.LoadFile(_cmdArg);
                         wnd.Text = ctl.StockChartX1.Symbol.Replace(",", ".");
-                        ctl.EnableControls();
+                        ctl.EnableControls(true);
                     }
                     if (!Settings.Default.LastPos.IsEmpty)
                     {

@@ -12,6 +12,14 @@ namespace M4
     public static class CollectionsExtensions
     {
         /// <summary>
+        /// The value stored under the key, or null when there is none.
+        /// </summary>
+        public static TValue GetValueOrNull<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key) where TValue : class
+        {
+            return key != null && dictionary.TryGetValue(key, out var value) ? value : null;
+        }
+
+        /// <summary>
         /// Returns the last count items in their original order, or the whole source when count is
         /// at least its length. The source is enumerated twice, once to count and once to skip.
         /// </summary>

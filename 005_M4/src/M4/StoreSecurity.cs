@@ -86,12 +86,12 @@ namespace M4
             return tmp;
         }
 
-        public static bool HasStorePackagePassword(byte[] fileData)
+        public static bool HasStorePackagePassword(this byte[] fileData)
         {
             return fileData[5] + fileData[10] + fileData[15] + fileData[20] + fileData[25] == 255;
         }
 
-        public static StorePackage DecryptStorePackage(byte[] fileData, string sharedSecret)
+        public static StorePackage DecryptStorePackage(this byte[] fileData, string sharedSecret)
         {
             StorePackage package;
 
@@ -704,7 +704,7 @@ namespace M4
             return buffer;
         }
 
-        public static T GetWrappedObject<T>(ItemWrapper item)
+        public static T GetWrappedObject<T>(this ItemWrapper item)
         {
             void CheckTypesConsistency(Type t)
             {

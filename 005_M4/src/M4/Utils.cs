@@ -13,10 +13,15 @@ namespace M4
     /// </summary>
     public static class Utils
     {
-        public static void CreateDirectoryIfNotExist(string path)
+        /// <summary>
+        /// Creates the folder when missing; true when it was created, false when it was there.
+        /// </summary>
+        public static bool CreateDirectoryIfNotExist(string path)
         {
-            if (!string.IsNullOrWhiteSpace(path) && !Directory.Exists(path))
-                Directory.CreateDirectory(path);
+            if (string.IsNullOrWhiteSpace(path) || Directory.Exists(path))
+                return false;
+            Directory.CreateDirectory(path);
+            return true;
         }
 
         public static void DeletDirectoryIfExist(string path, bool recursive)
@@ -43,7 +48,7 @@ namespace M4
         /// <summary>
         /// Creates the file's folder and an empty file when missing; false when the file can't be made.
         /// </summary>
-        public static bool EnsureFileCreated(string path)
+        public static bool EnsureFileCreated(this string path)
         {
             try
             {

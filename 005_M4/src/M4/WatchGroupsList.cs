@@ -25,6 +25,11 @@ namespace M4
             get { return this.Select(g => g.Name).ToList(); }
         }
 
+        public List<decimal> Ids
+        {
+            get { return this.Select(g => g.Id).ToList(); }
+        }
+
         public bool ContainsName(string name)
         {
             return this.Any(g => g.Name == name);

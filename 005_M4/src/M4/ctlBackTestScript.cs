@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using M4;
 using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Data;
 
 namespace M4
 {

@@ -350,7 +350,7 @@ namespace M4
             if (symbols.Any(s =>
                        {
                            var ps = s.Source as PortfolioSymbol;
-                           return ps != null && ps.TimePeriod == TimeFrameType.Tick && ps.ProviderName == "FXCM";
+                           return ps != null && ps.TimePeriod == TimePeriod.Tick && ps.ProviderName == "FXCM";
                        })
                 && RadMessageBox.Show("The FXCM data is delivered as packs of 600 data points per inquiry. " +
                                       "Entire tick and minute histories can take more than 1 hour to download per symbol. " +

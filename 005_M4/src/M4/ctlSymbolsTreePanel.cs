@@ -14,6 +14,7 @@ using Telerik.WinControls.UI;
 using System.Threading;
 using System.Data.Entity;
 using System.Globalization;
+using CommonObjects;
 
 namespace M4
 {
@@ -877,6 +878,7 @@ namespace M4
         private Telerik.WinControls.UI.RadButton btnShowTableWithDates;
         private Telerik.WinControls.UI.RadButton btnUploadmissingPricesDialog;
         private Telerik.WinControls.UI.RadButton btnXMLSync;
+        private System.Windows.Forms.RichTextBox rtfOutput = new System.Windows.Forms.RichTextBox();
 
         #endregion
 

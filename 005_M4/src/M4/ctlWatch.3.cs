@@ -639,7 +639,7 @@ namespace M4
             }
         }
 
-        private void OnRecordsChanged(object sender, Common.Utilities.ListChangedEventArgs e)
+        private void OnRecordsChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
             switch (e.ListChangedType)
             {

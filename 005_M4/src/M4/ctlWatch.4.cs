@@ -159,7 +159,7 @@ namespace M4
             {
                 // Each chart loads without being awaited, so one slow or failing symbol does not
                 // hold up the others or the UI thread.
-                _ = _dataManager.LoadLocalChartAsync(new ChartCreateParams(SelectedFeedKey, _dataManagerRadDock), symbol, template);
+                _dataManager.LoadLocalChartAsync(new ChartCreateParams(SelectedFeedKey, _dataManagerRadDock), symbol, template);
             }
         }
 

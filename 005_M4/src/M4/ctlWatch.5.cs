@@ -173,7 +173,7 @@ namespace M4
                 QuoteUpdate result;
                 // Tick periodicity counts ticks per bar in data.TickCount; time periodicities
                 // decide new bars from the quote time.
-                if (selection.Periodicity == PeriodicityType.Tick)
+                if (selection.Periodicity == ManagerPeriodicity.Tick)
                 {
                     result = RealtimeHelper.ProceedTick(wQuote, lastBar, selection.Interval, ref data.TickCount);
                 }

@@ -10,12 +10,15 @@ namespace M4
 {
     /// <summary>
     /// Create Local Data Charts: the local data instruments (primary and composite, as registered
-    /// in My Local Data) to tick; GetSymbols returns the ticked ones, one chart is opened for each.
+    /// in My Local Data) to tick, and the chart template to open them with; GetSymbols returns the
+    /// ticked ones, one chart is opened for each, and GetTemplatePath the chosen template.
     /// </summary>
     public class frmCreateLocalDataCharts : RadForm
     {
         private IContainer components;
         private ctlSymbolsPanel symbolsPanel;
+        private RadLabel lblTemplate;
+        private RadDropDownList cmbTemplates;
         private RadButton btnOk;
         private RadButton btnCancel;
 
@@ -23,6 +26,18 @@ namespace M4
         {
             InitializeComponent();
             Icon = IconHelper.ProgramIcon;
+            cmbTemplates.Items.Add(new RadListDataItem("None", null));
+            foreach (var (name, path) in PathConstants.GetChartTemplates(true))
+                cmbTemplates.Items.Add(new RadListDataItem(name, path));
+            cmbTemplates.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// The path of the chosen chart template, null for none.
+        /// </summary>
+        public string GetTemplatePath()
+        {
+            return cmbTemplates.SelectedItem?.Value as string;
         }
 
         /// <summary>
@@ -51,6 +66,8 @@ namespace M4
         {
             components = new Container();
             symbolsPanel = new ctlSymbolsPanel(false, true, false, true, null);
+            lblTemplate = new RadLabel();
+            cmbTemplates = new RadDropDownList();
             btnOk = new RadButton();
             btnCancel = new RadButton();
             SuspendLayout();
@@ -60,7 +77,23 @@ namespace M4
             symbolsPanel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             symbolsPanel.Location = new Point(12, 12);
             symbolsPanel.Name = "symbolsPanel";
-            symbolsPanel.Size = new Size(360, 400);
+            symbolsPanel.Size = new Size(360, 370);
+            // 
+            // lblTemplate
+            // 
+            lblTemplate.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            lblTemplate.Location = new Point(12, 392);
+            lblTemplate.Name = "lblTemplate";
+            lblTemplate.Size = new Size(100, 18);
+            lblTemplate.Text = "Chart template";
+            // 
+            // cmbTemplates
+            // 
+            cmbTemplates.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            cmbTemplates.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
+            cmbTemplates.Location = new Point(118, 390);
+            cmbTemplates.Name = "cmbTemplates";
+            cmbTemplates.Size = new Size(254, 20);
             // 
             // btnOk
             // 
@@ -86,6 +119,8 @@ namespace M4
             CancelButton = btnCancel;
             ClientSize = new Size(384, 460);
             Controls.Add(symbolsPanel);
+            Controls.Add(lblTemplate);
+            Controls.Add(cmbTemplates);
             Controls.Add(btnOk);
             Controls.Add(btnCancel);
             Name = "frmCreateLocalDataCharts";

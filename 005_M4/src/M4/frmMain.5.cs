@@ -309,7 +309,7 @@ namespace M4
         private void mnuIBSymbolSearch_Click(object sender, EventArgs e)
         {
             var ib = InteractiveBrokerDataFeed.Instance;
-            var panel = new ctlSymbolsPanel(true, false, false, false);
+            var panel = new ctlSymbolsPanel(true, false, false, false, null);
             var dialog = new SymbolUtilityDialog(ib, panel.SetSymbolsToAdd);
             panel.AllowCheckFolders = false;
             panel.DataProviderName = string.Empty;

@@ -253,7 +253,7 @@ namespace M4
                                             watch = AddWatch(jalvanexDock, jalvanexWatchContext.FeedKey, jalvanexWatchContext.Color, jalvanexWatchContext.GridStyle);
                                             break;
                                         case ChartContext chartContext:
-                                            WorkSpaceSaveLoadHandler.LoadChart(DataManager, chartContext, jalvanexDock);
+                                            WorkSpaceSaveLoadHandler.LoadChart(DataManager, chartContext, jalvanexDock, null);
                                             break;
                                         case JALVANEXChartSettings jalvanexChartSettings:
                                             // Add can return null, and then the title, plot type

@@ -29,8 +29,8 @@ namespace M4
     {
         private const string StatusPanelName = "Status Panel";
         public static readonly Color WindowDefaultBackColor = ColorTranslator.FromHtml("#252526");
-        private readonly Color _defaultTabColor = ColorTranslator.FromHtml("#2D2D30");
-        private readonly Color _activeTabColor = ColorTranslator.FromHtml("#007ACC");
+        private static readonly Color _defaultTabColor = ColorTranslator.FromHtml("#2D2D30");
+        private static readonly Color _activeTabColor = ColorTranslator.FromHtml("#007ACC");
         public static frmMain GInstance;
         public static string LicenseKey;
         public string RS_SCHEDULER_ITEMS = "RS_SchedulerItems.rss";
@@ -75,7 +75,7 @@ namespace M4
         private readonly Dictionary<Type, object> _chartLinesDefaultSelections;
 
         #endregion
-        public RelativeStrengthManager RsManager = new RelativeStrengthManager();
+        public RelativeStrengthManager RsManager = RelativeStrengthManager.Instance;
 
         #region - JALVANEX -
         private JALVANEXManager _jalvanexManager;

@@ -207,7 +207,7 @@ public partial class ctlPortfolioWatch : M4Component
             var lastBar = series.LastOrDefault();
             if (lastBar == null) continue;
             QuoteUpdate qu;
-            if (selection.Periodicity == BarPeriodicity.Tick)
+            if (selection.Periodicity == ManagerPeriodicity.Tick)
             {
                 // Tick bars need the running tick count kept on the record data, which is passed
                 // by ref so that it persists between quotes.

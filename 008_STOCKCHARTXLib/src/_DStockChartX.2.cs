@@ -129,6 +129,10 @@ namespace STOCKCHARTXLib {
         
         uint Gridcolor { get; set; }
         
+        uint UpColor { get; set; }
+        
+        uint DownColor { get; set; }
+        
         int FirstVisibleRecord { get; set; }
         
         int LastVisibleRecord { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for LightningChart .NET (Arction): the LightningChart control.
+// Stand-in for LightningChart .NET (Arction): the LightningChart control and ChartTools.CalcGradient.
 // Plain stand-in: a WinForms Control that keeps the views, series and points the code gives it
 // (so what the code reads back is what it put in) and paints only a frame and its title.
 using System;
@@ -79,6 +79,16 @@ namespace LightningChartLib.WinForms.Charting
 
     public class ChartOptions { }
     public class ThemeBasics { }
+
+    public static class ChartTools
+    {
+        /// <summary>The colour at the given percent of the way from the first colour to the second.</summary>
+        public static Color CalcGradient(Color from, Color to, int percent)
+        {
+            Func<int, int, int> step = (a, b) => Math.Max(0, Math.Min(255, a + (b - a) * percent / 100));
+            return Color.FromArgb(step(from.A, to.A), step(from.R, to.R), step(from.G, to.G), step(from.B, to.B));
+        }
+    }
 }
 
 namespace LightningChartLib.WinForms.Charting.Views

@@ -32,7 +32,7 @@ namespace LightningChartLib.WinForms.Trader
         public bool ShowSearchBar { get; set; } = true;
         public bool TrackOhlcData { get; set; }
         public string Symbol { get; set; }
-        public ObservableCollection<Indicator> Indicators { get; } = new ObservableCollection<Indicator>();
+        public ObservableCollection<Indicator> Indicators { get; set; } = new ObservableCollection<Indicator>();
 
         /// <summary>Appends bars (for the given symbol) to the chart's data.</summary>
         public void AddData(OhlcData[] data, string dataSource, string symbol, bool updateChart)

@@ -4,11 +4,14 @@
 // gives them back (record counts, values, dates, series names and types, colours, quantities).
 // Records count from 1; a missing value reads as -987654321, the chart's "no value" that the program
 // checks for. Drawing, scrolling, printing and the members the program does not call do nothing and
-// return defaults.
+// return defaults. Chart files (SaveFile/LoadFile) are in the stand-in's own XML format: the symbol,
+// the panel count, every series with its records, and the per-series and per-object settings.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using STOCKCHARTXLib;
 
 namespace StockChartX
@@ -267,6 +270,49 @@ namespace StockChartX
             return 0;
         }
 
+        // Chart file: the symbol, the panels, the series with their records and the settings kept above.
+        // The status is 0, or -1 when the file can't be written or read (the chart is then unchanged).
+
+        public int SaveFile(string FileName)
+        {
+            try
+            {
+                new XElement("Chart", new XAttribute("Symbol", Symbol ?? ""), new XAttribute("PanelCount", PanelCount),
+                    series.Select(s => new XElement("Series", new XAttribute("Name", s.Name), new XAttribute("Type", (int)s.Type), new XAttribute("Panel", s.Panel),
+                        s.JDates.Select((d, i) => new XElement("Record", new XAttribute("JDate", d), new XAttribute("Value", s.Values[i]))))),
+                    settings.Where(p => p.Value != null).Select(p => new XElement("Setting", new XAttribute("Key", p.Key), new XAttribute("Type", p.Value.GetType().FullName), new XAttribute("Value", p.Value))))
+                    .Save(FileName);
+                return 0;
+            }
+            catch (Exception) { return -1; }
+        }
+
+        public int LoadFile(string FileName)
+        {
+            try
+            {
+                XElement chart = XElement.Load(FileName);
+                List<Series> loaded = chart.Elements("Series").Select(e => new Series
+                {
+                    Name = (string)e.Attribute("Name"),
+                    Type = (SeriesType)(int)e.Attribute("Type"),
+                    Panel = (int)e.Attribute("Panel"),
+                    JDates = e.Elements("Record").Select(r => (double)r.Attribute("JDate")).ToList(),
+                    Values = e.Elements("Record").Select(r => (double)r.Attribute("Value")).ToList()
+                }).ToList();
+                Dictionary<string, object> kept = chart.Elements("Setting").ToDictionary(e => (string)e.Attribute("Key"),
+                    e => Convert.ChangeType((string)e.Attribute("Value"), Type.GetType((string)e.Attribute("Type")), CultureInfo.InvariantCulture));
+                series.Clear();
+                series.AddRange(loaded);
+                settings.Clear();
+                foreach (var p in kept) settings.Add(p.Key, p.Value);
+                Symbol = (string)chart.Attribute("Symbol");
+                PanelCount = (int)chart.Attribute("PanelCount");
+                return 0;
+            }
+            catch (Exception) { return -1; }
+        }
+
         // Chart-wide settings, kept as put in
 
         public string Symbol { get; set; } = "";
@@ -274,6 +320,8 @@ namespace StockChartX
         public uint ChartBackColor { get; set; }
         public uint ChartForeColor { get; set; }
         public uint Gridcolor { get; set; }
+        public uint UpColor { get; set; }
+        public uint DownColor { get; set; }
         public int Alignment { get; set; }
         public bool AntialiasLines { get; set; }
         public uint BackGradientBottom { get; set; }
@@ -323,8 +371,6 @@ namespace StockChartX
         public void ResetZoom() { }
         public void RemoveAllSeries() { }
         public void ZoomUserDefined() { }
-        public int SaveFile(string FileName) => default;
-        public int LoadFile(string FileName) => default;
         public void ClearDrawings() { }
         public void ShowLastTick(string Series, double Value) { }
         public void ReDrawYScale(int Panel) { }

@@ -22,7 +22,21 @@ namespace CutomUI
         /// </summary>
         HalfValueMinus1,
         HalfValueMinusHalfImage,
-        HalfValuePlus1
+        HalfValuePlus1,
+        /// <summary>
+        /// The values the dialogs name beside these: Center, Middle, MIDDLE, ImageCentered and
+        /// CenterRight centre the image on the item, Bottom puts it at the item's bottom, and
+        /// TOP, Stretch and Height place it at the top like Top.
+        /// </summary>
+        Center,
+        Middle,
+        MIDDLE,
+        ImageCentered,
+        CenterRight,
+        Bottom,
+        TOP,
+        Stretch,
+        Height
     }
 
     public enum Line3DStyle

@@ -44,8 +44,9 @@ namespace CutomUI
         }
 
         /// <summary>
-        /// Top places the picture at the item's top; the others place it against half of the
-        /// item's height, one pixel above, centred on it, or one pixel below.
+        /// Top places the picture at the item's top; the HalfValue ones place it against half of
+        /// the item's height, one pixel above, centred on it, or one pixel below; the centring
+        /// values centre it and Bottom puts it at the bottom.
         /// </summary>
         private static int GetImageTop(Rectangle bounds, int imageHeight, ImageVerticalPosition position)
         {
@@ -58,6 +59,14 @@ namespace CutomUI
                     return half - imageHeight / 2;
                 case ImageVerticalPosition.HalfValuePlus1:
                     return Math.Min(half + 1, bounds.Bottom - imageHeight);
+                case ImageVerticalPosition.Center:
+                case ImageVerticalPosition.Middle:
+                case ImageVerticalPosition.MIDDLE:
+                case ImageVerticalPosition.ImageCentered:
+                case ImageVerticalPosition.CenterRight:
+                    return half - imageHeight / 2;
+                case ImageVerticalPosition.Bottom:
+                    return bounds.Bottom - imageHeight;
                 default:
                     return bounds.Top;
             }

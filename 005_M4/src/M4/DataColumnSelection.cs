@@ -12,6 +12,11 @@ namespace M4
         public int MaxBars;
         public bool ShowResult = true;
         public bool ShowReverseResult;
+
+        /// <summary>
+        /// The names of the custom indicators the column's formula uses.
+        /// </summary>
+        public List<string> CustomIndicators => Formula == null ? new List<string>() : new List<string> { Formula.Name };
         
         public override bool Equals(object obj)
         {

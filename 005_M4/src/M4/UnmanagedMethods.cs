@@ -15,7 +15,7 @@ namespace M4
         /// Starts playing the file; false when the file is missing or can't be played. The module
         /// handle and flags of the system call are accepted and not needed.
         /// </summary>
-        public static bool PlaySound(string fileName, int module, int flags)
+        public static bool PlaySound(string fileName, int module, uint flags)
         {
             if (string.IsNullOrWhiteSpace(fileName) || !File.Exists(fileName))
                 return false;

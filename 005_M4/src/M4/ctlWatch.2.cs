@@ -294,7 +294,7 @@ namespace M4
 			}
 		}
 
-		private void FormatTableHeaders(GridCellElement cellElement, int border)
+		private void FormatTableHeaders(GridCellElement cellElement, int border = 1)
 		{
 			var border2 = WatchStyleHelper.DefaultCellStyle.BorderStyle;
 			cellElement.Font = HeaderFont;

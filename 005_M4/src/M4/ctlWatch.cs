@@ -406,7 +406,7 @@ namespace M4
             };
 
             _symbolsPanel = new ctlSymbolsPanel(_frmMain.ShowLiveSymbolsPanel, true, true, true, null, btnWatchSymbols_Click, _ctlPanel);
-            _symbolsPanel.LoadPortfolios();
+            _symbolsPanel.LoadPortfolios(false, true);
             _symbolsPanel.DataProviderName = SelectedFeedKey;
             tlpSymbolsPanelContainer.Name = "InstrumentsPanel";
             tlpSymbolsPanelContainer.Text = "Control panel";
@@ -521,7 +521,7 @@ namespace M4
                 CloseAction = DockWindowCloseAction.Hide,
             };
             _ctlPortfolioPanel = new ctlPortfolioPanel(_frmMain.ShowLiveSymbolsPanel, true, true, true, null, btnPortfolioWatchSymbols_Click, btnRelatonShipSymbols_Click, false, null, null, null, SelectedFeedKey, _ctlPanel);
-            _ctlPortfolioPanel.LoadPortfolios();
+            _ctlPortfolioPanel.LoadPortfolios(false, true);
             _ctlPortfolioPanel.DataProviderName = SelectedFeedKey;
             _ctlPortfolioPanel.liveRelationShipTrees_AddData();
             tlpPortfolioContainer.Name = "PortfolioPanel";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonObjects;
 using NCalc;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace M4

@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using M4.JALVANEX.Baskets;
 using M4.Properties;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace M4

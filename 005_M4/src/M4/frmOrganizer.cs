@@ -796,7 +796,7 @@ namespace M4
                                 }
 
                                 frmMain.GInstance.RsManager.SavePortfolios();
-                                frmMain.GInstance.RsManager.SaveGroupsRelations();
+                                frmMain.GInstance.RsManager.SaveGroupsRelations(null);
                             }
                             catch (Exception ex)
                             {
@@ -846,7 +846,7 @@ namespace M4
                                     }
                                 }
 
-                                mgr.SaveGroupsRelations();
+                                mgr.SaveGroupsRelations(null);
                             }
 
                             break;

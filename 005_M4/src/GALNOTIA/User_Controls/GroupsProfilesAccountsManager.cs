@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using M4.FormulasService;
 using M4.Common;
 using M4.Trading.Forms;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace M4.User_Controls

@@ -256,7 +256,7 @@ namespace M4.M4Components.Watch
                     }
                 }
 
-                this.SymbolsChanged?.Invoke(this);
+                SymbolsChanged?.Invoke(this);
 
                 // Every symbol passed in is subscribed, including those skipped by AddSymbolToGrid
                 // as already present.
@@ -275,7 +275,7 @@ namespace M4.M4Components.Watch
 
         }
 
-        private void Watch(ManagerSymbol[] symbols)
+        private void Watch(params ManagerSymbol[] symbols)
         {
             _dataManager.Subscribe(this.SelectedFeedKey, symbols);
             this.GetHistoryForFormulaSelections(symbols);
@@ -610,7 +610,7 @@ namespace M4.M4Components.Watch
                         mnuItemSystem.IsChecked = true;
                         _selectedLoopSystemIndex = mnuRunSystem.Items.IndexOf(mnuItemSystem);
                         SetSystem(systemItem);
-                        this.SymbolsChanged?.Invoke(this);
+                        SymbolsChanged?.Invoke(this);
 
                     }
                 }

@@ -268,7 +268,7 @@ namespace M4.M4Components.Watch
             this._tradingManager.BrokerSettingsChanged += this.TradingManager_BrokerSettingsChanged;
             this._tradingManager.ConnectionChanged += this.TradingManager_ConnectionChanged;
 
-            Forms.frmCustomIndicators.CustomIndicatorChanged += this.frmCustomIndicators_CustomIndicatorChanged;
+            frmCustomIndicators.CustomIndicatorChanged += this.frmCustomIndicators_CustomIndicatorChanged;
             this._columnsManager.ColumnAddedDeleted += this.OnColumnAddedDeleted;
 
             this.UpdateColumnsMinWidth();
@@ -292,7 +292,7 @@ namespace M4.M4Components.Watch
 
             this.WatchSymbols(result, groupName, isNewGroup);
 
-            sender.ClearCheckedExpandedNodes();
+            sender.ClearCheckedExpandedNodes(true, false);
         }
 
         private async void mnuWatchSymbol_Click(object sender, EventArgs e)
@@ -391,7 +391,7 @@ namespace M4.M4Components.Watch
                 this.RemoveSymbols(new DataGridRecord[] { toRemove });
             }
 
-            this.SymbolsChanged?.Invoke(this);
+            SymbolsChanged?.Invoke(this);
         }
 
         private void RemoveSymbols(IList<DataGridRecord> toRemove)

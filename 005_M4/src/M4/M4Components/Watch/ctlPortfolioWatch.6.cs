@@ -98,7 +98,7 @@ public partial class ctlPortfolioWatch : M4Component
                         {
                             Data = bars,
                             CustomIndicator =
-                                new Chart.ChartComponent.Indicators.CustomIndicator(symbol.Name, formulaSelection.Formula),
+                                new M4.Chart.ChartComponent.Indicators.CustomIndicator(symbol.Name, formulaSelection.Formula),
                         };
                         // Init must finish before Calculate runs over all bars. The entry is added
                         // only after both succeed, so a failure leaves the selection to be retried

@@ -500,11 +500,11 @@ namespace M4.JALVANEX.Base.Helpers
                 }
                 else if (request.Selection.StartDate != DateTimeExt.UnixStart)
                 {
-                    historyRequestAnswer = await DataManager.GetHistory(request.FeedName, symbolData.ManagerSymbol, request.Selection.Periodicity, request.Selection.Interval, request.Selection.StartDate, requestTime, from:40);   
+                    historyRequestAnswer = await DataManager.GetHistory(request.FeedName, symbolData.ManagerSymbol, request.Selection.Periodicity, request.Selection.Interval, request.Selection.StartDate, requestTime, timeout:40);   
                 }
                 else
                 {
-                    historyRequestAnswer = await DataManager.GetHistory(request.FeedName, symbolData.ManagerSymbol, request.Selection.Periodicity, request.Selection.Interval, DateTimeExt.UnixStart, requestTime, from:40);
+                    historyRequestAnswer = await DataManager.GetHistory(request.FeedName, symbolData.ManagerSymbol, request.Selection.Periodicity, request.Selection.Interval, DateTimeExt.UnixStart, requestTime, timeout:40);
                 }
 
                 // cache

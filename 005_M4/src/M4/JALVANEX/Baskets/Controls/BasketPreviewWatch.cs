@@ -1136,7 +1136,7 @@ namespace M4.JALVANEX.Baskets.Controls
                 _styleHelper.SetGridStyle(gridStyle, _records);
             });
         }
-        private void UpdateCellStyle(GridViewCellInfo info, Forms.TextProperties props, bool customizeFill, BorderStyleSelection borderStyle)
+        private void UpdateCellStyle(GridViewCellInfo info, M4.Forms.TextProperties props, bool customizeFill, BorderStyleSelection borderStyle)
         {
             if (info == null || props == null) return;
 

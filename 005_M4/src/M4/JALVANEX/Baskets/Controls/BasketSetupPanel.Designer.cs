@@ -42,7 +42,7 @@ namespace M4.JALVANEX.Baskets.Controls
             this.scrollablePanel = new Telerik.WinControls.UI.RadScrollablePanel();
             this.tlpMain = new CutomUI.DBuffTableLayoutPanel();
             this.clpPreview = new Telerik.WinControls.UI.RadCollapsiblePanel();
-            this.ctlBasketStructure = new M4.JALVANEX.Baskets.Controls.BasketStructureControl();
+            this.ctlBasketStructure = new BasketStructureControl();
             this.tlpSaveDelete = new System.Windows.Forms.TableLayoutPanel();
             this.lvBaskets = new Telerik.WinControls.UI.RadListView();
             this.tlpAddEditDelete = new System.Windows.Forms.TableLayoutPanel();

@@ -38,7 +38,7 @@ namespace M4.JALVANEX.Baskets.Forms
             chkSeekCommonDates = new Telerik.WinControls.UI.RadRadioButton();
             chkFillGaps = new Telerik.WinControls.UI.RadRadioButton();
             tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
-            spBasketConstituents = new CommMisc.Controls.ctlSymbolsPanel();
+            spBasketConstituents = new ctlSymbolsPanel();
             tlpBasketConstituentsTitle = new System.Windows.Forms.TableLayoutPanel();
             pictureBox1 = new System.Windows.Forms.PictureBox();
             lblBasketConstituents = new Telerik.WinControls.UI.RadLabel();
@@ -55,7 +55,7 @@ namespace M4.JALVANEX.Baskets.Forms
             tlpBenchmarksTitle = new System.Windows.Forms.TableLayoutPanel();
             picBenchmarks = new System.Windows.Forms.PictureBox();
             lblBenchmarks = new Telerik.WinControls.UI.RadLabel();
-            spBenchmarks = new CommMisc.Controls.ctlSymbolsPanel();
+            spBenchmarks = new ctlSymbolsPanel();
             visualStudio2012DarkTheme1 = new Telerik.WinControls.Themes.VisualStudio2012DarkTheme();
             tlpDialogResult = new System.Windows.Forms.TableLayoutPanel();
             btnOk = new Telerik.WinControls.UI.RadButton();
@@ -533,8 +533,8 @@ namespace M4.JALVANEX.Baskets.Forms
         private System.Windows.Forms.TableLayoutPanel tlpBasketConstituentsTitle;
         private System.Windows.Forms.PictureBox pictureBox1;
         private Telerik.WinControls.UI.RadLabel lblBasketConstituents;
-        private CommMisc.Controls.ctlSymbolsPanel spBasketConstituents;
-        private CommMisc.Controls.ctlSymbolsPanel spBenchmarks;
+        private ctlSymbolsPanel spBasketConstituents;
+        private ctlSymbolsPanel spBenchmarks;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4;
         private BasketStructureControl ctlBasketStructure;
         private Telerik.WinControls.UI.RadGroupBox grpDataStructure;

@@ -177,6 +177,7 @@ namespace Telerik.WinControls
         public Size Size { get; set; }
         public Point Location { get; set; }
         public Rectangle Bounds { get => new Rectangle(Location, Size); set { Location = value.Location; Size = value.Size; } }
+        public Rectangle BoundingRectangle => Bounds;
         public Rectangle ControlBoundingRectangle => ElementTree?.Control != null ? ElementTree.Control.ClientRectangle : Bounds;
         public SizeF DesiredSize => Size;
         public ContentAlignment Alignment { get; set; } = ContentAlignment.MiddleCenter;

@@ -113,6 +113,7 @@ namespace Telerik.WinControls.Paint
         Graphics UnderlayGraphics { get; }
         void DrawImage(Rectangle rectangle, Image image, ContentAlignment alignment, bool enabled);
         void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, ShadowSettings shadow, TextRenderingHint textRendering);
+        void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, Orientation orientation, bool flipText);
         SizeF MeasureString(string text, Font font, StringFormat stringFormat);
     }
 
@@ -136,6 +137,15 @@ namespace Telerik.WinControls.Paint
         public void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, ShadowSettings shadow, TextRenderingHint textRendering)
         {
             using (var b = new SolidBrush(color)) UnderlayGraphics.DrawString(s, font, b, layoutRectangle, stringFormat);
+        }
+
+        public void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, Orientation orientation, bool flipText)
+        {
+            using (var f = new StringFormat(stringFormat))
+            {
+                if (orientation == Orientation.Vertical) f.FormatFlags |= StringFormatFlags.DirectionVertical;
+                using (var b = new SolidBrush(color)) UnderlayGraphics.DrawString(s, font, b, layoutRectangle, f);
+            }
         }
 
         public SizeF MeasureString(string text, Font font, StringFormat stringFormat) => UnderlayGraphics.MeasureString(text, font, PointF.Empty, stringFormat);

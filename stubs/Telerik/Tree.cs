@@ -447,6 +447,24 @@ namespace Telerik.WinControls.UI
         public bool CheckBoxes { get => _tree.CheckBoxes; set { _tree.CheckBoxes = value; RefreshNodes(); } }
         public bool TriStateMode { get; set; }
         public bool AutoCheckChildNodes { get; set; } = true;
+        public void SuspendUpdate() => BeginUpdate();
+        public void ResumeUpdate(bool performLayout) => EndUpdate();
+
+        /// <summary>The vertical scroll bar: Value is the index of the first shown node.</summary>
+        public RadScrollBarElement VScrollBar => _vScroll ?? (_vScroll = new RadScrollBarElement
+        {
+            GetValue = () => _tree.TopNode == null ? 0 : VisibleNativeNodes().IndexOf(_tree.TopNode),
+            SetValueAction = v => { var nodes = VisibleNativeNodes(); if (v >= 0 && v < nodes.Count) _tree.TopNode = nodes[v]; },
+            GetMaximum = () => VisibleNativeNodes().Count
+        });
+        private RadScrollBarElement _vScroll;
+
+        private List<TreeNode> VisibleNativeNodes()
+        {
+            var list = new List<TreeNode>();
+            for (var n = _tree.Nodes.Count > 0 ? _tree.Nodes[0] : null; n != null; n = n.NextVisibleNode) list.Add(n);
+            return list;
+        }
         public bool ShowNodeToolTips { get => _tree.ShowNodeToolTips; set => _tree.ShowNodeToolTips = value; }
         public bool ShowLines { get => _tree.ShowLines; set => _tree.ShowLines = value; }
         public bool ShowRootLines { get => _tree.ShowRootLines; set => _tree.ShowRootLines = value; }

@@ -12,7 +12,7 @@ namespace Modulus.TradeScript
         int RecordCount { get; }
         void AppendRecord(DateTime date, double open, double high, double low, double close, long volume);
         void EditRecord(DateTime date, double open, double high, double low, double close, long volume);
-        void GetRecordByIndex(int index, ref DateTime date, ref double open, ref double high, ref double low, ref double close, ref long volume);
+        bool GetRecordByIndex(int index, ref DateTime date, ref double open, ref double high, ref double low, ref double close, ref long volume);
         void ClearRecords();
     }
 
@@ -49,11 +49,11 @@ namespace Modulus.TradeScript
         }
 
         /// <summary>Reads record number index, counted from 1 (RecordCount is the newest); an index
-        /// outside 1..RecordCount leaves the values as they are.</summary>
-        public void GetRecordByIndex(int index, ref DateTime date, ref double open, ref double high, ref double low, ref double close, ref long volume)
+        /// outside 1..RecordCount leaves the values as they are and returns false.</summary>
+        public bool GetRecordByIndex(int index, ref DateTime date, ref double open, ref double high, ref double low, ref double close, ref long volume)
         {
             if (index < 1 || index > Records.Count)
-                return;
+                return false;
             var r = Records[index - 1];
             date = r.Date;
             open = r.Open;
@@ -61,6 +61,7 @@ namespace Modulus.TradeScript
             low = r.Low;
             close = r.Close;
             volume = r.Volume;
+            return true;
         }
 
         public void ClearRecords() => Records.Clear();

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using CommLib;
 using CommonObjects;
 using CsvHelper;
 using Telerik.WinControls;

@@ -9,30 +9,12 @@ using System.Linq;
 using System.Net;
 using CommonObjects;
 
-using CommLib;
 
 using CsvHelper;
 
-using M4.BarChart;
-using M4.Backtesting;
-using M4.EWI;
-using M4.ChartBuilder;
-using M4.Charts.Relationships;
-using M4.DataProviders;
-using M4.DataProviders.Stage5;
-using M4.Dialogs;
 using M4.Forms;
-using M4.Forms.NewsLetterStore;
-using M4.ModulusFE;
-using M4.Pattern_Recognition;
 using M4.Properties;
-using M4.States;
-using M4.UserControls;
-using M4.Utilities;
 using M4.Watch;
-using M4.WatchLists;
-using M4.Macros;
-using M4.MarketScanner;
 
 using Newtonsoft.Json;
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using CTraderFXConnect;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 

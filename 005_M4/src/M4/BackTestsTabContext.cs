@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.XmlSerialization;
 using Telerik.WinControls.UI.Docking;
-using M4.User_Controls.SavedCharts;
 
 namespace M4
 {

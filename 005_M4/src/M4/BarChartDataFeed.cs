@@ -14,7 +14,6 @@ using CommonObjects;
 using ddfplus;
 using M4.DataServer;
 using M4.Properties;
-using ThreadManager = M4.DataServer.ThreadManager;
 
 namespace M4
 {

@@ -1,13 +1,10 @@
 using CommonObjects;
 using CsvHelper.Configuration;
 using M4.WorkspaceSaveLoad.Contexts;
-using M4.WorkspaceSaveLoad.QuoteManagers.Formats.Models;
-using M4.WorkspaceSaveLoad.Rows;
 using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static M4.M4WinForm;
 
 namespace M4
 {

@@ -1,4 +1,3 @@
-using M4.Components.Custodial;
 using M4.JALVANEX.Baskets;
 
 namespace M4

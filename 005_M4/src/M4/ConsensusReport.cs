@@ -5,9 +5,7 @@ using CommonObjects;
 using M4.Chart;
 using M4.M4Components.Chart.Base;
 using M4.M4Components.Chart.Base.ControlsTradingChart;
-using M4.M4Components.Scan.Analysis;
 using Modulus.TradeScript;
-using Shared.Extensions;
 
 namespace M4
 {

@@ -1,7 +1,5 @@
 using CommonObjects;
 using CustomUi.Components;
-using CustomUi.Essentials;
-using M4.Classes;
 using M4.FormulasService;
 using M4.M4Components;
 using M4.M4Components.Portfolio_Panel;

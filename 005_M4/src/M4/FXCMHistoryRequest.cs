@@ -1,6 +1,5 @@
 using CommonObjects;
 using fxcore2;
-using Modulus.Commons;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -1,6 +1,4 @@
 using CommonObjects;
-using CommonObjects.Common_Objects;
-using M4.Common.Interfaces;
 using Modulus.TradeScript;
 using Newtonsoft.Json;
 using ProtoBuf;

@@ -1,4 +1,3 @@
-using M4.UI.Controls;
 using System.Collections.Generic;
 using System.Linq;
 using System;

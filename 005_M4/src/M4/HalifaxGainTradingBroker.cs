@@ -1,5 +1,4 @@
 using M4.Trading.GainCapitalTrading.Helpers;
-using M4.Trading.ExternalBrokerCommand;
 
 namespace M4
 {

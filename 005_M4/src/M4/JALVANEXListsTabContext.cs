@@ -1,5 +1,3 @@
-using Modulus.UI.Dockview;
-using M4.User_Controls.SavedCharts;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,3 @@
-using M4.Grid;
 using ProtoBuf;
 using System;
 

@@ -13,7 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using M4.Properties;
-using CommonObjects.Extensions;
 using M4.M4Components.Auto_Trade_Execution_Profiles_Dialog.Models;
 
 namespace M4

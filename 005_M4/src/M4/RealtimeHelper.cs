@@ -1,5 +1,4 @@
 using CommonObjects;
-using CommonObjects.Abstarct;
 using M4.Chart;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using M4.ScannerManager.Setup;
 using M4.WorkspaceSaveLoad.Contexts;
-using M4.WorkspaceSaveLoad.QuoteManagers.Formats.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;

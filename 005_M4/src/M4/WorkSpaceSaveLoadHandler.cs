@@ -1,5 +1,4 @@
 using CommonObjects;
-using M4.ViewModels.Trading.OrderEntry;
 using M4.WorkspaceSaveLoad.Contexts;
 using System;
 using System.Collections.Generic;
@@ -11,9 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.XmlSerialization;
-using M4.Enums;
 using M4.Properties;
-using M4.ViewModels.Workspace;
 
 namespace M4
 {

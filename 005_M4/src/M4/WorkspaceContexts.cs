@@ -1,6 +1,5 @@
 using Telerik.WinControls.UI.Docking;
 using M4.WorkspaceSaveLoad.Contexts;
-using PortfolioContext = M4.WorkspaceSaveLoad.Contexts.PortfolioContext;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections.Generic;

@@ -7,14 +7,11 @@ using System.IO;
 
 using Telerik.WinControls.UI.Docking;
 
-using Software;
-using TradingLib.API;
 
 
 using M4.WorkspaceSaveLoad.Contexts;
 
 
-using PortfolioContext = M4.WorkspaceSaveLoad.Contexts.PortfolioContext;
 using System.Windows.Forms;
 
 namespace M4

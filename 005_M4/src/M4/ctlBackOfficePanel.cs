@@ -7,7 +7,6 @@ using CommonObjects;
 using CustomUi.Components;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
-using M4.Managers.Order.DialogsHandlers;
 using System.Drawing;
 using M4.Portfolio_Managers.Interfaces;
 

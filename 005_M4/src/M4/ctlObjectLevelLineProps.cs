@@ -4,7 +4,6 @@ using System.Drawing;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using M4.Properties;
-using M4.Themes;
 
 namespace M4 {
     public partial class ctlObjectLevelLineProps : UserControl {

@@ -1,5 +1,4 @@
 using CommonObjects;
-using M4.Data_Provider.Interfaces;
 using M4.M4Components.Portfolio_Panel;
 using M4.Portfolio_Managers.Interfaces;
 using System;
@@ -8,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Framework;
 using CutomUI;
 using CustomUi.Components;
 

@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CommonObjects;
-using M4.Core.Calendar.Classes;
-using M4.Core.Helpers;
 using M4.Properties;
 using ProtoBuf;
 using Telerik.WinControls;

@@ -6,27 +6,18 @@ using System.Threading;
 using CommonObjects;
 using CustomUi.Components;
 using CutomUI;
-using M4.Components.Charts;
 using M4.Data_Feed;
-using M4.RelativeStrength;
-using M4.Security;
-using M4.Utilities;
 using Telerik.WinControls.UI;
-using CustodialDataLib;
 using Talnetor.Api;
 using Talnetor.Api.Models;
 using NLog;
 using static M4.M4Components.ImportDialog.AccountPositions;
-using M4.M4Components.PaymentDialog;
-using EWealthReportNew;
-using M4.M4Components.ImportDialog.PerformanceFee.Helpers;
 using M4.M4Components.Portfolio_Panel.Helpers;
 using System.Globalization;
 using Telerik.WinControls.Data;
 using System.Data;
 using System.Windows.Forms;
 using Telerik.WinControls;
-using M4.Components.Marketscanner;
 
 namespace M4
 {

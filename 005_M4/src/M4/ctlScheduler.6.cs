@@ -3,38 +3,14 @@ using System.Net.WebSockets;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Timers;
 using System.Windows.Forms;
-using ChatBase.WatchVariables;
 using CommonObjects;
-using CommonObjects.CustomObjects;
-using CommonObjects.Menus;
-using CommonObjects.Objects;
-using CommonObjects.Strategies;
-using CommonObjects.TemplateJob;
-using CommonObjects.Traders;
-using CommonObjects.Utils;
 using CsvHelper;
 using CustomUi.Components;
-using CustomUi.Controls;
 using Humanizer;
-using LightningChart.Trading.UI.Grid;
 using Microsoft.Win32;
-using M4.Traders.Base;
-using M4.ModuleManager.Base;
-using CommonObjects.Account;
-using TradeEngine.AlertEngine.AlertObjects;
-using M4.Views;
-using CommonObjects.Indicators.Catalog;
-using CommonObjects.Lookups;
-using M4.Streaming;
-using M4.ClientExtensions;
-using M4.ClientExtensions.Entities;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
-using Team;
-using CommonObjects.Keys;
-using M4.Chart.Contracts;
-using M4.Chart.Base;
 namespace M4 {
 	public partial class ctlScheduler : CustomUi.Components.M4Component {
 		public enum SchedulerColumns {

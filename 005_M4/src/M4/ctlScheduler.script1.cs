@@ -6,7 +6,6 @@ namespace M4
     using System.Linq;
     using CommonObjects;
     using Telerik.WinControls;
-    using M4.Components.Scheduler;
     using M4.M4Components.Portfolio_Panel;
     using MessageBox = System.Windows.Forms.MessageBox;
     using System.Threading.Tasks;
@@ -16,7 +15,6 @@ namespace M4
     using System.Net.Http;
     using System.Text;
     using System.Xml.Serialization;
-    using _3rdPartyWrapper.Bitcore;
 
     using CefSharp;
     using CefSharp.WinForms;

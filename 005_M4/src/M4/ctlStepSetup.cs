@@ -1,4 +1,3 @@
-using Modulus.EntityFramework.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

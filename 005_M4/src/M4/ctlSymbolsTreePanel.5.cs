@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using CommonObjects;
 using M4.Properties;
-using ExcelParser;
 using Telerik.WinControls;
 
 namespace M4

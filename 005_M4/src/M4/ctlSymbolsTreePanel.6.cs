@@ -10,7 +10,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CutomUI;
-using Modulus.TradeScript.TypeExtensions;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using M4.Data_Feed;
@@ -19,7 +18,6 @@ using Newtonsoft.Json;
 using M4.Forms.Data_input_forms;
 using System.Drawing.Drawing2D;
 using M4.Trading.Forms;
-using M4.Forms.Watch_Lists;
 using M4.M4Components.Symbols_Panel.Helpers;
 using Telerik.WinControls.UI.Docking;
 

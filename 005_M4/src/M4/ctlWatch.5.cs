@@ -14,20 +14,15 @@ using ProtoBuf;
 
 using M4.Common;
 using M4.IxreTia.AutoTrading;
-using M4.IxreTia.Evo;
-using M4.IxreTia.Evo.Entities;
 using M4.M4Components;
 using M4.M4Components.Auto_Trade_Execution_Profiles_Dialog.Models;
 using M4.Chart;
 using M4.Chart.ChartComponent;
 using M4.Chart.ChartComponent.Indicators;
-using M4.Chart.Tools.Renderers;
 using M4.Trading.Base;
 using M4.Trading.Base.Entries;
 using M4.Trading.Base.Enums;
 using M4.Trading.Base.TemplatesManagement;
-using M4.Trading.Chart.Components.Toolbar;
-using M4.Trading.Quote.Components.TimeSales.Entities;
 
 using CustomUi.Components;
 using CommonObjects;

@@ -12,11 +12,7 @@ using M4.Chart.ChartTools;
 using M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom;
 using M4.Properties;
 using M4.JALVANEX.Baskets;
-using static M4.Chart.ChartTools.ChartHelpers;
 
-using static CommonObjects.Common;
-using static CommonObjects.Enums;
-using static CommonObjects.Trading.Trader;
 
 namespace M4
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using M4.Chart.ChartTools.TSIndicators.Base;
-using M4.Chart.ChartTools.TSIndicators.Base.Utils;
 using M4.Chart;
 using M4.Trading.Base;
 using Telerik.WinControls.UI.Data;

@@ -12,18 +12,12 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using CDTLib.Support.Trading;
 using CefSharp;
 using CutomUI;
 using EWP.Metastock;
-using M4.ClusterActiveXService;
 using M4.Forms;
-using M4.Forms.Loop_System;
 using M4.FormulasService;
 using M4.Properties;
-using Modulus.Evo2.Domain.Model.Evo;
-using Modulus.Evo2.Domain.Service;
-using Modulus.Evo2.Domain.Service.Impl;
 using Newtonsoft.Json;
 using Talnetor.Api;
 using Telerik.WinControls;
@@ -34,11 +28,7 @@ using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.UI.Docking.DockEditor;
-using TWS;
 using CommonObjects;
-using MultiCharts.Multicharts.Api;
-using M4.DbServices;
-using PortfoliosDirectory = CommonObjects.PortfoliosDirectory;
 
 namespace M4
 {

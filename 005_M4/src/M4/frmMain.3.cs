@@ -5,21 +5,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using AxSTOCKCHARTXLib;
 using CommonObjects;
-using SqueezeM4_Common;
-using M4.Events;
 using System.IO;
 using System.Linq;
-using ExcelParser;
 using System.Web;
 using M4.Forms;
-using CommLib;
-using EWP_CommonObjects;
-using Modulus.ItemBlock;
-using ItemBlock;
 using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
-using M4.Controls.TabbedForms;
 using Telerik.WinControls.NativeControls.SplitPanel;
 
 namespace M4

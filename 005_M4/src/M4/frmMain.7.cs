@@ -5,18 +5,9 @@ using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 
-using M4.ExceptionHandling;
-using M4.SplashScreen;
 using M4.Forms;
-using M4.Settings;
-using M4.WorkSpaces;
-using M4.Organizer;
-using M4.LSTR;
-using M4.Expert_Advisors;
 using M4.Trading;
 using M4.Trading.Base;
-using M4.Trading.BrokerManagers;
-using ProtocolBuffers;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Xml.Serialization;
@@ -28,13 +19,6 @@ using Telerik.WinControls.Zip;
 
 using TweetSharp;
 
-using DataFeedsCore;
-using DataFeedsCore.eSignal;
-using DataFeedsCore.IQFeed;
-using DataFeedsCore.MBTrading;
-using DataFeedsCore.la;
-using DataFeedsCore.Reuters;
-using DataFeedsCore.ZenFire;
 using System.Windows.Forms;
 
 namespace M4

@@ -4,7 +4,6 @@ using M4.Chart.ChartTools;
 using M4.Chart.ChartTools.SVAIndicators;
 using M4.Chart.ChartTools.TSIndicators;
 using M4.Chart.ChartTools.TSIndicators.Base;
-using M4.Chart.ChartTools.TSIndicators.Builtin;
 using M4.Chart.ChartTools.TSIndicators.Custom;
 using M4.ChartTools.CustomIndicatorMenu;
 using M4.Trading.Base;

@@ -13,7 +13,6 @@ using M4.JALVANEX.Base;
 using M4.JALVANEX.Base.Helpers;
 using M4.JALVANEX.Baskets;
 using M4.JALVANEX.Baskets.Forms;
-using Modulus.FormManagement;
 
 namespace M4.JALVANEX
 {

@@ -1,14 +1,7 @@
 using M4.Trading.Base;
-using M4.Base;
-using M4.Base.OutputModule;
-using M4.Base.Path;
-using M4.Base.Resource;
-using M4.Base.ThreadModule;
-using M4.Chart.MainChart;
 using M4.Data_Feed;
 using M4.Data_Feed.Feeds.TDAmeritrade;
 using M4.Data_Feed.InteractiveBroker;
-using M4.Helpers;
 using M4.Portfolio_Managers.Interfaces;
 using M4.Trading.Base.Entries;
 using M4.Trading.Base.Enums;
@@ -21,7 +14,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
-using TraderShared.View.TraderOutput;
 
 namespace M4.Trading
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using M4.JALVANEX.Baskets.Forms;
 using M4.JALVANEX.Base.Helpers;
-using M4.JALVANEX.Base.Utility;
 using CommonObjects;
-using M4.PopoutChart;
 using static M4.frmMain;
 
 namespace M4.JALVANEX

@@ -3,7 +3,7 @@ namespace M4.Properties {
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
-    internal sealed class EsignalSettings : global::System.Configuration.ApplicationSettingsBase {
+    internal sealed partial class EsignalSettings : global::System.Configuration.ApplicationSettingsBase {
         
         private static EsignalSettings defaultInstance = ((EsignalSettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new EsignalSettings())));
         

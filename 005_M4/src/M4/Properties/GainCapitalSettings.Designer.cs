@@ -3,7 +3,7 @@ namespace M4.Properties {
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
-    internal sealed class GainCapitalSettings : global::System.Configuration.ApplicationSettingsBase {
+    internal sealed partial class GainCapitalSettings : global::System.Configuration.ApplicationSettingsBase {
         
         private static GainCapitalSettings defaultInstance = ((GainCapitalSettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new GainCapitalSettings())));
         

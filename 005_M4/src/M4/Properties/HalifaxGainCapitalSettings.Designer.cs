@@ -3,7 +3,7 @@ namespace M4.Properties {
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "16.10.0.0")]
-    internal sealed class HalifaxGainCapitalSettings : global::System.Configuration.ApplicationSettingsBase {
+    internal sealed partial class HalifaxGainCapitalSettings : global::System.Configuration.ApplicationSettingsBase {
         
         private static HalifaxGainCapitalSettings defaultInstance = ((HalifaxGainCapitalSettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new HalifaxGainCapitalSettings())));
         

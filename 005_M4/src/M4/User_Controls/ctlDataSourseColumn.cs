@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using TASDK.Configuration;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
-using EWP.Core;
 using M4.Forms;
 using M4.Forms.Styling;
 

@@ -2,20 +2,7 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.UI.Localization;
 using M4.Annotations;
-using M4.Forms.Cells;
-using M4.Forms.Compilance.DialogForms;
-using M4.Forms.IxreTia;
-using M4.Forms.Ownerdraws;
-using M4.Forms.Portfolio;
-using M4.Forms.Symbols;
-using M4.Forms.Symbols.Operations;
-using M4.Forms.Watch;
-using M4.Forms.Watch.PortfolioWatch;
 using Telerik.WinControls.UI;
-using M4.Forms.HashManagement;
-using M4.Forms.MessageBox;
-using M4.Forms.Watch.DialogForms;
-using M4.Forms.Watch.Groups;
 using TelerikResources = System.Resources;
 
 namespace M4.Watch

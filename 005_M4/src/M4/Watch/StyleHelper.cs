@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using M4.Forms;
 using M4.Forms.Styling;
-using M4.Watch.Extensions;
 
 namespace M4.Watch
 {

@@ -4,17 +4,12 @@ using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Xml.Serialization;
 using System.Drawing;
-using M4.M4Sources;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using M4.UI.Forms;
-using M4.Utilities;
 using System.Security.Policy;
 
 using Telerik.WinControls;
-using M4.Db.Models;
-using M4.Core.Resources.Strings;
 
 namespace M4.M4Components.Portfolio_Panel
 {

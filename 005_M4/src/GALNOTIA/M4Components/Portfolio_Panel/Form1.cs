@@ -3,13 +3,10 @@ using System.Windows.Forms;
 using LightningChartLib.WinForms;
 using LightningChartLib.WinForms.Charting;
 using LightningChartLib.WinForms.Charting.Axes;
-using LightningChartLib.WinForms.Trading;
-using LightningChartLib.WinForms.Utilities.Series.Drawings;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
-using M4.UI.Forms;
 
 namespace M4.M4Components.Portfolio_Panel
 {

@@ -1,5 +1,4 @@
 using Telerik.WinControls.UI;
-using M4.Trading.Utils;
 namespace M4.Trading.Controls
 {
     partial class ConfirmationControl

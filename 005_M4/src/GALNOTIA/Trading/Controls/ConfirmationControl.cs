@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Telerik.WinControls.UI.Data;
-using M4.Trading.Utils;
 
 namespace M4.Trading.Controls
 {

@@ -5,12 +5,10 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using M4.Trading.Base.Entries;
 
-using Utils;
 
 using M4.Trading.Base;
 using M4.Trading.Base.Enums;
 using M4.Trading.Base.Helpers;
-using M4.Trading.Base.ViewEntries;
 using M4.Trading.Forms.OrdersManagement;
 
 

@@ -4,14 +4,8 @@ using M4.Trading.FXCMTrading.Helpers;
 using System.Drawing;
 using M4.Trading.Base;
 using M4.Trading.Base.Helpers;
-using M4.Trading.Common;
-using M4.Trading.DataFeed;
 using Newtonsoft.Json;
 using System.Net.Http;
-using M4.Trading.Account;
-using M4.Trading.DataFeed.Components;
-using M4.Trading.DataGovernance;
-using M4.Trading.Trading.Helpers.OneChart;
 
 #endregion
 

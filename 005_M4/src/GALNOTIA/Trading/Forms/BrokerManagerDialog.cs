@@ -10,7 +10,6 @@ using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
 using static M4.Trading.Base.InitializerBrokerData;
-using static M4.Trading.Forms.frmMain;
 
 namespace M4.Trading.Forms
 {

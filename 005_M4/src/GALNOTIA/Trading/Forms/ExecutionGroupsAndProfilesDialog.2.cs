@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using M4.Modulus.Ensemble.ExecutionGroups;
 using CommonObjects;
 using System.ComponentModel;
-using M4.Orders;
 
 namespace M4.Trading.Forms
 {
-	using M4.Modulus.Ensemble.Equities;
 	using Telerik.WinControls.UI;
 	using Telerik.WinControls.Enumerations;
 	using Telerik.WinControls.Data;
-	using M4.Modulus.Ensemble;
 	using Telerik.WinControls;
 	using Telerik.WinControls.UI.Docking;
-	using M4.Modulus.Ensemble.ExecutionProfiles;
-	using Modulus.Core.Extensions;
 
 	public partial class ExecutionGroupsAndProfilesDialog : RadForm
     {

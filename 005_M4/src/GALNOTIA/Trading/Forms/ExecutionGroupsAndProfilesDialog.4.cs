@@ -1,6 +1,5 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using M4.Trading.Core.Controls.HeaderControls;
 using OfficeOpenXml;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ namespace M4.Components.Grid
 {
     using CommonObjects;
 
-    using M4.Components.Grid.Columns;
 
     using Telerik.WinControls;
     using Telerik.WinControls.UI;

@@ -2,12 +2,9 @@ using SYNEVEL.api.Factory;
 using SYNEVEL.api.Helpers;
 using M4.Data_Feed.Basics.Helpers;
 using M4.Data_Feed.SynevelMarkets.Helpers;
-using M4.Data_Feed.Feeds.SynevelMarkets.Helpers;
 using CommonObjects;
 using M4.Data_Feed.GainCapital;
 using M4.Trading.Base.Helpers;
-using M4.Trading.FXCM.Helpers;
-using M4.Trading.GenericConnectors.GCI;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -15,9 +12,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using M4.Data_Feed.Allposible.Helpers;
-using Modulus.FXCM;
-using M4.Data_Feed.Feeds.FXCM.Helpers;
 using SYNEVEL.api.Interfaces;
 
 namespace M4.Data_Feed.SynevelMarkets

@@ -1,23 +1,14 @@
-using M4.Framework;
-using M4.Models.Portfolios;
 using M4.Portfolio_Managers.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
-using M4.M4Components.Portfolio_Manager_Panel;
-using M4.M4Components.Portfolios.Components;
 using System.ComponentModel;
-using M4.M4Components.Portfolio_Panel.Portfolios;
-using M4.M4Components.Portfolio_Panel.WatchLists;
 using Telerik.WinControls.UI;
 using M4.M4Components.Portfolio_Panel;
 using M4.Portfolio_Managers.Models;
-using M4.M4Components.Portfolio_Manager_Panel.Forms;
-using CommLib.Controls;
 using Telerik.WinControls;
 using System.Drawing;
-using M4.M4Portfolio_Managers.Metastock.Forms;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Interfaces;
 

@@ -1,7 +1,5 @@
-using M4.Core.Collections.Concurrent_Collections.Thread_Safe_Collections;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using static M4.InstrumentMain;
 using System;
 
 namespace M4.M4Components.Portfolio_Panel

@@ -3,9 +3,7 @@ using CefSharp;
 using M4.FormulasService;
 using M4.M4Components.Portfolio_Panel.Helpers;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
-using M4.M4Components.Portfolio_Panel.Panels;
 using M4.Properties;
-using Modulus.Trader.FileBrowser;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,7 +18,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using static ModulusFE.LiveData.DataMessageHandler;
 
 namespace M4.M4Components.Portfolio_Panel
 {

@@ -2,7 +2,6 @@ using M4.Trading.Forms;
 using CommonObjects;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Trading.Forms.TalnetorSD;
-using php_fx_ls.BLL.ApplicationCode.ClassLibrary;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using System;
@@ -13,13 +12,11 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using SQLServices.Cache;
 
 namespace M4.M4Components.Portfolio_Panel
 {
     using CutomUI;
     using M4.Forms;
-    using M4.Forms.TalnetorSD;
     using M4Components.Portfolio_Panel.Helpers;
     using System.Collections.Concurrent;
     using System.ComponentModel;

@@ -11,19 +11,12 @@ using CsvHelper;
 using CsvHelper.Configuration;
 
 using CommonObjects;
-using M4.Controls;
 using M4.Forms;
-using M4.Helpers;
 
 using CustomUi.Components;
-using CustomUi.Helpers.MouseDefinition;
 
-using M4.M4Components.Charting.Helpers;
-using M4.M4Components.Charting.UIComponents.GridChart;
 using M4.M4Components.IxreTia;
-using M4.M4Components.IxreTia.Basics.ConditionGenerators;
 
-using CommLib;
 
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
@@ -33,7 +26,6 @@ using Telerik.WinControls.UI;
 
 using M4.Watch;
 using M4.M4Components.IxreTia.Basics.Helpers;
-using M4.M4Components.IxreTia.Basics.FormulaProviders;
 
 namespace M4.M4Components.Watch
 {

@@ -12,10 +12,7 @@ using System.Xml;
 using CommonObjects;
 
 using CustomUi.Components;
-using CustomUi.Controls;
 
-using M4.Classes;
-using M4.Classes.CustomChartIndicators;
 using M4.Forms;
 using M4.Properties;
 

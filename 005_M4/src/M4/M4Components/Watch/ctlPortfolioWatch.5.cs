@@ -1,16 +1,10 @@
 using CommonObjects;
-using CommonObjects.Misc;
-using CommonObjects.Views;
 using CustomUi;
 using CustomUi.Components;
 using M4.Common;
-using M4.M4Components.Charts;
 using M4.M4Components.Watch.Helpers;
 using M4.M4Components.Watch.Helpers.Currency_Repoting;
-using M4.M4Components.Watch.Helpers.Feeds;
-using M4.M4Components.Watch.Helpers.Loop_System;
 using M4.M4Components.Watch.Helpers.Snapshot_Updating;
-using M4.M4Components.Watch.Symbol_Info;
 using OfficeOpenXml;
 using System;
 using System.Collections.Generic;

@@ -1,18 +1,5 @@
 using CustomUi;
-using CustomUi.Utils;
-using M4.M4Components.AutoTrading;
-using M4.M4Components.AutoTrading.ExecutionProfiles;
-using M4.M4Components.Watch.BandCells;
-using M4.M4Components.Watch.Plugins;
-using M4.M4Components.Watch.Settings;
-using M4.M4Components.Watch.Settings.Plugins;
-using M4.M4Components.Trading.XData;
-using M4CommonObjects;
 using Newtonsoft.Json;
-using SessionCommon;
-using SessionCommon.Messages.Implementation.Sim;
-using SessionCommon.Messages.Implementation.Watch;
-using SessionCommon.Messages.Interfaces;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Primitives;
@@ -23,18 +10,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using CommLib.Messages.Trading;
-using CommonObjects.Messages.Decisions;
-using CommonObjects.Charting;
-using CommonObjects.Messages.RepliesResponses;
-using CommonObjects.Qanda;
-using SessionCommon.Decisions;
-using CommonObjects.Messages.Subscribing;
-using SessionCommon.TraderAssist;
 using CommonObjects;
-using CommonObjects.Messages.Add_Remove_Instruments;
-using M4.M4Components.Fundamental_Indicators;
-using CommonObjects.Messages;
 
 namespace M4.M4Components.Watch
 {

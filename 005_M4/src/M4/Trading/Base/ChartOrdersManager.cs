@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using CommonObjects;
 using M4.Trading.Base.Entries;
 using M4.Chart;
-using TradingLink.Manager;
 using AxSTOCKCHARTXLib;
 using STOCKCHARTXLib;
 using M4.Trading.Base.Enums;

@@ -8,7 +8,6 @@ using M4.Chart.ChartTools.TSIndicators.Base;
 using M4.M4Components.Chart;
 using M4.M4Components.Chart.Base;
 using M4.M4Components.Chart.Base.ControlsTradingChart;
-using M4.MainClientUI;
 using M4.Trading.Base.Helpers;
 using M4.Trading.Controls;
 using M4.Trading.Forms;

@@ -1,5 +1,4 @@
 using M4.Trading.Base.Enums;
-using M4.Trading.Commons.CustomException;
 using Telerik.WinControls.UI;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,3 @@
-using Modulus.Common;
-using Modulus.Service.Synchronization;
-using Modulus.Service.Synchronization.Events;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -12,14 +9,11 @@ using System.Timers;
 using System.Windows.Forms;
 using CommonObjects;
 using CutomUI;
-using EntityCache;
-using M4.LoopSystemDataProvider;
 using M4.Trading.Base;
 using M4.Trading.Base.Entries;
 using M4.Trading.Base.Enums;
 using M4.Trading.Base.Helpers;
 using M4.Trading.Forms;
-using Modulus.Extensions;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 

@@ -1,17 +1,13 @@
 using System;
 using System.Windows.Forms;
-using M4.Trading.Forms.Properties;
-using M4.Trading.Forms.MessageForm;
 using M4.M4Components;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Export;
 using CommonObjects;
 using System.Drawing;
-using M4.Trading.FXCM;
 using System.Linq;
 using M4.Portfolio_Managers.Interfaces;
-using FXCM;
 using System.Data.SqlClient;
 
 namespace M4.Trading.Forms

@@ -1,10 +1,6 @@
 using CommonObjects;
-using M4.Data_Feed.DX;
 using M4.Data_Feed.InteractiveBroker;
 using M4.Trading.Base.Entries;
-using M4.Trading.Forms.Helper;
-using M4.Trading.OrderEntry;
-using M4.Trading.Responses;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -18,13 +14,8 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using static M4.Trading.Forms.SearchTextBox;
 using M4.Portfolio_Managers.Interfaces;
-using M4.Trading.Interfaces;
-using M4.Trading.Enums;
-using M4.Charts.UltraHighPerformance;
 using M4.FormulasService;
-using M4.Trading.ExecutionStrategy;
 using M4.Portfolio_Managers;
-using Language = M4.Localization.Language;
 using NLog;
 using Humanizer;
 

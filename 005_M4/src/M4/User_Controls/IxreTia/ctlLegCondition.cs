@@ -8,7 +8,6 @@ using CommonObjects;
 using M4.Chart.ChartTools.TSIndicators.Forms;
 using Telerik.WinControls.UI;
 using TASDK;
-using FormulaItemHelper = CutomUI.FormulaItemHelper;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using M4.CommUtils;
 using M4.JALVANEX.Base.Helpers;
 
 // ReSharper disable LocalizableElement

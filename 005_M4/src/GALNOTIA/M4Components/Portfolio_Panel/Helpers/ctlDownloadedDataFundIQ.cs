@@ -16,7 +16,6 @@ using static M4.M4Components.Symbols_Panel.Helpers.UploadMissingPricesDialog;
 using M4.Properties;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using AssetCategory = M4.Trading.Managers.AssetCategory;
 using SearchTextBox = M4.Trading.Forms.SearchTextBox;
 using M4.FormulasService;
 

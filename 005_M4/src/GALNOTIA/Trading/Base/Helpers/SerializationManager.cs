@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
-using M4.Trading.Base.Managers;
-using M4.Utils;
 
 namespace M4.Trading.Base.Helpers
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using M4.Data_Feed.Basics.Helpers;
 using M4.Data_Feed.Basics.Interfaces;
-using M4.Data_Feed.Basics.Interfaces.IBApi;
 using M4.Data_Feed.InteractiveBroker;
 using M4.Properties;
 using Telerik.WinControls;

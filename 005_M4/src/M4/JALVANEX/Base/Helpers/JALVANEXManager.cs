@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using CommonObjects;
 using M4.JALVANEX.Baskets;
-using OutputWindow;
 
 namespace M4.JALVANEX.Base.Helpers
 {

@@ -1,4 +1,3 @@
-using M4.Forms.LoopFormLayout;
 using M4.M4Components.IxreTia.Basics.Helpers;
 using M4.Watch;
 using System;

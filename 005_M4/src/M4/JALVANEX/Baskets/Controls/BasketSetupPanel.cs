@@ -1,4 +1,3 @@
-using M4.Base;
 using M4.Properties;
 using M4.JALVANEX.Base;
 using M4.JALVANEX.Base.Helpers;

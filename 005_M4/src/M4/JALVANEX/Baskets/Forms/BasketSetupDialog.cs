@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-using CommMisc.Controls;
 
 using CommonObjects;
 

@@ -1,5 +1,3 @@
-using M4.Controls;
-using M4.Enums;
 using M4.FormulasService;
 using M4.Properties;
 using System;

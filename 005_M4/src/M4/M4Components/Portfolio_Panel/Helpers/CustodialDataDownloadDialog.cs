@@ -1,10 +1,7 @@
 using CutomUI;
 using Ionic.Zip;
-using M4.Entities;
 using M4.Forms.Data_input_forms;
 using M4.FormulasService;
-using M4.Helpers;
-using M4.M4Components.PortfolioPanel.Helpers;
 using M4.Trading.Forms;
 using System;
 using System.Collections.Generic;

@@ -388,7 +388,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
         private async void btnColumns_Click(object sender, EventArgs e)
         {
-            using (var window = new Helpers.frmCustodialDataMColumnsManager(_columns))
+            using (var window = new frmCustodialDataMColumnsManager(_columns))
             {
                 if (window.ShowDialog().IsOk())
                 {

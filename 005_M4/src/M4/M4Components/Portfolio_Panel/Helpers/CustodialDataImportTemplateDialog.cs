@@ -8,7 +8,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using M4.Base.FXBase.Dictionary;
 using M4.FormulasService;
 using Telerik.WinControls.UI;
 using CheckState = Telerik.WinControls.Enumerations.ToggleState;

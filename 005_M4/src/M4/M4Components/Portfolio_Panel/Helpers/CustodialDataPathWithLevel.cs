@@ -1,12 +1,8 @@
 using Ionic.Zip;
-using M4.Entities;
 using M4.Forms.Data_input_forms;
 using M4.FormulasService;
-using M4.Helpers;
-using M4.KommissionsStatementServiceReference;
 using M4.Properties;
 using M4.Trading.Forms;
-using Shared.API;
 using System;
 using System.Drawing.Text;
 using System.IO;

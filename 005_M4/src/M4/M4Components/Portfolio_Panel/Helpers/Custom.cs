@@ -4,11 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using baseProc = M4.BaseFunctions;
-using CommClass;
-using MarketControl;
-using EntityCommunication.Models;
-using M4.M4Components.Portfolio_Panel.Mappers;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers
 {

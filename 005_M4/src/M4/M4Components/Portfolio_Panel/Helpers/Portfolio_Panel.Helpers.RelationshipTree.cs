@@ -1,4 +1,3 @@
-using M4.Utility;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,7 +8,6 @@ using CommonObjects;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using M4.FormulasService;
-using M4.Common.Model;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Design;
 using Telerik.WinControls.UI.Commands;
@@ -20,7 +19,6 @@ using Telerik.WinControls.UI.Export.ExcelML.Abstractions;
 using Telerik.WinControls.UI.Export.ExcelML.Abstractions.SheetParts;
 using Telerik.WinControls.UI.JsonSerialization;
 using Telerik.WinControls.UI.TouchVisualization;
-using CommLib;
 using System.Xml.Serialization;
 using M4.M4Components.Portfolio_Panel.Helpers.Billing;
 

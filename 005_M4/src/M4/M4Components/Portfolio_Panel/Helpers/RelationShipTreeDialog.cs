@@ -1,6 +1,5 @@
 using M4.Common;
 using M4.FormulasService;
-using M4.M4Components.System_Files_Manager;
 using Modulus.TradeScript;
 using NLog;
 using System;
@@ -17,7 +16,6 @@ using Telerik.WinControls.UI.Docking;
 using M4.M4Components.Portfolio_Panel.Helpers;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.M4Components.Portfolio_Panel.Helpers.Billing;
-using M4.M4Components.Portfolio_Panel.Helpers.PortFolioFlag;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers
 {

@@ -1,4 +1,3 @@
-using M4.Modules;
 using System;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers

@@ -7,9 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CommonObjects;
-using M4.Notifications;
 using M4.Trading.Forms;
-using M4.Trading.Structures;
 using Telerik.WinControls.UI;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers;

@@ -1,4 +1,3 @@
-using M4.Modules;
 using M4.Properties;
 using System;
 using System.ComponentModel;

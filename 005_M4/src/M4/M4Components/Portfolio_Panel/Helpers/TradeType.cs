@@ -1,5 +1,3 @@
-using M4.Modules;
-using M4.Modules.BrokerHelpers;
 using System;
 using System.Data.Entity;
 using System.Xml.Serialization;

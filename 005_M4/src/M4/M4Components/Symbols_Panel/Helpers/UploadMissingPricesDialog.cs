@@ -1,13 +1,9 @@
 using CommonObjects;
-using M4.Data;
 using M4.Data_Feed;
 using M4.Data_Feed.InteractiveBroker;
 using M4.Data_Feed.Talnetor;
-using M4.Forms.Dialogs.Helpers;
 using M4.M4Components.Symbols_Panel.Helpers;
 using M4.Properties;
-using M4.Securities;
-using M4.Symbols;
 using M4.Trading.FXCMTrading;
 using Talnetor.Api.Models;
 using System;

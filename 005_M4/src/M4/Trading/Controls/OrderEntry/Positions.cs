@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using M4.Trading.Base.Entries;
-using M4.Trading.Base.Interface;
 using Telerik.WinControls.UI;
 
 namespace M4.Trading.Controls.OrderEntry

@@ -3,8 +3,6 @@ using M4.Common;
 using M4.Data_Feed;
 using M4.Data_Feed.InteractiveBroker;
 using M4.FormulasService;
-using M4.Helpers;
-using M4.Logger;
 using M4.Properties;
 using M4.Trading.Forms.Helpers;
 using M4.User_Controls;

@@ -1,8 +1,6 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using MenuItem.Scanner;
 using Microsoft.Win32;
-using M4.Trading.RIC_Parsers;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -20,13 +18,10 @@ using Telerik.WinControls.Layouts;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
 using HorizontalAlignment = System.Drawing.StringAlignment;
-using Symbol = Modulus.Api.Symbol;
 using System.Windows;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.M4Components.Portfolio_Panel.Helpers;
-using M4.Trading.Forms.Optimizer;
 using Humanizer;
-using M4.Modules.Portfolio_Panel.Helpers;
 
 namespace M4.Trading.Forms.TalnetorSD
 {

@@ -1,11 +1,7 @@
 using CommonObjects;
-using M4.Classes;
 using M4.Data_Feed.InteractiveBroker;
 using M4.FormulasService;
 using M4.Trading.FXCMTrading;
-using M4.Trading.OrdersTypes;
-using MarketBasket;
-using MarketBasket.Analysis.Statistical;
 using NCalc;
 using System;
 using System.Collections.Generic;

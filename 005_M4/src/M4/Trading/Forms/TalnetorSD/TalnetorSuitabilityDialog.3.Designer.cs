@@ -7,16 +7,11 @@ namespace M4.Trading.Forms.TalnetorSD
     using System.Linq;
     using Telerik.WinControls;
     using Telerik.WinControls.UI;
-    using APISCommon;
-    using APIS;
     using System.Net.Http;
     using System.Security.Cryptography;
     using System.ServiceModel.Channels;
 
-    using Procurement.API;
     using sc = CommonObjects;
-    using PivRestApiClient;
-    using QPOI;
 
     public partial class TalnetorSuitabilityDialog
     {

@@ -2,8 +2,6 @@
 
 using CommonObjects;
 
-using M4.Contracts;
-using M4.Utilities;
 
 using System;
 using System.Collections.Generic;
@@ -11,9 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using System.Threading.Tasks;
-using M4.Trading.Forms.Suitability;
 using System.Collections.Concurrent;
-using M4.Trading.Forms.OrderEntry.DAL;
 
 #endregion
 

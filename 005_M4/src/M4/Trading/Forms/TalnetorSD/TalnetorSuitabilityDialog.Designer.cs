@@ -5,11 +5,9 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using M4.FormulasService;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
-using M4.M4Components.Portfolio_Panel.PortfolioGrid;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
-using Z.Extensions;
 
 namespace M4.Trading.Forms.TalnetorSD
 {

@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Globalization;
 using Telerik.WinControls.Data;
-using CommLib;
 using System.Threading;
 using System.IO.Compression;
 using Ionic.Zip;
@@ -24,23 +23,10 @@ using System.Reflection;
 using M4.FormulasService;
 using CefSharp;
 using CefSharp.WinForms;
-using M4.Source_Setup.Containers.Data;
 using Humanizer;
-using M4.Trading.Panels.OrderBlotter.Forms;
-using M4.M4Components.Config.Enums;
-using M4.Trading.Loader;
-using M4.Trading.Data.Helpers.EventArgs;
-using M4.Trading.Data.Domain.Trading;
-using M4.Trading.Data;
-using M4.Trading.Data.Factory.Trading;
-using M4.Trading.Data.Domain;
 using M4.Common;
 using M4.Trading;
-using M4.FXCM;
-using M4.Portal.Client.Events.Args;
-using M4.Trading.Forms.Conversion;
 using M4.M4Components.Watch.Helpers.Snapshot_Updating;
-using M4.M4Components.Watch.Helpers.Snapshot_Updating.Changed;
 
 namespace M4.Trading.Forms.TalnetorSD
 {

@@ -1,8 +1,6 @@
 #region
 
 using CommonObjects;
-using Modulus.Talnetor.Api;
-using Modulus.RIC;
 using System;
 using System.Drawing;
 using System.Linq;

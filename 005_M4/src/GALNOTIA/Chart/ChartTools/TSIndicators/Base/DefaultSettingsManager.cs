@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using M4.ChartTools.CustomIndicatorMenu;
-using M4.Libs.Common.Files;
-using M4.Trading.Base.TradingLink.Manager;
 
 namespace M4.Chart.ChartTools.TSIndicators.Base
 {

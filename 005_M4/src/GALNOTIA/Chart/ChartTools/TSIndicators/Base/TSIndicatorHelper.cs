@@ -4,7 +4,6 @@ using System.Linq;
 using TASDK;
 using System.Drawing.Drawing2D;
 using M4.ChartTools.CustomIndicatorMenu;
-using M4.Trading.Base.TradingLink.Manager;
 using System.ComponentModel;
 using System.Xml.Serialization;
 

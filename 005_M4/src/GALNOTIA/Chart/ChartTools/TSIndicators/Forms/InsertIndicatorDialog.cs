@@ -1,8 +1,6 @@
 using Telerik.WinControls.UI;
-using M4.Chart.Forms.ChartControls;
 using TASDK;
 using M4.ChartTools.CustomIndicatorMenu;
-using M4.Chart.Models.Indicators;
 using System.Drawing;
 using System;
 

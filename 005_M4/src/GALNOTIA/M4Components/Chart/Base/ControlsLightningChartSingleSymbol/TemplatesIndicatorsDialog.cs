@@ -1,7 +1,6 @@
 using M4.Chart.ChartTools.TSIndicators.Base;
 using M4.Chart.ChartTools.TSIndicators.Forms;
 using M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.BuiltIn;
-using M4.NativeMethods;
 using M4.Properties;
 using M4.JALVANEX.Baskets;
 using System;

@@ -1,5 +1,3 @@
-using M4.General;
-using M4.BelreDor.Portfolio_Panel.Shared;
 using Newtonsoft.Json;
 using Talnetor.Api.Models;
 using System;

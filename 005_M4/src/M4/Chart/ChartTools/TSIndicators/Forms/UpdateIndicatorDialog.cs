@@ -16,7 +16,6 @@ using M4.Chart.ChartTools.TSIndicators.Base;
 using System.Drawing.Drawing2D;
 using static M4.Trading.Base.TradingLink;
 
-using R = M4.Chart.ChartTools.Properties.Resources;
 using TASDK;
 
 namespace M4.Chart.ChartTools.TSIndicators.Forms

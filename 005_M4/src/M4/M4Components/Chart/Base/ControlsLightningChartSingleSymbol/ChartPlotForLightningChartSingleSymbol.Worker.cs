@@ -1,9 +1,4 @@
 using CommonObjects;
-using M4.BinaryValues;
-using M4.Helpers;
-using M4.Scripter;
-using M4.Scripter.Components;
-using M4.Scripter.Scanner;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Forms;

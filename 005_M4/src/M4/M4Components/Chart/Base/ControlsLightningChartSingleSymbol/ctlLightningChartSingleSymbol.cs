@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using LightningChartLib.WinForms.Charting.CustomControls;
-using M4.TSLanguage;
 using Telerik.WinControls.UI;
-using TimeFrames.Model_Classes;
 
 namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
 {

@@ -8,40 +8,29 @@ using System.Windows.Forms;
 
 using LightningChartLib.WinForms.Charting;
 using LightningChartLib.WinForms.Charting.Annotations;
-using LightningChartLib.WinForms.Charting.Annotations.DataGridData;
 using LightningChartLib.WinForms.Charting.Axes;
 using LightningChartLib.WinForms.Charting.CustomControls;
 using LightningChartLib.WinForms.Charting.EventMarkers;
-using LightningChartLib.WinForms.Charting.PointMarkers;
 using LightningChartLib.WinForms.Charting.SeriesXY;
-using LightningChartLib.WinForms.Charting.VolumeBars;
-using LightningChartLib.WinForms.Charting.XAxes;
 using LightningChartLib.WinForms.Trader;
-using LightningChartLib.WinForms.Trader.Helpers;
 using LightningChartLib.WinForms.Trader.TechnicalIndicators;
 
 using M4.AsyncOperations;
 using M4.Chart;
 using M4.Chart.ChartTools.TSIndicators;
 using M4.Chart.ChartTools.TSIndicators.Custom;
-using M4.Chart.Indicators.TradeScript.Custom;
-using M4.Chart.Util;
-using M4.DataKeepers.Managers;
 using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
 using M4.Properties;
 using M4.Trading.Base;
 using M4.Trading.Controls;
-using M4.Trading.Interfaces;
 
 using Modulus.TradeScript;
-using Modulus.TradeScript.Indicators;
 
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
 
-using Winform.Extended.Components;
 
 namespace M4.M4Components.Chart.Base.ControlsTradingChart
 {

@@ -2,7 +2,6 @@ using M4.M4Components.Chart.Base;
 using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
 using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
 using M4.M4Components.Chart.ChartComponent.MultiSymbol;
-using M4.M4Components.Chart.Interfaces;
 using LightningChartLib.WinForms.Charting;
 using LightningChartLib.WinForms.Charting.Axes;
 using LightningChartLib.WinForms.Charting.Series3D;

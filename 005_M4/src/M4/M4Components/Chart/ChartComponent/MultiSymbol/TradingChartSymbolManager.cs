@@ -4,8 +4,6 @@ using System.Linq;
 using CommonObjects;
 using LightningChartLib.WinForms.Trader;
 using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
-using M4.EntityFramework.CFF.RefDatasNS;
-using LightningChartLib.WinForms.TechnicalIndicators;
 
 namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
 {

@@ -1,6 +1,5 @@
 using Telerik.WinControls;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
-using M4.Portfolio_Panel.Helpers.Billing;
 using M4.Forms;
 using CutomUI;
 using System;

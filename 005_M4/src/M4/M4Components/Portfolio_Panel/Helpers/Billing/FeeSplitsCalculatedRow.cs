@@ -1,4 +1,3 @@
-using NamedValue = MarketConnectors.Remote.Model.NamedValue;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 {

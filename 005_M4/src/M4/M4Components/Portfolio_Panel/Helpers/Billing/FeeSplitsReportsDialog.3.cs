@@ -1,13 +1,3 @@
-using CommonObjects.Helpers;
-using CutomUI.CustomControls;
-using FENTAREN.M4.M4Components.Portfolio.Helpers.Billing;
-using FENTAREN.M4.M4Components.Portfolio_Panel.Helpers.Billing.Entities;
-using M4.Domain.Portfolio.Helpers.Billing;
-using M4.M4Components.Portfolio;
-using M4.M4Components.Portfolio.Helpers.Billing;
-using M4.M4Components.Portfolio.Helpers.Billing.Controllers;
-using M4.M4Components.Portfolio.Helpers.Billing.Entities;
-using M4.M4Components.Portfolio.Import_Expiry_Merge_Control;
 using M4.M4Components.Portfolio_Panel.Helpers.Billing;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
@@ -19,7 +9,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using CommonObjects.Helpers.Reports;
 
 
 namespace M4.M4Components.Portfolio_Panel.Helpers.Billing

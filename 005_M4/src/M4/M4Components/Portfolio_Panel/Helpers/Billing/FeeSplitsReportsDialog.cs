@@ -1,6 +1,4 @@
-using M4.CommonDataGrid;
 using M4.FormulasService;
-using M4.M4Components.SmartStrategies.Licensing;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

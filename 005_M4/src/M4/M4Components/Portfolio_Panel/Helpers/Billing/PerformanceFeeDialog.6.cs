@@ -7,8 +7,6 @@ using Telerik.WinControls.UI.Localization;
 using Telerik.WinControls;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.Elements;
-using M4.M4Components.Portfolio_Panel.Helpers.Messages;
-using M4.Account;
 using NCalc;
 using CommonObjects;
 using Telerik.WinControls.Data;

@@ -1,7 +1,5 @@
 using M4.FormulasService;
-using M4.M4CommonServices;
 using M4.Properties;
-using ModulusFE;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,10 +14,7 @@ using System.Threading.Tasks;
 using CutomUI;
 using System.Data;
 using Telerik.WinControls;
-using M4.Helpers;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
-using M4.M4Components.Activty_Panel.Helpers.DisplayDataGrid;
-using M4.M4Components.Portfolio_Panel.Helpers.EODDataTable;
 
 namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 {

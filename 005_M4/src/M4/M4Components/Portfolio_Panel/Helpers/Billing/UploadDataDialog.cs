@@ -4,14 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using M4.Formulas.UI;
 using M4.Properties;
-using M4.RealTimeData.Subscriptions;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 using CommonObjects;
-using M4.Formulas.Data_Bases;
 
 
 using CsvHelper;
@@ -19,11 +16,6 @@ using CsvHelper.Configuration;
 using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
-using CommonObjects.Localization;
-using M4.StackIntegration.Portfolio_Billing;
-using M4.StackIntegration.EodData;
-using CommonObjects.Api.Cpr.Content.Hierarchies;
-using M4.StackIntegration.General;
 namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 {
     public partial class UploadDataDialog : RadForm

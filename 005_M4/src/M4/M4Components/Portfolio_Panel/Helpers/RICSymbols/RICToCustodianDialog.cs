@@ -1,4 +1,3 @@
-using FormulaBase;
 using M4.FormulasService;
 using M4.M4Components.ImportDialog;
 using M4.Properties;

@@ -36,8 +36,7 @@ namespace M4.Tests
         [Fact]
         public void FormulasServiceReturnsWhatWasSavedAndNothingForANewUser()
         {
-            Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, TempFolder());
-            using (WebServices.FormulasService.Start(WebServices.Program.FormulasUrl))
+            Behind.Services();
             using (var service = new M4.FormulasService.Service())
             {
                 Assert.Empty(Tickets(service.GetTickets("M4")));
@@ -55,7 +54,7 @@ namespace M4.Tests
         [Fact]
         public void LicenceServiceRefusesEveryKey()
         {
-            using (WebServices.LicenseService.Start(WebServices.Program.LicenseUrl))
+            Behind.Services();
             {
                 var refusal = Assert.Throws<SoapException>(() => new M4.modulusfe.platform.Service().ValidateLicenseKey2("M4", "", new string('A', 47)));
                 Assert.Contains("License key does not exist", refusal.Message);
@@ -102,7 +101,7 @@ namespace M4.Tests
         [Fact]
         public void TalnetorKeepsPostedPricesForTheConfiguredUserOnly()
         {
-            using (new TalnetorServer.TalnetorServer(TalnetorServer.TalnetorServer.DefaultUrl))
+            Behind.Services();
             {
                 var talnetor = TalnetorFactory.Build();
                 talnetor.Url = TalnetorServer.TalnetorServer.DefaultUrl;

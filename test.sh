@@ -4,4 +4,4 @@ set -e
 cd "$(dirname "$0")"
 . ./m4env.sh
 dotnet build M4.slnx
-xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/Debug/xunit/xunit.console.exe bin/Debug/M4.Tests.dll "$@"
+xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/Debug/xunit/xunit.console.exe bin/Debug/M4.Tests.dll -noshadow "$@"

@@ -289,6 +289,7 @@ namespace M4
 			var exchange = Feeds[feedKey].Markets.FirstOrDefault();
 			request.Selection.Symbol = new DataServer.SymbolItem { Symbol = symbol, DataFeed = Feeds[feedKey].Name, Exchange = exchange == null ? "" : exchange.Name };
 			request.Selection.Interval = interval;
+			request.Selection.BarsCount = barsCount;
 			request.Selection.StartTime = startTime;
 			request.Selection.EndTime = endTime;
 			request.Selection.Periodicity = ToDataServerPeriodicity(periodicity);

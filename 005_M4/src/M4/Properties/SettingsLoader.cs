@@ -3,8 +3,9 @@ using System.Configuration;
 namespace M4.Properties
 {
     /// <summary>
-    /// Mono's settings provider writes every setting on Save, and an empty value for each one not
-    /// read yet; reading them all first keeps their defaults in the user's settings file.
+    /// Mono's settings provider writes every setting on Save, and an empty value for each one still
+    /// at its default; reading them all and setting the defaulted ones again keeps their defaults
+    /// in the user's settings file.
     /// </summary>
     internal static class SettingsLoader
     {
@@ -14,6 +15,9 @@ namespace M4.Properties
             {
                 var value = settings[property.Name];
             }
+            foreach (SettingsPropertyValue value in settings.PropertyValues)
+                if (value.UsingDefaultValue)
+                    value.PropertyValue = value.PropertyValue;
         }
     }
 

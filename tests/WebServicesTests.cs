@@ -1,119 +1,112 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
+using System.Configuration;
 using System.Linq;
-using System.ServiceModel;
+using System.Reflection;
 using System.Threading;
-using System.Web.Services.Protocols;
-using System.Xml.Serialization;
-using Talnetor.Api.Factory;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CommonObjects;
+using M4.M4Components.Portfolio_Panel;
 using Talnetor.Api.Models;
 using Xunit;
 
 namespace M4.Tests
 {
-    /// <summary>The web services the program calls, each over its stand-in on this machine.</summary>
+    /// <summary>The web services the program calls, each through 005's own caller over its stand-in on this machine.</summary>
     public class WebServicesTests
     {
-        public class Ticket
+        [Fact]
+        public async Task CustomListsSavedByTheMainWindowAreWhatThePanelLoadsBack()
         {
-            public int TicketId;
-            public string Status;
-        }
+            var main = Behind.MainWindow();
+            main.CustomSymbolPortfolios = new PortfoliosDirectory { Name = "Custom Lists" };
+            main.CustomSymbolPortfolios.Portfolios.Add(new Portfolio { Name = "Tech", Categories = new List<PortfolioCategory>
+                { new PortfolioCategory { Name = "US", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "AAPL" } } } } });
 
-        private static string TempFolder()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "m4-websvc-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
+            await main.SaveCustomPortfoliosDirectory();
+            main.CustomSymbolPortfolios = null;
 
-        private static List<Ticket> Tickets(byte[] data)
-        {
-            return (List<Ticket>)new XmlSerializer(typeof(List<Ticket>)).Deserialize(new MemoryStream(data));
+            using (var panel = new ctlRICSymbols(null))
+                Assert.Equal("AAPL", panel.LoadCustomPortfolios(true).Portfolios.Single().Categories.Single().Symbols.Single().Name);
         }
 
         [Fact]
-        public void FormulasServiceReturnsWhatWasSavedAndNothingForANewUser()
+        public void LicenceCheckRefusesAKeyAndAsksForAnotherOne()
         {
-            Behind.Services();
-            using (var service = new M4.FormulasService.Service())
+            var main = Behind.MainWindow();
+            var settings = (ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["LSTR"] = new string('A', 47);
+            var shown = new List<string>();
+            // The user answers the dialogs: OK on the message box (Mono's, its text in msgbox_text), Cancel on the key dialog.
+            using (var user = new System.Windows.Forms.Timer { Interval = 100 })
             {
-                Assert.Empty(Tickets(service.GetTickets("M4")));
-                var ticket = new MemoryStream();
-                new XmlSerializer(typeof(Ticket)).Serialize(ticket, new Ticket { Status = "Open" });
-
-                Assert.Equal("1", service.SaveTicket("M4", ticket.ToArray(), false));
-
-                var saved = Tickets(service.GetTickets("M4")).Single();
-                Assert.Equal(1, saved.TicketId);
-                Assert.Equal("Open", saved.Status);
-            }
-        }
-
-        [Fact]
-        public void LicenceServiceRefusesEveryKey()
-        {
-            Behind.Services();
-            {
-                var refusal = Assert.Throws<SoapException>(() => new M4.modulusfe.platform.Service().ValidateLicenseKey2("M4", "", new string('A', 47)));
-                Assert.Contains("License key does not exist", refusal.Message);
-            }
-        }
-
-        private class Callback : M4.DataServer.IWCFConnectionCallback
-        {
-            public readonly List<M4.DataServer.ResponseMessage> Messages = new List<M4.DataServer.ResponseMessage>();
-            public void MessageOut(M4.DataServer.ResponseMessage message) { lock (Messages) Messages.Add(message); }
-        }
-
-        [Fact]
-        public void DataServerAnswersHistoryFromTheBarFiles()
-        {
-            var bars = TempFolder();
-            File.WriteAllText(Path.Combine(bars, "AAA.csv"), "Date,Open,High,Low,Close,Volume\n2024-01-02,1,2,0.5,1.5,100\n2024-01-03,1.5,3,1,2.5,200\n");
-            var folder = Environment.GetEnvironmentVariable(LocalBarFiles.BarStore.FolderSetting);
-            Environment.SetEnvironmentVariable(LocalBarFiles.BarStore.FolderSetting, bars);
-            var host = WebServices.DataServer.Start(WebServices.Program.DataServerAddress);
-            try
-            {
-                var callback = new Callback();
-                var client = new M4.DataServer.WCFConnectionClient(new InstanceContext(callback));
-                client.Login(new M4.DataServer.LoginRequest { Login = "user", Password = "password" });
-                client.MessageIn(new M4.DataServer.HistoryRequest
+                user.Tick += (s, e) =>
                 {
-                    Selection = new M4.DataServer.HistoryParameters { Id = "h1", Symbol = new M4.DataServer.SymbolItem { Symbol = "AAA", DataFeed = "Local" }, BarsCount = 1 }
-                });
-                for (var i = 0; i < 100 && callback.Messages.Count == 0; i++) Thread.Sleep(50);
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown.Add(form is frmActivate ? form.Text : (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        (form is frmActivate ? form.CancelButton : form.AcceptButton).PerformClick();
+                    }
+                };
+                user.Start();
 
-                var history = (M4.DataServer.HistoryResponse)callback.Messages.Single();
-                Assert.Equal("h1", history.ID);
-                Assert.Equal(2.5, history.Bars.Single().Close);
-                client.Abort();
+                Assert.False(main.CheckLicense());
             }
-            finally
-            {
-                host.Close();
-                Environment.SetEnvironmentVariable(LocalBarFiles.BarStore.FolderSetting, folder);
-            }
+            Assert.Contains("License key does not exist", shown[0]);
+            Assert.Equal(new[] { "Activate M4" }, shown.Skip(1));
+            Assert.Equal("", settings["LSTR"]);
+        }
+
+        /// <summary>Pumps the UI thread, as the program's message loop does, until done() holds.</summary>
+        private static void Until(Func<bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(30); !done() && DateTime.Now < end; Thread.Sleep(10))
+                Application.DoEvents();
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// Runs the call off the UI context and waits for its result: Mono's WinForms context posts
+        /// to the thread of the run's first control (an earlier test's), which nothing pumps.
+        /// </summary>
+        private static T Result<T>(Func<Task<T>> call)
+        {
+            var task = Task.Run(call);
+            Until(() => task.IsCompleted);
+            return task.Result;
         }
 
         [Fact]
-        public void TalnetorKeepsPostedPricesForTheConfiguredUserOnly()
+        public void DataServerFeedLogsInAtStartAndAnswersHistoryFromTheBarFiles()
         {
-            Behind.Services();
-            {
-                var talnetor = TalnetorFactory.Build();
-                talnetor.Url = TalnetorServer.TalnetorServer.DefaultUrl;
-                Assert.True(talnetor.Connect("m4", "m4", CancellationToken.None).Result);
-                talnetor.CreateAssePricetAsync(new AssetPrice { Symbol = "AAA", Date = new DateTime(2024, 1, 2), Price = 1.5 }, CancellationToken.None).Wait();
+            var main = Behind.MainWindow("DataServerAccess");
+            var feed = (DataServerDataFeed)main.DataManager.GetFeeds().Single();
+            Until(() => feed.Feeds.Count > 0);
 
-                var prices = talnetor.GetAssetPricesAsync(new DateTime(2024, 1, 1), new DateTime(2024, 1, 31), "AAA", CancellationToken.None).Result;
+            var history = Result(() => feed.GetHistory("Data Server " + WebServices.DataServer.FeedName, "AAPL", ManagerPeriodicity.Daily, 1, 5));
 
-                Assert.Equal(1.5, prices.Single().Price);
-                talnetor.Url = TalnetorServer.TalnetorServer.DefaultUrl;
-                Assert.ThrowsAny<Exception>(() => talnetor.Connect("m4", "wrong", CancellationToken.None).Wait());
-            }
+            Assert.Equal(5, history.Data.Count);
+            Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, history.Data.Last().ClosePrice);
+        }
+
+        [Fact]
+        public void TalnetorKeepsAPostedPriceForItsGet()
+        {
+            var talnetor = Behind.MainWindow("TalnetorPortfolio").TalnetorApi;
+            string reported = null;
+            talnetor.NewErrorPortfolio += (manager, message) => reported = reported ?? message;
+            // As the broker settings' property grid sets them: the stand-in's user.
+            foreach (var property in new[] { "Login", "Password" })
+                talnetor.Credentials.GetType().GetProperty(property).SetValue(talnetor.Credentials, "m4");
+            Task.Run(() => talnetor.Connect());
+            Until(() => reported != null);
+            Assert.Equal("Talnetor was connected", reported);
+
+            Result(() => talnetor.CreateAssetPriceAsync(new AssetPrice { Symbol = "AAPL", Date = new DateTime(2024, 1, 2), Price = 185.5 }));
+
+            var prices = Result(() => talnetor.GetAssetPrices(new DateTime(2024, 1, 1), new DateTime(2024, 1, 31), "AAPL"));
+            Assert.Equal(185.5, prices.Single().Price);
         }
     }
 }

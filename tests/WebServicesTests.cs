@@ -83,8 +83,10 @@ namespace M4.Tests
             var main = Behind.MainWindow("DataServerAccess");
             var feed = (DataServerDataFeed)main.DataManager.GetFeeds().Single();
             Until(() => feed.Feeds.Count > 0);
+            main.DataManager.RefreshFeedKeys(); // as Load does after the login
+            var feedKey = main.DataManager.GetFeedsKeys().First().Item1;
 
-            var history = Result(() => feed.GetHistory("Data Server " + WebServices.DataServer.FeedName, "AAPL", ManagerPeriodicity.Daily, 1, 5));
+            var history = Result(() => feed.GetHistory(feedKey, "AAPL", ManagerPeriodicity.Daily, 1, 5));
 
             Assert.Equal(5, history.Data.Count);
             Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, history.Data.Last().ClosePrice);

@@ -1,8 +1,9 @@
 // Stand-in for the DataServer (the WCF duplex service behind M4.DataServerDataFeed): a net.tcp
 // service on this machine (the program's setting DataServerAddress) with the program's contracts
-// (DataServerContracts.cs). It lists one data feed, answers history requests and subscriptions
-// from the local bar files (LocalBarFiles), and has no news. Any login is accepted: Mono's WCF
-// cannot carry the login fault back over a duplex channel.
+// (DataServerContracts.cs). It lists one data feed, under a name the program keeps after login
+// (DataManager drops the DataServer feed keys the server does not list), answers history requests
+// and subscriptions from the local bar files (LocalBarFiles), and has no news. Any login is
+// accepted: Mono's WCF cannot carry the login fault back over a duplex channel.
 using System;
 using System.Linq;
 using System.ServiceModel;
@@ -15,7 +16,7 @@ namespace WebServices
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerSession)]
     public class DataServer : IWCFConnection
     {
-        public const string FeedName = "Local";
+        public const string FeedName = "IQ Feed";
 
         public static ServiceHost Start(string address)
         {

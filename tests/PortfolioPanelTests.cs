@@ -2,7 +2,10 @@ using M4.Trading.Base.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Xml.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonObjects;
@@ -10,6 +13,7 @@ using M4.M4Components.Portfolio_Panel;
 using M4.M4Components.Portfolio_Panel.Helpers;
 using M4.Portfolio_Managers.Interfaces;
 using M4.Portfolio_Managers.Models;
+using M4.Trading.Forms.TalnetorSD;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -97,6 +101,86 @@ namespace M4.Tests
             filedataFilterComparer.Properties = new List<string> { "Account", "Amount" };
             Assert.Equal(2, rows.Distinct(new filedataFilterComparer()).Count());
             Assert.Equal(3, rows.Distinct(new FileDictionaryComparer()).Count());
+        }
+    
+        // Job 53: a folder made in the Relationship Trees tab takes the client's portfolios and is
+        // kept by the service, so a new tab shows it again with the feed symbol of its RIC.
+        [Fact]
+        public void RelationshipTreeIsSavedAndShownAgain()
+        {
+            Behind.MainWindow();
+            Table("CustodianPortfololiosAndAllDataWithDataFeedFromClientCode", new List<CustodialTemplateWithAsset>
+            {
+                new CustodialTemplateWithAsset { Portfolio = "P1", Account_Alias = "Cash", Asset = "Equity", SubAsset = "US", RIC = "AAPL.O", Position_CCY = "USD", Multiplier = "1", Position_Size = 10, Date = new DateTime(2024, 5, 31) }
+            });
+            Table("DataFeedSymbolsByRICSymbols", new List<RICWithDataFeed> { new RICWithDataFeed { RIC = "AAPL.O", DataFeedSymbol = "AAPL" } });
+            var tab = RelationshipTrees();
+            Tree(tab).SelectedNode = Tree(tab).Nodes[0];
+
+            Assert.Empty(Answering(() => Handler(tab, "mnuCreateFolder_Click"), "C12_Smith"));
+
+            var portfolio = ((ExxNode)Tree(RelationshipTrees()).Nodes[0]).Childs.Single(n => n.Text == "C12_Smith").Childs.Single();
+            var symbol = portfolio.Childs.Single().Childs.Single().Childs.Single().Childs.Single();
+            Assert.Equal("P1 | 05/31/2024", portfolio.Text);
+            Assert.Equal("AAPL", ((ManagerSymbol)symbol.data).Name);
+        }
+
+        private static ctlRelationShipTrees RelationshipTrees()
+        {
+            var tab = new ctlRelationShipTrees(null, "");
+            tab.CreateControl();
+            tab.AddData();
+            tab.LoadStructure();
+            return tab;
+        }
+
+        private static RadTreeView Tree(Control control) => (RadTreeView)Field(control, "trvStructure");
+
+        private static object Field(object target, string name) =>
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+        /// <summary>Calls a control's event handler as its button or menu would.</summary>
+        private static void Handler(object target, string name, object sender = null) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new[] { sender, EventArgs.Empty });
+
+        /// <summary>A table the FormulasService holds for the user, as its Get answers it.</summary>
+        private static void Table<T>(string name, T rows)
+        {
+            using (var file = File.Create(Path.Combine(Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting), name + ".xml")))
+                new XmlSerializer(typeof(T)).Serialize(file, rows);
+        }
+
+        /// <summary>
+        /// Runs an action while the user answers the windows it opens: an input box gets the next
+        /// text typed, a message box is answered with its first button. Returns the messages shown.
+        /// </summary>
+        private static List<string> Answering(Action action, params string[] typed)
+        {
+            var messages = new List<string>();
+            var next = 0;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (text != null)
+                        {
+                            messages.Add((string)text.GetValue(form));
+                            ((Button[])form.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))[0].PerformClick();
+                        }
+                        else
+                        {
+                            form.Controls.OfType<RadTextBox>().First().Text = typed[next++];
+                            form.DialogResult = DialogResult.OK;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return messages;
         }
     }
 }

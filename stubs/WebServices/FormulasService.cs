@@ -3,7 +3,9 @@
 // FORMULAS_SERVICE_DATA, else FormulasServiceData beside the program), and the matching Get returns
 // it. With nothing saved a Get answers as the service does for a new user: an empty list (or an
 // empty document, or no result where the program expects none). Filters in a Get's arguments are
-// not applied: it returns the whole store.
+// not applied: it returns the whole store. The tables the service holds and the program only
+// reads (custodians, currencies, templates and the like) are files in the same folder, named as
+// the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +19,8 @@ namespace WebServices
     {
         public const string FolderSetting = "FORMULAS_SERVICE_DATA";
 
-        // Get method, the store it reads ("-" for none) and the root element of its empty answer.
+        // Get method, the store it reads ("-": the table named as the method) and the root element
+        // of its empty answer.
         private static readonly Dictionary<string, string[]> Gets = Table(@"
 GetAccTypes - ArrayOfAccType
 GetAccountTypes - ArrayOfIdWithName
@@ -194,7 +197,7 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
         private static readonly HashSet<string> EmptyIsSuccess = new HashSet<string>
         {
             "SaveIBGroupsOrProfiles", "DeleteRICSymbol", "CreateTemplate", "CreateTemplate1", "CreateTemplateExcel",
-            "DeleteSecondaryAccount", "DeleteFilterGroup"
+            "DeleteSecondaryAccount", "DeleteFilterGroup", "SaveRelationShipTrees"
         };
 
         private static readonly object Lock = new object();
@@ -236,11 +239,17 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                 if (NoAnswer.Contains(operation))
                     return null;
                 if (Gets.TryGetValue(operation, out entry))
-                    return entry[0] != "-" && File.Exists(PathOf(entry[0])) ? File.ReadAllBytes(PathOf(entry[0])) : Encoding.UTF8.GetBytes("<" + entry[1] + " />");
+                {
+                    var store = entry[0] != "-" ? entry[0] : operation.Substring(3);
+                    return File.Exists(PathOf(store)) ? File.ReadAllBytes(PathOf(store)) : Encoding.UTF8.GetBytes("<" + entry[1] + " />");
+                }
                 if (operation.StartsWith("Get"))
                     throw new InvalidOperationException("Unknown operation " + operation);
                 if (Saves.TryGetValue(operation, out entry))
-                    return entry[1] == "doc" ? Replace(entry[0], Payload(args)) : Upsert(entry[0], entry[1], Payload(args));
+                {
+                    var answer = entry[1] == "doc" ? Replace(entry[0], Payload(args)) : Upsert(entry[0], entry[1], Payload(args));
+                    return EmptyIsSuccess.Contains(operation) ? "" : answer;
+                }
                 if (Deletes.TryGetValue(operation, out entry))
                     Delete(entry, args);
                 if (EmptyIsSuccess.Contains(operation)

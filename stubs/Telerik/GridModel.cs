@@ -1152,5 +1152,10 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class MasterGridViewTemplate : GridViewTemplate { }
+    /// <summary>The grid's own template; designers bracket its setup with BeginInit/EndInit.</summary>
+    public class MasterGridViewTemplate : GridViewTemplate, ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
 }

@@ -13,6 +13,8 @@ using M4.M4Components.Portfolio_Panel;
 using M4.M4Components.Portfolio_Panel.Helpers;
 using M4.Portfolio_Managers.Interfaces;
 using M4.Portfolio_Managers.Models;
+using M4.M4Components.ImportDialog;
+using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Trading.Forms.TalnetorSD;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -123,6 +125,49 @@ namespace M4.Tests
             var symbol = portfolio.Childs.Single().Childs.Single().Childs.Single().Childs.Single();
             Assert.Equal("P1 | 05/31/2024", portfolio.Text);
             Assert.Equal("AAPL", ((ManagerSymbol)symbol.data).Name);
+        }
+
+        // Job 53: a RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the
+        // dialogs list both links again, and the same custodian twice is refused.
+        [Fact]
+        public void RicIsMappedToACustodianAndAFeedSymbol()
+        {
+            Behind.MainWindow();
+            Table("Instruments", new List<Instrument> { new Instrument { Id = 7, RIC = "MSFT.O", Name = "Microsoft" } });
+            Table("Custodians", new List<IdWithName> { new IdWithName { Id = "3", Name = "RBC" } });
+            Table("STExchanges", new List<STExchange> { new STExchange { CodeMic = "XNAS", Name = "Nasdaq", CountryISO2Code = "US" } });
+            Table("Currencies", new List<IdWithName> { new IdWithName { Id = "USD", Name = "US Dollar" } });
+            Table("ActiveDataFeeds", new List<Datafeed> { new Datafeed { Id = 1, Name = "Local" }, new Datafeed { Id = 2, Name = "IQ Feed" } });
+
+            Func<RICToCustodianDialog, List<string>> addCustodian = dialog =>
+            {
+                Pick(dialog, "ddlCustodian", "ddlExchange", "ddlCurrency");
+                ((RadTextBox)Field(dialog, "txtSymbol")).Text = "MSFT";
+                return Answering(() => Handler(dialog, "btnAddLink_Click"));
+            };
+            using (var dialog = new RICToCustodianDialog(7))
+                Assert.Empty(addCustodian(dialog));
+            using (var dialog = new RICToDataFeedDialog(7))
+            {
+                Pick(dialog, "ddlDataFeed");
+                ((RadTextBox)Field(dialog, "txtSymbol")).Text = "MSFT";
+                Assert.Empty(Answering(() => Handler(dialog, "btnAddLink_Click")));
+            }
+
+            using (var dialog = new RICToCustodianDialog(7))
+            {
+                var link = ((IEnumerable<RICToCustodian>)Field(dialog, "_ricToCustodians")).Single();
+                Assert.Equal("RBC MSFT XNAS USD", string.Join(" ", link.Custodian, link.CustodianSymbol, link.Exchange, link.Currency));
+                Assert.Equal(new[] { "You have this custodian" }, addCustodian(dialog));
+            }
+            using (var dialog = new RICToDataFeedDialog(7))
+                Assert.Equal("IQ Feed MSFT", ((IEnumerable<RICToDataFeed>)Field(dialog, "_symbols")).Select(l => l.DataFeed + " " + l.Symbol).Single());
+        }
+
+        private static void Pick(Form form, params string[] lists)
+        {
+            foreach (var list in lists)
+                ((RadDropDownList)Field(form, list)).SelectedIndex = 0;
         }
 
         private static ctlRelationShipTrees RelationshipTrees()

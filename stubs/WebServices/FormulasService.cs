@@ -43,7 +43,6 @@ GetCustodians - ArrayOfIdWithName
 GetCustodiansWithAllProperties - ArrayOfCustodians
 GetDataFeedSymbolsByDataFeed - ArrayOfString
 GetDataFeedSymbolsByDataFeedAndRIC - ArrayOfIdWithName
-GetDataFeedSymbolsByRICID - ArrayOfRICToDataFeed
 GetDataFeedSymbolsByRICSymbols - ArrayOfRICWithDataFeed
 GetDataFeedWebSites - ArrayOfDataFeedWebSite
 GetExcelFormulasByTemplateId - ArrayOfFormulaForTemplate
@@ -99,7 +98,6 @@ GetPortfoliosByAccountsAndCurrencyIds - ArrayOfPortfolioWithAccountAndCurrencyId
 GetRICSymbol - RICSymbolWithAllProperties
 GetRICSymbolsAndAsset - RICSymbolsAndAssets
 GetRICSymbolsWithISINNSINCUSIP RICSymbols ArrayOfRICSymbolWithAllProperties
-GetRICToCustodianByRICID RICToCustodians ArrayOfRICToCustodian
 GetRICsAndSTExchages Symbols ArrayOfSymbolData
 GetRICsByDataFeedSymbols - ArrayOfRICWithDataFeedName
 GetRelFees RelFees ArrayOfRelFee
@@ -232,6 +230,27 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                     case "SaveXmlFileCustomList":
                         Write("XmlFileCustomList", Encoding.UTF8.GetBytes(Arg(args, "xml") ?? ""));
                         return "1";
+                    case "SaveDataFeedSymbols":
+                        // The links of RICs to symbols of the feed named by the call, as the
+                        // feed-symbol dialog lists them again.
+                        var feedSymbols = Read("DataFeedSymbols", "ArrayOfRICToDataFeed");
+                        foreach (var link in XDocument.Load(new MemoryStream(Payload(args))).Root.Elements())
+                            feedSymbols.Add(new XElement("RICToDataFeed", new XElement("Id", feedSymbols.Elements().Count() + 1), link.Element("InstrumentId"),
+                                new XElement("DataFeed", Arg(args, "selectedItem")), new XElement("Symbol", (string)link.Element("DataFeedSymbol"))));
+                        Save("DataFeedSymbols", feedSymbols);
+                        return "1";
+                    case "GetDataFeedSymbolsByRICID":
+                        var ricFeedSymbols = Read("DataFeedSymbols", "ArrayOfRICToDataFeed");
+                        ricFeedSymbols.Elements().Where(e => (string)e.Element("InstrumentId") != Arg(args, "iD")).Remove();
+                        return Encoding.UTF8.GetBytes(ricFeedSymbols.ToString());
+                    case "GetRICToCustodianByRICID":
+                        // The RIC's links, with the custodian's name as the service joins it.
+                        var ricCustodians = Read("RICToCustodians", "ArrayOfRICToCustodian");
+                        ricCustodians.Elements().Where(e => (string)e.Element("RICId") != Arg(args, "id")).Remove();
+                        var custodians = Read("Custodians", "ArrayOfIdWithName").Elements();
+                        foreach (var link in ricCustodians.Elements())
+                            link.SetElementValue("Custodian", (string)custodians.FirstOrDefault(c => (string)c.Element("Id") == (string)link.Element("CustodianId"))?.Element("Name"));
+                        return Encoding.UTF8.GetBytes(ricCustodians.ToString());
                     case "SaveIBGroupsOrProfiles":
                         Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
                         return "";

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Xml.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -164,7 +165,78 @@ namespace M4.Tests
                 Assert.Equal("IQ Feed MSFT", ((IEnumerable<RICToDataFeed>)Field(dialog, "_symbols")).Select(l => l.DataFeed + " " + l.Symbol).Single());
         }
 
-        private static void Pick(Form form, params string[] lists)
+        // Job 54: a ticket made in the Trading Tickets tab gets an uploaded account file, a fill and
+        // an allocation of the fill over the file's accounts; a new tab shows the three again.
+        [Fact]
+        public async Task TradeTicketGetsAFillAndAnAllocation()
+        {
+            Behind.MainWindow();
+            var trader = new TicketsPms { TraderPMID = 1, PMCode = "PM1", TraderPMName = "Ann", TraderCode = "T1", Is_Trader = 1 };
+            Table("TradersPmsAndTradetype", new TicketsPmsAndType { TicketsPms = new List<TicketsPms> { trader }, TicketsTradeTypes = new List<TicketsTradeType> { new TicketsTradeType { TradeTypeID = 1, TradeTypeName = "Equity", IsSymple = true } } });
+            Table("TradersPms", new List<TicketsPms> { trader });
+            Table("RICSymbolsAndAsset", new RICSymbolsAndAssets { Symbols = { new RICSymbolWithInstrumentType { RICId = 7, RIC = "MSFT.O", Name = "Microsoft" } } });
+            Table("RICSymbols", new List<RICSymbolWithAllProperties> { new RICSymbolWithAllProperties { Instrument_ID = 7, Instrument_RIC = "MSFT.O", Instrument_Name = "Microsoft" } });
+            Table("CustodiansWithAllProperties", new List<Custodians> { new Custodians { Id = 3, Code = "RBC", Name = "RBC", IsBroker = 1 } });
+            Table("TradingInterfaces", new List<TradingInterface> { new TradingInterface { Id = 1, Name = "Phone", CustodianId = 3 } });
+            Table("Currencies", new List<IdWithName> { new IdWithName { Id = "USD", Name = "US Dollar" } });
+            Table("OrderFlags", new List<IdWithName> { new IdWithName { Id = "1", Name = "None" } });
+            var accounts = Path.Combine(Behind.BarFolder, "Allocation.csv");
+            File.WriteAllText(accounts, "PortfolioName,AccountAlias,CustodialAccount,CCY,Size\nP1,Cash,U1,USD,60\nP2,Cash,U2,USD,40\n");
+
+            var tab = Tickets();
+            var tree = (CutomUI.CorrectTreeView)Tree(tab);
+            var tickets = (List<TicketAndNode>)Field(tab, "_ticketAndNodes");
+            using (var form = new TradeTicket(tree, (ExxNode)tree.Nodes[0], null, true, tickets))
+            {
+                Pick(form, "cmbPMCode", "cmbPostedBy", "cmbStatus", "cmbSingleType", "cmbOneRIC");
+                Type(form, ("txtSuitability", "Growth"), ("txtTradeDate", "June third"), ("txtSelttleDate", "2024-06-05"));
+                Assert.Equal(new[] { "You should fill the correct date" }, Answering(() => Handler(form, "btnSave_Click")));
+                Type(form, ("txtTradeDate", "2024-06-03"));
+                Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
+            }
+            var ticket = tickets.Last();
+            using (var form = new TradeTicket(tree, ticket.Node, ticket.Ticket, false, tickets))
+            {
+                Type(form, ("txtPath", accounts));
+                Assert.Empty(Answering(() => Handler(form, "btnUploadFile_Click")));
+            }
+            var trades = (List<Trade>)Field(tab, "_trades");
+            using (var form = new TradeTicketFill(tree, ticket.Node.Childs[0], trades))
+            {
+                Pick(form, "cmbBroker", "cmbFilledBy", "cmbPlatform", "cmbRIC", "cmbCurrency", "cmbOrderType", "cmbOrderFlag");
+                foreach (var spin in new[] { "numOrderSize", "numFillSize", "numFillPrice" })
+                    ((RadSpinEditor)Field(form, spin)).Value = spin == "numFillPrice" ? 10 : 100;
+                Type(form, ("txtTickedId", "B1"));
+                Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
+            }
+            using (var form = new TradeTicketAllocation(tree, ticket.Node.Childs[1], ticket.Ticket, trades))
+            {
+                await form.ChangeData();
+                Pick(form, "cmbRIC", "cmbTradeType", "cmbOrderType", "cmbBroker", "cmbInterface", "cmbAllocationPriceType", "cmbAllocationFileSelect");
+                ((RadCheckBox)Field(form, "chkbxDataBase")).Checked = true;
+                Assert.Empty(Answering(() => Handler(form, "BtnAllocate_Click")));
+            }
+
+            var again = ((List<TicketAndNode>)Field(Tickets(), "_ticketAndNodes")).Single(t => t.Ticket.TicketId == ticket.Ticket.TicketId).Node;
+            Assert.Equal("RBC - MSFT.O - Microsoft | Buy | 100 | 10", again.Childs[0].Childs.Single().Text);
+            Assert.Equal("MSFT.O - 2 accounts Allocation.csv", again.Childs[1].Childs.Single().Text);
+        }
+
+        private static ctlTickets Tickets()
+        {
+            var tab = new ctlTickets();
+            tab.CreateControl();
+            tab.LoadStructure();
+            return tab;
+        }
+
+        private static void Type(Control form, params (string box, string text)[] entries)
+        {
+            foreach (var entry in entries)
+                ((RadTextBox)Field(form, entry.box)).Text = entry.text;
+        }
+
+        private static void Pick(Control form, params string[] lists)
         {
             foreach (var list in lists)
                 ((RadDropDownList)Field(form, list)).SelectedIndex = 0;

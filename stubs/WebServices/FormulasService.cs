@@ -138,7 +138,7 @@ GetTranslations - ArrayOfTranslation
         private static readonly HashSet<string> NoAnswer = new HashSet<string>
         {
             "GetPortfolios", "GetHelpContentsStructure", "GetBreakpoints", "GetSVAMetrics", "DownloadHelpContentsFile",
-            "GetFile", "GetZipFile", "GetUserId"
+            "GetZipFile", "GetUserId"
         };
 
         // Save method, its store, and how the payload (argument data) is kept: "doc" replaces the
@@ -251,6 +251,17 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                         foreach (var link in ricCustodians.Elements())
                             link.SetElementValue("Custodian", (string)custodians.FirstOrDefault(c => (string)c.Element("Id") == (string)link.Element("CustodianId"))?.Element("Name"));
                         return Encoding.UTF8.GetBytes(ricCustodians.ToString());
+                    case "PutFile":
+                        // A ticket's file: listed by GetTicketFiles, its contents given by GetFile.
+                        var ticketFile = XDocument.Load(new MemoryStream(Payload(args))).Root;
+                        var ticketFiles = Read("TicketFiles", "ArrayOfTicketFile");
+                        ticketFiles.Add(ticketFile);
+                        Save("TicketFiles", ticketFiles);
+                        File.WriteAllBytes(TicketFilePath(ticketFile), Convert.FromBase64String(Arg(args, "attachFile") ?? ""));
+                        return "1";
+                    case "GetFile":
+                        var path = TicketFilePath(XDocument.Load(new MemoryStream(Payload(args))).Root);
+                        return File.Exists(path) ? File.ReadAllBytes(path) : null;
                     case "SaveIBGroupsOrProfiles":
                         Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
                         return "";
@@ -342,6 +353,11 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
         private static string PathOf(string store)
         {
             return Path.Combine(Folder, store + ".xml");
+        }
+
+        private static string TicketFilePath(XElement ticketFile)
+        {
+            return Path.Combine(Folder, "Ticket " + (string)ticketFile.Element("TicketId") + " " + Path.GetFileName((string)ticketFile.Element("File")));
         }
 
         private static byte[] Payload(IDictionary<string, string> args)

@@ -728,7 +728,7 @@ public partial class TradeTicket : RadForm
         var vobj = new TicketFile
         {
             TicketId = _ticket.TicketId,
-            File = txtPath.Text.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries).Last(),
+            File = Path.GetFileName(txtPath.Text),
             Date = DateTime.Now,
             UploadedBy = frmMain.GInstance.UserName
         };

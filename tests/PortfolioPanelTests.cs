@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using CommonObjects;
 using M4.M4Components.Portfolio_Panel;
 using M4.M4Components.Portfolio_Panel.Helpers;
+using M4.M4Components.Portfolio_Panel.Helpers.Billing;
 using M4.Portfolio_Managers.Interfaces;
 using M4.Portfolio_Managers.Models;
 using M4.M4Components.ImportDialog;
@@ -222,6 +223,42 @@ namespace M4.Tests
             Assert.Equal("MSFT.O - 2 accounts Allocation.csv", again.Childs[1].Childs.Single().Text);
         }
 
+        // Job 56: month-end values uploaded in the Billing tab give an account its statement value,
+        // and the account fee calculation computes the month's management fee, tax and total.
+        [Fact]
+        public void AccountFeeIsComputedFromTheUploadedMonthEndValue()
+        {
+            Behind.MainWindow();
+            Table("OnlyPortfoliosNamesToAccountFeeCalculationDialog", new List<AccountFeeCalculationRow>
+            {
+                new AccountFeeCalculationRow { Index = 1, PortfolioID = 1, Portfolio = "C12-Smith-RRSP-C12-IBR", CustodialAccount = "U7", ManagementFee = 1, MgmtFeeCalcMethod = 365, MgmtFeeGST = 5, CustFeeCalcMethod = 365 }
+            });
+            Table("TradersPms", new List<TicketsPms> { new TicketsPms { TraderPMID = 2, TraderPMName = "Bob", AccountantCode = "AC", IsAccountant = true } });
+            var values = Path.Combine(Behind.BarFolder, "eom.csv");
+            File.WriteAllText(values, "CustodialAccountNumber,PortfolioValue\nU7,365000\n");
+            using (var upload = new UploadDataDialog())
+            {
+                ((RadDateTimePicker)Field(upload, "pickerEntryDate")).Value = new DateTime(2024, 5, 31);
+                Type(upload, ("txtSource", values));
+                Assert.Single(Answering(() => Handler(upload, "btnUpload_Click")));
+            }
+
+            var billing = new ctlBilling();
+            billing.CreateControl();
+            billing.LoadStructure();
+            var tree = (CutomUI.CorrectTreeView)Tree(billing);
+            using (var dialog = new AccountFeeCalculationDialog(tree, (ExxNode)tree.Nodes[0], (List<DateTime>)Field(billing, "_dates"),
+                (List<AccountFeeCalculation>)Field(billing, "_accountFeeCalculation"), (List<ExxNode>)Field(billing, "_nodesFile"), (List<ExxNode>)Field(billing, "_nodesCRM2Statements")))
+            {
+                ((RadDateTimePicker)Field(dialog, "pickerDate")).Value = new DateTime(2024, 5, 31);
+                foreach (var column in new[] { "_clmnStatementDateSelect", "_clmnPeriodFromSelect", "_clmnPeriodToSelect" })
+                    Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, (GridViewColumn)Field(dialog, column), Telerik.WinControls.Enumerations.ToggleState.On));
+
+                var row = ((IEnumerable<AccountFeeCalculationRow>)Field(dialog, "_results")).Single();
+                Assert.Equal(new object[] { 365000m, 31, 310m, 15.5m, 325.5m }, new object[] { row.StatementValue, row.Days, row.ManagementFeeValueCalculated, row.MgmtFeeGSTCalculated, row.MgmtFeeTotal });
+            }
+        }
+
         private static ctlTickets Tickets()
         {
             var tab = new ctlTickets();
@@ -257,8 +294,8 @@ namespace M4.Tests
             target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
 
         /// <summary>Calls a control's event handler as its button or menu would.</summary>
-        private static void Handler(object target, string name, object sender = null) =>
-            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new[] { sender, EventArgs.Empty });
+        private static void Handler(object target, string name, object sender = null, EventArgs e = null) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new[] { sender, e ?? EventArgs.Empty });
 
         /// <summary>A table the FormulasService holds for the user, as its Get answers it.</summary>
         private static void Table<T>(string name, T rows)

@@ -298,7 +298,8 @@ namespace Telerik.WinControls.UI
                 }
                 Add(MasterViewInfo);
                 _dgv.RowCount = 0;
-                if (_rows.Count > 0) _dgv.RowCount = _rows.Count;
+                // Rows need a column to sit in (a grid given its rows before its columns shows none yet).
+                if (_rows.Count > 0 && columns > 0) _dgv.RowCount = _rows.Count;
                 _dgv.Invalidate();
             }
             finally { _building = false; }
@@ -332,7 +333,7 @@ namespace Telerik.WinControls.UI
             cell.ViewInfo = info;
             cell.Value = e.Value;
             cell.Text = Convert.ToString(e.Value);
-            CellFormatting?.Invoke(this, new VirtualGridCellElementEventArgs(cell, info));
+            CellFormatting?.Invoke(VirtualGridElement, new VirtualGridCellElementEventArgs(cell, info));
             if (cell.HasLocalValue(RadElement.BackColorProperty) && !cell.BackColor.IsEmpty) e.CellStyle.BackColor = cell.BackColor;
             if (cell.HasLocalValue(RadElement.ForeColorProperty) && !cell.ForeColor.IsEmpty) e.CellStyle.ForeColor = cell.ForeColor;
             if (cell.HasLocalValue(RadElement.FontProperty)) e.CellStyle.Font = cell.Font;

@@ -256,7 +256,56 @@ namespace M4.Tests
 
                 var row = ((IEnumerable<AccountFeeCalculationRow>)Field(dialog, "_results")).Single();
                 Assert.Equal(new object[] { 365000m, 31, 310m, 15.5m, 325.5m }, new object[] { row.StatementValue, row.Days, row.ManagementFeeValueCalculated, row.MgmtFeeGSTCalculated, row.MgmtFeeTotal });
+                Assert.Equal(new[] { "You don't select feesheet or invoce template" }, Answering(() => Handler(dialog, "btnSaveTemplate_Click")));
             }
+        }
+
+        // Job 55: a custodian's trade file, ticked in the Custodial Data tab, is read by its file
+        // type and imported through a template into Talnetor, its symbol mapped to the RIC.
+        [Fact]
+        public void CustodialFileIsImportedThroughATemplate()
+        {
+            var talnetor = Behind.MainWindow().TalnetorApi;
+            foreach (var (name, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
+                talnetor.Credentials.GetType().GetProperty(name).SetValue(talnetor.Credentials, value);
+            talnetor.NewErrorPortfolio += (manager, text) => { };
+            talnetor.Connect();
+            var files = Path.Combine(Behind.BarFolder, "RBC");
+            Directory.CreateDirectory(files);
+            File.WriteAllText(Path.Combine(files, "TRD_20240603.csv"), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\n");
+            Table("FileTypes", new List<FileType> { new FileType { Id = 5, Name = "TRD", FileNameStructure = "TRD_{YYYYMMDD}.csv" } });
+            Table("FileTypeDefinitions", new FileTypeDefinitionWithSeparator { Separator = "\",\"", FirstData = 2, Property = new[] { "Account", "Date", "Type", "Symbol", "Quantity", "Price" }.Select(p => new TypeProperty { Property = p }).ToList() });
+            Table("CustodialDirectories", new CustodialDataDownload { Data = new DirectoryData { ChildDirectories = new List<DirectoryData> { new DirectoryData { ShowName = "Trades", Custodian = "RBC", Files = new List<string> { "TRD_20240603.csv" } } } }, Custodians = { "RBC" }, ShowNames = { "Trades" } });
+            Table("MainAndArchivePathes", new List<MainAndArchivedPath> { new MainAndArchivedPath { Main = files, ST_Show_Name = "Trades" } });
+            Table("Templates", new List<Template> { new Template { Id = 1, Name = "RBC trades" } });
+            Table("TemplateDefinitions", new[] { ("Account", "InvestorAccount"), ("Date", "TransactionDate"), ("Type", "TransactionType"), ("Symbol", "Symbol"), ("Quantity", "Quantity"), ("Price", "Price") }
+                .Select(d => new TemplateDefinitionResult { typeName = "TRD", typeProperty = d.Item1, talnetorProperty = d.Item2, talnetorName = "Transaction", TypeDateTemplate = "DateTime - yyyyMMdd" }).ToList());
+            Table("TalnetorPropertyValues", new List<TalnetorPropertyValue> { new TalnetorPropertyValue { Property = "TransactionType", Value = "Buy" } });
+            Table("Symbols", new List<AccountPositions.SymbolData> { new AccountPositions.SymbolData { CustodianSymbol = "MSFT", RIC = "MSFT.O" } });
+            Until(() => talnetor.IsConnected);
+
+            var tab = new ctlCustodialData();
+            tab.CreateControl();
+            tab.LoadStructure();
+            Assert.Equal(new[] { "You should choose minimum 1 file" }, Answering(() => Handler(tab, "btnOpenDialog_Click")));
+            Func<IEnumerable<ExxNode>, IEnumerable<ExxNode>> all = null;
+            all = nodes => nodes.SelectMany(n => new[] { n }.Concat(all(n.Childs)));
+            all(new[] { (ExxNode)Tree(tab).Nodes[0] }).Single(n => n.Text == "TRD_20240603.csv").Checked = true;
+            Handler(tab, "btnOpenDialog_Click");
+            var dialog = Application.OpenForms.OfType<CustodialDataFileImportDialog>().Last();
+            ((RadDropDownList)Field(dialog, "cmbTemplates")).SelectedIndex = 0;
+            Until(() => ((RadCheckBox)Field(dialog, "chbxProperties")).Enabled);
+            ((RadCheckBox)Field(dialog, "chkbxAllCheck")).Checked = true;
+            using (var user = new User())
+            {
+                Handler(dialog, "btnImport_Click");
+                Until(() => user.Messages.Count > 0);
+            }
+
+            var transaction = System.Threading.Tasks.Task.Run(() => talnetor.GetTransactionInfoAsync(new DateTime(2024, 6, 1), new DateTime(2024, 6, 30))).Result.Single(t => t.InvestorAccount == "U1");
+            Assert.Equal("U1 2024-06-03 Buy MSFT.O 10 300", string.Join(" ", transaction.InvestorAccount, transaction.TransactionDate?.ToString("yyyy-MM-dd"), transaction.TransactionType, transaction.Symbol, transaction.Quantity, transaction.Price));
+            foreach (var form in Application.OpenForms.OfType<CustodialDataFileImportDialog>().ToList())
+                form.Dispose();
         }
 
         private static ctlTickets Tickets()
@@ -304,24 +353,47 @@ namespace M4.Tests
                 new XmlSerializer(typeof(T)).Serialize(file, rows);
         }
 
-        /// <summary>
-        /// Runs an action while the user answers the windows it opens: an input box gets the next
-        /// text typed, a message box is answered with its first button. Returns the messages shown.
-        /// </summary>
+        /// <summary>Runs an action while a user answers the windows it opens; returns the messages shown.</summary>
         private static List<string> Answering(Action action, params string[] typed)
         {
-            var messages = new List<string>();
-            var next = 0;
-            using (var timer = new Timer { Interval = 20 })
+            using (var user = new User(typed))
             {
-                timer.Tick += (s, e) =>
+                action();
+                return user.Messages;
+            }
+        }
+
+        /// <summary>Lets the program run (its awaits, timers and replies) until done or 10 seconds.</summary>
+        private static void Until(Func<bool> done)
+        {
+            for (var i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// The user at the screen: an input box gets the next text typed, a message box is read
+        /// and answered with its first button.
+        /// </summary>
+        private sealed class User : IDisposable
+        {
+            public readonly List<string> Messages = new List<string>();
+            private readonly Timer _timer = new Timer { Interval = 20 };
+
+            public User(params string[] typed)
+            {
+                var next = 0;
+                _timer.Tick += (s, e) =>
                 {
                     foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
                         var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         if (text != null)
                         {
-                            messages.Add((string)text.GetValue(form));
+                            Messages.Add((string)text.GetValue(form));
                             ((Button[])form.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))[0].PerformClick();
                         }
                         else
@@ -331,10 +403,10 @@ namespace M4.Tests
                         }
                     }
                 };
-                timer.Start();
-                action();
+                _timer.Start();
             }
-            return messages;
+
+            public void Dispose() => _timer.Dispose();
         }
     }
 }

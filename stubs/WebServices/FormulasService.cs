@@ -65,7 +65,6 @@ GetHWMByDate - ArrayOfIdWithValue
 GetIBGroups IBGroups ListOfGroups
 GetIBPortfolios IBProfiles ListOfAllocationProfiles
 GetInformationFromTablesToRICInstrumentDialog - InformationToRICInstrumentDialog
-GetInformationOfFiles - ArrayOfFileInformation
 GetInstruments - ArrayOfInstrument
 GetInstrumentsToCustodiansToTradeTicketFill - ArrayOfSymbolData
 GetInvestmentObjectives - ArrayOfIdWithNameNumber
@@ -262,6 +261,14 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                     case "GetFile":
                         var path = TicketFilePath(XDocument.Load(new MemoryStream(Payload(args))).Root);
                         return File.Exists(path) ? File.ReadAllBytes(path) : null;
+                    case "GetInformationOfFiles":
+                        // The custodians' files at the paths given (a Main folder of
+                        // GetMainAndArchivePathes and the name), read on this machine.
+                        var files = new XElement("ArrayOfFileInformation");
+                        foreach (var name in XDocument.Load(new MemoryStream(Payload(args))).Root.Elements().Select(e => e.Value.Replace('\\', Path.DirectorySeparatorChar)))
+                            files.Add(new XElement("FileInformation", new XElement("Name", Path.GetFileName(name)),
+                                new XElement("Custodian", Path.GetFileName(Path.GetDirectoryName(name))), new XElement("Data", File.ReadAllText(name))));
+                        return Encoding.UTF8.GetBytes(files.ToString());
                     case "SaveIBGroupsOrProfiles":
                         Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
                         return "";

@@ -92,7 +92,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 		private Dictionary<int, int> _heights = new Dictionary<int, int>();
 		private int _rowsWithSubTable = -1;
 
-		private TalnetorApi _talnetor;
+		private TalnetorApi _talnetor = frmMain.GInstance.TalnetorApi;
 
 		private List<AccountInfo> _investors;
 		private List<InvestorAccount> _investorAccounts;
@@ -177,6 +177,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
 		private void CustodialDataWatchVirtualGrid_Disposed(object sender, EventArgs e)
 		{
+			_timer.Dispose();
 			_filedata = null;
 			_fileColumnFilter = null;
 			_filedataFilter = null;

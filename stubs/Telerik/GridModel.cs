@@ -883,8 +883,10 @@ namespace Telerik.WinControls.UI
     /// A grid's columns, rows and the rules (sort, filter, group) that pick and order the rows it
     /// shows. The master template is the grid's own; child templates are kept for callers.
     /// </summary>
-    public class GridViewTemplate
+    public class GridViewTemplate : System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private object _dataSource;
         private readonly List<DataGroup> _groups = new List<DataGroup>();
 
@@ -1152,10 +1154,5 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>The grid's own template; designers bracket its setup with BeginInit/EndInit.</summary>
-    public class MasterGridViewTemplate : GridViewTemplate, ISupportInitialize
-    {
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
+    public class MasterGridViewTemplate : GridViewTemplate { }
 }

@@ -535,6 +535,16 @@ namespace Telerik.WinControls.UI
 
         internal void RefreshNodes() => Nodes.Resync();
 
+        /// <summary>In lazy mode the tree asks for its first level (NodesNeeded, no parent) once shown.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (!LazyMode || Nodes.Count > 0 || NodesNeeded == null) return;
+            var list = new List<RadTreeNode>();
+            NodesNeeded(this, new NodesNeededEventArgs(null, list));
+            Nodes.AddRange(list);
+        }
+
         internal void NodeRemoved(RadTreeNode n)
         {
             if (_selected.Remove(n)) SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));

@@ -308,6 +308,27 @@ namespace M4.Tests
                 form.Dispose();
         }
 
+        // Job 57: the compliance panel of a Quote List lists the PDF documents kept in the
+        // program's Compilance folder.
+        [Fact]
+        public void QuoteListCompliancePanelListsTheComplianceDocuments()
+        {
+            var documents = Path.Combine((string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null), "Compilance", "Compliance Documents");
+            Directory.CreateDirectory(documents);
+            File.WriteAllText(Path.Combine(documents, "Best execution.pdf"), "%PDF-1.4");
+            File.WriteAllText(Path.Combine(documents, "notes.txt"), "not a document");
+            Behind.MainWindow();
+
+            // As a plain Quote List adds it (ctlWatch.AddCompilancepanel).
+            using (var compliance = new M4Components.Compilance_Panel.ctlCompilancePanel())
+            {
+                compliance.CreateControl();
+                var folder = Tree((Control)Field(compliance, "trvCompilanceDocuments"), "trvPortfolios").Nodes.Single(n => n.Text == "Compliance Documents");
+                folder.Expand();
+                Assert.Equal("Best execution.pdf", folder.Nodes.Single().Text);
+            }
+        }
+
         private static ctlTickets Tickets()
         {
             var tab = new ctlTickets();
@@ -337,7 +358,7 @@ namespace M4.Tests
             return tab;
         }
 
-        private static RadTreeView Tree(Control control) => (RadTreeView)Field(control, "trvStructure");
+        private static RadTreeView Tree(Control control, string name = "trvStructure") => (RadTreeView)Field(control, name);
 
         private static object Field(object target, string name) =>
             target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);

@@ -24,8 +24,40 @@ using Xunit;
 namespace M4.Tests
 {
     // Portfolio panel classes (jobs 53-57) as frmMain builds them after a passed licence check.
-    public class PortfolioPanelTests
+    public class PortfolioPanelTests : IDisposable
     {
+        // Each test is a new user of the FormulasService stand-in: its own data folder, so the
+        // tickets, trees and tables it keeps meet no other test's.
+        private readonly string _serviceData;
+        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
+
+        public PortfolioPanelTests()
+        {
+            Behind.Services();
+            _serviceData = Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting);
+            var folder = Path.Combine(Path.GetTempPath(), "m4-portfolio-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, folder);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, _serviceData);
+            System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
+        }
+
+        /// <summary>
+        /// The test's thread as the program's UI thread: what the program's awaits post back runs
+        /// here while Until waits (Mono's WinForms context posts to the first UI thread, which
+        /// need not be this one).
+        /// </summary>
+        private sealed class ThisThread : System.Threading.SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
+            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
+        }
+
         private class Manager : IPortfolioManager
         {
             public string Name => "Broker";
@@ -269,7 +301,7 @@ namespace M4.Tests
             foreach (var (name, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
                 talnetor.Credentials.GetType().GetProperty(name).SetValue(talnetor.Credentials, value);
             talnetor.NewErrorPortfolio += (manager, text) => { };
-            talnetor.Connect();
+            System.Threading.Tasks.Task.Run(() => talnetor.Connect());
             var files = Path.Combine(Behind.BarFolder, "RBC");
             Directory.CreateDirectory(files);
             File.WriteAllText(Path.Combine(files, "TRD_20240603.csv"), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\n");
@@ -293,6 +325,7 @@ namespace M4.Tests
             all(new[] { (ExxNode)Tree(tab).Nodes[0] }).Single(n => n.Text == "TRD_20240603.csv").Checked = true;
             Handler(tab, "btnOpenDialog_Click");
             var dialog = Application.OpenForms.OfType<CustodialDataFileImportDialog>().Last();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThread());
             ((RadDropDownList)Field(dialog, "cmbTemplates")).SelectedIndex = 0;
             Until(() => ((RadCheckBox)Field(dialog, "chbxProperties")).Enabled);
             ((RadCheckBox)Field(dialog, "chkbxAllCheck")).Checked = true;
@@ -390,6 +423,7 @@ namespace M4.Tests
             for (var i = 0; i < 500 && !done(); i++)
             {
                 Application.DoEvents();
+                (System.Threading.SynchronizationContext.Current as ThisThread)?.Run();
                 System.Threading.Thread.Sleep(20);
             }
             Assert.True(done());

@@ -3,7 +3,8 @@
 // FORMULAS_SERVICE_DATA, else FormulasServiceData beside the program), and the matching Get returns
 // it. With nothing saved a Get answers as the service does for a new user: an empty list (or an
 // empty document, or no result where the program expects none). Filters in a Get's arguments are
-// not applied: it returns the whole store. The tables the service holds and the program only
+// not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
+// list them). Ticket files and the custodians' files are read as files. The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
 using System;

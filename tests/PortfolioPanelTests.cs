@@ -2,22 +2,61 @@ using M4.Trading.Base.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Xml.Serialization;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonObjects;
 using M4.M4Components.Portfolio_Panel;
 using M4.M4Components.Portfolio_Panel.Helpers;
+using M4.M4Components.Portfolio_Panel.Helpers.Billing;
 using M4.Portfolio_Managers.Interfaces;
 using M4.Portfolio_Managers.Models;
+using M4.M4Components.ImportDialog;
+using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
+using M4.Trading.Forms.TalnetorSD;
 using Telerik.WinControls.UI;
 using Xunit;
 
 namespace M4.Tests
 {
     // Portfolio panel classes (jobs 53-57) as frmMain builds them after a passed licence check.
-    public class PortfolioPanelTests
+    public class PortfolioPanelTests : IDisposable
     {
+        // Each test is a new user of the FormulasService stand-in: its own data folder, so the
+        // tickets, trees and tables it keeps meet no other test's.
+        private readonly string _serviceData;
+        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
+
+        public PortfolioPanelTests()
+        {
+            Behind.Services();
+            _serviceData = Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting);
+            var folder = Path.Combine(Path.GetTempPath(), "m4-portfolio-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, folder);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, _serviceData);
+            System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
+        }
+
+        /// <summary>
+        /// The test's thread as the program's UI thread: what the program's awaits post back runs
+        /// here while Until waits (Mono's WinForms context posts to the first UI thread, which
+        /// need not be this one).
+        /// </summary>
+        private sealed class ThisThread : System.Threading.SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
+            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
+        }
+
         private class Manager : IPortfolioManager
         {
             public string Name => "Broker";
@@ -97,6 +136,331 @@ namespace M4.Tests
             filedataFilterComparer.Properties = new List<string> { "Account", "Amount" };
             Assert.Equal(2, rows.Distinct(new filedataFilterComparer()).Count());
             Assert.Equal(3, rows.Distinct(new FileDictionaryComparer()).Count());
+        }
+    
+        // Job 53: a folder made in the Relationship Trees tab takes the client's portfolios and is
+        // kept by the service, so a new tab shows it again with the feed symbol of its RIC.
+        [Fact]
+        public void RelationshipTreeIsSavedAndShownAgain()
+        {
+            Behind.MainWindow();
+            Table("CustodianPortfololiosAndAllDataWithDataFeedFromClientCode", new List<CustodialTemplateWithAsset>
+            {
+                new CustodialTemplateWithAsset { Portfolio = "P1", Account_Alias = "Cash", Asset = "Equity", SubAsset = "US", RIC = "AAPL.O", Position_CCY = "USD", Multiplier = "1", Position_Size = 10, Date = new DateTime(2024, 5, 31) }
+            });
+            Table("DataFeedSymbolsByRICSymbols", new List<RICWithDataFeed> { new RICWithDataFeed { RIC = "AAPL.O", DataFeedSymbol = "AAPL" } });
+            var tab = RelationshipTrees();
+            Tree(tab).SelectedNode = Tree(tab).Nodes[0];
+
+            Assert.Empty(Answering(() => Handler(tab, "mnuCreateFolder_Click"), "C12_Smith"));
+
+            var portfolio = ((ExxNode)Tree(RelationshipTrees()).Nodes[0]).Childs.Single(n => n.Text == "C12_Smith").Childs.Single();
+            var symbol = portfolio.Childs.Single().Childs.Single().Childs.Single().Childs.Single();
+            Assert.Equal("P1 | 05/31/2024", portfolio.Text);
+            Assert.Equal("AAPL", ((ManagerSymbol)symbol.data).Name);
+        }
+
+        // Job 53: a RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the
+        // dialogs list both links again, and the same custodian twice is refused.
+        [Fact]
+        public void RicIsMappedToACustodianAndAFeedSymbol()
+        {
+            Behind.MainWindow();
+            Table("Instruments", new List<Instrument> { new Instrument { Id = 7, RIC = "MSFT.O", Name = "Microsoft" } });
+            Table("Custodians", new List<IdWithName> { new IdWithName { Id = "3", Name = "RBC" } });
+            Table("STExchanges", new List<STExchange> { new STExchange { CodeMic = "XNAS", Name = "Nasdaq", CountryISO2Code = "US" } });
+            Table("Currencies", new List<IdWithName> { new IdWithName { Id = "USD", Name = "US Dollar" } });
+            Table("ActiveDataFeeds", new List<Datafeed> { new Datafeed { Id = 1, Name = "Local" }, new Datafeed { Id = 2, Name = "IQ Feed" } });
+
+            Func<RICToCustodianDialog, List<string>> addCustodian = dialog =>
+            {
+                Pick(dialog, "ddlCustodian", "ddlExchange", "ddlCurrency");
+                ((RadTextBox)Field(dialog, "txtSymbol")).Text = "MSFT";
+                return Answering(() => Handler(dialog, "btnAddLink_Click"));
+            };
+            using (var dialog = new RICToCustodianDialog(7))
+                Assert.Empty(addCustodian(dialog));
+            using (var dialog = new RICToDataFeedDialog(7))
+            {
+                Pick(dialog, "ddlDataFeed");
+                ((RadTextBox)Field(dialog, "txtSymbol")).Text = "MSFT";
+                Assert.Empty(Answering(() => Handler(dialog, "btnAddLink_Click")));
+            }
+
+            using (var dialog = new RICToCustodianDialog(7))
+            {
+                var link = ((IEnumerable<RICToCustodian>)Field(dialog, "_ricToCustodians")).Single();
+                Assert.Equal("RBC MSFT XNAS USD", string.Join(" ", link.Custodian, link.CustodianSymbol, link.Exchange, link.Currency));
+                Assert.Equal(new[] { "You have this custodian" }, addCustodian(dialog));
+            }
+            using (var dialog = new RICToDataFeedDialog(7))
+                Assert.Equal("IQ Feed MSFT", ((IEnumerable<RICToDataFeed>)Field(dialog, "_symbols")).Select(l => l.DataFeed + " " + l.Symbol).Single());
+        }
+
+        // Job 54: a ticket made in the Trading Tickets tab gets an uploaded account file, a fill and
+        // an allocation of the fill over the file's accounts; a new tab shows the three again.
+        [Fact]
+        public async Task TradeTicketGetsAFillAndAnAllocation()
+        {
+            Behind.MainWindow();
+            var trader = new TicketsPms { TraderPMID = 1, PMCode = "PM1", TraderPMName = "Ann", TraderCode = "T1", Is_Trader = 1 };
+            Table("TradersPmsAndTradetype", new TicketsPmsAndType { TicketsPms = new List<TicketsPms> { trader }, TicketsTradeTypes = new List<TicketsTradeType> { new TicketsTradeType { TradeTypeID = 1, TradeTypeName = "Equity", IsSymple = true } } });
+            Table("TradersPms", new List<TicketsPms> { trader });
+            Table("RICSymbolsAndAsset", new RICSymbolsAndAssets { Symbols = { new RICSymbolWithInstrumentType { RICId = 7, RIC = "MSFT.O", Name = "Microsoft" } } });
+            Table("RICSymbols", new List<RICSymbolWithAllProperties> { new RICSymbolWithAllProperties { Instrument_ID = 7, Instrument_RIC = "MSFT.O", Instrument_Name = "Microsoft" } });
+            Table("CustodiansWithAllProperties", new List<Custodians> { new Custodians { Id = 3, Code = "RBC", Name = "RBC", IsBroker = 1 } });
+            Table("TradingInterfaces", new List<TradingInterface> { new TradingInterface { Id = 1, Name = "Phone", CustodianId = 3 } });
+            Table("Currencies", new List<IdWithName> { new IdWithName { Id = "USD", Name = "US Dollar" } });
+            Table("OrderFlags", new List<IdWithName> { new IdWithName { Id = "1", Name = "None" } });
+            var accounts = Path.Combine(Behind.BarFolder, "Allocation.csv");
+            File.WriteAllText(accounts, "PortfolioName,AccountAlias,CustodialAccount,CCY,Size\nP1,Cash,U1,USD,60\nP2,Cash,U2,USD,40\n");
+
+            var tab = Tickets();
+            var tree = (CutomUI.CorrectTreeView)Tree(tab);
+            var tickets = (List<TicketAndNode>)Field(tab, "_ticketAndNodes");
+            using (var form = new TradeTicket(tree, (ExxNode)tree.Nodes[0], null, true, tickets))
+            {
+                Pick(form, "cmbPMCode", "cmbPostedBy", "cmbStatus", "cmbSingleType", "cmbOneRIC");
+                Type(form, ("txtSuitability", "Growth"), ("txtTradeDate", "June third"), ("txtSelttleDate", "2024-06-05"));
+                Assert.Equal(new[] { "You should fill the correct date" }, Answering(() => Handler(form, "btnSave_Click")));
+                Type(form, ("txtTradeDate", "2024-06-03"));
+                Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
+            }
+            var ticket = tickets.Last();
+            using (var form = new TradeTicket(tree, ticket.Node, ticket.Ticket, false, tickets))
+            {
+                Type(form, ("txtPath", accounts));
+                Assert.Empty(Answering(() => Handler(form, "btnUploadFile_Click")));
+            }
+            var trades = (List<Trade>)Field(tab, "_trades");
+            using (var form = new TradeTicketFill(tree, ticket.Node.Childs[0], trades))
+            {
+                Pick(form, "cmbBroker", "cmbFilledBy", "cmbPlatform", "cmbRIC", "cmbCurrency", "cmbOrderType", "cmbOrderFlag");
+                foreach (var spin in new[] { "numOrderSize", "numFillSize", "numFillPrice" })
+                    ((RadSpinEditor)Field(form, spin)).Value = spin == "numFillPrice" ? 10 : 100;
+                Type(form, ("txtTickedId", "B1"));
+                Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
+            }
+            using (var form = new TradeTicketAllocation(tree, ticket.Node.Childs[1], ticket.Ticket, trades))
+            {
+                await form.ChangeData();
+                Pick(form, "cmbRIC", "cmbTradeType", "cmbOrderType", "cmbBroker", "cmbInterface", "cmbAllocationPriceType", "cmbAllocationFileSelect");
+                ((RadCheckBox)Field(form, "chkbxDataBase")).Checked = true;
+                Assert.Empty(Answering(() => Handler(form, "BtnAllocate_Click")));
+            }
+
+            var again = ((List<TicketAndNode>)Field(Tickets(), "_ticketAndNodes")).Single(t => t.Ticket.TicketId == ticket.Ticket.TicketId).Node;
+            Assert.Equal("RBC - MSFT.O - Microsoft | Buy | 100 | 10", again.Childs[0].Childs.Single().Text);
+            Assert.Equal("MSFT.O - 2 accounts Allocation.csv", again.Childs[1].Childs.Single().Text);
+        }
+
+        // Job 56: month-end values uploaded in the Billing tab give an account its statement value,
+        // and the account fee calculation computes the month's management fee, tax and total.
+        [Fact]
+        public void AccountFeeIsComputedFromTheUploadedMonthEndValue()
+        {
+            Behind.MainWindow();
+            Table("OnlyPortfoliosNamesToAccountFeeCalculationDialog", new List<AccountFeeCalculationRow>
+            {
+                new AccountFeeCalculationRow { Index = 1, PortfolioID = 1, Portfolio = "C12-Smith-RRSP-C12-IBR", CustodialAccount = "U7", ManagementFee = 1, MgmtFeeCalcMethod = 365, MgmtFeeGST = 5, CustFeeCalcMethod = 365 }
+            });
+            Table("TradersPms", new List<TicketsPms> { new TicketsPms { TraderPMID = 2, TraderPMName = "Bob", AccountantCode = "AC", IsAccountant = true } });
+            var values = Path.Combine(Behind.BarFolder, "eom.csv");
+            File.WriteAllText(values, "CustodialAccountNumber,PortfolioValue\nU7,365000\n");
+            using (var upload = new UploadDataDialog())
+            {
+                ((RadDateTimePicker)Field(upload, "pickerEntryDate")).Value = new DateTime(2024, 5, 31);
+                Type(upload, ("txtSource", values));
+                Assert.Single(Answering(() => Handler(upload, "btnUpload_Click")));
+            }
+
+            var billing = new ctlBilling();
+            billing.CreateControl();
+            billing.LoadStructure();
+            var tree = (CutomUI.CorrectTreeView)Tree(billing);
+            using (var dialog = new AccountFeeCalculationDialog(tree, (ExxNode)tree.Nodes[0], (List<DateTime>)Field(billing, "_dates"),
+                (List<AccountFeeCalculation>)Field(billing, "_accountFeeCalculation"), (List<ExxNode>)Field(billing, "_nodesFile"), (List<ExxNode>)Field(billing, "_nodesCRM2Statements")))
+            {
+                ((RadDateTimePicker)Field(dialog, "pickerDate")).Value = new DateTime(2024, 5, 31);
+                foreach (var column in new[] { "_clmnStatementDateSelect", "_clmnPeriodFromSelect", "_clmnPeriodToSelect" })
+                    Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, (GridViewColumn)Field(dialog, column), Telerik.WinControls.Enumerations.ToggleState.On));
+
+                var row = ((IEnumerable<AccountFeeCalculationRow>)Field(dialog, "_results")).Single();
+                Assert.Equal(new object[] { 365000m, 31, 310m, 15.5m, 325.5m }, new object[] { row.StatementValue, row.Days, row.ManagementFeeValueCalculated, row.MgmtFeeGSTCalculated, row.MgmtFeeTotal });
+                Assert.Equal(new[] { "You don't select feesheet or invoce template" }, Answering(() => Handler(dialog, "btnSaveTemplate_Click")));
+            }
+        }
+
+        // Job 55: a custodian's trade file, ticked in the Custodial Data tab, is read by its file
+        // type and imported through a template into Talnetor, its symbol mapped to the RIC.
+        [Fact]
+        public void CustodialFileIsImportedThroughATemplate()
+        {
+            var talnetor = Behind.MainWindow().TalnetorApi;
+            foreach (var (name, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
+                talnetor.Credentials.GetType().GetProperty(name).SetValue(talnetor.Credentials, value);
+            talnetor.NewErrorPortfolio += (manager, text) => { };
+            System.Threading.Tasks.Task.Run(() => talnetor.Connect());
+            var files = Path.Combine(Behind.BarFolder, "RBC");
+            Directory.CreateDirectory(files);
+            File.WriteAllText(Path.Combine(files, "TRD_20240603.csv"), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\n");
+            Table("FileTypes", new List<FileType> { new FileType { Id = 5, Name = "TRD", FileNameStructure = "TRD_{YYYYMMDD}.csv" } });
+            Table("FileTypeDefinitions", new FileTypeDefinitionWithSeparator { Separator = "\",\"", FirstData = 2, Property = new[] { "Account", "Date", "Type", "Symbol", "Quantity", "Price" }.Select(p => new TypeProperty { Property = p }).ToList() });
+            Table("CustodialDirectories", new CustodialDataDownload { Data = new DirectoryData { ChildDirectories = new List<DirectoryData> { new DirectoryData { ShowName = "Trades", Custodian = "RBC", Files = new List<string> { "TRD_20240603.csv" } } } }, Custodians = { "RBC" }, ShowNames = { "Trades" } });
+            Table("MainAndArchivePathes", new List<MainAndArchivedPath> { new MainAndArchivedPath { Main = files, ST_Show_Name = "Trades" } });
+            Table("Templates", new List<Template> { new Template { Id = 1, Name = "RBC trades" } });
+            Table("TemplateDefinitions", new[] { ("Account", "InvestorAccount"), ("Date", "TransactionDate"), ("Type", "TransactionType"), ("Symbol", "Symbol"), ("Quantity", "Quantity"), ("Price", "Price") }
+                .Select(d => new TemplateDefinitionResult { typeName = "TRD", typeProperty = d.Item1, talnetorProperty = d.Item2, talnetorName = "Transaction", TypeDateTemplate = "DateTime - yyyyMMdd" }).ToList());
+            Table("TalnetorPropertyValues", new List<TalnetorPropertyValue> { new TalnetorPropertyValue { Property = "TransactionType", Value = "Buy" } });
+            Table("Symbols", new List<AccountPositions.SymbolData> { new AccountPositions.SymbolData { CustodianSymbol = "MSFT", RIC = "MSFT.O" } });
+            Until(() => talnetor.IsConnected);
+
+            var tab = new ctlCustodialData();
+            tab.CreateControl();
+            tab.LoadStructure();
+            Assert.Equal(new[] { "You should choose minimum 1 file" }, Answering(() => Handler(tab, "btnOpenDialog_Click")));
+            Func<IEnumerable<ExxNode>, IEnumerable<ExxNode>> all = null;
+            all = nodes => nodes.SelectMany(n => new[] { n }.Concat(all(n.Childs)));
+            all(new[] { (ExxNode)Tree(tab).Nodes[0] }).Single(n => n.Text == "TRD_20240603.csv").Checked = true;
+            Handler(tab, "btnOpenDialog_Click");
+            var dialog = Application.OpenForms.OfType<CustodialDataFileImportDialog>().Last();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThread());
+            ((RadDropDownList)Field(dialog, "cmbTemplates")).SelectedIndex = 0;
+            Until(() => ((RadCheckBox)Field(dialog, "chbxProperties")).Enabled);
+            ((RadCheckBox)Field(dialog, "chkbxAllCheck")).Checked = true;
+            using (var user = new User())
+            {
+                Handler(dialog, "btnImport_Click");
+                Until(() => user.Messages.Count > 0);
+            }
+
+            var transaction = System.Threading.Tasks.Task.Run(() => talnetor.GetTransactionInfoAsync(new DateTime(2024, 6, 1), new DateTime(2024, 6, 30))).Result.Single(t => t.InvestorAccount == "U1");
+            Assert.Equal("U1 2024-06-03 Buy MSFT.O 10 300", string.Join(" ", transaction.InvestorAccount, transaction.TransactionDate?.ToString("yyyy-MM-dd"), transaction.TransactionType, transaction.Symbol, transaction.Quantity, transaction.Price));
+            foreach (var form in Application.OpenForms.OfType<CustodialDataFileImportDialog>().ToList())
+                form.Dispose();
+        }
+
+        // Job 57: the compliance panel of a Quote List lists the PDF documents kept in the
+        // program's Compilance folder.
+        [Fact]
+        public void QuoteListCompliancePanelListsTheComplianceDocuments()
+        {
+            var documents = Path.Combine((string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null), "Compilance", "Compliance Documents");
+            Directory.CreateDirectory(documents);
+            File.WriteAllText(Path.Combine(documents, "Best execution.pdf"), "%PDF-1.4");
+            File.WriteAllText(Path.Combine(documents, "notes.txt"), "not a document");
+            Behind.MainWindow();
+
+            // As a plain Quote List adds it (ctlWatch.AddCompilancepanel).
+            using (var compliance = new M4Components.Compilance_Panel.ctlCompilancePanel())
+            {
+                compliance.CreateControl();
+                var folder = Tree((Control)Field(compliance, "trvCompilanceDocuments"), "trvPortfolios").Nodes.Single(n => n.Text == "Compliance Documents");
+                folder.Expand();
+                Assert.Equal("Best execution.pdf", folder.Nodes.Single().Text);
+            }
+        }
+
+        private static ctlTickets Tickets()
+        {
+            var tab = new ctlTickets();
+            tab.CreateControl();
+            tab.LoadStructure();
+            return tab;
+        }
+
+        private static void Type(Control form, params (string box, string text)[] entries)
+        {
+            foreach (var entry in entries)
+                ((RadTextBox)Field(form, entry.box)).Text = entry.text;
+        }
+
+        private static void Pick(Control form, params string[] lists)
+        {
+            foreach (var list in lists)
+                ((RadDropDownList)Field(form, list)).SelectedIndex = 0;
+        }
+
+        private static ctlRelationShipTrees RelationshipTrees()
+        {
+            var tab = new ctlRelationShipTrees(null, "");
+            tab.CreateControl();
+            tab.AddData();
+            tab.LoadStructure();
+            return tab;
+        }
+
+        private static RadTreeView Tree(Control control, string name = "trvStructure") => (RadTreeView)Field(control, name);
+
+        private static object Field(object target, string name) =>
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+        /// <summary>Calls a control's event handler as its button or menu would.</summary>
+        private static void Handler(object target, string name, object sender = null, EventArgs e = null) =>
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new[] { sender, e ?? EventArgs.Empty });
+
+        /// <summary>A table the FormulasService holds for the user, as its Get answers it.</summary>
+        private static void Table<T>(string name, T rows)
+        {
+            using (var file = File.Create(Path.Combine(Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting), name + ".xml")))
+                new XmlSerializer(typeof(T)).Serialize(file, rows);
+        }
+
+        /// <summary>Runs an action while a user answers the windows it opens; returns the messages shown.</summary>
+        private static List<string> Answering(Action action, params string[] typed)
+        {
+            using (var user = new User(typed))
+            {
+                action();
+                return user.Messages;
+            }
+        }
+
+        /// <summary>Lets the program run (its awaits, timers and replies) until done or 10 seconds.</summary>
+        private static void Until(Func<bool> done)
+        {
+            for (var i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                (System.Threading.SynchronizationContext.Current as ThisThread)?.Run();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// The user at the screen: an input box gets the next text typed, a message box is read
+        /// and answered with its first button.
+        /// </summary>
+        private sealed class User : IDisposable
+        {
+            public readonly List<string> Messages = new List<string>();
+            private readonly Timer _timer = new Timer { Interval = 20 };
+
+            public User(params string[] typed)
+            {
+                var next = 0;
+                _timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (text != null)
+                        {
+                            Messages.Add((string)text.GetValue(form));
+                            ((Button[])form.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))[0].PerformClick();
+                        }
+                        else
+                        {
+                            form.Controls.OfType<RadTextBox>().First().Text = typed[next++];
+                            form.DialogResult = DialogResult.OK;
+                        }
+                    }
+                };
+                _timer.Start();
+            }
+
+            public void Dispose() => _timer.Dispose();
         }
     }
 }

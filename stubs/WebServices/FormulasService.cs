@@ -3,7 +3,10 @@
 // FORMULAS_SERVICE_DATA, else FormulasServiceData beside the program), and the matching Get returns
 // it. With nothing saved a Get answers as the service does for a new user: an empty list (or an
 // empty document, or no result where the program expects none). Filters in a Get's arguments are
-// not applied: it returns the whole store.
+// not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
+// list them). Ticket files and the custodians' files are read as files. The tables the service holds and the program only
+// reads (custodians, currencies, templates and the like) are files in the same folder, named as
+// the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +20,8 @@ namespace WebServices
     {
         public const string FolderSetting = "FORMULAS_SERVICE_DATA";
 
-        // Get method, the store it reads ("-" for none) and the root element of its empty answer.
+        // Get method, the store it reads ("-": the table named as the method) and the root element
+        // of its empty answer.
         private static readonly Dictionary<string, string[]> Gets = Table(@"
 GetAccTypes - ArrayOfAccType
 GetAccountTypes - ArrayOfIdWithName
@@ -40,7 +44,6 @@ GetCustodians - ArrayOfIdWithName
 GetCustodiansWithAllProperties - ArrayOfCustodians
 GetDataFeedSymbolsByDataFeed - ArrayOfString
 GetDataFeedSymbolsByDataFeedAndRIC - ArrayOfIdWithName
-GetDataFeedSymbolsByRICID - ArrayOfRICToDataFeed
 GetDataFeedSymbolsByRICSymbols - ArrayOfRICWithDataFeed
 GetDataFeedWebSites - ArrayOfDataFeedWebSite
 GetExcelFormulasByTemplateId - ArrayOfFormulaForTemplate
@@ -63,7 +66,6 @@ GetHWMByDate - ArrayOfIdWithValue
 GetIBGroups IBGroups ListOfGroups
 GetIBPortfolios IBProfiles ListOfAllocationProfiles
 GetInformationFromTablesToRICInstrumentDialog - InformationToRICInstrumentDialog
-GetInformationOfFiles - ArrayOfFileInformation
 GetInstruments - ArrayOfInstrument
 GetInstrumentsToCustodiansToTradeTicketFill - ArrayOfSymbolData
 GetInvestmentObjectives - ArrayOfIdWithNameNumber
@@ -96,7 +98,6 @@ GetPortfoliosByAccountsAndCurrencyIds - ArrayOfPortfolioWithAccountAndCurrencyId
 GetRICSymbol - RICSymbolWithAllProperties
 GetRICSymbolsAndAsset - RICSymbolsAndAssets
 GetRICSymbolsWithISINNSINCUSIP RICSymbols ArrayOfRICSymbolWithAllProperties
-GetRICToCustodianByRICID RICToCustodians ArrayOfRICToCustodian
 GetRICsAndSTExchages Symbols ArrayOfSymbolData
 GetRICsByDataFeedSymbols - ArrayOfRICWithDataFeedName
 GetRelFees RelFees ArrayOfRelFee
@@ -137,7 +138,7 @@ GetTranslations - ArrayOfTranslation
         private static readonly HashSet<string> NoAnswer = new HashSet<string>
         {
             "GetPortfolios", "GetHelpContentsStructure", "GetBreakpoints", "GetSVAMetrics", "DownloadHelpContentsFile",
-            "GetFile", "GetZipFile", "GetUserId"
+            "GetZipFile", "GetUserId"
         };
 
         // Save method, its store, and how the payload (argument data) is kept: "doc" replaces the
@@ -194,7 +195,7 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
         private static readonly HashSet<string> EmptyIsSuccess = new HashSet<string>
         {
             "SaveIBGroupsOrProfiles", "DeleteRICSymbol", "CreateTemplate", "CreateTemplate1", "CreateTemplateExcel",
-            "DeleteSecondaryAccount", "DeleteFilterGroup"
+            "DeleteSecondaryAccount", "DeleteFilterGroup", "SaveRelationShipTrees"
         };
 
         private static readonly object Lock = new object();
@@ -229,6 +230,46 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                     case "SaveXmlFileCustomList":
                         Write("XmlFileCustomList", Encoding.UTF8.GetBytes(Arg(args, "xml") ?? ""));
                         return "1";
+                    case "SaveDataFeedSymbols":
+                        // The links of RICs to symbols of the feed named by the call, as the
+                        // feed-symbol dialog lists them again.
+                        var feedSymbols = Read("DataFeedSymbols", "ArrayOfRICToDataFeed");
+                        foreach (var link in XDocument.Load(new MemoryStream(Payload(args))).Root.Elements())
+                            feedSymbols.Add(new XElement("RICToDataFeed", new XElement("Id", feedSymbols.Elements().Count() + 1), link.Element("InstrumentId"),
+                                new XElement("DataFeed", Arg(args, "selectedItem")), new XElement("Symbol", (string)link.Element("DataFeedSymbol"))));
+                        Save("DataFeedSymbols", feedSymbols);
+                        return "1";
+                    case "GetDataFeedSymbolsByRICID":
+                        var ricFeedSymbols = Read("DataFeedSymbols", "ArrayOfRICToDataFeed");
+                        ricFeedSymbols.Elements().Where(e => (string)e.Element("InstrumentId") != Arg(args, "iD")).Remove();
+                        return Encoding.UTF8.GetBytes(ricFeedSymbols.ToString());
+                    case "GetRICToCustodianByRICID":
+                        // The RIC's links, with the custodian's name as the service joins it.
+                        var ricCustodians = Read("RICToCustodians", "ArrayOfRICToCustodian");
+                        ricCustodians.Elements().Where(e => (string)e.Element("RICId") != Arg(args, "id")).Remove();
+                        var custodians = Read("Custodians", "ArrayOfIdWithName").Elements();
+                        foreach (var link in ricCustodians.Elements())
+                            link.SetElementValue("Custodian", (string)custodians.FirstOrDefault(c => (string)c.Element("Id") == (string)link.Element("CustodianId"))?.Element("Name"));
+                        return Encoding.UTF8.GetBytes(ricCustodians.ToString());
+                    case "PutFile":
+                        // A ticket's file: listed by GetTicketFiles, its contents given by GetFile.
+                        var ticketFile = XDocument.Load(new MemoryStream(Payload(args))).Root;
+                        var ticketFiles = Read("TicketFiles", "ArrayOfTicketFile");
+                        ticketFiles.Add(ticketFile);
+                        Save("TicketFiles", ticketFiles);
+                        File.WriteAllBytes(TicketFilePath(ticketFile), Convert.FromBase64String(Arg(args, "attachFile") ?? ""));
+                        return "1";
+                    case "GetFile":
+                        var path = TicketFilePath(XDocument.Load(new MemoryStream(Payload(args))).Root);
+                        return File.Exists(path) ? File.ReadAllBytes(path) : null;
+                    case "GetInformationOfFiles":
+                        // The custodians' files at the paths given (a Main folder of
+                        // GetMainAndArchivePathes and the name), read on this machine.
+                        var files = new XElement("ArrayOfFileInformation");
+                        foreach (var name in XDocument.Load(new MemoryStream(Payload(args))).Root.Elements().Select(e => e.Value.Replace('\\', Path.DirectorySeparatorChar)))
+                            files.Add(new XElement("FileInformation", new XElement("Name", Path.GetFileName(name)),
+                                new XElement("Custodian", Path.GetFileName(Path.GetDirectoryName(name))), new XElement("Data", File.ReadAllText(name))));
+                        return Encoding.UTF8.GetBytes(files.ToString());
                     case "SaveIBGroupsOrProfiles":
                         Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
                         return "";
@@ -236,11 +277,17 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                 if (NoAnswer.Contains(operation))
                     return null;
                 if (Gets.TryGetValue(operation, out entry))
-                    return entry[0] != "-" && File.Exists(PathOf(entry[0])) ? File.ReadAllBytes(PathOf(entry[0])) : Encoding.UTF8.GetBytes("<" + entry[1] + " />");
+                {
+                    var store = entry[0] != "-" ? entry[0] : operation.Substring(3);
+                    return File.Exists(PathOf(store)) ? File.ReadAllBytes(PathOf(store)) : Encoding.UTF8.GetBytes("<" + entry[1] + " />");
+                }
                 if (operation.StartsWith("Get"))
                     throw new InvalidOperationException("Unknown operation " + operation);
                 if (Saves.TryGetValue(operation, out entry))
-                    return entry[1] == "doc" ? Replace(entry[0], Payload(args)) : Upsert(entry[0], entry[1], Payload(args));
+                {
+                    var answer = entry[1] == "doc" ? Replace(entry[0], Payload(args)) : Upsert(entry[0], entry[1], Payload(args));
+                    return EmptyIsSuccess.Contains(operation) ? "" : answer;
+                }
                 if (Deletes.TryGetValue(operation, out entry))
                     Delete(entry, args);
                 if (EmptyIsSuccess.Contains(operation)
@@ -314,6 +361,11 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
         private static string PathOf(string store)
         {
             return Path.Combine(Folder, store + ".xml");
+        }
+
+        private static string TicketFilePath(XElement ticketFile)
+        {
+            return Path.Combine(Folder, "Ticket " + (string)ticketFile.Element("TicketId") + " " + Path.GetFileName((string)ticketFile.Element("File")));
         }
 
         private static byte[] Payload(IDictionary<string, string> args)

@@ -883,8 +883,10 @@ namespace Telerik.WinControls.UI
     /// A grid's columns, rows and the rules (sort, filter, group) that pick and order the rows it
     /// shows. The master template is the grid's own; child templates are kept for callers.
     /// </summary>
-    public class GridViewTemplate
+    public class GridViewTemplate : System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private object _dataSource;
         private readonly List<DataGroup> _groups = new List<DataGroup>();
 

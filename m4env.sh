@@ -5,3 +5,12 @@ export TZDIR="${TMPDIR:-/tmp}/m4-zoneinfo"
 if [ ! -e "$TZDIR/Eastern Standard Time" ]; then
   mkdir -p "$TZDIR" && ln -sf /usr/share/zoneinfo/* "$TZDIR"/ && ln -sf /usr/share/zoneinfo/America/New_York "$TZDIR/Eastern Standard Time"
 fi
+# Mono keeps the machine registry in this folder. In it the DordaDor feed program's stand-in counts as
+# installed: the IQ feed looks for the EXEDIR entry the feed program's installer writes, then starts
+# RunIQFeed.exe beside the program (stubs/DordaDor/RunIQFeed).
+export MONO_REGISTRY_PATH="${TMPDIR:-/tmp}/m4-registry"
+iqfeed="$MONO_REGISTRY_PATH/LocalMachine/software/dtn/iqfeed"
+if [ ! -e "$iqfeed/values.xml" ]; then
+  mkdir -p "$iqfeed" && printf '<values>\n<value name="EXEDIR"\ntype="string">%s</value>\n</values>\n' \
+    "$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/bin/Debug" > "$iqfeed/values.xml"
+fi

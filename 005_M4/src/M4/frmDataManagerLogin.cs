@@ -112,7 +112,10 @@ namespace M4
             {
                 answer.TrySetResult(ex.Message);
             }
-            // A feed that returns without calling back has nothing to report.
+            // A feed that returns while still connecting reports later (Rithmic connects on a
+            // worker of its own); one that returns without calling back has nothing to report.
+            if (!answer.Task.IsCompleted && (feed.Status == FeedStatus.Connecting || feed.Status == FeedStatus.ConnectInProcess))
+                await DataManager.WaitForResponse(60, () => answer.Task.IsCompleted || (feed.Status != FeedStatus.Connecting && feed.Status != FeedStatus.ConnectInProcess));
             answer.TrySetResult("");
             return await answer.Task;
         }

@@ -656,9 +656,10 @@ namespace M4.Trading.RithmicTrading
                 // Each service connects to the connection point chosen in the control.
                 _engine.login(_tradingCallback, credentials.User, credentials.Password, connectionPoint.sMdCnnctPt, credentials.User, credentials.Password, connectionPoint.sTsCnnctPt, connectionPoint.sPnLCnnctPt, credentials.User, credentials.Password, connectionPoint.sIhCnnctPt);
                 _skip = false;
-                // IsConnected here reflects only whether OnApiConnectionChanged has already run
-                // during login. If it has not, the failure message is shown even though a later
-                // connection event may still arrive.
+                // The login alert comes on the engine's callback thread after login returns: about
+                // 5 seconds are given for OnApiConnectionChanged to mark the connection.
+                for (var i = 0; i < 50 && !IsConnected; i++)
+                    Thread.Sleep(100);
                 var message = IsConnected ? "" :
                     "Data feed authentication failed!\n\rYou must sign up for a data feed account.";
                 NotifyConnectionStatus(message);

@@ -18,10 +18,30 @@ namespace M4.Tests
     public class DataFeedsTests
     {
         private static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(owner);
 
         private static void Call(object owner, string name, params object[] args) =>
             owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+
+        /// <summary>The message boxes shown: read and answered with their first button, as the user would.</summary>
+        private static readonly List<string> Messages = new List<string>();
+        private static System.Windows.Forms.Timer _user;
+
+        private static void AnswerMessageBoxes()
+        {
+            _user?.Dispose();
+            Messages.Clear();
+            _user = new System.Windows.Forms.Timer { Interval = 20 };
+            _user.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && Field<string>(f, "msgbox_text") != null).ToList())
+                {
+                    Messages.Add(Field<string>(box, "msgbox_text"));
+                    Field<Button[]>(box, "buttons")[0].PerformClick();
+                }
+            };
+            _user.Start();
+        }
 
         /// <summary>Pumps the UI thread until done() holds (the feeds answer on their own threads).</summary>
         private static void Until(Func<bool> done, int seconds = 30)
@@ -32,7 +52,7 @@ namespace M4.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            Assert.True(done());
+            Assert.True(done(), string.Join(Environment.NewLine, Messages));
         }
 
         /// <summary>
@@ -45,12 +65,27 @@ namespace M4.Tests
                 .GetProperty("Default").GetValue(null);
             settings["AutoLoginFeedsOnStartup"] = false;
             frmMain main;
+            AnswerMessageBoxes();
             try { main = Behind.MainWindow(permissions); }
             finally { settings["AutoLoginFeedsOnStartup"] = true; }
+            // Load runs with the main window's handle made; feeds Invoke on it (TD Ameritrade's browser login).
+            GC.KeepAlive(main.Handle);
             var login = new frmDataManagerLogin(main.DataManager, false);
             login.Show();
+            // The user types a name and password into the feeds' empty credential fields.
+            foreach (var control in main.DataManager.GetFeeds().Select(f => f.LoginControl).Where(c => c != null))
+            {
+                foreach (var box in new[] { "txtUsername", "txtPassword" }.Select(n => Field<RadTextBox>(control, n)).Where(b => b?.Text == ""))
+                    box.Text = "m4";
+                var credentials = control.Controls.OfType<RadPropertyGrid>().SingleOrDefault()?.SelectedObject;
+                foreach (var field in credentials?.GetType().GetProperties() ?? new PropertyInfo[0])
+                    if (field.PropertyType == typeof(string) && field.CanWrite && string.IsNullOrEmpty((string)field.GetValue(credentials)))
+                        field.SetValue(credentials, "m4");
+            }
+            Assert.Empty(Messages);
             Field<RadButton>(login, "cmdOK").PerformClick();
-            Until(() => login.DialogResult == DialogResult.OK);
+            Until(() => login.DialogResult == DialogResult.OK || Messages.Count > 0);
+            Assert.Empty(Messages);
             return main;
         }
 
@@ -143,6 +178,50 @@ namespace M4.Tests
                 Assert.Contains(StatusPanel(main), m => m.Contains("NOSUCH") && m.Contains("error"));
             }
             finally { main.DataManager.StopData(); }
+        }
+
+        /// <summary>The HTTP feed servers (ddfplus, QuoteMedia, TD Ameritrade) at the port the feeds' settings name.</summary>
+        private static readonly Lazy<object> FeedServers = new Lazy<object>(() => Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "FeedServers.exe"))
+            .GetType("FeedServers.Program").GetMethod("Start").Invoke(null, new object[] { 8095 }));
+
+        // Each feed kind through 005's own feed class as the data manager creates it, logged in
+        // by the login dialog: history of a bar-file symbol (QuoteMedia and SYNEVEL serve none),
+        // then a level-1 quote once the symbol is watched. The SYNEVEL FIX server reads client.cfg
+        // from the working folder, the program's.
+        [Theory]
+        [InlineData("IQFeedHistorical,IQFeedStream", "IQ Feed", true)]
+        [InlineData("IBDataFeed", "IB", true)]
+        [InlineData("GainCapitalStream", "GainCapital", true)]
+        [InlineData("FXCMStream", "FXCM", true)]
+        [InlineData("RithmicDataFeed", "Rithmic", true)]
+        [InlineData("EikonStream", "Eikon", true)]
+        [InlineData("BarChartStream", "BarChart", true)]
+        [InlineData("QuoteMediaDataFeed", "Quote Media", false)]
+        [InlineData("SYNEVELDataFeed", "SYNEVEL Markets", false)]
+        public void FeedGivesHistoryAndQuotes(string permissions, string feedKey, bool history)
+        {
+            GC.KeepAlive(FeedServers.Value);
+            using (feedKey == "SYNEVEL Markets" ? new SynevelServer.FixServer("client.cfg") : null)
+            {
+                var main = LoggedIn(permissions.Split(','));
+                try
+                {
+                    var last = LocalBarFiles.BarStore.Last("MSFT");
+                    if (history)
+                    {
+                        var bars = main.DataManager.GetHistory(feedKey, new ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 10);
+                        Until(() => bars.IsCompleted);
+                        Assert.Equal(last.Close, bars.Result.Data.LastOrDefault()?.ClosePrice);
+                    }
+
+                    WrappedQuote quote = null;
+                    ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => quote = quote ?? q;
+                    main.DataManager.Subscribe(feedKey, new ManagerSymbol("MSFT"));
+                    Until(() => quote != null);
+                    Assert.Contains(last.Close, new[] { quote.Last, quote.Ask ?? 0 }); // QuoteMedia's quotes carry bid and ask only
+                }
+                finally { main.DataManager.StopData(); }
+            }
         }
     }
 }

@@ -64,17 +64,24 @@ namespace QuickFix
             }
         }
 
+        // The sending and the receiving thread both update the files: one at a time.
         internal void Sent(string message)
         {
-            File.AppendAllText(_prefix + ".body", NextSenderMsgSeqNum + " " + message + Environment.NewLine);
-            NextSenderMsgSeqNum++;
-            Save();
+            lock (this)
+            {
+                File.AppendAllText(_prefix + ".body", NextSenderMsgSeqNum + " " + message + Environment.NewLine);
+                NextSenderMsgSeqNum++;
+                Save();
+            }
         }
 
         internal void Received(int msgSeqNum)
         {
-            NextTargetMsgSeqNum = msgSeqNum + 1;
-            Save();
+            lock (this)
+            {
+                NextTargetMsgSeqNum = msgSeqNum + 1;
+                Save();
+            }
         }
 
         private void Save()

@@ -15,8 +15,28 @@ namespace M4.Tests
 {
     // The data manager's jobs behind the licence check (issue 12), over the feed stand-ins and the
     // bar files of Behind (AAPL, MSFT, news.txt).
-    public class DataFeedsTests
+    public class DataFeedsTests : IDisposable
     {
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+
+        public void Dispose()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(_context);
+        }
+
+        /// <summary>
+        /// The test's thread as the program's UI thread: what the program's awaits post back runs
+        /// here while Until waits (Mono's WinForms context posts to the first UI thread, which
+        /// need not be this one).
+        /// </summary>
+        private sealed class ThisThread : SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
+            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
+        }
+
         private static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(owner);
 
@@ -31,6 +51,8 @@ namespace M4.Tests
         {
             _user?.Dispose();
             Messages.Clear();
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ThisThread());
             _user = new System.Windows.Forms.Timer { Interval = 20 };
             _user.Tick += (s, e) =>
             {
@@ -50,6 +72,7 @@ namespace M4.Tests
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
+                (SynchronizationContext.Current as ThisThread)?.Run();
                 Thread.Sleep(10);
             }
             Assert.True(done(), string.Join(Environment.NewLine, Messages));
@@ -71,6 +94,8 @@ namespace M4.Tests
             // Load runs with the main window's handle made; feeds Invoke on it (TD Ameritrade's browser login).
             GC.KeepAlive(main.Handle);
             var login = new frmDataManagerLogin(main.DataManager, false);
+            // Shown modally, as Load does, the dialog is hidden on OK, not disposed with the feeds' login panels.
+            login.FormClosing += (s, e) => login.Controls.Clear();
             login.Show();
             // The user types a name and password into the feeds' empty credential fields.
             foreach (var control in main.DataManager.GetFeeds().Select(f => f.LoginControl).Where(c => c != null))

@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CommonObjects;
+using M4.Data_Feed.Basics.Forms;
+using M4.User_Controls;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace M4.Tests
+{
+    // The data manager's jobs behind the licence check (issue 12), over the feed stand-ins and the
+    // bar files of Behind (AAPL, MSFT, news.txt).
+    public class DataFeedsTests : IDisposable
+    {
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+
+        public void Dispose()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(_context);
+        }
+
+        /// <summary>
+        /// The test's thread as the program's UI thread: what the program's awaits post back runs
+        /// here while Until waits (Mono's WinForms context posts to the first UI thread, which
+        /// need not be this one).
+        /// </summary>
+        private sealed class ThisThread : SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
+            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
+        }
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(owner);
+
+        private static void Call(object owner, string name, params object[] args) =>
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+
+        /// <summary>The message boxes shown: read and answered with their first button, as the user would.</summary>
+        private static readonly List<string> Messages = new List<string>();
+        private static System.Windows.Forms.Timer _user;
+
+        private static void AnswerMessageBoxes()
+        {
+            _user?.Dispose();
+            Messages.Clear();
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ThisThread());
+            _user = new System.Windows.Forms.Timer { Interval = 20 };
+            _user.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && Field<string>(f, "msgbox_text") != null).ToList())
+                {
+                    Messages.Add(Field<string>(box, "msgbox_text"));
+                    Field<Button[]>(box, "buttons")[0].PerformClick();
+                }
+            };
+            _user.Start();
+        }
+
+        /// <summary>Pumps the UI thread until done() holds (the feeds answer on their own threads).</summary>
+        private static void Until(Func<bool> done, int seconds = 30)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                (SynchronizationContext.Current as ThisThread)?.Run();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), string.Join(Environment.NewLine, Messages));
+        }
+
+        /// <summary>
+        /// The login dialog of the start, OK pressed: logs in to the licensed feeds (the user has
+        /// turned off the data manager's own login at start, which would race the dialog here).
+        /// </summary>
+        private static frmMain LoggedIn(params string[] permissions)
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings")
+                .GetProperty("Default").GetValue(null);
+            settings["AutoLoginFeedsOnStartup"] = false;
+            frmMain main;
+            AnswerMessageBoxes();
+            try { main = Behind.MainWindow(permissions); }
+            finally { settings["AutoLoginFeedsOnStartup"] = true; }
+            // Load runs with the main window's handle made; feeds Invoke on it (TD Ameritrade's browser login).
+            GC.KeepAlive(main.Handle);
+            var login = new frmDataManagerLogin(main.DataManager, false);
+            // Shown modally, as Load does, the dialog is hidden on OK, not disposed with the feeds' login panels.
+            login.FormClosing += (s, e) => login.Controls.Clear();
+            login.Show();
+            // The user types a name and password into the feeds' empty credential fields.
+            foreach (var control in main.DataManager.GetFeeds().Select(f => f.LoginControl).Where(c => c != null))
+            {
+                foreach (var box in new[] { "txtUsername", "txtPassword" }.Select(n => Field<RadTextBox>(control, n)).Where(b => b?.Text == ""))
+                    box.Text = "m4";
+                var credentials = control.Controls.OfType<RadPropertyGrid>().SingleOrDefault()?.SelectedObject;
+                foreach (var field in credentials?.GetType().GetProperties() ?? new PropertyInfo[0])
+                    if (field.PropertyType == typeof(string) && field.CanWrite && string.IsNullOrEmpty((string)field.GetValue(credentials)))
+                        field.SetValue(credentials, "m4");
+            }
+            Assert.Empty(Messages);
+            Field<RadButton>(login, "cmdOK").PerformClick();
+            Until(() => login.DialogResult == DialogResult.OK || Messages.Count > 0);
+            Assert.Empty(Messages);
+            return main;
+        }
+
+        private static IEnumerable<string> StatusPanel(frmMain main) =>
+            Field<OutputWindow>(main, "_outputControl").Controls[0].Controls.Cast<TabPage>()
+                .SelectMany(p => ((ListView)p.Controls[0]).Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text);
+
+        // Job 2: the login dialog logs in; the status bar counts the symbols watched on the feed.
+        [Fact]
+        public void LoginThenStatusBarCountsWatchedSymbols()
+        {
+            var main = LoggedIn("IBDataFeed");
+            var count = Field<RadLabel>(main, "lblIBSymbolsCount");
+            try
+            {
+                main.DataManager.Subscribe("IB", new ManagerSymbol("AAPL"), new ManagerSymbol("MSFT"));
+                Until(() => count.Text == "2");
+                main.DataManager.UnSubscribe("IB", new ManagerSymbol("MSFT"));
+                Until(() => count.Text == "1");
+            }
+            finally { main.DataManager.StopData(); }
+        }
+
+        // Job 16: Data Managment > IB Symbol Search lists the contracts that match.
+        [Fact]
+        public void IBSymbolSearchListsMatchingSymbols()
+        {
+            var main = LoggedIn("IBDataFeed");
+            try
+            {
+                Call(main, "mnuIBSymbolSearch_Click", null, null);
+                var dialog = Application.OpenForms.OfType<SymbolUtilityDialog>().Last();
+                Field<RadTextBox>(dialog, "txtDescription").Text = "AAP";
+                Field<RadButton>(dialog, "btnLookup").PerformClick();
+                var grid = Field<RadGridView>(dialog, "grdInstruments");
+                Until(() => grid.RowCount == 1);
+                var shown = grid.Controls.OfType<DataGridView>().Single();
+                Assert.Equal("AAPL", shown[grid.Columns["clmnSymbol"].Index, 0].Value);
+                dialog.Close();
+            }
+            finally { main.DataManager.StopData(); }
+        }
+
+        // Job 45: Utilities > Premium News shows the headlines of a filter.
+        [Fact]
+        public void PremiumNewsShowsTheHeadlines()
+        {
+            var main = LoggedIn("IQFeedHistorical");
+            try
+            {
+                Call(main, "mnuDataFeedNews_Click", null, null);
+                var news = Field<ctlDataFeedNews>(main, "_dataFeedNews");
+                var filters = Field<RadTreeView>(news, "trvFilter");
+                Until(() => filters.Nodes.Count > 0);
+                var filter = filters.Nodes[0].Nodes.Count > 0 ? filters.Nodes[0].Nodes[0] : filters.Nodes[0];
+                Call(news, "trvFilter_NodeMouseClick", filters, new RadTreeViewEventArgs(filter));
+                var titles = Field<RadListView>(news, "lstTitles");
+                Until(() => titles.Items.Count > 0);
+                Assert.Equal("(AAPL) AAPL opens higher", titles.Items[0][0]);
+            }
+            finally { main.DataManager.StopData(); }
+        }
+
+        // Job 51: history of two symbols is downloaded into the local store; an unknown symbol
+        // gets its message in the Status Panel.
+        [Fact]
+        public void HistoryDownloadsIntoTheLocalStore()
+        {
+            var main = LoggedIn("IBDataFeed");
+            var folder = Path.Combine(Path.GetTempPath(), "m4-store-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                var downloader = new FeedsDataDownloader();
+                foreach (var name in new[] { "AAPL", "MSFT", "NOSUCH" })
+                {
+                    var symbol = new PortfolioSymbol { Name = name, ProviderName = "IB", TimePeriod = TimePeriod.Daily, FilePath = Path.Combine(folder, name + ".dat") };
+                    var download = downloader.DownloadDataForSymbol(symbol);
+                    Until(() => download.IsCompleted);
+                    var stored = FeedsDataDownloader.LoadDownloadedData(symbol.FilePath);
+                    Until(() => stored.IsCompleted);
+                    if (name == "NOSUCH")
+                    {
+                        Assert.Null(stored.Result);
+                        continue;
+                    }
+                    var bars = FeedsDataDownloader.LoadDownloadedDataBars(stored.Result, 0);
+                    Until(() => bars.IsCompleted);
+                    Assert.Equal(File.ReadAllLines(Path.Combine(Behind.BarFolder, name + ".csv")).Length - 1, bars.Result.Count);
+                }
+                Assert.Contains(StatusPanel(main), m => m.Contains("NOSUCH") && m.Contains("error"));
+            }
+            finally { main.DataManager.StopData(); }
+        }
+
+        /// <summary>The HTTP feed servers (ddfplus, QuoteMedia, TD Ameritrade) at the port the feeds' settings name.</summary>
+        private static readonly Lazy<object> FeedServers = new Lazy<object>(() => Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "FeedServers.exe"))
+            .GetType("FeedServers.Program").GetMethod("Start").Invoke(null, new object[] { 8095 }));
+
+        // Each feed kind through 005's own feed class as the data manager creates it, logged in
+        // by the login dialog: history of a bar-file symbol (QuoteMedia and SYNEVEL serve none),
+        // then a level-1 quote once the symbol is watched. The SYNEVEL FIX server reads client.cfg
+        // from the working folder, the program's.
+        [Theory]
+        [InlineData("IQFeedHistorical,IQFeedStream", "IQ Feed", true)]
+        [InlineData("IBDataFeed", "IB", true)]
+        [InlineData("GainCapitalStream", "GainCapital", true)]
+        [InlineData("FXCMStream", "FXCM", true)]
+        [InlineData("RithmicDataFeed", "Rithmic", true)]
+        [InlineData("EikonStream", "Eikon", true)]
+        [InlineData("BarChartStream", "BarChart", true)]
+        [InlineData("QuoteMediaDataFeed", "Quote Media", false)]
+        [InlineData("SYNEVELDataFeed", "SYNEVEL Markets", false)]
+        public void FeedGivesHistoryAndQuotes(string permissions, string feedKey, bool history)
+        {
+            GC.KeepAlive(FeedServers.Value);
+            using (feedKey == "SYNEVEL Markets" ? new SynevelServer.FixServer("client.cfg") : null)
+            {
+                var main = LoggedIn(permissions.Split(','));
+                try
+                {
+                    var last = LocalBarFiles.BarStore.Last("MSFT");
+                    if (history)
+                    {
+                        var bars = main.DataManager.GetHistory(feedKey, new ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 10);
+                        Until(() => bars.IsCompleted);
+                        Assert.Equal(last.Close, bars.Result.Data.LastOrDefault()?.ClosePrice);
+                    }
+
+                    WrappedQuote quote = null;
+                    ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => quote = quote ?? q;
+                    main.DataManager.Subscribe(feedKey, new ManagerSymbol("MSFT"));
+                    Until(() => quote != null);
+                    Assert.Contains(last.Close, new[] { quote.Last, quote.Ask ?? 0 }); // QuoteMedia's quotes carry bid and ask only
+                }
+                finally { main.DataManager.StopData(); }
+            }
+        }
+    }
+}

@@ -12,7 +12,5 @@ fi
 # RunIQFeed.exe beside the program (stubs/DordaDor/RunIQFeed).
 export MONO_REGISTRY_PATH="${TMPDIR:-/tmp}/m4-registry"
 iqfeed="$MONO_REGISTRY_PATH/LocalMachine/software/dtn/iqfeed"
-if [ ! -e "$iqfeed/values.xml" ]; then
-  mkdir -p "$iqfeed" && printf '<values>\n<value name="EXEDIR"\ntype="string">%s</value>\n</values>\n' \
+mkdir -p "$iqfeed" && printf '<values>\n<value name="EXEDIR"\ntype="string">%s</value>\n</values>\n' \
     "$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)/bin/Debug" > "$iqfeed/values.xml"
-fi

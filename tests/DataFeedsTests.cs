@@ -21,6 +21,9 @@ namespace M4.Tests
 
         public void Dispose()
         {
+            // The next tests answer their own message boxes.
+            _user?.Dispose();
+            _user = null;
             WindowsFormsSynchronizationContext.AutoInstall = true;
             SynchronizationContext.SetSynchronizationContext(_context);
         }

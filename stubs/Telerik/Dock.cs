@@ -187,7 +187,7 @@ namespace Telerik.WinControls.UI.Docking
 
         /// <summary>Closes the window as its CloseAction says (hide, close, or close and dispose).</summary>
         public void Close() => Manager?.CloseWindow(this);
-        public void DockTo(DockWindow target, DockPosition position) => Manager?.DockWindow(this, target, position);
+        public void DockTo(DockWindow target, DockPosition position) => (Manager ?? target?.Manager)?.DockWindow(this, target, position);
         public void DockTo(DockPosition position) => Manager?.DockWindow(this, position);
         public void AutoHide() => Manager?.AutoHideWindow(this);
         public void Float() => Manager?.FloatWindow(this);
@@ -230,9 +230,55 @@ namespace Telerik.WinControls.UI.Docking
     /// <summary>A strip of window tabs; the dock keeps one per side and one for documents.</summary>
     public class DockTabStrip : TabStripPanel
     {
+        internal Func<TabControl> Tabs;
+        public DockTabStrip() { Controls = new StripWindows(this); }
+        /// <summary>The strip's windows in tab order (each is hosted in a tab page of the side).</summary>
+        public new StripWindows Controls { get; }
+        internal void AddControl(Control control) => base.Controls.Add(control);
         public RadDock DockManager { get; internal set; }
         public DockWindow ActiveWindow { get => DockManager?.ActiveWindow; set { if (DockManager != null) DockManager.ActiveWindow = value; } }
         public AutoHidePosition AutoHidePosition { get; set; }
+    }
+
+    public class StripWindows
+    {
+        private readonly DockTabStrip _strip;
+        internal StripWindows(DockTabStrip strip) { _strip = strip; }
+        private List<DockWindow> Windows => _strip.Tabs?.Invoke()?.TabPages.Cast<TabPage>().Select(p => p.Tag as DockWindow).Where(w => w != null).ToList() ?? new List<DockWindow>();
+        public int Count => Windows.Count;
+        public Control this[int index] => Windows[index];
+        public void SetChildIndex(Control child, int index) => _strip.DockManager?.MoveTab(child as DockWindow, index);
+        public void Add(Control control) => _strip.AddControl(control);
+    }
+
+    /// <summary>
+    /// A side of a dock, split like the real one's: the side's tabs, and an inner edge that resizes
+    /// the side when dragged.
+    /// </summary>
+    internal sealed class SideArea : Panel
+    {
+        private Point _from;
+        private Size _start;
+
+        public SideArea(DockStyle side, TabControl tabs, int edgeWidth)
+        {
+            Dock = side;
+            bool across = side == DockStyle.Left || side == DockStyle.Right;
+            var edge = new Control { Cursor = across ? Cursors.VSplit : Cursors.HSplit };
+            Padding = new Padding(side == DockStyle.Right ? edgeWidth : 0, side == DockStyle.Bottom ? edgeWidth : 0, side == DockStyle.Left ? edgeWidth : 0, side == DockStyle.Top ? edgeWidth : 0);
+            Layout += (s, e) => edge.Bounds = side == DockStyle.Right ? new Rectangle(0, 0, edgeWidth, Height) : side == DockStyle.Left ? new Rectangle(Width - edgeWidth, 0, edgeWidth, Height)
+                : side == DockStyle.Bottom ? new Rectangle(0, 0, Width, edgeWidth) : new Rectangle(0, Height - edgeWidth, Width, edgeWidth);
+            edge.MouseDown += (s, e) => { _from = Cursor.Position; _start = Size; };
+            edge.MouseMove += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Left) return;
+                int dx = Cursor.Position.X - _from.X, dy = Cursor.Position.Y - _from.Y;
+                if (across) Width = Math.Max(edgeWidth, _start.Width + (side == DockStyle.Right ? -dx : dx));
+                else Height = Math.Max(edgeWidth, _start.Height + (side == DockStyle.Bottom ? -dy : dy));
+            };
+            Controls.Add(tabs);
+            Controls.Add(edge);
+        }
     }
 
     public class ToolTabStrip : DockTabStrip
@@ -291,7 +337,10 @@ namespace Telerik.WinControls.UI.Docking
     public class RadDockXmlSerializationInfo
     {
         public bool SerializeDefaultValues { get; set; }
-        public List<PropertySerializationMetadata> SerializationMetadata { get; } = new List<PropertySerializationMetadata> { new PropertySerializationMetadata() };
+        public List<PropertySerializationMetadata> SerializationMetadata { get; } = new List<PropertySerializationMetadata>
+        {
+            new PropertySerializationMetadata { PropertyName = "Location" }, new PropertySerializationMetadata { PropertyName = "Size" }, new PropertySerializationMetadata { PropertyName = "IsExpanded" }
+        };
     }
 
     /// <summary>Whether one property is written when the layout is saved.</summary>
@@ -309,7 +358,7 @@ namespace Telerik.WinControls.UI.Docking
     {
         private readonly TabControl _documents = new TabControl { Dock = DockStyle.Fill };
         private readonly Dictionary<DockPosition, TabControl> _sides = new Dictionary<DockPosition, TabControl>();
-        private readonly Dictionary<DockPosition, Splitter> _splitters = new Dictionary<DockPosition, Splitter>();
+        private readonly Dictionary<DockPosition, Control> _splitters = new Dictionary<DockPosition, Control>();
         private readonly List<DockWindow> _windows = new List<DockWindow>();
         private readonly Dictionary<DockPosition, ToolTabStrip> _strips = new Dictionary<DockPosition, ToolTabStrip>();
         private readonly DocumentTabStrip _docStrip = new DocumentTabStrip();
@@ -338,6 +387,7 @@ namespace Telerik.WinControls.UI.Docking
             base.Controls.Add(_documents);
             _documents.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(_documents.SelectedTab?.Tag as DockWindow); };
             _docStrip.DockManager = this;
+            _docStrip.Tabs = () => _documents;
             DocumentManager = new DocumentManager { Owner = this };
         }
 
@@ -349,9 +399,20 @@ namespace Telerik.WinControls.UI.Docking
         public DragDropMode DragDropMode { get => _drag.DragDropMode; set => _drag.DragDropMode = value; }
         public DockWindowInsertOrder ToolWindowInsertOrder { get; set; }
         public RadDockXmlSerializationInfo XmlSerializationInfo { get; } = new RadDockXmlSerializationInfo();
-        public DockWindowCollection DockWindows => new DockWindowCollection(_windows.ToList());
-        public DocumentWindow[] DocumentWindows => _windows.OfType<DocumentWindow>().ToArray();
-        public ToolWindow[] ToolWindows => _windows.OfType<ToolWindow>().ToArray();
+        public DockWindowCollection DockWindows => new DockWindowCollection(InLayoutOrder());
+
+        /// <summary>
+        /// The windows as the layout shows them: left side, top, documents, bottom, right side, and in
+        /// each the tabs from first to last.
+        /// </summary>
+        private List<DockWindow> InLayoutOrder()
+        {
+            int Rank(DockWindow w) => w.DockState == DockState.TabbedDocument ? 2 : Array.IndexOf(new[] { DockPosition.Left, DockPosition.Top, DockPosition.Fill, DockPosition.Bottom, DockPosition.Right }, w.Side);
+            int Tab(DockWindow w) => w.Parent is TabPage p && p.Parent is TabControl tc ? tc.TabPages.IndexOf(p) : int.MaxValue;
+            return _windows.OrderBy(Rank).ThenBy(Tab).ToList();
+        }
+        public DocumentWindow[] DocumentWindows => InLayoutOrder().OfType<DocumentWindow>().ToArray();
+        public ToolWindow[] ToolWindows => InLayoutOrder().OfType<ToolWindow>().ToArray();
         public new ControlCollection Controls => base.Controls;
 
         public DockWindow ActiveWindow
@@ -501,21 +562,37 @@ namespace Telerik.WinControls.UI.Docking
         private System.Xml.Linq.XDocument LayoutXml()
         {
             return new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("RadDock",
-                _windows.Select(w => new System.Xml.Linq.XElement("Window", new System.Xml.Linq.XAttribute("Name", w.Name ?? string.Empty), new System.Xml.Linq.XAttribute("Text", w.Text ?? string.Empty), new System.Xml.Linq.XAttribute("State", w.DockState), new System.Xml.Linq.XAttribute("Side", w.Side)))));
+                InLayoutOrder().Select(w => new System.Xml.Linq.XElement("Window", new System.Xml.Linq.XAttribute("Name", w.Name ?? string.Empty), new System.Xml.Linq.XAttribute("Text", w.Text ?? string.Empty), new System.Xml.Linq.XAttribute("State", w.DockState), new System.Xml.Linq.XAttribute("Side", w.Side),
+                    new System.Xml.Linq.XAttribute("Type", w is DocumentWindow ? "Document" : "Tool")))));
         }
 
         public void LoadFromXml(string fileName) => LoadFromXml(System.Xml.Linq.XDocument.Load(fileName));
 
-        /// <summary>Puts the windows named in the layout back in the state and side saved for them.</summary>
+        /// <summary>
+        /// Puts the windows named in the layout back in the state and side saved for them, in the
+        /// saved order; a window the dock lacks is made empty (a tool or document window, with its
+        /// name and text), for the program to fill.
+        /// </summary>
         private void LoadFromXml(System.Xml.Linq.XDocument doc)
         {
             if (doc.Root == null) return;
             foreach (var e in doc.Root.Elements("Window"))
             {
                 var w = this[(string)e.Attribute("Name")];
-                if (w == null) continue;
-                if (Enum.TryParse((string)e.Attribute("Side"), out DockPosition side)) w.Side = side;
-                if (Enum.TryParse((string)e.Attribute("State"), out DockState state)) SetWindowState(w, state);
+                Enum.TryParse((string)e.Attribute("Side"), out DockPosition side);
+                bool known = Enum.TryParse((string)e.Attribute("State"), out DockState state);
+                if (w == null)
+                {
+                    w = (string)e.Attribute("Type") == "Document" ? new DocumentWindow() : (DockWindow)new ToolWindow();
+                    w.Name = (string)e.Attribute("Name");
+                    w.Text = (string)e.Attribute("Text");
+                    if (state == DockState.TabbedDocument) AddDocument(w); else DockWindow(w, side == DockPosition.Fill ? DockPosition.Left : side);
+                    MoveTab(w, int.MaxValue);
+                    if (known && state != DockState.TabbedDocument && state != DockState.Docked) SetWindowState(w, state);
+                    continue;
+                }
+                w.Side = side;
+                if (known) SetWindowState(w, state);
             }
         }
 
@@ -525,8 +602,24 @@ namespace Telerik.WinControls.UI.Docking
         internal DockTabStrip StripOf(DockWindow w)
         {
             if (w.DockState == DockState.TabbedDocument) return _docStrip;
-            if (!_strips.TryGetValue(w.Side, out var s)) _strips[w.Side] = s = new ToolTabStrip { DockManager = this };
+            var side = w.Side;
+            if (!_strips.TryGetValue(side, out var s)) _strips[side] = s = new ToolTabStrip { DockManager = this, Tabs = () => _sides.TryGetValue(side, out var t) ? t : null };
             return s;
+        }
+
+        /// <summary>Puts a window's tab at the index among its strip's tabs, leaving the active window as it is.</summary>
+        internal void MoveTab(DockWindow window, int index)
+        {
+            if (!(window?.Parent is TabPage page) || !(page.Parent is TabControl tabs)) return;
+            var selected = tabs.SelectedTab;
+            _syncing = true;
+            try
+            {
+                tabs.TabPages.Remove(page);
+                tabs.TabPages.Insert(Math.Min(index, tabs.TabPages.Count), page);
+                tabs.SelectedTab = selected;
+            }
+            finally { _syncing = false; }
         }
 
         internal void UpdateTab(DockWindow w)
@@ -604,14 +697,13 @@ namespace Telerik.WinControls.UI.Docking
             if (side == DockPosition.Fill) return _documents;
             if (_sides.TryGetValue(side, out var tabs)) return tabs;
             DockStyle ds = side == DockPosition.Left ? DockStyle.Left : side == DockPosition.Right ? DockStyle.Right : side == DockPosition.Top ? DockStyle.Top : DockStyle.Bottom;
-            tabs = new TabControl { Dock = ds, Alignment = TabAlignment.Bottom };
-            if (ds == DockStyle.Left || ds == DockStyle.Right) tabs.Width = Math.Max(150, Width / 4); else tabs.Height = Math.Max(100, Height / 4);
+            tabs = new TabControl { Dock = DockStyle.Fill, Alignment = TabAlignment.Bottom };
             tabs.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(tabs.SelectedTab?.Tag as DockWindow); };
-            var splitter = new Splitter { Dock = ds, Width = Math.Max(2, SplitterWidth), Height = Math.Max(2, SplitterWidth) };
+            var area = new SideArea(ds, tabs, Math.Max(2, SplitterWidth));
+            if (ds == DockStyle.Left || ds == DockStyle.Right) area.Width = Math.Max(150, Width / 4); else area.Height = Math.Max(100, Height / 4);
             _sides[side] = tabs;
-            _splitters[side] = splitter;
-            base.Controls.Add(splitter);
-            base.Controls.Add(tabs);
+            _splitters[side] = area;
+            base.Controls.Add(area);
             _documents.SendToBack();
             _documents.BringToFront();
             return tabs;

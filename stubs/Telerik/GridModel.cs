@@ -883,8 +883,10 @@ namespace Telerik.WinControls.UI
     /// A grid's columns, rows and the rules (sort, filter, group) that pick and order the rows it
     /// shows. The master template is the grid's own; child templates are kept for callers.
     /// </summary>
-    public class GridViewTemplate
+    public class GridViewTemplate : System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private object _dataSource;
         private readonly List<DataGroup> _groups = new List<DataGroup>();
 
@@ -994,8 +996,9 @@ namespace Telerik.WinControls.UI
             if (list == null) return;
             if (AutoGenerateColumns && Columns.Count == 0)
             {
-                PropertyDescriptorCollection props = list is ITypedList tl ? tl.GetItemProperties(null) : null;
-                if (props == null)
+                // From the list's item type, so an empty typed list has its columns too.
+                PropertyDescriptorCollection props = System.Windows.Forms.ListBindingHelper.GetListItemProperties(list);
+                if (props == null || props.Count == 0)
                 {
                     object first = list.Cast<object>().FirstOrDefault();
                     if (first != null) props = TypeDescriptor.GetProperties(first);

@@ -594,7 +594,8 @@ namespace Telerik.WinControls.UI
             _syncing = wasSyncing;
         }
 
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _list.BackColor = BackColor; }
+        // A see-through colour (inherited from a transparent parent) the list can't take is left out.
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _list.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _list.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _list.Font = Font; }
     }

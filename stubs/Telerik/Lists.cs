@@ -484,7 +484,7 @@ namespace Telerik.WinControls.UI
         RadListDataItem IRadListOwner.SelectedItemOf => SelectedItem;
         void IRadListOwner.SelectItem(RadListDataItem item) => SelectedItem = item;
 
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _combo.BackColor = BackColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _combo.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _combo.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _combo.Font = Font; }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); _combo.Enabled = Enabled; }

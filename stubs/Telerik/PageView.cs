@@ -132,7 +132,8 @@ namespace Telerik.WinControls.UI
         public RadPageViewElement ViewElement => (RadPageViewElement)GetChildAt(0);
         public RadPageViewPage DefaultPage { get; set; }
         public PageViewItemSizeMode ItemSizeMode { get => ViewElement.ItemSizeMode; set => ViewElement.ItemSizeMode = value; }
-        public PageViewMode ViewMode { get => _mode; set => _mode = value; }
+        // A backstage view's element starts with its strip of items.
+        public PageViewMode ViewMode { get => _mode; set { _mode = value; if (value == PageViewMode.Backstage && !(ViewElement.GetChildAt(0) is StripViewItemContainer)) ViewElement.Children.Insert(0, new StripViewItemContainer()); } }
         public StripViewAlignment StripAlignment
         {
             get => _tabs.Alignment == TabAlignment.Bottom ? StripViewAlignment.Bottom : _tabs.Alignment == TabAlignment.Left ? StripViewAlignment.Left : _tabs.Alignment == TabAlignment.Right ? StripViewAlignment.Right : StripViewAlignment.Top;

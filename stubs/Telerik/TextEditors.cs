@@ -118,7 +118,7 @@ namespace Telerik.WinControls.UI
         public void ScrollToCaret() => _box.ScrollToCaret();
         public new bool Focus() => _box.Focus();
 
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _box.BackColor = BackColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _box.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _box.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _box.Font = Font; }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); _box.Enabled = Enabled; }
@@ -280,7 +280,7 @@ namespace Telerik.WinControls.UI
 
         protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); SpinElement.RaiseValueChanged(); }
         public void CallBaseOnLostFocus(EventArgs e) => base.OnLostFocus(e);
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _num.BackColor = BackColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _num.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _num.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _num.Font = Font; }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); _num.Enabled = Enabled; }
@@ -375,7 +375,7 @@ namespace Telerik.WinControls.UI
         public bool Checked { get => _picker.Checked; set => _picker.Checked = value; }
         public CultureInfo Culture { get; set; } = CultureInfo.CurrentCulture;
         public bool ReadOnly { get; set; }
-        public override string Text { get => _null ? (_nullText ?? string.Empty) : _picker.Text; set => _picker.Text = value; }
+        public override string Text { get => _null ? (_nullText ?? string.Empty) : _picker.Text; set { if (DateTime.TryParse(value, Culture, DateTimeStyles.None, out var d)) Value = d; } }
 
         public void SetToNullValue() { NullableValue = null; }
 

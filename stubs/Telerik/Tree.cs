@@ -589,12 +589,16 @@ namespace Telerik.WinControls.UI
             return el;
         }
 
+        private bool _formatting;
+
         /// <summary>Lets NodeFormatting set the node's colours and font.</summary>
         internal void FormatNode(RadTreeNode node)
         {
-            if (NodeFormatting == null || node.Native == null) return;
+            // A handler that sets the node's text formats it again: that second pass is skipped.
+            if (NodeFormatting == null || node.Native == null || _formatting) return;
             var el = MakeElement(node);
-            NodeFormatting(this, new TreeNodeFormattingEventArgs(el));
+            _formatting = true;
+            try { NodeFormatting(this, new TreeNodeFormattingEventArgs(el)); } finally { _formatting = false; }
             var content = el.ContentElement;
             if (content.HasLocalValue(RadElement.ForeColorProperty)) node.Native.ForeColor = content.ForeColor;
             else if (el.HasLocalValue(RadElement.ForeColorProperty)) node.Native.ForeColor = el.ForeColor;
@@ -603,7 +607,7 @@ namespace Telerik.WinControls.UI
             if (el.HasLocalValue(RadElement.BackColorProperty)) node.Native.BackColor = el.BackColor;
         }
 
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _tree.BackColor = BackColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _tree.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _tree.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _tree.Font = Font; }
     }

@@ -125,6 +125,8 @@ namespace M4
                 managerPanel.XmlSerializationInfo.SerializeDefaultValues = true;
                 managerPanel.XmlSerializationInfo.SerializationMetadata[0].ShouldSerializeProperty = true;
                 managerPanel.SaveToXml(ms);
+                // Rewound so the loader reads the layout from its start.
+                ms.Position = 0;
                 Stream = ms;
             }
         }

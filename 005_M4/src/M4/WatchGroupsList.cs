@@ -10,6 +10,13 @@ namespace M4
     [Serializable]
     public class WatchGroupsList : List<WatchGroupInfo>
     {
+        // By position: without it an int index would pick the id indexer below.
+        public new WatchGroupInfo this[int index]
+        {
+            get { return base[index]; }
+            set { base[index] = value; }
+        }
+
         public WatchGroupInfo this[string name]
         {
             get { return this.FirstOrDefault(g => g.Name == name); }

@@ -71,7 +71,7 @@ namespace M4
                         {
                             Items.Add("ChartsPanel");
                         }
-                        else if (window.Text == "Instrument Panel")
+                        else if (window.Text == "Control panel")
                         {
                             Items.Add("Instrument");
                         }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using Telerik.WinControls.UI;
 
@@ -15,6 +17,8 @@ namespace M4
         public frmMain()
         {
             _tradePanelData = new BindingList<TradePanelData>();
+            _customIndicators = new List<ItemWrapper>();
+            _chartLinesDefaultSelections = new Dictionary<Type, object>();
             Init();
         }
     }

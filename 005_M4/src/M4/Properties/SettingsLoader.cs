@@ -4,7 +4,8 @@ namespace M4.Properties
 {
     /// <summary>
     /// Mono's settings provider writes every setting on Save, and an empty value for each one not
-    /// read yet; reading them all first keeps their defaults in the user's settings file.
+    /// set (read is not enough); setting them all to their values first keeps their defaults in the
+    /// user's settings file.
     /// </summary>
     internal static class SettingsLoader
     {
@@ -12,7 +13,7 @@ namespace M4.Properties
         {
             foreach (SettingsProperty property in settings.Properties)
             {
-                var value = settings[property.Name];
+                settings[property.Name] = settings[property.Name];
             }
         }
     }

@@ -4,14 +4,18 @@ using System.IO.Compression;
 using System.Linq;
 using System.ServiceModel.Syndication;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using CommonObjects;
 using M4.Forms;
 using M4.Forms.Styling;
+using M4.Watch;
 using OfficeOpenXml;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Docking;
 using Xunit;
+using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
@@ -24,6 +28,177 @@ namespace M4.Tests
             var folder = Path.Combine(Path.GetTempPath(), "m4-main-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
+        }
+
+        // Answers the next modal dialog of type T the program opens, as the user would.
+        private static void Answer<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        private static void Click(Control form, string button) => ((IButtonControl)form.Controls.Find(button, true).Single()).PerformClick();
+
+        private static System.Configuration.ApplicationSettingsBase Settings =>
+            (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        // Job 5: closing asks whether to save the workspace; Cancel keeps the window, No stops the
+        // feeds and saves the settings and the scheduler items.
+        [Fact]
+        public void ClosingAsksThenStopsTheFeedsOrStaysOpen()
+        {
+            var key = Settings["LSTR"];
+            Settings["LSTR"] = new string('K', 47); // the key the passed check read
+            try
+            {
+                using (var main = Behind.Loaded())
+                {
+                    typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
+                    var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Answer<frmMainCloseDialog>(d => Click(d, "btnCancel"));
+                    Call(main, "frmMain_FormClosing", main, closing);
+                    Assert.True(closing.Cancel);
+                    Assert.NotNull(main.DataManager);
+
+                    closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Answer<frmMainCloseDialog>(d => Click(d, "btnNo"));
+                    Call(main, "frmMain_FormClosing", main, closing);
+                    Assert.False(closing.Cancel);
+                    Assert.Null(main.DataManager);
+                    Assert.True(File.Exists(Path.Combine(Documents, main.RS_SCHEDULER_ITEMS)));
+                }
+            }
+            finally
+            {
+                Settings["LSTR"] = key;
+                Settings.Save();
+            }
+        }
+
+        private static string Documents => (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
+
+        // The Status Panel's lines (connection status, messages, alerts).
+        private static string[] Status(frmMain main) =>
+            ((Control)typeof(frmMain).GetField("_outputControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main))
+                .Controls[0].Controls.Cast<Control>().SelectMany(p => p.Controls.OfType<ListView>()).SelectMany(l => l.Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text).ToArray();
+
+        // What Load does with no workspace from the login: the default tabs and modules.
+        private static frmMain DefaultLayout()
+        {
+            var main = Behind.Loaded("IBDataFeed", "JALVANEX");
+            Call(main, "MnuMyBlotter_Click", null, null);
+            Call(main, "mnuShowScheduler_Click", null, null);
+            Call(main, "AddNewWatch", false);
+            main.BacktestRun();
+            Call(main, "AddNewWatch", true);
+            Call(main, "mnuShowLsTradePanel_Click", null, null);
+            Call(main, "MnuMyBlotter_Click", null, null);
+            Call(main, "mnuRelativeStrength_Click", null, null);
+            main.OpenJALVANEX(null, null);
+            foreach (var window in main.DockingManager.DockWindows)
+                main.DockingManager.ActiveWindow = window;
+            main.Visible = true;
+            return main;
+        }
+
+        private static readonly string[] DefaultTabs = { "Loop Trading Systems", "My Blotter", "Portfolio Trading Systems", "Quote Lists", "RRGs", "Scheduler", "Scripted Alerts", "Status Panel", "Trade Panel" };
+
+        private static string[] Tabs(frmMain main) => main.DockingManager.DockWindows.Select(w => w.Text.Split(' ')[0] == "Status" ? "Status Panel" : w.Text).ToArray();
+
+        private static string Module(frmMain main, string tab) => ((RadDock)main.DockingManager.DockWindows.Single(w => w.Text == tab).Controls[0]).DockWindows.Single().Text;
+
+        // Job 4: Load lays out the default tabs, each with its module, and none fails.
+        [Fact]
+        public void LoadLaysOutTheDefaultTabs()
+        {
+            using (var main = DefaultLayout())
+            {
+                Assert.Equal(DefaultTabs, Tabs(main).OrderBy(t => t));
+                Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
+                Assert.Equal("Loop Trading System 1", Module(main, "Loop Trading Systems"));
+                Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
+            }
+        }
+
+        // Job 8: a workspace saved from one window is laid out again in another, symbols and all.
+        [Fact]
+        public void WorkspaceSavedIsLoadedBack()
+        {
+            var file = Path.Combine(TempFolder(), "layout.work");
+            string[] saved;
+            using (var main = DefaultLayout())
+            {
+                Type(Watch(main, "Quote Lists"), "MSFT");
+                saved = Tabs(main);
+                WorkSpaceSaveLoadHandler.SaveWorkspace(file, main.DockingManager);
+            }
+            using (var main = Behind.Loaded("IBDataFeed", "JALVANEX"))
+            {
+                Call(main, "LoadWorkspace", file);
+                main.Visible = true;
+
+                Assert.Equal(saved, Tabs(main));
+                Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
+                Until(() => Records(Watch(main, "Quote Lists")).Any(r => r.Symbol == "MSFT"));
+                Assert.Contains("MSFT", Records(Watch(main, "Quote Lists")).Select(r => r.Symbol));
+                Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
+            }
+        }
+
+        private static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+
+        // Runs the window's messages until the condition holds (or 10 s pass).
+        private static void Until(Func<bool> condition)
+        {
+            for (var end = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
+        // A module's quote list (its tab shown, so the list has loaded).
+        private static ctlWatch Watch(frmMain main, string tab)
+        {
+            var group = main.DockingManager.DockWindows.Single(w => w.Text == tab);
+            main.DockingManager.ActiveWindow = group;
+            Application.DoEvents();
+            var module = ((RadDock)group.Controls[0]).DockWindows.Single();
+            return ((RadDock)module.Controls[0]).DockWindows.Select(w => w.Controls[0]).OfType<ctlWatch>().Single();
+        }
+
+        private static DataGridRecord[] Records(ctlWatch watch) => Field<System.Collections.IEnumerable>(watch, "_records").Cast<DataGridRecord>().ToArray();
+
+        // Types the symbol into the list's blank row, as the user does (Enter ends the edit).
+        private static void Type(ctlWatch watch, string symbol)
+        {
+            var box = Field<RadTextBox>(watch, "txtEditSymbol");
+            box.Tag = Records(watch).First(r => r.IsBlank());
+            box.Text = symbol;
+            Call(watch, "txtEditSymbol_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Enter));
+            Until(() => Records(watch).Any(r => r.Symbol == symbol));
+        }
+
+        // Job 23: symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
+        [Fact]
+        public void QuoteListShowsTheFeedsQuotesAndNoneForAnUnknownSymbol()
+        {
+            using (var main = DefaultLayout())
+            {
+                var watch = Watch(main, "Quote Lists");
+                foreach (var symbol in new[] { "AAPL", "MSFT", "NOSUCH" })
+                    Type(watch, symbol);
+                Until(() => Records(watch).Count(r => r.Last > 0) == 2);
+
+                Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, Records(watch).Single(r => r.Symbol == "AAPL").Last);
+                Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, Records(watch).Single(r => r.Symbol == "MSFT").Last);
+                Assert.Equal(0, Records(watch).Single(r => r.Symbol == "NOSUCH").Last);
+            }
         }
 
         [Fact]

@@ -202,6 +202,8 @@ namespace Telerik.WinControls.UI
 
     public class CollapsiblePanelHeaderElement : LightVisualElement
     {
+        /// <summary>Its third child is the line beside the header text.</summary>
+        public CollapsiblePanelHeaderElement() { Children.Insert(2, new LinePrimitive()); }
         public RadHorizontalAlignment HorizontalHeaderAlignment { get; set; }
         public RadVerticalAlignment VerticalHeaderAlignment { get; set; }
         public Orientation TextOrientation { get; set; }

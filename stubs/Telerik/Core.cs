@@ -136,6 +136,8 @@ namespace Telerik.WinControls
         public RadElement()
         {
             ElementState = ElementState.Constructed;
+            // An element makes its own children as it is built.
+            CreateChildElements();
         }
 
         public RadElementCollection Children => _children ?? (_children = new RadElementCollection(this));

@@ -454,7 +454,11 @@ namespace Telerik.WinControls.UI
         internal override bool PaintsMainElement => true;
     }
 
-    public class RadPanelElement : LightVisualElement { }
+    /// <summary>A panel's element: its fill, then its border (child 1), then its text.</summary>
+    public class RadPanelElement : LightVisualElement
+    {
+        public RadPanelElement() { var border = BorderPart; Children.Remove(border); Children.Insert(1, border); }
+    }
 
     /// <summary>A framed box with a header text around other controls.</summary>
     public class RadGroupBox : RadControl

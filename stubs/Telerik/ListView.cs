@@ -296,6 +296,8 @@ namespace Telerik.WinControls.UI
     {
         private readonly RadListView _owner;
         internal ListViewDataItemCollection(RadListView owner) { _owner = owner; }
+        // An item is added as it is (the values overload below would otherwise take it, and call itself).
+        public new void Add(ListViewDataItem item) => base.Add(item);
         public ListViewDataItem Add(string text) { var i = new ListViewDataItem(text); Add(i); return i; }
         public ListViewDataItem Add(params object[] values)
         {
@@ -501,7 +503,7 @@ namespace Telerik.WinControls.UI
         {
             var li = _list.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Tag == item);
             if (li != null && li.Checked != item.Checked) { _syncing = true; li.Checked = item.Checked; _syncing = false; }
-            ItemCheckedChanged?.Invoke(this, new ListViewItemEventArgs(item));
+            ItemCheckedChanged?.Invoke(ListViewElement, new ListViewItemEventArgs(item)); // from the element, as handlers take it
         }
 
         internal void ItemsChanged(ListViewDataItem item, bool added)

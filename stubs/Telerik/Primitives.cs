@@ -2,6 +2,7 @@
 // made of, the light visual element that holds text and image, and the painter that draws a control's
 // main element with GDI+.
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -97,10 +98,11 @@ namespace Telerik.WinControls.UI
             Children.Add(new BorderPrimitive());
         }
 
-        internal FillPrimitive FillPart => Children.Count > 0 ? Children[0] as FillPrimitive : null;
-        internal TextPrimitive TextPart => Children.Count > 1 ? Children[1].Children[1] as TextPrimitive : null;
-        internal ImagePrimitive ImagePart => Children.Count > 1 ? Children[1].Children[0] as ImagePrimitive : null;
-        internal BorderPrimitive BorderPart => Children.Count > 2 ? Children[2] as BorderPrimitive : null;
+        // Found by kind, as some elements put them in another order.
+        internal FillPrimitive FillPart => Children.OfType<FillPrimitive>().FirstOrDefault();
+        internal TextPrimitive TextPart => Children.OfType<Telerik.WinControls.Layouts.ImageAndTextLayoutPanel>().FirstOrDefault()?.Children[1] as TextPrimitive;
+        internal ImagePrimitive ImagePart => Children.OfType<Telerik.WinControls.Layouts.ImageAndTextLayoutPanel>().FirstOrDefault()?.Children[0] as ImagePrimitive;
+        internal BorderPrimitive BorderPart => Children.OfType<BorderPrimitive>().FirstOrDefault();
 
         public virtual string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value ?? string.Empty); }
         public Image Image { get => (Image)GetValue(ImageProperty); set => SetValue(ImageProperty, value); }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel.Syndication;
 using System.Text;
@@ -31,18 +32,25 @@ namespace M4.Tests
         }
 
         // Answers the next modal dialog of type T the program opens, as the user would.
-        private static void Answer<T>(Action<T> answer) where T : Form
+        private static void Answer<T>(Action<T> answer, string caption = null) where T : Form
         {
             var timer = new Timer { Interval = 20 };
+            var end = DateTime.Now.AddSeconds(20);
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (DateTime.Now > end)
+                    timer.Dispose();
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption));
                 if (dialog == null) return;
                 timer.Dispose();
                 answer(dialog);
             };
             timer.Start();
         }
+
+        // Answers the next message box with this caption.
+        private static void AnswerMessage(string caption, DialogResult result) =>
+            Answer<Form>(box => box.DialogResult = result, caption);
 
         private static void Click(Control form, string button) => ((IButtonControl)form.Controls.Find(button, true).Single()).PerformClick();
 
@@ -201,6 +209,85 @@ namespace M4.Tests
             }
         }
 
+        // Job 31: a Scheduler task runs when the timer finds its time has come, and not before.
+        [Fact]
+        public void ScheduledTaskRunsAtItsTime()
+        {
+            using (var main = Behind.Loaded("IBDataFeed"))
+            {
+                var folder = TempFolder();
+                SchedulerEventInfo Download(string name, DateTime time) => new SchedulerEventInfo
+                {
+                    ComponentType = ComponentType.SymbolsDownload, ItemName = "Instruments",
+                    ScheduleInfo = new EventSchedule { EventName = name, Time = time, TimeFrame = new TimeFrame(1, ManagerPeriodicity.Daily) },
+                    ItemData = new List<StructuredSymbol> { new StructuredSymbol("IB", new ManagerSymbol("AAPL")
+                        { Source = new PortfolioSymbol { Name = "AAPL", ProviderName = "IB", TimePeriod = TimePeriod.Daily, FilePath = Path.Combine(folder, name, "AAPL.idx") } }, "IB", "AAPL") }
+                };
+                main.AddTaskToScheduler(Download("Now", DateTime.Now));
+                main.AddTaskToScheduler(Download("Later", DateTime.Now.AddHours(2)));
+
+                Call(ctlScheduler.GInstance, "checkForTime_Elapsed", null, null);
+
+                Until(() => File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
+                Assert.True(File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
+                Assert.False(Directory.Exists(Path.Combine(folder, "Later")));
+            }
+        }
+
+        // Jobs 22, 24, 40, 41, 42 and 44: the menus that open a tool tab (Genetic Algorithm, Quote Panel,
+        // a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News Reader).
+        [Fact]
+        public void ToolMenusOpenTheirTabs()
+        {
+            using (var main = Behind.Loaded("IBDataFeed", "CustomIndicatorAcess"))
+            {
+                foreach (var menu in new[] { "mnuGeneticAlgorithm_Click", "mnuViewForex_Click", "mnuNewsletterStore_Click", "mnuContents_Click", "mnuNewsReader_Click" })
+                    Call(main, menu, null, null);
+                Answer<frmInputText>(d => Click(d, "btnOk"));
+                Call(main, "mnuGlobalMarketOutlook_Click", null, null);
+
+                Assert.Equal(new[] { "ctlGeneticProgramming", "ctlForex", "ctlNewsLetterStore", "ctlNewsLetterStore", "NewsReader", "RadDock" },
+                    new[] { "Genetic Algorithm", "Forex", "Newsletter Store", "Help Contents", "News Reader", "Web Browser" }.Select(t => main.DockingManager.DockWindows.Single(w => w.Text == t).Controls[0].GetType().Name));
+                Assert.Equal("Harborview Market Outlook", Module(main, "Web Browser"));
+            }
+        }
+
+        // Job 47: the Organizer exports a ticked workspace to a package and imports it back.
+        [Fact]
+        public void OrganizerExportsAWorkspaceAndImportsItBack()
+        {
+            var workspaces = Path.Combine(Documents, "WorkSpaces");
+            Directory.CreateDirectory(workspaces);
+            var workspace = Path.Combine(workspaces, "organizer-test.work");
+            File.WriteAllText(workspace, "layout");
+            var folder = TempFolder();
+            using (var main = Behind.MainWindow())
+            {
+                void Organize(bool import)
+                {
+                    Answer<frmOrganizer>(organizer =>
+                    {
+                        Field<RadRadioButton>(organizer, "radImport").IsChecked = import;
+                        Field<RadTextBox>(organizer, "txtFilePath").Text = folder;
+                        Field<RadTextBox>(organizer, "txtFileName").Text = import ? "package.org" : "package";
+                        if (import)
+                            Call(organizer, "LoadImportData"); // as Browse does with the file picked
+                        Field<RadListView>(organizer, "lstWorkspaces").Items.Single(i => i.Text == "organizer-test").CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
+                        if (!import)
+                            AnswerMessage("Success", DialogResult.OK);
+                        Click(organizer, "btnSave");
+                    });
+                    Call(main, "mnuOrganizer_Click", null, null);
+                }
+
+                Organize(import: false);
+                File.Delete(workspace);
+                Organize(import: true);
+
+                Assert.Equal("layout", File.ReadAllText(workspace));
+            }
+        }
+
         [Fact]
         public void MyCustomListsBuildsSymbolListsFromAWorkbook()
         {
@@ -222,23 +309,37 @@ namespace M4.Tests
                 Assert.Equal("EURUSD", XDocument.Load(stream).Descendants("PortfolioSymbol").Single().Element("Name").Value);
         }
 
+        // Jobs 48 and 49: a backup saved from Platform Tools is restored into the documents folder.
         [Fact]
-        public void SaveBackupZipsTheDocumentsFolderAsRestoreReadsIt()
+        public void BackupSavedIsRestored()
         {
-            var documents = (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
-            Directory.CreateDirectory(Path.Combine(documents, "WorkSpaces"));
-            File.WriteAllText(Path.Combine(documents, "WorkSpaces", "backup-test.work"), "layout");
+            var workspace = Path.Combine(Documents, "WorkSpaces", "backup-test.work");
+            Directory.CreateDirectory(Path.GetDirectoryName(workspace));
+            var layout = string.Concat(Enumerable.Range(0, 20000).Select(i => i.ToString()));
+            File.WriteAllText(workspace, layout);
             var zip = Path.Combine(TempFolder(), "backup.zip");
-
-            frmSaveBackup.SaveBackup(zip);
-
-            using (var archive = ZipFile.OpenRead(zip))
+            using (var main = Behind.MainWindow())
             {
-                var names = archive.Entries.Select(e => e.FullName).ToList();
-                Assert.Contains("WorkSpaces/backup-test.work", names);
-                Assert.Contains(frmSaveBackup.SettingsBackupFile, names);
+                Answer<frmSaveBackup>(dialog =>
+                {
+                    dialog.Controls.Find("txtFile", true).Single().Text = zip;
+                    Click(dialog, "btnSave");
+                });
+                Call(main, "mnuSaveBackUp_Click", null, null);
+                File.Delete(workspace);
+
+                Answer<Form>(picker =>
+                {
+                    All(picker).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = zip;
+                    All(picker).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                }, "Open");
+                Call(main, "mnuRestoreBackUp_Click", null, null); // then restarts through cmd.exe, which Mono lacks
+
+                Assert.Equal(layout, File.ReadAllText(workspace));
             }
         }
+
+        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         [Fact]
         public void TradePanelDataTakesSideAndSizeFromTheFulfilledLeg()
@@ -278,23 +379,20 @@ namespace M4.Tests
             Assert.Same(style.GridElementValuesStyles[0], style.GetStyleByValue(3.0));
         }
 
+        // Job 6: what the program reports goes to the one Status Panel, whose tab counts the lines.
         [Fact]
-        public void StatusPanelCountsItsMessages()
+        public void StatusPanelListsAndCountsWhatIsReported()
         {
-            long count = -1;
-            Action<long> handler = c => count = c;
-            OutputWindow.ActiveItemsChanged += handler;
-            try
+            using (var main = Behind.MainWindow())
             {
-                var output = new OutputWindow();
-                output.DisplayConnectionStatus("IQ Feed connected", OutputIcon.Established);
-                output.DisplayMessage("Loading...");
+                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
+                main.ShowStatus("Loading...");
+                main.WriteOutput(new InvalidOperationException("No history"));
+                Call(main, "mnuOutputWindow_Click", null, null); // the menu again: the same panel
 
-                Assert.Equal(2, count);
-            }
-            finally
-            {
-                OutputWindow.ActiveItemsChanged -= handler;
+                Assert.Equal(new[] { "IQ Feed connected", "Loading..." }, Status(main).Take(2));
+                Assert.Contains("No history", Status(main)[2]);
+                Assert.Equal("Status Panel (3)", main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel")).Text);
             }
         }
 

@@ -1,6 +1,7 @@
 // Starts the stand-ins of the program's web services on this machine, at the addresses the
 // program's settings default to (or the ones given as arguments): the FormulasService, the licence
-// service and the DataServer. Runs until Enter is pressed or the process is stopped.
+// service and the DataServer; and the RRG calculation service and the chat server at theirs. Runs
+// until Enter is pressed or the process is stopped.
 using System;
 using System.Threading;
 
@@ -16,6 +17,8 @@ namespace WebServices
         {
             using (FormulasService.Start(args.Length > 0 ? args[0] : FormulasUrl))
             using (LicenseService.Start(args.Length > 1 ? args[1] : LicenseUrl))
+            using (JalvanexServer.Start())
+            using (ChatServer.Start())
             {
                 var dataServer = DataServer.Start(args.Length > 2 ? args[2] : DataServerAddress);
                 Console.WriteLine("FormulasService, licence service and DataServer stand-ins are running (data in " + FormulasService.Folder + ").");

@@ -51,13 +51,25 @@ namespace M4.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1:8092")]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1:8098")]
         public string ChatServerAddress {
             get {
                 return ((string)(this["ChatServerAddress"]));
             }
             set {
                 this["ChatServerAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1:8097")]
+        public string JALVANEXServer {
+            get {
+                return ((string)(this["JALVANEXServer"]));
+            }
+            set {
+                this["JALVANEXServer"] = value;
             }
         }
         

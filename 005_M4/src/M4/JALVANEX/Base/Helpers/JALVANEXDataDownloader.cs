@@ -26,8 +26,8 @@ namespace M4.JALVANEX.Base.Helpers
 
         private bool _isReverse;
         
-        public string Host { get; set; } = "asia.jalvanex.io";
-        public int Port { get; set; } = 18187;
+        public string Host { get; set; } = Properties.Settings.Default.JALVANEXServer.Split(':')[0];
+        public int Port { get; set; } = int.Parse(Properties.Settings.Default.JALVANEXServer.Split(':')[1]);
         public string UserName { get; set; } = "YOUR_USERNAME";
         public string Password { get; set; } = "YOUR_PASSWORD";
 

@@ -123,7 +123,8 @@ namespace Telerik.WinControls.UI.Docking
     public class TabStripItem : RadButtonItem
     {
         internal TabPage Page;
-        public TabStripPanel TabPanel { get; internal set; }
+        /// <summary>The window the tab shows.</summary>
+        public DockWindow TabPanel { get; internal set; }
         public new string Text { get => base.Text; set { base.Text = value; if (Page != null) Page.Text = value; } }
     }
 
@@ -149,7 +150,7 @@ namespace Telerik.WinControls.UI.Docking
         internal RadDock Manager;
         internal DockPosition Side = DockPosition.Fill;
 
-        public DockWindow() { Dock = DockStyle.Fill; }
+        public DockWindow() { Dock = DockStyle.Fill; TabStripItem.TabPanel = this; }
 
         private DockState _state = DockState.Docked;
 
@@ -386,6 +387,7 @@ namespace Telerik.WinControls.UI.Docking
         {
             base.Controls.Add(_documents);
             _documents.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(_documents.SelectedTab?.Tag as DockWindow); };
+            _documents.MouseUp += (s, e) => TabClicked(_documents, e);
             _docStrip.DockManager = this;
             _docStrip.Tabs = () => _documents;
             DocumentManager = new DocumentManager { Owner = this };
@@ -607,6 +609,14 @@ namespace Telerik.WinControls.UI.Docking
             return s;
         }
 
+        /// <summary>A click on a tab (any button) is a click of the window's tab item.</summary>
+        private static void TabClicked(TabControl tabs, MouseEventArgs e)
+        {
+            for (int i = 0; i < tabs.TabCount; i++)
+                if (tabs.GetTabRect(i).Contains(e.Location) && tabs.TabPages[i].Tag is DockWindow w)
+                    w.TabStripItem.RaiseClick(e);
+        }
+
         /// <summary>Puts a window's tab at the index among its strip's tabs, leaving the active window as it is.</summary>
         internal void MoveTab(DockWindow window, int index)
         {
@@ -699,6 +709,7 @@ namespace Telerik.WinControls.UI.Docking
             DockStyle ds = side == DockPosition.Left ? DockStyle.Left : side == DockPosition.Right ? DockStyle.Right : side == DockPosition.Top ? DockStyle.Top : DockStyle.Bottom;
             tabs = new TabControl { Dock = DockStyle.Fill, Alignment = TabAlignment.Bottom };
             tabs.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(tabs.SelectedTab?.Tag as DockWindow); };
+            tabs.MouseUp += (s, e) => TabClicked(tabs, e);
             var area = new SideArea(ds, tabs, Math.Max(2, SplitterWidth));
             if (ds == DockStyle.Left || ds == DockStyle.Right) area.Width = Math.Max(150, Width / 4); else area.Height = Math.Max(100, Height / 4);
             _sides[side] = tabs;

@@ -234,6 +234,33 @@ namespace M4.Tests
             }
         }
 
+        // Job 30: a basket (benchmark MSFT, constituent AAPL) set up in the RRGs tab is plotted on a new RRG.
+        [Fact]
+        public void RrgPlotsABasket()
+        {
+            using (var main = DefaultLayout())
+            {
+                StructuredSymbol Symbol(string name) => new StructuredSymbol("IB/Stocks", new ManagerSymbol(name), "IB/Stocks", name);
+                var basket = new M4.JALVANEX.Baskets.BasketItem { BasketName = "Tech", FeedName = "IB", DataStructure = DataStructure.SeekCommonDates,
+                    Benchmarks = new List<StructuredSymbol> { Symbol("MSFT") }, Constituents = new List<StructuredSymbol> { Symbol("AAPL") } };
+                var wrapper = new ItemWrapper("Tech", StoreItemType.Basket, basket) { SerializedData = StoreSecurity.EncryptStoreData(basket.ProtoSerialize(), "") };
+                M4.JALVANEX.Baskets.BasketManager.Manager.Add(wrapper); // as Add's dialog does on OK
+
+                var group = main.DockingManager.DockWindows.Single(w => w.Text == "RRGs");
+                main.DockingManager.ActiveWindow = group;
+                var list = (RadDock)((RadDock)group.Controls[0]).DockWindows.Single().Controls[0];
+                var setup = list.DockWindows.Select(w => w.Controls[0]).OfType<M4.JALVANEX.Baskets.Controls.BasketSetupPanel>().Single();
+                Until(() => Field<RadListView>(setup, "lvBaskets").Items.Any(i => i.Text == "Tech"));
+                var baskets = Field<RadListView>(setup, "lvBaskets");
+                baskets.SelectedItem = baskets.Items.Single(i => i.Text == "Tech");
+                Call(setup, "mnuAddToNewJALVANEX_Click", null, null);
+
+                var chart = list.DockWindows.Select(w => w.Controls[0]).OfType<M4.JALVANEX.JALVANEXChart>().Single();
+                Until(() => chart.GetSeries()?.Any(s => s.Data?.Count > 0) == true);
+                Assert.Contains(chart.GetSeries(), s => s.Name == "MSFT - AAPL" && s.Data.Count > 0);
+            }
+        }
+
         // Jobs 22, 24, 40, 41, 42 and 44: the menus that open a tool tab (Genetic Algorithm, Quote Panel,
         // a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News Reader).
         [Fact]

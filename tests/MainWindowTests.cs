@@ -112,6 +112,7 @@ namespace M4.Tests
             main.OpenJALVANEX(null, null);
             foreach (var window in main.DockingManager.DockWindows)
                 main.DockingManager.ActiveWindow = window;
+            typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
             main.Visible = true;
             return main;
         }
@@ -231,6 +232,30 @@ namespace M4.Tests
                 Until(() => File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
                 Assert.True(File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
                 Assert.False(Directory.Exists(Path.Combine(folder, "Later")));
+            }
+        }
+
+        // Job 50: a module tab's right-click menu adds a module (named in its dialog), renames it and deletes it.
+        [Fact]
+        public void ModuleTabMenuAddsRenamesAndDeletesAModule()
+        {
+            using (var main = DefaultLayout())
+            {
+                var modules = (RadDock)main.DockingManager.DockWindows.Single(w => w.Text == "Quote Lists").Controls[0];
+                void RightClick(string module) => Call(main, "TabStripItem_Click", modules.DockWindows.Single(w => w.Text == module).TabStripItem, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+
+                RightClick("Quote List 1");
+                Answer<M4.Forms.frmModuleInfo>(d => Click(d, "btnOk"));
+                Call(main, "mnuAddModule_Click", null, null);
+                Assert.Equal(new[] { "Quote List 2", "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
+
+                RightClick("Quote List 2");
+                Answer<frmInputText>(d => { d.Controls.Find("txtText", true).Single().Text = "Tech"; Click(d, "btnOk"); });
+                Call(main, "mnuEditModule_Click", null, null);
+                Assert.Equal(new[] { "Tech", "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
+
+                Call(main, "mnuDeleteModule_Click", null, null);
+                Assert.Equal(new[] { "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
             }
         }
 

@@ -308,7 +308,8 @@ namespace M4
 
         protected override void Dispose(bool disposing)
         {
-            if (_directoryWatcher != null)
+            // From the finalizer (disposing false) the watcher is already gone.
+            if (disposing && _directoryWatcher != null)
             {
                 // Events are turned off before the handlers are removed, so no callback can Invoke
                 // into a control that is being torn down.

@@ -1112,7 +1112,8 @@ namespace M4
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (_directoryWatcher != null)
+            // From the finalizer (disposing false) the watcher is already gone.
+            if (disposing && _directoryWatcher != null)
             {
                 _directoryWatcher.EnableRaisingEvents = false;
                 _directoryWatcher.Created -= OnDirectoryChanged;

@@ -235,6 +235,24 @@ namespace M4.Tests
             }
         }
 
+        // Job 46: a line typed in Chat & Media reaches the other people on the chat server.
+        [Fact]
+        public void ChatSendsATypedLineToTheOthers()
+        {
+            using (var main = Behind.MainWindow())
+            using (var other = new System.Net.Sockets.TcpClient("127.0.0.1", WebServices.ChatServer.DefaultPort))
+            {
+                Settings["ChatServerAddress"] = "127.0.0.1:" + WebServices.ChatServer.DefaultPort; // whatever an older run saved
+                Call(main, "mnuChat_Click", null, null);
+                var chat = main.DockingManager.DockWindows.Single(w => w.Text == "Chat && Media").Controls[0];
+                All(chat).OfType<TextBox>().Single().Text = "Buy the dip?";
+                Call(chat, "Send"); // as its Send button or Enter does
+
+                other.ReceiveTimeout = 5000;
+                Assert.Equal("Buy the dip?", new StreamReader(other.GetStream()).ReadLine());
+            }
+        }
+
         // Job 50: a module tab's right-click menu adds a module (named in its dialog), renames it and deletes it.
         [Fact]
         public void ModuleTabMenuAddsRenamesAndDeletesAModule()
@@ -287,7 +305,8 @@ namespace M4.Tests
         }
 
         // Jobs 22, 24, 40, 41, 42 and 44: the menus that open a tool tab (Genetic Algorithm, Quote Panel,
-        // a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News Reader).
+        // a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News Reader),
+        // and the About box.
         [Fact]
         public void ToolMenusOpenTheirTabs()
         {
@@ -297,6 +316,10 @@ namespace M4.Tests
                     Call(main, menu, null, null);
                 Answer<frmInputText>(d => Click(d, "btnOk"));
                 Call(main, "mnuGlobalMarketOutlook_Click", null, null);
+                string about = null;
+                Answer<frmHelp>(d => { about = d.Controls.Find("lblVersion", true).Single().Text; Click(d, "btnOk"); });
+                Call(main, "mnuAbout_Click", null, null); // job 43
+                Assert.StartsWith("Version ", about);
 
                 Assert.Equal(new[] { "ctlGeneticProgramming", "ctlForex", "ctlNewsLetterStore", "ctlNewsLetterStore", "NewsReader", "RadDock" },
                     new[] { "Genetic Algorithm", "Forex", "Newsletter Store", "Help Contents", "News Reader", "Web Browser" }.Select(t => main.DockingManager.DockWindows.Single(w => w.Text == t).Controls[0].GetType().Name));

@@ -277,6 +277,40 @@ namespace M4.Tests
             }
         }
 
+        // Job 29: a Portfolio Trading System set up over the bar files' symbols ranks them by relative strength.
+        [Fact]
+        public void PortfolioTradingSystemRanksTheSymbolsByRelativeStrength()
+        {
+            using (var main = DefaultLayout())
+            {
+                var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" }; // a study the user wrote
+                main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
+                StructuredSymbol Symbol(string name) => new StructuredSymbol("IB/Stocks", new ManagerSymbol(name), "IB/Stocks", name);
+                var rs = main.RelativeStrengthWindows.Values.Single();
+                var system = "Tech " + Guid.NewGuid().ToString("N"); // the user's systems outlive the test
+                AnswerMessage("Success", DialogResult.OK);
+                Call(rs, "SavePortfolioChanges", new RelativeStrengthSelection // as the setup dialog's OK gives it
+                {
+                    Name = system, FeedKey = "IB", Formula = main.GetCustomIndicators().Last(), LeftFactor = 1, RightFactor = 1,
+                    MathOperator = MathOperator.Devide, PriceField = PriceField.Close, SeekCommonDates = true, Symbols = new List<StructuredSymbol> { Symbol("AAPL"), Symbol("MSFT") }
+                }, true, null);
+                var groups = Field<RadDropDownList>(rs, "cmbGroups");
+                groups.SelectedIndex = -1;
+                groups.SelectedItem = groups.Items.Single(i => i.Text == "Default");
+                var systems = Field<RadDropDownList>(rs, "cmbPortfolios");
+                systems.SelectedItem = systems.Items.Single(i => i.Text == system);
+
+                Call(rs, "cmdRun_Click", null, null);
+
+                var grid = Field<DataGridView>(rs, "dgvResults");
+                object Cell(int row, string column) => grid.Rows[row].Cells[column].Value;
+                Until(() => grid.RowCount == 2 && Cell(0, "clmnOverallRSRank")?.ToString() != "");
+                double Close(string symbol) => LocalBarFiles.BarStore.Last(symbol).Close;
+                Assert.Equal(Math.Round(Close("MSFT") / Close("AAPL"), 2), Convert.ToDouble(Cell(1, "clmnRS")), 2);
+                Assert.Equal(new[] { "2", "1" }, new[] { Cell(0, "clmnOverallRSRank"), Cell(1, "clmnOverallRSRank") }.Select(Convert.ToString));
+            }
+        }
+
         // Job 30: a basket (benchmark MSFT, constituent AAPL) set up in the RRGs tab is plotted on a new RRG.
         [Fact]
         public void RrgPlotsABasket()

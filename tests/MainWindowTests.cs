@@ -450,18 +450,20 @@ namespace M4.Tests
 
         private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
+        // Job 28: a signal a loop system posts shows in the Trade Panel, with side and size from its fulfilled leg.
         [Fact]
-        public void TradePanelDataTakesSideAndSizeFromTheFulfilledLeg()
+        public void TradePanelShowsAPostedSignal()
         {
-            var leg = new LoopSystemLeg { TradeSize = 3 };
-            var data = new TradePanelData("System 1", new ManagerSymbol("MSFT"), null, 101.5, 0, 0, 0.5, DateTime.Now,
-                LoopSide.Buy, new IxreTiatep(LoopSide.Buy), false, 0, leg, true);
+            using (var main = DefaultLayout())
+            {
+                var leg = new LoopSystemLeg { TradeSize = 3 };
+                main.PostTradePanelData(new TradePanelData("System 1", new ManagerSymbol("MSFT"), null, 101.5, 0, 0, 0.5, DateTime.Now,
+                    LoopSide.Buy, new IxreTiatep(LoopSide.Buy), false, 0, leg, true) { SystemSource = "Loop Trading System 1" });
 
-            Assert.Equal(TradeSide.LONG, data.Side);
-            Assert.Equal(TradeSide.EXEC_BUY, data.Side);
-            Assert.Equal(3, data.TradeSize);
-            Assert.Equal("MSFT", data.Symbol);
-            Assert.True(data.IsFirstStep);
+                var row = ((RadGridView)main.DockingManager.DockWindows.Single(w => w.Text == "Trade Panel").Controls[0]).Rows.Single();
+                Assert.Equal(("MSFT", TradeSide.EXEC_BUY, 3), ((string)row.Cells["Symbol"].Value, (TradeSide)row.Cells["Side"].Value, Convert.ToInt32(row.Cells["TradeSize"].Value)));
+                Assert.True((bool)row.Cells["IsFirstStep"].Value);
+            }
         }
 
         [Fact]

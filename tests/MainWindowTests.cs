@@ -338,15 +338,15 @@ namespace M4.Tests
             }
         }
 
-        // Jobs 22, 24, 40, 41, 42 and 44: the menus that open a tool tab (Genetic Algorithm, Quote Panel,
-        // a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News Reader),
-        // and the About box.
+        // Jobs 22, 24, 32, 40, 41, 42 and 44: the menus that open a tool tab (Genetic Algorithm, Quote
+        // Panel, a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News
+        // Reader, Market Scanner), and the About box.
         [Fact]
         public void ToolMenusOpenTheirTabs()
         {
             using (var main = Behind.Loaded("IBDataFeed", "CustomIndicatorAcess"))
             {
-                foreach (var menu in new[] { "mnuGeneticAlgorithm_Click", "mnuViewForex_Click", "mnuNewsletterStore_Click", "mnuContents_Click", "mnuNewsReader_Click" })
+                foreach (var menu in new[] { "mnuGeneticAlgorithm_Click", "mnuViewForex_Click", "mnuNewsletterStore_Click", "mnuContents_Click", "mnuNewsReader_Click", "mnuScanner_Click" })
                     Call(main, menu, null, null);
                 Answer<frmInputText>(d => Click(d, "btnOk"));
                 Call(main, "mnuGlobalMarketOutlook_Click", null, null);
@@ -358,6 +358,7 @@ namespace M4.Tests
                 Assert.Equal(new[] { "ctlGeneticProgramming", "ctlForex", "ctlNewsLetterStore", "ctlNewsLetterStore", "NewsReader", "RadDock" },
                     new[] { "Genetic Algorithm", "Forex", "Newsletter Store", "Help Contents", "News Reader", "Web Browser" }.Select(t => main.DockingManager.DockWindows.Single(w => w.Text == t).Controls[0].GetType().Name));
                 Assert.Equal("Harborview Market Outlook", Module(main, "Web Browser"));
+                Assert.Equal("Scanner", Module(main, "Market Scanners").Trim()); // job 32
             }
         }
 

@@ -40,7 +40,8 @@ namespace M4.Tests
             {
                 if (DateTime.Now > end)
                     timer.Dispose();
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption));
+                // A caption names one of Windows Forms' own boxes (message box, file picker).
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption && f.GetType().Assembly == typeof(Form).Assembly));
                 if (dialog == null) return;
                 timer.Dispose();
                 answer(dialog);
@@ -398,6 +399,7 @@ namespace M4.Tests
             }
         }
 
+        // Job 14: My Custom Lists builds the symbol lists of a workbook into a folder.
         [Fact]
         public void MyCustomListsBuildsSymbolListsFromAWorkbook()
         {
@@ -412,7 +414,18 @@ namespace M4.Tests
                 package.Save();
             }
 
-            frmXMLGenerator.Generate(file, Path.Combine(folder, "Portfolios"), futures: false);
+            using (var main = Behind.MainWindow())
+            {
+                Answer<frmXMLGenerator>(dialog =>
+                {
+                    dialog.Controls.Find("txtWorkbook", true).Single().Text = file;
+                    dialog.Controls.Find("txtFolder", true).Single().Text = Path.Combine(folder, "Portfolios");
+                    AnswerMessage(dialog.Text, DialogResult.OK);
+                    Click(dialog, "btnGenerate");
+                    Click(dialog, "btnClose");
+                });
+                Call(main, "mnuCustomLists_Click", null, null);
+            }
 
             var list = Directory.GetFiles(folder, "*Majors.xml", SearchOption.AllDirectories).Single();
             using (var stream = File.OpenRead(list))
@@ -519,14 +532,27 @@ namespace M4.Tests
             Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), feed.Items.Single().PublishDate.UtcDateTime);
         }
 
+        // Job 21: Run Neural Network trains on a symbol's history from the feed and tells the next day.
         [Fact]
         public void NeuralNetworkLearnsARisingSeries()
         {
-            var closes = Enumerable.Range(0, 120).Select(i => 100 + i + (i % 3 == 0 ? 0.5 : 0)).ToList();
+            using (var main = Behind.MainWindow("IBDataFeed"))
+            {
+                string result = null;
+                Answer<frmNN>(dialog =>
+                {
+                    All(dialog).OfType<TextBox>().Single(t => !t.ReadOnly).Text = "AAPL"; // rising closes
+                    All(dialog).OfType<RadButton>().Single(b => b.Text == "Run").PerformClick();
+                    var output = All(dialog).OfType<TextBox>().Single(t => t.ReadOnly);
+                    Until(() => output.Text != "");
+                    result = output.Text;
+                    dialog.Close();
+                });
+                Call(main, "mnuNN_Click", null, null);
 
-            var result = frmNN.Run(closes);
-
-            Assert.Contains("Next day: up", result);
+                Assert.Contains("Next day: up", result);
+            }
         }
+
     }
 }

@@ -21,7 +21,7 @@ namespace WebServices
             using (ChatServer.Start())
             {
                 var dataServer = DataServer.Start(args.Length > 2 ? args[2] : DataServerAddress);
-                Console.WriteLine("FormulasService, licence service and DataServer stand-ins are running (data in " + FormulasService.Folder + ").");
+                Console.WriteLine("FormulasService, licence service, DataServer, RRG service and chat server stand-ins are running (data in " + FormulasService.Folder + ").");
                 if (Console.IsInputRedirected) Thread.Sleep(Timeout.Infinite);
                 Console.ReadLine();
                 dataServer.Close();

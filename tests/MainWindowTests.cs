@@ -1,17 +1,22 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel.Syndication;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using CommonObjects;
 using M4.Forms;
 using M4.Forms.Styling;
+using M4.Watch;
 using OfficeOpenXml;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Docking;
 using Xunit;
+using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
@@ -26,6 +31,375 @@ namespace M4.Tests
             return folder;
         }
 
+        // Answers the next modal dialog of type T the program opens, as the user would.
+        private static void Answer<T>(Action<T> answer, string caption = null) where T : Form
+        {
+            var timer = new Timer { Interval = 20 };
+            var end = DateTime.Now.AddSeconds(20);
+            timer.Tick += (s, e) =>
+            {
+                if (DateTime.Now > end)
+                    timer.Dispose();
+                // A caption names one of Windows Forms' own boxes (message box, file picker).
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption && f.GetType().Assembly == typeof(Form).Assembly));
+                if (dialog == null) return;
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        // Answers the next message box with this caption.
+        private static void AnswerMessage(string caption, DialogResult result) =>
+            Answer<Form>(box => box.DialogResult = result, caption);
+
+        private static void Click(Control form, string button) => ((IButtonControl)form.Controls.Find(button, true).Single()).PerformClick();
+
+        private static System.Configuration.ApplicationSettingsBase Settings =>
+            (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        // Job 5: closing asks whether to save the workspace; Cancel keeps the window, No stops the
+        // feeds and saves the settings and the scheduler items.
+        [Fact]
+        public void ClosingAsksThenStopsTheFeedsOrStaysOpen()
+        {
+            var key = Settings["LSTR"];
+            Settings["LSTR"] = new string('K', 47); // the key the passed check read
+            try
+            {
+                using (var main = Behind.Loaded())
+                {
+                    typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
+                    var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Answer<frmMainCloseDialog>(d => Click(d, "btnCancel"));
+                    Call(main, "frmMain_FormClosing", main, closing);
+                    Assert.True(closing.Cancel);
+                    Assert.NotNull(main.DataManager);
+
+                    closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Answer<frmMainCloseDialog>(d => Click(d, "btnNo"));
+                    Call(main, "frmMain_FormClosing", main, closing);
+                    Assert.False(closing.Cancel);
+                    Assert.Null(main.DataManager);
+                    Assert.True(File.Exists(Path.Combine(Documents, main.RS_SCHEDULER_ITEMS)));
+                }
+            }
+            finally
+            {
+                Settings["LSTR"] = key;
+                Settings.Save();
+            }
+        }
+
+        private static string Documents => (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
+
+        // The Status Panel's lines (connection status, messages, alerts).
+        private static string[] Status(frmMain main) =>
+            ((Control)typeof(frmMain).GetField("_outputControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main))
+                .Controls[0].Controls.Cast<Control>().SelectMany(p => p.Controls.OfType<ListView>()).SelectMany(l => l.Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text).ToArray();
+
+        // What Load does with no workspace from the login: the default tabs and modules.
+        private static frmMain DefaultLayout()
+        {
+            var main = Behind.Loaded("IBDataFeed", "JALVANEX");
+            Call(main, "MnuMyBlotter_Click", null, null);
+            Call(main, "mnuShowScheduler_Click", null, null);
+            Call(main, "AddNewWatch", false);
+            main.BacktestRun();
+            Call(main, "AddNewWatch", true);
+            Call(main, "mnuShowLsTradePanel_Click", null, null);
+            Call(main, "MnuMyBlotter_Click", null, null);
+            Call(main, "mnuRelativeStrength_Click", null, null);
+            main.OpenJALVANEX(null, null);
+            foreach (var window in main.DockingManager.DockWindows)
+                main.DockingManager.ActiveWindow = window;
+            typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
+            main.Visible = true;
+            return main;
+        }
+
+        private static readonly string[] DefaultTabs = { "Loop Trading Systems", "My Blotter", "Portfolio Trading Systems", "Quote Lists", "RRGs", "Scheduler", "Scripted Alerts", "Status Panel", "Trade Panel" };
+
+        private static string[] Tabs(frmMain main) => main.DockingManager.DockWindows.Select(w => w.Text.Split(' ')[0] == "Status" ? "Status Panel" : w.Text).ToArray();
+
+        private static string Module(frmMain main, string tab) => ((RadDock)main.DockingManager.DockWindows.Single(w => w.Text == tab).Controls[0]).DockWindows.Single().Text;
+
+        // Job 4: Load lays out the default tabs, each with its module, and none fails.
+        [Fact]
+        public void LoadLaysOutTheDefaultTabs()
+        {
+            using (var main = DefaultLayout())
+            {
+                Assert.Equal(DefaultTabs, Tabs(main).OrderBy(t => t));
+                Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
+                Assert.Equal("Loop Trading System 1", Module(main, "Loop Trading Systems"));
+                Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
+            }
+        }
+
+        // Job 8: a workspace saved from one window is laid out again in another, symbols and all.
+        [Fact]
+        public void WorkspaceSavedIsLoadedBack()
+        {
+            var file = Path.Combine(TempFolder(), "layout.work");
+            string[] saved;
+            using (var main = DefaultLayout())
+            {
+                Type(Watch(main, "Quote Lists"), "MSFT");
+                saved = Tabs(main);
+                WorkSpaceSaveLoadHandler.SaveWorkspace(file, main.DockingManager);
+            }
+            using (var main = Behind.Loaded("IBDataFeed", "JALVANEX"))
+            {
+                Call(main, "LoadWorkspace", file);
+                main.Visible = true;
+
+                Assert.Equal(saved, Tabs(main));
+                Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
+                Until(() => Records(Watch(main, "Quote Lists")).Any(r => r.Symbol == "MSFT"));
+                Assert.Contains("MSFT", Records(Watch(main, "Quote Lists")).Select(r => r.Symbol));
+                Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
+            }
+        }
+
+        private static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+
+        // Runs the window's messages until the condition holds (or 10 s pass).
+        private static void Until(Func<bool> condition)
+        {
+            for (var end = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
+        // A module's quote list (its tab shown, so the list has loaded).
+        private static ctlWatch Watch(frmMain main, string tab)
+        {
+            var group = main.DockingManager.DockWindows.Single(w => w.Text == tab);
+            main.DockingManager.ActiveWindow = group;
+            Application.DoEvents();
+            var module = ((RadDock)group.Controls[0]).DockWindows.Single();
+            return ((RadDock)module.Controls[0]).DockWindows.Select(w => w.Controls[0]).OfType<ctlWatch>().Single();
+        }
+
+        private static DataGridRecord[] Records(ctlWatch watch) => Field<System.Collections.IEnumerable>(watch, "_records").Cast<DataGridRecord>().ToArray();
+
+        // Types the symbol into the list's blank row, as the user does (Enter ends the edit).
+        private static void Type(ctlWatch watch, string symbol)
+        {
+            var box = Field<RadTextBox>(watch, "txtEditSymbol");
+            box.Tag = Records(watch).First(r => r.IsBlank());
+            box.Text = symbol;
+            Call(watch, "txtEditSymbol_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Enter));
+            Until(() => Records(watch).Any(r => r.Symbol == symbol));
+        }
+
+        // Job 23: symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
+        [Fact]
+        public void QuoteListShowsTheFeedsQuotesAndNoneForAnUnknownSymbol()
+        {
+            using (var main = DefaultLayout())
+            {
+                var watch = Watch(main, "Quote Lists");
+                foreach (var symbol in new[] { "AAPL", "MSFT", "NOSUCH" })
+                    Type(watch, symbol);
+                Until(() => Records(watch).Count(r => r.Last > 0) == 2);
+
+                Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, Records(watch).Single(r => r.Symbol == "AAPL").Last);
+                Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, Records(watch).Single(r => r.Symbol == "MSFT").Last);
+                Assert.Equal(0, Records(watch).Single(r => r.Symbol == "NOSUCH").Last);
+            }
+        }
+
+        // Job 31: a Scheduler task runs when the timer finds its time has come, and not before.
+        [Fact]
+        public void ScheduledTaskRunsAtItsTime()
+        {
+            using (var main = Behind.Loaded("IBDataFeed"))
+            {
+                var folder = TempFolder();
+                SchedulerEventInfo Download(string name, DateTime time) => new SchedulerEventInfo
+                {
+                    ComponentType = ComponentType.SymbolsDownload, ItemName = "Instruments",
+                    ScheduleInfo = new EventSchedule { EventName = name, Time = time, TimeFrame = new TimeFrame(1, ManagerPeriodicity.Daily) },
+                    ItemData = new List<StructuredSymbol> { new StructuredSymbol("IB", new ManagerSymbol("AAPL")
+                        { Source = new PortfolioSymbol { Name = "AAPL", ProviderName = "IB", TimePeriod = TimePeriod.Daily, FilePath = Path.Combine(folder, name, "AAPL.idx") } }, "IB", "AAPL") }
+                };
+                main.AddTaskToScheduler(Download("Now", DateTime.Now));
+                main.AddTaskToScheduler(Download("Later", DateTime.Now.AddHours(2)));
+
+                Call(ctlScheduler.GInstance, "checkForTime_Elapsed", null, null);
+
+                Until(() => File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
+                Assert.True(File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
+                Assert.False(Directory.Exists(Path.Combine(folder, "Later")));
+            }
+        }
+
+        // Job 46: a line typed in Chat & Media reaches the other people on the chat server.
+        [Fact]
+        public void ChatSendsATypedLineToTheOthers()
+        {
+            using (var main = Behind.MainWindow())
+            using (var other = new System.Net.Sockets.TcpClient("127.0.0.1", WebServices.ChatServer.DefaultPort))
+            {
+                Settings["ChatServerAddress"] = "127.0.0.1:" + WebServices.ChatServer.DefaultPort; // whatever an older run saved
+                Call(main, "mnuChat_Click", null, null);
+                var chat = main.DockingManager.DockWindows.Single(w => w.Text == "Chat && Media").Controls[0];
+                All(chat).OfType<TextBox>().Single().Text = "Buy the dip?";
+                Call(chat, "Send"); // as its Send button or Enter does
+
+                other.ReceiveTimeout = 5000;
+                Assert.Equal("Buy the dip?", new StreamReader(other.GetStream()).ReadLine());
+            }
+        }
+
+        // Job 50: a module tab's right-click menu adds a module (named in its dialog), renames it and deletes it.
+        [Fact]
+        public void ModuleTabMenuAddsRenamesAndDeletesAModule()
+        {
+            using (var main = DefaultLayout())
+            {
+                var modules = (RadDock)main.DockingManager.DockWindows.Single(w => w.Text == "Quote Lists").Controls[0];
+                void RightClick(string module) => Call(main, "TabStripItem_Click", modules.DockWindows.Single(w => w.Text == module).TabStripItem, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+
+                RightClick("Quote List 1");
+                Answer<M4.Forms.frmModuleInfo>(d => Click(d, "btnOk"));
+                Call(main, "mnuAddModule_Click", null, null);
+                Assert.Equal(new[] { "Quote List 2", "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
+
+                RightClick("Quote List 2");
+                Answer<frmInputText>(d => { d.Controls.Find("txtText", true).Single().Text = "Tech"; Click(d, "btnOk"); });
+                Call(main, "mnuEditModule_Click", null, null);
+                Assert.Equal(new[] { "Tech", "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
+
+                Call(main, "mnuDeleteModule_Click", null, null);
+                Assert.Equal(new[] { "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
+            }
+        }
+
+        // Job 29: a Portfolio Trading System set up over the bar files' symbols ranks them by relative strength.
+        [Fact]
+        public void PortfolioTradingSystemRanksTheSymbolsByRelativeStrength()
+        {
+            using (var main = DefaultLayout())
+            {
+                var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" }; // a study the user wrote
+                main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
+                StructuredSymbol Symbol(string name) => new StructuredSymbol("IB/Stocks", new ManagerSymbol(name), "IB/Stocks", name);
+                var rs = main.RelativeStrengthWindows.Values.Single();
+                var system = "Tech " + Guid.NewGuid().ToString("N"); // the user's systems outlive the test
+                AnswerMessage("Success", DialogResult.OK);
+                Call(rs, "SavePortfolioChanges", new RelativeStrengthSelection // as the setup dialog's OK gives it
+                {
+                    Name = system, FeedKey = "IB", Formula = main.GetCustomIndicators().Last(), LeftFactor = 1, RightFactor = 1,
+                    MathOperator = MathOperator.Devide, PriceField = PriceField.Close, SeekCommonDates = true, Symbols = new List<StructuredSymbol> { Symbol("AAPL"), Symbol("MSFT") }
+                }, true, null);
+                var groups = Field<RadDropDownList>(rs, "cmbGroups");
+                groups.SelectedIndex = -1;
+                groups.SelectedItem = groups.Items.Single(i => i.Text == "Default");
+                var systems = Field<RadDropDownList>(rs, "cmbPortfolios");
+                systems.SelectedItem = systems.Items.Single(i => i.Text == system);
+
+                Call(rs, "cmdRun_Click", null, null);
+
+                var grid = Field<DataGridView>(rs, "dgvResults");
+                object Cell(int row, string column) => grid.Rows[row].Cells[column].Value;
+                Until(() => grid.RowCount == 2 && Cell(0, "clmnOverallRSRank")?.ToString() != "");
+                double Close(string symbol) => LocalBarFiles.BarStore.Last(symbol).Close;
+                Assert.Equal(Math.Round(Close("MSFT") / Close("AAPL"), 2), Convert.ToDouble(Cell(1, "clmnRS")), 2);
+                Assert.Equal(new[] { "2", "1" }, new[] { Cell(0, "clmnOverallRSRank"), Cell(1, "clmnOverallRSRank") }.Select(Convert.ToString));
+            }
+        }
+
+        // Job 30: a basket (benchmark MSFT, constituent AAPL) set up in the RRGs tab is plotted on a new RRG.
+        [Fact]
+        public void RrgPlotsABasket()
+        {
+            using (var main = DefaultLayout())
+            {
+                StructuredSymbol Symbol(string name) => new StructuredSymbol("IB/Stocks", new ManagerSymbol(name), "IB/Stocks", name);
+                var basket = new M4.JALVANEX.Baskets.BasketItem { BasketName = "Tech", FeedName = "IB", DataStructure = DataStructure.SeekCommonDates,
+                    Benchmarks = new List<StructuredSymbol> { Symbol("MSFT") }, Constituents = new List<StructuredSymbol> { Symbol("AAPL") } };
+                var wrapper = new ItemWrapper("Tech", StoreItemType.Basket, basket) { SerializedData = StoreSecurity.EncryptStoreData(basket.ProtoSerialize(), "") };
+                M4.JALVANEX.Baskets.BasketManager.Manager.Add(wrapper); // as Add's dialog does on OK
+
+                var group = main.DockingManager.DockWindows.Single(w => w.Text == "RRGs");
+                main.DockingManager.ActiveWindow = group;
+                var list = (RadDock)((RadDock)group.Controls[0]).DockWindows.Single().Controls[0];
+                var setup = list.DockWindows.Select(w => w.Controls[0]).OfType<M4.JALVANEX.Baskets.Controls.BasketSetupPanel>().Single();
+                Until(() => Field<RadListView>(setup, "lvBaskets").Items.Any(i => i.Text == "Tech"));
+                var baskets = Field<RadListView>(setup, "lvBaskets");
+                baskets.SelectedItem = baskets.Items.Single(i => i.Text == "Tech");
+                Call(setup, "mnuAddToNewJALVANEX_Click", null, null);
+
+                var chart = list.DockWindows.Select(w => w.Controls[0]).OfType<M4.JALVANEX.JALVANEXChart>().Single();
+                Until(() => chart.GetSeries()?.Any(s => s.Data?.Count > 0) == true);
+                Assert.Contains(chart.GetSeries(), s => s.Name == "MSFT - AAPL" && s.Data.Count > 0);
+            }
+        }
+
+        // Jobs 22, 24, 32, 40, 41, 42 and 44: the menus that open a tool tab (Genetic Algorithm, Quote
+        // Panel, a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News
+        // Reader, Market Scanner), and the About box.
+        [Fact]
+        public void ToolMenusOpenTheirTabs()
+        {
+            using (var main = Behind.Loaded("IBDataFeed", "CustomIndicatorAcess"))
+            {
+                foreach (var menu in new[] { "mnuGeneticAlgorithm_Click", "mnuViewForex_Click", "mnuNewsletterStore_Click", "mnuContents_Click", "mnuNewsReader_Click", "mnuScanner_Click" })
+                    Call(main, menu, null, null);
+                Answer<frmInputText>(d => Click(d, "btnOk"));
+                Call(main, "mnuGlobalMarketOutlook_Click", null, null);
+                string about = null;
+                Answer<frmHelp>(d => { about = d.Controls.Find("lblVersion", true).Single().Text; Click(d, "btnOk"); });
+                Call(main, "mnuAbout_Click", null, null); // job 43
+                Assert.StartsWith("Version ", about);
+
+                Assert.Equal(new[] { "ctlGeneticProgramming", "ctlForex", "ctlNewsLetterStore", "ctlNewsLetterStore", "NewsReader", "RadDock" },
+                    new[] { "Genetic Algorithm", "Forex", "Newsletter Store", "Help Contents", "News Reader", "Web Browser" }.Select(t => main.DockingManager.DockWindows.Single(w => w.Text == t).Controls[0].GetType().Name));
+                Assert.Equal("Harborview Market Outlook", Module(main, "Web Browser"));
+                Assert.Equal("Scanner", Module(main, "Market Scanners").Trim()); // job 32
+            }
+        }
+
+        // Job 47: the Organizer exports a ticked workspace to a package and imports it back.
+        [Fact]
+        public void OrganizerExportsAWorkspaceAndImportsItBack()
+        {
+            var workspaces = Path.Combine(Documents, "WorkSpaces");
+            Directory.CreateDirectory(workspaces);
+            var workspace = Path.Combine(workspaces, "organizer-test.work");
+            File.WriteAllText(workspace, "layout");
+            var folder = TempFolder();
+            using (var main = Behind.MainWindow())
+            {
+                void Organize(bool import)
+                {
+                    Answer<frmOrganizer>(organizer =>
+                    {
+                        Field<RadRadioButton>(organizer, "radImport").IsChecked = import;
+                        Field<RadTextBox>(organizer, "txtFilePath").Text = folder;
+                        Field<RadTextBox>(organizer, "txtFileName").Text = import ? "package.org" : "package";
+                        if (import)
+                            Call(organizer, "LoadImportData"); // as Browse does with the file picked
+                        Field<RadListView>(organizer, "lstWorkspaces").Items.Single(i => i.Text == "organizer-test").CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
+                        if (!import)
+                            AnswerMessage("Success", DialogResult.OK);
+                        Click(organizer, "btnSave");
+                    });
+                    Call(main, "mnuOrganizer_Click", null, null);
+                }
+
+                Organize(import: false);
+                File.Delete(workspace);
+                Organize(import: true);
+
+                Assert.Equal("layout", File.ReadAllText(workspace));
+            }
+        }
+
+        // Job 14: My Custom Lists builds the symbol lists of a workbook into a folder.
         [Fact]
         public void MyCustomListsBuildsSymbolListsFromAWorkbook()
         {
@@ -40,43 +414,70 @@ namespace M4.Tests
                 package.Save();
             }
 
-            frmXMLGenerator.Generate(file, Path.Combine(folder, "Portfolios"), futures: false);
+            using (var main = Behind.MainWindow())
+            {
+                Answer<frmXMLGenerator>(dialog =>
+                {
+                    dialog.Controls.Find("txtWorkbook", true).Single().Text = file;
+                    dialog.Controls.Find("txtFolder", true).Single().Text = Path.Combine(folder, "Portfolios");
+                    AnswerMessage(dialog.Text, DialogResult.OK);
+                    Click(dialog, "btnGenerate");
+                    Click(dialog, "btnClose");
+                });
+                Call(main, "mnuCustomLists_Click", null, null);
+            }
 
             var list = Directory.GetFiles(folder, "*Majors.xml", SearchOption.AllDirectories).Single();
             using (var stream = File.OpenRead(list))
                 Assert.Equal("EURUSD", XDocument.Load(stream).Descendants("PortfolioSymbol").Single().Element("Name").Value);
         }
 
+        // Jobs 48 and 49: a backup saved from Platform Tools is restored into the documents folder.
         [Fact]
-        public void SaveBackupZipsTheDocumentsFolderAsRestoreReadsIt()
+        public void BackupSavedIsRestored()
         {
-            var documents = (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
-            Directory.CreateDirectory(Path.Combine(documents, "WorkSpaces"));
-            File.WriteAllText(Path.Combine(documents, "WorkSpaces", "backup-test.work"), "layout");
+            var workspace = Path.Combine(Documents, "WorkSpaces", "backup-test.work");
+            Directory.CreateDirectory(Path.GetDirectoryName(workspace));
+            var layout = string.Concat(Enumerable.Range(0, 20000).Select(i => i.ToString()));
+            File.WriteAllText(workspace, layout);
             var zip = Path.Combine(TempFolder(), "backup.zip");
-
-            frmSaveBackup.SaveBackup(zip);
-
-            using (var archive = ZipFile.OpenRead(zip))
+            using (var main = Behind.MainWindow())
             {
-                var names = archive.Entries.Select(e => e.FullName).ToList();
-                Assert.Contains("WorkSpaces/backup-test.work", names);
-                Assert.Contains(frmSaveBackup.SettingsBackupFile, names);
+                Answer<frmSaveBackup>(dialog =>
+                {
+                    dialog.Controls.Find("txtFile", true).Single().Text = zip;
+                    Click(dialog, "btnSave");
+                });
+                Call(main, "mnuSaveBackUp_Click", null, null);
+                File.Delete(workspace);
+
+                Answer<Form>(picker =>
+                {
+                    All(picker).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = zip;
+                    All(picker).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                }, "Open");
+                Call(main, "mnuRestoreBackUp_Click", null, null); // then restarts through cmd.exe, which Mono lacks
+
+                Assert.Equal(layout, File.ReadAllText(workspace));
             }
         }
 
-        [Fact]
-        public void TradePanelDataTakesSideAndSizeFromTheFulfilledLeg()
-        {
-            var leg = new LoopSystemLeg { TradeSize = 3 };
-            var data = new TradePanelData("System 1", new ManagerSymbol("MSFT"), null, 101.5, 0, 0, 0.5, DateTime.Now,
-                LoopSide.Buy, new IxreTiatep(LoopSide.Buy), false, 0, leg, true);
+        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-            Assert.Equal(TradeSide.LONG, data.Side);
-            Assert.Equal(TradeSide.EXEC_BUY, data.Side);
-            Assert.Equal(3, data.TradeSize);
-            Assert.Equal("MSFT", data.Symbol);
-            Assert.True(data.IsFirstStep);
+        // Job 28: a signal a loop system posts shows in the Trade Panel, with side and size from its fulfilled leg.
+        [Fact]
+        public void TradePanelShowsAPostedSignal()
+        {
+            using (var main = DefaultLayout())
+            {
+                var leg = new LoopSystemLeg { TradeSize = 3 };
+                main.PostTradePanelData(new TradePanelData("System 1", new ManagerSymbol("MSFT"), null, 101.5, 0, 0, 0.5, DateTime.Now,
+                    LoopSide.Buy, new IxreTiatep(LoopSide.Buy), false, 0, leg, true) { SystemSource = "Loop Trading System 1" });
+
+                var row = ((RadGridView)main.DockingManager.DockWindows.Single(w => w.Text == "Trade Panel").Controls[0]).Rows.Single();
+                Assert.Equal(("MSFT", TradeSide.EXEC_BUY, 3), ((string)row.Cells["Symbol"].Value, (TradeSide)row.Cells["Side"].Value, Convert.ToInt32(row.Cells["TradeSize"].Value)));
+                Assert.True((bool)row.Cells["IsFirstStep"].Value);
+            }
         }
 
         [Fact]
@@ -103,23 +504,20 @@ namespace M4.Tests
             Assert.Same(style.GridElementValuesStyles[0], style.GetStyleByValue(3.0));
         }
 
+        // Job 6: what the program reports goes to the one Status Panel, whose tab counts the lines.
         [Fact]
-        public void StatusPanelCountsItsMessages()
+        public void StatusPanelListsAndCountsWhatIsReported()
         {
-            long count = -1;
-            Action<long> handler = c => count = c;
-            OutputWindow.ActiveItemsChanged += handler;
-            try
+            using (var main = Behind.MainWindow())
             {
-                var output = new OutputWindow();
-                output.DisplayConnectionStatus("IQ Feed connected", OutputIcon.Established);
-                output.DisplayMessage("Loading...");
+                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
+                main.ShowStatus("Loading...");
+                main.WriteOutput(new InvalidOperationException("No history"));
+                Call(main, "mnuOutputWindow_Click", null, null); // the menu again: the same panel
 
-                Assert.Equal(2, count);
-            }
-            finally
-            {
-                OutputWindow.ActiveItemsChanged -= handler;
+                Assert.Equal(new[] { "IQ Feed connected", "Loading..." }, Status(main).Take(2));
+                Assert.Contains("No history", Status(main)[2]);
+                Assert.Equal("Status Panel (3)", main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel")).Text);
             }
         }
 
@@ -134,14 +532,27 @@ namespace M4.Tests
             Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), feed.Items.Single().PublishDate.UtcDateTime);
         }
 
+        // Job 21: Run Neural Network trains on a symbol's history from the feed and tells the next day.
         [Fact]
         public void NeuralNetworkLearnsARisingSeries()
         {
-            var closes = Enumerable.Range(0, 120).Select(i => 100 + i + (i % 3 == 0 ? 0.5 : 0)).ToList();
+            using (var main = Behind.MainWindow("IBDataFeed"))
+            {
+                string result = null;
+                Answer<frmNN>(dialog =>
+                {
+                    All(dialog).OfType<TextBox>().Single(t => !t.ReadOnly).Text = "AAPL"; // rising closes
+                    All(dialog).OfType<RadButton>().Single(b => b.Text == "Run").PerformClick();
+                    var output = All(dialog).OfType<TextBox>().Single(t => t.ReadOnly);
+                    Until(() => output.Text != "");
+                    result = output.Text;
+                    dialog.Close();
+                });
+                Call(main, "mnuNN_Click", null, null);
 
-            var result = frmNN.Run(closes);
-
-            Assert.Contains("Next day: up", result);
+                Assert.Contains("Next day: up", result);
+            }
         }
+
     }
 }

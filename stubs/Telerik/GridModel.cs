@@ -996,8 +996,9 @@ namespace Telerik.WinControls.UI
             if (list == null) return;
             if (AutoGenerateColumns && Columns.Count == 0)
             {
-                PropertyDescriptorCollection props = list is ITypedList tl ? tl.GetItemProperties(null) : null;
-                if (props == null)
+                // From the list's item type, so an empty typed list has its columns too.
+                PropertyDescriptorCollection props = System.Windows.Forms.ListBindingHelper.GetListItemProperties(list);
+                if (props == null || props.Count == 0)
                 {
                     object first = list.Cast<object>().FirstOrDefault();
                     if (first != null) props = TypeDescriptor.GetProperties(first);

@@ -503,7 +503,7 @@ namespace Telerik.WinControls.UI
         {
             var li = _list.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Tag == item);
             if (li != null && li.Checked != item.Checked) { _syncing = true; li.Checked = item.Checked; _syncing = false; }
-            ItemCheckedChanged?.Invoke(this, new ListViewItemEventArgs(item));
+            ItemCheckedChanged?.Invoke(ListViewElement, new ListViewItemEventArgs(item)); // from the element, as handlers take it
         }
 
         internal void ItemsChanged(ListViewDataItem item, bool added)
@@ -596,7 +596,8 @@ namespace Telerik.WinControls.UI
             _syncing = wasSyncing;
         }
 
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); _list.BackColor = BackColor; }
+        // A see-through colour (inherited from a transparent parent) the list can't take is left out.
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _list.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _list.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _list.Font = Font; }
     }

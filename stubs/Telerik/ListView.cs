@@ -296,6 +296,8 @@ namespace Telerik.WinControls.UI
     {
         private readonly RadListView _owner;
         internal ListViewDataItemCollection(RadListView owner) { _owner = owner; }
+        // An item is added as it is (the values overload below would otherwise take it, and call itself).
+        public new void Add(ListViewDataItem item) => base.Add(item);
         public ListViewDataItem Add(string text) { var i = new ListViewDataItem(text); Add(i); return i; }
         public ListViewDataItem Add(params object[] values)
         {

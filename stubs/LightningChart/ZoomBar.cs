@@ -9,6 +9,8 @@ using LightningChartLib.WinForms.Charting.Views.ViewXY;
 
 namespace LightningChartLib.WinForms.Charting.CustomControls
 {
+    // Saved with a chart (ChartSymbolInfo) by the binary formatter.
+    [System.Serializable]
     public class ZoomBarOptions
     {
         public bool AutoScaleForDataAdding { get; set; }

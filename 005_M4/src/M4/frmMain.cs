@@ -144,7 +144,7 @@ namespace M4
         #endregion
         #region - Custom Indicators -
 
-        private readonly List<ItemWrapper> _customIndicators;
+        private readonly List<ItemWrapper> _customIndicators = new List<ItemWrapper>();
 
         public List<ItemWrapper> AllFormulas;
 

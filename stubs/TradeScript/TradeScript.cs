@@ -2,10 +2,12 @@
 // validator and script outputs.
 // Plain stand-in, written from the callers in 005_M4: there is no script engine here. Every
 // script is accepted as free of errors and runs with no signal: alerts never fire, a back test
-// makes no trades and a script output holds only the bars' own fields (no RESULT series).
+// makes no trades and a script output holds the bars' own fields; only a script that is plain
+// arithmetic of numbers and bar fields (a study such as "(HIGH + LOW) / 2") also gets its RESULT.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using TASDK;
 
 namespace Modulus.TradeScript
@@ -83,8 +85,8 @@ namespace Modulus.TradeScript
         public Variable Variable { get; }
     }
 
-    /// <summary>Evaluates a script over its records: with no engine the output holds the bars'
-    /// fields only (Date as ticks, Open, High, Low, Close, Volume) and no RESULT series.</summary>
+    /// <summary>Evaluates a script over its records: the output holds the bars' fields (Date as
+    /// ticks, Open, High, Low, Close, Volume), and RESULT for a script of arithmetic only.</summary>
     public class ScriptOutput : RecordSet
     {
         public bool IgnorePeriodLengthError { get; set; }
@@ -103,7 +105,7 @@ namespace Modulus.TradeScript
         public IEnumerable<TaSdkField> GetScriptOutput(string script, ref string errorString)
         {
             errorString = "";
-            return new List<TaSdkField>
+            var fields = new List<TaSdkField>
             {
                 Field("Date", r => r.Date.Ticks),
                 Field("Open", r => r.Open),
@@ -112,6 +114,52 @@ namespace Modulus.TradeScript
                 Field("Close", r => r.Close),
                 Field("Volume", r => r.Volume),
             };
+            var result = Arithmetic(script);
+            if (result != null)
+                fields.Add(Field("RESULT", result));
+            return fields;
+        }
+
+        /// <summary>The value of the script for a record when the script is + - * / and brackets
+        /// over numbers and OPEN, HIGH, LOW, CLOSE, VOLUME; null for any other script.</summary>
+        private static Func<Record, double> Arithmetic(string script)
+        {
+            var tokens = Regex.Matches(script ?? "", @"\d+(\.\d+)?|\w+|\S").Cast<Match>().Select(m => m.Value.ToUpperInvariant()).ToList();
+            int i = 0;
+            string Next(params string[] ops) => i < tokens.Count && ops.Contains(tokens[i]) ? tokens[i++] : null;
+            Func<Record, double> Binary(Func<Func<Record, double>> operand, string a, string b)
+            {
+                var left = operand();
+                for (string op; left != null && (op = Next(a, b)) != null;)
+                {
+                    var l = left;
+                    var right = operand();
+                    if (right == null) return null;
+                    left = op == "+" ? r => l(r) + right(r) : op == "-" ? r => l(r) - right(r) : op == "*" ? r => l(r) * right(r) : (Func<Record, double>)(r => l(r) / right(r));
+                }
+                return left;
+            }
+            Func<Record, double> Sum() => Binary(Product, "+", "-");
+            Func<Record, double> Product() => Binary(Factor, "*", "/");
+            Func<Record, double> Factor()
+            {
+                if (Next("(") != null) { var inner = Sum(); return Next(")") != null ? inner : null; }
+                if (Next("-") != null) { var f = Factor(); return f == null ? null : (Func<Record, double>)(r => -f(r)); }
+                if (i >= tokens.Count) return null;
+                var token = tokens[i++];
+                if (double.TryParse(token, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var number)) return r => number;
+                switch (token)
+                {
+                    case "OPEN": return r => r.Open;
+                    case "HIGH": return r => r.High;
+                    case "LOW": return r => r.Low;
+                    case "CLOSE": return r => r.Close;
+                    case "VOLUME": return r => r.Volume;
+                    default: return null;
+                }
+            }
+            var value = Sum();
+            return i == tokens.Count ? value : null;
         }
 
         private TaSdkField Field(string name, Func<Record, double> value)

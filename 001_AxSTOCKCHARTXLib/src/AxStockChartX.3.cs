@@ -756,6 +756,8 @@ namespace AxSTOCKCHARTXLib
                 throw new AxHost.InvalidActiveXStateException("Update", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             this.ocx.Update();
+            // The stand-in's picture is drawn again.
+            this.Invalidate(true);
         }
 
         public virtual void RemoveSeries(string name)

@@ -1,13 +1,16 @@
 // Stand-in for the StockChartX ActiveX chart control (the native renderer behind 001's AxStockChartX
-// and 008's _DStockChartX), which can't be had here and which Mono could not host. It draws nothing:
+// and 008's _DStockChartX), which can't be had here and which Mono could not host. It is plain:
 // it keeps the panels, series, values, settings and order/position objects the program puts in and
 // gives them back (record counts, values, dates, series names and types, colours, quantities).
 // Records count from 1; a missing value reads as -987654321, the chart's "no value" that the program
-// checks for. Drawing, scrolling, printing and the members the program does not call do nothing and
-// return defaults. Chart files (SaveFile/LoadFile) are in the stand-in's own XML format: the symbol,
-// the panel count, every series with its records, and the per-series and per-object settings.
+// checks for. Its picture (on screen through 001's AxStockChartX, and SaveChartBitmap's file) is
+// plain: each panel a band, each of its series a line over the records. Drawing objects, scrolling,
+// printing and the members the program does not call do nothing and return defaults. Chart files
+// (SaveFile/LoadFile) are in the stand-in's own XML format: the symbol, the panel count, every series
+// with its records, and the per-series and per-object settings.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -381,7 +384,37 @@ namespace StockChartX
         public void AddStaticText(int Panel, string Text, string Key, uint Color, bool Selectable, int X, int Y) { }
         public void AddUserDefinedText(string Key) { }
         public void AddUserTrendLine(string Key) { }
-        public void SaveChartBitmap(string FileName) { }
+        public void SaveChartBitmap(string FileName)
+        {
+            using (var bitmap = new Bitmap(800, 450))
+            {
+                using (var g = Graphics.FromImage(bitmap))
+                    Draw(g, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                bitmap.Save(FileName);
+            }
+        }
+
+        /// <summary>The chart's picture: a band per panel, each series of the panel a line scaled
+        /// to the panel's values.</summary>
+        public void Draw(Graphics g, Rectangle area)
+        {
+            g.Clear(Color.White);
+            int panels = Math.Max(1, PanelCount), records = RecordCount;
+            foreach (var panel in series.GroupBy(s => s.Panel))
+            {
+                var band = new Rectangle(area.X, area.Y + area.Height * panel.Key / panels, area.Width, area.Height / panels - 1);
+                g.DrawLine(Pens.Gray, band.Left, band.Bottom, band.Right, band.Bottom);
+                var values = panel.SelectMany(s => s.Values).Where(v => v != NullValue).ToList();
+                if (values.Count == 0) continue;
+                double min = values.Min(), span = Math.Max(values.Max() - min, 1e-9);
+                foreach (var s in panel)
+                {
+                    var points = s.Values.Select((v, i) => new { v, i }).Where(p => p.v != NullValue)
+                        .Select(p => new PointF(band.X + band.Width * (p.i + 0.5f) / records, band.Bottom - 4 - (float)((p.v - min) / span * (band.Height - 8)))).ToArray();
+                    if (points.Length > 1) g.DrawLines(Pens.Black, points);
+                }
+            }
+        }
         public void ForcePaint() { }
         public int GetXPixel(int Record) => default;
         public int get_PanelY1(int Panel) => default;

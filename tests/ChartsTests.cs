@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CommonObjects;
+using LocalBarFiles;
+using M4.Chart;
+using M4.Data_Feed.InteractiveBroker;
+using OfficeOpenXml;
+using Xunit;
+
+namespace M4.Tests
+{
+    // The chart jobs (issue 13) run from the main window as it is after a passed licence check
+    // (Behind), over the IB feed stand-in and the bar files, or over Excel sheets the tests write.
+    public class ChartsTests : IDisposable
+    {
+        private const string NoFeed = "No Feed (Local Data)";
+
+        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+
+        public void Dispose()
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+            SynchronizationContext.SetSynchronizationContext(_context);
+        }
+
+        // The test's thread as the program's UI thread: the program's awaits continue here while
+        // Until waits (Mono's WinForms context, which the controls the program creates would put
+        // back, posts to the first UI thread, which need not be this one).
+        private sealed class ThisThread : SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
+            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
+        }
+
+        private static frmMain Main(params string[] permissions)
+        {
+            var main = Behind.MainWindow(permissions);
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ThisThread());
+            return main;
+        }
+
+        // Bar 4 opens under bar 3's close and closes over its open: a bullish engulfing bar.
+        private static readonly double[] Opens = { 10, 11, 11.5, 10.5, 14, 15 }, Closes = { 10, 12, 11, 12, 18, 20 };
+
+        private static string Temp(string extension) => Path.Combine(Path.GetTempPath(), "chart-" + Guid.NewGuid().ToString("N") + extension);
+
+        private static string Sheet(int rows)
+        {
+            var path = Temp(".xlsx");
+            using (var package = new ExcelPackage(new FileInfo(path)))
+            {
+                var sheet = package.Workbook.Worksheets.Add("TEST");
+                sheet.Cells[1, 1].Value = "Date";
+                for (int i = 0; i < rows; i++)
+                {
+                    double open = Opens[i], close = Closes[i];
+                    var row = new object[] { new DateTime(2024, 1, 2).AddDays(i), open, Math.Max(open, close) + 1, Math.Min(open, close) - 1, close, 1000 + i };
+                    for (int c = 0; c < row.Length; c++) sheet.Cells[i + 2, c + 1].Value = row[c];
+                }
+                package.Save();
+            }
+            return path;
+        }
+
+        private static void Menu(object owner, string handler) =>
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+
+        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        // Answers the next dialog the code opens as the user would, with the button of that name.
+        private static void Press(string button)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (!(form?.Controls.Find(button, true).FirstOrDefault() is Telerik.WinControls.UI.RadButton pressed)) return;
+                timer.Dispose();
+                pressed.PerformClick();
+            };
+            timer.Start();
+        }
+
+        // Pumps the UI thread until done() holds (the feed answers on its own threads).
+        private static void Until(Func<bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(10))
+            {
+                Application.DoEvents();
+                (SynchronizationContext.Current as ThisThread)?.Run();
+            }
+            Assert.True(done());
+        }
+
+        // File > Import Excel, after the file dialog.
+        private static ctlChart Excel(frmMain main, int rows)
+        {
+            main.ImportChartFromExcel(Sheet(rows), new ChartCreateParams(""));
+            return main.ActiveChart;
+        }
+
+        // A live chart as Create Live Data Chart opens it once the symbol is picked, on the IB feed
+        // the data manager logs in to at start.
+        private static ctlChart Live(frmMain main, int bars)
+        {
+            Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
+            ctlChart chart = null;
+            main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => chart = c },
+                new ChartSelection { Symbol = new ManagerSymbol("AAPL"), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = bars });
+            Until(() => chart != null);
+            return chart;
+        }
+
+        // The closes of the chart's first records (a live chart may have gained today's bar since).
+        private static double[] ChartCloses(ctlChart chart, int records) => Enumerable.Range(1, records)
+            .Select(r => chart.StockChartX1.GetValue(StockChartXHelper.GetSeriesName(chart.Symbol.Name, OhlcType.Close), r)).ToArray();
+
+        private static double[] FileCloses(int bars) => BarStore.Read("AAPL").Select(b => b.Close).Reverse().Take(bars).Reverse().ToArray();
+
+        // Job 11: a live chart of a symbol of the bar files opens with its bars.
+        [Fact]
+        public void LiveChartOpensWithTheFeedsBars()
+        {
+            var main = Main("IBDataFeed");
+            var chart = Live(main, 30);
+            Assert.Same(chart, main.ActiveChart);
+            Assert.Equal(FileCloses(30), ChartCloses(chart, 30));
+        }
+
+        // Job 12: Create Local Data Charts opens a chart of a symbol of a registered CSV folder.
+        [Fact]
+        public void LocalDataChartOpensWithTheFilesBars()
+        {
+            var main = Main();
+            var fields = new[] { DataFieldType.Date, DataFieldType.Open, DataFieldType.High, DataFieldType.Low, DataFieldType.Close, DataFieldType.Volume };
+            var source = new LocalDataFile
+            {
+                DataType = LocalDataType.CSV, SeriesName = "Daily", FolderPath = Behind.BarFolder, Separator = ',',
+                Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = fields.Select(f => new DataFieldInfo((int)f, f.ToString(), true)).ToList() }
+            };
+            ctlChart chart = null;
+            main.DataManager.LoadLocalChartAsync(new ChartCreateParams(NoFeed) { OnChartComplete = c => chart = c }, new ManagerSymbol("AAPL", source));
+            Until(() => chart != null);
+            Assert.Equal(BarStore.Read("AAPL").Select(b => b.Close), ChartCloses(chart, chart.StockChartX1.RecordCount));
+        }
+
+        // Job 10: an Excel sheet opens as a local-data chart; one with fewer than 3 records is refused.
+        [Fact]
+        public void ExcelSheetOpensAsAChart()
+        {
+            var main = Main();
+            var chart = Excel(main, 5);
+            Assert.Equal("TEST", chart.Symbol.Name);
+            Assert.Equal(Closes.Take(5), ChartCloses(chart, chart.StockChartX1.RecordCount));
+            Assert.Same(chart, Excel(main, 2));
+        }
+
+        // Job 9: a chart saved as a snapshot, closed and loaded from disk again has the same bars.
+        [Fact]
+        public void SavedChartLoadsAgainWithItsBars()
+        {
+            var main = Main("IBDataFeed");
+            var chart = Live(main, 20);
+            var file = Temp(".chart");
+            chart.SaveChart(file);
+            ((Telerik.WinControls.UI.Docking.DockWindow)chart.Parent).Close();
+
+            main.LoadChartFileFromDisk(new ChartCreateParams(NoFeed), file);
+
+            Assert.NotSame(chart, main.ActiveChart);
+            Assert.Equal("AAPL", main.ActiveChart.Symbol.Name);
+            Assert.Equal(FileCloses(20), ChartCloses(main.ActiveChart, 20));
+        }
+
+        // Job 13: the active chart is saved for the Saved Charts panel, exported to Excel and printed.
+        [Fact]
+        public void ActiveChartIsSavedExportedAndPrinted()
+        {
+            var main = Main("IBDataFeed");
+            var chart = Live(main, 25);
+            var saved = Temp(".rtchart");
+            var xlsx = Temp(".xlsx");
+            main.ActiveChart.SaveChart(saved);
+            main.ActiveChart.ExportToExcel(xlsx);
+            Menu(main, "mnuFilePrint_Click");
+
+            main.ImportChartFromExcel(xlsx, new ChartCreateParams(""));
+            Assert.Equal(FileCloses(25), ChartCloses(main.ActiveChart, 25));
+            var info = Trading.Base.Helpers.SerializationManager<ChartSaveInfo>.DeserializeBinary(File.ReadAllBytes(saved));
+            Assert.Equal("AAPL", info.MainSymbol.Symbol.Name);
+            Assert.Equal(25, info.MainSymbol.ChartSelection.BarsCount);
+        }
+
+        // Job 17: a study of the Quant Script Studies list, inserted in the active chart, plots its result.
+        [Fact]
+        public void QuantScriptStudyAppliesToTheActiveChart()
+        {
+            var main = Main();
+            var chart = Excel(main, 5);
+            // A user study as LoadCustomIndicators reads it from the studies file.
+            main.GetCustomIndicators().Add(new ItemWrapper("Median", StoreItemType.CustomStudie, new RelativeStrengthFormula { Name = "Median", Formula = "(HIGH + LOW) / 2" }));
+            var studies = new frmCustomIndicators(main, chart.Manager.IndicatorsManager, chart);
+            var list = Field<Telerik.WinControls.UI.RadListView>(studies, "lbIndicators");
+            list.SelectedItem = list.Items.Single(i => i.Text == "Median");
+            Press("btnAdd");
+            Menu(studies, "btnInsert_Click");
+
+            Until(() => chart.StockChartX1.GetPanelBySeriesName("Median_#0_RESULT") > 0);
+            Assert.Equal(Opens.Zip(Closes, (o, c) => (o + c) / 2).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Median_#0_RESULT", r)));
+        }
+
+        // Job 18: an expert advisor ticked in the Expert Advisors dialog applies to the active chart.
+        [Fact]
+        public void ExpertAdvisorAppliesToTheActiveChart()
+        {
+            var main = Main();
+            var chart = Excel(main, 5);
+            var ea = new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11" };
+            var dialog = new frmExpertAdvisors(new List<ItemWrapper> { new ItemWrapper(ea.Name, StoreItemType.ExpertAdviser, ea) }, main.ActiveChart);
+            Field<Telerik.WinControls.UI.RadCheckedListBox>(dialog, "lstEAs").Items[0].CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
+            Menu(dialog, "cmdApply_Click");
+
+            Assert.Equal(new[] { "Cross" }, chart.GetAppliedExpertAdvisors()["TEST"]);
+        }
+
+        // Job 19: Show Consensus Report shows the report panel of the active chart.
+        [Fact]
+        public void ConsensusReportShowsOnTheActiveChart()
+        {
+            var main = Main();
+            var chart = Excel(main, 5);
+            using (var screen = new Form())
+            {
+                // On screen: the main window itself would run Load and its licence check.
+                screen.Controls.Add(chart);
+                screen.Show();
+                Menu(main, "mnuConsensusReport_Click");
+                Assert.True(chart.ConsensusIsVisible);
+            }
+        }
+
+        // Job 20: pattern recognition marks the engulfing bar.
+        [Fact]
+        public void PatternRecognitionMarksTheEngulfingBar()
+        {
+            var main = Main();
+            Assert.Equal(1, Excel(main, 5).RunPatternRecognition());
+        }
+    }
+}

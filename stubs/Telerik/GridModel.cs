@@ -453,14 +453,19 @@ namespace Telerik.WinControls.UI
         public int ColumnIndex => ColumnInfo.Index;
         public int RowIndex => RowInfo.Index;
 
-        /// <summary>For a bound row, the bound item's property; else the value kept in the cell.</summary>
+        /// <summary>
+        /// For a bound row, the bound item's property; else the value kept in the cell. A grid in
+        /// VirtualMode asks CellValueNeeded for it, as its callers read the cells it shows.
+        /// </summary>
         public object Value
         {
             get
             {
+                object value = _value;
                 if (RowInfo.DataBoundItem != null && ColumnInfo is GridViewDataColumn dc)
-                    return GridViewTemplate.ReadBound(RowInfo.DataBoundItem, dc.FieldName, _value);
-                return _value;
+                    value = GridViewTemplate.ReadBound(RowInfo.DataBoundItem, dc.FieldName, _value);
+                var grid = RowInfo.Owner?.Grid;
+                return grid != null ? grid.VirtualValue(RowInfo, ColumnInfo, value) : value;
             }
             set
             {

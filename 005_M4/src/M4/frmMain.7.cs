@@ -892,6 +892,8 @@ namespace M4
 
 		private void mnuPortfolioManagerConnector_Click(object sender, EventArgs e)
 		{
+			// The licensed managers are listed from PortfolioManagers, which only this fills.
+			RefreshPortfolio();
 			using (var pmDialog = new M4.Trading.Forms.PortfolioManager(this.TradingManager))
 				pmDialog.ShowDialog(this);
 		}

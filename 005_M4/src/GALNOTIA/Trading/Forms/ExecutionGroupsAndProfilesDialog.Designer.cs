@@ -7,18 +7,19 @@ namespace M4.Trading.Forms
     public partial class ExecutionGroupsAndProfilesDialog
     {
         /// <summary>
-        /// Builds the controls the pieces declare: the Accounts page holds the tools in two rows,
-        /// the search row grid and the accounts grid; the Profiles and Groups pages hold their
-        /// managers. The grids' columns come from AddColumns and AddColumnsSearch.
+        /// Builds the controls the pieces declare: the pages (named as the handlers look them up)
+        /// hold the Profiles and Groups managers above the tools in two rows, the search row grid
+        /// and the accounts grid, which every page works on. The grids' columns come from
+        /// AddColumns and AddColumnsSearch.
         /// </summary>
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
             visualStudio2012DarkTheme1 = new Telerik.WinControls.Themes.VisualStudio2012DarkTheme();
-            rpwTabs = new RadPageView { Dock = DockStyle.Fill };
-            Accounts = new RadPageViewPage { Text = "Accounts" };
-            Profiles = new RadPageViewPage { Text = "Profiles" };
-            Groups = new RadPageViewPage { Text = "Groups" };
+            rpwTabs = new RadPageView { Dock = DockStyle.Top, Height = 220 };
+            Accounts = new RadPageViewPage { Text = "Accounts", Name = "Accounts" };
+            Profiles = new RadPageViewPage { Text = "Profiles", Name = "Profiles" };
+            Groups = new RadPageViewPage { Text = "Groups", Name = "Groups" };
             gpaManagerProfiles = new M4.User_Controls.GroupsProfilesAccountsManager { Dock = DockStyle.Fill };
             gpaManagerGroups = new M4.User_Controls.GroupsProfilesAccountsManager { Dock = DockStyle.Fill };
             grdInstruments = new RadGridView { Dock = DockStyle.Fill, Name = "grdInstruments" };
@@ -61,7 +62,7 @@ namespace M4.Trading.Forms
             tools.Controls.AddRange(new Control[] { btnConnect, picLogo, txtName, cmbGroupOrProfile, cmbMethod, procentCheckbox, radioCheckbox, amountCheckbox, unitsCheckbox, syncCheckbox, cmbFeeds, txtSymbol, picLogoSymbol, lblSymbol, radDropDownList1, radDropDownList2, ddlInformation, btnSave, btnSaveProfiles, btnImport });
             var files = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             files.Controls.AddRange(new Control[] { cmbSearch, txtSearch, btnRefresh, btnImportExcel, label1, txtpath, btnSelectPath, btnDeletePath, radCheckBox1, radLabel1, ddlSeparator, chkbxMerge, radLabel2 });
-            Accounts.Controls.AddRange(new Control[] { grdInstruments, grdSearch, files, tools });
+            Controls.AddRange(new Control[] { grdInstruments, grdSearch, files, tools });
             Profiles.Controls.Add(gpaManagerProfiles);
             Groups.Controls.Add(gpaManagerGroups);
             rpwTabs.Pages.AddRange(new[] { Accounts, Profiles, Groups });

@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using M4.IxreTia.AutoTrading;
+using M4.M4Components.Auto_Trade_Execution_Profiles_Dialog;
+using M4.Trading;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
+using M4.Trading.Base.TemplatesManagement;
+using M4.Trading.Controls;
+using M4.Trading.Forms;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace M4.Tests
+{
+    // Trading classes as frmMain creates them after a passed licence check.
+    public class TradingTests
+    {
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        private static void Handler(object target, string name) =>
+            target.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+
+        private static object Field(object target, string name) =>
+            target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+
+        /// <summary>
+        /// The user at the screen while open runs: message boxes are read and answered with their
+        /// first button; the first other modal window is handed to use, then closed.
+        /// </summary>
+        private static List<string> Answering(Action open, Action<Form> use = null)
+        {
+            var messages = new List<string>();
+            Exception failure = null;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        var text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                        if (text != null)
+                        {
+                            messages.Add((string)text.GetValue(form));
+                            ((Button[])Field(form, "buttons"))[0].PerformClick();
+                        }
+                        else if (use != null)
+                        {
+                            // Run from the window's own loop, so the timer answers its message boxes.
+                            var act = use;
+                            use = null;
+                            form.BeginInvoke((Action)(() =>
+                            {
+                                try { act(form); }
+                                catch (Exception ex) { failure = ex; }
+                                form.Close();
+                            }));
+                        }
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            if (failure != null)
+                throw new Exception("The dialog's user failed", failure);
+            return messages;
+        }
+
+        private static void Until(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        // Job 33: an account added for a broker in the Broker Manager, then connected.
+        [Fact]
+        public void BrokerManagerAddsAnAccountAndConnectsIt()
+        {
+            var main = Behind.MainWindow("IBBroker");
+            main.TradingManager.RefreshBrokers();
+            // The IB stand-in outlives a test: start from a closed connection.
+            var broker = main.TradingManager.Brokers.Single();
+            broker.Disconnect();
+            Until(() => !broker.IsConnected);
+            Answering(() => Handler(main, "mnuBrokerManagerConnector_Click"), dialog =>
+            {
+                var brokers = Find<RadDropDownList>(dialog, "cmbSelectBroker");
+                brokers.SelectedItem = brokers.FindItemExact("IB Trading", true);
+                Find<RadTextBox>(dialog, "txtAccountName").Text = "Main";
+                Find<RadButton>(dialog, "btnAddAccount").PerformClick();
+
+                var row = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<AccountRow>().Single();
+                Assert.Equal("Main", row.AccountName);
+                Find<RadButton>(row, "btnConnect").PerformClick();
+                Until(() => row.IsConnected);
+            });
+            Assert.Equal(new[] { "Main" }, main.TradingManager.GetLocalAccounts());
+        }
+
+        // Jobs 34 and 58: an order placed from the order dialog shows in My Blotter as filled.
+        [Fact]
+        public void OrderFromTheOrderDialogShowsInMyBlotterAsFilled()
+        {
+            var main = Behind.MainWindow("IBBroker");
+            main.TradingManager.RefreshBrokers();
+            var broker = main.TradingManager.Brokers.Single();
+            main.TradingManager.ChangeBrokerSettings(broker, new Trading.Base.BrokerSettings { AccountName = "Main" });
+            broker.Connect();
+            Until(() => broker.IsConnected && broker.Accounts.Any());
+            typeof(frmMain).GetMethod("MnuMyBlotter_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
+            var blotter = main.DockingManager.DocumentManager.DocumentArray.Single(d => d.Text == "My Blotter").Controls.OfType<Trading.Controls.OrderEntry.MyBlotter>().Single();
+            blotter.Parent = null;
+            blotter.CreateControl();
+            var tabs = Find<RadPageView>(blotter, "tabCtrl");
+            tabs.SelectedPage = tabs.Pages.Single(p => p.Name == "tabOrders");
+
+            Trading.Base.TradingLink.Manager.ShowOrderDialog(main.TradingManager, main);
+            var ticket = Application.OpenForms.OfType<OrderDialog>().Last().Controls.Find("tabStandard", true).Single().Controls[0];
+            Find<RadTextBox>(ticket, "txtLinkSymbol").Text = "AAPL";
+            Find<RadTextBox>(ticket, "txtLinkBroker").Text = "Main";
+            Find<RadSpinEditor>(ticket, "numQuantity").Value = 10;
+            Find<RadButton>(ticket, "btnSubmitOrders").PerformClick();
+
+            var orders = (RadGridView)blotter.Controls.Find("grdOrders", true).First();
+            Until(() => orders.Rows.Select(r => r.DataBoundItem).OfType<Trading.Base.Helpers.ParentOrder>().Any(o => o.Symbol == "AAPL" && o.Status == OrderStatus.Filled
+                && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close));
+        }
+    
+        // Job 58: an order without an account is refused with the order dialog's message.
+        [Fact]
+        public void OrderWithoutAccountGetsItsMessage()
+        {
+            var main = Behind.MainWindow();
+            string error = null;
+            main.TradingManager.NewError += (account, message) => error = message;
+            using (var dialog = new OrderDialog(main.TradingManager))
+            {
+                dialog.Show();
+                var ticket = dialog.Controls.Find("tabStandard", true).Single().Controls[0];
+                Find<RadTextBox>(ticket, "txtLinkSymbol").Text = "AAPL";
+
+                Assert.Equal(new[] { "Enter account name." }, Answering(() => Find<RadButton>(ticket, "btnSubmitOrders").PerformClick()));
+                Assert.Null(error);
+            }
+        }
+
+        // Job 35: a profile saved in the AutoTrading Execution Profiles dialog is listed when the menu opens it again.
+        [Fact]
+        public void AutoTradingProfileIsSavedAndListedAgain()
+        {
+            var main = Behind.MainWindow();
+            var name = "Scalp " + Guid.NewGuid().ToString("N");
+            Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog =>
+            {
+                ((RadButton)Field(dialog, "btnNew")).PerformClick();
+                ((RadTextBox)Field(dialog, "txtName")).Text = name;
+                ((RadSpinEditor)Field(dialog, "numUnit")).Value = 5;
+                foreach (var symbol in dialog.Controls.Find("txtSymbol", true))
+                    symbol.Text = "AAPL";
+                ((RadButton)Field(dialog, "btnSave")).PerformClick();
+            }));
+
+            decimal unit = 0;
+            Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog =>
+            {
+                ((ListBox)Field(dialog, "lstProfiles")).SelectedItem = name;
+                unit = ((RadSpinEditor)Field(dialog, "numUnit")).Value;
+            });
+            Assert.Equal(5, unit);
+        }
+
+        // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected.
+        [Fact]
+        public void PortfolioManagerAddsATalnetorAccountAndConnectsIt()
+        {
+            var main = Behind.MainWindow("TalnetorPortfolio");
+            main.TradingManager.RefreshBrokers();
+            Answering(() => Handler(main, "mnuPortfolioManagerConnector_Click"), dialog =>
+            {
+                var portfolios = Find<RadDropDownList>(dialog, "cmbSelectPortfolio");
+                portfolios.SelectedItem = portfolios.FindItemExact("Talnetor", true);
+                var credentials = main.TalnetorApi.Credentials;
+                foreach (var (property, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
+                    TypeDescriptor.GetProperties(credentials)[property].SetValue(credentials, value);
+                Find<RadTextBox>(dialog, "txtAccountName").Text = "Office";
+                Find<RadButton>(dialog, "btnAddAccount").PerformClick();
+                var row = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<PortfolioAccountRow>().Single();
+                Find<RadButton>(row, "btnConnect").PerformClick();
+                Until(() => main.TalnetorApi.IsConnected);
+            });
+            Assert.Equal("Office", main.TradingManager.GetAccountNameByPortfolio(main.TalnetorApi));
+        }
+
+        // Job 39: the Account Import Utility lists the accounts of the connected IB stand-in.
+        [Fact]
+        public void AccountImportUtilityListsTheBrokersAccounts()
+        {
+            var main = Behind.MainWindow("IBBroker");
+            var ib = Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance;
+            ((Trading.Base.ITradingBroker)ib).Connect();
+            Until(() => ((Trading.Base.ITradingBroker)ib).IsConnected);
+            List<object> numbers = null;
+            Answering(() => Handler(main, "mnuImportDialog_Click"), dialog =>
+            {
+                var grid = Find<RadGridView>(dialog, "grdInstruments");
+                Until(() => grid.Rows.Count > 0);
+                numbers = grid.Rows.Select(r => r.Cells["clmnNumber"].Value).ToList();
+            });
+            Assert.Equal(new object[] { "DU0000001" }, numbers);
+        }
+    
+        // Job 37: an execution group and a ratio profile saved at the broker are listed when the dialog opens again.
+        [Fact]
+        public void ExecutionGroupAndProfileAreSavedAndListedAgain()
+        {
+            var main = Behind.MainWindow("IBDataFeed", "IBBroker", "IBAdvisor");
+            // The data manager logs in to the IB feed on its own at start.
+            var ib = (Trading.Base.ITradingBroker)Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance;
+            Until(() => ib.IsConnected);
+            var names = new[] { "Group " + Guid.NewGuid().ToString("N"), "Profile " + Guid.NewGuid().ToString("N") };
+
+            var dialog = ExecutionGroupsAndProfiles(main);
+            var pages = (RadPageView)Field(dialog, "rpwTabs");
+            var grid = (RadGridView)Field(dialog, "grdInstruments");
+            grid.Controls.OfType<DataGridView>().Single()[grid.Columns["clmnSelect"].Index, 0].Value = true;
+            pages.SelectedPage = pages.Pages.Single(p => p.Name == "Groups");
+            ((RadTextBox)Field(dialog, "txtName")).Text = names[0];
+            ((RadButton)Field(dialog, "btnSave")).PerformClick();
+            pages.SelectedPage = pages.Pages.Single(p => p.Name == "Profiles");
+            ((RadCheckBox)Field(dialog, "radioCheckbox")).Checked = true;
+            ((RadTextBox)Field(dialog, "txtName")).Text = names[1];
+            ((RadButton)Field(dialog, "btnSave")).PerformClick();
+            dialog.Close();
+
+            dialog = ExecutionGroupsAndProfiles(main);
+            var listed = new[] { "gpaManagerGroups", "gpaManagerProfiles" }.Select(manager =>
+                ((ListView)Field(Field(dialog, manager), "lvSelectedItems")).Items.Cast<ListViewItem>().Select(i => i.Text).ToList()).ToList();
+            dialog.Close();
+            Assert.Contains(names[0], listed[0]);
+            Assert.Contains(names[1], listed[1]);
+        }
+
+        private static Form ExecutionGroupsAndProfiles(frmMain main)
+        {
+            Handler(main, "mnuExecutionGroupsAndProfiles_Click");
+            var dialog = Application.OpenForms.OfType<ExecutionGroupsAndProfilesDialog>().Last();
+            Until(() => ((RadGridView)Field(dialog, "grdInstruments")).Rows.Count > 0);
+            return dialog;
+        }
+    }
+}

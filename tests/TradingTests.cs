@@ -159,15 +159,7 @@ namespace M4.Tests
         {
             var main = Behind.MainWindow();
             var name = "Scalp " + Guid.NewGuid().ToString("N");
-            Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog =>
-            {
-                ((RadButton)Field(dialog, "btnNew")).PerformClick();
-                ((RadTextBox)Field(dialog, "txtName")).Text = name;
-                ((RadSpinEditor)Field(dialog, "numUnit")).Value = 5;
-                foreach (var symbol in dialog.Controls.Find("txtSymbol", true))
-                    symbol.Text = "AAPL";
-                ((RadButton)Field(dialog, "btnSave")).PerformClick();
-            }));
+            Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog => NewProfile(dialog, name)));
 
             decimal unit = 0;
             Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog =>
@@ -176,6 +168,42 @@ namespace M4.Tests
                 unit = ((RadSpinEditor)Field(dialog, "numUnit")).Value;
             });
             Assert.Equal(5, unit);
+        }
+
+        /// <summary>A profile made in the ATEP dialog: every order on AAPL, a unit of 5.</summary>
+        private static void NewProfile(Form dialog, string name)
+        {
+            ((RadButton)Field(dialog, "btnNew")).PerformClick();
+            ((RadTextBox)Field(dialog, "txtName")).Text = name;
+            foreach (var symbol in dialog.Controls.Find("txtSymbol", true))
+                symbol.Text = "AAPL";
+            ((RadSpinEditor)Field(dialog, "numUnit")).Value = 5;
+            ((RadButton)Field(dialog, "btnSave")).PerformClick();
+        }
+
+        // Job 27: a loop system's entry signal sends the orders of its ATEP profile to the broker, sized by unit and trade size.
+        [Fact]
+        public void LoopSystemEntrySendsItsProfilesOrders()
+        {
+            var main = Behind.MainWindow("IBBroker");
+            main.TradingManager.RefreshBrokers();
+            var broker = main.TradingManager.Brokers.Single();
+            main.TradingManager.ChangeBrokerSettings(broker, new Trading.Base.BrokerSettings { AccountName = "Loop" });
+            broker.Connect();
+            Until(() => broker.IsConnected && broker.Accounts.Any());
+            Handler(main, "mnuIxreTia_Click");
+            var loops = main.IxreTiaWindows.Values.Last();
+            var name = "Loop " + Guid.NewGuid().ToString("N");
+            Answering(() => Handler(loops, "mnuAutoTradingExecutionProfiles_Click"), dialog => NewProfile(dialog, name));
+            ((System.Collections.IList)Field(loops, "_records")).Add(new Watch.DataGridRecord(new CommonObjects.ManagerSymbol("AAPL"), "Default") { BrokerName = "Loop", ATEPProfile = name });
+            var sent = broker.Orders.Count();
+
+            var entry = new TradePanelData("System 1", new CommonObjects.ManagerSymbol("AAPL"), null, 101.5, 0, 0, 0.5, DateTime.Now,
+                LoopSide.Buy, new IxreTiatep(LoopSide.Buy), false, 0, new LoopSystemLeg { TradeSize = 2 }, true);
+            loops.GetType().GetMethod("PostData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(loops, new object[] { entry });
+
+            Until(() => broker.Orders.Skip(sent).Count(o => o.Status == OrderStatus.Filled) == 3);
+            Assert.All(broker.Orders.Skip(sent), o => Assert.Equal(10, o.Quantity));
         }
 
         // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected.

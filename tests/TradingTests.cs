@@ -110,11 +110,11 @@ namespace M4.Tests
         [Fact]
         public void OrderFromTheOrderDialogShowsInMyBlotterAsFilled()
         {
-            var main = Behind.MainWindow("IBBroker");
+            // The data manager logs in to the IB feed, the chart's feed, on its own.
+            var main = Behind.MainWindow("IBDataFeed", "IBBroker");
             main.TradingManager.RefreshBrokers();
             var broker = main.TradingManager.Brokers.Single();
             main.TradingManager.ChangeBrokerSettings(broker, new Trading.Base.BrokerSettings { AccountName = "Main" });
-            broker.Connect();
             Until(() => broker.IsConnected && broker.Accounts.Any());
             typeof(frmMain).GetMethod("MnuMyBlotter_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
             var blotter = main.DockingManager.DocumentManager.DocumentArray.Single(d => d.Text == "My Blotter").Controls.OfType<Trading.Controls.OrderEntry.MyBlotter>().Single();
@@ -123,7 +123,10 @@ namespace M4.Tests
             var tabs = Find<RadPageView>(blotter, "tabCtrl");
             tabs.SelectedPage = tabs.Pages.Single(p => p.Name == "tabOrders");
 
-            Trading.Base.TradingLink.Manager.ShowOrderDialog(main.TradingManager, main);
+            // The trading chart's context menu "Order Dialog".
+            using (var chart = new M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart(new ChartInitParams(main.DataManager.GetFeeds().Single().FeedKey, main, main.DataManager, false),
+                new CommonObjects.ManagerSymbol("AAPL"), ManagerPeriodicity.Daily, 1, 50, false, null, false))
+                Handler(chart, "MnuOrderDialog_Click");
             var ticket = Application.OpenForms.OfType<OrderDialog>().Last().Controls.Find("tabStandard", true).Single().Controls[0];
             Find<RadTextBox>(ticket, "txtLinkSymbol").Text = "AAPL";
             Find<RadTextBox>(ticket, "txtLinkBroker").Text = "Main";

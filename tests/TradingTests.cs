@@ -12,6 +12,7 @@ using M4.Trading.Base.Enums;
 using M4.Trading.Base.TemplatesManagement;
 using M4.Trading.Controls;
 using M4.Trading.Forms;
+using M4.Trading.Forms.TalnetorSD;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -286,6 +287,27 @@ namespace M4.Tests
             var dialog = Application.OpenForms.OfType<ExecutionGroupsAndProfilesDialog>().Last();
             Until(() => ((RadGridView)Field(dialog, "grdInstruments")).Rows.Count > 0);
             return dialog;
+        }
+    
+        // Job 38: the Suitability and Trade Sizes dialog lists the custodial accounts the service holds for the run-on date.
+        [Fact]
+        public void SuitabilityDialogListsTheCustodialAccountsOfTheRunOnDate()
+        {
+            var main = Behind.MainWindow();
+            CustodialTemplate Row(string ric, double size) => new CustodialTemplate { Portfolio = "P1", Portfolio_Name = "Growth", Portfolio_CCY = "USD",
+                Account_Alias = "Cash", Account_CCY = "USD", Custodial_Account = "C1", Custodian = "RBC", RIC = ric, Position_Size = size, Position_CCY = "USD" };
+            var rows = new CustodialTemplate2Lists { CustodialPortfolios = { Row("CASH", 1000) }, AllData = { Row("CASH", 1000), Row("AAPL.O", 10) } };
+            using (var file = File.Create(Path.Combine(Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting), "CustodianPortfololiosAndAllData.xml")))
+                new System.Xml.Serialization.XmlSerializer(rows.GetType()).Serialize(file, rows);
+
+            Handler(main, "mnuTalnetorSuitabilityDialog_Click");
+            var dialog = Application.OpenForms.OfType<TalnetorSuitabilityDialog>().Last();
+            Assert.Equal(new[] { "You didn't select Date" }, Answering(() => Handler(dialog, "btnRunOn_Click")));
+            ((Control)Field(dialog, "txtCalendarRunOn")).Text = DateTime.Today.ToString("yyyy-MM-dd");
+            Handler(dialog, "btnRunOn_Click");
+            var grid = (RadGridView)Field(dialog, "grdInstruments");
+            Assert.Equal("Cash", grid.Rows.Single().Cells["clmnAccountAlias"].Value);
+            dialog.Close();
         }
     }
 }

@@ -1,9 +1,19 @@
 #!/bin/bash
-# Builds everything and runs the tests under Mono and Xvfb.
+# Builds everything and runs the tests under Mono and Xvfb, one test class a process (as the program
+# runs one main window a process, with its statics; no app domain to unload at the end, which
+# hung now and then), each with a fresh home: the program keeps its
+# settings, documents and databases there. Arguments go to the xunit runner of a single run instead.
 set -e
 cd "$(dirname "$0")"
 . ./m4env.sh
-# A fresh home for this run: the program keeps its settings, documents and databases there.
-run_home="$(mktemp -d)"
 dotnet build M4.slnx
-HOME="$run_home" xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/Debug/xunit/xunit.console.exe bin/Debug/M4.Tests.dll -noshadow "$@"
+run() {
+  HOME="$(mktemp -d)" xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/Debug/xunit/xunit.console.exe bin/Debug/M4.Tests.dll -noshadow -noappdomain "$@"
+}
+if [ $# -gt 0 ]; then run "$@"; exit; fi
+failed=""
+for class in $(grep -ho "public class [A-Za-z]*Tests\b" tests/*.cs | awk '{print $3}'); do
+  echo "== $class"
+  run -class "M4.Tests.$class" || failed="$failed $class"
+done
+[ -z "$failed" ] || { echo "Failed:$failed"; exit 1; }

@@ -20,29 +20,15 @@ namespace M4.Tests
     {
         private const string NoFeed = "No Feed (Local Data)";
 
-        private readonly SynchronizationContext _context = SynchronizationContext.Current;
+        private ThisThread _thread;
 
-        public void Dispose()
-        {
-            WindowsFormsSynchronizationContext.AutoInstall = true;
-            SynchronizationContext.SetSynchronizationContext(_context);
-        }
+        public void Dispose() => _thread?.Dispose();
 
-        // The test's thread as the program's UI thread: the program's awaits continue here while
-        // Until waits (Mono's WinForms context, which the controls the program creates would put
-        // back, posts to the first UI thread, which need not be this one).
-        private sealed class ThisThread : SynchronizationContext
-        {
-            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
-            public override void Post(SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
-            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
-        }
-
-        private static frmMain Main(params string[] permissions)
+        // The program's awaits continue on the test's thread while Until waits.
+        private frmMain Main(params string[] permissions)
         {
             var main = Behind.MainWindow(permissions);
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(new ThisThread());
+            _thread = ThisThread.Install();
             return main;
         }
 
@@ -94,7 +80,7 @@ namespace M4.Tests
             for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(10))
             {
                 Application.DoEvents();
-                (SynchronizationContext.Current as ThisThread)?.Run();
+                ThisThread.RunPosted();
             }
             Assert.True(done());
         }

@@ -28,18 +28,6 @@ namespace M4.Tests
             SynchronizationContext.SetSynchronizationContext(_context);
         }
 
-        /// <summary>
-        /// The test's thread as the program's UI thread: what the program's awaits post back runs
-        /// here while Until waits (Mono's WinForms context posts to the first UI thread, which
-        /// need not be this one).
-        /// </summary>
-        private sealed class ThisThread : SynchronizationContext
-        {
-            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
-            public override void Post(SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
-            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
-        }
-
         private static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(owner);
 
@@ -54,8 +42,7 @@ namespace M4.Tests
         {
             _user?.Dispose();
             Messages.Clear();
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(new ThisThread());
+            ThisThread.Install();
             _user = new System.Windows.Forms.Timer { Interval = 20 };
             _user.Tick += (s, e) =>
             {
@@ -75,7 +62,7 @@ namespace M4.Tests
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
-                (SynchronizationContext.Current as ThisThread)?.Run();
+                ThisThread.RunPosted();
                 Thread.Sleep(10);
             }
             Assert.True(done(), string.Join(Environment.NewLine, Messages));

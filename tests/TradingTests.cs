@@ -21,20 +21,10 @@ namespace M4.Tests
     // Trading classes as frmMain creates them after a passed licence check.
     public class TradingTests : IDisposable
     {
-        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
+        // The test's thread is the program's UI thread: what the program's awaits post back runs in Until.
+        private readonly ThisThread _thread = ThisThread.Install(formsMayReplace: true);
 
-        // The test's thread is the program's UI thread: what the program's awaits post back runs
-        // in Until (Mono's WinForms context posts to the first UI thread, which need not be this one).
-        public TradingTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThread());
-
-        public void Dispose() => System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
-
-        private sealed class ThisThread : System.Threading.SynchronizationContext
-        {
-            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
-            public override void Post(System.Threading.SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
-            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
-        }
+        public void Dispose() => _thread.Dispose();
 
         private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
@@ -92,7 +82,7 @@ namespace M4.Tests
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
-                (System.Threading.SynchronizationContext.Current as ThisThread)?.Run();
+                ThisThread.RunPosted();
                 System.Threading.Thread.Sleep(20);
             }
             Assert.True(done());

@@ -1,7 +1,8 @@
 // Stand-in server part (see Program.cs): the TD Ameritrade streamer's WebSocket, a plain TCP listener
 // on 127.0.0.1 that takes the RFC 6455 upgrade itself (Mono's HttpListener does not). Each text
 // message received goes to the answer function (TdaServer.Answer) request by request, and its
-// answers are sent back as text messages. Pings are answered, a close ends the connection.
+// answers are sent back as text messages. Pings are answered, a close ends the connection. Its
+// upgrade and frames serve the RRG service stand-in too (stubs/WebServices/JalvanexServer.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,7 +59,7 @@ namespace FeedServers
             }
         }
 
-        private static bool Upgrade(Stream stream)
+        public static bool Upgrade(Stream stream)
         {
             var header = new StringBuilder();
             while (!header.ToString().EndsWith("\r\n\r\n"))
@@ -82,7 +83,7 @@ namespace FeedServers
         }
 
         /// <summary>One whole message (continuation frames joined); null when the connection ends.</summary>
-        private static byte[] ReadFrame(Stream stream, out int opcode)
+        public static byte[] ReadFrame(Stream stream, out int opcode)
         {
             opcode = 0;
             var message = new MemoryStream();
@@ -124,7 +125,7 @@ namespace FeedServers
             return data;
         }
 
-        private static void WriteFrame(Stream stream, int opcode, byte[] payload)
+        public static void WriteFrame(Stream stream, int opcode, byte[] payload)
         {
             var frame = new MemoryStream();
             frame.WriteByte((byte)(0x80 | opcode));

@@ -1,6 +1,6 @@
 // Stand-in for the relative rotation graph (RRG) calculation service that M4's RRGs module calls
 // (JALVANEXDataDownloader, a WebSocket client): a plain TCP listener on 127.0.0.1 that takes the
-// RFC 6455 upgrade itself (Mono's HttpListener does not). Any "AUTH user|password" is accepted
+// RFC 6455 upgrade itself (FeedServers.WebSocketStream; Mono's HttpListener does not). Any "AUTH user|password" is accepted
 // ("AUTH_CORRECT"); an "XMLPrices <xml>" request, with one benchmark series and its constituents'
 // series (<S sym bm tf><D dt p/>...</S>), is answered with one "RESULT" message in the JSON the
 // client reads: the benchmark's prices, and for each constituent its RS-Ratio and RS-Momentum per
@@ -15,10 +15,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using FeedServers;
 
 namespace WebServices
 {
@@ -55,7 +55,7 @@ namespace WebServices
             using (client)
             using (var stream = client.GetStream())
             {
-                if (!Upgrade(stream))
+                if (!WebSocketStream.Upgrade(stream))
                     return;
                 Send(stream, "AUTH_REQ");
                 string message;
@@ -105,94 +105,20 @@ namespace WebServices
             }).ToList();
         }
 
-        private static bool Upgrade(Stream stream)
-        {
-            var header = new StringBuilder();
-            while (!header.ToString().EndsWith("\r\n\r\n"))
-            {
-                var b = stream.ReadByte();
-                if (b < 0)
-                    return false;
-                header.Append((char)b);
-            }
-            var key = header.ToString().Split(new[] { "\r\n" }, StringSplitOptions.None)
-                .Where(l => l.StartsWith("Sec-WebSocket-Key:", StringComparison.OrdinalIgnoreCase))
-                .Select(l => l.Substring(18).Trim()).FirstOrDefault();
-            if (key == null)
-                return false;
-            string accept;
-            using (var sha1 = SHA1.Create())
-                accept = Convert.ToBase64String(sha1.ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
-            var reply = Encoding.ASCII.GetBytes("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
-            stream.Write(reply, 0, reply.Length);
-            return true;
-        }
-
-        /// <summary>One text message (continuation frames joined, pings answered); null when the connection ends.</summary>
+        /// <summary>One message, pings answered; null when the connection ends.</summary>
         private static string Receive(Stream stream)
         {
-            var message = new MemoryStream();
             while (true)
             {
-                var head = Read(stream, 2);
-                if (head == null)
+                var payload = WebSocketStream.ReadFrame(stream, out var opcode);
+                if (payload == null || opcode == 8)
                     return null;
-                long length = head[1] & 0x7F;
-                if (length >= 126)
-                    length = (Read(stream, length == 126 ? 2 : 8) ?? new byte[0]).Aggregate(0L, (a, x) => (a << 8) | x);
-                var mask = (head[1] & 0x80) != 0 ? Read(stream, 4) : null;
-                var data = Read(stream, (int)length);
-                var opcode = head[0] & 0x0F;
-                if (data == null || opcode == 8)
-                    return null;
-                for (int i = 0; mask != null && i < data.Length; i++)
-                    data[i] ^= mask[i % 4];
-                if (opcode == 9)
-                {
-                    Frame(stream, 10, data);
-                    continue;
-                }
-                message.Write(data, 0, data.Length);
-                if ((head[0] & 0x80) != 0)
-                    return Encoding.UTF8.GetString(message.ToArray());
+                if (opcode != 9)
+                    return Encoding.UTF8.GetString(payload);
+                WebSocketStream.WriteFrame(stream, 10, payload);
             }
         }
 
-        private static byte[] Read(Stream stream, int count)
-        {
-            var data = new byte[count];
-            for (int read = 0; read < count;)
-            {
-                var n = stream.Read(data, read, count - read);
-                if (n <= 0)
-                    return null;
-                read += n;
-            }
-            return data;
-        }
-
-        private static void Send(Stream stream, string text) => Frame(stream, 1, Encoding.UTF8.GetBytes(text));
-
-        private static void Frame(Stream stream, int opcode, byte[] payload)
-        {
-            var frame = new MemoryStream();
-            frame.WriteByte((byte)(0x80 | opcode));
-            if (payload.Length < 126)
-                frame.WriteByte((byte)payload.Length);
-            else if (payload.Length <= ushort.MaxValue)
-            {
-                frame.WriteByte(126);
-                frame.WriteByte((byte)(payload.Length >> 8));
-                frame.WriteByte((byte)payload.Length);
-            }
-            else
-            {
-                frame.WriteByte(127);
-                for (int i = 7; i >= 0; i--)
-                    frame.WriteByte((byte)((long)payload.Length >> (8 * i)));
-            }
-            frame.Write(payload, 0, payload.Length);
-            stream.Write(frame.ToArray(), 0, (int)frame.Length);
-        }
+        private static void Send(Stream stream, string text) => WebSocketStream.WriteFrame(stream, 1, Encoding.UTF8.GetBytes(text));
     }
 }

@@ -363,6 +363,9 @@ namespace M4
             ordersTable.subscribeUpdate(O2GTableUpdateType.Insert, this);
             ordersTable.subscribeUpdate(O2GTableUpdateType.Update, this);
             ordersTable.subscribeUpdate(O2GTableUpdateType.Delete, this);
+            var accountRow = GetAccount(_tableManager);
+            if (accountRow != null)
+                OnAccountUpdated(new AccountInfo(accountRow.AccountID));
 
             SaveCredentials();
             NotifyConnectionStatus();

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using M4.Trading.Base;
+using M4.Trading.Base.Entries;
+using M4.Trading.Base.Enums;
+using Xunit;
+
+namespace M4.Tests
+{
+    // Each broker kind of the trading manager, over its stand-in, as the Broker Manager joins it.
+    public class BrokersTests : IDisposable
+    {
+        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
+
+        // The test's thread is the program's UI thread: what the program's awaits post back runs in Until.
+        public BrokersTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThread());
+
+        public void Dispose() => System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
+
+        private sealed class ThisThread : System.Threading.SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
+            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
+        }
+
+        private static void Until(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                (System.Threading.SynchronizationContext.Current as ThisThread)?.Run();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        // Jobs 33 and 34 per broker kind: the licensed broker's account added with its login as the
+        // Broker Manager's property grid (or the broker's login screen) takes it, connected, and a
+        // market order placed through the trading manager reported filled at the latest close.
+        [Theory]
+        [InlineData("GainCapitalBroker", "Username=m4;Password=m4")]
+        [InlineData("HalifaxGainCapitalBroker", "Username=m4;Password=m4")]
+        // Stage 5 is installed with its application's UUID in its settings; the user never enters it.
+        [InlineData("Stage5Broker", "Stage5Settings.TestUUID=m4;Username=m4;Password=m4")]
+        [InlineData("FXCMBroker", "Login=m4;Password=m4")]
+        [InlineData("FriedbergBroker", "Login=m4;Password=m4")]
+        [InlineData("RithmicBroker", "txtUsername=m4;txtPassword=m4")]
+        [InlineData("HalifaxIBBroker", "")]
+        public void MarketOrderIsReportedFilled(string licence, string login)
+        {
+            var main = Behind.MainWindow(licence);
+            // The program's window is up: the brokers' threads post to it.
+            GC.KeepAlive(main.Handle);
+            var entries = login.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=')).ToList();
+            foreach (var setting in entries.Where(e => e[0].Contains('.')).Select(e => e[0].Split('.').Concat(e.Skip(1)).ToArray()))
+            {
+                var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties." + setting[0]).GetProperty("Default").GetValue(null);
+                settings[setting[1]] = TypeDescriptor.GetConverter(settings.Properties[setting[1]].PropertyType).ConvertFromInvariantString(setting[2]);
+            }
+            main.TradingManager.RefreshBrokers();
+            var broker = main.TradingManager.Brokers.Single();
+            foreach (var entry in entries.Where(e => !e[0].Contains('.')))
+            {
+                var property = TypeDescriptor.GetProperties(broker.Credentials)[entry[0]];
+                if (property != null)
+                    property.SetValue(broker.Credentials, property.Converter.ConvertFromInvariantString(entry[1]));
+                else
+                    ((IDataFeed)broker).LoginControl.Controls.Find(entry[0], true).Single().Text = entry[1];
+            }
+            main.TradingManager.ChangeBrokerSettings(broker, new BrokerSettings { AccountName = "Main" });
+            broker.Connect();
+            Until(() => broker.IsConnected && broker.Accounts.Any());
+
+            var reported = new List<OrderInfo>();
+            main.TradingManager.OrderUpdated += (account, order) => { lock (reported) if (account == "Main") reported.Add(order); };
+            var placed = new OrderInfo { Symbol = "AAPL", Quantity = 10, Side = OrderSide.Buy, Type = OrderType.Market };
+            main.TradingManager.PlaceOrder("Main", placed);
+            Until(() => { lock (reported) return reported.Any(o => o.LocalOrderId == placed.LocalOrderId && o.Status == OrderStatus.Filled
+                && o.FilledQuantity == 10 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close); });
+        }
+    }
+}

@@ -1441,6 +1441,7 @@ if (submit)
                     {
                         _orders[(long)order.ExchangeOrderId] = order;
                     }
+                    OrderUpdated?.Invoke(this, order);
                 }
             }
             catch (Exception ex)

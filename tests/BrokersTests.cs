@@ -79,9 +79,32 @@ namespace M4.Tests
             var reported = new List<OrderInfo>();
             main.TradingManager.OrderUpdated += (account, order) => { lock (reported) if (account == "Main") reported.Add(order); };
             var placed = new OrderInfo { Symbol = "AAPL", Quantity = 10, Side = OrderSide.Buy, Type = OrderType.Market };
-            main.TradingManager.PlaceOrder("Main", placed);
-            Until(() => { lock (reported) return reported.Any(o => o.LocalOrderId == placed.LocalOrderId && o.Status == OrderStatus.Filled
+            // As the order dialog places it.
+            main.TradingManager.PlaceOrderAsync("Main", placed);
+            Until(() => { lock (reported) return reported.Any(o => o.Symbol == placed.Symbol && o.Status == OrderStatus.Filled
                 && o.FilledQuantity == 10 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close); });
+        }
+
+        /// <summary>The HTTP feed servers (TD Ameritrade's among them) at the port the feeds' settings name.</summary>
+        private static readonly Lazy<object> FeedServers = new Lazy<object>(() => System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "FeedServers.exe"))
+            .GetType("FeedServers.Program").GetMethod("Start").Invoke(null, new object[] { 8095 }));
+
+        // TD Ameritrade signs the user in on its web page, in a browser that has no engine here. A
+        // user who signed in before keeps the refresh token the server gave then (the sign-in
+        // page's code exchanged for it): the login goes on with it, without the browser.
+        [Fact]
+        public void TDAmeritradeOrderIsReportedFilledAfterAnEarlierSignIn()
+        {
+            GC.KeepAlive(FeedServers.Value);
+            var server = "http://127.0.0.1:8095/tda/";
+            string token;
+            using (var web = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { AllowAutoRedirect = false }))
+            {
+                var code = web.GetAsync(server + "auth?redirect_uri=https://127.0.0.1").Result.Headers.Location.Query.Split('=')[1];
+                var tokens = web.PostAsync(server + "v1/oauth2/token", new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string> { ["grant_type"] = "authorization_code", ["code"] = code }));
+                token = (string)Newtonsoft.Json.Linq.JObject.Parse(tokens.Result.Content.ReadAsStringAsync().Result)["refresh_token"];
+            }
+            MarketOrderIsReportedFilled("TDABroker", $"TDASettings.UserName=m4;TDASettings.Password=m4;TDASettings.RefreshToken={token};TDASettings.RefreshTokenNextRefreshTime={DateTime.Now.AddDays(1):s}");
         }
     }
 }

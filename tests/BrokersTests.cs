@@ -49,6 +49,7 @@ namespace M4.Tests
         [InlineData("Stage5Broker", "Stage5Settings.TestUUID=m4;Username=m4;Password=m4")]
         [InlineData("FXCMBroker", "Login=m4;Password=m4")]
         [InlineData("FriedbergBroker", "Login=m4;Password=m4")]
+        // Rithmic connects with what its login screen holds.
         [InlineData("RithmicBroker", "txtUsername=m4;txtPassword=m4")]
         [InlineData("HalifaxIBBroker", "")]
         public void MarketOrderIsReportedFilled(string licence, string login)
@@ -56,6 +57,8 @@ namespace M4.Tests
             var main = Behind.MainWindow(licence);
             // The program's window is up: the brokers' threads post to it.
             GC.KeepAlive(main.Handle);
+            // "Settings.Name=value": a setting of the program; "Name=value": a property of the
+            // broker's credentials as the property grid sets it, else a field of its login screen.
             var entries = login.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=')).ToList();
             foreach (var setting in entries.Where(e => e[0].Contains('.')).Select(e => e[0].Split('.').Concat(e.Skip(1)).ToArray()))
             {

@@ -13,19 +13,10 @@ namespace M4.Tests
     // Each broker kind of the trading manager, over its stand-in, as the Broker Manager joins it.
     public class BrokersTests : IDisposable
     {
-        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
-
         // The test's thread is the program's UI thread: what the program's awaits post back runs in Until.
-        public BrokersTests() => System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThread());
+        private readonly ThisThread _thread = ThisThread.Install(formsMayReplace: true);
 
-        public void Dispose() => System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
-
-        private sealed class ThisThread : System.Threading.SynchronizationContext
-        {
-            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
-            public override void Post(System.Threading.SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
-            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
-        }
+        public void Dispose() => _thread.Dispose();
 
         private static void Until(Func<bool> done)
         {
@@ -33,7 +24,7 @@ namespace M4.Tests
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
-                (System.Threading.SynchronizationContext.Current as ThisThread)?.Run();
+                ThisThread.RunPosted();
                 System.Threading.Thread.Sleep(20);
             }
             Assert.True(done());

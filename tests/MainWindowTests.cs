@@ -217,6 +217,8 @@ namespace M4.Tests
         {
             using (var main = Behind.Loaded("IBDataFeed"))
             {
+                // The program's window is up: the download's thread writes to its Status Panel through Invoke.
+                GC.KeepAlive(main.Handle);
                 var folder = TempFolder();
                 SchedulerEventInfo Download(string name, DateTime time) => new SchedulerEventInfo
                 {

@@ -396,7 +396,7 @@ namespace Telerik.WinControls.UI
     /// <summary>A small window that pops up near a screen corner with a caption and a text, then closes.</summary>
     public class RadDesktopAlert : Component
     {
-        private Form _popup;
+        private DesktopAlertPopup _popup;
         private readonly Timer _timer = new Timer();
 
         public RadDesktopAlert() { _timer.Tick += (s, e) => Hide(); }
@@ -417,7 +417,8 @@ namespace Telerik.WinControls.UI
         public Point ScreenLocation { get; set; }
         public string ThemeName { get; set; }
         public bool IsPinned { get; set; }
-        public DesktopAlertPopup Popup => _popup as DesktopAlertPopup;
+        /// <summary>The window the next Show shows (callers lay it out first).</summary>
+        public DesktopAlertPopup Popup => _popup ?? (_popup = new DesktopAlertPopup());
 
         public event EventHandler Closed;
 
@@ -467,6 +468,7 @@ namespace Telerik.WinControls.UI
         public void LoadElementTree() { }
         public DesktopAlertPopup()
         {
+            RootElement.Children.Add(new RadDesktopAlertElement());
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             StartPosition = FormStartPosition.Manual;
             ShowInTaskbar = false;

@@ -238,5 +238,27 @@ namespace M4.Tests
                 finally { main.DataManager.StopData(); }
             }
         }
+
+        // The IQ feed program answers an unknown symbol's history with an error row; the feed ends
+        // the request with no bars, and no quote comes for it.
+        [Fact]
+        public void IQFeedGivesNothingForAnUnknownSymbol()
+        {
+            var main = LoggedIn("IQFeedHistorical", "IQFeedStream");
+            try
+            {
+                var bars = main.DataManager.GetHistory("IQ Feed", new ManagerSymbol("NOSUCH"), ManagerPeriodicity.Daily, 1, 10);
+                Until(() => bars.IsCompleted);
+                Assert.Empty(bars.Result.Data);
+
+                WrappedQuote quote = null;
+                ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => quote = q;
+                main.DataManager.Subscribe("IQ Feed", new ManagerSymbol("NOSUCH"));
+                main.DataManager.Subscribe("IQ Feed", new ManagerSymbol("MSFT"));
+                Until(() => quote != null);
+                Assert.Equal("MSFT", quote.Symbol.Name);
+            }
+            finally { main.DataManager.StopData(); }
+        }
     }
 }

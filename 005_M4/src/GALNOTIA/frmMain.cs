@@ -194,30 +194,7 @@ namespace M4
                     // Runs in finally, so it executes even after a failed start; the _loaded check
                     // limits the command-line chart to a start that completed, and the file must
                     // exist on disk.
-                    if (_loaded && !String.IsNullOrEmpty(_cmdArg) && File.Exists(_cmdArg))
-                    {
-                        SplashScreenHelper.BootTimeInformer.SetStatus("Load chart from command line...");
-                        var ctl = new ctlChart(new ChartInitParams("No Feed (Local Data)", this), _cmdArg)
-                            {
-                                Dock = DockStyle.Fill
-                            };
-                        DocumentWindow wnd = new DocumentWindow();
-                        wnd.AutoScaleMode = AutoScaleMode.None;
-                        wnd.ToolCaptionButtons = ToolStripCaptionButtons.Close | ToolStripCaptionButtons.AutoHide;
-                        wnd.DocumentButtons = DocumentStripButtons.Close | DocumentStripButtons.ActiveWindowList;
-
-                        wnd.Controls.Add(ctl);
-                        ctl.Dock = DockStyle.Fill;
-                        DockingManager.AddDocument(wnd);
-                        ctl.StockChartX1.LoadFile(_cmdArg);
-
-                        // The file is loaded a second time here with no intervening call; a
-                        // maintainer removing either call should verify the chart still shows the
-                        // symbol and data.
-                        ctl.StockChartX1.LoadFile(_cmdArg);
-                        wnd.Text = ctl.StockChartX1.Symbol.Replace(",", ".");
-                        ctl.EnableControls(true);
-                    }
+                    OpenCommandLineChart();
                     if (!Settings.Default.LastPos.IsEmpty)
                     {
                         Location = Settings.Default.LastPos;
@@ -256,6 +233,37 @@ namespace M4
                 // The splash screen is hidden on every path through Load, including failures and
                 // the cancelled login, because this sits in the outer finally.
                 SplashScreenHelper.Hide();
+            }
+        }
+
+        /// <summary>
+        /// Opens the chart file given on the command line (Load's last step).
+        /// </summary>
+        private void OpenCommandLineChart()
+        {
+            if (_loaded && !String.IsNullOrEmpty(_cmdArg) && File.Exists(_cmdArg))
+            {
+                SplashScreenHelper.BootTimeInformer.SetStatus("Load chart from command line...");
+                var ctl = new ctlChart(new ChartInitParams("No Feed (Local Data)", this), _cmdArg)
+                    {
+                        Dock = DockStyle.Fill
+                    };
+                DocumentWindow wnd = new DocumentWindow();
+                wnd.AutoScaleMode = AutoScaleMode.None;
+                wnd.ToolCaptionButtons = ToolStripCaptionButtons.Close | ToolStripCaptionButtons.AutoHide;
+                wnd.DocumentButtons = DocumentStripButtons.Close | DocumentStripButtons.ActiveWindowList;
+
+                wnd.Controls.Add(ctl);
+                ctl.Dock = DockStyle.Fill;
+                DockingManager.AddDocument(wnd);
+                ctl.StockChartX1.LoadFile(_cmdArg);
+
+                // The file is loaded a second time here with no intervening call; a
+                // maintainer removing either call should verify the chart still shows the
+                // symbol and data.
+                ctl.StockChartX1.LoadFile(_cmdArg);
+                wnd.Text = ctl.StockChartX1.Symbol.Replace(",", ".");
+                ctl.EnableControls(true);
             }
         }
 

@@ -21,5 +21,13 @@ namespace M4
             _chartLinesDefaultSelections = new Dictionary<Type, object>();
             Init();
         }
+
+        /// <summary>
+        /// The main window of a program started with a chart file to open (Load opens it last).
+        /// </summary>
+        public frmMain(string cmdArg) : this()
+        {
+            _cmdArg = cmdArg;
+        }
     }
 }

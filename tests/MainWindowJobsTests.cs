@@ -1,0 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CommonObjects;
+using LocalBarFiles;
+using M4.Chart;
+using M4.Data_Feed.InteractiveBroker;
+using M4.Forms;
+using M4.User_Controls;
+using Modulus.TradeScript;
+using OfficeOpenXml;
+using Telerik.WinControls.UI;
+using Xunit;
+using static M4.Tests.Behind;
+
+namespace M4.Tests
+{
+    // Jobs of issue 15 run as the user runs them: the start with a chart file, My Local Data and
+    // Scripted Alert, from the main window as it is after a passed licence check.
+    public class MainWindowJobsTests
+    {
+        private static string TempFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "m4-jobs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        private static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+
+        private static void Start(frmMain main) =>
+            typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
+
+        // Answers the next modal dialog of type T the program opens, as the user would.
+        private static void Answer<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        private static void Click(object form, string button) => Field<RadButton>(form, button).PerformClick();
+
+        // Runs the window's messages until the condition holds (or 20 s pass).
+        private static void Until(Func<bool> condition)
+        {
+            for (var end = DateTime.Now.AddSeconds(20); !condition() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
+        // Job 7: the program started with a saved chart file as its argument opens it at the end of Load.
+        [Fact]
+        public void ChartFileOnTheCommandLineOpensAtTheStart()
+        {
+            var folder = TempFolder();
+            var sheet = Path.Combine(folder, "bars.xlsx");
+            var closes = new[] { 10.0, 12, 11, 13 };
+            using (var package = new ExcelPackage(new FileInfo(sheet)))
+            {
+                var cells = package.Workbook.Worksheets.Add("TEST").Cells;
+                for (int i = 0; i < closes.Length; i++)
+                {
+                    object[] row = { new DateTime(2024, 1, 2).AddDays(i), closes[i], closes[i] + 1, closes[i] - 1, closes[i], 1000 };
+                    for (int c = 0; c < row.Length; c++) cells[i + 2, c + 1].Value = row[c];
+                }
+                package.Save();
+            }
+            var file = Path.Combine(folder, "test.chart");
+            using (var main = MainWindow())
+            {
+                main.ImportChartFromExcel(sheet, new ChartCreateParams(""));
+                main.ActiveChart.SaveChart(file);
+            }
+
+            Services();
+            using (var main = Loaded(MainWindow(new frmMain(file)))) // as Program.Main creates it for "M4.exe test.chart"
+            {
+                Start(main);
+                Call(main, "OpenCommandLineChart");
+
+                var chart = (ctlChart)main.DockingManager.DockWindows.Single(w => w.Text == "TEST").Controls[0];
+                Assert.Equal(closes, Enumerable.Range(1, closes.Length).Select(r => chart.StockChartX1.GetValue(StockChartXHelper.GetSeriesName("TEST", OhlcType.Close), r)));
+            }
+        }
+
+        // Job 15: My Local Data registers a folder of CSV files, with a template the user adds, as a
+        // daily series; its files are listed as the series' instruments.
+        [Fact]
+        public void MyLocalDataRegistersAFolderOfCsvFiles()
+        {
+            var folder = TempFolder();
+            foreach (var symbol in new[] { "AAPL", "MSFT" })
+                File.Copy(Path.Combine(BarFolder, symbol + ".csv"), Path.Combine(folder, symbol + ".csv"));
+            string[] listed = null;
+            using (var main = MainWindow())
+            {
+                Answer<frmLocalData>(dialog =>
+                {
+                    Answer<frmDataTemplateAddEdit>(template =>
+                    {
+                        Field<RadTextBox>(template, "txtTemplateName").Text = "Bars";
+                        Click(template, "btnSave");
+                        template.Close();
+                    });
+                    Click(dialog, "btnAddTemplate");
+                    Field<RadDropDownList>(dialog, "cmbDataType").SelectedIndex = (int)LocalDataType.CSV;
+                    Field<RadDropDownList>(dialog, "cmbTimeFrame").SelectedIndex = frmLocalData.TimeFrames.IndexOf("Daily Data");
+                    Field<RadDropDownList>(dialog, "cmbDataTemplate").SelectedIndex = 0;
+                    Field<RadTextBox>(dialog, "txtSeriesName").Text = "Bars";
+                    // The folder, picked in the dialog's folder tree.
+                    var browser = Field<ctlFolderFileBrowser>(dialog, "fileBrowser");
+                    var tree = Field<TreeView>(browser, "trvDirectories");
+                    var node = tree.Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "/");
+                    foreach (var part in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        node.Expand();
+                        node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == part);
+                    }
+                    tree.SelectedNode = node;
+                    Call(browser, "dirsTreeView_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                    var structure = Field<RadTreeView>(dialog, "trvLocalDataStructure");
+                    structure.SelectedNode = structure.GetNodeByPath("CSV Data" + structure.PathSeparator + "Daily Data");
+                    Click(dialog, "btnAddLocalData");
+                    listed = structure.SelectedNode.Nodes.Single(n => n.Text == "Bars").Nodes.Select(n => n.Text).OrderBy(t => t).ToArray();
+                    Click(dialog, "btnOk");
+                });
+                Call(main, "mnuLocalData_Click", null, null);
+            }
+
+            Assert.Equal(new[] { "AAPL", "MSFT" }, listed);
+            var series = (LocalDataFile)frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Bars"].Value;
+            Assert.Equal((folder, LocalDataType.CSV, "Bars"), (series.FolderPath, series.DataType, series.Template.Name));
+        }
+
+        // Job 26: Scripted Alert opens a module on the feed picked in its dialog; Run puts the
+        // script on each symbol's history from the feed, then on its live quotes.
+        [Fact]
+        public void ScriptedAlertRunsItsScriptOnTheSymbolsHistory()
+        {
+            using (var main = Loaded("IBDataFeed"))
+            {
+                Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
+                Start(main);
+                Answer<frmModuleInfo>(dialog => Click(dialog, "btnOk"));
+                Call(main, "mnuBackTest_Click", null, null);
+
+                var alerts = main.DockingManager.DockWindows.Single(w => w.Text == "Scripted Alerts").Controls.Cast<Control>()
+                    .SelectMany(c => c.Controls.Find("ctlBacktest", true)).Cast<ctlBacktest>().Single();
+                Field<RadTextBoxControl>(Field<ctlBackTestScript>(alerts, "_script"), "txtScript").Text = "CLOSE > 100";
+                Field<TextBox>(alerts, "txtSymbols").Text = "AAPL";
+                main.Visible = true;
+                Click(alerts, "btnRun");
+                var alert = Field<Dictionary<string, Alert>>(alerts, "_alerts")["AAPL"];
+                var bars = BarStore.Read("AAPL");
+                Until(() => alert.RecordCount > bars.Count); // the history, then live quotes
+
+                Assert.Equal("IB", alerts.SelectedFeedKey);
+                Assert.Equal(bars.Select(b => b.Close), Enumerable.Range(1, bars.Count).Select(r =>
+                {
+                    DateTime date = default; double open = 0, high = 0, low = 0, close = 0; long volume = 0;
+                    alert.GetRecordByIndex(r, ref date, ref open, ref high, ref low, ref close, ref volume);
+                    return close;
+                }));
+                Assert.Equal("AAPL", main.DataManager.GetFeedActiveSymbols("IB").Single().Name);
+            }
+        }
+    }
+}

@@ -142,7 +142,8 @@ namespace M4.Tests
         }
 
         // Job 26: Scripted Alert opens a module on the feed picked in its dialog; Run puts the
-        // script on each symbol's history from the feed, then on its live quotes.
+        // script on each symbol's history from the feed, then on its live quotes, and lists an
+        // alert for each bar on which it holds.
         [Fact]
         public void ScriptedAlertRunsItsScriptOnTheSymbolsHistory()
         {
@@ -155,21 +156,25 @@ namespace M4.Tests
 
                 var alerts = main.DockingManager.DockWindows.Single(w => w.Text == "Scripted Alerts").Controls.Cast<Control>()
                     .SelectMany(c => c.Controls.Find("ctlBacktest", true)).Cast<ctlBacktest>().Single();
-                Field<RadTextBoxControl>(Field<ctlBackTestScript>(alerts, "_script"), "txtScript").Text = "CLOSE > 100";
+                var bars = BarStore.Read("AAPL");
+                var middle = bars[bars.Count / 2].Close;
+                Field<RadTextBoxControl>(Field<ctlBackTestScript>(alerts, "_script"), "txtScript").Text = "CLOSE > " + middle.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 Field<TextBox>(alerts, "txtSymbols").Text = "AAPL";
                 main.Visible = true;
                 Click(alerts, "btnRun");
                 var alert = Field<Dictionary<string, Alert>>(alerts, "_alerts")["AAPL"];
-                var bars = BarStore.Read("AAPL");
                 Until(() => alert.RecordCount > bars.Count); // the history, then live quotes
 
                 Assert.Equal("IB", alerts.SelectedFeedKey);
-                Assert.Equal(bars.Select(b => b.Close), Enumerable.Range(1, bars.Count).Select(r =>
+                var history = Enumerable.Range(1, bars.Count).Select(r =>
                 {
                     DateTime date = default; double open = 0, high = 0, low = 0, close = 0; long volume = 0;
                     alert.GetRecordByIndex(r, ref date, ref open, ref high, ref low, ref close, ref volume);
-                    return close;
-                }));
+                    return new { Time = date.ToString("G"), Close = close };
+                }).ToList();
+                Assert.Equal(bars.Select(b => b.Close), history.Select(h => h.Close));
+                var listed = alerts.AlertItems.Select(i => i.SubItems[0].Text).ToList();
+                Assert.Equal(history.Where(h => h.Close > middle).Select(h => h.Time), history.Select(h => h.Time).Where(listed.Contains));
                 Assert.Equal("AAPL", main.DataManager.GetFeedActiveSymbols("IB").Single().Name);
             }
         }

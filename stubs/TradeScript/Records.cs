@@ -19,7 +19,7 @@ namespace Modulus.TradeScript
     /// <summary>The records of a script object, in the order appended.</summary>
     public abstract class RecordSet : IDataAppendAble
     {
-        protected struct Record
+        protected internal struct Record
         {
             public DateTime Date;
             public double Open, High, Low, Close;
@@ -35,8 +35,11 @@ namespace Modulus.TradeScript
 
         public int RecordCount => Records.Count;
 
-        public void AppendRecord(DateTime date, double open, double high, double low, double close, long volume) =>
+        public void AppendRecord(DateTime date, double open, double high, double low, double close, long volume)
+        {
             Records.Add(new Record { Date = date, Open = open, High = high, Low = low, Close = close, Volume = volume });
+            OnNewestRecord();
+        }
 
         /// <summary>Replaces the newest record (appends when there is none).</summary>
         public void EditRecord(DateTime date, double open, double high, double low, double close, long volume)
@@ -46,7 +49,11 @@ namespace Modulus.TradeScript
                 Records.Add(record);
             else
                 Records[Records.Count - 1] = record;
+            OnNewestRecord();
         }
+
+        /// <summary>After a record is appended or the newest one edited.</summary>
+        protected virtual void OnNewestRecord() { }
 
         /// <summary>Reads record number index, counted from 1 (RecordCount is the newest); an index
         /// outside 1..RecordCount leaves the values as they are and returns false.</summary>

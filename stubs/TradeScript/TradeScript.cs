@@ -1,9 +1,11 @@
 // Stand-in for Modulus TradeScript (the trading-script engine): alerts, back tests, the script
 // validator and script outputs.
 // Plain stand-in, written from the callers in 005_M4: there is no script engine here. Every
-// script is accepted as free of errors and runs with no signal: alerts never fire, a back test
-// makes no trades and a script output holds the bars' own fields; only a script that is plain
-// arithmetic of numbers and bar fields (a study such as "(HIGH + LOW) / 2") also gets its RESULT.
+// script is accepted as free of errors; a back test makes no trades and a script output holds the
+// bars' own fields. Only a script that is plain arithmetic of numbers and bar fields (a study such
+// as "(HIGH + LOW) / 2"), with comparisons (> < >= <= = <>) and AND/OR, is worked out: a script
+// output gets its RESULT, and an alert fires on each newest record for which it holds; any other
+// script's alert never fires.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,8 +54,8 @@ namespace Modulus.TradeScript
         }
     }
 
-    /// <summary>Runs a script over its records and signals when it is true: with no engine it
-    /// never signals.</summary>
+    /// <summary>Runs a script over its records and signals when it is true for the newest one
+    /// appended or edited (scripts of arithmetic and comparisons only; others never signal).</summary>
     public class Alert : RecordSet
     {
         public string AlertName { get; set; }
@@ -62,6 +64,13 @@ namespace Modulus.TradeScript
 
         public event EventHandler<AlertEventArgs> OnAlert;
         public event EventHandler<ScriptErrorEventArgs> OnScriptError;
+
+        protected override void OnNewestRecord()
+        {
+            var script = ScriptOutput.Arithmetic(AlertScript);
+            if (script != null && script(Records[Records.Count - 1]) != 0)
+                OnAlert?.Invoke(this, new AlertEventArgs(AlertName, Symbol));
+        }
     }
 
     /// <summary>Back-tests buy/sell scripts over its records: with no engine there are no trades
@@ -121,29 +130,33 @@ namespace Modulus.TradeScript
         }
 
         /// <summary>The value of the script for a record when the script is + - * / and brackets
-        /// over numbers and OPEN, HIGH, LOW, CLOSE, VOLUME; null for any other script.</summary>
-        private static Func<Record, double> Arithmetic(string script)
+        /// over numbers and OPEN, HIGH, LOW, CLOSE, VOLUME, with comparisons and AND/OR (1 for
+        /// true, 0 for false); null for any other script.</summary>
+        internal static Func<Record, double> Arithmetic(string script)
         {
-            var tokens = Regex.Matches(script ?? "", @"\d+(\.\d+)?|\w+|\S").Cast<Match>().Select(m => m.Value.ToUpperInvariant()).ToList();
+            var tokens = Regex.Matches(script ?? "", @"\d+(\.\d+)?|\w+|[<>]=|<>|\S").Cast<Match>().Select(m => m.Value.ToUpperInvariant()).ToList();
             int i = 0;
             string Next(params string[] ops) => i < tokens.Count && ops.Contains(tokens[i]) ? tokens[i++] : null;
-            Func<Record, double> Binary(Func<Func<Record, double>> operand, string a, string b)
+            Func<Record, double> Binary(Func<Func<Record, double>> operand, params string[] ops)
             {
                 var left = operand();
-                for (string op; left != null && (op = Next(a, b)) != null;)
+                for (string op; left != null && (op = Next(ops)) != null;)
                 {
                     var l = left;
                     var right = operand();
                     if (right == null) return null;
-                    left = op == "+" ? r => l(r) + right(r) : op == "-" ? r => l(r) - right(r) : op == "*" ? r => l(r) * right(r) : (Func<Record, double>)(r => l(r) / right(r));
+                    left = Apply(op, l, right);
                 }
                 return left;
             }
+            Func<Record, double> Or() => Binary(And, "OR");
+            Func<Record, double> And() => Binary(Compare, "AND");
+            Func<Record, double> Compare() => Binary(Sum, ">", "<", ">=", "<=", "=", "<>");
             Func<Record, double> Sum() => Binary(Product, "+", "-");
             Func<Record, double> Product() => Binary(Factor, "*", "/");
             Func<Record, double> Factor()
             {
-                if (Next("(") != null) { var inner = Sum(); return Next(")") != null ? inner : null; }
+                if (Next("(") != null) { var inner = Or(); return Next(")") != null ? inner : null; }
                 if (Next("-") != null) { var f = Factor(); return f == null ? null : (Func<Record, double>)(r => -f(r)); }
                 if (i >= tokens.Count) return null;
                 var token = tokens[i++];
@@ -158,8 +171,28 @@ namespace Modulus.TradeScript
                     default: return null;
                 }
             }
-            var value = Sum();
+            var value = Or();
             return i == tokens.Count ? value : null;
+        }
+
+        private static Func<Record, double> Apply(string op, Func<Record, double> l, Func<Record, double> r)
+        {
+            double Truth(bool b) => b ? 1 : 0;
+            switch (op)
+            {
+                case "+": return x => l(x) + r(x);
+                case "-": return x => l(x) - r(x);
+                case "*": return x => l(x) * r(x);
+                case "/": return x => l(x) / r(x);
+                case ">": return x => Truth(l(x) > r(x));
+                case "<": return x => Truth(l(x) < r(x));
+                case ">=": return x => Truth(l(x) >= r(x));
+                case "<=": return x => Truth(l(x) <= r(x));
+                case "=": return x => Truth(l(x) == r(x));
+                case "<>": return x => Truth(l(x) != r(x));
+                case "AND": return x => Truth(l(x) != 0 && r(x) != 0);
+                default: return x => Truth(l(x) != 0 || r(x) != 0);
+            }
         }
 
         private TaSdkField Field(string name, Func<Record, double> value)

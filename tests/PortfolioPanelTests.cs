@@ -28,7 +28,7 @@ namespace M4.Tests
         // Each test is a new user of the FormulasService stand-in: its own data folder, so the
         // tickets, trees and tables it keeps meet no other test's.
         private readonly string _serviceData;
-        private readonly System.Threading.SynchronizationContext _context = System.Threading.SynchronizationContext.Current;
+        private ThisThread _thread;
 
         public PortfolioPanelTests()
         {
@@ -42,19 +42,7 @@ namespace M4.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, _serviceData);
-            System.Threading.SynchronizationContext.SetSynchronizationContext(_context);
-        }
-
-        /// <summary>
-        /// The test's thread as the program's UI thread: what the program's awaits post back runs
-        /// here while Until waits (Mono's WinForms context posts to the first UI thread, which
-        /// need not be this one).
-        /// </summary>
-        private sealed class ThisThread : System.Threading.SynchronizationContext
-        {
-            private readonly System.Collections.Concurrent.ConcurrentQueue<Action> _posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
-            public override void Post(System.Threading.SendOrPostCallback d, object state) => _posted.Enqueue(() => d(state));
-            public void Run() { while (_posted.TryDequeue(out var action)) action(); }
+            _thread?.Dispose();
         }
 
         private class Manager : IPortfolioManager
@@ -324,7 +312,7 @@ namespace M4.Tests
             all(new[] { (ExxNode)Tree(tab).Nodes[0] }).Single(n => n.Text == "TRD_20240603.csv").Checked = true;
             Handler(tab, "btnOpenDialog_Click");
             var dialog = Application.OpenForms.OfType<CustodialDataFileImportDialog>().Last();
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThread());
+            _thread = ThisThread.Install(formsMayReplace: true); // the dialog's awaits continue in Until
             ((RadDropDownList)Field(dialog, "cmbTemplates")).SelectedIndex = 0;
             Until(() => ((RadCheckBox)Field(dialog, "chbxProperties")).Enabled);
             ((RadCheckBox)Field(dialog, "chkbxAllCheck")).Checked = true;
@@ -422,7 +410,7 @@ namespace M4.Tests
             for (var i = 0; i < 500 && !done(); i++)
             {
                 Application.DoEvents();
-                (System.Threading.SynchronizationContext.Current as ThisThread)?.Run();
+                ThisThread.RunPosted();
                 System.Threading.Thread.Sleep(20);
             }
             Assert.True(done());

@@ -18,7 +18,11 @@ namespace FeedServers
 {
     public static class WebSocketStream
     {
-        public static void Start(int port, Func<JToken, IEnumerable<JObject>> answer)
+        public static void Start(int port, Func<JToken, IEnumerable<JObject>> answer) => Listen(port, client => Serve(client, answer));
+
+        /// <summary>Listens on 127.0.0.1 at port and serves each client on a task of its own, until
+        /// the listener is stopped (the chat and RRG service stand-ins listen the same way).</summary>
+        public static TcpListener Listen(int port, Action<TcpClient> serve)
         {
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
@@ -26,10 +30,13 @@ namespace FeedServers
             {
                 while (true)
                 {
-                    var client = await listener.AcceptTcpClientAsync();
-                    var _ = Task.Run(() => Serve(client, answer));
+                    TcpClient client;
+                    try { client = await listener.AcceptTcpClientAsync(); }
+                    catch (Exception) { return; }
+                    var _ = Task.Run(() => serve(client));
                 }
             });
+            return listener;
         }
 
         private static void Serve(TcpClient client, Func<JToken, IEnumerable<JObject>> answer)

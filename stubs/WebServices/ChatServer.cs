@@ -17,21 +17,7 @@ namespace WebServices
         private readonly TcpListener _listener;
         private readonly List<StreamWriter> _clients = new List<StreamWriter>();
 
-        private ChatServer(int port)
-        {
-            _listener = new TcpListener(IPAddress.Loopback, port);
-            _listener.Start();
-            Task.Run(async () =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = await _listener.AcceptTcpClientAsync(); }
-                    catch (Exception) { return; }
-                    var _ = Task.Run(() => Serve(client));
-                }
-            });
-        }
+        private ChatServer(int port) => _listener = FeedServers.WebSocketStream.Listen(port, client => _ = Serve(client));
 
         public static ChatServer Start(int port = DefaultPort) => new ChatServer(port);
 

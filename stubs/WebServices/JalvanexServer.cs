@@ -30,21 +30,7 @@ namespace WebServices
 
         private readonly TcpListener _listener;
 
-        private JalvanexServer(int port)
-        {
-            _listener = new TcpListener(IPAddress.Loopback, port);
-            _listener.Start();
-            Task.Run(async () =>
-            {
-                while (true)
-                {
-                    TcpClient client;
-                    try { client = await _listener.AcceptTcpClientAsync(); }
-                    catch (Exception) { return; }
-                    var _ = Task.Run(() => Serve(client));
-                }
-            });
-        }
+        private JalvanexServer(int port) => _listener = WebSocketStream.Listen(port, Serve);
 
         public static JalvanexServer Start(int port = DefaultPort) => new JalvanexServer(port);
 

@@ -7,6 +7,7 @@ using M4.Trading.Base;
 using M4.Trading.Base.Entries;
 using M4.Trading.Base.Enums;
 using Xunit;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -17,18 +18,6 @@ namespace M4.Tests
         private readonly ThisThread _thread = ThisThread.Install(formsMayReplace: true);
 
         public void Dispose() => _thread.Dispose();
-
-        private static void Until(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                ThisThread.RunPosted();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
 
         // Jobs 33 and 34 per broker kind: the licensed broker's account added with its login as the
         // Broker Manager's property grid (or the broker's login screen) takes it, connected, and a

@@ -11,6 +11,7 @@ using M4.Chart;
 using M4.Data_Feed.InteractiveBroker;
 using OfficeOpenXml;
 using Xunit;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -72,17 +73,6 @@ namespace M4.Tests
                 pressed.PerformClick();
             };
             timer.Start();
-        }
-
-        // Pumps the UI thread until done() holds (the feed answers on its own threads).
-        private static void Until(Func<bool> done)
-        {
-            for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(10))
-            {
-                Application.DoEvents();
-                ThisThread.RunPosted();
-            }
-            Assert.True(done());
         }
 
         // File > Import Excel, after the file dialog.

@@ -19,6 +19,7 @@ using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Trading.Forms.TalnetorSD;
 using Telerik.WinControls.UI;
 using Xunit;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -402,18 +403,6 @@ namespace M4.Tests
                 action();
                 return user.Messages;
             }
-        }
-
-        /// <summary>Lets the program run (its awaits, timers and replies) until done or 10 seconds.</summary>
-        private static void Until(Func<bool> done)
-        {
-            for (var i = 0; i < 500 && !done(); i++)
-            {
-                Application.DoEvents();
-                ThisThread.RunPosted();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(done());
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using M4.Trading.Forms;
 using M4.Trading.Forms.TalnetorSD;
 using Telerik.WinControls.UI;
 using Xunit;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -74,18 +75,6 @@ namespace M4.Tests
             if (failure != null)
                 throw new Exception("The dialog's user failed", failure);
             return messages;
-        }
-
-        private static void Until(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                ThisThread.RunPosted();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(done());
         }
 
         // Job 33: an account added for a broker in the Broker Manager, then connected.

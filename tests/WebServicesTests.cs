@@ -10,6 +10,7 @@ using CommonObjects;
 using M4.M4Components.Portfolio_Panel;
 using Talnetor.Api.Models;
 using Xunit;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -56,14 +57,6 @@ namespace M4.Tests
             Assert.Contains("License key does not exist", shown[0]);
             Assert.Equal(new[] { "Activate M4" }, shown.Skip(1));
             Assert.Equal("", settings["LSTR"]);
-        }
-
-        /// <summary>Pumps the UI thread, as the program's message loop does, until done() holds.</summary>
-        private static void Until(Func<bool> done)
-        {
-            for (var end = DateTime.Now.AddSeconds(30); !done() && DateTime.Now < end; Thread.Sleep(10))
-                Application.DoEvents();
-            Assert.True(done());
         }
 
         /// <summary>

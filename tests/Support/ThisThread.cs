@@ -34,6 +34,18 @@ namespace M4.Tests
                 while (context._posted.TryDequeue(out var action)) action();
         }
 
+        /// <summary>Lets the program run (its messages, and what it posted here) until done() holds
+        /// or the seconds pass; then done() must hold.</summary>
+        public static void Until(Func<bool> done, int seconds = 30)
+        {
+            for (var end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; Thread.Sleep(10))
+            {
+                Application.DoEvents();
+                RunPosted();
+            }
+            Xunit.Assert.True(done());
+        }
+
         public void Dispose()
         {
             WindowsFormsSynchronizationContext.AutoInstall = true;

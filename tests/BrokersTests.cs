@@ -72,22 +72,13 @@ namespace M4.Tests
         private static readonly Lazy<object> FeedServers = new Lazy<object>(() => System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "FeedServers.exe"))
             .GetType("FeedServers.Program").GetMethod("Start").Invoke(null, new object[] { 8095 }));
 
-        // TD Ameritrade signs the user in on its web page, in a browser that has no engine here. A
-        // user who signed in before keeps the refresh token the server gave then (the sign-in
-        // page's code exchanged for it): the login goes on with it, without the browser.
+        // TD Ameritrade signs the user in on its web page, in its browser (the stand-in follows the
+        // sign-in page's redirect to this machine, which refuses it; the code is taken from there).
         [Fact]
-        public void TDAmeritradeOrderIsReportedFilledAfterAnEarlierSignIn()
+        public void TDAmeritradeOrderIsReportedFilledAfterTheSignInPage()
         {
             GC.KeepAlive(FeedServers.Value);
-            var server = "http://127.0.0.1:8095/tda/";
-            string token;
-            using (var web = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { AllowAutoRedirect = false }))
-            {
-                var code = web.GetAsync(server + "auth?redirect_uri=https://127.0.0.1").Result.Headers.Location.Query.Split('=')[1];
-                var tokens = web.PostAsync(server + "v1/oauth2/token", new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string> { ["grant_type"] = "authorization_code", ["code"] = code }));
-                token = (string)Newtonsoft.Json.Linq.JObject.Parse(tokens.Result.Content.ReadAsStringAsync().Result)["refresh_token"];
-            }
-            MarketOrderIsReportedFilled("TDABroker", $"TDASettings.UserName=m4;TDASettings.Password=m4;TDASettings.RefreshToken={token};TDASettings.RefreshTokenNextRefreshTime={DateTime.Now.AddDays(1):s}");
+            MarketOrderIsReportedFilled("TDABroker", "TDASettings.UserName=m4;TDASettings.Password=m4");
         }
     }
 }

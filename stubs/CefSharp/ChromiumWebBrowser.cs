@@ -1,9 +1,14 @@
 // Stand-in for CefSharp.WinForms (Chromium Embedded Framework for .NET): ChromiumWebBrowser and
 // CefSettings.
-// Plain stand-in: a Control that shows the address it was asked to load. It has no engine, so
-// once its window exists it reports the address and then a failed load (LoadError) for it.
+// Plain stand-in: a Control that shows the address it was asked to load. It has no engine: once its
+// window exists it reports the address, and an http(s) address of this machine is requested, its
+// redirects followed (each address reported), ending in a page loaded (FrameLoadEnd, nothing
+// shown or run) or a failed load (LoadError, ConnectionRefused when nothing listens). Any other
+// address (outside hosts, files) gets a failed load (LoadError) at once.
 using System;
 using System.Drawing;
+using System.Net;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -63,12 +68,35 @@ namespace CefSharp.WinForms
             _label.Text = Address + Environment.NewLine + Environment.NewLine + NoEngineText;
         }
 
-        private void ReportLoad()
+        private async void ReportLoad()
         {
             AddressChanged?.Invoke(this, new AddressChangedEventArgs(this, Address));
             LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(this, false, false, true));
             FrameLoadStart?.Invoke(this, new FrameLoadStartEventArgs(this, this));
-            LoadError?.Invoke(this, new LoadErrorEventArgs(this, this, CefErrorCode.Failed, NoEngineText, Address));
+            var uri = Uri.TryCreate(Address, UriKind.Absolute, out var u) && (u.Scheme == "http" || u.Scheme == "https") && u.IsLoopback ? u : null;
+            using (var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+                for (var redirects = 0; uri != null; redirects++)
+                {
+                    HttpResponseMessage response;
+                    try { response = await client.GetAsync(uri); }
+                    catch (HttpRequestException e)
+                    {
+                        var refused = (e.InnerException as System.Net.Sockets.SocketException)?.SocketErrorCode == System.Net.Sockets.SocketError.ConnectionRefused
+                            || (e.InnerException as WebException)?.Status == WebExceptionStatus.ConnectFailure;
+                        LoadError?.Invoke(this, new LoadErrorEventArgs(this, this, refused ? CefErrorCode.ConnectionRefused : CefErrorCode.Failed, e.Message, uri.ToString()));
+                        break;
+                    }
+                    if (response.Headers.Location == null || redirects == 10)
+                    {
+                        FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(this, this, (int)response.StatusCode));
+                        break;
+                    }
+                    uri = new Uri(uri, response.Headers.Location);
+                    SetAddress(uri.ToString());
+                    AddressChanged?.Invoke(this, new AddressChangedEventArgs(this, Address));
+                }
+            if (uri == null)
+                LoadError?.Invoke(this, new LoadErrorEventArgs(this, this, CefErrorCode.Failed, NoEngineText, Address));
             LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(this, false, false, false));
         }
 

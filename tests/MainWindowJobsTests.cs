@@ -57,6 +57,25 @@ namespace M4.Tests
                 Application.DoEvents();
         }
 
+        // Job 24: the Quote Panel lists its currency pairs, once each, and watches them on the first
+        // feed logged in (the stand-ins' bar files hold no pairs, so no quote comes for them).
+        [Fact]
+        public void QuotePanelWatchesItsPairsOnTheFeed()
+        {
+            using (var main = Loaded("IBDataFeed"))
+            {
+                Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
+                Call(main, "mnuViewForex_Click", null, null);
+                Call(main, "mnuViewForex_Click", null, null); // one Quote Panel at a time
+
+                var board = (ListView)main.DockingManager.DockWindows.Single(w => w.Text == "Forex").Controls[0].Controls[0];
+                var pairs = board.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                Assert.Equal(9, pairs.Count); // EUR/USD stands twice in the menu's list
+                Until(() => main.DataManager.GetFeedActiveSymbols("IB").Count == pairs.Count);
+                Assert.Equal(pairs.OrderBy(p => p), main.DataManager.GetFeedActiveSymbols("IB").Select(s => s.Name).OrderBy(p => p));
+            }
+        }
+
         // Job 7: the program started with a saved chart file as its argument opens it at the end of Load.
         [Fact]
         public void ChartFileOnTheCommandLineOpensAtTheStart()

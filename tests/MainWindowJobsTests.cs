@@ -17,7 +17,7 @@ using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
-    // Jobs of issue 15 run as the user runs them: the start with a chart file, My Local Data and
+    // Jobs of issue 15 run as the user runs them: the start with a chart file, the Quote Panel, My Local Data and
     // Scripted Alert, from the main window as it is after a passed licence check.
     public class MainWindowJobsTests
     {

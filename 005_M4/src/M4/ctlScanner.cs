@@ -709,6 +709,8 @@ namespace M4
                     AlertName = column.Key,
                     Symbol = symbolIndex.ToString()
                 };
+                oAlert.OnScriptError += oScript_ScriptError;
+                oAlert.OnAlert += OnAlert;
 
                 // Historical mode sets the script before the history goes in, and live mode sets
                 // it afterwards. Keep each branch on its side of the bar loop when changing either
@@ -728,9 +730,6 @@ namespace M4
                     oAlert.AlertScript = await GetScriptFromText(column.Value);
                 }
 
-                oAlert.OnScriptError += oScript_ScriptError;
-                oAlert.OnAlert += OnAlert;
-                
                 _SymbolAlerts[symbol].Add(oAlert);
             }
         }

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using CommonObjects;
+using LightningChartLib.WinForms.Charting;
+using LocalBarFiles;
+using M4.Data_Feed.InteractiveBroker;
+using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
+using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
+using Xunit;
+using static M4.Tests.ThisThread;
+
+namespace M4.Tests
+{
+    // The LightningChart chart types of Create Live Data Chart (issue 13), opened as frmSelectChart's
+    // OK hands them on, on the IB feed the data manager logs in to at start.
+    public class ChartTypesTests : IDisposable
+    {
+        private ThisThread _thread;
+
+        public void Dispose() => _thread?.Dispose();
+
+        // The user's Quant Script studies, and a 2D template and colour scheme saved with the charts'
+        // template dialogs: each bar plots at (close, open), sized by its volume.
+        private frmMain Main(string permission)
+        {
+            var main = Behind.MainWindow("IBDataFeed", permission);
+            _thread = ThisThread.Install();
+            foreach (var (name, formula) in new[] { ("Close", "CLOSE"), ("Open", "OPEN"), ("Volume", "VOLUME") })
+            {
+                var study = new RelativeStrengthFormula { Name = name, Formula = formula };
+                main.GetCustomIndicators().Add(new ItemWrapper(name, StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
+            }
+            Directory.CreateDirectory(Documents);
+            Save("TemplateIndicators.xml", new List<TemplateIndicators> { new TemplateIndicators { Name = "Close/Open",
+                CustomIndicatorX = new ItemWrapper("Close", StoreItemType.CustomStudie), CustomIndicatorY = new ItemWrapper("Open", StoreItemType.CustomStudie),
+                CustomIndicatorDotSize = new ItemWrapper("Volume", StoreItemType.CustomStudie) } });
+            Save("ColorSchemes.xml", new List<ColorScheme> { new ColorScheme { Name = "Plain", Index2D3D = 0, Rows = new List<ColorSchemeRow> {
+                new ColorSchemeRow { Fraction = "0", Color = System.Drawing.Color.Red, ColorPoint = System.Drawing.Color.Red },
+                new ColorSchemeRow { Fraction = "1", Value = 1, Color = System.Drawing.Color.Green, ColorPoint = System.Drawing.Color.Green } } } });
+            Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
+            return main;
+        }
+
+        private static string Documents => (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
+
+        private static void Save<T>(string file, T value)
+        {
+            using (var stream = File.Create(Path.Combine(Documents, file)))
+                new XmlSerializer(typeof(T)).Serialize(stream, value);
+        }
+
+        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        // frmSelectChart's OK with AAPL, 30 daily bars and the chart type; then the user picks the
+        // template and colour scheme on the chart's tool bar.
+        private static ctlLightningChartSingleSymbol1 Open(frmMain main, int chartControl)
+        {
+            main.CreateNewChart(new ChartCreateParams("IB"), new ChartSelection { Symbol = new ManagerSymbol("AAPL"),
+                Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 30, ChartControl = chartControl });
+            var chart = Find(main);
+            Assert.NotNull(chart);
+            return chart;
+        }
+
+        private static ctlLightningChartSingleSymbol1 Find(Control parent) => parent.Controls.OfType<ctlLightningChartSingleSymbol1>().FirstOrDefault()
+            ?? parent.Controls.Cast<Control>().Select(Find).FirstOrDefault(c => c != null);
+
+        private static void Pick(ctlLightningChartSingleSymbol1 chart)
+        {
+            Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbTemplate").SelectedIndex = 0;
+            Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbColorScheme").SelectedIndex = 0;
+        }
+
+        private static List<Bar> FileBars(string symbol, int bars) => BarStore.Read(symbol).Skip(BarStore.Read(symbol).Count - bars).ToList();
+
+        // The chart's bubbles: one per bar at (close, open).
+        private static IEnumerable<(double, double)> Bubbles(ctlLightningChartSingleSymbol1 chart, int series = 0) =>
+            Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries[series].Points.Select(p => (p.X, p.Y));
+
+        // Chart type 2: a single-symbol 2D chart plots the symbol's bars by the template.
+        [Fact]
+        public void SingleSymbol2DChartPlotsTheFeedsBars()
+        {
+            var main = Main("LC2DSingleSymbol");
+            var chart = Open(main, 2);
+            Pick(chart);
+            Until(() => Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries.Count > 0);
+
+            Assert.Equal(Chart2D3D.Single2D, chart.Chart2D3D);
+            Assert.Equal(FileBars("AAPL", 30).Select(b => b.Close), chart.SymbolsManager[0].Data.Select(b => b.ClosePrice));
+            Assert.Equal(FileBars("AAPL", 30).Select(b => (b.Close, b.Open)), Bubbles(chart));
+        }
+    }
+}

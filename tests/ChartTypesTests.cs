@@ -95,5 +95,33 @@ namespace M4.Tests
             Assert.Equal(FileBars("AAPL", 30).Select(b => b.Close), chart.SymbolsManager[0].Data.Select(b => b.ClosePrice));
             Assert.Equal(FileBars("AAPL", 30).Select(b => (b.Close, b.Open)), Bubbles(chart));
         }
+
+        // Chart type 4: a multi-symbol 2D chart adds the symbol checked in its list of the feed's
+        // portfolio files, each symbol's bars plotted by the template.
+        [Fact]
+        public void MultiSymbol2DChartPlotsEachCheckedSymbolsBars()
+        {
+            var main = Main("LC2DMultipleSymbols");
+            Directory.CreateDirectory(Path.Combine(Documents, "Portfolios", "IB"));
+            Save(Path.Combine("Portfolios", "IB", "Tech.xml"), new Portfolio { Name = "Tech", Categories = new List<PortfolioCategory> {
+                new PortfolioCategory { Name = "Software", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "MSFT" } } } } });
+            var chart = Open(main, 4);
+            Pick(chart);
+            var list = Field<Telerik.WinControls.UI.RadCheckedDropDownList>(chart, "cmbXMLList");
+            ((Telerik.WinControls.UI.RadCheckedListDataItem)list.Items.Single(i => i.Text == "MSFT")).Checked = true;
+            chart.CmbXMLList_LostFocus(null, null);
+            Until(() => Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries.Count == 2);
+
+            Assert.Equal(Chart2D3D.Multi2D, chart.Chart2D3D);
+            var plotted = Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries;
+            Assert.Equal(new[] { "AAPL", "MSFT" }, plotted.Select(s => s.Title.Text));
+            // A multi-symbol chart shows each symbol's latest bar (until All Time Stamps is enabled).
+            for (int s = 0; s < 2; s++)
+            {
+                var bars = FileBars(plotted[s].Title.Text, 30);
+                Assert.Equal(bars.Select(b => b.Close), chart.SymbolsManager[s].Data.Select(b => b.ClosePrice));
+                Assert.Equal(new[] { (bars.Last().Close, bars.Last().Open) }, Bubbles(chart, s));
+            }
+        }
     }
 }

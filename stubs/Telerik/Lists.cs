@@ -102,7 +102,8 @@ namespace Telerik.WinControls.UI
 
         public RadListDataItem Add(string text)
         {
-            var item = new RadListDataItem(text);
+            // A checked list's items are checked items, text ones too.
+            var item = _owner is RadCheckedDropDownList ? new RadCheckedListDataItem(text) : new RadListDataItem(text);
             Add(item);
             return item;
         }

@@ -43,9 +43,7 @@ namespace IBApi
         public static readonly Dictionary<int, string> FaData = new Dictionary<int, string>();
         public static double Cash = StartCash;
         public static int NextOrderId = 1;
-        private static int _permId = 1000;
 
-        public static int NextPermId() { return ++_permId; }
 
         public static string[] Accounts => new[] { Account };
 

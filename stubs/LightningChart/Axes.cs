@@ -265,6 +265,5 @@ namespace LightningChartLib.WinForms.Charting
     public static class DpiHelper
     {
         public static float PxToDip(float value, bool horizontal) => value;
-        public static float DipToPx(float value, bool horizontal) => value;
     }
 }

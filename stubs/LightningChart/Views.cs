@@ -86,8 +86,6 @@ namespace LightningChartLib.WinForms.Charting.Views.View3D
     public class Camera3D
     {
         public double RotationX { get; set; }
-        public double RotationY { get; set; }
-        public double RotationZ { get; set; }
     }
 
     public class View3D : ViewBase

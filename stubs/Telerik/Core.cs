@@ -130,7 +130,6 @@ namespace Telerik.WinControls
         public event MouseEventHandler MouseMove;
         public event EventHandler MouseEnter;
         public event EventHandler MouseLeave;
-        public event EventHandler MouseHover;
         public event PaintEventHandler ElementPainted;
 
         public RadElement()
@@ -297,19 +296,12 @@ namespace Telerik.WinControls
         protected virtual void OnMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
         protected virtual void OnMouseEnter(EventArgs e) => MouseEnter?.Invoke(this, e);
         protected virtual void OnMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
-        protected virtual void OnMouseHover(EventArgs e) => MouseHover?.Invoke(this, e);
 
         internal void RaiseClick(EventArgs e) => OnClick(e);
-        internal void RaiseDoubleClick(EventArgs e) => OnDoubleClick(e);
-        internal void RaiseMouseDown(MouseEventArgs e) => OnMouseDown(e);
-        internal void RaiseMouseUp(MouseEventArgs e) => OnMouseUp(e);
-        internal void RaiseMouseMove(MouseEventArgs e) => OnMouseMove(e);
 
         protected virtual void CreateChildElements() { }
-        protected virtual SizeF MeasureOverride(SizeF availableSize) => availableSize;
         protected virtual SizeF ArrangeOverride(SizeF finalSize) => finalSize;
         protected virtual void OnLoaded() { }
-        protected virtual void PaintElement(IGraphicsHolder graphics, float angle, SizeF scale) { }
         protected virtual Type ThemeEffectiveType => GetType();
 
         public void Dispose()
@@ -366,7 +358,6 @@ namespace Telerik.WinControls
         public event EventHandler TextChanged;
         public event EventHandler TextChanging;
 
-        public static readonly RadProperty IsSelectedProperty = new RadProperty("IsSelected", false);
 
 
         protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
@@ -436,10 +427,7 @@ namespace Telerik.WinControls
         public System.Drawing.Text.TextRenderingHint DisabledTextRenderingHint { get; set; }
 
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
-        public event ScreenTipNeededEventHandler ScreenTipNeeded;
 
-        protected void OnToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e) => ToolTipTextNeeded?.Invoke(sender, e);
-        protected void OnScreenTipNeeded(object sender, ScreenTipNeededEventArgs e) => ScreenTipNeeded?.Invoke(sender, e);
 
         public virtual void BeginInit() { _initializing = true; }
         public virtual void EndInit() { _initializing = false; Invalidate(); }
@@ -488,12 +476,6 @@ namespace Telerik.WinControls
     }
 
     public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
-    public delegate void ScreenTipNeededEventHandler(object sender, ScreenTipNeededEventArgs e);
-
-    public class ScreenTipNeededEventArgs : EventArgs
-    {
-        public RadItem Item { get; set; }
-    }
 
     public class ToolTipTextNeededEventArgs : EventArgs
     {

@@ -323,7 +323,6 @@ namespace Telerik.WinControls.UI.Docking
         public bool Enabled { get; set; } = true;
         public DragDropMode DragDropMode { get; set; }
         public event EventHandler<StateServiceStartingEventArgs> Starting;
-        internal void RaiseStarting(StateServiceStartingEventArgs e) => Starting?.Invoke(this, e);
     }
 
     public class DockWindowCollection : ReadOnlyCollection<DockWindow>

@@ -372,13 +372,6 @@ namespace Telerik.WinControls.UI
             return -1;
         }
 
-        public int FindString(string text)
-        {
-            for (int i = 0; i < Items.Count; i++)
-                if (Items[i].Text.StartsWith(text ?? string.Empty, StringComparison.CurrentCultureIgnoreCase)) return i;
-            return -1;
-        }
-
         public RadListDataItem FindItemExact(string text, bool caseSensitive)
         {
             return Items.FirstOrDefault(i => string.Equals(i.Text, text, caseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase));

@@ -27,33 +27,6 @@ namespace Telerik.WinControls
         public bool Enabled { get; set; } = true;
         public bool IsActive { get; private set; }
 
-        internal bool RaiseStart(object dragInstance)
-        {
-            var s = new RadServiceStartingEventArgs(dragInstance);
-            Starting?.Invoke(this, s);
-            if (s.Cancel) return false;
-            var e = new PreviewDragStartEventArgs(dragInstance);
-            PreviewDragStart?.Invoke(this, e);
-            IsActive = e.CanStart;
-            return e.CanStart;
-        }
-
-        internal bool RaiseOver(object dragInstance, object hitTarget)
-        {
-            var e = new RadDragOverEventArgs(dragInstance, hitTarget);
-            PreviewDragOver?.Invoke(this, e);
-            return e.CanDrop;
-        }
-
-        internal bool RaiseDrop(object dragInstance, object hitTarget, Point location)
-        {
-            var e = new RadDropEventArgs(dragInstance, hitTarget, location);
-            PreviewDragDrop?.Invoke(this, e);
-            IsActive = false;
-            Stopped?.Invoke(this, EventArgs.Empty);
-            return e.Handled;
-        }
-
         public void Stop(bool commit) { IsActive = false; Stopped?.Invoke(this, EventArgs.Empty); }
     }
 

@@ -313,7 +313,6 @@ namespace Telerik.WinControls.UI
     public class RadCalendar
     {
         public event RenderElementEventHandler ElementRender;
-        internal void RaiseElementRender(RenderElementEventArgs e) => ElementRender?.Invoke(this, e);
     }
 
     /// <summary>

@@ -152,7 +152,6 @@ namespace Telerik.WinControls.UI
         public int Level => Parent == null ? 0 : Parent.Level + 1;
         public int Index => Parent != null ? Parent.Nodes.IndexOf(this) : TreeViewOwner?.Nodes.IndexOf(this) ?? -1;
         public bool Current { get => TreeView?.SelectedNode == this; set { if (value && TreeView != null) TreeView.SelectedNode = this; } }
-        private RadTreeNodeCollection Siblings => Parent != null ? Parent.Nodes : TreeViewOwner?.Nodes;
 
         public string FullPath
         {

@@ -392,10 +392,6 @@ namespace M4.DataServer {
         void MessageOut(M4.DataServer.ResponseMessage message);
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IWCFConnectionChannel : M4.DataServer.IWCFConnection, System.ServiceModel.IClientChannel {
-    }
-    
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class WCFConnectionClient : System.ServiceModel.DuplexClientBase<M4.DataServer.IWCFConnection>, M4.DataServer.IWCFConnection {

@@ -315,9 +315,6 @@ namespace Telerik.WinControls
         }
     }
 
-    /// <summary>Marker for the graphics an element paints on (kept for overrides that name it).</summary>
-    public interface IGraphicsHolder { }
-
     public delegate void RadPropertyChangedEventHandler(object sender, RadPropertyChangedEventArgs e);
 
     public enum ValueUpdateResult { NotChanged, Updated, Canceled }

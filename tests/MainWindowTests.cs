@@ -134,6 +134,14 @@ namespace M4.Tests
                 Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
                 Assert.Equal("Loop Trading System 1", Module(main, "Loop Trading Systems"));
                 Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
+                // Each module's own window is shown and, with its panels docked beside it, fills its page.
+                foreach (var (tab, own) in new[] { ("Quote Lists", "Watch"), ("Loop Trading Systems", "Watch"), ("Portfolio Trading Systems", "Portfolio Matrix"), ("RRGs", "Watch") })
+                {
+                    var page = ModuleDock(main, tab);
+                    var shown = page.DockWindows.Where(w => w.Visible).ToList();
+                    Assert.Contains(shown, w => w.Text == own);
+                    Assert.True(shown.Sum(w => w.Width * w.Height) > page.Width * page.Height * 3 / 4, tab);
+                }
             }
         }
 
@@ -172,15 +180,17 @@ namespace M4.Tests
                 Application.DoEvents();
         }
 
-        // A module's quote list (its tab shown, so the list has loaded).
-        private static ctlWatch Watch(frmMain main, string tab)
+        // The dock of a tab's module (the tab shown, so the module has loaded and is laid out).
+        private static RadDock ModuleDock(frmMain main, string tab)
         {
             var group = main.DockingManager.DockWindows.Single(w => w.Text == tab);
             main.DockingManager.ActiveWindow = group;
             Application.DoEvents();
-            var module = ((RadDock)group.Controls[0]).DockWindows.Single();
-            return ((RadDock)module.Controls[0]).DockWindows.Select(w => w.Controls[0]).OfType<ctlWatch>().Single();
+            return (RadDock)((RadDock)group.Controls[0]).DockWindows.Single().Controls[0];
         }
+
+        // A module's quote list.
+        private static ctlWatch Watch(frmMain main, string tab) => ModuleDock(main, tab).DockWindows.Select(w => w.Controls[0]).OfType<ctlWatch>().Single();
 
         private static DataGridRecord[] Records(ctlWatch watch) => Field<System.Collections.IEnumerable>(watch, "_records").Cast<DataGridRecord>().ToArray();
 
@@ -269,6 +279,7 @@ namespace M4.Tests
                 Answer<M4.Forms.frmModuleInfo>(d => Click(d, "btnOk"));
                 Call(main, "mnuAddModule_Click", null, null);
                 Assert.Equal(new[] { "Quote List 2", "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
+                Assert.True(modules.DockWindows.First().Visible); // the new module is the page shown
 
                 RightClick("Quote List 2");
                 Answer<frmInputText>(d => { d.Controls.Find("txtText", true).Single().Text = "Tech"; Click(d, "btnOk"); });
@@ -504,6 +515,23 @@ namespace M4.Tests
 
             Assert.Same(between, style.GetStyleByValue("1.5"));
             Assert.Same(style.GridElementValuesStyles[0], style.GetStyleByValue(3.0));
+        }
+
+        // Job 35: the AutoTrading Execution Profiles dialog's buttons are large enough to show their text.
+        [Fact]
+        public void AutoTradingProfilesButtonsShowTheirText()
+        {
+            using (var main = Behind.MainWindow())
+            {
+                (string, bool)[] buttons = null;
+                Answer<M4Components.Auto_Trade_Execution_Profiles_Dialog.AutoTradeExecutionProfilesDialog>(d =>
+                {
+                    buttons = All(d).OfType<RadButton>().Select(b => (b.Text, TextRenderer.MeasureText(b.Text, b.Font).Width < b.Width && b.Height > b.Font.Height)).ToArray();
+                    d.Close();
+                });
+                Call(main, "mnuAutoTradingExecutionProfiles_Click", null, null);
+                Assert.Equal(new[] { ("New", true), ("Delete", true), ("Save", true) }, buttons);
+            }
         }
 
         // Job 6: what the program reports goes to the one Status Panel, whose tab counts the lines.

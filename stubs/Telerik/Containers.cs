@@ -330,7 +330,10 @@ namespace Telerik.WinControls.UI
     public class SplitPanelSizeInfo
     {
         public Telerik.WinControls.UI.Docking.SplitPanelSizeMode SizeMode { get; set; }
-        public Size AbsoluteSize { get; set; }
+        private Size _absoluteSize = new Size(200, 200);
+        /// <summary>Raised when AbsoluteSize is set (a dock's side takes it).</summary>
+        internal event Action Changed;
+        public Size AbsoluteSize { get => _absoluteSize; set { _absoluteSize = value; Changed?.Invoke(); } }
         public Size SplitterCorrection { get; set; }
         public SizeF AutoSizeScale { get; set; }
         public Size MinimumSize { get; set; }

@@ -265,7 +265,7 @@ namespace Telerik.WinControls.UI.Docking
         {
             Dock = side;
             bool across = side == DockStyle.Left || side == DockStyle.Right;
-            var edge = new Control { Cursor = across ? Cursors.VSplit : Cursors.HSplit };
+            var edge = new Control { Cursor = across ? Cursors.VSplit : Cursors.HSplit, Visible = side != DockStyle.Fill };
             Padding = new Padding(side == DockStyle.Right ? edgeWidth : 0, side == DockStyle.Bottom ? edgeWidth : 0, side == DockStyle.Left ? edgeWidth : 0, side == DockStyle.Top ? edgeWidth : 0);
             Layout += (s, e) => edge.Bounds = side == DockStyle.Right ? new Rectangle(0, 0, edgeWidth, Height) : side == DockStyle.Left ? new Rectangle(Width - edgeWidth, 0, edgeWidth, Height)
                 : side == DockStyle.Bottom ? new Rectangle(0, 0, Width, edgeWidth) : new Rectangle(0, Height - edgeWidth, Width, edgeWidth);
@@ -365,6 +365,9 @@ namespace Telerik.WinControls.UI.Docking
         private readonly ContextMenuService _menus = new ContextMenuService();
         private readonly DragDropService _drag = new DragDropService();
         private DockWindow _active;
+        private bool _documentsShown = true;
+        // What fills the middle: the documents, or with them hidden the first side docked.
+        private Control _fill;
         private int _transactions;
         private bool _syncing;
 
@@ -384,7 +387,7 @@ namespace Telerik.WinControls.UI.Docking
 
         public RadDock()
         {
-            base.Controls.Add(_documents);
+            base.Controls.Add(_fill = _documents);
             _documents.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(_documents.SelectedTab?.Tag as DockWindow); };
             _documents.MouseUp += (s, e) => TabClicked(_documents, e);
             _docStrip.DockManager = this;
@@ -396,7 +399,7 @@ namespace Telerik.WinControls.UI.Docking
 
         public DocumentManager DocumentManager { get; }
         public DocumentContainer MainDocumentContainer { get; set; }
-        public bool MainDocumentContainerVisible { get => _documents.Visible; set => _documents.Visible = value; }
+        public bool MainDocumentContainerVisible { get => _documentsShown; set => _documents.Visible = _documentsShown = value; }
         public DragDropMode DragDropMode { get => _drag.DragDropMode; set => _drag.DragDropMode = value; }
         public DockWindowInsertOrder ToolWindowInsertOrder { get; set; }
         public RadDockXmlSerializationInfo XmlSerializationInfo { get; } = new RadDockXmlSerializationInfo();
@@ -603,7 +606,11 @@ namespace Telerik.WinControls.UI.Docking
         internal DockTabStrip StripOf(DockWindow w)
         {
             if (w.DockState == DockState.TabbedDocument) return _docStrip;
-            var side = w.Side;
+            return SideStrip(w.Side);
+        }
+
+        private ToolTabStrip SideStrip(DockPosition side)
+        {
             if (!_strips.TryGetValue(side, out var s)) _strips[side] = s = new ToolTabStrip { DockManager = this, Tabs = () => _sides.TryGetValue(side, out var t) ? t : null };
             return s;
         }
@@ -691,6 +698,9 @@ namespace Telerik.WinControls.UI.Docking
             {
                 bool inFront = state == DockState.TabbedDocument ? DocumentManager.DocumentInsertOrder != DockWindowInsertOrder.ToBack : ToolWindowInsertOrder == DockWindowInsertOrder.InFront;
                 if (inFront && state == DockState.TabbedDocument) tabs.TabPages.Insert(0, page); else tabs.TabPages.Add(page);
+                // Mono's TabControl keeps its selected index when a page goes in before the selected
+                // one, so that the index names the new page while the old one is shown: select that one.
+                if (tabs.SelectedIndex == 0 && tabs.TabCount > 1 && tabs.TabPages[0] == page) tabs.SelectedIndex = 1;
                 tabs.Visible = true;
                 if (_splitters.TryGetValue(side, out var sp)) sp.Visible = true;
             }
@@ -709,12 +719,18 @@ namespace Telerik.WinControls.UI.Docking
             tabs = new TabControl { Dock = DockStyle.Fill, Alignment = TabAlignment.Bottom };
             tabs.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(tabs.SelectedTab?.Tag as DockWindow); };
             tabs.MouseUp += (s, e) => TabClicked(tabs, e);
-            var area = new SideArea(ds, tabs, Math.Max(2, SplitterWidth));
-            if (ds == DockStyle.Left || ds == DockStyle.Right) area.Width = Math.Max(150, Width / 4); else area.Height = Math.Max(100, Height / 4);
+            bool fills = !_documentsShown && _fill == _documents;
+            var area = new SideArea(fills ? DockStyle.Fill : ds, tabs, Math.Max(2, SplitterWidth));
+            var size = SideStrip(side).SizeInfo;
+            void Resize() { if (ds == DockStyle.Left || ds == DockStyle.Right) area.Width = size.AbsoluteSize.Width; else area.Height = size.AbsoluteSize.Height; }
+            Resize();
+            size.Changed += Resize;
             _sides[side] = tabs;
             _splitters[side] = area;
             base.Controls.Add(area);
-            _documents.SendToBack();
+            if (fills) _fill = area;
+            // The middle goes last in the docking order; the documents stay first of the controls.
+            _fill.BringToFront();
             _documents.BringToFront();
             return tabs;
         }
@@ -730,7 +746,7 @@ namespace Telerik.WinControls.UI.Docking
                     page.Controls.Remove(window);
                     tabs?.TabPages.Remove(page);
                     page.Dispose();
-                    if (tabs != null && tabs != _documents && tabs.TabCount == 0)
+                    if (tabs != null && (tabs != _documents || !_documentsShown) && tabs.TabCount == 0)
                     {
                         tabs.Visible = false;
                         foreach (var kv in _sides) if (kv.Value == tabs && _splitters.TryGetValue(kv.Key, out var sp)) sp.Visible = false;

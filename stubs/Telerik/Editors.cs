@@ -127,6 +127,9 @@ namespace Telerik.WinControls.UI
 
         public RadButtonElement ButtonElement => (RadButtonElement)GetChildAt(0);
 
+        /// <summary>The size of a button created without one.</summary>
+        protected override Size DefaultSize => new Size(110, 24);
+
         public override string Text
         {
             get => ButtonElement.Text;

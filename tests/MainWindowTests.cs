@@ -517,6 +517,36 @@ namespace M4.Tests
             Assert.Same(style.GridElementValuesStyles[0], style.GetStyleByValue(3.0));
         }
 
+        // Jobs 33 and 36: the Broker Manager and the Portfolio Master Account Link list each account
+        // set up on a row of its own.
+        [Fact]
+        public void AccountDialogsListEachAccountOnARowOfItsOwn()
+        {
+            using (var main = Behind.MainWindow("GainCapitalBroker", "FXCMBroker", "IBAdvisor", "IBPortfolio", "TalnetorPortfolio"))
+            {
+                main.TradingManager.RefreshBrokers();
+                foreach (var broker in main.TradingManager.Brokers)
+                    main.TradingManager.ChangeBrokerSettings(broker, new Trading.Base.BrokerSettings { AccountName = broker.BrokerName });
+                main.RefreshPortfolio();
+                foreach (var portfolio in main.PortfolioManagers)
+                    main.TradingManager.ChangeBrokerSettings(portfolio, new Trading.Base.BrokerSettings { AccountName = portfolio.Name });
+
+                System.Drawing.Rectangle[] Rows<TDialog, TRow>(string menu) where TDialog : Form
+                {
+                    System.Drawing.Rectangle[] rows = null;
+                    Answer<TDialog>(d => { rows = All(d).OfType<TRow>().Cast<Control>().Select(r => r.Bounds).ToArray(); d.Close(); });
+                    Call(main, menu, null, null);
+                    return rows;
+                }
+                foreach (var (accounts, rows) in new[] { (main.TradingManager.Brokers.Count, Rows<Trading.Forms.BrokerManagerDialog, Trading.Controls.AccountRow>("mnuBrokerManagerConnector_Click")),
+                    (main.PortfolioManagers.Count, Rows<Trading.Forms.PortfolioManager, Trading.Controls.PortfolioAccountRow>("mnuPortfolioManagerConnector_Click")) })
+                {
+                    Assert.Equal(accounts, rows.Length);
+                    Assert.All(rows, row => Assert.Single(rows, other => other.IntersectsWith(row)));
+                }
+            }
+        }
+
         // Job 35: the AutoTrading Execution Profiles dialog's buttons are large enough to show their text.
         [Fact]
         public void AutoTradingProfilesButtonsShowTheirText()

@@ -251,7 +251,7 @@ namespace M4.Trading.Forms
             // starts with RowCount 2 and the header in row 0, so the first account goes into row 1
             // and RowCount becomes 3.
             int index = tlpConnectionInfo.RowCount - 1;
-            tlpConnectionInfo.Controls.Add(accRow, 1, index);
+            tlpConnectionInfo.Controls.Add(accRow, 0, index);
             tlpConnectionInfo.RowCount = tlpConnectionInfo.RowCount + 1;
 
             tlpConnectionInfo.RowStyles.Add(new RowStyle(SizeType.AutoSize));

@@ -193,7 +193,7 @@ namespace M4.Trading.Forms
             // empty row always trails. Row 0 holds the headers; with the initial RowCount of 2 the
             // first account lands in row 1 and RowCount becomes 3.
             int rc = tlpConnectionInfo.RowCount - 1;
-            tlpConnectionInfo.Controls.Add(item, 1, rc);
+            tlpConnectionInfo.Controls.Add(item, 0, rc);
             tlpConnectionInfo.RowCount = tlpConnectionInfo.RowCount + 1;
             tlpConnectionInfo.RowStyles.Add(new RowStyle(SizeType.AutoSize));
             tlpConnectionInfo.SetColumnSpan(item, tlpConnectionInfo.ColumnCount);

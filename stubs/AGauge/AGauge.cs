@@ -64,12 +64,11 @@ namespace AGaugeApp
         public int NeedleType { get; set; }
         public int NeedleWidth { get; set; } = 2;
 
-        // Caps: texts drawn at given places; Cap_Idx picks the one CapText/CapColor/CapPosition use.
+        // Caps: texts drawn at given places; Cap_Idx picks the one CapText/CapPosition use.
         public byte Cap_Idx { get; set; }
         public Color[] CapColors { get; set; } = Filled(Items, Color.Black);
         public Point[] CapsPosition { get; set; } = Filled(Items, new Point(10, 10));
         public string[] CapsText { get; set; } = Filled(Items, "");
-        public Color CapColor { get => CapColors[Cap_Idx]; set => CapColors[Cap_Idx] = value; }
         public Point CapPosition { get => CapsPosition[Cap_Idx]; set => CapsPosition[Cap_Idx] = value; }
         public string CapText { get => CapsText[Cap_Idx]; set => CapsText[Cap_Idx] = value; }
 

@@ -15,14 +15,12 @@ namespace Telerik.WinControls.UI
     public class RadTitleBarElement : LightVisualElement
     {
         public TextPrimitive TitlePrimitive => TextPart;
-        public bool AllowResize { get; set; } = true;
         public ImagePrimitive IconPrimitive => ImagePart;
     }
 
     public class RadFormElement : LightVisualElement
     {
         public RadTitleBarElement TitleBar { get; } = new RadTitleBarElement();
-        public BorderPrimitive Border => BorderPart;
     }
 
     /// <summary>A Windows Forms form with the Telerik element tree, theme name and title bar element.</summary>
@@ -41,13 +39,9 @@ namespace Telerik.WinControls.UI
         public ComponentThemableElementTree ElementTree { get; }
         public RadFormElement FormElement => (RadFormElement)_root.Children[0];
         public string ThemeName { get; set; }
-        public bool AllowResize { get; set; } = true;
-        public bool EnableAnalytics { get; set; }
         public Size ImageScalingSize { get; set; } = new Size(16, 16);
         public Size SmallImageScalingSize { get; set; } = new Size(16, 16);
-        public RadElement GetChildAt(int index) => _root.GetChildAt(index);
         public void SuspendUpdate() => SuspendLayout();
-        public void ResumeUpdate() => ResumeLayout(true);
         public void ResumeUpdate(bool performLayout) => ResumeLayout(performLayout);
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -73,10 +67,8 @@ namespace Telerik.WinControls.UI
         public WaitingBarStyles WaitingStyle { get; set; }
         public int WaitingSpeed { get => 100 - _timer.Interval; set => _timer.Interval = Math.Max(10, 100 - value); }
         public bool IsWaiting => _timer.Enabled;
-        public Orientation Orientation { get; set; }
         public Collection<BaseWaitingBarIndicatorElement> WaitingIndicators => WaitingBarElement.WaitingIndicators;
         public bool ShowText { get; set; }
-        public Control AssociatedControl { get; set; }
         public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
 
         public void StartWaiting() { _timer.Start(); Visible = true; }
@@ -112,20 +104,14 @@ namespace Telerik.WinControls.UI
 
     public class RadWaitingBarElement : LightVisualElement
     {
-        public WaitingBarIndicatorElement Indicator { get; } = new WaitingBarIndicatorElement();
-        public WaitingBarStyles WaitingStyle { get; set; }
-        public int WaitingSpeed { get; set; }
         public Collection<BaseWaitingBarIndicatorElement> WaitingIndicators { get; } = new Collection<BaseWaitingBarIndicatorElement>();
     }
 
     public class BaseWaitingBarIndicatorElement : LightVisualElement { }
-    public class WaitingBarIndicatorElement : BaseWaitingBarIndicatorElement { }
 
     /// <summary>The segmented ring that a waiting bar in that style shows.</summary>
     public class SegmentedRingWaitingBarIndicatorElement : BaseWaitingBarIndicatorElement
     {
-        public float Radius { get; set; }
-        public int LineWidth { get; set; }
     }
 
     /// <summary>A progress bar over Minimum..Maximum.</summary>
@@ -135,7 +121,6 @@ namespace Telerik.WinControls.UI
         public int Minimum { get; set; }
         public int Maximum { get; set; } = 100;
         public int Value1 { get => _value1; set { _value1 = Math.Min(Maximum, Math.Max(Minimum, value)); Invalidate(); } }
-        public int Step { get; set; } = 10;
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -163,7 +148,6 @@ namespace Telerik.WinControls.UI
         }
 
         public RadItemOwnerCollection Items { get; }
-        public bool SizingGrip { get => _strip.SizingGrip; set => _strip.SizingGrip = value; }
 
         /// <summary>Lets the item take the strip's spare width, or not.</summary>
         public void SetSpring(RadItem item, bool spring)
@@ -207,7 +191,6 @@ namespace Telerik.WinControls.UI
         public RadHorizontalAlignment HorizontalHeaderAlignment { get; set; }
         public RadVerticalAlignment VerticalHeaderAlignment { get; set; }
         public Orientation TextOrientation { get; set; }
-        public bool ShowHeaderLine { get; set; }
     }
 
 
@@ -223,18 +206,10 @@ namespace Telerik.WinControls.UI
         public RadDirection ExpandDirection { get; set; } = RadDirection.Down;
         public bool IsExpanded { get => Owner?.IsExpanded ?? true; set { if (Owner != null) Owner.IsExpanded = value; } }
         public System.Drawing.Drawing2D.DashStyle BorderDashStyle { get; set; }
-        public bool ShowHeaderLine { get; set; }
-        public string HeaderText { get => HeaderElement.Text; set => HeaderElement.Text = value; }
-        public bool EnableAnimation { get; set; }
         public RadEasingType AnimationEasingType { get; set; }
         public int AnimationFrames { get; set; }
         public int AnimationInterval { get; set; }
-        public CollapsiblePanelAnimationType AnimationType { get; set; }
-        public RadHorizontalAlignment HorizontalHeaderAlignment { get; set; }
-        public RadVerticalAlignment VerticalHeaderAlignment { get; set; }
     }
-
-    public enum CollapsiblePanelAnimationType { Reveal, Slide }
 
     /// <summary>
     /// A panel with a header button that folds its content away (Collapse) and back (Expand); its
@@ -245,10 +220,7 @@ namespace Telerik.WinControls.UI
         private readonly Button _header = new Button { Dock = DockStyle.Top, Height = 22, TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat };
         private bool _expanded = true;
         private int _expandedSize;
-
-        public event CancelEventHandler Expanding;
         public event EventHandler Expanded;
-        public event CancelEventHandler Collapsing;
         public event EventHandler Collapsed;
 
         public RadCollapsiblePanel()
@@ -267,16 +239,10 @@ namespace Telerik.WinControls.UI
 
         public RadCollapsiblePanelElement CollapsiblePanelElement => (RadCollapsiblePanelElement)GetChildAt(0);
         public RadScrollablePanelContainer PanelContainer { get; }
-        public new ControlCollection Controls => PanelContainer.Controls;
         public bool IsExpanded { get => _expanded; set { if (value) Expand(); else Collapse(); } }
         public RadDirection ExpandDirection { get => CollapsiblePanelElement.ExpandDirection; set => CollapsiblePanelElement.ExpandDirection = value; }
-        public bool EnableAnimation { get; set; }
-        public bool ShowHeaderLine { get; set; }
         public int AnimationFrames { get; set; }
         public int AnimationInterval { get; set; }
-        public RadEasingType AnimationEasingType { get; set; }
-        public CollapsiblePanelAnimationType AnimationType { get; set; }
-        public RadHorizontalAlignment HorizontalHeaderAlignment { get; set; }
         public RadVerticalAlignment VerticalHeaderAlignment { get; set; }
         public Rectangle OwnerBoundsCache { get; set; }
         public string HeaderText { get => CollapsiblePanelElement.HeaderElement.Text; set { CollapsiblePanelElement.HeaderElement.Text = value; UpdateHeader(); } }
@@ -290,9 +256,6 @@ namespace Telerik.WinControls.UI
         public void Expand()
         {
             if (_expanded) return;
-            var c = new CancelEventArgs();
-            Expanding?.Invoke(this, c);
-            if (c.Cancel) return;
             _expanded = true;
             PanelContainer.Visible = true;
             if (ExpandDirection == RadDirection.Left || ExpandDirection == RadDirection.Right) Width = _expandedSize; else Height = _expandedSize;
@@ -303,9 +266,6 @@ namespace Telerik.WinControls.UI
         public void Collapse()
         {
             if (!_expanded) return;
-            var c = new CancelEventArgs();
-            Collapsing?.Invoke(this, c);
-            if (c.Cancel) return;
             _expanded = false;
             bool horizontal = ExpandDirection == RadDirection.Left || ExpandDirection == RadDirection.Right;
             _expandedSize = horizontal ? Width : Height;
@@ -316,15 +276,11 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class SplitPanelElement : LightVisualElement { }
-
     /// <summary>One panel of a RadSplitContainer; SizeInfo tells how it shares the space.</summary>
     public class SplitPanel : RadControl
     {
         public SplitPanel() { SetStyle(ControlStyles.ContainerControl, true); }
         public SplitPanelSizeInfo SizeInfo { get; } = new SplitPanelSizeInfo();
-        public SplitPanelElement SplitPanelElement { get; } = new SplitPanelElement();
-        public bool Collapsed { get => !Visible; set => Visible = !value; }
     }
 
     public class SplitPanelSizeInfo
@@ -336,14 +292,11 @@ namespace Telerik.WinControls.UI
         public Size AbsoluteSize { get => _absoluteSize; set { _absoluteSize = value; Changed?.Invoke(); } }
         public Size SplitterCorrection { get; set; }
         public SizeF AutoSizeScale { get; set; }
-        public Size MinimumSize { get; set; }
-        public Size MaximumSize { get; set; }
     }
 
     public class SplitPanelCollection : Collection<SplitPanel>
     {
         internal event Action Changed;
-        public void AddRange(params SplitPanel[] panels) { foreach (var p in panels) Add(p); }
         protected override void InsertItem(int index, SplitPanel item) { base.InsertItem(index, item); Changed?.Invoke(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(); }
         protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
@@ -390,9 +343,7 @@ namespace Telerik.WinControls.UI
 
     public class RadDesktopAlertElement : LightVisualElement
     {
-        public LightVisualElement CaptionText { get; } = new LightVisualElement();
         public LightVisualElement ContentText { get; } = new LightVisualElement();
-        public LightVisualElement ContentImage { get; } = new LightVisualElement();
         public LightVisualElement ContentElement => ContentText;
     }
 
@@ -403,7 +354,6 @@ namespace Telerik.WinControls.UI
         private readonly Timer _timer = new Timer();
 
         public RadDesktopAlert() { _timer.Tick += (s, e) => Hide(); }
-        public RadDesktopAlert(IContainer container) : this() { container?.Add(this); }
 
         public string CaptionText { get; set; }
         public string ContentText { get; set; }
@@ -414,16 +364,12 @@ namespace Telerik.WinControls.UI
         public int FadeAnimationFrames { get; set; }
         public int FadeAnimationSpeed { get; set; }
         public int PopupAnimationFrames { get; set; }
-        public double Opacity { get; set; } = 1;
         public Size FixedSize { get; set; }
         public AlertScreenPosition ScreenPosition { get; set; }
         public Point ScreenLocation { get; set; }
-        public string ThemeName { get; set; }
         public bool IsPinned { get; set; }
         /// <summary>The window the next Show shows (callers lay it out first).</summary>
         public DesktopAlertPopup Popup => _popup ?? (_popup = new DesktopAlertPopup());
-
-        public event EventHandler Closed;
 
         public void Show()
         {
@@ -441,7 +387,6 @@ namespace Telerik.WinControls.UI
                 case AlertScreenPosition.BottomLeft: f.Location = new Point(wa.Left, wa.Bottom - f.Height); break;
                 default: f.Location = new Point(wa.Right - f.Width, wa.Bottom - f.Height); break;
             }
-            f.FormClosed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
             _popup = f;
             DesktopAlertManager.Instance.AddAlert(this);
             f.Show();
@@ -482,21 +427,9 @@ namespace Telerik.WinControls.UI
     /// <summary>One property of a property grid's object.</summary>
     public class PropertyGridItem
     {
-        private readonly object _owner;
-        private readonly PropertyDescriptor _property;
-        internal PropertyGridItem(object owner, PropertyDescriptor property) { _owner = owner; _property = property; }
-        public string Name => _property.Name;
-        public string Label { get => _label ?? _property.DisplayName; set => _label = value; }
-        private string _label;
-        public string Description => _property.Description;
-        public string Category => _property.Category;
-        public Type PropertyType => _property.PropertyType;
-        public bool ReadOnly { get; set; }
-        public bool Visible { get; set; } = true;
-        public object Value { get => _property.GetValue(_owner); set => _property.SetValue(_owner, value); }
+        internal PropertyGridItem() { }
         public bool Expanded { get; set; }
         public void Expand() => Expanded = true;
-        public void Collapse() => Expanded = false;
     }
 
     /// <summary>An item of a layout control, bound to the control it lays out.</summary>
@@ -520,22 +453,14 @@ namespace Telerik.WinControls.UI
     {
         private readonly PropertyGrid _grid = new PropertyGrid { ToolbarVisible = false, HelpVisible = false };
 
-        public event EventHandler PropertyValueChanged;
-
         public RadPropertyGrid()
         {
             HostChild(_grid);
-            _grid.PropertyValueChanged += (s, e) => PropertyValueChanged?.Invoke(this, e);
         }
 
         public object SelectedObject { get => _grid.SelectedObject; set => _grid.SelectedObject = value; }
-        public bool ToolbarVisible { get => _grid.ToolbarVisible; set => _grid.ToolbarVisible = value; }
         public bool HelpVisible { get => _grid.HelpVisible; set => _grid.HelpVisible = value; }
-        public PropertySort PropertySort { get => _grid.PropertySort; set => _grid.PropertySort = value; }
-        public bool ReadOnly { get; set; }
-        public int ItemHeight { get; set; }
         public bool EnableSorting { get; set; }
-        public bool EnableGrouping { get; set; }
         public bool AllowDefaultContextMenu { get; set; } = true;
         public SortOrder SortOrder { get => _grid.PropertySort == PropertySort.Alphabetical ? SortOrder.Ascending : SortOrder.None; set => _grid.PropertySort = value == SortOrder.None ? PropertySort.CategorizedAlphabetical : PropertySort.Alphabetical; }
 
@@ -547,7 +472,7 @@ namespace Telerik.WinControls.UI
                 var list = new List<PropertyGridItem>();
                 if (SelectedObject != null)
                     foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(SelectedObject))
-                        if (p.IsBrowsable) list.Add(new PropertyGridItem(SelectedObject, p));
+                        if (p.IsBrowsable) list.Add(new PropertyGridItem());
                 return list;
             }
         }
@@ -559,26 +484,21 @@ namespace Telerik.WinControls.Themes
     /// <summary>A theme component: placing it on a form registers its name; it draws nothing.</summary>
     public class RadThemeComponentBase : Component
     {
-        protected RadThemeComponentBase(string name) { ThemeName = name; ThemeResolutionService.RegisterTheme(name); }
-        public string ThemeName { get; }
-        public void Load() { }
+        protected RadThemeComponentBase(string name) { ThemeResolutionService.RegisterTheme(name); }
     }
 
     public class VisualStudio2012DarkTheme : RadThemeComponentBase
     {
         public VisualStudio2012DarkTheme() : base("VisualStudio2012Dark") { }
-        public VisualStudio2012DarkTheme(IContainer container) : this() { container?.Add(this); }
     }
 
     public class Office2010BlackTheme : RadThemeComponentBase
     {
         public Office2010BlackTheme() : base("Office2010Black") { }
-        public Office2010BlackTheme(IContainer container) : this() { container?.Add(this); }
     }
 
     public class Office2013DarkTheme : RadThemeComponentBase
     {
         public Office2013DarkTheme() : base("Office2013Dark") { }
-        public Office2013DarkTheme(IContainer container) : this() { container?.Add(this); }
     }
 }

@@ -27,15 +27,13 @@ namespace Telerik.WinControls
 
     public class RadPropertyChangedEventArgs : EventArgs
     {
-        public RadPropertyChangedEventArgs(RadProperty property, object oldValue, object newValue)
+        public RadPropertyChangedEventArgs(RadProperty property, object newValue)
         {
             Property = property;
-            OldValue = oldValue;
             NewValue = newValue;
         }
 
         public RadProperty Property { get; }
-        public object OldValue { get; }
         public object NewValue { get; }
     }
 
@@ -125,11 +123,6 @@ namespace Telerik.WinControls
         public event RadPropertyChangedEventHandler PropertyChanged;
         public event EventHandler Click;
         public event EventHandler DoubleClick;
-        public event MouseEventHandler MouseDown;
-        public event MouseEventHandler MouseUp;
-        public event MouseEventHandler MouseMove;
-        public event EventHandler MouseEnter;
-        public event EventHandler MouseLeave;
         public event PaintEventHandler ElementPainted;
 
         public RadElement()
@@ -163,7 +156,6 @@ namespace Telerik.WinControls
         public bool IsDisposed { get; private set; }
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string Class { get; set; }
         public string ToolTipText { get; set; }
         public bool AutoSize { get; set; } = true;
         public RadAutoSizeMode AutoSizeMode { get; set; }
@@ -203,8 +195,6 @@ namespace Telerik.WinControls
             set => SetValue(EnabledProperty, value);
         }
 
-        public virtual bool Visible => Visibility == ElementVisibility.Visible;
-
         /// <summary>A locally set value, or the property's default.</summary>
         public object GetValue(RadProperty property)
         {
@@ -217,7 +207,7 @@ namespace Telerik.WinControls
         {
             object old = GetValue(property);
             _values[property] = value;
-            if (!Equals(old, value)) OnPropertyChanged(new RadPropertyChangedEventArgs(property, old, value));
+            if (!Equals(old, value)) OnPropertyChanged(new RadPropertyChangedEventArgs(property, value));
             return ValueUpdateResult.Updated;
         }
 
@@ -228,7 +218,7 @@ namespace Telerik.WinControls
         {
             if (!_values.TryGetValue(property, out object old)) return;
             _values.Remove(property);
-            if (!Equals(old, property.DefaultValue)) OnPropertyChanged(new RadPropertyChangedEventArgs(property, old, property.DefaultValue));
+            if (!Equals(old, property.DefaultValue)) OnPropertyChanged(new RadPropertyChangedEventArgs(property, property.DefaultValue));
         }
 
         protected virtual void OnPropertyChanged(RadPropertyChangedEventArgs e)
@@ -240,68 +230,21 @@ namespace Telerik.WinControls
 
         public RadElement GetChildAt(int index) => Children[index];
 
-        public T FindDescendant<T>() where T : RadElement
-        {
-            foreach (var c in Children)
-            {
-                if (c is T t) return t;
-                var d = c.FindDescendant<T>();
-                if (d != null) return d;
-            }
-            return null;
-        }
-
-        public T FindAncestor<T>() where T : RadElement
-        {
-            for (RadElement e = Parent; e != null; e = e.Parent)
-                if (e is T t) return t;
-            return null;
-        }
-
-        public IEnumerable<RadElement> ChildrenHierarchy
-        {
-            get
-            {
-                foreach (var c in Children)
-                {
-                    yield return c;
-                    foreach (var d in c.ChildrenHierarchy) yield return d;
-                }
-            }
-        }
-
         /// <summary>Repaints the control that shows this element.</summary>
         public virtual void Invalidate()
         {
             ElementTree?.Control?.Invalidate();
         }
-
-        public void InvalidateMeasure() => Invalidate();
-        public void InvalidateMeasure(bool recursive) => Invalidate();
-        public void UpdateLayout() => ElementTree?.Control?.PerformLayout();
-        public void SuspendLayout() { }
-        public void ResumeLayout(bool performLayout) { if (performLayout) UpdateLayout(); }
-        public void ResumeLayout(bool recursive, bool performLayout) { if (performLayout) UpdateLayout(); }
         public void Measure(SizeF availableSize) { }
         public void Arrange(RectangleF finalRect) { Bounds = Rectangle.Round(finalRect); }
-        public void Focus() => ElementTree?.Control?.Focus();
-
-        public Point PointToScreen(Point point) => ElementTree?.Control?.PointToScreen(point) ?? point;
 
 
         protected virtual void OnClick(EventArgs e) => Click?.Invoke(this, e);
-        protected virtual void OnDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
-        protected virtual void OnMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
-        protected virtual void OnMouseUp(MouseEventArgs e) => MouseUp?.Invoke(this, e);
-        protected virtual void OnMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
-        protected virtual void OnMouseEnter(EventArgs e) => MouseEnter?.Invoke(this, e);
-        protected virtual void OnMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
 
         internal void RaiseClick(EventArgs e) => OnClick(e);
 
         protected virtual void CreateChildElements() { }
         protected virtual SizeF ArrangeOverride(SizeF finalSize) => finalSize;
-        protected virtual void OnLoaded() { }
         protected virtual Type ThemeEffectiveType => GetType();
 
         public void Dispose()
@@ -331,7 +274,6 @@ namespace Telerik.WinControls
             get => (Font)GetValue(FontProperty) ?? ElementTree?.Control?.Font ?? Control.DefaultFont;
             set => SetValue(FontProperty, value);
         }
-        public SmoothingMode SmoothingMode { get => (SmoothingMode)GetValue(SmoothingModeProperty); set => SetValue(SmoothingModeProperty, value); }
         public double Opacity { get; set; } = 1;
         public System.Drawing.Text.TextRenderingHint TextRenderingHint { get; set; }
         public System.Drawing.Text.TextRenderingHint DisabledTextRenderingHint { get; set; }
@@ -353,7 +295,6 @@ namespace Telerik.WinControls
     public class RadItem : Telerik.WinControls.UI.LightVisualElement
     {
         public event EventHandler TextChanged;
-        public event EventHandler TextChanging;
 
 
 
@@ -370,8 +311,6 @@ namespace Telerik.WinControls
         {
             if (Enabled) OnClick(EventArgs.Empty);
         }
-
-        public void Select() => Focus();
     }
 
     /// <summary>
@@ -383,7 +322,6 @@ namespace Telerik.WinControls
     {
         private readonly RootRadElement _root = new RootRadElement();
         private string _themeName;
-        private bool _initializing;
 
         public RadControl()
         {
@@ -414,25 +352,17 @@ namespace Telerik.WinControls
         public bool AllowShowFocusCues { get; set; }
         public bool AutoSizeItems { get; set; }
         public bool EnableTheming { get; set; } = true;
-        public bool IsLoaded => IsHandleCreated;
-        public Size SmallImageScalingSize { get; set; }
         public Size ImageScalingSize { get; set; } = new Size(16, 16);
         public ImageList ImageList { get; set; }
-        public ImageList SmallImageList { get; set; }
         public bool ShowItemToolTips { get; set; } = true;
-        public System.Drawing.Text.TextRenderingHint TextRenderingHint { get; set; }
-        public System.Drawing.Text.TextRenderingHint DisabledTextRenderingHint { get; set; }
 
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
 
 
-        public virtual void BeginInit() { _initializing = true; }
-        public virtual void EndInit() { _initializing = false; Invalidate(); }
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { Invalidate(); }
         public void BeginUpdate() => SuspendLayout();
         public void EndUpdate() { ResumeLayout(true); Invalidate(); }
-        public void EndUpdate(bool performLayout) { ResumeLayout(performLayout); Invalidate(); }
-        public void LoadElementTree() { }
-        public void LoadElementTree(Size size) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -476,92 +406,41 @@ namespace Telerik.WinControls
 
     public class ToolTipTextNeededEventArgs : EventArgs
     {
-        public ToolTipTextNeededEventArgs() { }
-        public ToolTipTextNeededEventArgs(ToolTip toolTip, string text) { ToolTip = toolTip; ToolTipText = text; }
         public string ToolTipText { get; set; }
         public ToolTip ToolTip { get; }
-        public object Item { get; set; }
-        public Point Offset { get; set; }
     }
 
     /// <summary>The shape of an element's outline.</summary>
     public abstract class ElementShape : Component
     {
-        public abstract GraphicsPath CreatePath(Rectangle bounds);
     }
 
     public class RoundRectShape : ElementShape
     {
-        public RoundRectShape() { }
-        public RoundRectShape(int radius) { Radius = radius; }
         public RoundRectShape(IContainer container) { container?.Add(this); }
-        public int Radius { get; set; } = 5;
-        public bool BottomLeftRounded { get; set; } = true;
-        public bool BottomRightRounded { get; set; } = true;
-        public bool TopLeftRounded { get; set; } = true;
-        public bool TopRightRounded { get; set; } = true;
-
-        public override GraphicsPath CreatePath(Rectangle r)
-        {
-            var p = new GraphicsPath();
-            int d = Math.Max(1, Math.Min(Radius * 2, Math.Min(r.Width, r.Height)));
-            if (TopLeftRounded) p.AddArc(r.Left, r.Top, d, d, 180, 90); else p.AddLine(r.Left, r.Top, r.Left, r.Top);
-            if (TopRightRounded) p.AddArc(r.Right - d, r.Top, d, d, 270, 90); else p.AddLine(r.Right, r.Top, r.Right, r.Top);
-            if (BottomRightRounded) p.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90); else p.AddLine(r.Right, r.Bottom, r.Right, r.Bottom);
-            if (BottomLeftRounded) p.AddArc(r.Left, r.Bottom - d, d, d, 90, 90); else p.AddLine(r.Left, r.Bottom, r.Left, r.Bottom);
-            p.CloseFigure();
-            return p;
-        }
     }
 
     public class EllipseShape : ElementShape
     {
         public EllipseShape() { }
-        public EllipseShape(IContainer container) { container?.Add(this); }
-        public override GraphicsPath CreatePath(Rectangle r)
-        {
-            var p = new GraphicsPath();
-            p.AddEllipse(r);
-            return p;
-        }
     }
 
     public class ChamferedRectShape : ElementShape
     {
         public ChamferedRectShape() { }
-        public ChamferedRectShape(IContainer container) { container?.Add(this); }
-        public int Width { get; set; } = 5;
-        public float Angle { get; set; } = 45;
-        public override GraphicsPath CreatePath(Rectangle r)
-        {
-            var p = new GraphicsPath();
-            int w = Math.Min(Width, Math.Min(r.Width, r.Height) / 2);
-            p.AddPolygon(new[] { new Point(r.Left + w, r.Top), new Point(r.Right, r.Top), new Point(r.Right, r.Bottom - w), new Point(r.Right - w, r.Bottom), new Point(r.Left, r.Bottom), new Point(r.Left, r.Top + w) });
-            return p;
-        }
     }
 
     /// <summary>A shape given as a polygon of points in the element's bounds.</summary>
     public class CustomShape : ElementShape
     {
-        public CustomShape() { }
         public CustomShape(IContainer container) { container?.Add(this); }
         public string AsString { get; set; }
-        public List<PointF> Points { get; } = new List<PointF>();
-        public override GraphicsPath CreatePath(Rectangle r)
-        {
-            var p = new GraphicsPath();
-            if (Points.Count > 2) p.AddPolygon(Points.ToArray()); else p.AddRectangle(r);
-            return p;
-        }
     }
 
     /// <summary>The result of a message box: DialogResult, plus the text of a details pane.</summary>
     public static class RadMessageBox
     {
         public static RadMessageBoxForm Instance { get; } = new RadMessageBoxForm();
-        public static string ThemeName { get; set; }
-        public static bool ShowInTaskbar { get; set; }
 
 
         public static DialogResult Show(string text) => Show(null, text, string.Empty, MessageBoxButtons.OK, RadMessageIcon.None);
@@ -569,9 +448,6 @@ namespace Telerik.WinControls
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => Show(null, text, caption, buttons, RadMessageIcon.None);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon) => Show(null, text, caption, buttons, icon);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton) => Show(null, text, caption, buttons, icon, defaultButton);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, string detailsText) => Show(null, text, caption, buttons, RadMessageIcon.None);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, string detailsText) => Show(null, text, caption, buttons, icon);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon, MessageBoxDefaultButton defaultButton, RightToLeft rtl) => Show(null, text, caption, buttons, icon, defaultButton);
         public static DialogResult Show(IWin32Window parent, string text) => Show(parent, text, string.Empty, MessageBoxButtons.OK, RadMessageIcon.None);
         public static DialogResult Show(IWin32Window parent, string text, string caption) => Show(parent, text, caption, MessageBoxButtons.OK, RadMessageIcon.None);
         public static DialogResult Show(IWin32Window parent, string text, string caption, MessageBoxButtons buttons) => Show(parent, text, caption, buttons, RadMessageIcon.None);
@@ -601,10 +477,6 @@ namespace Telerik.WinControls
     /// <summary>Keeps the names of loaded themes; the stand-in draws every theme alike.</summary>
     public class RadThemeManager
     {
-        public static RadThemeManager Instance { get; } = new RadThemeManager();
-        public static bool LoadPackageResource(string resourcePath) => false;
-        public static bool LoadPackageFile(string filePath) => false;
-        public static bool LoadPackageFile(string filePath, bool throwOnError) => false;
     }
 
     public static class ThemeResolutionService
@@ -613,21 +485,14 @@ namespace Telerik.WinControls
         public static string ApplicationThemeName { get; set; }
         public static bool AllowAnimations { get; set; } = true;
         public static void RegisterTheme(string name) { _themes.Add(name); }
-        public static bool LoadPackageResource(string resourcePath) => false;
-        public static bool LoadPackageFile(string filePath) => false;
     }
 
     /// <summary>The start of a service (drag and drop and the like), which a handler may cancel.</summary>
     public class RadServiceStartingEventArgs : CancelEventArgs
     {
-        public RadServiceStartingEventArgs() { }
-        public RadServiceStartingEventArgs(object context) { Context = context; }
-        public object Context { get; }
     }
 
     public class PressAndTapGestureEventArgs : EventArgs
     {
-        public Point Location { get; set; }
-        public bool Handled { get; set; }
     }
 }

@@ -32,13 +32,11 @@ namespace Telerik.WinControls.UI.Docking
         public DockWindowCancelEventArgs(DockWindow window) { NewWindow = window; OldWindow = window; }
         public DockWindow OldWindow { get; }
         public DockWindow NewWindow { get; }
-        public DockWindow DockWindow => NewWindow;
     }
 
     public class AutoHideWindowDisplayingEventArgs : DockWindowCancelEventArgs
     {
-        public AutoHideWindowDisplayingEventArgs(DockWindow window, AutoHidePosition position) : base(window) { DisplayPosition = position; }
-        public AutoHidePosition DisplayPosition { get; }
+        public AutoHideWindowDisplayingEventArgs(DockWindow window) : base(window) { }
     }
 
     public class RadDockTransactionEventArgs : EventArgs
@@ -75,48 +73,32 @@ namespace Telerik.WinControls.UI.Docking
         internal static void RaiseTabStripItemCreating(object sender, TabStripItemCreatingEventArgs e) => TabStripItemCreating?.Invoke(sender, e);
     }
 
-    public enum DockTransactionType { DockWindow, AutoHide, Float, Close, Redock, DragDrop }
-
     /// <summary>A change of place of some windows.</summary>
     public class RadDockTransaction
     {
-        public RadDockTransaction(DockState state, IEnumerable<DockWindow> windows) { TargetState = state; AssociatedWindows = windows.ToList(); }
-        public DockState TargetState { get; }
+        public RadDockTransaction(IEnumerable<DockWindow> windows) { AssociatedWindows = windows.ToList(); }
         public List<DockWindow> AssociatedWindows { get; }
-        public virtual DockTransactionType TransactionType => DockTransactionType.DockWindow;
-    }
-
-    public class PerformDockTransaction : RadDockTransaction
-    {
-        public PerformDockTransaction(DockState state, IEnumerable<DockWindow> windows, DockPosition position) : base(state, windows) { Position = position; }
-        public DockPosition Position { get; }
     }
 
     public class FloatTransaction : RadDockTransaction
     {
-        public FloatTransaction(IEnumerable<DockWindow> windows) : base(DockState.Floating, windows) { }
-        public override DockTransactionType TransactionType => DockTransactionType.Float;
+        public FloatTransaction(IEnumerable<DockWindow> windows) : base(windows) { }
     }
 
     public class RedockTransaction : RadDockTransaction
     {
-        public RedockTransaction(DockState state, IEnumerable<DockWindow> windows, RedockTransactionReason reason) : base(state, windows) { Reason = reason; }
+        public RedockTransaction(IEnumerable<DockWindow> windows, RedockTransactionReason reason) : base(windows) { Reason = reason; }
         public RedockTransactionReason Reason { get; }
-        public override DockTransactionType TransactionType => DockTransactionType.Redock;
     }
 
     public class DragDropTransaction : RadDockTransaction
     {
-        public DragDropTransaction(DockState state, IEnumerable<DockWindow> windows) : base(state, windows) { }
-        public DragDropTransaction(DockState state, DockWindow window, object target, object tabStrip, DockPosition position) : base(state, new[] { window }) { Position = position; }
-        public DockPosition Position { get; }
-        public override DockTransactionType TransactionType => DockTransactionType.DragDrop;
+        public DragDropTransaction(DockState state, DockWindow window, object target, object tabStrip, DockPosition position) : base(new[] { window }) { }
     }
 
     public class CloseTransaction : RadDockTransaction
     {
-        public CloseTransaction(IEnumerable<DockWindow> windows) : base(DockState.Hidden, windows) { }
-        public override DockTransactionType TransactionType => DockTransactionType.Close;
+        public CloseTransaction(IEnumerable<DockWindow> windows) : base(windows) { }
     }
 
     /// <summary>The tab that shows a window in a strip.</summary>
@@ -176,7 +158,6 @@ namespace Telerik.WinControls.UI.Docking
         public bool IsInFloatingMode => FloatingParent != null;
         public string Caption { get => Text; set => Text = value; }
         public Size DefaultFloatingSize { get; set; } = new Size(300, 300);
-        public bool IsActive => Manager?.ActiveWindow == this;
 
         protected override void OnTextChanged(EventArgs e)
         {
@@ -189,12 +170,7 @@ namespace Telerik.WinControls.UI.Docking
         /// <summary>Closes the window as its CloseAction says (hide, close, or close and dispose).</summary>
         public void Close() => Manager?.CloseWindow(this);
         public void DockTo(DockWindow target, DockPosition position) => (Manager ?? target?.Manager)?.DockWindow(this, target, position);
-        public void DockTo(DockPosition position) => Manager?.DockWindow(this, position);
         public void AutoHide() => Manager?.AutoHideWindow(this);
-        public void Float() => Manager?.FloatWindow(this);
-        public void EnsureVisible() { if (Manager != null) Manager.ActiveWindow = this; }
-        public void Show() => Manager?.DisplayWindow(this);
-        public new void Hide() => Manager?.HideWindow(this);
     }
 
     public class ToolWindow : DockWindow
@@ -209,17 +185,6 @@ namespace Telerik.WinControls.UI.Docking
         public DocumentWindow() { DockState = DockState.TabbedDocument; Side = DockPosition.Fill; }
         public DocumentWindow(string text) : this() { Text = text; }
     }
-
-    public class HostWindow : DockWindow
-    {
-        public HostWindow() { }
-        public HostWindow(Control content) { LoadContent(content); }
-        public HostWindow(Control content, DockType type) { LoadContent(content); }
-        public Control Content { get; private set; }
-        public void LoadContent(Control content) { Content = content; content.Dock = DockStyle.Fill; Controls.Add(content); Text = content.Text; }
-    }
-
-    public enum DockType { ToolWindow, Document }
 
     public class TabStripPanel : SplitPanel
     {
@@ -315,7 +280,6 @@ namespace Telerik.WinControls.UI.Docking
     {
         public bool AllowDocumentContextMenu { get; set; } = true;
         public bool AllowToolContextMenu { get; set; } = true;
-        public bool Enabled { get; set; } = true;
     }
 
     public class DragDropService
@@ -328,10 +292,6 @@ namespace Telerik.WinControls.UI.Docking
     public class DockWindowCollection : ReadOnlyCollection<DockWindow>
     {
         internal DockWindowCollection(IList<DockWindow> list) : base(list) { }
-        public DockWindow this[string name] => this.FirstOrDefault(w => w.Name == name);
-        public IEnumerable<DockWindow> ToolWindows => this.Where(w => w is ToolWindow);
-        public IEnumerable<DockWindow> DocumentWindows => this.Where(w => w is DocumentWindow);
-        public DockWindow[] GetWindows(DockState state) => this.Where(w => w.DockState == state).ToArray();
     }
 
     public class RadDockXmlSerializationInfo
@@ -374,16 +334,12 @@ namespace Telerik.WinControls.UI.Docking
         public event DockWindowCancelEventHandler ActiveWindowChanging;
         public event DockWindowEventHandler ActiveWindowChanged;
         public event DockWindowCancelEventHandler DockWindowClosing;
-        public event DockWindowEventHandler DockWindowClosed;
-        public event DockWindowEventHandler DockWindowAdded;
-        public event DockWindowEventHandler DockWindowRemoved;
         public event DockWindowEventHandler DockStateChanged;
         public event RadDockTransactionEventHandler TransactionCommitted;
         public event RadDockTransactionCancelEventHandler TransactionCommitting;
         public event FloatingWindowEventHandler FloatingWindowCreated;
         public event DockWindowEventHandler AutoHideWindowDisplayed;
         public event AutoHideWindowDisplayingEventHandler AutoHideWindowDisplaying;
-        public event DockTabStripItemCreatingEventHandler TabStripItemCreating;
 
         public RadDock()
         {
@@ -415,8 +371,6 @@ namespace Telerik.WinControls.UI.Docking
             int Tab(DockWindow w) => w.Parent is TabPage p && p.Parent is TabControl tc ? tc.TabPages.IndexOf(p) : int.MaxValue;
             return _windows.OrderBy(Rank).ThenBy(Tab).ToList();
         }
-        public DocumentWindow[] DocumentWindows => InLayoutOrder().OfType<DocumentWindow>().ToArray();
-        public ToolWindow[] ToolWindows => InLayoutOrder().OfType<ToolWindow>().ToArray();
         public new ControlCollection Controls => base.Controls;
 
         public DockWindow ActiveWindow
@@ -431,38 +385,24 @@ namespace Telerik.WinControls.UI.Docking
             if (typeof(T) == typeof(DragDropService)) return _drag as T;
             return null;
         }
-
-        public DockWindow[] GetWindows(DockState state) => _windows.Where(w => w.DockState == state).ToArray();
         public T[] GetWindows<T>() where T : DockWindow => _windows.OfType<T>().ToArray();
         public DockWindow this[string name] => _windows.FirstOrDefault(w => w.Name == name);
 
         public void BeginTransactionBlock() => _transactions++;
-        public void BeginTransactionBlock(bool suspendLayout) => _transactions++;
         public void EndTransactionBlock() { if (_transactions > 0) _transactions--; }
 
         /// <summary>Docks the window on a side of the dock (Fill puts it among the documents).</summary>
-        public void DockWindow(DockWindow window, DockPosition position) => Place(window, position == DockPosition.Fill ? DockState.TabbedDocument : DockState.Docked, position, new PerformDockTransaction(DockState.Docked, new[] { window }, position));
+        public void DockWindow(DockWindow window, DockPosition position) => Place(window, position == DockPosition.Fill ? DockState.TabbedDocument : DockState.Docked, position, new RadDockTransaction(new[] { window }));
 
         public void DockWindow(DockWindow window, DockWindow target, DockPosition position)
         {
             DockPosition side = target != null && position == DockPosition.Fill ? target.Side : position;
             DockState state = target != null && position == DockPosition.Fill ? target.DockState : (side == DockPosition.Fill ? DockState.TabbedDocument : DockState.Docked);
-            Place(window, state, side, new PerformDockTransaction(state, new[] { window }, position));
-        }
-
-        public void DockWindow(DockWindow window, SplitPanel target, DockPosition position) => DockWindow(window, position);
-
-        public void DockControl(Control control, DockPosition position) => DockWindow(new HostWindow(control), position);
-        public HostWindow DockControl(Control control, DockPosition position, DockType type)
-        {
-            var h = new HostWindow(control);
-            if (type == DockType.Document) AddDocument(h); else DockWindow(h, position);
-            return h;
+            Place(window, state, side, new RadDockTransaction(new[] { window }));
         }
 
         /// <summary>Adds the window among the documents and makes it active.</summary>
-        public void AddDocument(DockWindow window) => Place(window, DockState.TabbedDocument, DockPosition.Fill, new PerformDockTransaction(DockState.TabbedDocument, new[] { window }, DockPosition.Fill));
-        public void AddDocument(DockWindow window, DockWindow target, DockPosition position) => AddDocument(window);
+        public void AddDocument(DockWindow window) => Place(window, DockState.TabbedDocument, DockPosition.Fill, new RadDockTransaction(new[] { window }));
 
         public void FloatWindow(DockWindow window) => FloatWindow(window, new Rectangle(Point.Empty, window.DefaultFloatingSize));
 
@@ -488,18 +428,10 @@ namespace Telerik.WinControls.UI.Docking
         public void AutoHideWindow(DockWindow window)
         {
             var side = window is ToolWindow tw && tw.AutoHidePosition != AutoHidePosition.Auto ? (DockPosition)(int)tw.AutoHidePosition : (window.Side == DockPosition.Fill ? DockPosition.Left : window.Side);
-            var e = new AutoHideWindowDisplayingEventArgs(window, (AutoHidePosition)(int)side);
+            var e = new AutoHideWindowDisplayingEventArgs(window);
             AutoHideWindowDisplaying?.Invoke(this, e);
-            Place(window, DockState.AutoHide, side, new RadDockTransaction(DockState.AutoHide, new[] { window }));
+            Place(window, DockState.AutoHide, side, new RadDockTransaction(new[] { window }));
             AutoHideWindowDisplayed?.Invoke(this, new DockWindowEventArgs(window));
-        }
-
-
-        /// <summary>Shows a hidden window again where it was.</summary>
-        public void DisplayWindow(DockWindow window)
-        {
-            if (window.DockState != DockState.Hidden) { Activate(window); return; }
-            Place(window, window.PreviousDockState == DockState.Hidden ? DockState.Docked : window.PreviousDockState, window.Side, new RadDockTransaction(window.PreviousDockState, new[] { window }));
         }
 
         public void HideWindow(DockWindow window)
@@ -536,10 +468,8 @@ namespace Telerik.WinControls.UI.Docking
                 _windows.Remove(window);
                 window.Manager = null;
                 SetState(window, DockState.Hidden);
-                DockWindowRemoved?.Invoke(this, new DockWindowEventArgs(window));
                 if (window.CloseAction == DockWindowCloseAction.CloseAndDispose) window.Dispose();
             }
-            DockWindowClosed?.Invoke(this, new DockWindowEventArgs(window));
             Committed(t);
         }
 
@@ -555,12 +485,8 @@ namespace Telerik.WinControls.UI.Docking
             Detach(window);
             _windows.Remove(window);
             window.Manager = null;
-            DockWindowRemoved?.Invoke(this, new DockWindowEventArgs(window));
             if (action == DockWindowCloseAction.CloseAndDispose) window.Dispose();
         }
-
-
-        public void SaveToXml(string fileName) => LayoutXml().Save(fileName);
 
         /// <summary>The layout: each window's name, text, state and side.</summary>
         private System.Xml.Linq.XDocument LayoutXml()
@@ -569,8 +495,6 @@ namespace Telerik.WinControls.UI.Docking
                 InLayoutOrder().Select(w => new System.Xml.Linq.XElement("Window", new System.Xml.Linq.XAttribute("Name", w.Name ?? string.Empty), new System.Xml.Linq.XAttribute("Text", w.Text ?? string.Empty), new System.Xml.Linq.XAttribute("State", w.DockState), new System.Xml.Linq.XAttribute("Side", w.Side),
                     new System.Xml.Linq.XAttribute("Type", w is DocumentWindow ? "Document" : "Tool")))));
         }
-
-        public void LoadFromXml(string fileName) => LoadFromXml(System.Xml.Linq.XDocument.Load(fileName));
 
         /// <summary>
         /// Puts the windows named in the layout back in the state and side saved for them, in the
@@ -659,7 +583,6 @@ namespace Telerik.WinControls.UI.Docking
             if (_windows.Contains(window)) return;
             window.Manager = this;
             _windows.Add(window);
-            DockWindowAdded?.Invoke(this, new DockWindowEventArgs(window));
         }
 
         private bool Committing(RadDockTransaction t)
@@ -690,7 +613,6 @@ namespace Telerik.WinControls.UI.Docking
             window.Dock = DockStyle.Fill;
             page.Controls.Add(window);
             var item = new TabStripItemCreatingEventArgs(window.TabStripItem, window);
-            TabStripItemCreating?.Invoke(this, item);
             RadDockEvents.RaiseTabStripItemCreating(this, item);
             window.TabStripItem.Page = page;
             _syncing = true;

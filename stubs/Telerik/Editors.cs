@@ -23,12 +23,7 @@ namespace Telerik.WinControls.UI
 
     public class StateChangingEventArgs : CancelEventArgs
     {
-        public StateChangingEventArgs(ToggleState oldValue, ToggleState newValue, bool cancel) : base(cancel)
-        {
-            OldValue = oldValue;
-            NewValue = newValue;
-        }
-        public ToggleState OldValue { get; }
+        public StateChangingEventArgs(ToggleState newValue) { NewValue = newValue; }
         public ToggleState NewValue { get; }
     }
 
@@ -68,7 +63,6 @@ namespace Telerik.WinControls.UI
         public TextImageRelation TextImageRelation { get => LabelElement.TextImageRelation; set { LabelElement.TextImageRelation = value; Invalidate(); } }
         public Image Image { get => LabelElement.Image; set { LabelElement.Image = value; AdjustSize(); } }
         public bool TextWrap { get => LabelElement.TextWrap; set { LabelElement.TextWrap = value; Invalidate(); } }
-        public BorderStyle BorderVisible { get; set; }
 
         public override bool AutoSize { get => base.AutoSize; set { base.AutoSize = value; AdjustSize(); } }
 
@@ -92,19 +86,16 @@ namespace Telerik.WinControls.UI
     public class RadButtonItem : RadItem
     {
         public RadButtonItem() { }
-        public RadButtonItem(string text) { Text = text; }
 
         public DisplayStyle DisplayStyle { get; set; } = DisplayStyle.ImageAndText;
         public bool IsDefault { get; set; }
         public FillPrimitive ButtonFillElement => FillPart;
         public BorderPrimitive BorderElement => BorderPart;
-        public ImagePrimitive ImagePrimitive => ImagePart;
     }
 
     public class RadButtonElement : RadButtonItem
     {
         public RadButtonElement() { TextAlignment = ContentAlignment.MiddleCenter; ImageAlignment = ContentAlignment.MiddleCenter; }
-        public RadButtonElement(string text) : this() { Text = text; }
         public bool ShowBorder { get; set; } = true;
     }
 
@@ -215,11 +206,7 @@ namespace Telerik.WinControls.UI
         public bool IsChecked { get => Checked; set => Checked = value; }
         public ContentAlignment CheckAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public bool IsThreeState { get; set; }
-        public CheckMarkPrimitive CheckMarkPrimitive { get; } = new CheckMarkPrimitive();
     }
-
-    /// <summary>The check mark of a check box element.</summary>
-    public class CheckMarkPrimitive : VisualElement { }
 
     /// <summary>Shared by check box and radio button: a click toggles ToggleState and raises its events.</summary>
     public abstract class RadToggleButtonBase : RadControl
@@ -227,7 +214,6 @@ namespace Telerik.WinControls.UI
         public event StateChangedEventHandler ToggleStateChanged;
         public event StateChangingEventHandler ToggleStateChanging;
         public event EventHandler CheckStateChanged;
-        public event EventHandler CheckedChanged;
         public event CheckStateChangingEventHandler CheckStateChanging;
 
         protected RadToggleButtonBase()
@@ -259,10 +245,10 @@ namespace Telerik.WinControls.UI
                 ToggleState old = ToggleElement.ToggleState;
                 if (old == value) return;
                 if (ReadOnly) return;
-                var changing = new StateChangingEventArgs(old, value, false);
+                var changing = new StateChangingEventArgs(value);
                 ToggleStateChanging?.Invoke(this, changing);
                 if (changing.Cancel) return;
-                var checkChanging = new CheckStateChangingEventArgs(ToCheckState(old), ToCheckState(value));
+                var checkChanging = new CheckStateChangingEventArgs();
                 CheckStateChanging?.Invoke(this, checkChanging);
                 if (checkChanging.Cancel) return;
                 ToggleElement.ToggleState = value;
@@ -287,7 +273,6 @@ namespace Telerik.WinControls.UI
         {
             ToggleStateChanged?.Invoke(this, e);
             CheckStateChanged?.Invoke(this, EventArgs.Empty);
-            CheckedChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected abstract void Toggle();
@@ -335,8 +320,6 @@ namespace Telerik.WinControls.UI
     {
         public RadCheckBox() { AutoSize = true; }
 
-        public RadCheckBoxElement ButtonElement => ToggleElement;
-
         protected override void Toggle()
         {
             if (ToggleState == ToggleState.Off) ToggleState = ToggleState.On;
@@ -355,8 +338,6 @@ namespace Telerik.WinControls.UI
     public class RadRadioButton : RadToggleButtonBase
     {
         public RadRadioButton() { AutoSize = true; }
-
-        public RadCheckBoxElement ButtonElement => ToggleElement;
         public ContentAlignment RadioCheckAlignment { get => CheckAlignment; set => CheckAlignment = value; }
 
         protected override void Toggle()
@@ -383,8 +364,6 @@ namespace Telerik.WinControls.UI
     public class RadToggleSwitch : RadControl
     {
         private bool _value;
-        public event EventHandler ValueChanged;
-        public event ValueChangingEventHandler ValueChanging;
 
         public RadToggleSwitch() { SetStyle(ControlStyles.Selectable | ControlStyles.StandardClick, true); Size = new Size(50, 20); }
 
@@ -393,7 +372,6 @@ namespace Telerik.WinControls.UI
         public int ThumbTickness { get; set; }
         public string OffText { get; set; } = "OFF";
         public bool ReadOnly { get; set; }
-        public ToggleStateMode ToggleStateMode { get; set; }
 
         public bool Value
         {
@@ -401,12 +379,8 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (_value == value) return;
-                var args = new ValueChangingEventArgs(value, _value);
-                ValueChanging?.Invoke(this, args);
-                if (args.Cancel) return;
                 _value = value;
                 Invalidate();
-                ValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -431,18 +405,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public enum ToggleStateMode { Click, ClickAndDrag }
-
-    public delegate void ValueChangingEventHandler(object sender, ValueChangingEventArgs e);
-
-    public class ValueChangingEventArgs : CancelEventArgs
-    {
-        public ValueChangingEventArgs(object newValue) { NewValue = newValue; }
-        public ValueChangingEventArgs(object newValue, object oldValue) { NewValue = newValue; OldValue = oldValue; }
-        public object NewValue { get; set; }
-        public object OldValue { get; }
-    }
-
     /// <summary>A panel with a border, a background and an optional text.</summary>
     public class RadPanel : RadControl
     {
@@ -452,8 +414,6 @@ namespace Telerik.WinControls.UI
 
         public RadPanelElement PanelElement => (RadPanelElement)GetChildAt(0);
         public override string Text { get => PanelElement.Text; set { PanelElement.Text = value; base.Text = value; } }
-        public ContentAlignment TextAlignment { get => PanelElement.TextAlignment; set => PanelElement.TextAlignment = value; }
-        public BorderStyle BorderStyle { get; set; }
         internal override bool PaintsMainElement => true;
     }
 
@@ -478,12 +438,9 @@ namespace Telerik.WinControls.UI
         public override string Text { get => HeaderText; set { HeaderText = value; base.Text = value; } }
         public string HeaderText { get => GroupBoxElement.Text; set { GroupBoxElement.Text = value; Invalidate(); } }
         public RadGroupBoxStyle GroupBoxStyle { get; set; }
-        public HeaderPosition HeaderPosition { get; set; }
-        public HeaderAlignment HeaderAlignment { get; set; }
         public Image HeaderImage { get; set; }
         public string FooterText { get; set; }
         public ContentAlignment FooterTextAlignment { get; set; }
-        public ContentAlignment HeaderTextAlignment { get; set; }
         public ContentAlignment HeaderImageAlignment { get; set; }
         public TextImageRelation HeaderTextImageRelation { get; set; }
 
@@ -503,8 +460,6 @@ namespace Telerik.WinControls.UI
     }
 
     public class RadGroupBoxElement : LightVisualElement { }
-    public enum HeaderPosition { Top, Right, Bottom, Left }
-    public enum HeaderAlignment { Near, Center, Far }
 
     /// <summary>A panel that scrolls its content: its controls live in PanelContainer.</summary>
     public class RadScrollablePanel : RadControl
@@ -519,18 +474,14 @@ namespace Telerik.WinControls.UI
         protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadScrollablePanelElement());
 
         public RadScrollablePanelContainer PanelContainer { get; }
-        public RadScrollablePanelElement PanelElement => (RadScrollablePanelElement)GetChildAt(0);
         public new ControlCollection Controls => PanelContainer.Controls;
         public override bool AutoScroll { get => PanelContainer.AutoScroll; set => PanelContainer.AutoScroll = value; }
         public ScrollState HorizontalScrollBarState { get; set; }
         public void SuspendUpdate() => SuspendLayout();
-        public void ResumeUpdate() => ResumeLayout(true);
         public void ResumeUpdate(bool performLayout) => ResumeLayout(performLayout);
         public new Size AutoScrollMinSize { get => PanelContainer.AutoScrollMinSize; set => PanelContainer.AutoScrollMinSize = value; }
-        public new Point AutoScrollPosition { get => PanelContainer.AutoScrollPosition; set => PanelContainer.AutoScrollPosition = value; }
         public bool AllowAutomaticScrollToControl { get; set; } = true;
         public RadScrollBar VerticalScrollbar { get; } = new RadScrollBar();
-        public new void ScrollControlIntoView(Control c) => PanelContainer.ScrollControlIntoView(c);
     }
 
     public class RadScrollablePanelElement : LightVisualElement { }
@@ -544,20 +495,9 @@ namespace Telerik.WinControls.UI
     /// <summary>A scroll bar kept by a scrollable panel for callers that read or set its value.</summary>
     public class RadScrollBar : Control
     {
-        public int Value { get; set; }
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
-        public int SmallChange { get; set; } = 1;
-        public int LargeChange { get; set; } = 10;
-        public ScrollState ScrollState { get; set; }
     }
 
     public delegate void CheckStateChangingEventHandler(object sender, CheckStateChangingEventArgs args);
 
-    public class CheckStateChangingEventArgs : CancelEventArgs
-    {
-        public CheckStateChangingEventArgs(CheckState oldValue, CheckState newValue) { OldValue = oldValue; NewValue = newValue; }
-        public CheckState OldValue { get; }
-        public CheckState NewValue { get; }
-    }
+    public class CheckStateChangingEventArgs : CancelEventArgs { }
 }

@@ -73,8 +73,6 @@ namespace Telerik.WinControls.Data
         }
 
         private static bool IsNumber(object o) => o is int || o is long || o is double || o is float || o is decimal || o is short || o is byte || o is uint || o is ulong;
-
-        protected void OnPropertyChanged(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
     }
 
     /// <summary>Conditions joined by And or Or.</summary>
@@ -93,22 +91,11 @@ namespace Telerik.WinControls.Data
     public class FilterDescriptorCollection : ObservableCollection<FilterDescriptor>
     {
         public FilterLogicalOperator LogicalOperator { get; set; }
-        public string Expression { get; set; }
-        public void AddRange(IEnumerable<FilterDescriptor> items) { foreach (var i in items) Add(i); }
         public void AddRange(params FilterDescriptor[] items) { foreach (var i in items) Add(i); }
-        public void Add(string propertyName, FilterOperator op, object value) => Add(new FilterDescriptor(propertyName, op, value));
-        public bool Remove(string propertyName)
-        {
-            var f = this.FirstOrDefault(x => x.PropertyName == propertyName);
-            return f != null && Remove(f);
-        }
-        public int IndexOf(string propertyName) { for (int i = 0; i < Count; i++) if (this[i].PropertyName == propertyName) return i; return -1; }
-        public bool Contains(string propertyName) => IndexOf(propertyName) >= 0;
     }
 
     public class SortDescriptor
     {
-        public SortDescriptor() { }
         public SortDescriptor(string propertyName, ListSortDirection direction) { PropertyName = propertyName; Direction = direction; }
         public string PropertyName { get; set; }
         public ListSortDirection Direction { get; set; }
@@ -117,16 +104,12 @@ namespace Telerik.WinControls.Data
     public class SortDescriptorCollection : ObservableCollection<SortDescriptor>
     {
         public void Add(string propertyName, ListSortDirection direction) => Add(new SortDescriptor(propertyName, direction));
-        public bool Contains(string propertyName) => this.Any(s => s.PropertyName == propertyName);
-        public int IndexOf(string propertyName) { for (int i = 0; i < Count; i++) if (this[i].PropertyName == propertyName) return i; return -1; }
-        public bool Remove(string propertyName) { int i = IndexOf(propertyName); if (i < 0) return false; RemoveAt(i); return true; }
     }
 
     /// <summary>Groups rows by the values of its GroupNames.</summary>
     public class GroupDescriptor
     {
         public GroupDescriptor() { }
-        public GroupDescriptor(string propertyName) { GroupNames.Add(propertyName, ListSortDirection.Ascending); }
         public SortDescriptorCollection GroupNames { get; } = new SortDescriptorCollection();
         public string Format { get; set; }
     }
@@ -158,10 +141,7 @@ namespace Telerik.WinControls.Data
 
         public Group(object key) { Key = key; }
         public object Key { get; }
-        public virtual object Header => Key;
         public Group<T> Parent { get; internal set; }
-        public int Level => Parent == null ? 0 : Parent.Level + 1;
-        public IReadOnlyList<Group<T>> Groups => SubGroups;
         public T this[int index] => Items[index];
         public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => Items.GetEnumerator();
@@ -169,7 +149,6 @@ namespace Telerik.WinControls.Data
 
     public class GridGroupByExpression
     {
-        public GridGroupByExpression() { }
         public GridGroupByExpression(string expression) { Expression = expression; }
         public string Expression { get; set; }
     }
@@ -177,7 +156,6 @@ namespace Telerik.WinControls.Data
 
 namespace Telerik.WinControls.UI
 {
-    public enum GridViewSelectionMode { FullRowSelect, CellSelect }
 
     /// <summary>How a template lays out its rows; the table view is the one used.</summary>
     public class TableViewDefinition
@@ -213,27 +191,15 @@ namespace Telerik.WinControls.UI
         public object Tag { get; set; }
         public bool AllowResize { get; set; } = true;
         public bool AllowSort { get; set; } = true;
-        public bool AllowFiltering { get; set; } = true;
         public BestFitColumnMode AutoSizeMode { get; set; }
         public bool IsPinned { get; set; }
         public PinnedColumnPosition PinPosition { get; set; }
         public ContentAlignment HeaderTextAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
-        public Image HeaderImage { get; set; }
-        public bool StretchVertically { get; set; }
         public int Index => Owner == null || !(this is GridViewDataColumn d) ? -1 : Owner.Columns.IndexOf(d);
-        public bool IsCurrent => Owner?.Grid?.CurrentColumn == this;
         public virtual Type DataType { get; set; } = typeof(string);
         public string FieldName { get => _fieldName ?? _name; set { _fieldName = value; if (string.IsNullOrEmpty(_name)) _name = value; Changed(nameof(FieldName)); } }
         private string _fieldName;
-
-        public void Sort(RadSortOrder order, bool multiSort)
-        {
-            if (Owner == null) return;
-            if (!multiSort) Owner.SortDescriptors.Clear();
-            Owner.SortDescriptors.Remove(Name);
-            if (order != RadSortOrder.None) Owner.SortDescriptors.Add(Name, order == RadSortOrder.Ascending ? ListSortDirection.Ascending : ListSortDirection.Descending);
-        }
 
         /// <summary>The kind of cell element this column's cells get in the given row.</summary>
         public virtual Type GetCellType(GridViewRowInfo row) => row is GridViewTableHeaderRowInfo ? typeof(GridHeaderCellElement) : typeof(GridDataCellElement);
@@ -245,56 +211,38 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public enum RadSortOrder { None, Ascending, Descending }
-
     /// <summary>A column whose cells show the values of the bound FieldName.</summary>
     public class GridViewDataColumn : GridViewColumn
     {
         public GridViewDataColumn() { }
         public GridViewDataColumn(string fieldName) : base(fieldName) { FieldName = fieldName; }
-        public GridViewDataColumn(string uniqueName, string fieldName) : base(uniqueName) { FieldName = fieldName; }
         public string FormatString { get; set; }
         public object NullValue { get; set; }
         public CultureInfo FormatInfo { get; set; } = CultureInfo.CurrentCulture;
         public bool EnableExpressionEditor { get; set; }
-        public string Expression { get; set; }
-        public ExcelExportType ExcelExportType { get; set; }
         public bool EnableHeaderCheckBox { get; set; }
-        public bool Checked { get; set; }
-        public FilterDescriptor FilterDescriptor { get; set; }
     }
-
-    public enum ExcelExportType { Automatic, Text, Number, DateTime, Boolean, Currency, Percent, Custom }
 
     public class GridViewTextBoxColumn : GridViewDataColumn
     {
         public GridViewTextBoxColumn() { }
         public GridViewTextBoxColumn(string fieldName) : base(fieldName) { }
-        public GridViewTextBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
-        public int MaxLength { get; set; }
-        public bool Multiline { get; set; }
-        public bool AcceptsReturn { get; set; }
     }
 
     public class GridViewDecimalColumn : GridViewDataColumn
     {
         public GridViewDecimalColumn() { DataType = typeof(decimal); }
         public GridViewDecimalColumn(string fieldName) : base(fieldName) { DataType = typeof(decimal); }
-        public GridViewDecimalColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(decimal); }
-        public GridViewDecimalColumn(Type dataType, string fieldName) : base(fieldName) { DataType = dataType; }
         public int DecimalPlaces { get; set; } = 2;
         public decimal Minimum { get; set; } = decimal.MinValue;
         public decimal Maximum { get; set; } = decimal.MaxValue;
-        public decimal Step { get; set; } = 1;
         public bool ThousandsSeparator { get; set; }
-        public bool ShowUpDownButtons { get; set; } = true;
     }
 
     public class GridViewCheckBoxColumn : GridViewDataColumn
     {
         public GridViewCheckBoxColumn() { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string fieldName) : base(fieldName) { DataType = typeof(bool); }
-        public GridViewCheckBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(bool); }
         public EditMode EditMode { get; set; }
         public bool ThreeState { get; set; }
         public bool ShouldCheckDataRows { get; set; } = true;
@@ -304,7 +252,6 @@ namespace Telerik.WinControls.UI
     {
         public GridViewComboBoxColumn() { }
         public GridViewComboBoxColumn(string fieldName) : base(fieldName) { }
-        public GridViewComboBoxColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
         public object DataSource { get; set; }
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
@@ -324,24 +271,15 @@ namespace Telerik.WinControls.UI
 
     public class GridViewDateTimeColumn : GridViewDataColumn
     {
-        public GridViewDateTimeColumn() { DataType = typeof(DateTime); }
         public GridViewDateTimeColumn(string fieldName) : base(fieldName) { DataType = typeof(DateTime); }
-        public GridViewDateTimeColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(DateTime); }
         public DateTimePickerFormat Format { get; set; } = DateTimePickerFormat.Short;
         public string CustomFormat { get; set; }
-        public DateTimeKind DateTimeKind { get; set; }
-        public GridViewDateTimeEditMode EditorType { get; set; }
-        public FilteringMode FilteringMode { get; set; }
     }
-
-    public enum GridViewDateTimeEditMode { DateTimePicker, TimePicker }
-    public enum FilteringMode { DateTime, Date, Time }
 
     public class GridViewCommandColumn : GridViewDataColumn
     {
         public GridViewCommandColumn() { }
         public GridViewCommandColumn(string fieldName) : base(fieldName) { }
-        public GridViewCommandColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { }
         public string DefaultText { get; set; }
         public bool UseDefaultText { get; set; }
         public Image Image { get; set; }
@@ -353,14 +291,12 @@ namespace Telerik.WinControls.UI
     {
         public GridViewImageColumn() { DataType = typeof(Image); }
         public GridViewImageColumn(string fieldName) : base(fieldName) { DataType = typeof(Image); }
-        public GridViewImageColumn(string uniqueName, string fieldName) : base(uniqueName, fieldName) { DataType = typeof(Image); }
         public ImageLayout ImageLayout { get; set; }
         public ContentAlignment ImageAlignment { get; set; } = ContentAlignment.MiddleCenter;
     }
 
     public class GridViewColorColumn : GridViewDataColumn
     {
-        public GridViewColorColumn() { DataType = typeof(Color); }
         public GridViewColorColumn(string fieldName) : base(fieldName) { DataType = typeof(Color); }
     }
 
@@ -374,16 +310,11 @@ namespace Telerik.WinControls.UI
 
         public GridViewDataColumn this[string name] => this.FirstOrDefault(c => c.Name == name) ?? this.FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
         public bool Contains(string name) => this.Any(c => c.Name == name);
-        public int IndexOf(string name) { for (int i = 0; i < Count; i++) if (this[i].Name == name) return i; return -1; }
         public void Remove(string name) { var c = this[name]; if (c != null) Remove(c); }
         public void AddRange(params GridViewDataColumn[] columns) { BeginUpdate(); foreach (var c in columns) Add(c); EndUpdate(); }
-        public void AddRange(IEnumerable<GridViewDataColumn> columns) => AddRange(columns.ToArray());
         public GridViewDataColumn Add(string name) { var c = new GridViewTextBoxColumn(name); Add(c); return c; }
-        public GridViewDataColumn Add(string name, string headerText) { var c = new GridViewTextBoxColumn(name) { HeaderText = headerText }; Add(c); return c; }
-        public GridViewDataColumn Add(string name, string headerText, string fieldName) { var c = new GridViewTextBoxColumn(name, fieldName) { HeaderText = headerText }; Add(c); return c; }
         public void BeginUpdate() => _updates++;
         public void EndUpdate() { if (_updates > 0 && --_updates == 0) _owner.ColumnsChanged(); }
-        public void EndUpdate(bool notify) => EndUpdate();
 
         protected override void InsertItem(int index, GridViewDataColumn item) { item.Owner = _owner; base.InsertItem(index, item); }
         protected override void SetItem(int index, GridViewDataColumn item) { item.Owner = _owner; base.SetItem(index, item); }
@@ -418,7 +349,6 @@ namespace Telerik.WinControls.UI
         public Color BackColor2 { get; set; }
         public Color BackColor3 { get; set; }
         public Color BackColor4 { get; set; }
-        public int NumberOfColors { get; set; }
         public Color BorderColor2 { get; set; }
         public Color BorderColor3 { get; set; }
         public Color BorderColor4 { get; set; }
@@ -444,14 +374,8 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo RowInfo { get; }
         public GridViewColumn ColumnInfo { get; }
         public object Tag { get; set; }
-        public string ErrorText { get; set; }
-        public bool ReadOnly { get; set; }
-        public bool IsSelected { get; set; }
-        public string ToolTipText { get; set; }
         public GridViewCellStyle Style => _style ?? (_style = new GridViewCellStyle());
         internal bool HasStyle => _style != null;
-        public int ColumnIndex => ColumnInfo.Index;
-        public int RowIndex => RowInfo.Index;
 
         /// <summary>
         /// For a bound row, the bound item's property; else the value kept in the cell. A grid in
@@ -475,9 +399,6 @@ namespace Telerik.WinControls.UI
                 if (!Equals(old, value)) RowInfo.Owner?.CellChanged(this);
             }
         }
-
-        public void BeginEdit() => RowInfo.Owner?.Grid?.BeginEditCell(this);
-        public void EnsureVisible() => RowInfo.EnsureVisible();
     }
 
     public class GridViewCellInfoCollection : IEnumerable<GridViewCellInfo>
@@ -535,19 +456,10 @@ namespace Telerik.WinControls.UI
         public object DataBoundItem { get; internal set; }
         public object Tag { get; set; }
         public int Height { get; set; } = 24;
-        public bool AllowResize { get; set; } = true;
-        public string ErrorText { get; set; }
-        public bool IsExpanded { get; set; } = true;
-        public bool IsPinned { get; set; }
-        public PinnedRowPosition PinPosition { get; set; }
         public GridViewTemplate ViewTemplate => Owner;
-        public GridViewInfo ViewInfo => Owner?.MasterViewInfo;
         public GridViewRowInfo Parent { get; internal set; }
         public DataGroup Group { get; internal set; }
-        public virtual bool HasChildRows => false;
         public virtual GridViewChildRowCollection ChildRows { get; } = new GridViewChildRowCollection();
-        public bool IsOdd => Index % 2 == 1;
-        public bool IsEditable => !(Owner?.ReadOnly ?? false);
 
         /// <summary>The row's place among its template's rows (-1 when it has none).</summary>
         public int Index => Owner == null ? -1 : Owner.Rows.IndexOf(this);
@@ -558,36 +470,18 @@ namespace Telerik.WinControls.UI
             get => _selected;
             set { if (_selected == value) return; _selected = value; Owner?.Grid?.RowSelectionChanged(this); }
         }
-        public bool IsCurrent
-        {
-            get => Owner?.Grid?.CurrentRow == this;
-            set { if (value && Owner?.Grid != null) Owner.Grid.CurrentRow = this; }
-        }
 
         public void InvalidateRow() => Owner?.Grid?.InvalidateRowInfo(this);
-        public void EnsureVisible() => Owner?.Grid?.EnsureRowVisible(this);
-        public void EnsureVisible(bool expandParentRows) => EnsureVisible();
-        public void Delete() => Owner?.Rows.Remove(this);
-        internal void OnPropertyChanged(string name) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
     }
-
-    public enum PinnedRowPosition { Top, Bottom }
 
     public class GridViewChildRowCollection : ReadOnlyCollection<GridViewRowInfo>
     {
         public GridViewChildRowCollection() : base(new List<GridViewRowInfo>()) { }
-        internal GridViewChildRowCollection(IList<GridViewRowInfo> rows) : base(rows) { }
     }
 
     public class GridViewDataRowInfo : GridViewRowInfo
     {
-        public GridViewDataRowInfo(GridViewInfo viewInfo) : base(viewInfo?.ViewTemplate) { }
         internal GridViewDataRowInfo(GridViewTemplate owner) : base(owner) { }
-    }
-
-    public class GridViewNewRowInfo : GridViewDataRowInfo
-    {
-        public GridViewNewRowInfo(GridViewInfo viewInfo) : base(viewInfo) { }
     }
 
     /// <summary>The header row of a group: its group and the text it shows.</summary>
@@ -596,7 +490,6 @@ namespace Telerik.WinControls.UI
         internal GridViewGroupRowInfo(GridViewTemplate owner, DataGroup group) : base(owner) { Group = group; }
         public string HeaderText { get => Group?.HeaderOverride ?? Convert.ToString(Group?.Header); set { if (Group != null) Group.HeaderOverride = value; } }
         public new DataGroup Group { get => base.Group; private set => base.Group = value; }
-        public override bool HasChildRows => true;
         public List<GridViewSummaryRowInfo> BottomSummaryRows { get; } = new List<GridViewSummaryRowInfo>();
     }
 
@@ -608,11 +501,6 @@ namespace Telerik.WinControls.UI
     public class GridViewSummaryRowInfo : GridViewRowInfo
     {
         public GridViewSummaryRowInfo(GridViewInfo viewInfo) : base(viewInfo?.ViewTemplate) { }
-    }
-
-    public class GridViewFilteringRowInfo : GridViewRowInfo
-    {
-        public GridViewFilteringRowInfo(GridViewInfo viewInfo) : base(viewInfo?.ViewTemplate) { }
     }
 
     /// <summary>A group of rows in a grouped grid.</summary>
@@ -651,7 +539,6 @@ namespace Telerik.WinControls.UI
     public class GroupCollection : ReadOnlyCollection<DataGroup>
     {
         internal GroupCollection(IList<DataGroup> list) : base(list) { }
-        public DataGroup Find(object key) => this.FirstOrDefault(g => Equals(g.Key, key));
     }
 
     public enum GridAggregateFunction { None, Sum, Count, Avg, Max, Min, First, Last }
@@ -659,7 +546,6 @@ namespace Telerik.WinControls.UI
     /// <summary>A figure shown under a column: the sum (or other aggregate) of its values, formatted.</summary>
     public class GridViewSummaryItem
     {
-        public GridViewSummaryItem() { }
         public GridViewSummaryItem(string name, string formatString, GridAggregateFunction aggregate)
         {
             Name = name;
@@ -692,16 +578,12 @@ namespace Telerik.WinControls.UI
     public class GridViewSummaryRowItem : Collection<GridViewSummaryItem>
     {
         public GridViewSummaryRowItem() { }
-        public GridViewSummaryRowItem(GridViewSummaryItem[] items) { foreach (var i in items) Add(i); }
-        public void AddRange(params GridViewSummaryItem[] items) { foreach (var i in items) Add(i); }
     }
 
     public class GridViewSummaryRowItemCollection : ObservableCollection<GridViewSummaryRowItem> { }
 
     public class GridViewRelation
     {
-        public GridViewRelation() { }
-        public GridViewRelation(GridViewTemplate parent) { ParentTemplate = parent; }
         public GridViewRelation(GridViewTemplate parent, GridViewTemplate child) { ParentTemplate = parent; ChildTemplate = child; }
         public GridViewTemplate ParentTemplate { get; set; }
         public GridViewTemplate ChildTemplate { get; set; }
@@ -716,9 +598,6 @@ namespace Telerik.WinControls.UI
     {
         public GridViewInfo(GridViewTemplate template) { ViewTemplate = template; }
         public GridViewTemplate ViewTemplate { get; }
-        public GridViewRowCollection Rows => ViewTemplate.Rows;
-        public GridViewChildRowCollection ChildRows => new GridViewChildRowCollection(ViewTemplate.VisibleRows().ToList());
-        public GridViewRowInfo CurrentRow => ViewTemplate.Grid?.CurrentRow;
     }
 
     public class GridViewTemplateCollection : ObservableCollection<GridViewTemplate>
@@ -731,33 +610,26 @@ namespace Telerik.WinControls.UI
 
     public class GridViewCollectionChangedEventArgs : EventArgs
     {
-        public GridViewCollectionChangedEventArgs(GridViewTemplate template, NotifyCollectionChangedAction action, IList newItems, IList oldItems)
+        public GridViewCollectionChangedEventArgs(NotifyCollectionChangedAction action, IList newItems)
         {
-            GridViewTemplate = template;
             Action = action;
             NewItems = newItems ?? new object[0];
-            OldItems = oldItems ?? new object[0];
         }
-        public GridViewTemplate GridViewTemplate { get; }
         public NotifyCollectionChangedAction Action { get; }
         public IList NewItems { get; }
-        public IList OldItems { get; }
     }
 
     public class GridViewCollectionChangingEventArgs : CancelEventArgs
     {
-        public GridViewCollectionChangingEventArgs(GridViewTemplate template, NotifyCollectionChangedAction action, object newValue, object oldValue)
+        public GridViewCollectionChangingEventArgs(NotifyCollectionChangedAction action, object newValue, object oldValue)
         {
-            GridViewTemplate = template;
             Action = action;
             NewValue = newValue;
             OldValue = oldValue;
         }
-        public GridViewTemplate GridViewTemplate { get; }
         public NotifyCollectionChangedAction Action { get; }
         public object NewValue { get; }
         public object OldValue { get; }
-        public IList NewItems => new[] { NewValue };
     }
 
     /// <summary>The rows of a template. Add(values) makes a row with the values in column order.</summary>
@@ -804,14 +676,6 @@ namespace Telerik.WinControls.UI
             Changed(NotifyCollectionChangedAction.Add, item);
         }
 
-        public void AddRange(params GridViewRowInfo[] rows)
-        {
-            BeginUpdate();
-            foreach (var r in rows) { r.Owner = _owner; _rows.Add(r); }
-            EndUpdate();
-            Changed(NotifyCollectionChangedAction.Add, rows);
-        }
-
         public void Insert(int index, GridViewRowInfo item)
         {
             if (!Changing(NotifyCollectionChangedAction.Add, item)) return;
@@ -847,7 +711,6 @@ namespace Telerik.WinControls.UI
 
         public void BeginUpdate() => _updates++;
         public void EndUpdate() { if (_updates > 0 && --_updates == 0) _owner.RowsChanged(); }
-        public void EndUpdate(bool notify) => EndUpdate();
 
         public bool Contains(GridViewRowInfo item) => _rows.Contains(item);
         public int IndexOf(GridViewRowInfo item) => _rows.IndexOf(item);
@@ -870,7 +733,7 @@ namespace Telerik.WinControls.UI
 
         private bool Changing(NotifyCollectionChangedAction action, object item)
         {
-            var e = new GridViewCollectionChangingEventArgs(_owner, action, item, null);
+            var e = new GridViewCollectionChangingEventArgs(action, item, null);
             _owner.Grid?.RaiseRowsChanging(e);
             return !e.Cancel;
         }
@@ -880,7 +743,7 @@ namespace Telerik.WinControls.UI
             if (_updates > 0) return;
             _owner.RowsChanged();
             IList items = item is IList l ? l : item == null ? null : new[] { item };
-            _owner.Grid?.RaiseRowsChanged(new GridViewCollectionChangedEventArgs(_owner, action, items, null));
+            _owner.Grid?.RaiseRowsChanged(new GridViewCollectionChangedEventArgs(action, items));
         }
     }
 
@@ -925,7 +788,6 @@ namespace Telerik.WinControls.UI
         public bool AllowRowHeaderContextMenu { get; set; } = true;
         public bool AllowColumnChooser { get; set; } = true;
         public bool AllowColumnReorder { get; set; } = true;
-        public bool AllowColumnResize { get; set; } = true;
         public bool AllowRowResize { get; set; } = true;
         public bool AllowRowReorder { get; set; }
         public bool AllowDragToGroup { get; set; } = true;
@@ -936,7 +798,6 @@ namespace Telerik.WinControls.UI
         public bool EnableSorting { get; set; } = true;
         public bool EnableFiltering { get; set; }
         public bool EnableCustomFiltering { get; set; }
-        public bool EnableCustomGrouping { get; set; }
         public bool EnablePaging { get; set; }
         public int PageSize { get; set; } = 20;
         public bool ShowFilteringRow { get; set; } = true;
@@ -945,17 +806,11 @@ namespace Telerik.WinControls.UI
         public bool ShowHeaderCellButtons { get; set; }
         public bool ReadOnly { get; set; }
         public bool MultiSelect { get; set; }
-        public string Caption { get; set; }
-        public GridViewSelectionMode SelectionMode { get; set; }
         public SystemRowPosition AddNewRowPosition { get; set; } = SystemRowPosition.Top;
         public GridViewClipboardCopyMode ClipboardCopyMode { get; set; }
         public ScrollState HorizontalScrollState { get; set; }
         public IComparer<Group<GridViewRowInfo>> GroupComparer { get; set; }
-        public GridViewTemplate Parent { get; internal set; }
         public GroupCollection Groups => new GroupCollection(_groups);
-        public int RowCount => Rows.Count;
-        public int ColumnCount => Columns.Count;
-        public GridViewRowInfo CurrentRow => Grid?.CurrentRow;
 
         public object DataSource
         {
@@ -969,15 +824,6 @@ namespace Telerik.WinControls.UI
                 Rebind();
             }
         }
-
-        public string DataMember { get; set; }
-
-        public void Refresh() => RowsChanged();
-        public void Refresh(GridViewColumn column) => RowsChanged();
-        public void BestFitColumns() { }
-        public void BestFitColumns(BestFitColumnMode mode) { }
-        public void ExpandAll() { foreach (var g in _groups) g.Expand(true); }
-        public void CollapseAll() { foreach (var g in _groups) g.Collapse(true); }
         public IDisposable DeferRefresh() => new Deferral(this);
 
         private sealed class Deferral : IDisposable
@@ -1077,7 +923,6 @@ namespace Telerik.WinControls.UI
                         return FilterDescriptors.LogicalOperator == FilterLogicalOperator.Or ? filters.Any(f => f.Matches(read)) : filters.All(f => f.Matches(read));
                     });
             }
-            if (Grid != null && EnableCustomFiltering) rows = rows.Where(r => Grid.RaiseCustomFiltering(r));
             var list = rows.ToList();
             if (SortDescriptors.Count > 0)
             {

@@ -16,9 +16,7 @@ namespace Telerik.WinControls.UI
     public delegate void ListViewItemEventHandler(object sender, ListViewItemEventArgs e);
     public delegate void ListViewItemMouseEventHandler(object sender, ListViewItemMouseEventArgs e);
     public delegate void ListViewItemValidatingEventHandler(object sender, ListViewItemValidatingEventArgs e);
-    public delegate void ListViewItemCancelEventHandler(object sender, ListViewItemCancelEventArgs e);
     public delegate void ListViewCellElementCreatingEventHandler(object sender, ListViewCellElementCreatingEventArgs e);
-    public delegate void ListViewVisualItemEventHandler(object sender, ListViewVisualItemEventArgs e);
 
     public class ListViewItemEventArgs : EventArgs
     {
@@ -41,21 +39,13 @@ namespace Telerik.WinControls.UI
 
     public class ListViewItemValidatingEventArgs : ListViewItemCancelEventArgs
     {
-        public ListViewItemValidatingEventArgs(ListViewDataItem item, object oldValue, object newValue) : base(item) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
+        public ListViewItemValidatingEventArgs(ListViewDataItem item, object newValue) : base(item) { NewValue = newValue; }
         public object NewValue { get; set; }
     }
 
     public class ListViewCellElementCreatingEventArgs : EventArgs
     {
-        public ListViewCellElementCreatingEventArgs(DetailListViewCellElement cell) { CellElement = cell; }
         public DetailListViewCellElement CellElement { get; set; }
-    }
-
-    public class ListViewVisualItemEventArgs : EventArgs
-    {
-        public ListViewVisualItemEventArgs(BaseListViewVisualItem item) { VisualItem = item; }
-        public BaseListViewVisualItem VisualItem { get; }
     }
 
     public class BaseListViewVisualItem : LightVisualElement
@@ -69,7 +59,6 @@ namespace Telerik.WinControls.UI
 
     public class DetailListViewCellElement : LightVisualElement
     {
-        public DetailListViewCellElement() { }
         public DetailListViewCellElement(DetailListViewVisualItem owner, ListViewDetailColumn column) { RowElement = owner; Data = column; }
         public ListViewDetailColumn Data { get; internal set; }
         public DetailListViewVisualItem RowElement { get; internal set; }
@@ -91,18 +80,11 @@ namespace Telerik.WinControls.UI
     public class RadListViewElement : LightVisualElement
     {
         internal RadListView Owner;
-        public ListViewType ViewType { get => Owner?.ViewType ?? ListViewType.ListView; set { if (Owner != null) Owner.ViewType = value; } }
-        public Size ItemSize { get => Owner?.ItemSize ?? Size.Empty; set { if (Owner != null) Owner.ItemSize = value; } }
-        public int ItemSpacing { get; set; }
-        public bool AllowArbitraryItemHeight { get; set; }
-        public bool FullRowSelect { get; set; } = true;
         public bool AllowEdit { get => Owner?.AllowEdit ?? false; set { if (Owner != null) Owner.AllowEdit = value; } }
         public IList<ListViewDataItem> CheckedItems => Owner?.CheckedItems ?? new ListViewDataItem[0];
         public int SelectedIndex { get => Owner?.SelectedIndex ?? -1; set { if (Owner != null) Owner.SelectedIndex = value; } }
         public bool BeginEdit() => Owner?.BeginEdit() ?? false;
         public RadDragDropService DragDropService { get; } = new RadDragDropService();
-        public CheckBoxesPosition CheckBoxesPosition { get; set; }
-        public CheckBoxesAlignment CheckBoxesAlignment { get; set; }
         public RadListViewElementViewElement ViewElement { get; } = new RadListViewElementViewElement();
     }
 
@@ -110,8 +92,6 @@ namespace Telerik.WinControls.UI
     {
         internal RadListView Owner;
         public ListViewDataItem GetItemAt(Point location) => Owner?.ItemAt(location);
-        public LightVisualElement ViewElement => this;
-        public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
     }
 
     /// <summary>An item of a list view: text, value, picture, check state, group and column values.</summary>
@@ -127,28 +107,20 @@ namespace Telerik.WinControls.UI
 
         public ListViewDataItem() { SubItems = new ListViewSubDataItemCollection(this); }
         public ListViewDataItem(string text) : this() { _text = text; }
-        public ListViewDataItem(object value) : this() { Value = value; }
         public ListViewDataItem(string text, string[] values) : this(text) { foreach (var v in values) SubItems.Add(v); }
 
         public string Text { get => _text ?? Convert.ToString(Value); set { _text = value; Changed(nameof(Text)); } }
         public object Value { get; set; }
         public object Tag { get; set; }
-        public object DataBoundItem { get; internal set; }
         public Image Image { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public string Key { get; set; }
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public Font Font { get; set; }
         public Color ForeColor { get; set; }
         public Color BackColor { get; set; }
-        public ContentAlignment TextAlignment { get; set; }
-        public ContentAlignment ImageAlignment { get; set; }
-        public TextImageRelation TextImageRelation { get; set; }
         public ListViewSubDataItemCollection SubItems { get; }
         public RadListView ListView => Owner;
-        public int Index => Owner?.Items.IndexOf(this) ?? -1;
-        public bool Current => Owner?.SelectedItem == this;
 
         public ToggleState CheckState
         {
@@ -163,12 +135,6 @@ namespace Telerik.WinControls.UI
         }
 
         public bool Checked { get => _check == ToggleState.On; set => CheckState = value ? ToggleState.On : ToggleState.Off; }
-
-        public bool Selected
-        {
-            get => Owner != null && Owner.SelectedItems.Contains(this);
-            set { if (Owner != null) Owner.SetSelected(this, value); }
-        }
 
         public ListViewDataItemGroup Group
         {
@@ -214,7 +180,6 @@ namespace Telerik.WinControls.UI
     {
         private readonly ListViewDataItem _item;
         internal ListViewSubDataItemCollection(ListViewDataItem item) { _item = item; }
-        public void AddRange(params object[] values) { foreach (var v in values) Add(v); }
         protected override void InsertItem(int index, object item) { base.InsertItem(index, item); _item.Changed("SubItems"); }
         protected override void SetItem(int index, object item) { base.SetItem(index, item); _item.Changed("SubItems"); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _item.Changed("SubItems"); }
@@ -225,8 +190,6 @@ namespace Telerik.WinControls.UI
     {
         internal readonly List<ListViewDataItem> ItemsList = new List<ListViewDataItem>();
         internal RadListView GroupOwner;
-
-        public ListViewDataItemGroup() { }
         public ListViewDataItemGroup(string text) : base(text) { }
 
         public bool Expanded { get; set; } = true;
@@ -239,7 +202,6 @@ namespace Telerik.WinControls.UI
         private readonly RadListView _owner;
         private int _updates;
         internal ListViewDataItemGroupCollection(RadListView owner) { _owner = owner; }
-        public ListViewDataItemGroup Add(string text) { var g = new ListViewDataItemGroup(text); Add(g); return g; }
         public ListViewDataItemGroup Find(Predicate<ListViewDataItemGroup> match) => this.FirstOrDefault(g => match(g));
         public void AddRange(params ListViewDataItemGroup[] groups) { foreach (var g in groups) Add(g); }
         public void BeginUpdate() => _updates++;
@@ -259,19 +221,12 @@ namespace Telerik.WinControls.UI
     public class ListViewDetailColumn
     {
         internal RadListView Owner;
-        public ListViewDetailColumn() { }
-        public ListViewDetailColumn(string name) { Name = name; HeaderText = name; }
         public ListViewDetailColumn(string name, string headerText) { Name = name; HeaderText = headerText; }
         public string Name { get; set; }
         public string HeaderText { get; set; }
-        public string FieldName { get; set; }
         public float Width { get; set; } = 150;
         public float MinWidth { get; set; }
-        public float MaxWidth { get; set; }
         public bool Visible { get; set; } = true;
-        public object Tag { get; set; }
-        public bool Current { get; set; }
-        public ListViewDetailColumn Column => this;
     }
 
     public class ListViewColumnCollection : ObservableCollection<ListViewDetailColumn>
@@ -279,13 +234,8 @@ namespace Telerik.WinControls.UI
         private readonly RadListView _owner;
         private int _updates;
         internal ListViewColumnCollection(RadListView owner) { _owner = owner; }
-        public ListViewDetailColumn this[string name] => this.FirstOrDefault(c => c.Name == name);
-        public ListViewDetailColumn Add(string name) { var c = new ListViewDetailColumn(name); Add(c); return c; }
-        public ListViewDetailColumn Add(string name, string header) { var c = new ListViewDetailColumn(name, header); Add(c); return c; }
         public void AddRange(params ListViewDetailColumn[] columns) { BeginUpdate(); foreach (var c in columns) Add(c); EndUpdate(); }
-        public bool Contains(string name) => this.Any(c => c.Name == name);
         public int IndexOf(string name) { for (int i = 0; i < Count; i++) if (this[i].Name == name) return i; return -1; }
-        public void Remove(string name) { var c = this[name]; if (c != null) Remove(c); }
         public void BeginUpdate() => _updates++;
         public void EndUpdate() { if (_updates > 0 && --_updates == 0) _owner.Rebuild(); }
         protected override void InsertItem(int index, ListViewDetailColumn item) { item.Owner = _owner; base.InsertItem(index, item); }
@@ -306,7 +256,6 @@ namespace Telerik.WinControls.UI
             return i;
         }
         public void AddRange(params ListViewDataItem[] items) { _owner.BeginUpdate(); foreach (var i in items) Add(i); _owner.EndUpdate(); }
-        public void AddRange(IEnumerable<ListViewDataItem> items) => AddRange(items.ToArray());
         public void BeginUpdate() => _owner.BeginUpdate();
         public void EndUpdate() => _owner.EndUpdate();
         protected override void InsertItem(int index, ListViewDataItem item) { item.Owner = _owner; base.InsertItem(index, item); _owner.ItemsChanged(item, true); }
@@ -333,23 +282,17 @@ namespace Telerik.WinControls.UI
         private ListViewType _viewType = ListViewType.ListView;
         private int _updates;
         private bool _syncing;
-        private ImageList _images;
 
         public event ListViewItemEventHandler ItemCheckedChanged;
-        public event ListViewItemCancelEventHandler ItemCheckedChanging;
         public event ListViewItemMouseEventHandler ItemMouseDown;
-        public event ListViewItemMouseEventHandler ItemMouseUp;
         public event ListViewItemMouseEventHandler ItemMouseMove;
         public event ListViewItemMouseEventHandler ItemMouseDoubleClick;
         public event ListViewItemEventHandler ItemMouseClick;
         public event ListViewItemValidatingEventHandler ItemValidating;
-        public event ListViewItemEventHandler ItemEdited;
         public event EventHandler SelectedItemChanged;
         public event EventHandler SelectedItemsChanged;
         public event EventHandler SelectedIndexChanged;
-        public event ListViewItemCancelEventHandler SelectedItemChanging;
         public event ListViewCellElementCreatingEventHandler CellCreating;
-        public event ListViewVisualItemEventHandler VisualItemFormatting;
 
         public RadListView()
         {
@@ -362,9 +305,6 @@ namespace Telerik.WinControls.UI
             _list.ItemChecked += (s, e) =>
             {
                 if (_syncing || !(e.Item.Tag is ListViewDataItem item)) return;
-                var c = new ListViewItemCancelEventArgs(item);
-                ItemCheckedChanging?.Invoke(this, c);
-                if (c.Cancel) { _syncing = true; e.Item.Checked = item.Checked; _syncing = false; return; }
                 item.Checked = e.Item.Checked;
             };
             _list.SelectedIndexChanged += (s, e) =>
@@ -375,18 +315,16 @@ namespace Telerik.WinControls.UI
                 RaiseSelection();
             };
             _list.MouseDown += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDown?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
-            _list.MouseUp += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseUp?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
             _list.MouseMove += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseMove?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
             _list.MouseClick += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseClick?.Invoke(this, new ListViewItemEventArgs(i)); };
             _list.MouseDoubleClick += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDoubleClick?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
             _list.AfterLabelEdit += (s, e) =>
             {
                 if (e.Label == null || !(_list.Items[e.Item].Tag is ListViewDataItem item)) return;
-                var v = new ListViewItemValidatingEventArgs(item, item.Text, e.Label);
+                var v = new ListViewItemValidatingEventArgs(item, e.Label);
                 ItemValidating?.Invoke(this, v);
                 if (v.Cancel) { e.CancelEdit = true; return; }
                 item.Text = Convert.ToString(v.NewValue);
-                ItemEdited?.Invoke(this, new ListViewItemEventArgs(item));
             };
             Size = new Size(120, 95);
         }
@@ -408,27 +346,18 @@ namespace Telerik.WinControls.UI
         public bool EnableGrouping { get; set; }
         public bool EnableSorting { get; set; }
         public bool EnableColumnSort { get; set; }
-        public bool EnableFiltering { get; set; }
         public bool ShowColumnHeaders { get => _list.HeaderStyle != ColumnHeaderStyle.None; set => _list.HeaderStyle = value ? ColumnHeaderStyle.Clickable : ColumnHeaderStyle.None; }
         public bool ShowGridLines { get => _list.GridLines; set => _list.GridLines = value; }
         public bool MultiSelect { get => _list.MultiSelect; set => _list.MultiSelect = value; }
         public bool AllowEdit { get => _list.LabelEdit; set => _list.LabelEdit = value; }
         public bool AllowRemove { get; set; }
         public bool AllowDragDrop { get; set; }
-        public bool AllowArbitraryItemHeight { get; set; }
-        public bool FullRowSelect { get => _list.FullRowSelect; set => _list.FullRowSelect = value; }
-        public bool HotTracking { get => _list.HotTracking; set => _list.HotTracking = value; }
         public bool SelectLastAddedItem { get; set; }
         public int ItemSpacing { get; set; }
-        public int GroupIndent { get; set; }
         public Size ItemSize { get; set; } = new Size(200, 20);
         public CheckBoxesPosition CheckBoxesPosition { get; set; }
         public CheckBoxesAlignment CheckBoxesAlignment { get; set; }
         public CheckOnClickMode CheckOnClickMode { get; set; }
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
-        public new ImageList ImageList { get => _images; set { _images = value; _list.SmallImageList = value; _list.LargeImageList = value; } }
 
         public ListViewType ViewType
         {
@@ -447,12 +376,6 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (SelectedItem == value && _selected.Count <= 1) return;
-                if (value != null)
-                {
-                    var c = new ListViewItemCancelEventArgs(value);
-                    SelectedItemChanging?.Invoke(this, c);
-                    if (c.Cancel) return;
-                }
                 _selected.Clear();
                 if (value != null) _selected.Add(value);
                 SyncSelection();
@@ -467,23 +390,10 @@ namespace Telerik.WinControls.UI
         public void CheckAllItems() { BeginUpdate(); foreach (var i in Items) i.CheckState = ToggleState.On; EndUpdate(); }
         public void UncheckAllItems() { BeginUpdate(); foreach (var i in Items) i.CheckState = ToggleState.Off; EndUpdate(); }
         public void CheckSelectedItems() { BeginUpdate(); foreach (var i in _selected) i.CheckState = ToggleState.On; EndUpdate(); }
-        public void ExpandAll() { foreach (var g in Groups) g.Expanded = true; Rebuild(); }
         public void CollapseAll() { foreach (var g in Groups) g.Expanded = false; Rebuild(); }
-        public void SelectAll() { _selected.Clear(); _selected.AddRange(Items); SyncSelection(); RaiseSelection(); }
-        public void ClearSelection() { _selected.Clear(); SyncSelection(); RaiseSelection(); }
         public bool BeginEdit() { var li = _list.Items.Cast<ListViewItem>().FirstOrDefault(x => x.Tag == SelectedItem); if (li == null) return false; li.BeginEdit(); return true; }
         public bool EndEdit() => true;
-        public bool CancelEdit() => true;
         public void Select(ListViewDataItem item) => SelectedItem = item;
-        public ListViewDataItem FindItemExact(string text) => Items.FirstOrDefault(i => i.Text == text);
-
-        internal void SetSelected(ListViewDataItem item, bool value)
-        {
-            if (value && !_selected.Contains(item)) { if (!MultiSelect) _selected.Clear(); _selected.Add(item); }
-            else if (!value) _selected.Remove(item);
-            SyncSelection();
-            RaiseSelection();
-        }
 
         private void RaiseSelection()
         {
@@ -585,14 +495,6 @@ namespace Telerik.WinControls.UI
                 li.ImageKey = key;
             }
             else if (item.ImageIndex >= 0) li.ImageIndex = item.ImageIndex;
-            if (VisualItemFormatting != null)
-            {
-                var v = new SimpleListViewVisualItem { Data = item };
-                VisualItemFormatting(this, new ListViewVisualItemEventArgs(v));
-                if (v.HasLocalValue(RadElement.ForeColorProperty)) li.ForeColor = v.ForeColor;
-                if (v.HasLocalValue(RadElement.BackColorProperty)) li.BackColor = v.BackColor;
-                if (v.HasLocalValue(RadElement.FontProperty)) li.Font = v.Font;
-            }
             _syncing = wasSyncing;
         }
 

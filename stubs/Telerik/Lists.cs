@@ -24,8 +24,6 @@ namespace Telerik.WinControls.UI.Data
 
     public class PositionChangingCancelEventArgs : CancelEventArgs
     {
-        public PositionChangingCancelEventArgs(int position) { Position = position; }
-        public int Position { get; }
     }
 }
 
@@ -47,19 +45,12 @@ namespace Telerik.WinControls.UI
         public Image Image { get; set; }
         public object DataBoundItem { get; internal set; }
         public bool Enabled { get; set; } = true;
-        public bool Selected { get => Owner != null && Owner.SelectedItemOf == this; set { if (value && Owner != null) Owner.SelectItem(this); } }
+        public bool Selected => Owner != null && Owner.SelectedItemOf == this;
         public int RowIndex => Owner?.IndexOf(this) ?? -1;
         public int Index => RowIndex;
-        public string DescriptionText { get; set; }
-        public Font Font { get; set; }
-        public Color ForeColor { get; set; }
-        public Color BackColor { get; set; }
         public ContentAlignment TextAlignment { get; set; }
         public TextImageRelation TextImageRelation { get; set; }
         public ContentAlignment ImageAlignment { get; set; }
-        public bool Visible { get; set; } = true;
-        public string Name { get; set; }
-        public string ToolTipText { get; set; }
         public virtual bool Checked { get; set; }
 
         public override string ToString() => Text;
@@ -71,7 +62,6 @@ namespace Telerik.WinControls.UI
         private bool _checked;
         public RadCheckedListDataItem() { }
         public RadCheckedListDataItem(string text) : base(text) { }
-        public RadCheckedListDataItem(string text, bool isChecked) : base(text) { _checked = isChecked; }
 
         public override bool Checked
         {
@@ -86,7 +76,6 @@ namespace Telerik.WinControls.UI
         void ItemChanged(RadListDataItem item);
         int IndexOf(RadListDataItem item);
         RadListDataItem SelectedItemOf { get; }
-        void SelectItem(RadListDataItem item);
     }
 
     /// <summary>The items of a list; a change shows in the control at once.</summary>
@@ -96,21 +85,12 @@ namespace Telerik.WinControls.UI
         private int _updates;
 
         internal RadListDataItemCollection(IRadListOwner owner) { _owner = owner; }
-
-        public RadListDataItem First => Count > 0 ? this[0] : null;
         public RadListDataItem Last => Count > 0 ? this[Count - 1] : null;
 
         public RadListDataItem Add(string text)
         {
             // A checked list's items are checked items, text ones too.
             var item = _owner is RadCheckedDropDownList ? new RadCheckedListDataItem(text) : new RadListDataItem(text);
-            Add(item);
-            return item;
-        }
-
-        public RadListDataItem Add(string text, object value)
-        {
-            var item = new RadListDataItem(text, value);
             Add(item);
             return item;
         }
@@ -140,18 +120,6 @@ namespace Telerik.WinControls.UI
 
         public void BeginUpdate() => _updates++;
         public void EndUpdate() { if (_updates > 0 && --_updates == 0) _owner.ItemsChanged(); }
-
-        public void Sort() => Sort((a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCulture));
-
-        public void Sort(Comparison<RadListDataItem> comparison)
-        {
-            var list = this.ToList();
-            list.Sort(comparison);
-            BeginUpdate();
-            Items.Clear();
-            foreach (var i in list) Items.Add(i);
-            EndUpdate();
-        }
 
         protected override void InsertItem(int index, RadListDataItem item)
         {
@@ -187,9 +155,6 @@ namespace Telerik.WinControls.UI
         internal RadDropDownList Owner;
         public RadDropDownStyle DropDownStyle { get => Owner?.DropDownStyle ?? RadDropDownStyle.DropDown; set { if (Owner != null) Owner.DropDownStyle = value; } }
         public RadListDataItemCollection Items => Owner?.Items;
-        public int SelectedIndex { get => Owner?.SelectedIndex ?? -1; set { if (Owner != null) Owner.SelectedIndex = value; } }
-        public RadListDataItem SelectedItem { get => Owner?.SelectedItem; set { if (Owner != null) Owner.SelectedItem = value; } }
-        public RadTextBoxItem TextBox { get; } = new RadTextBoxItem();
         public event EventHandler ValueChanged;
         internal void RaiseValueChanged() => ValueChanged?.Invoke(this, EventArgs.Empty);
         public object DataSource { get => Owner?.DataSource; set { if (Owner != null) Owner.DataSource = value; } }
@@ -198,17 +163,9 @@ namespace Telerik.WinControls.UI
         public SelectionMode SelectionMode { get; set; } = SelectionMode.One;
         public Control Popup => Owner?.HostedControl;
         public int DropDownHeight { get; set; }
-        public int DropDownWidth { get => Owner?.DropDownWidth ?? 0; set { if (Owner != null) Owner.DropDownWidth = value; } }
-        public Size DropDownMinSize { get; set; }
-        public int MaxDropDownItems { get; set; }
-        public bool IsPopupOpen => Owner?.IsPopupOpen ?? false;
-        public AutoCompleteMode AutoCompleteMode { get; set; }
-        public SizingMode DropDownSizingMode { get; set; }
         public int ItemHeight { get; set; } = 18;
         public string NullText { get; set; }
         public RadListElement ListElement { get; } = new RadListElement();
-        public void ShowPopup() => Owner?.ShowDropDown();
-        public void ClosePopup() => Owner?.CloseDropDown();
     }
 
 
@@ -218,8 +175,6 @@ namespace Telerik.WinControls.UI
     public class RadListElement : LightVisualElement
     {
         public RadScrollBarElement VScrollBar { get; } = new RadScrollBarElement();
-        public int ItemHeight { get; set; } = 18;
-        public bool AutoSizeItems { get; set; }
     }
 
     /// <summary>
@@ -239,11 +194,6 @@ namespace Telerik.WinControls.UI
         public event PositionChangingEventHandler SelectedIndexChanging;
         public event EventHandler SelectedValueChanged;
         public event CancelEventHandler PopupOpening;
-        public event EventHandler PopupOpened;
-        public event RadPopupClosedEventHandler PopupClosed;
-        public event RadPopupClosingEventHandler PopupClosing;
-        public event ListItemDataBindingEventHandler ItemDataBinding;
-        public event ListItemDataBoundEventHandler ItemDataBound;
 
         public RadDropDownList()
         {
@@ -256,12 +206,6 @@ namespace Telerik.WinControls.UI
             {
                 var c = new CancelEventArgs();
                 PopupOpening?.Invoke(this, c);
-                PopupOpened?.Invoke(this, EventArgs.Empty);
-            };
-            _combo.DropDownClosed += (s, e) =>
-            {
-                PopupClosing?.Invoke(this, new RadPopupClosingEventArgs(RadPopupCloseReason.CloseCalled));
-                PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.CloseCalled));
             };
             Size = new Size(125, 20);
         }
@@ -269,7 +213,6 @@ namespace Telerik.WinControls.UI
         protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadDropDownListElement());
 
         public RadDropDownListElement DropDownListElement => (RadDropDownListElement)GetChildAt(0);
-        public RadDropDownListElement ListElement => DropDownListElement;
         public RadListDataItemCollection Items { get; }
         public ComboBox HostedControl => _combo;
 
@@ -329,24 +272,15 @@ namespace Telerik.WinControls.UI
         public string DisplayMember { get => _displayMember; set { _displayMember = value ?? string.Empty; if (_dataSource != null) Rebind(); } }
         public string ValueMember { get => _valueMember; set { _valueMember = value ?? string.Empty; if (_dataSource != null) Rebind(); } }
         public string NullText { get => DropDownListElement.NullText; set => DropDownListElement.NullText = value; }
-        public int DropDownWidth { get => _combo.DropDownWidth; set => _combo.DropDownWidth = Math.Max(1, value); }
-        public int DropDownHeight { get => _combo.DropDownHeight; set => _combo.DropDownHeight = Math.Max(1, value); }
         public int MaxDropDownItems { get => _combo.MaxDropDownItems; set => _combo.MaxDropDownItems = Math.Max(1, value); }
         public SizingMode DropDownSizingMode { get; set; }
         public AutoCompleteMode AutoCompleteMode { get => _combo.AutoCompleteMode; set { _combo.AutoCompleteMode = value; if (value != AutoCompleteMode.None) _combo.AutoCompleteSource = AutoCompleteSource.ListItems; } }
-        public SortStyle SortStyle { get; set; }
         public bool CaseSensitive { get; set; }
         public bool ReadOnly { get; set; }
-        public bool IsPopupOpen => _combo.DroppedDown;
-        public bool EnableMouseWheel { get; set; } = true;
         public bool SelectNextOnDoubleClick { get; set; }
         public Predicate<RadListDataItem> Filter { get; set; }
         public bool FitItemsToSize { get; set; }
-        public Size ItemSize { get; set; }
-        public int ItemHeight { get => _combo.ItemHeight; set => _combo.ItemHeight = Math.Max(1, value); }
         public string SelectedText { get => _combo.SelectedText; set => _combo.SelectedText = value; }
-        public int SelectionStart { get => _combo.SelectionStart; set => _combo.SelectionStart = value; }
-        public int SelectionLength { get => _combo.SelectionLength; set => _combo.SelectionLength = value; }
 
         public int DefaultItemsCountInDropDown { get => MaxDropDownItems; set => MaxDropDownItems = value; }
         public Size DropDownMinSize { get; set; }
@@ -355,20 +289,11 @@ namespace Telerik.WinControls.UI
         public void ResumeUpdate() => Items.EndUpdate();
 
         public void ShowDropDown() { if (_combo.IsHandleCreated) _combo.DroppedDown = true; }
-        public void CloseDropDown() { if (_combo.IsHandleCreated) _combo.DroppedDown = false; }
-        public void SelectAll() => _combo.SelectAll();
 
         public int FindStringExact(string text)
         {
             for (int i = 0; i < Items.Count; i++)
                 if (string.Equals(Items[i].Text, text, CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase)) return i;
-            return -1;
-        }
-
-        public int FindStringExact(string text, int startIndex)
-        {
-            for (int i = Math.Max(0, startIndex); i < Items.Count; i++)
-                if (string.Equals(Items[i].Text, text, StringComparison.CurrentCultureIgnoreCase)) return i;
             return -1;
         }
 
@@ -384,7 +309,7 @@ namespace Telerik.WinControls.UI
                 if (!fromUser) Sync(index);
                 return;
             }
-            var changing = new PositionChangingCancelEventArgs(index);
+            var changing = new PositionChangingCancelEventArgs();
             SelectedIndexChanging?.Invoke(this, changing);
             if (changing.Cancel)
             {
@@ -429,9 +354,7 @@ namespace Telerik.WinControls.UI
                         Value = ReadMember(o, _valueMember),
                         DataBoundItem = o
                     };
-                    ItemDataBinding?.Invoke(this, new ListItemDataBindingEventArgs());
                     Items.Add(item);
-                    ItemDataBound?.Invoke(this, new ListItemDataBoundEventArgs(item));
                 }
             }
             Items.EndUpdate();
@@ -476,24 +399,13 @@ namespace Telerik.WinControls.UI
 
         int IRadListOwner.IndexOf(RadListDataItem item) => Items.IndexOf(item);
         RadListDataItem IRadListOwner.SelectedItemOf => SelectedItem;
-        void IRadListOwner.SelectItem(RadListDataItem item) => SelectedItem = item;
 
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _combo.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _combo.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _combo.Font = Font; }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); _combo.Enabled = Enabled; }
     }
-
-    public enum SortStyle { None, Ascending, Descending }
-
-    public delegate void RadPopupClosedEventHandler(object sender, RadPopupClosedEventArgs args);
     public delegate void RadPopupClosingEventHandler(object sender, RadPopupClosingEventArgs args);
-
-    public class RadPopupClosedEventArgs : EventArgs
-    {
-        public RadPopupClosedEventArgs(RadPopupCloseReason reason) { CloseReason = reason; }
-        public RadPopupCloseReason CloseReason { get; }
-    }
 
     public class RadPopupClosingEventArgs : CancelEventArgs
     {
@@ -501,43 +413,11 @@ namespace Telerik.WinControls.UI
         public RadPopupCloseReason CloseReason { get; }
     }
 
-    public delegate void ListItemDataBindingEventHandler(object sender, ListItemDataBindingEventArgs args);
-    public delegate void ListItemDataBoundEventHandler(object sender, ListItemDataBoundEventArgs args);
-
-    public class ListItemDataBindingEventArgs : EventArgs
-    {
-        public RadListDataItem NewItem { get; set; }
-    }
-
-    public class ListItemDataBoundEventArgs : EventArgs
-    {
-        public ListItemDataBoundEventArgs(RadListDataItem item) { NewItem = item; }
-        public RadListDataItem NewItem { get; }
-    }
-
-    public class VisualItemFormattingEventArgs : EventArgs
-    {
-        public VisualItemFormattingEventArgs(RadListVisualItem item) { VisualItem = item; }
-        public RadListVisualItem VisualItem { get; }
-    }
-
-    public class RadListVisualItem : LightVisualElement
-    {
-        public RadListDataItem Data { get; internal set; }
-    }
-
     public delegate void RadCheckedListDataItemEventHandler(object sender, RadCheckedListDataItemEventArgs e);
-    public delegate void RadCheckedListDataItemCancelEventHandler(object sender, RadCheckedListDataItemCancelEventArgs e);
 
     public class RadCheckedListDataItemEventArgs : EventArgs
     {
         public RadCheckedListDataItemEventArgs(RadCheckedListDataItem item) { Item = item; }
-        public RadCheckedListDataItem Item { get; }
-    }
-
-    public class RadCheckedListDataItemCancelEventArgs : CancelEventArgs
-    {
-        public RadCheckedListDataItemCancelEventArgs(RadCheckedListDataItem item) { Item = item; }
         public RadCheckedListDataItem Item { get; }
     }
 
@@ -557,8 +437,6 @@ namespace Telerik.WinControls.UI
         private bool _syncing;
 
         public event RadCheckedListDataItemEventHandler ItemCheckedChanged;
-        public event RadCheckedListDataItemCancelEventHandler ItemCheckedChanging;
-        public event PositionChangedEventHandler SelectedIndexChanged;
 
         public RadCheckedDropDownList()
         {
@@ -576,14 +454,9 @@ namespace Telerik.WinControls.UI
 
         public RadListDataItemCollection Items { get; }
         public CheckedItemCollection CheckedItems => new CheckedItemCollection(Items.OfType<RadCheckedListDataItem>().Where(i => i.Checked).ToList());
-        public RadDropDownStyle DropDownStyle { get; set; }
         public AutoCompleteMode AutoCompleteMode { get; set; }
         public RadDropDownListElement CheckedDropDownListElement => DropDownListElement;
         public string NullText { get; set; }
-        public object DataSource { get; set; }
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
-        public int SelectedIndex { get; set; } = -1;
         public RadDropDownListElement DropDownListElement { get; } = new RadDropDownListElement();
         public override string Text { get => string.Join(", ", CheckedItems.Select(i => i.Text)); set { } }
 
@@ -592,8 +465,6 @@ namespace Telerik.WinControls.UI
             _popup.Items[0].Size = new Size(Math.Max(Width, 120), Math.Min(300, 18 * Math.Max(1, Items.Count) + 6));
             _popup.Show(this, new Point(0, Height));
         }
-
-        public void CloseDropDown() => _popup.Close();
 
         internal void OnItemCheckChanged(RadCheckedListDataItem item)
         {
@@ -615,6 +486,5 @@ namespace Telerik.WinControls.UI
         void IRadListOwner.ItemChanged(RadListDataItem item) => ((IRadListOwner)this).ItemsChanged();
         int IRadListOwner.IndexOf(RadListDataItem item) => Items.IndexOf(item);
         RadListDataItem IRadListOwner.SelectedItemOf => null;
-        void IRadListOwner.SelectItem(RadListDataItem item) { }
     }
 }

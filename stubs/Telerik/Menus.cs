@@ -14,13 +14,6 @@ namespace Telerik.WinControls.UI
     {
         private bool _checked;
 
-        public event CancelEventHandler DropDownOpening;
-        public event EventHandler DropDownOpened;
-        public event RadPopupClosingEventHandler DropDownClosing;
-        public event RadPopupClosedEventHandler DropDownClosed;
-        public event StateChangedEventHandler ToggleStateChanged;
-        public event EventHandler CheckedChanged;
-
         public RadMenuItem() { Items = new RadItemOwnerCollection(); }
         public RadMenuItem(string text) : this() { Text = text; }
         public RadMenuItem(string text, object tag) : this(text) { Tag = tag; }
@@ -30,24 +23,10 @@ namespace Telerik.WinControls.UI
         public bool ShowArrow { get; set; } = true;
         public Image DropDownHeaderImage { get; set; }
         public RadDirection PopupDirection { get; set; } = RadDirection.Down;
-        public string DescriptionText { get; set; }
         public Font DescriptionFont { get; set; }
         public bool IsPopupShown { get; internal set; }
-        public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
 
-        public bool IsChecked
-        {
-            get => _checked;
-            set
-            {
-                if (_checked == value) return;
-                _checked = value;
-                ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState));
-                CheckedChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        public ToggleState ToggleState { get => _checked ? ToggleState.On : ToggleState.Off; set => IsChecked = value == ToggleState.On; }
+        public bool IsChecked { get => _checked; set => _checked = value; }
 
         public override void PerformClick()
         {
@@ -56,26 +35,10 @@ namespace Telerik.WinControls.UI
             OnClick(EventArgs.Empty);
         }
 
-
-        internal bool RaiseDropDownOpening()
-        {
-            var e = new CancelEventArgs();
-            DropDownOpening?.Invoke(this, e);
-            return !e.Cancel;
-        }
-
-        internal void RaiseDropDownOpened() => DropDownOpened?.Invoke(this, EventArgs.Empty);
-        internal void RaiseDropDownClosed()
-        {
-            DropDownClosing?.Invoke(this, new RadPopupClosingEventArgs(RadPopupCloseReason.CloseCalled));
-            DropDownClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.CloseCalled));
-        }
     }
 
     public class RadMenuSeparatorItem : RadMenuItem
     {
-        public SepOrientation SweepAngle { get; set; }
-        public int LineWidth { get; set; } = 1;
     }
 
 
@@ -83,34 +46,18 @@ namespace Telerik.WinControls.UI
     public class RadDropDownMenu : IDisposable
     {
         private ContextMenuStrip _strip;
-
-        public event CancelEventHandler PopupOpening;
         public event EventHandler PopupOpened;
-        public event RadPopupClosedEventHandler PopupClosed;
-        public event RadPopupClosingEventHandler PopupClosing;
 
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
         public bool Enabled { get; set; } = true;
-        public bool IsVisible => _strip != null && _strip.Visible;
         public string ThemeName { get; set; }
-        public Size MinimumSize { get; set; }
-        public Size MaximumSize { get; set; }
         public Font Font { get; set; }
-        public Color BackColor { get; set; }
-        public Color ForeColor { get; set; }
-        public Point Location => _strip?.Location ?? Point.Empty;
-        public Size Size => _strip?.Size ?? Size.Empty;
-        public RadElement RootElement { get; } = new RootRadElement();
-        public ContextMenuStrip Strip => _strip;
         public object Tag { get; set; }
         public RadItem ClickedItem { get; internal set; }
         public event RadPopupClosingEventHandler DropDownClosing;
 
         public void Show(Control control, Point location)
         {
-            var opening = new CancelEventArgs();
-            PopupOpening?.Invoke(this, opening);
-            if (opening.Cancel) return;
             _strip?.Dispose();
             _strip = new ContextMenuStrip { Enabled = Enabled, ShowCheckMargin = true, ShowImageMargin = true };
             if (Font != null) _strip.Font = Font;
@@ -119,9 +66,7 @@ namespace Telerik.WinControls.UI
             _strip.Closed += (s, e) =>
             {
                 var reason = e.CloseReason == ToolStripDropDownCloseReason.Keyboard ? RadPopupCloseReason.Keyboard : e.CloseReason == ToolStripDropDownCloseReason.AppClicked ? RadPopupCloseReason.Mouse : RadPopupCloseReason.CloseCalled;
-                PopupClosing?.Invoke(this, new RadPopupClosingEventArgs(reason));
                 DropDownClosing?.Invoke(this, new RadPopupClosingEventArgs(reason));
-                PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(reason));
             };
             if (control != null) _strip.Show(control, location); else _strip.Show(location);
             PopupOpened?.Invoke(this, EventArgs.Empty);
@@ -131,7 +76,6 @@ namespace Telerik.WinControls.UI
         public void Show(int x, int y) => Show(null, new Point(x, y));
 
         public void ClosePopup(RadPopupCloseReason reason) => _strip?.Close();
-        public void Hide() => _strip?.Close();
 
         /// <summary>Turns the RadItem tree into ToolStrip items whose clicks call back into it.</summary>
         internal static void Fill(ToolStripItemCollection target, RadItemOwnerCollection items, RadDropDownMenu menu = null)
@@ -150,12 +94,10 @@ namespace Telerik.WinControls.UI
                         t.DropDownOpening += (s, e) =>
                         {
                             t.DropDownItems.Clear();
-                            if (!m.RaiseDropDownOpening()) return;
                             Fill(t.DropDownItems, m.Items, menu);
                             m.IsPopupShown = true;
-                            m.RaiseDropDownOpened();
                         };
-                        t.DropDownClosed += (s, e) => { m.IsPopupShown = false; m.RaiseDropDownClosed(); };
+                        t.DropDownClosed += (s, e) => m.IsPopupShown = false;
                     }
                     t.Click += (s, e) => { if (menu != null) menu.ClickedItem = m; m.PerformClick(); };
                     target.Add(t);
@@ -173,17 +115,11 @@ namespace Telerik.WinControls.UI
     /// <summary>A context menu: its Items open at a point of a control, and an entry's Click fires.</summary>
     public class RadContextMenu : Component
     {
-        public event CancelEventHandler DropDownOpening;
         public event EventHandler DropDownOpened;
-        public event RadPopupClosedEventHandler DropDownClosed;
-        public event RadPopupClosingEventHandler DropDownClosing;
 
         public RadContextMenu()
         {
-            DropDown.PopupOpening += (s, e) => DropDownOpening?.Invoke(this, e);
             DropDown.PopupOpened += (s, e) => DropDownOpened?.Invoke(this, e);
-            DropDown.PopupClosing += (s, e) => DropDownClosing?.Invoke(this, e);
-            DropDown.PopupClosed += (s, e) => DropDownClosed?.Invoke(this, e);
         }
 
         public RadContextMenu(IContainer container) : this() { container?.Add(this); }
@@ -191,12 +127,8 @@ namespace Telerik.WinControls.UI
         public RadDropDownMenu DropDown { get; } = new RadDropDownMenu();
         public RadItemOwnerCollection Items => DropDown.Items;
         public string ThemeName { get => DropDown.ThemeName; set => DropDown.ThemeName = value; }
-        public Font Font { get => DropDown.Font; set => DropDown.Font = value; }
-        public bool EnableAnalytics { get; set; }
-        public ImageList ImageList { get; set; }
 
         public void Show(Control control, Point location) => DropDown.Show(control, location);
-        public void Show(Control control, int x, int y) => DropDown.Show(control, new Point(x, y));
         public void Show(Point screenLocation) => DropDown.Show(screenLocation);
         public void Show(int x, int y) => DropDown.Show(x, y);
 
@@ -212,8 +144,6 @@ namespace Telerik.WinControls.UI
     {
         public string DisplayName { get; set; }
         public bool DrawImage { get; set; } = true;
-        public Orientation Orientation { get; set; }
-        public bool StretchHorizontally2 { get; set; }
     }
 
     public class CommandBarButton : RadCommandBarBaseItem { }
@@ -228,7 +158,6 @@ namespace Telerik.WinControls.UI
     public class CommandBarStripElement : LightVisualElement
     {
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
-        public bool StretchHorizontally2 { get; set; }
         public string DisplayName { get; set; }
     }
 

@@ -22,24 +22,16 @@ namespace Telerik.WinControls
         public event EventHandler<RadDragOverEventArgs> PreviewDragOver;
         public event EventHandler<RadDropEventArgs> PreviewDragDrop;
         public event EventHandler<RadServiceStartingEventArgs> Starting;
-        public event EventHandler Stopped;
-
-        public bool Enabled { get; set; } = true;
-        public bool IsActive { get; private set; }
-
-        public void Stop(bool commit) { IsActive = false; Stopped?.Invoke(this, EventArgs.Empty); }
     }
 
     public class PreviewDragStartEventArgs : EventArgs
     {
-        public PreviewDragStartEventArgs(object dragInstance) { DragInstance = dragInstance; }
         public object DragInstance { get; }
         public bool CanStart { get; set; } = true;
     }
 
     public class RadDragOverEventArgs : EventArgs
     {
-        public RadDragOverEventArgs(object dragInstance, object hitTarget) { DragInstance = dragInstance; HitTarget = hitTarget; }
         public object DragInstance { get; }
         public object HitTarget { get; }
         public bool CanDrop { get; set; } = true;
@@ -47,7 +39,6 @@ namespace Telerik.WinControls
 
     public class RadDropEventArgs : EventArgs
     {
-        public RadDropEventArgs(object dragInstance, object hitTarget, Point dropLocation) { DragInstance = dragInstance; HitTarget = hitTarget; DropLocation = dropLocation; }
         public object DragInstance { get; }
         public object HitTarget { get; }
         public Point DropLocation { get; }
@@ -57,15 +48,6 @@ namespace Telerik.WinControls
     /// <summary>A ring shape: an ellipse with a hole.</summary>
     public class DonutShapeBase : ElementShape
     {
-        public int Thickness { get; set; } = 10;
-        public override GraphicsPath CreatePath(Rectangle r)
-        {
-            var p = new GraphicsPath();
-            p.AddEllipse(r);
-            var inner = Rectangle.Inflate(r, -Thickness, -Thickness);
-            if (inner.Width > 0 && inner.Height > 0) p.AddEllipse(inner);
-            return p;
-        }
     }
 }
 
@@ -74,7 +56,6 @@ namespace Telerik.WinControls.Tests
     public class DonutShape : DonutShapeBase
     {
         public DonutShape() { }
-        public DonutShape(IContainer container) { container?.Add(this); }
     }
 }
 
@@ -83,7 +64,6 @@ namespace Telerik.WinControls.Paint
     /// <summary>The graphics a custom cell paints on.</summary>
     public interface IGraphics
     {
-        Graphics UnderlayGraphics { get; }
         void DrawImage(Rectangle rectangle, Image image, ContentAlignment alignment, bool enabled);
         void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, ShadowSettings shadow, TextRenderingHint textRendering);
         void DrawString(string s, RectangleF layoutRectangle, Font font, Color color, StringFormat stringFormat, Orientation orientation, bool flipText);
@@ -96,7 +76,6 @@ namespace Telerik.WinControls.Paint
     /// <summary>IGraphics over a GDI+ Graphics.</summary>
     public class RadGdiGraphics : IGraphics
     {
-        public RadGdiGraphics(Graphics g) { UnderlayGraphics = g; }
         public Graphics UnderlayGraphics { get; }
 
         public void DrawImage(Rectangle rectangle, Image image, ContentAlignment alignment, bool enabled)
@@ -139,12 +118,6 @@ namespace Telerik.WinControls.Zip
 
         public IEnumerable<ZipArchiveEntry> Entries => _zip.Entries.Select(e => new ZipArchiveEntry(e)).ToList();
 
-        public ZipArchiveEntry GetEntry(string name)
-        {
-            var e = _zip.GetEntry(name);
-            return e == null ? null : new ZipArchiveEntry(e);
-        }
-
         public void Dispose() => _zip.Dispose();
     }
 
@@ -153,10 +126,7 @@ namespace Telerik.WinControls.Zip
         private readonly System.IO.Compression.ZipArchiveEntry _entry;
         internal ZipArchiveEntry(System.IO.Compression.ZipArchiveEntry entry) { _entry = entry; }
         public string FullName => _entry.FullName;
-        public string Name => _entry.Name;
         public long Length => _entry.Length;
-        public long CompressedLength => _entry.CompressedLength;
-        public DateTimeOffset LastWriteTime => _entry.LastWriteTime;
         public Stream Open() => _entry.Open();
     }
 }
@@ -166,38 +136,25 @@ namespace Telerik.WinControls.UI
     /// <summary>Base of the editors a grid cell opens.</summary>
     public class BaseInputEditor : IInputEditor
     {
-        public virtual object Value { get; set; }
-        public virtual void BeginEdit() { }
-        public virtual bool EndEdit() => true;
-        public RadElement EditorElement { get; protected set; } = new LightVisualElement();
     }
 
     public class RadTextBoxEditor : BaseInputEditor
     {
         public CharacterCasing CharacterCasing { get; set; }
-        public int MaxLength { get; set; }
-        public bool Multiline { get; set; }
     }
 
     public class GridSpinEditor : BaseInputEditor
     {
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; } = 100;
         public int DecimalPlaces { get; set; }
-        public decimal Step { get; set; } = 1;
     }
 
     public class RadCheckBoxEditor : BaseInputEditor { }
 
     public class RadDateTimeEditor : BaseInputEditor
     {
-        public DateTime MinValue { get; set; } = DateTimePicker.MinimumDateTime;
-        public DateTime MaxValue { get; set; } = DateTimePicker.MaximumDateTime;
-        public string CustomFormat { get; set; }
     }
 
     public class RadDropDownListEditor : BaseInputEditor
     {
-        public RadDropDownStyle DropDownStyle { get; set; }
     }
 }

@@ -10,41 +10,22 @@ using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
 {
-    public delegate void RadPageViewCancelEventHandler(object sender, RadPageViewCancelEventArgs e);
-    public delegate void RadPageViewEventHandler(object sender, RadPageViewEventArgs e);
-
-    public class RadPageViewEventArgs : EventArgs
-    {
-        public RadPageViewEventArgs(RadPageViewPage page) { Page = page; }
-        public RadPageViewPage Page { get; }
-    }
-
-    public class RadPageViewCancelEventArgs : CancelEventArgs
-    {
-        public RadPageViewCancelEventArgs(RadPageViewPage page) { Page = page; }
-        public RadPageViewPage Page { get; }
-    }
 
     public class RadPageViewItem : LightVisualElement
     {
         public RadPageViewPage Page { get; internal set; }
-        public bool IsSelected => Page?.Owner?.SelectedPage == Page;
     }
 
     /// <summary>The strip of page tabs (the page view's child 0).</summary>
     public class RadPageViewElement : LightVisualElement
     {
         internal RadPageView Owner;
-        public RadPageViewItem GetItemAt(Point point) => Owner?.ItemAt(point);
         public StripViewItemFitMode ItemFitMode { get; set; }
         public PageViewItemSizeMode ItemSizeMode { get; set; }
-        public Size ItemSize { get; set; }
-        public int ItemSpacing { get; set; }
         public bool ShowItemCloseButton { get; set; }
         public bool ShowItemPinButton { get; set; }
         public StripViewButtons StripButtons { get; set; }
         public StripViewAlignment StripAlignment { get => Owner?.StripAlignment ?? StripViewAlignment.Top; set { if (Owner != null) Owner.StripAlignment = value; } }
-        public RadPageViewItem SelectedItem => Owner?.SelectedPage?.Item;
     }
 
     public class RadPageViewStripElement : RadPageViewElement { }
@@ -57,14 +38,11 @@ namespace Telerik.WinControls.UI
         internal RadPageView Owner;
 
         public RadPageViewPage() { Dock = DockStyle.Fill; Item = new RadPageViewItem { Page = this }; }
-        public RadPageViewPage(string text) : this() { Text = text; }
 
         public RadPageViewItem Item { get; }
         public Image Image { get => _image; set { _image = value; Owner?.UpdatePage(this); } }
         public SizeF ItemSize { get; set; }
         public string ToolTipText { get; set; }
-        public string Title { get; set; }
-        public string Description { get; set; }
 
         protected override void OnTextChanged(EventArgs e)
         {
@@ -84,9 +62,7 @@ namespace Telerik.WinControls.UI
     {
         private readonly RadPageView _owner;
         internal RadPageViewPageCollection(RadPageView owner) { _owner = owner; }
-        public RadPageViewPage this[string name] => this.FirstOrDefault(p => p.Name == name);
         public void AddRange(params RadPageViewPage[] pages) { foreach (var p in pages) Add(p); }
-        public void ChangeIndex(RadPageViewPage page, int index) { Remove(page); Insert(Math.Min(index, Count), page); }
         protected override void InsertItem(int index, RadPageViewPage item) { base.InsertItem(index, item); _owner.PageAdded(item, index); }
         protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); _owner.PageRemoved(p); }
         protected override void ClearItems() { foreach (var p in this.ToList()) _owner.PageRemoved(p); base.ClearItems(); }
@@ -101,22 +77,12 @@ namespace Telerik.WinControls.UI
         private PageViewMode _mode;
 
         public event EventHandler SelectedPageChanged;
-        public event RadPageViewCancelEventHandler SelectedPageChanging;
-        public event RadPageViewEventHandler PageAdded2;
-        public event RadPageViewEventHandler PageRemoved2;
 
         public RadPageView()
         {
             Pages = new RadPageViewPageCollection(this);
             ((RadPageViewElement)GetChildAt(0)).Owner = this;
             base.Controls.Add(_tabs);
-            _tabs.Selecting += (s, e) =>
-            {
-                if (_syncing || !(e.TabPage?.Tag is RadPageViewPage p)) return;
-                var c = new RadPageViewCancelEventArgs(p);
-                SelectedPageChanging?.Invoke(this, c);
-                e.Cancel = c.Cancel;
-            };
             _tabs.SelectedIndexChanged += (s, e) =>
             {
                 if (_syncing) return;
@@ -146,12 +112,6 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (_selected == value) return;
-                if (value != null)
-                {
-                    var c = new RadPageViewCancelEventArgs(value);
-                    SelectedPageChanging?.Invoke(this, c);
-                    if (c.Cancel) return;
-                }
                 _selected = value;
                 _syncing = true;
                 try { _tabs.SelectedTab = value?.Parent as TabPage; }
@@ -167,13 +127,6 @@ namespace Telerik.WinControls.UI
             if (e.Control is RadPageViewPage p && !Pages.Contains(p)) { base.Controls.Remove(p); Pages.Add(p); }
         }
 
-        internal RadPageViewItem ItemAt(Point point)
-        {
-            for (int i = 0; i < _tabs.TabCount; i++)
-                if (_tabs.GetTabRect(i).Contains(point) && _tabs.TabPages[i].Tag is RadPageViewPage p) return p.Item;
-            return null;
-        }
-
         internal void PageAdded(RadPageViewPage page, int index)
         {
             page.Owner = this;
@@ -185,7 +138,6 @@ namespace Telerik.WinControls.UI
             finally { _syncing = false; }
             UpdatePage(page);
             if (_selected == null) { _selected = page; _syncing = true; _tabs.SelectedTab = tab; _syncing = false; }
-            PageAdded2?.Invoke(this, new RadPageViewEventArgs(page));
         }
 
         internal void PageRemoved(RadPageViewPage page)
@@ -202,7 +154,6 @@ namespace Telerik.WinControls.UI
                 _selected = _tabs.SelectedTab?.Tag as RadPageViewPage;
                 SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             }
-            PageRemoved2?.Invoke(this, new RadPageViewEventArgs(page));
         }
 
         internal void UpdatePage(RadPageViewPage page)

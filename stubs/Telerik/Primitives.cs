@@ -21,7 +21,6 @@ namespace Telerik.WinControls.Primitives
         public float GradientAngle { get; set; }
         public float GradientPercentage { get; set; }
         public float GradientPercentage2 { get; set; }
-        public int NumberOfColors { get; set; } = 1;
     }
 
     /// <summary>The outline of an element.</summary>
@@ -30,25 +29,18 @@ namespace Telerik.WinControls.Primitives
         public BorderBoxStyle BoxStyle { get; set; }
         public float Width { get; set; } = 1;
         public bool PaintUsingParentShape { get; set; }
-        public GradientStyles GradientStyle { get; set; }
     }
 
     /// <summary>The text of an element.</summary>
     public class TextPrimitive : VisualElement
     {
-        public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value ?? string.Empty); }
-        public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public bool LineLimit { get; set; } = true;
-        public bool TextWrap { get; set; }
     }
 
     /// <summary>The picture of an element.</summary>
     public class ImagePrimitive : VisualElement
     {
         public Image Image { get; set; }
-        public int ImageIndex { get; set; } = -1;
-        public string ImageKey { get; set; }
-        public ImageLayout ImageLayout { get; set; }
         public Telerik.WinControls.Enumerations.ImageScaling ImageScaling { get; set; }
         public Size ScaleSize { get; set; }
     }
@@ -59,8 +51,6 @@ namespace Telerik.WinControls.Primitives
         public SepOrientation SeparatorOrientation { get; set; }
         public RadFitToSizeMode FitToSizeMode { get; set; }
         public float SweepAngle { get; set; }
-        public int LineWidth { get; set; } = 1;
-        public GradientStyles GradientStyle { get; set; }
     }
 }
 
@@ -116,15 +106,10 @@ namespace Telerik.WinControls.UI
         public bool DrawText { get; set; } = true;
         public bool TextWrap { get; set; }
         public GradientStyles GradientStyle { get => (GradientStyles)GetValue(GradientStyleProperty); set => SetValue(GradientStyleProperty, value); }
-        public Color BackColor2 { get; set; }
-        public Color BackColor3 { get; set; }
-        public Color BackColor4 { get; set; }
-        public float GradientAngle { get; set; }
         public int NumberOfColors { get; set; } = 1;
         public Color BorderColor { get; set; }
         public float BorderWidth { get; set; } = 1;
         public BorderBoxStyle BorderBoxStyle { get; set; }
-        public GradientStyles BorderGradientStyle { get; set; }
         public Color BorderLeftColor { get; set; }
         public Color BorderTopColor { get; set; }
         public Color BorderRightColor { get; set; }
@@ -134,8 +119,6 @@ namespace Telerik.WinControls.UI
         public float BorderRightWidth { get; set; }
         public float BorderBottomWidth { get; set; }
         public ImageLayout ImageLayout { get; set; }
-        public Image BackgroundImage { get; set; }
-        public ImageLayout BackgroundImageLayout { get; set; }
         public bool ShowHorizontalLine { get; set; }
     }
 

@@ -21,12 +21,6 @@ namespace Telerik.WinControls.UI
         }
 
         public string NullText { get; set; }
-        public int SelectionStart { get => Host?.SelectionStart ?? 0; set { if (Host != null) Host.SelectionStart = value; } }
-        public int SelectionLength { get => Host?.SelectionLength ?? 0; set { if (Host != null) Host.SelectionLength = value; } }
-        public HorizontalAlignment TextAlign { get => Host?.TextAlign ?? HorizontalAlignment.Left; set { if (Host != null) Host.TextAlign = value; } }
-        public bool ReadOnly { get => Host?.ReadOnly ?? false; set { if (Host != null) Host.ReadOnly = value; } }
-        public TextBox HostedControl => Host;
-        public void SelectAll() => Host?.SelectAll();
 
         protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
         {
@@ -51,10 +45,7 @@ namespace Telerik.WinControls.UI
         public event KeyEventHandler KeyUp;
         internal void RaiseKeyUp(KeyEventArgs e) => KeyUp?.Invoke(this, e);
         public RadTextBoxItem TextBoxItem => (RadTextBoxItem)Children[0];
-        public FillPrimitive Fill => (FillPrimitive)Children[1];
-        public BorderPrimitive Border => (BorderPrimitive)Children[2];
         public string Text { get => TextBoxItem.Text; set => TextBoxItem.Text = value; }
-        public bool ShowBorder { get; set; } = true;
     }
 
     /// <summary>A one- or many-line text box; NullText shows greyed while it is empty.</summary>
@@ -67,16 +58,12 @@ namespace Telerik.WinControls.UI
             TextBoxElement.TextBoxItem.Host = _box;
             HostChild(_box);
             _box.TextChanged += (s, e) => OnTextChanged(e);
-            _box.ModifiedChanged += (s, e) => ModifiedChanged?.Invoke(this, e);
             _box.KeyUp += (s, e) => TextBoxElement.RaiseKeyUp(e);
             Size = new Size(100, 20);
             SetStyle(ControlStyles.Selectable, false);
         }
 
         protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadTextBoxElement());
-
-        public event EventHandler ModifiedChanged;
-        public event EventHandler TextChanging;
 
         public RadTextBoxElement TextBoxElement => (RadTextBoxElement)GetChildAt(0);
         public TextBox HostedControl => _box;
@@ -94,17 +81,6 @@ namespace Telerik.WinControls.UI
         public CharacterCasing CharacterCasing { get => _box.CharacterCasing; set => _box.CharacterCasing = value; }
         public HorizontalAlignment TextAlign { get => _box.TextAlign; set => _box.TextAlign = value; }
         public bool WordWrap { get => _box.WordWrap; set => _box.WordWrap = value; }
-        public bool HideSelection { get => _box.HideSelection; set => _box.HideSelection = value; }
-        public bool Modified { get => _box.Modified; set => _box.Modified = value; }
-        public int SelectionStart { get => _box.SelectionStart; set => _box.SelectionStart = value; }
-        public int SelectionLength { get => _box.SelectionLength; set => _box.SelectionLength = value; }
-        public string SelectedText { get => _box.SelectedText; set => _box.SelectedText = value; }
-        public string[] Lines { get => _box.Lines; set => _box.Lines = value; }
-        public int TextLength => _box.TextLength;
-        public AutoCompleteMode AutoCompleteMode { get => _box.AutoCompleteMode; set => _box.AutoCompleteMode = value; }
-        public AutoCompleteSource AutoCompleteSource { get => _box.AutoCompleteSource; set => _box.AutoCompleteSource = value; }
-        public AutoCompleteStringCollection AutoCompleteCustomSource { get => _box.AutoCompleteCustomSource; set => _box.AutoCompleteCustomSource = value; }
-        public new bool Focused => _box.Focused;
         public bool Focusable { get => _box.TabStop; set => _box.TabStop = value; }
         public bool IsReadOnly { get => _box.ReadOnly; set => _box.ReadOnly = value; }
 
@@ -112,10 +88,7 @@ namespace Telerik.WinControls.UI
         public void Insert(string text) => _box.SelectedText = text ?? string.Empty;
 
         public void SelectAll() => _box.SelectAll();
-        public void Select(int start, int length) => _box.Select(start, length);
-        public void AppendText(string text) => _box.AppendText(text);
         public void Clear() => _box.Clear();
-        public void ScrollToCaret() => _box.ScrollToCaret();
         public new bool Focus() => _box.Focus();
 
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _box.BackColor = BackColor; }
@@ -163,7 +136,6 @@ namespace Telerik.WinControls.UI
     public class StackLayoutElement : LightVisualElement
     {
         public StackLayoutElement() { Children.Clear(); }
-        public Orientation Orientation { get; set; }
     }
 
     /// <summary>
@@ -186,24 +158,14 @@ namespace Telerik.WinControls.UI
             editing.Children.Add(buttons);
             Children.Add(editing);
         }
-
-        public RadTextBoxItem TextBoxItem => (RadTextBoxItem)Children[2].Children[0];
         public RadSpinElementUpButton UpButton => (RadSpinElementUpButton)Children[2].Children[1].Children[0];
         public RadSpinElementDownButton DownButton => (RadSpinElementDownButton)Children[2].Children[1].Children[1];
-        public bool ShowUpDownButtons { get; set; } = true;
-        public bool EnableMouseWheel { get; set; } = true;
-        public bool ReadOnly { get => Host?.ReadOnly ?? false; set { if (Host != null) Host.ReadOnly = value; } }
         public decimal Value { get => Host?.Value ?? 0; set { if (Host != null) Host.Value = value; } }
         public decimal Step { get => Host?.Increment ?? 1; set { if (Host != null) Host.Increment = value; } }
         public int DecimalPlaces { get => Host?.DecimalPlaces ?? 0; set { if (Host != null) Host.DecimalPlaces = value; } }
-        public bool ThousandsSeparator { get => Host?.ThousandsSeparator ?? false; set { if (Host != null) Host.ThousandsSeparator = value; } }
         public decimal MinValue { get => Host?.Minimum ?? 0; set { if (Host != null) Host.Minimum = value; } }
         public decimal MaxValue { get => Host?.Maximum ?? 100; set { if (Host != null) Host.Maximum = value; } }
-        public bool Hexadecimal { get => Host?.Hexadecimal ?? false; set { if (Host != null) Host.Hexadecimal = value; } }
-        public HorizontalAlignment TextAlignment { get => Host?.TextAlign ?? HorizontalAlignment.Left; set { if (Host != null) Host.TextAlign = value; } }
-        public override bool Visible => true;
         public void PerformStep(decimal step) { if (Host != null) Host.Value = Math.Min(Host.Maximum, Math.Max(Host.Minimum, Host.Value + step)); }
-        public void Validate() => Host?.Validate();
     }
 
     public class RadSpinEditorElement : RadSpinElement
@@ -216,15 +178,13 @@ namespace Telerik.WinControls.UI
 
     /// <summary>
     /// A number box with up and down buttons, kept between Minimum and Maximum; ValueChanged follows
-    /// each change and ValueChanging may cancel one.
+    /// each change.
     /// </summary>
     public class RadSpinEditor : RadControl
     {
         private readonly NumericUpDown _num = new NumericUpDown { BorderStyle = BorderStyle.FixedSingle };
-        private bool _nullable;
 
         public event EventHandler ValueChanged;
-        public event ValueChangingEventHandler ValueChanging;
 
         public RadSpinEditor()
         {
@@ -248,16 +208,14 @@ namespace Telerik.WinControls.UI
             {
                 decimal v = Math.Min(_num.Maximum, Math.Max(_num.Minimum, value));
                 if (v == _num.Value) return;
-                var args = new ValueChangingEventArgs(v, _num.Value);
-                ValueChanging?.Invoke(this, args);
-                if (!args.Cancel) _num.Value = v;
+                _num.Value = v;
             }
         }
 
         public decimal? NullableValue
         {
-            get => _nullable && string.IsNullOrEmpty(_num.Text) ? (decimal?)null : _num.Value;
-            set { if (value.HasValue) Value = value.Value; else if (_nullable) _num.Text = string.Empty; }
+            get => _num.Value;
+            set { if (value.HasValue) Value = value.Value; }
         }
 
         public decimal Minimum { get => _num.Minimum; set => _num.Minimum = value; }
@@ -266,17 +224,8 @@ namespace Telerik.WinControls.UI
         public decimal Increment { get => _num.Increment; set => _num.Increment = value; }
         public int DecimalPlaces { get => _num.DecimalPlaces; set => _num.DecimalPlaces = value; }
         public bool ThousandsSeparator { get => _num.ThousandsSeparator; set => _num.ThousandsSeparator = value; }
-        public bool Hexadecimal { get => _num.Hexadecimal; set => _num.Hexadecimal = value; }
         public bool ReadOnly { get => _num.ReadOnly; set => _num.ReadOnly = value; }
-        public bool InterceptArrowKeys { get => _num.InterceptArrowKeys; set => _num.InterceptArrowKeys = value; }
-        public HorizontalAlignment TextAlignment { get => _num.TextAlign; set => _num.TextAlign = value; }
-        public bool ShowUpDownButtons { get => SpinElement.ShowUpDownButtons; set => SpinElement.ShowUpDownButtons = value; }
-        public bool EnableMouseWheel { get => SpinElement.EnableMouseWheel; set => SpinElement.EnableMouseWheel = value; }
-        public bool ShowBorder { get; set; } = true;
         public override string Text { get => _num.Text; set => _num.Text = value; }
-
-        public void UpButton() => _num.UpButton();
-        public void DownButton() => _num.DownButton();
 
         protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); SpinElement.RaiseValueChanged(); }
         public void CallBaseOnLostFocus(EventArgs e) => base.OnLostFocus(e);
@@ -290,13 +239,6 @@ namespace Telerik.WinControls.UI
     {
         internal DateTimePicker Host;
         public RadDateTimePickerCalendar Calendar { get; } = new RadDateTimePickerCalendar();
-        public DateTime Value { get => Host?.Value ?? DateTime.Today; set { if (Host != null) Host.Value = value; } }
-        public string CustomFormat { get => Host?.CustomFormat; set { if (Host != null) Host.CustomFormat = value; } }
-        public DateTimePickerFormat Format { get => Host?.Format ?? DateTimePickerFormat.Long; set { if (Host != null) Host.Format = value; } }
-        public bool ShowUpDown { get => Host?.ShowUpDown ?? false; set { if (Host != null) Host.ShowUpDown = value; } }
-        public RadTextBoxElement TextBoxElement { get; } = new RadTextBoxElement();
-        public DateTime MinDate { get => Host?.MinDate ?? DateTimePicker.MinimumDateTime; set { if (Host != null) Host.MinDate = value; } }
-        public DateTime MaxDate { get => Host?.MaxDate ?? DateTimePicker.MaximumDateTime; set { if (Host != null) Host.MaxDate = value; } }
 
         /// <summary>The drop-down part: a calendar.</summary>
         public object GetCurrentBehavior() => Calendar;
@@ -306,7 +248,6 @@ namespace Telerik.WinControls.UI
     public class RadDateTimePickerCalendar : RadElement
     {
         public RadCalendar Calendar { get; } = new RadCalendar();
-        public Size DropDownMinSize { get; set; }
     }
 
     /// <summary>The calendar shown in a date-time picker's drop-down.</summary>
@@ -323,20 +264,14 @@ namespace Telerik.WinControls.UI
     {
         private readonly DateTimePicker _picker = new DateTimePicker();
         private bool _null;
-        private string _nullText;
 
         public event EventHandler ValueChanged;
-        public event ValueChangingEventHandler ValueChanging;
-        public event EventHandler Opened;
-        public event EventHandler Closed;
 
         public RadDateTimePicker()
         {
             DateTimePickerElement.Host = _picker;
             HostChild(_picker);
             _picker.ValueChanged += (s, e) => { _null = false; OnValueChanged(e); };
-            _picker.DropDown += (s, e) => Opened?.Invoke(this, e);
-            _picker.CloseUp += (s, e) => Closed?.Invoke(this, e);
             Size = new Size(164, 20);
         }
 
@@ -350,9 +285,6 @@ namespace Telerik.WinControls.UI
             set
             {
                 DateTime v = value < _picker.MinDate ? _picker.MinDate : value > _picker.MaxDate ? _picker.MaxDate : value;
-                var args = new ValueChangingEventArgs(v, _picker.Value);
-                ValueChanging?.Invoke(this, args);
-                if (args.Cancel) return;
                 _null = false;
                 _picker.Value = v;
             }
@@ -363,18 +295,13 @@ namespace Telerik.WinControls.UI
             get => _null ? (DateTime?)null : _picker.Value;
             set { if (value.HasValue) Value = value.Value; else { _null = true; OnValueChanged(EventArgs.Empty); } }
         }
-
-        public string NullText { get => _nullText; set => _nullText = value; }
         public DateTime MinDate { get => _picker.MinDate; set => _picker.MinDate = value; }
         public DateTime MaxDate { get => _picker.MaxDate; set => _picker.MaxDate = value; }
         public DateTimePickerFormat Format { get => _picker.Format; set => _picker.Format = value; }
         public string CustomFormat { get => _picker.CustomFormat; set => _picker.CustomFormat = value; }
         public bool ShowUpDown { get => _picker.ShowUpDown; set => _picker.ShowUpDown = value; }
-        public bool ShowCheckBox { get => _picker.ShowCheckBox; set => _picker.ShowCheckBox = value; }
-        public bool Checked { get => _picker.Checked; set => _picker.Checked = value; }
         public CultureInfo Culture { get; set; } = CultureInfo.CurrentCulture;
-        public bool ReadOnly { get; set; }
-        public override string Text { get => _null ? (_nullText ?? string.Empty) : _picker.Text; set { if (DateTime.TryParse(value, Culture, DateTimeStyles.None, out var d)) Value = d; } }
+        public override string Text { get => _null ? string.Empty : _picker.Text; set { if (DateTime.TryParse(value, Culture, DateTimeStyles.None, out var d)) Value = d; } }
 
         public void SetToNullValue() { NullableValue = null; }
 
@@ -387,7 +314,6 @@ namespace Telerik.WinControls.UI
     public class RadColorBox : RadControl
     {
         private Color _value = Color.Black;
-        public event EventHandler ValueChanged;
 
         public RadColorBox()
         {
@@ -400,7 +326,7 @@ namespace Telerik.WinControls.UI
         public Color Value
         {
             get => _value;
-            set { if (_value == value) return; _value = value; Invalidate(); ValueChanged?.Invoke(this, EventArgs.Empty); }
+            set { if (_value == value) return; _value = value; Invalidate(); }
         }
 
         public bool ReadOnly { get; set; }
@@ -430,11 +356,7 @@ namespace Telerik.WinControls.UI
     {
         public Color SelectedColor { get; set; }
         public Color OldColor { get; set; }
-        public bool ShowBasicColors { get; set; } = true;
         public bool ShowCustomColors { get; set; } = true;
-        public bool ShowProfessionalColors { get; set; } = true;
-        public bool ShowSystemColors { get; set; } = true;
-        public bool ShowWebColors { get; set; } = true;
 
         public new DialogResult ShowDialog() => ShowDialog(null);
 
@@ -462,42 +384,29 @@ namespace Telerik.WinControls.UI
     /// <summary>A calendar day being drawn: its date and its element.</summary>
     public class RenderElementEventArgs : EventArgs
     {
-        public RenderElementEventArgs(LightVisualElement element, RadCalendarDay day) { Element = element; Day = day; }
         public LightVisualElement Element { get; }
         public RadCalendarDay Day { get; }
     }
 
     public class RadCalendarDay
     {
-        public RadCalendarDay(DateTime date) { Date = date; }
         public DateTime Date { get; }
     }
 
     public class TrackBarRange
     {
         public TrackBarRange() { }
-        public TrackBarRange(float start, float end) { Start = start; End = end; }
-        public TrackBarRange(float start, float end, string text) : this(start, end) { Text = text; }
-        public float Start { get; set; }
         public float End { get; set; }
-        public string Text { get; set; }
-        public string Name { get; set; }
-        public string ToolTipText { get; set; }
     }
-
-    public class TrackBarRangeCollection : System.Collections.ObjectModel.Collection<TrackBarRange> { }
 
     /// <summary>A slider over Minimum..Maximum; ValueChanged follows each move.</summary>
     public class RadTrackBar : RadControl
     {
         private readonly TrackBar _bar = new TrackBar { TickStyle = System.Windows.Forms.TickStyle.BottomRight };
 
-        public event EventHandler ValueChanged;
-
         public RadTrackBar()
         {
             HostChild(_bar);
-            _bar.ValueChanged += (s, e) => ValueChanged?.Invoke(this, e);
             _bar.Scroll += (s, e) => Scroll?.Invoke(this, new ScrollEventArgs(ScrollEventType.ThumbTrack, _bar.Value));
         }
 
@@ -510,7 +419,6 @@ namespace Telerik.WinControls.UI
         public int SmallChange { get => _bar.SmallChange; set => _bar.SmallChange = value; }
         public int LargeTickFrequency { get => _bar.TickFrequency; set => _bar.TickFrequency = Math.Max(1, value); }
         public int SmallTickFrequency { get; set; } = 1;
-        public Orientation Orientation { get => _bar.Orientation; set => _bar.Orientation = value; }
         public Telerik.WinControls.Enumerations.TickStyles TickStyle
         {
             get => _bar.TickStyle == System.Windows.Forms.TickStyle.None ? Telerik.WinControls.Enumerations.TickStyles.None : Telerik.WinControls.Enumerations.TickStyles.BottomRight;
@@ -518,7 +426,6 @@ namespace Telerik.WinControls.UI
         }
         public TrackBarRangeMode TrackBarMode { get; set; }
         public TrackBarSnapModes SnapMode { get; set; }
-        public TrackBarRangeCollection Ranges { get; } = new TrackBarRangeCollection();
         public bool AllowKeyNavigation { get; set; } = true;
     }
 

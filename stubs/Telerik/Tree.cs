@@ -21,19 +21,13 @@ namespace Telerik.WinControls.UI
     public class RadTreeViewEventArgs : EventArgs
     {
         public RadTreeViewEventArgs(RadTreeNode node) { Node = node; }
-        public RadTreeViewEventArgs(RadTreeNode node, RadTreeViewAction action) { Node = node; Action = action; }
         public RadTreeNode Node { get; }
-        public RadTreeViewAction Action { get; }
     }
-
-    public enum RadTreeViewAction { Unknown, ByKeyboard, ByMouse, Expand, Collapse }
 
     public class RadTreeViewCancelEventArgs : CancelEventArgs
     {
         public RadTreeViewCancelEventArgs(RadTreeNode node) { Node = node; }
-        public RadTreeViewCancelEventArgs(RadTreeNode node, RadTreeViewAction action) { Node = node; Action = action; }
         public RadTreeNode Node { get; }
-        public RadTreeViewAction Action { get; }
     }
 
     public class RadTreeViewMouseEventArgs : RadTreeViewEventArgs
@@ -45,7 +39,6 @@ namespace Telerik.WinControls.UI
     public class TreeNodeCheckedEventArgs : RadTreeViewEventArgs
     {
         public TreeNodeCheckedEventArgs(RadTreeNode node) : base(node) { }
-        public TreeNodeCheckedEventArgs(RadTreeNode node, RadTreeViewAction action) : base(node, action) { }
     }
 
     public class TreeNodeFormattingEventArgs : EventArgs
@@ -57,8 +50,6 @@ namespace Telerik.WinControls.UI
 
     public class CreateTreeNodeElementEventArgs : EventArgs
     {
-        public CreateTreeNodeElementEventArgs(RadTreeNode node) { Node = node; }
-        public RadTreeNode Node { get; }
         public TreeNodeElement NodeElement { get; set; }
     }
 
@@ -77,10 +68,6 @@ namespace Telerik.WinControls.UI
         public TreeNodeContentElement ContentElement { get; protected set; }
         public RadTreeViewElement TreeViewElement { get; internal set; }
         public LightVisualElement ExpanderElement { get; } = new LightVisualElement();
-        public bool IsSelected => Data?.Selected ?? false;
-        public bool IsExpanded => Data?.Expanded ?? false;
-        public virtual bool IsCompatible(RadTreeNode data, object context) => true;
-        public virtual void Synchronize() { }
         protected virtual TreeNodeContentElement CreateContentElement() => new TreeNodeContentElement();
     }
 
@@ -99,15 +86,6 @@ namespace Telerik.WinControls.UI
         public void Update(UpdateActions action) => Owner?.RefreshNodes();
         public void BeginUpdate() => Owner?.BeginUpdate();
         public void EndUpdate(bool performUpdate, UpdateActions action) => Owner?.EndUpdate();
-        public void Update(UpdateActions action, params RadTreeNode[] nodes) => Owner?.RefreshNodes();
-        public int ItemHeight { get => Owner?.ItemHeight ?? 20; set { if (Owner != null) Owner.ItemHeight = value; } }
-        public bool AllowArbitraryItemHeight { get; set; }
-        public bool AutoSizeItems { get; set; }
-        public RadTreeNode SelectedNode => Owner?.SelectedNode;
-        public Color LineColor { get; set; }
-        public bool ShowExpandCollapse { get; set; } = true;
-        public bool BeginEdit() => false;
-        public bool EndEdit() => false;
     }
 
     /// <summary>A node of a tree: text, picture, check state, child Nodes.</summary>
@@ -131,27 +109,18 @@ namespace Telerik.WinControls.UI
 
         public RadTreeNode() { Nodes = new RadTreeNodeCollection(this, null); }
         public RadTreeNode(string text) : this() { _text = text ?? string.Empty; }
-        public RadTreeNode(string text, bool expanded) : this(text) { _expanded = expanded; }
-        public RadTreeNode(string text, Image image) : this(text) { _image = image; }
-        public RadTreeNode(string text, RadTreeNode[] children) : this(text) { Nodes.AddRange(children); }
 
         public RadTreeNodeCollection Nodes { get; }
         public RadTreeNode Parent { get; internal set; }
         public RadTreeView TreeView => Parent != null ? Parent.TreeView : TreeViewOwner;
         public object Tag { get; set; }
         public object Value { get; set; }
-        public object DataBoundItem { get; internal set; }
         public string Name { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public string ImageKey { get; set; }
         public int ItemHeight { get; set; }
-        public bool AllowDrop { get; set; } = true;
         public RadContextMenu ContextMenu { get; set; }
-        public string Key { get; set; }
-        public ContentAlignment TextAlignment { get; set; }
         public int Level => Parent == null ? 0 : Parent.Level + 1;
         public int Index => Parent != null ? Parent.Nodes.IndexOf(this) : TreeViewOwner?.Nodes.IndexOf(this) ?? -1;
-        public bool Current { get => TreeView?.SelectedNode == this; set { if (value && TreeView != null) TreeView.SelectedNode = this; } }
 
         public string FullPath
         {
@@ -198,12 +167,6 @@ namespace Telerik.WinControls.UI
             set => SetChecked(value, true);
         }
 
-        public ToggleState CheckState
-        {
-            get => _checked ? ToggleState.On : ToggleState.Off;
-            set => Checked = value != ToggleState.Off;
-        }
-
         public bool Selected
         {
             get => TreeView != null && TreeView.SelectedNodes.Contains(this);
@@ -237,16 +200,10 @@ namespace Telerik.WinControls.UI
 
         public void Expand() => Expanded = true;
         public void Collapse() => Expanded = false;
-        public void Collapse(bool ignoreChildren) { Expanded = false; if (!ignoreChildren) foreach (var n in Nodes) n.Collapse(false); }
         public void ExpandAll() { Expanded = true; foreach (var n in Nodes) n.ExpandAll(); }
-        public void CollapseAll() { foreach (var n in Nodes) n.CollapseAll(); Expanded = false; }
         public void EnsureVisible() { Native?.EnsureVisible(); }
-        public void Remove() => (Parent?.Nodes ?? TreeViewOwner?.Nodes)?.Remove(this);
-        public void BeginEdit() => Native?.BeginEdit();
-        public void EndEdit() => Native?.EndEdit(false);
         public void InvalidateOnState() => Update();
         protected internal virtual void NotifyExpandedChanged(RadTreeNode node) => TreeView?.RaiseExpandedChanged(node);
-        public RadTreeNode Find(Predicate<RadTreeNode> match) => Nodes.FirstOrDefault(n => match(n)) ?? Nodes.Select(n => n.Find(match)).FirstOrDefault(n => n != null);
 
         public override string ToString() => Text;
 
@@ -286,22 +243,10 @@ namespace Telerik.WinControls.UI
         public RadTreeNode this[string name] => this.FirstOrDefault(n => n.Name == name || n.Text == name);
 
         public RadTreeNode Add(string text) { var n = new RadTreeNode(text); Add(n); return n; }
-        public RadTreeNode Add(string key, string text) { var n = new RadTreeNode(text) { Name = key }; Add(n); return n; }
         public void AddRange(params RadTreeNode[] nodes) { foreach (var n in nodes) Add(n); }
         public void AddRange(IEnumerable<RadTreeNode> nodes) { foreach (var n in nodes.ToList()) Add(n); }
         public bool Contains(string name) => this.Any(n => n.Name == name);
-        public int IndexOf(string name) { for (int i = 0; i < Count; i++) if (this[i].Name == name) return i; return -1; }
         public void Remove(string name) { var n = this[name]; if (n != null) Remove(n); }
-        public RadTreeNode[] Find(string key, bool searchAllChildren)
-        {
-            var result = new List<RadTreeNode>();
-            foreach (var n in this)
-            {
-                if (n.Name == key) result.Add(n);
-                if (searchAllChildren) result.AddRange(n.Nodes.Find(key, true));
-            }
-            return result.ToArray();
-        }
 
         private TreeNodeCollection NativeCollection => _ownerNode != null ? _ownerNode.Native?.Nodes : _ownerTree?.NativeTree.Nodes;
         private RadTreeView Tree => _ownerTree ?? _ownerNode?.TreeView;
@@ -386,11 +331,7 @@ namespace Telerik.WinControls.UI
         public event RadTreeViewCancelEventHandler NodeCheckedChanging;
         public event TreeNodeCheckedEventHandler NodeCheckedChanged;
         public event TreeViewMouseEventHandler NodeMouseDown;
-        public event TreeViewMouseEventHandler NodeMouseUp;
-        public event TreeViewMouseEventHandler NodeMouseDoubleClick;
         public event TreeViewEventHandler NodeMouseClick;
-        public event RadTreeViewCancelEventHandler SelectedNodeChanging;
-        public event TreeViewEventHandler SelectedNodeChanged;
         public event EventHandler<RadTreeViewEventArgs> SelectedNodesChanged;
         public event TreeNodeFormattingEventHandler NodeFormatting;
         public event CreateTreeNodeElementEventHandler CreateNodeElement;
@@ -404,24 +345,15 @@ namespace Telerik.WinControls.UI
             _tree.BeforeExpand += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && !n.Expanded) { n.Expanded = true; e.Cancel = !n.Expanded; } };
             _tree.BeforeCollapse += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && n.Expanded) { n.Expanded = false; e.Cancel = n.Expanded; } };
             _tree.AfterCheck += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && n.Checked != e.Node.Checked) { n.Checked = e.Node.Checked; if (n.Checked != e.Node.Checked) { BeginSync(); e.Node.Checked = n.Checked; EndSync(); } } };
-            _tree.BeforeSelect += (s, e) =>
-            {
-                if (_sync > 0 || !(Rad(e.Node) is RadTreeNode n)) return;
-                var c = new RadTreeViewCancelEventArgs(n);
-                SelectedNodeChanging?.Invoke(this, c);
-                e.Cancel = c.Cancel;
-            };
             _tree.AfterSelect += (s, e) =>
             {
                 if (_sync > 0) return;
                 var n = Rad(e.Node);
                 _selected.Clear();
                 if (n != null) _selected.Add(n);
-                SelectedNodeChanged?.Invoke(this, new RadTreeViewEventArgs(n));
                 SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
             };
             _tree.NodeMouseClick += (s, e) => { if (Rad(e.Node) is RadTreeNode n) NodeMouseClick?.Invoke(this, new RadTreeViewEventArgs(n)); };
-            _tree.NodeMouseDoubleClick += (s, e) => { if (Rad(e.Node) is RadTreeNode n) NodeMouseDoubleClick?.Invoke(this, new RadTreeViewMouseEventArgs(n, e)); };
             _tree.MouseDown += (s, e) =>
             {
                 var hit = Rad(_tree.GetNodeAt(e.Location));
@@ -430,7 +362,6 @@ namespace Telerik.WinControls.UI
                 NodeMouseDown?.Invoke(this, new RadTreeViewMouseEventArgs(hit, e));
                 if (e.Button == MouseButtons.Right && hit.ContextMenu != null) hit.ContextMenu.Show(_tree, e.Location);
             };
-            _tree.MouseUp += (s, e) => { var hit = Rad(_tree.GetNodeAt(e.Location)); if (hit != null) NodeMouseUp?.Invoke(this, new RadTreeViewMouseEventArgs(hit, e)); };
             Size = new Size(150, 250);
         }
 
@@ -465,29 +396,16 @@ namespace Telerik.WinControls.UI
             return list;
         }
         public bool ShowNodeToolTips { get => _tree.ShowNodeToolTips; set => _tree.ShowNodeToolTips = value; }
-        public bool ShowLines { get => _tree.ShowLines; set => _tree.ShowLines = value; }
-        public bool ShowRootLines { get => _tree.ShowRootLines; set => _tree.ShowRootLines = value; }
         public bool ShowExpandCollapse { get => _tree.ShowPlusMinus; set => _tree.ShowPlusMinus = value; }
-        public bool FullRowSelect { get => _tree.FullRowSelect; set => _tree.FullRowSelect = value; }
-        public bool HideSelection { get => _tree.HideSelection; set => _tree.HideSelection = value; }
-        public bool HotTracking { get => _tree.HotTracking; set => _tree.HotTracking = value; }
-        public bool AllowEdit { get => _tree.LabelEdit; set => _tree.LabelEdit = value; }
-        public bool AllowDragDrop { get; set; }
-        public bool AllowDrop { get => _tree.AllowDrop; set => _tree.AllowDrop = value; }
-        public bool MultiSelect { get; set; }
         public bool LazyMode { get; set; }
         public bool AllowArbitraryItemHeight { get; set; }
         public int ItemHeight { get => _tree.ItemHeight; set => _tree.ItemHeight = Math.Max(1, value); }
         public int SpacingBetweenNodes { get; set; }
         public string PathSeparator { get => _tree.PathSeparator; set => _tree.PathSeparator = value; }
-        public Color LineColor { get => _tree.LineColor; set => _tree.LineColor = value; }
-        public ExpandAnimation ExpandAnimation { get; set; }
-        public ToggleMode ToggleMode { get; set; }
         public new ImageList ImageList { get => _images; set { _images = value; _tree.ImageList = value; } }
         public SortOrder SortOrder { get => _sortOrder; set { _sortOrder = value; RefreshNodes(); } }
         public IList<RadTreeNode> SelectedNodes => _selected;
         public CheckedTreeNodeCollection CheckedNodes => new CheckedTreeNodeCollection(AllNodes().Where(n => n.Checked).ToList());
-        public RadTreeNode TopNode => Rad(_tree.TopNode);
 
         public RadTreeNode SelectedNode
         {
@@ -501,7 +419,6 @@ namespace Telerik.WinControls.UI
                     _selected.Clear();
                     if (value != null) _selected.Add(value);
                     BeginSync(); _tree.SelectedNode = null; EndSync();
-                    SelectedNodeChanged?.Invoke(this, new RadTreeViewEventArgs(value));
                     SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
                 }
             }
@@ -510,16 +427,9 @@ namespace Telerik.WinControls.UI
         public new void BeginUpdate() { UpdateCount++; _tree.BeginUpdate(); }
         public new void EndUpdate() { if (UpdateCount > 0 && --UpdateCount == 0) { RefreshNodes(); } _tree.EndUpdate(); }
         public void ExpandAll() { foreach (var n in Nodes) n.ExpandAll(); }
-        public void CollapseAll() { foreach (var n in Nodes) n.CollapseAll(); }
-        public void ClearSelection() { SelectedNode = null; }
-        public RadTreeNode GetNodeAt(Point location) => Rad(_tree.GetNodeAt(location));
-        public RadTreeNode GetNodeAt(int x, int y) => Rad(_tree.GetNodeAt(x, y));
         public RadTreeNode GetNodeByName(string name) => AllNodes().FirstOrDefault(n => n.Name == name);
         public RadTreeNode GetNodeByName(string name, RadTreeNode root) => (root == null ? AllNodes() : Flatten(root.Nodes)).FirstOrDefault(n => n.Name == name);
         public RadTreeNode GetNodeByPath(string path) => AllNodes().FirstOrDefault(n => n.FullPath == path);
-        public RadTreeNode Find(string text) => AllNodes().FirstOrDefault(n => n.Text == text);
-        public RadTreeNode Find(Predicate<RadTreeNode> match) => AllNodes().FirstOrDefault(n => match(n));
-        public RadTreeNode[] FindNodes(string text) => AllNodes().Where(n => n.Text == text).ToArray();
         public RadTreeNode[] FindNodes(Predicate<RadTreeNode> match) => AllNodes().Where(n => match(n)).ToArray();
 
         internal IEnumerable<RadTreeNode> AllNodes() => Flatten(Nodes);
@@ -551,7 +461,7 @@ namespace Telerik.WinControls.UI
 
         internal bool RaiseExpandedChanging(RadTreeNode n)
         {
-            var e = new RadTreeViewCancelEventArgs(n, RadTreeViewAction.Expand);
+            var e = new RadTreeViewCancelEventArgs(n);
             NodeExpandedChanging?.Invoke(this, e);
             if (!e.Cancel && !n.Expanded && n.Nodes.Count == 0 && NodesNeeded != null)
             {
@@ -588,7 +498,7 @@ namespace Telerik.WinControls.UI
 
         internal TreeNodeElement MakeElement(RadTreeNode node)
         {
-            var c = new CreateTreeNodeElementEventArgs(node);
+            var c = new CreateTreeNodeElementEventArgs();
             CreateNodeElement?.Invoke(this, c);
             var el = c.NodeElement ?? new TreeNodeElement();
             el.Data = node;
@@ -620,7 +530,4 @@ namespace Telerik.WinControls.UI
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _tree.ForeColor = ForeColor; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); _tree.Font = Font; }
     }
-
-    public enum ExpandAnimation { None, Opacity }
-    public enum ToggleMode { None, SingleClick, DoubleClick }
 }

@@ -34,7 +34,6 @@ namespace Telerik.WinControls.UI
         public int ColumnIndex { get; }
         public object Value { get; set; }
         public string FieldName { get; set; }
-        public string FormatString { get; set; }
     }
 
     public class VirtualGridCellValuePushedEventArgs : VirtualGridEventArgs
@@ -57,7 +56,6 @@ namespace Telerik.WinControls.UI
         public int RowIndex { get; }
         public int ColumnIndex { get; }
         public VirtualGridCellElement CellElement { get; set; }
-        public Type CellType { get; set; }
     }
 
     public class VirtualGridEditorRequiredEventArgs : VirtualGridEventArgs
@@ -66,7 +64,6 @@ namespace Telerik.WinControls.UI
         public int RowIndex { get; }
         public int ColumnIndex { get; }
         public IInputEditor Editor { get; set; }
-        public Type EditorType { get; set; }
     }
 
     public class VirtualGridQueryHasChildRowsEventArgs : VirtualGridEventArgs
@@ -78,16 +75,12 @@ namespace Telerik.WinControls.UI
 
     public class VirtualGridRowExpandingEventArgs : CancelEventArgs
     {
-        public VirtualGridRowExpandingEventArgs(int rowIndex, VirtualGridViewInfo childViewInfo) { RowIndex = rowIndex; ChildViewInfo = childViewInfo; }
-        public int RowIndex { get; }
+        public VirtualGridRowExpandingEventArgs(VirtualGridViewInfo childViewInfo) { ChildViewInfo = childViewInfo; }
         public VirtualGridViewInfo ChildViewInfo { get; }
     }
 
     public class VirtualGridViewInfoPropertyChangedEventArgs : EventArgs
     {
-        public VirtualGridViewInfoPropertyChangedEventArgs(VirtualGridViewInfo viewInfo, string propertyName) { ViewInfo = viewInfo; PropertyName = propertyName; }
-        public VirtualGridViewInfo ViewInfo { get; }
-        public string PropertyName { get; }
     }
 
     /// <summary>The element of one virtual grid cell; a formatting handler sets its look.</summary>
@@ -118,13 +111,12 @@ namespace Telerik.WinControls.UI
             FilterDescriptors.CollectionChanged += (s, e) => Grid?.RaiseFilterChanged(this);
         }
 
-        public int RowCount { get => _rows; set { _rows = Math.Max(0, value); Changed(nameof(RowCount)); } }
-        public int ColumnCount { get => _columns; set { _columns = Math.Max(0, value); Changed(nameof(ColumnCount)); } }
+        public int RowCount { get => _rows; set { _rows = Math.Max(0, value); Changed(); } }
+        public int ColumnCount { get => _columns; set { _columns = Math.Max(0, value); Changed(); } }
         public int ParentRowIndex { get; }
         public VirtualGridViewInfo ParentViewInfo { get; }
         public int HierarchyLevel => ParentViewInfo == null ? 0 : ParentViewInfo.HierarchyLevel + 1;
         public FilterDescriptorCollection FilterDescriptors { get; } = new FilterDescriptorCollection();
-        public SortDescriptorCollection SortDescriptors { get; } = new SortDescriptorCollection();
         public VirtualGridAutoSizeColumnsMode AutoSizeColumnsMode { get; set; }
         public bool ShowNewRow { get; set; }
         public bool ShowFilterRow { get; set; }
@@ -133,11 +125,9 @@ namespace Telerik.WinControls.UI
         public bool AllowCut { get; set; }
         public bool AllowPaste { get; set; }
         public bool AllowRowResize { get; set; }
-        public bool AllowColumnResize { get; set; } = true;
         public bool AllowMultiColumnSorting { get; set; }
         public bool AllowCellContextMenu { get; set; }
         public bool AllowColumnHeaderContextMenu { get; set; }
-        public int RowHeight { get; set; } = 24;
         public int ExpandedHeight { get; set; } = 200;
         public int MinColumnWidth { get; set; } = 20;
         private readonly Dictionary<int, Type> _dataTypes = new Dictionary<int, Type>();
@@ -159,7 +149,7 @@ namespace Telerik.WinControls.UI
         public void ExpandRow(int rowIndex)
         {
             if (_expanded.Contains(rowIndex)) return;
-            var e = new VirtualGridRowExpandingEventArgs(rowIndex, GetChildViewInfo(rowIndex));
+            var e = new VirtualGridRowExpandingEventArgs(GetChildViewInfo(rowIndex));
             Grid?.RaiseRowExpanding(e);
             if (e.Cancel) return;
             _expanded.Add(rowIndex);
@@ -171,11 +161,9 @@ namespace Telerik.WinControls.UI
             if (_expanded.Remove(rowIndex)) Grid?.Rebuild();
         }
 
-        public void SetColumnWidth(int columnIndex, int width) => Grid?.SetColumnWidth(this, columnIndex, width);
-
-        private void Changed(string name)
+        private void Changed()
         {
-            Grid?.RaiseViewInfoPropertyChanged(this, name);
+            Grid?.RaiseViewInfoPropertyChanged();
             Grid?.Rebuild();
         }
     }
@@ -183,32 +171,23 @@ namespace Telerik.WinControls.UI
     public class RadVirtualGridElement : LightVisualElement
     {
         internal RadVirtualGrid Owner;
-        public event VirtualGridCellValueNeededEventHandler CellValueNeeded;
         protected virtual void OnCellValueNeeded(VirtualGridCellValueNeededEventArgs args)
         {
-            CellValueNeeded?.Invoke(this, args);
             Owner?.RaiseCellValueNeeded(args);
         }
         internal void RaiseCellValueNeeded(VirtualGridCellValueNeededEventArgs args) => OnCellValueNeeded(args);
-        public VirtualGridTableElement TableElement => Owner?.TableElement;
     }
 
     public class VirtualGridTableElement : LightVisualElement
     {
         internal RadVirtualGrid Owner;
-        public void SynchronizeRows() => Owner?.Rebuild();
         public void SynchronizeRows(bool recycle, bool update) => Owner?.Rebuild();
         public void UpdateLayout() => Owner?.Rebuild();
-        public int RowHeight { get; set; } = 24;
-        public VirtualGridViewInfo ViewInfo => Owner?.MasterViewInfo;
     }
 
     public class VirtualGridDropDownListEditor : IInputEditor
     {
-        public object Value { get; set; }
         public RadDropDownListElement EditorElement { get; } = new RadDropDownListElement();
-        public void BeginEdit() { }
-        public bool EndEdit() => true;
     }
 
     /// <summary>
@@ -231,7 +210,6 @@ namespace Telerik.WinControls.UI
         public event VirtualGridRowExpandingEventHandler RowExpanding;
         public event VirtualGridEventHandler FilterChanged;
         public event VirtualGridViewInfoPropertyChangedEventHandler ViewInfoPropertyChanged;
-        public event EventHandler SelectionChanged;
 
         public RadVirtualGrid()
         {
@@ -252,20 +230,13 @@ namespace Telerik.WinControls.UI
         public int RowCount { get => MasterViewInfo.RowCount; set => MasterViewInfo.RowCount = value; }
         public int ColumnCount { get => MasterViewInfo.ColumnCount; set => MasterViewInfo.ColumnCount = value; }
         public bool AllowFiltering { get; set; }
-        public bool AllowEdit { get => MasterViewInfo.AllowEdit; set => MasterViewInfo.AllowEdit = value; }
         public bool UseScrollbarsInHierarchy { get; set; }
         public VirtualGridSelectionMode SelectionMode { get => _dgv.SelectionMode == DataGridViewSelectionMode.FullRowSelect ? VirtualGridSelectionMode.FullRowSelect : VirtualGridSelectionMode.CellSelect; set => _dgv.SelectionMode = value == VirtualGridSelectionMode.FullRowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect; }
-        public VirtualGridAutoSizeColumnsMode AutoSizeColumnsMode { get => MasterViewInfo.AutoSizeColumnsMode; set { MasterViewInfo.AutoSizeColumnsMode = value; _dgv.AutoSizeColumnsMode = value == VirtualGridAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; } }
 
         internal void RaiseCellValueNeeded(VirtualGridCellValueNeededEventArgs e) => CellValueNeeded?.Invoke(this, e);
         internal void RaiseRowExpanding(VirtualGridRowExpandingEventArgs e) => RowExpanding?.Invoke(this, e);
         internal void RaiseFilterChanged(VirtualGridViewInfo info) { FilterChanged?.Invoke(this, new VirtualGridEventArgs(info)); }
-        internal void RaiseViewInfoPropertyChanged(VirtualGridViewInfo info, string name) => ViewInfoPropertyChanged?.Invoke(this, new VirtualGridViewInfoPropertyChangedEventArgs(info, name));
-
-        internal void SetColumnWidth(VirtualGridViewInfo info, int column, int width)
-        {
-            if (info == MasterViewInfo && column >= 0 && column < _dgv.ColumnCount) _dgv.Columns[column].Width = Math.Max(2, width);
-        }
+        internal void RaiseViewInfoPropertyChanged() => ViewInfoPropertyChanged?.Invoke(this, new VirtualGridViewInfoPropertyChangedEventArgs());
 
         /// <summary>Lays out the shown rows again: each master row, then the child rows of expanded ones.</summary>
         internal void Rebuild()
@@ -352,8 +323,6 @@ namespace Telerik.WinControls.UI
             if (info.IsRowExpanded(r)) info.CollapseRow(r); else info.ExpandRow(r);
         }
 
-        internal void RaiseSelectionChanged() => SelectionChanged?.Invoke(this, EventArgs.Empty);
-
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
@@ -380,7 +349,6 @@ namespace Telerik.WinControls.UI
         protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e) { base.OnCellValuePushed(e); Owner.Push(e.RowIndex, e.ColumnIndex, e.Value); }
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e) { base.OnCellFormatting(e); Owner.Format(e); }
         protected override void OnCellDoubleClick(DataGridViewCellEventArgs e) { base.OnCellDoubleClick(e); Owner.ToggleRow(e.RowIndex); }
-        protected override void OnSelectionChanged(EventArgs e) { base.OnSelectionChanged(e); Owner.RaiseSelectionChanged(); }
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
     }
 }

@@ -5,25 +5,18 @@ namespace TweetSharp
 {
     public class OAuthRequestToken
     {
-        public string Token { get; set; }
-        public string TokenSecret { get; set; }
     }
 
     public class OAuthAccessToken
     {
-        public string Token { get; set; }
-        public string TokenSecret { get; set; }
-        public string ScreenName { get; set; }
     }
 
     public class TwitterUser
     {
-        public string ScreenName { get; set; }
     }
 
     public class TwitterStatus
     {
-        public string Text { get; set; }
     }
 
     public class SendTweetOptions

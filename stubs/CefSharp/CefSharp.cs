@@ -35,7 +35,6 @@ namespace CefSharp
     {
         public bool Success { get; set; }
         public string Message { get; set; }
-        public object Result { get; set; }
     }
 
     public interface IBrowser
@@ -56,8 +55,7 @@ namespace CefSharp
 
     public class AddressChangedEventArgs : EventArgs
     {
-        public AddressChangedEventArgs(IBrowser browser, string address) { Browser = browser; Address = address; }
-        public IBrowser Browser { get; }
+        public AddressChangedEventArgs(string address) { Address = address; }
         public string Address { get; }
     }
 
@@ -67,43 +65,23 @@ namespace CefSharp
         public bool IsBrowserInitialized { get; }
     }
 
-    public class LoadingStateChangedEventArgs : EventArgs
-    {
-        public LoadingStateChangedEventArgs(IBrowser browser, bool canGoBack, bool canGoForward, bool isLoading)
-        {
-            Browser = browser; CanGoBack = canGoBack; CanGoForward = canGoForward; IsLoading = isLoading;
-        }
-        public IBrowser Browser { get; }
-        public bool CanGoBack { get; }
-        public bool CanGoForward { get; }
-        public bool IsLoading { get; }
-    }
+    public class LoadingStateChangedEventArgs : EventArgs { }
 
-    public class FrameLoadStartEventArgs : EventArgs
-    {
-        public FrameLoadStartEventArgs(IBrowser browser, IFrame frame) { Browser = browser; Frame = frame; Url = frame?.Url; }
-        public IBrowser Browser { get; }
-        public IFrame Frame { get; }
-        public string Url { get; }
-    }
+    public class FrameLoadStartEventArgs : EventArgs { }
 
     public class FrameLoadEndEventArgs : EventArgs
     {
-        public FrameLoadEndEventArgs(IBrowser browser, IFrame frame, int httpStatusCode) { Browser = browser; Frame = frame; Url = frame?.Url; HttpStatusCode = httpStatusCode; }
+        public FrameLoadEndEventArgs(IBrowser browser, IFrame frame) { Browser = browser; Frame = frame; }
         public IBrowser Browser { get; }
         public IFrame Frame { get; }
-        public string Url { get; }
-        public int HttpStatusCode { get; }
     }
 
     public class LoadErrorEventArgs : EventArgs
     {
-        public LoadErrorEventArgs(IBrowser browser, IFrame frame, CefErrorCode errorCode, string errorText, string failedUrl)
+        public LoadErrorEventArgs(CefErrorCode errorCode, string errorText, string failedUrl)
         {
-            Browser = browser; Frame = frame; ErrorCode = errorCode; ErrorText = errorText; FailedUrl = failedUrl;
+            ErrorCode = errorCode; ErrorText = errorText; FailedUrl = failedUrl;
         }
-        public IBrowser Browser { get; }
-        public IFrame Frame { get; }
         public CefErrorCode ErrorCode { get; }
         public string ErrorText { get; }
         public string FailedUrl { get; }

@@ -70,9 +70,9 @@ namespace CefSharp.WinForms
 
         private async void ReportLoad()
         {
-            AddressChanged?.Invoke(this, new AddressChangedEventArgs(this, Address));
-            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(this, false, false, true));
-            FrameLoadStart?.Invoke(this, new FrameLoadStartEventArgs(this, this));
+            AddressChanged?.Invoke(this, new AddressChangedEventArgs(Address));
+            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs());
+            FrameLoadStart?.Invoke(this, new FrameLoadStartEventArgs());
             var uri = Uri.TryCreate(Address, UriKind.Absolute, out var u) && (u.Scheme == "http" || u.Scheme == "https") && u.IsLoopback ? u : null;
             using (var client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
                 for (var redirects = 0; uri != null; redirects++)
@@ -83,21 +83,21 @@ namespace CefSharp.WinForms
                     {
                         var refused = (e.InnerException as System.Net.Sockets.SocketException)?.SocketErrorCode == System.Net.Sockets.SocketError.ConnectionRefused
                             || (e.InnerException as WebException)?.Status == WebExceptionStatus.ConnectFailure;
-                        LoadError?.Invoke(this, new LoadErrorEventArgs(this, this, refused ? CefErrorCode.ConnectionRefused : CefErrorCode.Failed, e.Message, uri.ToString()));
+                        LoadError?.Invoke(this, new LoadErrorEventArgs(refused ? CefErrorCode.ConnectionRefused : CefErrorCode.Failed, e.Message, uri.ToString()));
                         break;
                     }
                     if (response.Headers.Location == null || redirects == 10)
                     {
-                        FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(this, this, (int)response.StatusCode));
+                        FrameLoadEnd?.Invoke(this, new FrameLoadEndEventArgs(this, this));
                         break;
                     }
                     uri = new Uri(uri, response.Headers.Location);
                     SetAddress(uri.ToString());
-                    AddressChanged?.Invoke(this, new AddressChangedEventArgs(this, Address));
+                    AddressChanged?.Invoke(this, new AddressChangedEventArgs(Address));
                 }
             if (uri == null)
-                LoadError?.Invoke(this, new LoadErrorEventArgs(this, this, CefErrorCode.Failed, NoEngineText, Address));
-            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs(this, false, false, false));
+                LoadError?.Invoke(this, new LoadErrorEventArgs(CefErrorCode.Failed, NoEngineText, Address));
+            LoadingStateChanged?.Invoke(this, new LoadingStateChangedEventArgs());
         }
 
         // IBrowser / IFrame: one page, no history, no script engine.

@@ -37,7 +37,6 @@ namespace LightningChartLib.WinForms.Charting
     {
         public string Text { get; set; } = "";
         public bool Visible { get; set; } = true;
-        public Color Color { get; set; }
         public Font Font { get; set; }
         public double Angle { get; set; }
         public double RadialOffsetPercentage { get; set; }
@@ -49,28 +48,17 @@ namespace LightningChartLib.WinForms.Charting.Axes
 {
     public class RangeChangedEventArgs : EventArgs
     {
-        public RangeChangedEventArgs(AxisBase axis, double newMin, double newMax)
+        public RangeChangedEventArgs(double newMin, double newMax)
         {
-            Axis = axis;
             NewMin = newMin;
             NewMax = newMax;
         }
-        public AxisBase Axis { get; }
         public double NewMin { get; }
         public double NewMax { get; }
         public bool CancelRendering { get; set; }
     }
 
-    public class RangeChangedPolarEventArgs : EventArgs
-    {
-        public RangeChangedPolarEventArgs(double newMin, double newMax)
-        {
-            NewMin = newMin;
-            NewMax = newMax;
-        }
-        public double NewMin { get; }
-        public double NewMax { get; }
-    }
+    public class RangeChangedPolarEventArgs : EventArgs { }
 
     public abstract class AxisBase
     {
@@ -89,10 +77,7 @@ namespace LightningChartLib.WinForms.Charting.Axes
         public Font LabelsFont { get; set; }
         public GridOptions MajorGrid { get; } = new GridOptions();
         public AxisTickStyle MajorDivTickStyle { get; } = new AxisTickStyle();
-        public AxisTickStyle MinorDivTickStyle { get; } = new AxisTickStyle();
         public double MajorDiv { get; set; } = 1;
-        public int MajorDivCount { get; set; } = 5;
-        public int MinorDivCount { get; set; } = 5;
         public bool AutoDivSpacing { get; set; } = true;
         public bool KeepDivCountOnRangeChange { get; set; }
 
@@ -105,7 +90,7 @@ namespace LightningChartLib.WinForms.Charting.Axes
                 return false;
             _minimum = minimum;
             _maximum = maximum;
-            RangeChanged?.Invoke(this, new RangeChangedEventArgs(this, minimum, maximum));
+            RangeChanged?.Invoke(this, new RangeChangedEventArgs(minimum, maximum));
             return true;
         }
 
@@ -130,11 +115,9 @@ namespace LightningChartLib.WinForms.Charting.Axes
     {
         public CustomAxisTick(AxisBase owner, double axisValue, string labelText)
         {
-            Owner = owner;
             AxisValue = axisValue;
             LabelText = labelText;
         }
-        public AxisBase Owner { get; }
         public double AxisValue { get; set; }
         public string LabelText { get; set; }
     }
@@ -198,13 +181,12 @@ namespace LightningChartLib.WinForms.Charting.Axes
             OnRangeChanged();
         }
 
-        private void OnRangeChanged() => RangeChanged?.Invoke(this, new RangeChangedPolarEventArgs(_minAmplitude, _maxAmplitude));
+        private void OnRangeChanged() => RangeChanged?.Invoke(this, new RangeChangedPolarEventArgs());
     }
 
     public class AxisPolar : AxisPolarBase
     {
-        public AxisPolar(ViewPolar owner) { OwnerView = owner; }
-        public ViewPolar OwnerView { get; }
+        public AxisPolar(ViewPolar owner) { }
 
         public double AngleOrigin { get; set; }
         public bool AllowScaling { get; set; } = true;

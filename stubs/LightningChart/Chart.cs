@@ -72,7 +72,6 @@ namespace LightningChartLib.WinForms.Charting
     public class Fill
     {
         public Color Color { get; set; }
-        public Color GradientColor { get; set; }
         public GradientFill GradientFill { get; set; }
         public RectFillStyle Style { get; set; }
     }
@@ -103,6 +102,5 @@ namespace LightningChartLib.WinForms.Charting.Titles
         public string Text { get; set; } = "";
         public bool Visible { get; set; } = true;
         public System.Drawing.Color Color { get; set; } = System.Drawing.Color.White;
-        public System.Drawing.Font Font { get; set; }
     }
 }

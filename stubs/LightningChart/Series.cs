@@ -54,7 +54,6 @@ namespace LightningChartLib.WinForms.Charting
         public double Y;
         public double Z;
         public double Value;
-        public Color Color;
     }
 
     /// <summary>Chart items the user can point at; they raise the mouse events they are given.</summary>
@@ -72,7 +71,6 @@ namespace LightningChartLib.WinForms.Charting
     {
         public string Text { get; set; } = "";
         public Color Color { get; set; } = Color.White;
-        public bool Visible { get; set; } = true;
     }
 
     public class Size3D
@@ -123,19 +121,16 @@ namespace LightningChartLib.WinForms.Charting
     {
         public PaletteStep(ValueRangePalette owner, Color color, double maxValue)
         {
-            Owner = owner;
             Color = color;
             MaxValue = maxValue;
         }
-        public ValueRangePalette Owner { get; }
         public Color Color { get; set; }
         public double MaxValue { get; set; }
     }
 
     public class ValueRangePalette
     {
-        public ValueRangePalette(SeriesBase3D owner) { Owner = owner; }
-        public SeriesBase3D Owner { get; }
+        public ValueRangePalette(SeriesBase3D owner) { }
         public double MinValue { get; set; }
         public PaletteType Type { get; set; }
         public List<PaletteStep> Steps { get; } = new List<PaletteStep>();
@@ -171,11 +166,9 @@ namespace LightningChartLib.WinForms.Charting.SeriesXY
         public AxisX AxisX { get; }
         public AxisY AxisY { get; }
         public SeriesTitle Title { get; } = new SeriesTitle();
-        public bool Visible { get; set; } = true;
         public bool PointsVisible { get; set; }
         public bool LineVisible { get; set; } = true;
         public PointShapeStyle PointStyle { get; } = new PointShapeStyle();
-        public LineStyle LineStyle { get; } = new LineStyle();
         public SeriesEventMarkerList SeriesEventMarkers { get; } = new SeriesEventMarkerList();
 
         public event EventHandler<CustomLinePointColoringAndShapingEventArgs> CustomLinePointColoringAndShaping;
@@ -243,8 +236,7 @@ namespace LightningChartLib.WinForms.Charting.EventMarkers
 
     public class SeriesEventMarker : UserInteractiveObject
     {
-        public SeriesEventMarker(SeriesXY.FreeformPointLineSeries owner) { Owner = owner; }
-        public SeriesXY.FreeformPointLineSeries Owner { get; }
+        public SeriesEventMarker(SeriesXY.FreeformPointLineSeries owner) { }
         public EventMarkerLabel Label { get; } = new EventMarkerLabel();
         public MarkerSymbol Symbol { get; } = new MarkerSymbol();
         public double XValue { get; set; }
@@ -259,8 +251,6 @@ namespace LightningChartLib.WinForms.Charting.EventMarkers
 
     public class ChartEventMarker : UserInteractiveObject
     {
-        public double XValue { get; set; }
-        public bool Visible { get; set; } = true;
     }
 }
 
@@ -355,9 +345,7 @@ namespace LightningChartLib.WinForms.Charting.SeriesPolar
 {
     public abstract class SeriesPolarBase : UserInteractiveObject
     {
-        protected SeriesPolarBase(ViewPolar owner, AxisPolar axis) { OwnerView = owner; Axis = axis; }
-        public ViewPolar OwnerView { get; }
-        public AxisPolar Axis { get; }
+        protected SeriesPolarBase(ViewPolar owner, AxisPolar axis) { }
         public SeriesTitle Title { get; } = new SeriesTitle();
         public bool PointsVisible { get; set; }
         public bool ShowInLegendBox { get; set; } = true;
@@ -404,8 +392,7 @@ namespace LightningChartLib.WinForms.Charting.Annotations
 
     public class Annotation3D : AnnotationBase
     {
-        public Annotation3D(View3D owner, Axis3DBinding xAxisBinding, Axis3DBinding yAxisBinding, Axis3DBinding zAxisBinding) { OwnerView = owner; }
-        public View3D OwnerView { get; }
+        public Annotation3D(View3D owner, Axis3DBinding xAxisBinding, Axis3DBinding yAxisBinding, Axis3DBinding zAxisBinding) { }
         public TargetAxisValues TargetAxisValues { get; } = new TargetAxisValues();
     }
 }

@@ -9,9 +9,7 @@ namespace ZetaLongPaths
     public interface IZlpFileSystemInfo
     {
         string Name { get; }
-        string FullName { get; }
         string Extension { get; }
-        bool Exists { get; }
     }
 
     public class ZlpFileInfo : IZlpFileSystemInfo
@@ -23,7 +21,6 @@ namespace ZetaLongPaths
         public string Name => _info.Name;
         public string FullName => _info.FullName;
         public string Extension => _info.Extension;
-        public bool Exists => File.Exists(_info.FullName);
 
         public void CopyTo(string destinationPath, bool overwriteExisting) => File.Copy(FullName, destinationPath, overwriteExisting);
     }

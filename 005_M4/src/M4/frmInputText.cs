@@ -19,9 +19,27 @@ namespace M4
         private RadButton btnCancel;
 
         public frmInputText()
+            : this(new RadTextBox { Name = "txtText" })
         {
-            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The dialog with another input in the text box's place (frmSelectFromComboBox's list).
+        /// </summary>
+        protected frmInputText(Control input)
+        {
+            txtText = input as RadTextBox;
+            InitializeComponent(input);
             Icon = IconHelper.ProgramIcon;
+        }
+
+        /// <summary>
+        /// Sets the dialog's title and the caption over its input.
+        /// </summary>
+        protected void SetCaption(string title, string caption)
+        {
+            Text = title;
+            lblCaption.Text = caption;
         }
 
         /// <summary>
@@ -30,8 +48,7 @@ namespace M4
         /// </summary>
         public string GetText(string text, string title, string caption, bool multiline = false, CharacterCasing casing = CharacterCasing.Normal)
         {
-            Text = title;
-            lblCaption.Text = caption;
+            SetCaption(title, caption);
             if (multiline)
             {
                 txtText.Multiline = true;
@@ -59,11 +76,10 @@ namespace M4
             Close();
         }
 
-        private void InitializeComponent()
+        private void InitializeComponent(Control input)
         {
             components = new Container();
             lblCaption = new RadLabel();
-            txtText = new RadTextBox();
             btnOk = new RadButton();
             btnCancel = new RadButton();
             SuspendLayout();
@@ -74,12 +90,11 @@ namespace M4
             lblCaption.Name = "lblCaption";
             lblCaption.Size = new Size(260, 18);
             // 
-            // txtText
+            // input
             // 
-            txtText.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            txtText.Location = new Point(12, 36);
-            txtText.Name = "txtText";
-            txtText.Size = new Size(260, 20);
+            input.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            input.Location = new Point(12, 36);
+            input.Size = new Size(260, 20);
             // 
             // btnOk
             // 
@@ -99,19 +114,19 @@ namespace M4
             btnCancel.Text = "Cancel";
             btnCancel.Click += new EventHandler(btnCancel_Click);
             // 
-            // frmInputText
+            // the dialog
             // 
             AcceptButton = btnOk;
             CancelButton = btnCancel;
             ClientSize = new Size(284, 104);
             Controls.Add(lblCaption);
-            Controls.Add(txtText);
+            Controls.Add(input);
             Controls.Add(btnOk);
             Controls.Add(btnCancel);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "frmInputText";
+            Name = GetType().Name;
             StartPosition = FormStartPosition.CenterParent;
             ResumeLayout(false);
         }

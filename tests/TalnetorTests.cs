@@ -1,13 +1,13 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
 using Talnetor.Api;
 using Talnetor.Api.Factory;
 using Talnetor.Api.Interfaces;
@@ -16,165 +16,119 @@ using Xunit;
 
 namespace M4.Tests
 {
-    /// <summary>
-    /// A small Talnetor API on 127.0.0.1 for the client tests: checks Basic auth, pages JSON arrays
-    /// (PageNumber from 1, Pagesize default 2, a page past the end answers "Sequence contains no
-    /// elements" as an error) and sends any other answer as it is.
-    /// </summary>
-    internal sealed class FakeTalnetorServer : IDisposable
-    {
-        public const string User = "advisor";
-        public const string Password = "secret";
-        private readonly HttpListener _listener = new HttpListener();
-        private readonly Func<string, JObject, JToken> _answer;
-        public readonly List<string> Requests = new List<string>();
-        public string Url { get; }
-
-        public FakeTalnetorServer(Func<string, JObject, JToken> answer)
-        {
-            _answer = answer;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            _listener.Prefixes.Add(Url);
-            _listener.Start();
-            Task.Run(Serve);
-        }
-
-        private async Task Serve()
-        {
-            while (true)
-            {
-                HttpListenerContext context;
-                try { context = await _listener.GetContextAsync(); } catch { return; }
-                var request = context.Request;
-                var body = new StreamReader(request.InputStream).ReadToEnd();
-                lock (Requests) Requests.Add(request.HttpMethod + " " + request.Url.PathAndQuery);
-                int status = 200;
-                string text;
-                if (request.Headers["Authorization"] != "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes(User + ":" + Password)))
-                {
-                    status = 401;
-                    text = "{\"Message\":\"Authorization has been denied for this request.\"}";
-                }
-                else
-                {
-                    var answer = _answer(request.Url.AbsolutePath.ToLowerInvariant(), body.Length > 0 ? JObject.Parse(body) : null);
-                    text = answer.ToString();
-                    if (answer is JArray all)
-                    {
-                        int size = int.Parse(request.QueryString["Pagesize"] ?? "2"), page = int.Parse(request.QueryString["PageNumber"] ?? "1");
-                        int pages = (all.Count + size - 1) / size;
-                        status = page > pages ? 500 : 200;
-                        text = page > pages ? "{\"Message\":\"Sequence contains no elements\"}" : new JObject { ["PageNumber"] = page, ["PageSize"] = size,
-                            ["TotalNumberOfPages"] = pages, ["TotalNumberOfRecords"] = all.Count, ["Results"] = new JArray(all.Skip((page - 1) * size).Take(size)) }.ToString();
-                    }
-                }
-                var bytes = Encoding.UTF8.GetBytes(text);
-                context.Response.StatusCode = status;
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
-        }
-
-        public void Dispose()
-        {
-            _listener.Close();
-        }
-    }
-
+    // The Talnetor client (007) as TalnetorFactory gives it to the program, one test a job group
+    // (jobs 60-64), against the stand-in the program reaches (stubs/TalnetorServer, which Behind
+    // starts at the address of the program's settings; its user is m4 / m4).
     public class TalnetorTests
     {
-        private static async Task<ITalnetor> Connected(FakeTalnetorServer server)
+        private static readonly CancellationToken None = CancellationToken.None;
+
+        private static async Task<ITalnetor> Connected()
         {
+            Behind.Services();
             var talnetor = TalnetorFactory.Build();
-            talnetor.Url = server.Url;
-            Assert.True(await talnetor.Connect(FakeTalnetorServer.User, FakeTalnetorServer.Password, CancellationToken.None));
+            talnetor.Url = TalnetorServer.TalnetorServer.DefaultUrl;
+            Assert.True(await talnetor.Connect("m4", "m4", None));
             return talnetor;
         }
 
-        [Fact]
-        public async Task ConnectLogsInWithBasicAuthAndDisconnectDropsIt()
+        /// <summary>A record the back office holds that no call of 007 creates (entered at Talnetor).</summary>
+        internal static void Post(string resource, object item)
         {
-            using (var server = new FakeTalnetorServer((path, body) => new JArray(new JObject { ["AdvisorId"] = 1, ["Name"] = "Ann" })))
+            Behind.Services();
+            using (var client = new HttpClient { BaseAddress = new Uri(TalnetorServer.TalnetorServer.DefaultUrl) })
             {
-                var talnetor = TalnetorFactory.Build();
-                talnetor.Url = server.Url;
-                var refused = await Assert.ThrowsAsync<TalnetorException>(() => talnetor.Connect(FakeTalnetorServer.User, "wrong", CancellationToken.None));
-                Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
-                Assert.Contains("denied", refused.ErrorMessage);
-
-                Assert.True(await talnetor.Connect(FakeTalnetorServer.User, FakeTalnetorServer.Password, CancellationToken.None));
-                Assert.Equal("GET /api/advisor/get", server.Requests.Last(r => !r.Contains("PageNumber")));
-                talnetor.Disconnect();
-                await Assert.ThrowsAsync<TalnetorException>(() => talnetor.GetAdvisorsAsync(CancellationToken.None));
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.ASCII.GetBytes("m4:m4")));
+                var content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json");
+                Task.Run(() => client.PostAsync(resource + "/create", content)).Result.EnsureSuccessStatusCode();
             }
         }
 
+        // Job 60: a wrong password is refused with the service's answer; the right one logs in, and
+        // after Disconnect the calls go out without it.
         [Fact]
-        public async Task GetContactsCollectsEveryPage()
+        public async Task SessionLogsInWithBasicAuthAndDisconnectDropsIt()
         {
-            using (var server = new FakeTalnetorServer((path, body) => path == "/api/contact/get"
-                ? new JArray(Enumerable.Range(1, 5).Select(i => new JObject { ["ContactId"] = i }))
-                : new JArray(new JObject())))
-            {
-                var talnetor = await Connected(server);
-                Assert.Equal(5, (await talnetor.GetContactsAsync(CancellationToken.None)).Count);
-                Assert.Contains("GET /api/contact/get?PageNumber=3", server.Requests);
-            }
+            Behind.Services();
+            var talnetor = TalnetorFactory.Build();
+            talnetor.Url = TalnetorServer.TalnetorServer.DefaultUrl;
+            var refused = await Assert.ThrowsAsync<TalnetorException>(() => talnetor.Connect("m4", "wrong", None));
+            Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
+            Assert.Contains("denied", refused.ErrorMessage);
+
+            Assert.True(await talnetor.Connect("m4", "m4", None));
+            talnetor.Disconnect();
+            await Assert.ThrowsAsync<TalnetorException>(() => talnetor.GetAdvisorsAsync(None));
         }
 
+        // Job 61: the country and calendar-code lists shipped beside 007, read in the program's
+        // folder, where it runs; a list the back office holds comes whole, page after page.
         [Fact]
-        public async Task CreatedAssetIsFoundBySymbol()
+        public async Task ReferenceListsComeFromTheShippedFilesAndEveryPage()
         {
-            var assets = new JArray();
-            using (var server = new FakeTalnetorServer((path, body) =>
+            var talnetor = await Connected();
+            var folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(ITalnetor).Assembly.Location);
+            try
             {
-                if (path == "/api/asset/create") { body["AssetId"] = "A1"; assets.Add(body); return body; }
-                return path == "/api/asset/get" ? assets : new JArray(new JObject());
-            }))
-            {
-                var talnetor = await Connected(server);
-                var created = await talnetor.CreateAssetAsync(new Asset { Symbol = "AAPL", Currency = "USD", LotSize = 1 }, CancellationToken.None);
-                Assert.Equal("A1", created.AssetId);
-                var found = (await talnetor.GetAssetsAsync("AAPL", CancellationToken.None)).Single();
-                Assert.Equal(new[] { "A1", "AAPL", "USD" }, new[] { found.AssetId, found.Symbol, found.Currency });
-                Assert.Contains("GET /api/asset/get?Symbol=AAPL&Pagesize=5000", server.Requests);
+                Assert.Contains("Canada", talnetor.GetCountries());
+                Assert.Contains("CA", talnetor.GetCalendarCodes());
             }
+            finally { Environment.CurrentDirectory = folder; }
+
+            for (var i = 0; i < 51; i++) // the service's pages hold 50
+                Post("api/contact", new { Name = "Contact " + i });
+            Assert.Equal(51, (await talnetor.GetContactsAsync(None)).Count);
         }
 
+        // Job 62: an asset created gets its id and is found by its symbol; its prices are read for a
+        // date range and one is deleted by the asset's id and its date; an order is kept and read
+        // for its trade date.
         [Fact]
-        public async Task CreateTransactionPostsTheTransaction()
+        public async Task AssetPricesAreReadForARangeAndDeletedByTheAssetsId()
         {
-            using (var server = new FakeTalnetorServer((path, body) =>
-            {
-                if (path == "/api/transaction/create") body["TransactionId"] = "T9";
-                return body ?? (JToken)new JArray(new JObject());
-            }))
-            {
-                var talnetor = await Connected(server);
-                var booked = await talnetor.CreateTransactionAsync(new Transaction { Symbol = "MSFT", Quantity = 10, Price = 250.5, TransactionDate = new DateTime(2024, 3, 1) }, CancellationToken.None);
-                Assert.Equal("T9", booked.TransactionId);
-                Assert.Equal(new object[] { "MSFT", 10.0, 250.5, new DateTime(2024, 3, 1) }, new object[] { booked.Symbol, booked.Quantity, booked.Price, booked.TransactionDate });
-                Assert.Contains("POST /api/transaction/create", server.Requests);
-            }
+            var talnetor = await Connected();
+            var asset = await talnetor.CreateAssetAsync(new Asset { Symbol = "TSLA", Currency = "USD", LotSize = 1 }, None);
+            Assert.Equal(asset.AssetId, (await talnetor.GetAssetsAsync("TSLA", None)).Single().AssetId);
+            foreach (var day in new[] { 2, 3, 4 })
+                await talnetor.CreateAssePricetAsync(new AssetPrice { Symbol = "TSLA", Date = new DateTime(2024, 1, day), Price = 200 + day }, None);
+            Assert.Equal(new double?[] { 202, 203 }, (await talnetor.GetAssetPricesAsync(new DateTime(2024, 1, 1), new DateTime(2024, 1, 3), "TSLA", None)).Select(p => p.Price));
+
+            Assert.True((await talnetor.DeleteAssetPriceAsync(asset.AssetId, new DateTime(2024, 1, 3).ToString("o"), None)).Success);
+            Assert.Equal(new double?[] { 202, 204 }, (await talnetor.GetAssetPricesAsync(new DateTime(2024, 1, 1), new DateTime(2024, 1, 31), "TSLA", None)).Select(p => p.Price));
+
+            var order = await talnetor.CreateAsseOrderAsync(new AssetOrder { AssetId = int.Parse(asset.AssetId), TradeDate = "2024-01-05" }, None);
+            Assert.Equal(order.AssetOrderId, (await talnetor.GetAssetOrdersAsync(new DateTime(2024, 1, 1), new DateTime(2024, 1, 31), None)).Single().AssetOrderId);
         }
 
+        // Job 63: a transaction booked gets its id, is listed for its date and deleted by the id; a
+        // spreadsheet is sent for import.
         [Fact]
-        public async Task GetInvestorsAsksForTheInvestor()
+        public async Task TransactionIsBookedListedAndDeleted()
         {
-            using (var server = new FakeTalnetorServer((path, body) => path == "/api/investor/get"
-                ? new JArray(new JObject { ["InvestorId"] = 7, ["FirstName"] = "Ann", ["Currency"] = "EUR" })
-                : new JArray(new JObject())))
-            {
-                var talnetor = await Connected(server);
-                var investor = (await talnetor.GetInvestorsAsync("7", CancellationToken.None)).Single();
-                Assert.Equal(7, investor.Id);
-                Assert.Equal("Ann", investor.FirstName);
-                Assert.Contains("GET /api/investor/get?InvestorId=7&Pagesize=5000", server.Requests);
-            }
+            var talnetor = await Connected();
+            var booked = await talnetor.CreateTransactionAsync(new Transaction { Symbol = "MSFT", Quantity = 10, Price = 250.5, TransactionDate = new DateTime(2023, 3, 1) }, None);
+            Assert.Equal(booked.TransactionId, (await talnetor.GetTransactionsAsync(new DateTime(2023, 3, 1), new DateTime(2023, 3, 31), None)).Single().TransactionId);
+            Assert.True((await talnetor.DeleteTransactionAsync(booked.TransactionId, None)).Success);
+            Assert.Empty(await talnetor.GetTransactionsAsync(new DateTime(2023, 3, 1), new DateTime(2023, 3, 31), None));
+
+            var sheet = Path.GetTempFileName();
+            File.WriteAllBytes(sheet, new byte[] { 0x50, 0x4B, 3, 4 });
+            Assert.True((await talnetor.SendFileAsync(sheet, "Holdings", None)).Success);
+        }
+
+        // Job 64: an investor created gets its id and is found by it, with the accounts the back
+        // office holds for it.
+        [Fact]
+        public async Task InvestorIsFoundByItsIdWithItsAccounts()
+        {
+            var talnetor = await Connected();
+            var investor = await talnetor.CreateInvestorAsync(new Investor { FirstName = "Ann", Currency = "EUR" }, None);
+            Post("api/investoraccount", new { InvestorId = investor.Id, Code = "U7" });
+            Post("api/investoraccount", new { InvestorId = investor.Id + 1, Code = "U8" });
+
+            Assert.Equal("Ann EUR", (await talnetor.GetInvestorsAsync(investor.Id.ToString(), None)).Select(i => i.FirstName + " " + i.Currency).Single());
+            Assert.Equal("U7", (await talnetor.GetInvestorAccountsAsync(investor.Id.ToString(), null, None)).Single().Code);
         }
     }
 }

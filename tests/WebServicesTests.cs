@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonObjects;
 using M4.M4Components.Portfolio_Panel;
-using Talnetor.Api.Models;
 using Xunit;
 using static M4.Tests.ThisThread;
 
@@ -83,25 +82,6 @@ namespace M4.Tests
 
             Assert.Equal(5, history.Data.Count);
             Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, history.Data.Last().ClosePrice);
-        }
-
-        [Fact]
-        public void TalnetorKeepsAPostedPriceForItsGet()
-        {
-            var talnetor = Behind.MainWindow("TalnetorPortfolio").TalnetorApi;
-            string reported = null;
-            talnetor.NewErrorPortfolio += (manager, message) => reported = reported ?? message;
-            // As the broker settings' property grid sets them: the stand-in's user.
-            foreach (var property in new[] { "Login", "Password" })
-                talnetor.Credentials.GetType().GetProperty(property).SetValue(talnetor.Credentials, "m4");
-            Task.Run(() => talnetor.Connect());
-            Until(() => reported != null);
-            Assert.Equal("Talnetor was connected", reported);
-
-            Result(() => talnetor.CreateAssetPriceAsync(new AssetPrice { Symbol = "AAPL", Date = new DateTime(2024, 1, 2), Price = 185.5 }));
-
-            var prices = Result(() => talnetor.GetAssetPrices(new DateTime(2024, 1, 1), new DateTime(2024, 1, 31), "AAPL"));
-            Assert.Equal(185.5, prices.Single().Price);
         }
     }
 }

@@ -1,8 +1,8 @@
 // Stand-in for the Talnetor HTTP API that 007_TalnetorApi (Talnetor.Api) calls: an HttpListener on
 // this machine (the program's Talnetor URL setting points at it). What is posted to a resource is
-// kept (in memory, while the server runs) and returned by the resource's get, paged the way
-// Talnetor.GetAsync reads pages. Every request must carry HTTP Basic credentials of the configured
-// user: TALNETOR_USER / TALNETOR_PASSWORD (environment), else m4 / m4.
+// kept (in memory, while the server runs), with the id the service gives it, and returned by the
+// resource's get, paged the way Talnetor.GetAsync reads pages. Every request must carry HTTP Basic
+// credentials of the configured user: TALNETOR_USER / TALNETOR_PASSWORD (environment), else m4 / m4.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,6 +27,7 @@ namespace TalnetorServer
         private readonly HttpListener _listener = new HttpListener();
         private readonly Dictionary<string, List<JObject>> _resources = new Dictionary<string, List<JObject>>();
         private readonly string _authorization;
+        private int _lastId;
 
         public TalnetorServer(string url)
         {
@@ -107,7 +108,15 @@ namespace TalnetorServer
                     .RemoveAll(i => item.Properties().All(p => Same(i[p.Name], p.Value)));
                 return new { success = removed > 0, errorMessage = removed > 0 ? null : "Nothing to delete.", data = removed.ToString() };
             }
-            Items(Resource(path)).Add(item);
+            var resource = Resource(path);
+            // The service numbers what it creates (an asset's AssetId, a transaction's TransactionId),
+            // and keeps what names a symbol but no asset under that symbol's asset.
+            var id = item.Properties().FirstOrDefault(p => p.Name.Equals(resource.Substring(resource.LastIndexOf('/') + 1) + "Id", StringComparison.OrdinalIgnoreCase));
+            if (id != null && (string.IsNullOrEmpty((string)id.Value) || (string)id.Value == "0"))
+                id.Value = ++_lastId;
+            else if (item.Property("AssetId") != null && string.IsNullOrEmpty((string)item["AssetId"]) && (string)item["Symbol"] != null)
+                item["AssetId"] = Items("api/asset").Where(a => Same(a["Symbol"], item["Symbol"])).Select(a => a["AssetId"]).FirstOrDefault();
+            Items(resource).Add(item);
             return item;
         }
 

@@ -17,6 +17,7 @@ using M4.Portfolio_Managers.Models;
 using M4.M4Components.ImportDialog;
 using M4.M4Components.Portfolio_Panel.Helpers.RICSymbols;
 using M4.Trading.Forms.TalnetorSD;
+using M4.M4Components.Symbols_Panel.Helpers;
 using Telerik.WinControls.UI;
 using Xunit;
 using static M4.Tests.ThisThread;
@@ -285,11 +286,7 @@ namespace M4.Tests
         [Fact]
         public void CustodialFileIsImportedThroughATemplate()
         {
-            var talnetor = Behind.MainWindow().TalnetorApi;
-            foreach (var (name, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
-                talnetor.Credentials.GetType().GetProperty(name).SetValue(talnetor.Credentials, value);
-            talnetor.NewErrorPortfolio += (manager, text) => { };
-            System.Threading.Tasks.Task.Run(() => talnetor.Connect());
+            var talnetor = Talnetor(Behind.MainWindow());
             var files = Path.Combine(Behind.BarFolder, "RBC");
             Directory.CreateDirectory(files);
             File.WriteAllText(Path.Combine(files, "TRD_20240603.csv"), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\n");
@@ -302,7 +299,6 @@ namespace M4.Tests
                 .Select(d => new TemplateDefinitionResult { typeName = "TRD", typeProperty = d.Item1, talnetorProperty = d.Item2, talnetorName = "Transaction", TypeDateTemplate = "DateTime - yyyyMMdd" }).ToList());
             Table("TalnetorPropertyValues", new List<TalnetorPropertyValue> { new TalnetorPropertyValue { Property = "TransactionType", Value = "Buy" } });
             Table("Symbols", new List<AccountPositions.SymbolData> { new AccountPositions.SymbolData { CustodianSymbol = "MSFT", RIC = "MSFT.O" } });
-            Until(() => talnetor.IsConnected);
 
             var tab = new ctlCustodialData();
             tab.CreateControl();
@@ -327,6 +323,57 @@ namespace M4.Tests
             Assert.Equal("U1 2024-06-03 Buy MSFT.O 10 300", string.Join(" ", transaction.InvestorAccount, transaction.TransactionDate?.ToString("yyyy-MM-dd"), transaction.TransactionType, transaction.Symbol, transaction.Quantity, transaction.Price));
             foreach (var form in Application.OpenForms.OfType<CustodialDataFileImportDialog>().ToList())
                 form.Dispose();
+        }
+
+        // Job 52: Upload missing prices lists the prices Talnetor misses with the IB feed's closes;
+        // of the rows ticked, those not yet on Talnetor are uploaded.
+        [Fact]
+        public void UploadMissingPricesUploadsTheTickedPricesNotYetOnTalnetor()
+        {
+            var talnetor = Talnetor(IBFeed());
+            var bars = File.ReadAllLines(Path.Combine(Behind.BarFolder, "AAPL.csv")).Skip(1).Select(l => l.Split(',')).Skip(10).Take(3).ToList();
+            foreach (var bar in bars)
+                TalnetorTests.Post("api/CheckMissingPrices", new Talnetor.Api.Models.MissingPrice { AssetType = "Equity", Symbol = "AAPL.O", Date = DateTime.Parse(bar[0]) });
+            var uploaded = DateTime.Parse(bars[1][0]); // since the missing prices were listed
+            Task.Run(() => talnetor.CreateAssetPriceAsync(new Talnetor.Api.Models.AssetPrice { Symbol = "AAPL.O", Date = uploaded, Price = 1 })).Wait();
+            Table("RICsByDataFeedSymbols", new List<UploadMissingPricesDialog.RICWithDataFeedName> { new UploadMissingPricesDialog.RICWithDataFeedName { RIC = "AAPL.O", Name = "Apple", DataFeedSymbol = "AAPL", DataFeedName = "IB" } });
+
+            _thread = ThisThread.Install();
+            using (var dialog = new UploadMissingPricesDialog()) // as its button in the Downloaded Data tab opens it
+            {
+                dialog.Show();
+                var grid = (RadGridView)Field(dialog, "grdInstruments");
+                Until(() => grid.RowCount == 3 && grid.Rows.All(r => (decimal)r.Cells["clmnDecimal IB"].Value > 0));
+                foreach (var row in grid.Rows)
+                    Handler(dialog, "GrdInstruments_CellValuePushed", grid, new GridViewCellValueEventArgs(row, grid.Columns["clmncheckbox IB"]) { Value = true });
+                var upload = (RadButton)Field(dialog, "btnUploadMissingAssetPrices");
+                upload.PerformClick();
+                Until(() => upload.Enabled);
+            }
+
+            var prices = Task.Run(() => talnetor.GetAssetPrices(new DateTime(1900, 1, 1), DateTime.Now, "AAPL.O")).Result;
+            Assert.Equal(bars.Select(b => DateTime.Parse(b[0]) == uploaded ? 1 : double.Parse(b[4], System.Globalization.CultureInfo.InvariantCulture)),
+                prices.OrderBy(p => p.Date).Select(p => p.Price.Value));
+        }
+
+        /// <summary>A main window whose IB feed has logged in at the start.</summary>
+        private static frmMain IBFeed()
+        {
+            var main = Behind.MainWindow("IBDataFeed");
+            Until(() => main.DataManager.GetFeeds().Any(f => f.FeedKey == "IB" && f.Status == FeedStatus.Connected));
+            return main;
+        }
+
+        /// <summary>The main window's Talnetor manager, logged in to the stand-in with the user's account.</summary>
+        private static Data_Feed.Talnetor.TalnetorApi Talnetor(frmMain main)
+        {
+            var talnetor = main.TalnetorApi;
+            foreach (var (name, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
+                talnetor.Credentials.GetType().GetProperty(name).SetValue(talnetor.Credentials, value);
+            talnetor.NewErrorPortfolio += (manager, text) => { };
+            Task.Run(() => talnetor.Connect());
+            Until(() => talnetor.IsConnected);
+            return talnetor;
         }
 
         // Job 57: the compliance panel of a Quote List lists the PDF documents kept in the

@@ -69,6 +69,8 @@ namespace M4.M4Components.Symbols_Panel.Helpers
         /// The prices already held by the portfolio service, keyed by RIC.
         /// </summary>
         private Dictionary<string, List<AssetPrice>> _dictionaryPrices = new Dictionary<string, List<AssetPrice>>();
+        // The image of every price not yet on the service, one Bitmap (Resources makes a new one at each read).
+        private readonly Image _nonCheck = Resources.NONCHECK;
 
         /// <summary>
         /// XmlSerializer only handles public types with public members, which is why this type and
@@ -243,7 +245,7 @@ namespace M4.M4Components.Symbols_Panel.Helpers
                 {
                     DataFeedInformation dictionary = new DataFeedInformation();
                     dictionary.Price = 0;
-                    dictionary.Image = Resources.NONCHECK;
+                    dictionary.Image = _nonCheck;
                     // Every row gets an entry for every connected feed. Later lookups by FeedKey
                     // depend on this, and a price of 0 means no close was found.
                     row.dataFeeds.Add(value.FeedKey, dictionary);
@@ -375,7 +377,7 @@ namespace M4.M4Components.Symbols_Panel.Helpers
                 dataFeedInformation.Price = ppp != null ? ppp.ClosePrice : 0;
                 // CHECK means the portfolio service already holds a price for this symbol on this
                 // date.
-                dataFeedInformation.Image = list.Any(x => x.Date == result.Date.Date) ? Resources.CHECK : Resources.NONCHECK;
+                dataFeedInformation.Image = list.Any(x => x.Date == result.Date.Date) ? Resources.CHECK : _nonCheck;
             }
 
             try
@@ -563,7 +565,7 @@ namespace M4.M4Components.Symbols_Panel.Helpers
 
             // Rows whose conversion gives null, because no feed is chosen or the chosen price is
             // not above zero, are removed next.
-            var missedDatas = _results.Where(x => x.dataFeeds.Values.Any(y => y.Import && y.Image == Resources.NONCHECK)).ToList().ConvertAll(MissingPriceInformationToAssetPrice);
+            var missedDatas = _results.Where(x => x.dataFeeds.Values.Any(y => y.Import && y.Image == _nonCheck)).ToList().ConvertAll(MissingPriceInformationToAssetPrice);
             missedDatas.RemoveAll(x => x == null);
 
 

@@ -786,13 +786,13 @@ namespace M4
                     return;
                 }
                 btnScheduleDownload.Enabled = false;
-                string allSymbolsText = "";
                 worker.DoWork += async (o, args) =>
                 {
                     // Same range rule as the upload: the final date is excluded, and an equal or
                     // earlier final date does nothing.
                     for (int i = 0; i < (finalDate - initialDate).Days; i++)
                     {
+                        string allSymbolsText = "";
                         ctlProgressBar2.SetText($"Processing");
                         var date = initialDate.AddDays(i);
                         ctlProgressBar2.SetStepsCount((int)((finalDate - date).TotalDays));
@@ -800,17 +800,18 @@ namespace M4
                         foreach (StructuredSymbol symbol in symbols)
                         {
                             var symbolText = (symbol.Source as PortfolioSymbol).STraderName;
-                            // allSymbolsText persists across dates here too, so each symbol takes
-                            // part on the first date only.
+                            // An STrader name takes part once a date.
                             if (allSymbolsText.Contains(symbolText))
                                 continue;
                             allSymbolsText = allSymbolsText + ", " + symbolText;
                             var history = await _dataManager.GetHistory(symbol);
                             var data = history.FirstOrDefault(d => d.TradeDate == date);
-                            // When local history has no bar on this date, data?.TradeDate is null
-                            // and DeleteAssetPrice reads date.Value, which throws
-                            // InvalidOperationException inside WhenAll.
-                            tasks.Add(DeleteAssetPrice(symbolText, data?.TradeDate, talnetor));
+                            // A date with no local bar has nothing to delete; the service takes the
+                            // id of the symbol's asset.
+                            if (data == null)
+                                ctlProgressBar2.GoToNextStep();
+                            else
+                                tasks.Add(DeleteAssetPrice((await talnetor.GetAssets(symbolText)).FirstOrDefault()?.AssetId, data.TradeDate, talnetor));
                         }
                         await Task.WhenAll(tasks);
                     }

@@ -64,13 +64,17 @@ namespace M4.Tests
                 Task.FromResult(new List<Trading.Base.Entries.PositionInfo> { new Trading.Base.Entries.PositionInfo { Symbol = "AAPL" }, new Trading.Base.Entries.PositionInfo { Symbol = "MSFT" } });
         }
 
-        // Job 53: the Portfolios tree shows a manager's accounts and positions; a symbol is found and checked.
+        // Job 53: the Portfolios tree shows a manager's accounts and positions; a symbol is found and
+        // checked; a symbol of the default lists is found in the instrument database.
         [Fact]
         public void PortfolioTreeFindsAndChecksAPositionOfAnAccount()
         {
+            using (var db = new InstrumentPanelDBSQLite())
+                db.Insert(new InstrumentPanelEntity { Name = "IBM", Type = InstrumentPanelEntityType.ExchangeSymbol, Data = Newtonsoft.Json.JsonConvert.SerializeObject(new ManagerSymbol("IBM")),
+                    ParentId = db.Entities.Single(e => e.UniqueTag == InstrumentPanelEntityUniqueTag.LiveData_DefaultLists).Id });
             using (var tree = new ctlPortfoliosTreePanel(SymbolsTreePanelMode.Portfolio, null, null, true, null, new Manager(), null))
             {
-                tree.LoadPortfolios(true, false, false);
+                tree.LoadPortfolios(true, false);
 
                 var found = tree.FindSymbol("msft", true);
                 Assert.Equal("MSFT", found.Name);
@@ -78,7 +82,8 @@ namespace M4.Tests
 
                 tree.LoadSymbols(new List<StructuredSymbol> { found });
                 Assert.Equal(new[] { "MSFT" }, tree.GetCheckedSymbols().Select(s => s.Name));
-                Assert.Null(tree.FindSymbol("IBM"));
+                Assert.Equal("IBM", tree.FindSymbol("IBM").Name);
+                Assert.Null(tree.FindSymbol("NOSUCH"));
             }
         }
 

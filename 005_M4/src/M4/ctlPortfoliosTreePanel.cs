@@ -342,8 +342,8 @@ namespace M4
 
             if (InstrumentPanelDB != null)
             {
-                string sql = string.Format("select * from InstrumentPanelEntities where Name Like @p0 AND Type = {0}", (int)InstrumentPanelEntityType.ExchangeSymbol);
-                foreach (InstrumentPanelEntity entity in InstrumentPanelDB.Entities.SqlQuery(sql, new SQLiteParameter("@p0", symbol)))
+                string sql = "select * from InstrumentPanelEntities where Name Like @p0 AND Type = @p1";
+                foreach (InstrumentPanelEntity entity in InstrumentPanelDB.Entities.SqlQuery(sql, new SQLiteParameter("@p0", symbol), new SQLiteParameter("@p1", (int)InstrumentPanelEntityType.ExchangeSymbol)))
                 {
                     if (!string.IsNullOrWhiteSpace(DataProviderName))
                     {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -30,7 +31,38 @@ namespace M4.Tests
         {
             var main = Behind.MainWindow(permissions);
             _thread = ThisThread.Install();
+            OwnBars(Behind.BarFolder);
             return main;
+        }
+
+        // The user's own symbols, 40 week days of bars each up to today, for the feeds (the bar
+        // files) or for a local data folder.
+        private static readonly string[] Own = { "QRX", "ZEN" };
+
+        private static string OwnBars(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            var days = Enumerable.Range(0, 70).Select(i => DateTime.Today.AddDays(i - 69)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
+            foreach (var (symbol, start) in new[] { (Own[0], 20.0), (Own[1], 5.0) })
+                File.WriteAllLines(Path.Combine(folder, symbol + ".csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(days.Skip(days.Count - 40).Select((d, i) =>
+                    string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{2},{3},{4},{5}", d, start + i, start + i + 2, start + i - 1, start + i * 1.5, 500 + i))));
+            return folder;
+        }
+
+        private static IEnumerable<ctlChart> Charts(frmMain main) => main.DockingManager.DockWindows.SelectMany(w => w.Controls.OfType<ctlChart>());
+
+        // The node of a symbols tree at the path, each node on the way opened as the user opens it.
+        private static Telerik.WinControls.UI.RadTreeNode Node(Telerik.WinControls.UI.RadTreeNodeCollection nodes, params string[] path)
+        {
+            Telerik.WinControls.UI.RadTreeNode node = null;
+            foreach (var text in path)
+            {
+                node = nodes?.FirstOrDefault(n => n.Text == text);
+                if (node == null) return null;
+                node.Expand();
+                nodes = node.Nodes;
+            }
+            return node;
         }
 
         // Bar 4 opens under bar 3's close and closes over its open: a bullish engulfing bar.
@@ -75,6 +107,23 @@ namespace M4.Tests
             timer.Start();
         }
 
+        // Answers the dialog of type T the code opens, as the user would, once answer finds what it
+        // needs in it (what the program posts to this thread runs meanwhile); closes it after 20 s.
+        private static void Answer<T>(Func<T, bool> answer) where T : Form
+        {
+            var end = DateTime.Now.AddSeconds(20);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                RunPosted();
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null || !answer(form) && DateTime.Now < end) return;
+                timer.Dispose();
+                if (DateTime.Now >= end) form.Close();
+            };
+            timer.Start();
+        }
+
         // File > Import Excel, after the file dialog.
         private static ctlChart Excel(frmMain main, int rows)
         {
@@ -110,21 +159,33 @@ namespace M4.Tests
             Assert.Equal(FileCloses(30), ChartCloses(chart, 30));
         }
 
-        // Job 12: Create Local Data Charts opens a chart of a symbol of a registered CSV folder.
+        // Job 12: Create Local Data Charts lists the files of a CSV folder registered in My Local
+        // Data; a chart opens for each file ticked in it.
         [Fact]
-        public void LocalDataChartOpensWithTheFilesBars()
+        public void LocalDataChartsOpenForTheTickedFiles()
         {
             var main = Main();
             var fields = new[] { DataFieldType.Date, DataFieldType.Open, DataFieldType.High, DataFieldType.Low, DataFieldType.Close, DataFieldType.Volume };
             var source = new LocalDataFile
             {
-                DataType = LocalDataType.CSV, SeriesName = "Daily", FolderPath = Behind.BarFolder, Separator = ',',
+                DataType = LocalDataType.CSV, TimePeriod = TimePeriod.Daily, SeriesName = "Own", FolderPath = OwnBars(Temp("")), Separator = ',',
                 Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = fields.Select(f => new DataFieldInfo((int)f, f.ToString(), true)).ToList() }
             };
-            ctlChart chart = null;
-            main.DataManager.LoadLocalChartAsync(new ChartCreateParams(NoFeed) { OnChartComplete = c => chart = c }, new ManagerSymbol("AAPL", source));
-            Until(() => chart != null);
-            Assert.Equal(BarStore.Read("AAPL").Select(b => b.Close), ChartCloses(chart, chart.StockChartX1.RecordCount));
+            frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Own"] = new UniqueChildsNode("Own", source);
+            Answer<frmCreateLocalDataCharts>(dialog =>
+            {
+                var series = Node(dialog.Controls.Find("trvPortfolios", true).OfType<Telerik.WinControls.UI.RadTreeView>().FirstOrDefault()?.Nodes, "CSV Data", "Daily Data", "Own");
+                if (series == null) return false;
+                foreach (var symbol in Own) Node(series.Nodes, symbol).Checked = true;
+                Press("btnOk");
+                return true;
+            });
+            Menu(main, "mnuCreateLocalDataCharts_Click");
+
+            Until(() => Charts(main).Count() == 2);
+            foreach (var chart in Charts(main))
+                Assert.Equal(BarStore.Read(chart.Symbol.Name).Select(b => b.Close), ChartCloses(chart, chart.StockChartX1.RecordCount));
+            Assert.Equal(Own, Charts(main).Select(c => c.Symbol.Name).OrderBy(n => n));
         }
 
         // Job 10: an Excel sheet opens as a local-data chart; one with fewer than 3 records is refused.

@@ -26,6 +26,7 @@ namespace M4
         {
             InitializeComponent();
             Icon = IconHelper.ProgramIcon;
+            symbolsPanel.LoadPortfolios(false, false);
             cmbTemplates.Items.Add(new RadListDataItem("None", null));
             foreach (var (name, path) in PathConstants.GetChartTemplates(true))
                 cmbTemplates.Items.Add(new RadListDataItem(name, path));

@@ -253,13 +253,16 @@ namespace M4.Tests
             Assert.Equal(Opens.Zip(Closes, (o, c) => (o + c) / 2).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Median_#0_RESULT", r)));
         }
 
+        // An expert advisor as its editor saves it, the alert messages left empty.
+        private static ExpertAdvisor Advisor() => new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11", BuyAlertMessage = "", SellAlertMessage = "" };
+
         // Job 18: an expert advisor ticked in the Expert Advisors dialog applies to the active chart.
         [Fact]
         public void ExpertAdvisorAppliesToTheActiveChart()
         {
             var main = Main();
             var chart = Excel(main, 5);
-            var ea = new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11" };
+            var ea = Advisor();
             var dialog = new frmExpertAdvisors(new List<ItemWrapper> { new ItemWrapper(ea.Name, StoreItemType.ExpertAdviser, ea) }, main.ActiveChart);
             Field<Telerik.WinControls.UI.RadCheckedListBox>(dialog, "lstEAs").Items[0].CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
             Menu(dialog, "cmdApply_Click");
@@ -267,12 +270,14 @@ namespace M4.Tests
             Assert.Equal(new[] { "Cross" }, chart.GetAppliedExpertAdvisors()["TEST"]);
         }
 
-        // Job 19: Show Consensus Report shows the report panel of the active chart.
+        // Job 19: Show Consensus Report shows the report panel of the active chart; Go there reports
+        // the signals of the expert advisor picked over the chart's last bars.
         [Fact]
-        public void ConsensusReportShowsOnTheActiveChart()
+        public void ConsensusReportShowsTheAdvisorsSignals()
         {
             var main = Main();
             var chart = Excel(main, 5);
+            main.ExpertAdvisors.Add(new ItemWrapper("Cross", StoreItemType.ExpertAdviser, Advisor()));
             using (var screen = new Form())
             {
                 // On screen: the main window itself would run Load and its licence check.
@@ -280,6 +285,12 @@ namespace M4.Tests
                 screen.Show();
                 Menu(main, "mnuConsensusReport_Click");
                 Assert.True(chart.ConsensusIsVisible);
+                Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbConcensuEA").SelectedIndex = 1;
+                Menu(chart, "btnConsensuGo_Click");
+
+                var report = Field<RichTextBox>(chart, "rtbConsensus");
+                Until(() => report.Text != "");
+                Assert.StartsWith("The 'Cross' expert advisor generated 3 bullish signals and 1 bearish signal within the previous 10 bars:", report.Text);
             }
         }
 

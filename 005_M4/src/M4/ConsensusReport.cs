@@ -63,7 +63,7 @@ namespace M4
 
             // Colour table: \cf1 red for bearish, \cf2 green for bullish, \cf4 grey for headings,
             // and \cf0 restores the default.
-            const string header = @"{\rtf1\ansi {\colortbl ;\red255\green0\blue0; \red0\green128\blue0; \red255\green255\blue255; \red95\green95\blue95; }";
+            const string header = @"{\rtf1\ansi {\colortbl ;\red255\green0\blue0;\red0\green128\blue0;\red255\green255\blue255;\red95\green95\blue95;}";
 
             var body = header;
 

@@ -268,6 +268,11 @@ namespace M4.Tests
             Menu(dialog, "cmdApply_Click");
 
             Assert.Equal(new[] { "Cross" }, chart.GetAppliedExpertAdvisors()["TEST"]);
+            // Its signals are listed in the Status Panel, each with its side: the sheet's closes
+            // are 10, 12, 11, 12, 18.
+            var alerts = Field<OutputWindow>(main, "_outputControl").Controls[0].Controls.Cast<TabPage>()
+                .SelectMany(p => ((ListView)p.Controls[0]).Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text).Where(t => t.StartsWith("Cross"));
+            Assert.Equal(new[] { "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Sell" }, alerts.OrderBy(t => t));
         }
 
         // Job 19: Show Consensus Report shows the report panel of the active chart; Go there reports

@@ -443,8 +443,8 @@ namespace M4
                 buy ? SymbolType.soBuySymbolObject : SymbolType.soSellSymbolObject, key, exp.ea.Name);
             _EAObjects[exp].Add(key);
 
-            // An advisor without a message for this side reports its name only.
-            var message = (buy ? exp.ea.BuyAlertMessage : exp.ea.SellAlertMessage) == null ? (buy ? "Buy" : "Sell")
+            // An advisor without a message for this side (its editor saves an empty one) reports the side.
+            var message = string.IsNullOrEmpty(buy ? exp.ea.BuyAlertMessage : exp.ea.SellAlertMessage) ? (buy ? "Buy" : "Sell")
                 : exp.ea.ParseMessage(buy ? AlertSide.Buy : AlertSide.Sell);
             _frmMain?.WriteOutput(exp.ea.Name + " (" + e.Symbol + "): " + message, OutputIcon.Info, OutputType.Alerts);
         }

@@ -132,14 +132,15 @@ namespace M4.Tests
         }
 
         // A live chart as Create Live Data Chart opens it once the symbol is picked, on the IB feed
-        // the data manager logs in to at start.
-        private static ctlChart Live(frmMain main, int bars)
+        // the data manager logs in to at start; null when none opens.
+        private static ctlChart Live(frmMain main, int bars, string symbol = "AAPL")
         {
             Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
             ctlChart chart = null;
-            main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => chart = c },
-                new ChartSelection { Symbol = new ManagerSymbol("AAPL"), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = bars });
-            Until(() => chart != null);
+            bool done = false;
+            main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => (chart, done) = (c, true) },
+                new ChartSelection { Symbol = new ManagerSymbol(symbol), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = bars });
+            Until(() => done);
             return chart;
         }
 
@@ -147,16 +148,21 @@ namespace M4.Tests
         private static double[] ChartCloses(ctlChart chart, int records) => Enumerable.Range(1, records)
             .Select(r => chart.StockChartX1.GetValue(StockChartXHelper.GetSeriesName(chart.Symbol.Name, OhlcType.Close), r)).ToArray();
 
-        private static double[] FileCloses(int bars) => BarStore.Read("AAPL").Select(b => b.Close).Reverse().Take(bars).Reverse().ToArray();
+        private static double[] FileCloses(int bars, string symbol = "AAPL") => BarStore.Read(symbol).Select(b => b.Close).Reverse().Take(bars).Reverse().ToArray();
 
-        // Job 11: a live chart of a symbol of the bar files opens with its bars.
+        // Job 11: a live chart of a symbol of the bar files opens with its bars; a chart of an
+        // expression of two opens with its values, in a tab named by it.
         [Fact]
         public void LiveChartOpensWithTheFeedsBars()
         {
             var main = Main("IBDataFeed");
-            var chart = Live(main, 30);
+            var chart = Live(main, 30, "QRX");
             Assert.Same(chart, main.ActiveChart);
-            Assert.Equal(FileCloses(30), ChartCloses(chart, 30));
+            Assert.Equal(FileCloses(30, "QRX"), ChartCloses(chart, 30));
+
+            var composite = Live(main, 30, "[QRX]/[ZEN]");
+            Assert.Equal(FileCloses(30, "QRX").Zip(FileCloses(30, "ZEN"), (q, z) => q / z), ChartCloses(composite, 30));
+            Assert.Equal("[QRX]/[ZEN] Daily", ((Telerik.WinControls.UI.Docking.DockWindow)composite.Parent).Text);
         }
 
         // Job 12: Create Local Data Charts lists the files of a CSV folder registered in My Local

@@ -502,6 +502,7 @@ namespace M4
 
             Periodicity = data.TimeFrame.Periodicity;
             BarInterval = data.TimeFrame.Interval;
+            Title = _dataManager != null ? _dataManager.GetChartTitle(data.SymbolCombo ?? Symbol.Name, data.TimeFrame) : Symbol.Name;
             // Without InitialCount, the number of supplied values becomes the bar count.
             BarsCount = data.InitialCount ?? data.Values.Count;
             this.PriceField = data.PriceField;

@@ -151,7 +151,8 @@ namespace M4.Tests
         private static double[] FileCloses(int bars, string symbol = "AAPL") => BarStore.Read(symbol).Select(b => b.Close).Reverse().Take(bars).Reverse().ToArray();
 
         // Job 11: a live chart of a symbol of the bar files opens with its bars; a chart of an
-        // expression of two opens with its values, in a tab named by it.
+        // expression of two opens with its values, in a tab named by it; one of a symbol the feed
+        // does not know opens none and says why.
         [Fact]
         public void LiveChartOpensWithTheFeedsBars()
         {
@@ -163,6 +164,9 @@ namespace M4.Tests
             var composite = Live(main, 30, "[QRX]/[ZEN]");
             Assert.Equal(FileCloses(30, "QRX").Zip(FileCloses(30, "ZEN"), (q, z) => q / z), ChartCloses(composite, 30));
             Assert.Equal("[QRX]/[ZEN] Daily", ((Telerik.WinControls.UI.Docking.DockWindow)composite.Parent).Text);
+
+            Assert.Null(Live(main, 30, "NOSUCHX"));
+            Assert.Equal("Failed to load NOSUCHX Daily. No security definition has been found for the request (200)", Field<Telerik.WinControls.UI.RadStatusStrip>(main, "statusBar1").Items[0].Text);
         }
 
         // Job 12: Create Local Data Charts lists the files of a CSV folder registered in My Local

@@ -705,6 +705,7 @@ namespace M4
                 }
                 else
                 {
+                    FailedToLoadChart(title, container, error);
                     param?.OnChartComplete?.Invoke(null);
                 }
                

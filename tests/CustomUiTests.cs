@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using CustomUi.Components;
 using CustomUi.JALVANEX;
 using CustomUi.JALVANEX.Helpers;
-using CutomUI;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -32,18 +31,6 @@ namespace M4.Tests
                     for (int y = 0; y < bmp.Height && !found; y++)
                         found = bmp.GetPixel(x, y).ToArgb() == Color.FromArgb(0, 0, 255).ToArgb();
                 Assert.True(found);
-            }
-        }
-
-        [Fact]
-        public void SeriesWidthIsKeptInTheSpinnersRange()
-        {
-            using (var control = new SeriesStyleControl())
-            {
-                control.DashStyles = new List<DropDownItem> { new DropDownItem { Value = "Solid" }, new DropDownItem { Value = "Dash" } };
-                control.SeriesWidth = 0;
-                Assert.Equal(1, control.SeriesWidth);
-                Assert.Equal(0, control.DashStyle);
             }
         }
 

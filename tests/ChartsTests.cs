@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -30,7 +31,38 @@ namespace M4.Tests
         {
             var main = Behind.MainWindow(permissions);
             _thread = ThisThread.Install();
+            OwnBars(Behind.BarFolder);
             return main;
+        }
+
+        // The user's own symbols, 40 week days of bars each up to today, for the feeds (the bar
+        // files) or for a local data folder.
+        private static readonly string[] Own = { "QRX", "ZEN" };
+
+        private static string OwnBars(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            var days = Enumerable.Range(0, 70).Select(i => DateTime.Today.AddDays(i - 69)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
+            foreach (var (symbol, start) in new[] { (Own[0], 20.0), (Own[1], 5.0) })
+                File.WriteAllLines(Path.Combine(folder, symbol + ".csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(days.Skip(days.Count - 40).Select((d, i) =>
+                    string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{2},{3},{4},{5}", d, start + i, start + i + 2, start + i - 1, start + i * 1.5, 500 + i))));
+            return folder;
+        }
+
+        private static IEnumerable<ctlChart> Charts(frmMain main) => main.DockingManager.DockWindows.SelectMany(w => w.Controls.OfType<ctlChart>());
+
+        // The node of a symbols tree at the path, each node on the way opened as the user opens it.
+        private static Telerik.WinControls.UI.RadTreeNode Node(Telerik.WinControls.UI.RadTreeNodeCollection nodes, params string[] path)
+        {
+            Telerik.WinControls.UI.RadTreeNode node = null;
+            foreach (var text in path)
+            {
+                node = nodes?.FirstOrDefault(n => n.Text == text);
+                if (node == null) return null;
+                node.Expand();
+                nodes = node.Nodes;
+            }
+            return node;
         }
 
         // Bar 4 opens under bar 3's close and closes over its open: a bullish engulfing bar.
@@ -75,6 +107,23 @@ namespace M4.Tests
             timer.Start();
         }
 
+        // Answers the dialog of type T the code opens, as the user would, once answer finds what it
+        // needs in it (what the program posts to this thread runs meanwhile); closes it after 20 s.
+        private static void Answer<T>(Func<T, bool> answer) where T : Form
+        {
+            var end = DateTime.Now.AddSeconds(20);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                RunPosted();
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null || !answer(form) && DateTime.Now < end) return;
+                timer.Dispose();
+                if (DateTime.Now >= end) form.Close();
+            };
+            timer.Start();
+        }
+
         // File > Import Excel, after the file dialog.
         private static ctlChart Excel(frmMain main, int rows)
         {
@@ -83,14 +132,15 @@ namespace M4.Tests
         }
 
         // A live chart as Create Live Data Chart opens it once the symbol is picked, on the IB feed
-        // the data manager logs in to at start.
-        private static ctlChart Live(frmMain main, int bars)
+        // the data manager logs in to at start; null when none opens.
+        private static ctlChart Live(frmMain main, int bars, string symbol = "AAPL")
         {
             Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
             ctlChart chart = null;
-            main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => chart = c },
-                new ChartSelection { Symbol = new ManagerSymbol("AAPL"), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = bars });
-            Until(() => chart != null);
+            bool done = false;
+            main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => (chart, done) = (c, true) },
+                new ChartSelection { Symbol = new ManagerSymbol(symbol), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = bars });
+            Until(() => done);
             return chart;
         }
 
@@ -98,33 +148,54 @@ namespace M4.Tests
         private static double[] ChartCloses(ctlChart chart, int records) => Enumerable.Range(1, records)
             .Select(r => chart.StockChartX1.GetValue(StockChartXHelper.GetSeriesName(chart.Symbol.Name, OhlcType.Close), r)).ToArray();
 
-        private static double[] FileCloses(int bars) => BarStore.Read("AAPL").Select(b => b.Close).Reverse().Take(bars).Reverse().ToArray();
+        private static double[] FileCloses(int bars, string symbol = "AAPL") => BarStore.Read(symbol).Select(b => b.Close).Reverse().Take(bars).Reverse().ToArray();
 
-        // Job 11: a live chart of a symbol of the bar files opens with its bars.
+        // Job 11: a live chart of a symbol of the bar files opens with its bars; a chart of an
+        // expression of two opens with its values, in a tab named by it; one of a symbol the feed
+        // does not know opens none and says why.
         [Fact]
         public void LiveChartOpensWithTheFeedsBars()
         {
             var main = Main("IBDataFeed");
-            var chart = Live(main, 30);
+            var chart = Live(main, 30, "QRX");
             Assert.Same(chart, main.ActiveChart);
-            Assert.Equal(FileCloses(30), ChartCloses(chart, 30));
+            Assert.Equal(FileCloses(30, "QRX"), ChartCloses(chart, 30));
+
+            var composite = Live(main, 30, "[QRX]/[ZEN]");
+            Assert.Equal(FileCloses(30, "QRX").Zip(FileCloses(30, "ZEN"), (q, z) => q / z), ChartCloses(composite, 30));
+            Assert.Equal("[QRX]/[ZEN] Daily", ((Telerik.WinControls.UI.Docking.DockWindow)composite.Parent).Text);
+
+            Assert.Null(Live(main, 30, "NOSUCHX"));
+            Assert.Equal("Failed to load NOSUCHX Daily. No security definition has been found for the request (200)", Field<Telerik.WinControls.UI.RadStatusStrip>(main, "statusBar1").Items[0].Text);
         }
 
-        // Job 12: Create Local Data Charts opens a chart of a symbol of a registered CSV folder.
+        // Job 12: Create Local Data Charts lists the files of a CSV folder registered in My Local
+        // Data; a chart opens for each file ticked in it.
         [Fact]
-        public void LocalDataChartOpensWithTheFilesBars()
+        public void LocalDataChartsOpenForTheTickedFiles()
         {
             var main = Main();
             var fields = new[] { DataFieldType.Date, DataFieldType.Open, DataFieldType.High, DataFieldType.Low, DataFieldType.Close, DataFieldType.Volume };
             var source = new LocalDataFile
             {
-                DataType = LocalDataType.CSV, SeriesName = "Daily", FolderPath = Behind.BarFolder, Separator = ',',
+                DataType = LocalDataType.CSV, TimePeriod = TimePeriod.Daily, SeriesName = "Own", FolderPath = OwnBars(Temp("")), Separator = ',',
                 Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = fields.Select(f => new DataFieldInfo((int)f, f.ToString(), true)).ToList() }
             };
-            ctlChart chart = null;
-            main.DataManager.LoadLocalChartAsync(new ChartCreateParams(NoFeed) { OnChartComplete = c => chart = c }, new ManagerSymbol("AAPL", source));
-            Until(() => chart != null);
-            Assert.Equal(BarStore.Read("AAPL").Select(b => b.Close), ChartCloses(chart, chart.StockChartX1.RecordCount));
+            frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Own"] = new UniqueChildsNode("Own", source);
+            Answer<frmCreateLocalDataCharts>(dialog =>
+            {
+                var series = Node(dialog.Controls.Find("trvPortfolios", true).OfType<Telerik.WinControls.UI.RadTreeView>().FirstOrDefault()?.Nodes, "CSV Data", "Daily Data", "Own");
+                if (series == null) return false;
+                foreach (var symbol in Own) Node(series.Nodes, symbol).Checked = true;
+                Press("btnOk");
+                return true;
+            });
+            Menu(main, "mnuCreateLocalDataCharts_Click");
+
+            Until(() => Charts(main).Count() == 2);
+            foreach (var chart in Charts(main))
+                Assert.Equal(BarStore.Read(chart.Symbol.Name).Select(b => b.Close), ChartCloses(chart, chart.StockChartX1.RecordCount));
+            Assert.Equal(Own, Charts(main).Select(c => c.Symbol.Name).OrderBy(n => n));
         }
 
         // Job 10: an Excel sheet opens as a local-data chart; one with fewer than 3 records is refused.
@@ -192,26 +263,36 @@ namespace M4.Tests
             Assert.Equal(Opens.Zip(Closes, (o, c) => (o + c) / 2).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Median_#0_RESULT", r)));
         }
 
+        // An expert advisor as its editor saves it, the alert messages left empty.
+        private static ExpertAdvisor Advisor() => new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11", BuyAlertMessage = "", SellAlertMessage = "" };
+
         // Job 18: an expert advisor ticked in the Expert Advisors dialog applies to the active chart.
         [Fact]
         public void ExpertAdvisorAppliesToTheActiveChart()
         {
             var main = Main();
             var chart = Excel(main, 5);
-            var ea = new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11" };
+            var ea = Advisor();
             var dialog = new frmExpertAdvisors(new List<ItemWrapper> { new ItemWrapper(ea.Name, StoreItemType.ExpertAdviser, ea) }, main.ActiveChart);
             Field<Telerik.WinControls.UI.RadCheckedListBox>(dialog, "lstEAs").Items[0].CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
             Menu(dialog, "cmdApply_Click");
 
             Assert.Equal(new[] { "Cross" }, chart.GetAppliedExpertAdvisors()["TEST"]);
+            // Its signals are listed in the Status Panel, each with its side: the sheet's closes
+            // are 10, 12, 11, 12, 18.
+            var alerts = Field<OutputWindow>(main, "_outputControl").Controls[0].Controls.Cast<TabPage>()
+                .SelectMany(p => ((ListView)p.Controls[0]).Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text).Where(t => t.StartsWith("Cross"));
+            Assert.Equal(new[] { "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Sell" }, alerts.OrderBy(t => t));
         }
 
-        // Job 19: Show Consensus Report shows the report panel of the active chart.
+        // Job 19: Show Consensus Report shows the report panel of the active chart; Go there reports
+        // the signals of the expert advisor picked over the chart's last bars.
         [Fact]
-        public void ConsensusReportShowsOnTheActiveChart()
+        public void ConsensusReportShowsTheAdvisorsSignals()
         {
             var main = Main();
             var chart = Excel(main, 5);
+            main.ExpertAdvisors.Add(new ItemWrapper("Cross", StoreItemType.ExpertAdviser, Advisor()));
             using (var screen = new Form())
             {
                 // On screen: the main window itself would run Load and its licence check.
@@ -219,6 +300,12 @@ namespace M4.Tests
                 screen.Show();
                 Menu(main, "mnuConsensusReport_Click");
                 Assert.True(chart.ConsensusIsVisible);
+                Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbConcensuEA").SelectedIndex = 1;
+                Menu(chart, "btnConsensuGo_Click");
+
+                var report = Field<RichTextBox>(chart, "rtbConsensus");
+                Until(() => report.Text != "");
+                Assert.StartsWith("The 'Cross' expert advisor generated 3 bullish signals and 1 bearish signal within the previous 10 bars:", report.Text);
             }
         }
 

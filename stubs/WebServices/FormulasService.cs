@@ -7,9 +7,14 @@
 // list them). Ticket files and the custodians' files are read as files. The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
+// So is the content the service publishes: the default portfolios (CurrentPortfoliosVersion.txt,
+// their version; Portfolios0.xml, Portfolios1.xml, ...: one PortfoliosDirectory a category) and the
+// help and store documents (the folder HelpContents, its tree and files). An empty folder is a
+// service with nothing published.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -133,12 +138,10 @@ GetTranslationTradeTypeAllocation - ArrayOfTradeType
 GetTranslations - ArrayOfTranslation
 ");
 
-        // Get methods whose callers take no answer as "nothing there" (default content at start,
-        // files): they answer null.
+        // Get methods whose callers take no answer as "nothing there": they answer null.
         private static readonly HashSet<string> NoAnswer = new HashSet<string>
         {
-            "GetPortfolios", "GetHelpContentsStructure", "GetBreakpoints", "GetSVAMetrics", "DownloadHelpContentsFile",
-            "GetZipFile", "GetUserId"
+            "GetBreakpoints", "GetSVAMetrics", "GetUserId"
         };
 
         // Save method, its store, and how the payload (argument data) is kept: "doc" replaces the
@@ -222,10 +225,29 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                 switch (operation)
                 {
                     case "GetUserTableName": return "M4";
-                    case "GetCurrentPortfoliosVersion": return "1.0";
-                    case "GetFirstAssetClass":
+                    case "GetCurrentPortfoliosVersion":
+                        var version = Path.Combine(Folder, "CurrentPortfoliosVersion.txt");
+                        return File.Exists(version) ? File.ReadAllText(version).Trim() : "0.0";
+                    case "GetPortfolios":
+                        // Category n, compressed as the service sends it; none after the last.
+                        return Compressed(Path.Combine(Folder, "Portfolios" + Arg(args, "categoryNr") + ".xml"));
+                    case "GetHelpContentsStructure":
+                        return Directory.Exists(HelpContents) ? Encoding.UTF8.GetBytes(Tree(new DirectoryInfo(HelpContents)).ToString()) : null;
+                    case "DownloadHelpContentsFile":
+                        return Compressed(Path.Combine(HelpContents, (Arg(args, "filePath") ?? "").Replace('\\', Path.DirectorySeparatorChar)));
+                    case "GetFirstAssetClass": return "";
+                    case "GetRICNameByDataFeedName":
+                        // The RIC that SaveDataFeedSymbols linked to the feed's symbol.
+                        return (string)Read("DataFeedSymbols", "ArrayOfRICToDataFeed").Elements()
+                            .FirstOrDefault(e => (string)e.Element("Symbol") == Arg(args, "txtSymbol"))?.Element("RIC") ?? "";
                     case "GetMultiplier":
-                    case "GetRICNameByDataFeedName": return "";
+                        // The multiplier of the RIC that the custodian's symbol is linked to.
+                        var custodianId = (string)Read("Custodians", "ArrayOfIdWithName").Elements()
+                            .FirstOrDefault(c => (string)c.Element("Name") == Arg(args, "custodianName"))?.Element("Id");
+                        var ricId = (string)Read("RICToCustodians", "ArrayOfRICToCustodian").Elements()
+                            .FirstOrDefault(l => (string)l.Element("CustodianId") == custodianId && (string)l.Element("CustodianSymbol") == Arg(args, "symbol"))?.Element("RICId");
+                        return (string)Read("RICSymbols", "ArrayOfRICSymbolWithAllProperties").Elements()
+                            .FirstOrDefault(r => (string)r.Element("Instrument_ID") == ricId)?.Element("Multiplier") ?? "";
                     case "GetXmlFileCustomList": return File.Exists(PathOf("XmlFileCustomList")) ? File.ReadAllText(PathOf("XmlFileCustomList")) : "";
                     case "SaveXmlFileCustomList":
                         Write("XmlFileCustomList", Encoding.UTF8.GetBytes(Arg(args, "xml") ?? ""));
@@ -235,7 +257,7 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                         // feed-symbol dialog lists them again.
                         var feedSymbols = Read("DataFeedSymbols", "ArrayOfRICToDataFeed");
                         foreach (var link in XDocument.Load(new MemoryStream(Payload(args))).Root.Elements())
-                            feedSymbols.Add(new XElement("RICToDataFeed", new XElement("Id", feedSymbols.Elements().Count() + 1), link.Element("InstrumentId"),
+                            feedSymbols.Add(new XElement("RICToDataFeed", new XElement("Id", feedSymbols.Elements().Count() + 1), link.Element("InstrumentId"), link.Element("RIC"),
                                 new XElement("DataFeed", Arg(args, "selectedItem")), new XElement("Symbol", (string)link.Element("DataFeedSymbol"))));
                         Save("DataFeedSymbols", feedSymbols);
                         return "1";
@@ -266,10 +288,21 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                         // The custodians' files at the paths given (a Main folder of
                         // GetMainAndArchivePathes and the name), read on this machine.
                         var files = new XElement("ArrayOfFileInformation");
-                        foreach (var name in XDocument.Load(new MemoryStream(Payload(args))).Root.Elements().Select(e => e.Value.Replace('\\', Path.DirectorySeparatorChar)))
+                        foreach (var name in Paths(args))
                             files.Add(new XElement("FileInformation", new XElement("Name", Path.GetFileName(name)),
                                 new XElement("Custodian", Path.GetFileName(Path.GetDirectoryName(name))), new XElement("Data", File.ReadAllText(name))));
                         return Encoding.UTF8.GetBytes(files.ToString());
+                    case "GetZipFile":
+                        // Those files zipped, each in its custodian's folder.
+                        using (var zip = new MemoryStream())
+                        {
+                            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create))
+                                foreach (var name in Paths(args))
+                                    using (var part = archive.CreateEntry(Path.GetFileName(Path.GetDirectoryName(name)) + "/" + Path.GetFileName(name)).Open())
+                                    using (var file = File.OpenRead(name))
+                                        file.CopyTo(part);
+                            return zip.ToArray();
+                        }
                     case "SaveIBGroupsOrProfiles":
                         Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
                         return "";
@@ -361,6 +394,35 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
         private static string PathOf(string store)
         {
             return Path.Combine(Folder, store + ".xml");
+        }
+
+        private static string HelpContents => Path.Combine(Folder, "HelpContents");
+
+        /// <summary>A folder of the help and store documents as the program's DirectoryData.</summary>
+        private static XElement Tree(DirectoryInfo folder)
+        {
+            return new XElement("DirectoryData", new XElement("Name", folder.Name),
+                new XElement("ChildDirectories", folder.GetDirectories().OrderBy(d => d.Name).Select(Tree)),
+                new XElement("Files", folder.GetFiles().OrderBy(f => f.Name).Select(f => new XElement("string", f.Name))));
+        }
+
+        /// <summary>A published file compressed as the service sends files; null when there is none.</summary>
+        private static byte[] Compressed(string path)
+        {
+            if (!File.Exists(path)) return null;
+            using (var data = new MemoryStream())
+            {
+                using (var gzip = new GZipStream(data, CompressionMode.Compress))
+                using (var file = File.OpenRead(path))
+                    file.CopyTo(gzip);
+                return data.ToArray();
+            }
+        }
+
+        /// <summary>The paths of custodians' files a call lists (a List&lt;string&gt;), on this machine.</summary>
+        private static IEnumerable<string> Paths(IDictionary<string, string> args)
+        {
+            return XDocument.Load(new MemoryStream(Payload(args))).Root.Elements().Select(e => e.Value.Replace('\\', Path.DirectorySeparatorChar));
         }
 
         private static string TicketFilePath(XElement ticketFile)

@@ -76,6 +76,29 @@ namespace M4.Tests
             }
         }
 
+        // Job 8: a workspace saved while the Status Panel counts its lines gives the panel back on
+        // load, and what is reported later shows in it.
+        [Fact]
+        public void LoadedWorkspaceGivesTheStatusPanelBack()
+        {
+            var file = Path.Combine(TempFolder(), "status.work");
+            using (var main = MainWindow())
+            {
+                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
+                WorkSpaceSaveLoadHandler.SaveWorkspace(file, main.DockingManager);
+            }
+            using (var main = MainWindow())
+            {
+                Call(main, "LoadWorkspace", file);
+                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
+                main.WriteOutput("Workspace loaded", OutputIcon.Established, OutputType.ConnectionStatus);
+
+                var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
+                Assert.Equal("Status Panel (2)", panel.Text);
+                Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
+            }
+        }
+
         // Job 7: the program started with a saved chart file as its argument opens it at the end of Load.
         [Fact]
         public void ChartFileOnTheCommandLineOpensAtTheStart()

@@ -680,7 +680,7 @@ namespace M4
                             frmMain.SetRsSchedulerWindow(dw);
                             continue;
                         }
-                        if (dw.Text == "Status Panel")
+                        if (dw.Text.StartsWith("Status Panel"))
                         {
                             dw.CloseAction = DockWindowCloseAction.Close;
                             frmMain.SetOutputWindow(dw);

@@ -17,8 +17,8 @@ using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
-    // Jobs of issue 15 run as the user runs them: the start with a chart file, the Quote Panel, My Local Data and
-    // Scripted Alert, from the main window as it is after a passed licence check.
+    // Jobs of issues 15 and 25 run as the user runs them: the start with a chart file, Load Workspace, the Quote
+    // Panel, My Local Data and Scripted Alert, from the main window as it is after a passed licence check.
     public class MainWindowJobsTests
     {
         private static string TempFolder()
@@ -58,10 +58,11 @@ namespace M4.Tests
         }
 
         // Job 24: the Quote Panel lists its currency pairs, once each, and watches them on the first
-        // feed logged in (the stand-ins' bar files hold no pairs, so no quote comes for them).
+        // feed logged in; a pair with a bar file shows its last price.
         [Fact]
         public void QuotePanelWatchesItsPairsOnTheFeed()
         {
+            File.WriteAllLines(Path.Combine(BarFolder, "EURUSD.csv"), new[] { "Date,Open,High,Low,Close,Volume", "2024-01-02,1.09,1.1,1.08,1.0812,500", "2024-01-03,1.08,1.1,1.08,1.0925,700" });
             using (var main = Loaded("IBDataFeed"))
             {
                 Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
@@ -73,6 +74,9 @@ namespace M4.Tests
                 Assert.Equal(9, pairs.Count); // EUR/USD stands twice in the menu's list
                 Until(() => main.DataManager.GetFeedActiveSymbols("IB").Count == pairs.Count);
                 Assert.Equal(pairs.OrderBy(p => p), main.DataManager.GetFeedActiveSymbols("IB").Select(s => s.Name).OrderBy(p => p));
+                var last = board.Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[3]);
+                Until(() => last["EUR/USD"].Text != "");
+                Assert.Equal(1.0925.ToString(), last["EUR/USD"].Text);
             }
         }
 

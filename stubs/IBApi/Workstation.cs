@@ -1,7 +1,8 @@
 // Stand-in helper, part of the IBApi stand-in: the in-memory trader workstation that the stand-in
 // EClientSocket talks to instead of TWS/IB Gateway. One per process, so orders and positions outlive
 // a reconnect. Contracts are the symbols of the local bar files (stubs/LocalBarFiles, one stock
-// contract per file); prices are the latest bar's close; one account with cash in USD.
+// contract per file, and a currency pair's for a file named as the pair); prices are the latest
+// bar's close; one account with cash in USD.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -73,27 +74,32 @@ namespace IBApi
             return new ContractDetails { Contract = contract, LongName = contract.Symbol, MinTick = 0.01, SecIdList = new List<TagValue>() };
         }
 
-        /// <summary>The bar-file contract a request names by id, local symbol or symbol; null if none.</summary>
+        /// <summary>
+        /// A currency pair's contract, from the pair's bar file (EURUSD.csv for EUR/USD): the pair's
+        /// symbol and currency, its local symbol the file's name.
+        /// </summary>
+        public static Contract CashOf(string symbol)
+        {
+            return new Contract
+            {
+                ConId = ConIdOf(symbol + ".CASH"), Symbol = symbol.Substring(0, 3), LocalSymbol = symbol,
+                SecType = "CASH", Currency = symbol.Substring(3), Exchange = "IDEALPRO"
+            };
+        }
+
+        /// <summary>
+        /// The bar-file contract a request names by id, local symbol or symbol (a pair's as EUR/USD or
+        /// EUR.USD); null if none.
+        /// </summary>
         public static Contract Find(Contract request)
         {
             if (request == null) return null;
-            var symbols = BarStore.Symbols();
-            string name = null;
-            if (request.ConId != 0)
-                name = symbols.FirstOrDefault(s => ConIdOf(s) == request.ConId);
-            else
-            {
-                var key = !string.IsNullOrWhiteSpace(request.LocalSymbol) ? request.LocalSymbol : request.Symbol;
-                if (!string.IsNullOrWhiteSpace(key))
-                    name = symbols.FirstOrDefault(s => string.Equals(s, key.Trim(), StringComparison.OrdinalIgnoreCase));
-            }
-            if (name == null) return null;
-            var contract = ContractOf(name);
+            var key = (!string.IsNullOrWhiteSpace(request.LocalSymbol) ? request.LocalSymbol : request.Symbol ?? "").Trim();
             // Filters that are set must match, as in a contract search.
-            if (!Matches(request.SecType, contract.SecType) || !Matches(request.Currency, contract.Currency) ||
-                !Matches(request.Exchange, contract.Exchange))
-                return null;
-            return contract;
+            return BarStore.Symbols().SelectMany(s => s.Length == 6 ? new[] { ContractOf(s), CashOf(s) } : new[] { ContractOf(s) })
+                .FirstOrDefault(c => (request.ConId != 0 ? c.ConId == request.ConId
+                        : string.Equals(c.LocalSymbol, c.SecType == "CASH" ? key.Replace("/", "").Replace(".", "") : key, StringComparison.OrdinalIgnoreCase))
+                    && Matches(request.SecType, c.SecType) && Matches(request.Currency, c.Currency) && Matches(request.Exchange, c.Exchange));
         }
 
         private static bool Matches(string filter, string value)

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using CommonObjects;
@@ -12,7 +14,7 @@ using static M4.Tests.Behind;
 namespace M4.Tests
 {
     // Job 32: the Market Scanner runs a scanner of the Setup Panel over the IB feed's history and
-    // marks, in the scanner's column, the symbols for which the column's script holds.
+    // marks, in the scanner's column, the symbols for which the column's script holds on the newest bar.
     public class ScannerTests
     {
         private static T Field<T>(object target, string name) =>
@@ -28,10 +30,14 @@ namespace M4.Tests
                 Call(main, "mnuScanner_Click", null, null);
                 var scanner = main.MktScannerWindows.Values.Single();
                 var level = (BarStore.Last("AAPL").Close + BarStore.Last("MSFT").Close) / 2;
+                // ZENO closed over the level on its older bars only.
+                var bars = BarStore.Read("AAPL");
+                File.WriteAllLines(Path.Combine(BarFolder, "ZENO.csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(bars.Select((b, i) =>
+                    string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{1},{1},{1},1000", b.Date, i < bars.Count - 2 ? level + 1 : level - 1))));
                 var setup = new MarketScanner
                 {
                     Name = "Above", SelectedFeed = "IB",
-                    Symbols = new[] { "AAPL", "MSFT" }.Select(s => new StructuredSymbol("IB/Stocks", new ManagerSymbol(s), "IB/Stocks", s)).ToList(),
+                    Symbols = new[] { "AAPL", "MSFT", "ZENO" }.Select(s => new StructuredSymbol("IB/Stocks", new ManagerSymbol(s), "IB/Stocks", s)).ToList(),
                     IndicatorColumns = new Dictionary<string, string> { { "Over", "CLOSE > " + level.ToString(System.Globalization.CultureInfo.InvariantCulture) } }
                 };
                 // What the Setup Panel's Add New does with the scanner its dialog sets up.
@@ -46,9 +52,10 @@ namespace M4.Tests
 
                 var grid = Field<RadGridView>(scanner, "grdResults");
                 ThisThread.Until(() => Field<RadLabel>(scanner, "lblInfo").Text == ""); // done priming
-                Assert.Equal(new[] { "AAPL", "MSFT" }, grid.Rows.Select(r => r.Cells["Symbol"].Value).ToArray());
+                Assert.Equal(new[] { "AAPL", "MSFT", "ZENO" }, grid.Rows.Select(r => r.Cells["Symbol"].Value).ToArray());
                 Assert.Null(grid.Rows[0].Cells["Over"].Value);
                 Assert.Equal(BarStore.Last("MSFT").Date.ToString(), grid.Rows[1].Cells["Over"].Value); // its newest bar's time
+                Assert.Null(grid.Rows[2].Cells["Over"].Value);
             }
         }
     }

@@ -870,6 +870,17 @@ namespace M4
             {
                 return;
             }
+            // While a historical run's history goes in, the alert also fires for older bars: only
+            // its signal on the row's bar (the newest, its Trade Time) marks the cell.
+            var alert = (Modulus.TradeScript.Alert)sender;
+            DateTime barTime = default(DateTime);
+            double open = 0, high = 0, low = 0, close = 0;
+            long volume = 0;
+            if (!_isLive && (!alert.GetRecordByIndex(alert.RecordCount, ref barTime, ref open, ref high, ref low, ref close, ref volume)
+                || barTime.ToString() != row.Cells[_tradeTimeColumn.Index].Value as string))
+            {
+                return;
+            }
             // With no setup-panel styles, a Default entry is added. Styles apply only where an
             // entry's key equals the alert's column name, but the value below is set either way.
             if (_scannerCellProperties.Count == 0)

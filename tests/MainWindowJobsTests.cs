@@ -18,7 +18,8 @@ using static M4.Tests.Behind;
 namespace M4.Tests
 {
     // Jobs of issues 15 and 25 run as the user runs them: the start with a chart file, Load Workspace, the Quote
-    // Panel, My Local Data and Scripted Alert, from the main window as it is after a passed licence check.
+    // Panel, My Local Data, Scripted Alert and the RSS reader, from the main window as it is after a passed
+    // licence check.
     public class MainWindowJobsTests
     {
         private static string TempFolder()
@@ -100,6 +101,40 @@ namespace M4.Tests
                 var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
                 Assert.Equal("Status Panel (2)", panel.Text);
                 Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
+            }
+        }
+
+        // Job 44: the RSS reader logs a feed it could not read, searches its stories and opens its settings,
+        // which show that log.
+        [Fact]
+        public void NewsReaderLogsAFailedFeedSearchesAndOpensItsSettings()
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["ActiveFeeds"] = "http://127.0.0.1:9/news.rss"; // nothing answers there
+            using (var main = MainWindow())
+            {
+                Call(main, "mnuNewsReader_Click", null, null);
+                var window = main.DockingManager.DockWindows.Single(w => w.Text == "News Reader");
+                var reader = (NewsReader)window.Controls[0];
+                main.Size = new System.Drawing.Size(1200, 900);
+                main.Visible = true;
+                main.DockingManager.ActiveWindow = window;
+                var story = Field<Label>(reader, "lblStory");
+                Until(() => story.Text == "" && (string)settings["ErrorLog"] != "");
+
+                Field<ToolStripTextBox>(reader, "txtSearch").Text = "Markets";
+                Call(reader, "cmdSearch_Click", null, null);
+                Assert.Equal("0 search results found", story.Text);
+
+                string title = null, log = null;
+                Answer<frmNewsSettings>(dialog =>
+                {
+                    (title, log) = (dialog.Text, Field<RadTextBoxControl>(dialog, "txtErrorLog").Text);
+                    dialog.Close();
+                });
+                Call(reader, "cmdSettings_Click", null, null);
+                Assert.Equal("News Reader Settings", title);
+                Assert.Equal("Could not read http://127.0.0.1:9/news.rss\r\n", log);
             }
         }
 

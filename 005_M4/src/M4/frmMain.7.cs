@@ -779,6 +779,7 @@ namespace M4
 									var stream = entry.Open();
 									var fileBytes = new byte[entry.Length];
 									stream.Read(fileBytes, 0, (int)entry.Length);
+									Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
 									using (var file = new FileStream(targetPath, System.IO.FileMode.Create))
 									{
 										file.Write(fileBytes, 0, fileBytes.Length);

@@ -697,9 +697,9 @@ namespace M4.FormulasService {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/AddOrRemovePortfolioToPM", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string AddOrRemovePortfolioToPM(string userDataBaseName, string portfolio_ID, string text2, bool flag3, bool flag4) {
+        public string AddOrRemovePortfolioToPM(string userDataBaseName, string portfolio_ID, string pmCode, bool add, bool allPortfolios) {
             object[] results = this.Invoke("AddOrRemovePortfolioToPM", new object[] {
-                        userDataBaseName, portfolio_ID, text2, flag3, flag4});
+                        userDataBaseName, portfolio_ID, pmCode, add, allPortfolios});
             return ((string)(results[0]));
         }
         
@@ -835,17 +835,17 @@ namespace M4.FormulasService {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DeleteTemplateDefinition", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string DeleteTemplateDefinition(string userDataBaseName, string templateId, string fileId, string talnetorId, bool flag4) {
+        public string DeleteTemplateDefinition(string userDataBaseName, string templateId, string fileId, string talnetorId, bool isConstant) {
             object[] results = this.Invoke("DeleteTemplateDefinition", new object[] {
-                        userDataBaseName, templateId, fileId, talnetorId, flag4});
+                        userDataBaseName, templateId, fileId, talnetorId, isConstant});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/DeleteTemplateDefinitionExcel", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string DeleteTemplateDefinitionExcel(string userDataBaseName, string templateId, string fileId, string talnetorId, bool flag4) {
+        public string DeleteTemplateDefinitionExcel(string userDataBaseName, string templateId, string fileId, string talnetorId, bool isConstant) {
             object[] results = this.Invoke("DeleteTemplateDefinitionExcel", new object[] {
-                        userDataBaseName, templateId, fileId, talnetorId, flag4});
+                        userDataBaseName, templateId, fileId, talnetorId, isConstant});
             return ((string)(results[0]));
         }
         
@@ -1014,9 +1014,9 @@ namespace M4.FormulasService {
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetCustodialDirectories", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
-        public byte[] GetCustodialDirectories(string userDataBaseName, string licenseKey, bool flag2) {
+        public byte[] GetCustodialDirectories(string userDataBaseName, string licenseKey, bool isCurrent) {
             object[] results = this.Invoke("GetCustodialDirectories", new object[] {
-                        userDataBaseName, licenseKey, flag2});
+                        userDataBaseName, licenseKey, isCurrent});
             return ((byte[])(results[0]));
         }
         
@@ -1176,18 +1176,18 @@ namespace M4.FormulasService {
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetFeeSheetOrInvoiceTemplate", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
-        public byte[] GetFeeSheetOrInvoiceTemplate(string userDataBaseName, bool flag1, bool flag2) {
+        public byte[] GetFeeSheetOrInvoiceTemplate(string userDataBaseName, bool isFeeSheet, bool isInvoice) {
             object[] results = this.Invoke("GetFeeSheetOrInvoiceTemplate", new object[] {
-                        userDataBaseName, flag1, flag2});
+                        userDataBaseName, isFeeSheet, isInvoice});
             return ((byte[])(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetFeeSheetOrInvoiceTemplateDefinitions", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
-        public byte[] GetFeeSheetOrInvoiceTemplateDefinitions(string userDataBaseName, int id, bool isFeeSheet, bool isFeeSheet2) {
+        public byte[] GetFeeSheetOrInvoiceTemplateDefinitions(string userDataBaseName, int id, bool isFeeSheet, bool isInvoice) {
             object[] results = this.Invoke("GetFeeSheetOrInvoiceTemplateDefinitions", new object[] {
-                        userDataBaseName, id, isFeeSheet, isFeeSheet2});
+                        userDataBaseName, id, isFeeSheet, isInvoice});
             return ((byte[])(results[0]));
         }
         
@@ -1695,9 +1695,9 @@ namespace M4.FormulasService {
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetRICsAndSTExchages", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
-        public byte[] GetRICsAndSTExchages(string userDataBaseName, string custodian, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] data, string text3) {
+        public byte[] GetRICsAndSTExchages(string userDataBaseName, string custodian, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] data, string bySymbols) {
             object[] results = this.Invoke("GetRICsAndSTExchages", new object[] {
-                        userDataBaseName, custodian, data, text3});
+                        userDataBaseName, custodian, data, bySymbols});
             return ((byte[])(results[0]));
         }
         
@@ -2184,9 +2184,9 @@ namespace M4.FormulasService {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SaveOnlyPortfolioClosedAndDate", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string SaveOnlyPortfolioClosedAndDate(string userDataBaseName, bool closed, string text2, string portfolio_ID, bool flag4) {
+        public string SaveOnlyPortfolioClosedAndDate(string userDataBaseName, bool closed, string date, string portfolio_ID, bool allPortfolios) {
             object[] results = this.Invoke("SaveOnlyPortfolioClosedAndDate", new object[] {
-                        userDataBaseName, closed, text2, portfolio_ID, flag4});
+                        userDataBaseName, closed, date, portfolio_ID, allPortfolios});
             return ((string)(results[0]));
         }
         
@@ -2420,17 +2420,17 @@ namespace M4.FormulasService {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SaveTemplateDefinition", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string SaveTemplateDefinition(string userDataBaseName, string templateId, string typeId, string propertyId, string typeId2, string propertyId2) {
+        public string SaveTemplateDefinition(string userDataBaseName, string templateId, string typeId, string propertyId, string talnetorTypeId, string talnetorPropertyId) {
             object[] results = this.Invoke("SaveTemplateDefinition", new object[] {
-                        userDataBaseName, templateId, typeId, propertyId, typeId2, propertyId2});
+                        userDataBaseName, templateId, typeId, propertyId, talnetorTypeId, talnetorPropertyId});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SaveTemplateDefinitionExcel", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string SaveTemplateDefinitionExcel(string userDataBaseName, string templateId, string typeId, string propertyId, string typeId2, string propertyId2) {
+        public string SaveTemplateDefinitionExcel(string userDataBaseName, string templateId, string typeId, string propertyId, string talnetorTypeId, string talnetorPropertyId) {
             object[] results = this.Invoke("SaveTemplateDefinitionExcel", new object[] {
-                        userDataBaseName, templateId, typeId, propertyId, typeId2, propertyId2});
+                        userDataBaseName, templateId, typeId, propertyId, talnetorTypeId, talnetorPropertyId});
             return ((string)(results[0]));
         }
         
@@ -2516,41 +2516,41 @@ namespace M4.FormulasService {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdateOnlyPortfolioOverideAndStatus", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string UpdateOnlyPortfolioOverideAndStatus(string userDataBaseName, int number1, bool newVal, bool flag3) {
+        public string UpdateOnlyPortfolioOverideAndStatus(string userDataBaseName, int portfolio_ID, bool newVal, bool allPortfolios) {
             object[] results = this.Invoke("UpdateOnlyPortfolioOverideAndStatus", new object[] {
-                        userDataBaseName, number1, newVal, flag3});
+                        userDataBaseName, portfolio_ID, newVal, allPortfolios});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdateOnlyPortfolioValue", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string UpdateOnlyPortfolioValue(string userDataBaseName, int portfolio_ID, string custom_field_name, string text3, bool writeCommasToQuotes) {
+        public string UpdateOnlyPortfolioValue(string userDataBaseName, int portfolio_ID, string custom_field_name, string value, bool writeCommasToQuotes) {
             object[] results = this.Invoke("UpdateOnlyPortfolioValue", new object[] {
-                        userDataBaseName, portfolio_ID, custom_field_name, text3, writeCommasToQuotes});
+                        userDataBaseName, portfolio_ID, custom_field_name, value, writeCommasToQuotes});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdatePortfoliosPerFee", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string UpdatePortfoliosPerFee(string userDataBaseName, string nonRegPerfFrequency, string nonRegPerformanceFee, string nonRegThreshold, string nonRegThresholdType, string text5, bool flag6, bool flag7) {
+        public string UpdatePortfoliosPerFee(string userDataBaseName, string nonRegPerfFrequency, string nonRegPerformanceFee, string nonRegThreshold, string nonRegThresholdType, string code, bool byCode, bool allPortfolios) {
             object[] results = this.Invoke("UpdatePortfoliosPerFee", new object[] {
-                        userDataBaseName, nonRegPerfFrequency, nonRegPerformanceFee, nonRegThreshold, nonRegThresholdType, text5, flag6, flag7});
+                        userDataBaseName, nonRegPerfFrequency, nonRegPerformanceFee, nonRegThreshold, nonRegThresholdType, code, byCode, allPortfolios});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdatePortfoliosPercentFee", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string UpdatePortfoliosPercentFee(string userDataBaseName, string custodyFee_NonReg, string code, bool flag3, bool flag4, bool flag5) {
+        public string UpdatePortfoliosPercentFee(string userDataBaseName, string custodyFee_NonReg, string code, bool isCustodyFee, bool byCode, bool allPortfolios) {
             object[] results = this.Invoke("UpdatePortfoliosPercentFee", new object[] {
-                        userDataBaseName, custodyFee_NonReg, code, flag3, flag4, flag5});
+                        userDataBaseName, custodyFee_NonReg, code, isCustodyFee, byCode, allPortfolios});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdatePortfoliosSalesTax", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string UpdatePortfoliosSalesTax(string userDataBaseName, string salesTaxCustFee, string portfolio_ID, bool flag3, bool flag4) {
+        public string UpdatePortfoliosSalesTax(string userDataBaseName, string salesTaxCustFee, string portfolio_ID, bool isCustFee, bool isPerFee) {
             object[] results = this.Invoke("UpdatePortfoliosSalesTax", new object[] {
-                        userDataBaseName, salesTaxCustFee, portfolio_ID, flag3, flag4});
+                        userDataBaseName, salesTaxCustFee, portfolio_ID, isCustFee, isPerFee});
             return ((string)(results[0]));
         }
         
@@ -2564,17 +2564,17 @@ namespace M4.FormulasService {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdateTemplateDefinitionVerification", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string UpdateTemplateDefinitionVerification(string userDataBaseName, string templateId, string fileMas, string talnetorId, bool checkBox, bool flag5) {
+        public string UpdateTemplateDefinitionVerification(string userDataBaseName, string templateId, string fileMas, string talnetorId, bool checkBox, bool isConstant) {
             object[] results = this.Invoke("UpdateTemplateDefinitionVerification", new object[] {
-                        userDataBaseName, templateId, fileMas, talnetorId, checkBox, flag5});
+                        userDataBaseName, templateId, fileMas, talnetorId, checkBox, isConstant});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdateTemplateDefinitionVerificationExcel", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string UpdateTemplateDefinitionVerificationExcel(string userDataBaseName, string templateId, string fileId, string talnetorId, bool checkBox, bool flag5) {
+        public string UpdateTemplateDefinitionVerificationExcel(string userDataBaseName, string templateId, string fileId, string talnetorId, bool checkBox, bool isConstant) {
             object[] results = this.Invoke("UpdateTemplateDefinitionVerificationExcel", new object[] {
-                        userDataBaseName, templateId, fileId, talnetorId, checkBox, flag5});
+                        userDataBaseName, templateId, fileId, talnetorId, checkBox, isConstant});
             return ((string)(results[0]));
         }
         

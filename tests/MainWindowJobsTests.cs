@@ -17,8 +17,9 @@ using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
-    // Jobs of issue 15 run as the user runs them: the start with a chart file, the Quote Panel, My Local Data and
-    // Scripted Alert, from the main window as it is after a passed licence check.
+    // Jobs of issues 15 and 25 run as the user runs them: the start with a chart file, Load Workspace, the Quote
+    // Panel, My Local Data, Scripted Alert and the RSS reader, from the main window as it is after a passed
+    // licence check.
     public class MainWindowJobsTests
     {
         private static string TempFolder()
@@ -34,13 +35,13 @@ namespace M4.Tests
         private static void Start(frmMain main) =>
             typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
 
-        // Answers the next modal dialog of type T the program opens, as the user would.
-        private static void Answer<T>(Action<T> answer) where T : Form
+        // Answers the next modal dialog of type T (with this caption) the program opens, as the user would.
+        private static void Answer<T>(Action<T> answer, string caption = null) where T : Form
         {
             var timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption));
                 if (dialog == null) return;
                 timer.Dispose();
                 answer(dialog);
@@ -58,10 +59,11 @@ namespace M4.Tests
         }
 
         // Job 24: the Quote Panel lists its currency pairs, once each, and watches them on the first
-        // feed logged in (the stand-ins' bar files hold no pairs, so no quote comes for them).
+        // feed logged in; a pair with a bar file shows its last price.
         [Fact]
         public void QuotePanelWatchesItsPairsOnTheFeed()
         {
+            File.WriteAllLines(Path.Combine(BarFolder, "EURUSD.csv"), new[] { "Date,Open,High,Low,Close,Volume", "2024-01-02,1.09,1.1,1.08,1.0812,500", "2024-01-03,1.08,1.1,1.08,1.0925,700" });
             using (var main = Loaded("IBDataFeed"))
             {
                 Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
@@ -73,8 +75,100 @@ namespace M4.Tests
                 Assert.Equal(9, pairs.Count); // EUR/USD stands twice in the menu's list
                 Until(() => main.DataManager.GetFeedActiveSymbols("IB").Count == pairs.Count);
                 Assert.Equal(pairs.OrderBy(p => p), main.DataManager.GetFeedActiveSymbols("IB").Select(s => s.Name).OrderBy(p => p));
+                var last = board.Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[3]);
+                Until(() => last["EUR/USD"].Text != "");
+                Assert.Equal(1.0925.ToString(), last["EUR/USD"].Text);
             }
         }
+
+        // Job 8: a workspace saved while the Status Panel counts its lines gives the panel back on
+        // load, and what is reported later shows in it.
+        [Fact]
+        public void LoadedWorkspaceGivesTheStatusPanelBack()
+        {
+            var file = Path.Combine(TempFolder(), "status.work");
+            using (var main = MainWindow())
+            {
+                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
+                WorkSpaceSaveLoadHandler.SaveWorkspace(file, main.DockingManager);
+            }
+            using (var main = MainWindow())
+            {
+                Call(main, "LoadWorkspace", file);
+                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
+                main.WriteOutput("Workspace loaded", OutputIcon.Established, OutputType.ConnectionStatus);
+
+                var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
+                Assert.Equal("Status Panel (2)", panel.Text);
+                Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
+            }
+        }
+
+        // Job 44: the RSS reader logs a feed it could not read, searches its stories and opens its settings,
+        // which show that log.
+        [Fact]
+        public void NewsReaderLogsAFailedFeedSearchesAndOpensItsSettings()
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["ActiveFeeds"] = "http://127.0.0.1:9/news.rss"; // nothing answers there
+            using (var main = MainWindow())
+            {
+                Call(main, "mnuNewsReader_Click", null, null);
+                var window = main.DockingManager.DockWindows.Single(w => w.Text == "News Reader");
+                var reader = (NewsReader)window.Controls[0];
+                main.Size = new System.Drawing.Size(1200, 900);
+                main.Visible = true;
+                main.DockingManager.ActiveWindow = window;
+                var story = Field<Label>(reader, "lblStory");
+                Until(() => story.Text == "" && (string)settings["ErrorLog"] != "");
+
+                Field<ToolStripTextBox>(reader, "txtSearch").Text = "Markets";
+                Call(reader, "cmdSearch_Click", null, null);
+                Assert.Equal("0 search results found", story.Text);
+
+                string title = null, log = null;
+                Answer<frmNewsSettings>(dialog =>
+                {
+                    (title, log) = (dialog.Text, Field<RadTextBoxControl>(dialog, "txtErrorLog").Text);
+                    dialog.Close();
+                });
+                Call(reader, "cmdSettings_Click", null, null);
+                Assert.Equal("News Reader Settings", title);
+                Assert.Equal("Could not read http://127.0.0.1:9/news.rss\r\n", log);
+            }
+        }
+
+        // Job 49: Restore from Backup puts a file back whose folder was deleted since the backup.
+        [Fact]
+        public void RestoreFromBackupPutsBackAFileWhoseFolderWasDeleted()
+        {
+            var documents = (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
+            var workspace = Path.Combine(documents, "WorkSpaces", "restore-test.work");
+            Directory.CreateDirectory(Path.GetDirectoryName(workspace));
+            File.WriteAllText(workspace, "layout");
+            var zip = Path.Combine(TempFolder(), "backup.zip");
+            using (var main = MainWindow())
+            {
+                Answer<frmSaveBackup>(dialog =>
+                {
+                    Field<RadTextBox>(dialog, "txtFile").Text = zip;
+                    Click(dialog, "btnSave");
+                });
+                Call(main, "mnuSaveBackUp_Click", null, null);
+                Directory.Delete(Path.GetDirectoryName(workspace), true);
+
+                Answer<Form>(picker =>
+                {
+                    All(picker).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = zip;
+                    All(picker).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                }, "Open");
+                Call(main, "mnuRestoreBackUp_Click", null, null); // then restarts through cmd.exe, which this host lacks
+            }
+
+            Assert.Equal("layout", File.ReadAllText(workspace));
+        }
+
+        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         // Job 7: the program started with a saved chart file as its argument opens it at the end of Load.
         [Fact]

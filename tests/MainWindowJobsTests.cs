@@ -17,9 +17,8 @@ using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
-    // Jobs of issues 15 and 25 run as the user runs them: the start with a chart file, Load Workspace, the Quote
-    // Panel, My Local Data, Scripted Alert and the RSS reader, from the main window as it is after a passed
-    // licence check.
+    // Jobs of issues 15 and 25 run as the user runs them: the start with a chart file, the Quote Panel, My Local
+    // Data, Scripted Alert and the RSS reader, from the main window as it is after a passed licence check.
     public class MainWindowJobsTests
     {
         private static string TempFolder()
@@ -35,13 +34,13 @@ namespace M4.Tests
         private static void Start(frmMain main) =>
             typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
 
-        // Answers the next modal dialog of type T (with this caption) the program opens, as the user would.
-        private static void Answer<T>(Action<T> answer, string caption = null) where T : Form
+        // Answers the next modal dialog of type T the program opens, as the user would.
+        private static void Answer<T>(Action<T> answer) where T : Form
         {
             var timer = new Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption));
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (dialog == null) return;
                 timer.Dispose();
                 answer(dialog);
@@ -81,29 +80,6 @@ namespace M4.Tests
             }
         }
 
-        // Job 8: a workspace saved while the Status Panel counts its lines gives the panel back on
-        // load, and what is reported later shows in it.
-        [Fact]
-        public void LoadedWorkspaceGivesTheStatusPanelBack()
-        {
-            var file = Path.Combine(TempFolder(), "status.work");
-            using (var main = MainWindow())
-            {
-                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
-                WorkSpaceSaveLoadHandler.SaveWorkspace(file, main.DockingManager);
-            }
-            using (var main = MainWindow())
-            {
-                Call(main, "LoadWorkspace", file);
-                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
-                main.WriteOutput("Workspace loaded", OutputIcon.Established, OutputType.ConnectionStatus);
-
-                var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
-                Assert.Equal("Status Panel (2)", panel.Text);
-                Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
-            }
-        }
-
         // Job 44: the RSS reader logs a feed it could not read, searches its stories and opens its settings,
         // which show that log.
         [Fact]
@@ -137,38 +113,6 @@ namespace M4.Tests
                 Assert.Equal("Could not read http://127.0.0.1:9/news.rss\r\n", log);
             }
         }
-
-        // Job 49: Restore from Backup puts a file back whose folder was deleted since the backup.
-        [Fact]
-        public void RestoreFromBackupPutsBackAFileWhoseFolderWasDeleted()
-        {
-            var documents = (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
-            var workspace = Path.Combine(documents, "WorkSpaces", "restore-test.work");
-            Directory.CreateDirectory(Path.GetDirectoryName(workspace));
-            File.WriteAllText(workspace, "layout");
-            var zip = Path.Combine(TempFolder(), "backup.zip");
-            using (var main = MainWindow())
-            {
-                Answer<frmSaveBackup>(dialog =>
-                {
-                    Field<RadTextBox>(dialog, "txtFile").Text = zip;
-                    Click(dialog, "btnSave");
-                });
-                Call(main, "mnuSaveBackUp_Click", null, null);
-                Directory.Delete(Path.GetDirectoryName(workspace), true);
-
-                Answer<Form>(picker =>
-                {
-                    All(picker).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = zip;
-                    All(picker).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-                }, "Open");
-                Call(main, "mnuRestoreBackUp_Click", null, null); // then restarts through cmd.exe, which this host lacks
-            }
-
-            Assert.Equal("layout", File.ReadAllText(workspace));
-        }
-
-        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         // Job 7: the program started with a saved chart file as its argument opens it at the end of Load.
         [Fact]

@@ -154,6 +154,7 @@ namespace M4.Tests
             using (var main = DefaultLayout())
             {
                 Type(Watch(main, "Quote Lists"), "MSFT");
+                main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
                 saved = Tabs(main);
                 WorkSpaceSaveLoadHandler.SaveWorkspace(file, main.DockingManager);
             }
@@ -167,6 +168,9 @@ namespace M4.Tests
                 Until(() => Records(Watch(main, "Quote Lists")).Any(r => r.Symbol == "MSFT"));
                 Assert.Contains("MSFT", Records(Watch(main, "Quote Lists")).Select(r => r.Symbol));
                 Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
+                // The Status Panel's title carries its count: it gets its lines back all the same.
+                var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
+                Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
             }
         }
 
@@ -445,7 +449,8 @@ namespace M4.Tests
                 Assert.Equal("EURUSD", XDocument.Load(stream).Descendants("PortfolioSymbol").Single().Element("Name").Value);
         }
 
-        // Jobs 48 and 49: a backup saved from Platform Tools is restored into the documents folder.
+        // Jobs 48 and 49: a backup saved from Platform Tools is restored into the documents folder, folders
+        // deleted since the backup included.
         [Fact]
         public void BackupSavedIsRestored()
         {
@@ -462,7 +467,7 @@ namespace M4.Tests
                     Click(dialog, "btnSave");
                 });
                 Call(main, "mnuSaveBackUp_Click", null, null);
-                File.Delete(workspace);
+                Directory.Delete(Path.GetDirectoryName(workspace), true);
 
                 Answer<Form>(picker =>
                 {

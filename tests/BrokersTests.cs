@@ -32,8 +32,12 @@ namespace M4.Tests
         // Rithmic connects with what its login screen holds.
         [InlineData("RithmicBroker", "txtUsername=m4;txtPassword=m4")]
         [InlineData("HalifaxIBBroker", "")]
+        // TD Ameritrade signs the user in on its web page, in its browser (the stand-in follows the
+        // sign-in page's redirect to this machine, which refuses it; the code is taken from there).
+        [InlineData("TDABroker", "TDASettings.UserName=m4;TDASettings.Password=m4")]
         public void MarketOrderIsReportedFilled(string licence, string login)
         {
+            GC.KeepAlive(FeedServers.Value);
             var main = Behind.MainWindow(licence);
             // The program's window is up: the brokers' threads post to it.
             GC.KeepAlive(main.Handle);
@@ -71,14 +75,5 @@ namespace M4.Tests
         /// <summary>The HTTP feed servers (TD Ameritrade's among them) at the port the feeds' settings name.</summary>
         private static readonly Lazy<object> FeedServers = new Lazy<object>(() => System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "FeedServers.exe"))
             .GetType("FeedServers.Program").GetMethod("Start").Invoke(null, new object[] { 8095 }));
-
-        // TD Ameritrade signs the user in on its web page, in its browser (the stand-in follows the
-        // sign-in page's redirect to this machine, which refuses it; the code is taken from there).
-        [Fact]
-        public void TDAmeritradeOrderIsReportedFilledAfterTheSignInPage()
-        {
-            GC.KeepAlive(FeedServers.Value);
-            MarketOrderIsReportedFilled("TDABroker", "TDASettings.UserName=m4;TDASettings.Password=m4");
-        }
     }
 }

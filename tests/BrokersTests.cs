@@ -19,9 +19,10 @@ namespace M4.Tests
 
         public void Dispose() => _thread.Dispose();
 
-        // Jobs 33 and 34 per broker kind: the licensed broker's account added with its login as the
+        // Jobs 33, 34 and 58 per broker kind: the licensed broker's account added with its login as the
         // Broker Manager's property grid (or the broker's login screen) takes it, connected, and a
-        // market order placed through the trading manager reported filled at the latest close.
+        // market order placed through the trading manager reported filled at the latest close, with
+        // its confirmation pop-up.
         [Theory]
         [InlineData("GainCapitalBroker", "Username=m4;Password=m4")]
         [InlineData("HalifaxGainCapitalBroker", "Username=m4;Password=m4")]
@@ -66,10 +67,15 @@ namespace M4.Tests
             var reported = new List<OrderInfo>();
             main.TradingManager.OrderUpdated += (account, order) => { lock (reported) if (account == "Main") reported.Add(order); };
             var placed = new OrderInfo { Symbol = "AAPL", Quantity = 10, Side = OrderSide.Buy, Type = OrderType.Market };
+            var alerts = Telerik.WinControls.UI.DesktopAlertManager.Instance;
+            foreach (var alert in alerts.GetRegisteredAlerts())
+                alerts.RemoveAlert(alert);
             // As the order dialog places it.
             main.TradingManager.PlaceOrderAsync("Main", placed);
-            Until(() => { lock (reported) return reported.Any(o => o.Symbol == placed.Symbol && o.Status == OrderStatus.Filled
-                && o.FilledQuantity == 10 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close); });
+            OrderInfo filled = null;
+            Until(() => { lock (reported) return (filled = reported.FirstOrDefault(o => o.Symbol == placed.Symbol && o.Status == OrderStatus.Filled
+                && o.FilledQuantity == 10 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close)) != null; });
+            Until(() => alerts.GetRegisteredAlerts().Any(a => a.CaptionText == $"<html>Order {filled.LocalOrderId} filled"));
         }
 
         /// <summary>The HTTP feed servers (TD Ameritrade's among them) at the port the feeds' settings name.</summary>

@@ -1493,7 +1493,9 @@ namespace M4.Data_Feed.InteractiveBroker
                 // Orders are keyed by exchange id when there is one, and otherwise by local id.
                 // AddOrders uses the same rule.
                 var id = order.ExchangeOrderId ?? order.LocalOrderId;
-                if (_orders.ContainsKey((int) id))
+                // The wrapper updates the order that AddOrders handed it, which is the stored one:
+                // merged into itself, its status change would be forgotten.
+                if (_orders.ContainsKey((int) id) && _orders[(int) id] != order)
                 {
                     // The stored order keeps its own LocalOrderId. The incoming fields are merged
                     // into it and it becomes the instance that is raised.
@@ -1503,7 +1505,7 @@ namespace M4.Data_Feed.InteractiveBroker
                 }
                 else
                 {
-                    _orders.Add((int)id, order);
+                    _orders[(int)id] = order;
                 }
 
                 // An order first seen from the server without a local id gets one here.

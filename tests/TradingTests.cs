@@ -152,20 +152,24 @@ namespace M4.Tests
             }
         }
 
-        // Job 35: a profile saved in the AutoTrading Execution Profiles dialog is listed when the menu opens it again.
+        // Job 35: two profiles made one after the other in the AutoTrading Execution Profiles dialog are listed when the menu opens it again.
         [Fact]
-        public void AutoTradingProfileIsSavedAndListedAgain()
+        public void AutoTradingProfilesAreSavedAndListedAgain()
         {
             var main = Behind.MainWindow();
-            var name = "Scalp " + Guid.NewGuid().ToString("N");
-            Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog => NewProfile(dialog, name)));
+            var names = new[] { "Scalp " + Guid.NewGuid().ToString("N"), "Swing " + Guid.NewGuid().ToString("N") };
+            Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog => Array.ForEach(names, name => NewProfile(dialog, name))));
 
             decimal unit = 0;
+            List<object> listed = null;
             Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog =>
             {
-                ((ListBox)Field(dialog, "lstProfiles")).SelectedItem = name;
+                var profiles = (ListBox)Field(dialog, "lstProfiles");
+                listed = profiles.Items.Cast<object>().ToList();
+                profiles.SelectedItem = names[0];
                 unit = ((RadSpinEditor)Field(dialog, "numUnit")).Value;
             });
+            Assert.Equal(names, listed.Intersect(names));
             Assert.Equal(5, unit);
         }
 

@@ -58,7 +58,7 @@ namespace M4.M4Components.Auto_Trade_Execution_Profiles_Dialog
             Controls.AddRange(new Control[] { groups, tools, lstProfiles });
 
             lstProfiles.SelectedIndexChanged += (s, e) => ShowProfile(lstProfiles.SelectedItem as string);
-            btnNew.Click += (s, e) => ShowProfile(null);
+            btnNew.Click += (s, e) => { lstProfiles.ClearSelected(); ShowProfile(null); };
             btnSave.Click += (s, e) => SaveProfile();
             btnDelete.Click += (s, e) => DeleteProfile();
             RefreshNames(null);

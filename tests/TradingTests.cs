@@ -209,11 +209,12 @@ namespace M4.Tests
             Assert.All(broker.Orders.Skip(sent), o => Assert.Equal(10, o.Quantity));
         }
 
-        // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected.
+        // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected, and
+        // an IB account added; both are listed when the menu opens the dialog again.
         [Fact]
-        public void PortfolioManagerAddsATalnetorAccountAndConnectsIt()
+        public void PortfolioManagerAddsAccountsAndListsThemAgain()
         {
-            var main = Behind.MainWindow("TalnetorPortfolio");
+            var main = Behind.MainWindow("TalnetorPortfolio", "IBAdvisor", "IBPortfolio");
             main.TradingManager.RefreshBrokers();
             Answering(() => Handler(main, "mnuPortfolioManagerConnector_Click"), dialog =>
             {
@@ -227,8 +228,17 @@ namespace M4.Tests
                 var row = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<PortfolioAccountRow>().Single();
                 Find<RadButton>(row, "btnConnect").PerformClick();
                 Until(() => main.TalnetorApi.IsConnected);
+
+                portfolios.SelectedItem = portfolios.FindItemExact("IB", true);
+                Find<RadTextBox>(dialog, "txtAccountName").Text = "Advisor";
+                Find<RadButton>(dialog, "btnAddAccount").PerformClick();
             });
             Assert.Equal("Office", main.TradingManager.GetAccountNameByPortfolio(main.TalnetorApi));
+
+            List<string> listed = null;
+            Answering(() => Handler(main, "mnuPortfolioManagerConnector_Click"), dialog =>
+                listed = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<PortfolioAccountRow>().Select(r => r.AccountName).OrderBy(n => n).ToList());
+            Assert.Equal(new[] { "Advisor", "Office" }, listed);
         }
 
         // Job 39: the Account Import Utility lists the accounts of the connected IB stand-in.

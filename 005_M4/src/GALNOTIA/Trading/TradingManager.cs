@@ -395,7 +395,9 @@ namespace M4.Trading
             BrokerSettings settings = null;
             lock (_locker)
             {
-                string key = _brokerSettings.Keys.FirstOrDefault(x => x.StartsWith(broker.Name));
+                // The manager's own entry (ChangeBrokerSettings saves it under its Name) before a broker's
+                // entry that starts with that Name (IB's "IB Trading").
+                string key = _brokerSettings.ContainsKey(broker.Name) ? broker.Name : _brokerSettings.Keys.FirstOrDefault(x => x.StartsWith(broker.Name));
                 if (key != null)
                 {
                     settings = _brokerSettings[key];

@@ -220,9 +220,7 @@ namespace M4.Tests
             {
                 var portfolios = Find<RadDropDownList>(dialog, "cmbSelectPortfolio");
                 portfolios.SelectedItem = portfolios.FindItemExact("Talnetor", true);
-                var credentials = main.TalnetorApi.Credentials;
-                foreach (var (property, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
-                    TypeDescriptor.GetProperties(credentials)[property].SetValue(credentials, value);
+                TalnetorLogin(main);
                 Find<RadTextBox>(dialog, "txtAccountName").Text = "Office";
                 Find<RadButton>(dialog, "btnAddAccount").PerformClick();
                 var row = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<PortfolioAccountRow>().Single();
@@ -239,6 +237,14 @@ namespace M4.Tests
             Answering(() => Handler(main, "mnuPortfolioManagerConnector_Click"), dialog =>
                 listed = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<PortfolioAccountRow>().Select(r => r.AccountName).OrderBy(n => n).ToList());
             Assert.Equal(new[] { "Advisor", "Office" }, listed);
+        }
+
+        /// <summary>The Talnetor login as the user enters it in the credentials' property grid.</summary>
+        private static void TalnetorLogin(frmMain main)
+        {
+            var credentials = main.TalnetorApi.Credentials;
+            foreach (var (property, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
+                TypeDescriptor.GetProperties(credentials)[property].SetValue(credentials, value);
         }
 
         // Job 39: the Account Import Utility lists the accounts of the connected IB stand-in.
@@ -298,24 +304,41 @@ namespace M4.Tests
             return dialog;
         }
     
-        // Job 38: the Suitability and Trade Sizes dialog lists the custodial accounts the service holds for the run-on date.
+        // Job 38: Refresh Holdings in the Suitability and Trade Sizes dialog saves the positions of the
+        // Talnetor user's investors for its date, and Run On lists their custodial accounts of that date.
         [Fact]
-        public void SuitabilityDialogListsTheCustodialAccountsOfTheRunOnDate()
+        public void SuitabilityDialogListsTheAccountsOfTheRefreshedHoldings()
         {
-            var main = Behind.MainWindow();
-            CustodialTemplate Row(string ric, double size) => new CustodialTemplate { Portfolio = "P1", Portfolio_Name = "Growth", Portfolio_CCY = "USD",
-                Account_Alias = "Cash", Account_CCY = "USD", Custodial_Account = "C1", Custodian = "RBC", RIC = ric, Position_Size = size, Position_CCY = "USD" };
-            var rows = new CustodialTemplate2Lists { CustodialPortfolios = { Row("CASH", 1000) }, AllData = { Row("CASH", 1000), Row("AAPL.O", 10) } };
-            using (var file = File.Create(Path.Combine(Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting), "CustodianPortfololiosAndAllData.xml")))
-                new System.Xml.Serialization.XmlSerializer(rows.GetType()).Serialize(file, rows);
+            var main = Behind.MainWindow("TalnetorPortfolio");
+            main.TradingManager.RefreshBrokers();
+            TalnetorLogin(main);
+            main.TalnetorApi.Connect();
+            Until(() => main.TalnetorApi.IsConnected);
+            // The back office: two investors, each an account with cash and one holding.
+            using (var talnetor = new System.Net.Http.HttpClient { BaseAddress = new Uri(TalnetorServer.TalnetorServer.DefaultUrl) })
+            {
+                talnetor.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("m4:m4")));
+                void Post(string resource, string json) => Assert.True(talnetor.PostAsync(resource, new System.Net.Http.StringContent(json)).Result.IsSuccessStatusCode);
+                foreach (var (id, code, name, cash, symbol, quantity) in new[] { (1, "P1", "Ann Lee", 10000, "VLTA", 100), (2, "P2", "Bob Roy", 5000, "KRNL", 20) })
+                {
+                    Post("api/investor/create", $"{{\"InvestorId\":{id},\"Currency\":\"USD\"}}");
+                    var account = $"\"InvestorId\":{id},\"Date\":\"2024-06-03\",\"InvestorCode\":\"{code}\",\"InvestorName\":\"{name}\",\"InvestorAccountDescription\":\"{name} cash\","
+                        + $"\"InvestorAccountCode\":\"C{id}\",\"CurrencySymbol\":\"USD\",\"CustodianName\":\"RBC Dominion\"";
+                    Post("api/portfolioposition/create", $"{{{account},\"Symbol\":\"C{id}\",\"MarketValue\":{cash}}}");
+                    Post("api/portfolioposition/create", $"{{{account},\"Symbol\":\"{symbol}\",\"Quantity\":{quantity}}}");
+                }
+            }
 
             Handler(main, "mnuTalnetorSuitabilityDialog_Click");
             var dialog = Application.OpenForms.OfType<TalnetorSuitabilityDialog>().Last();
+            ((Control)Field(dialog, "txtCalendarRefreshHoldings")).Text = "2024-06-03";
+            Handler(dialog, "btnRefreshHoldings_Click");
+            Until(() => ((RadButton)Field(dialog, "btnRefreshHoldings")).Enabled);
             Assert.Equal(new[] { "You didn't select Date" }, Answering(() => Handler(dialog, "btnRunOn_Click")));
-            ((Control)Field(dialog, "txtCalendarRunOn")).Text = DateTime.Today.ToString("yyyy-MM-dd");
+            ((Control)Field(dialog, "txtCalendarRunOn")).Text = "2024-06-03";
             Handler(dialog, "btnRunOn_Click");
             var grid = (RadGridView)Field(dialog, "grdInstruments");
-            Assert.Equal("Cash", grid.Rows.Single().Cells["clmnAccountAlias"].Value);
+            Assert.Equal(new object[] { "Ann Lee cash", "Bob Roy cash" }, grid.Rows.Select(r => r.Cells["clmnAccountAlias"].Value).OrderBy(a => a));
             dialog.Close();
         }
     }

@@ -4,7 +4,8 @@
 // it. With nothing saved a Get answers as the service does for a new user: an empty list (or an
 // empty document, or no result where the program expects none). Filters in a Get's arguments are
 // not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
-// list them). Ticket files and the custodians' files are read as files. The tables the service holds and the program only
+// list them; the custodial accounts and holdings are those saved for the date asked). Ticket
+// files and the custodians' files are read as files. The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
 using System;
@@ -37,7 +38,6 @@ GetCustodialFiltersByFilterType CustodialFilters ArrayOfCustodialFilter
 GetCustodialFiltersByTemplateId CustodialFilters ArrayOfCustodialFilter
 GetCustodialFiltersByTemplateIdExcel CustodialFilters ArrayOfCustodialFilter
 GetCustodianPortfololioFilterssAndAllData - ArrayOfCustodialPortfolioFilter
-GetCustodianPortfololiosAndAllData - CustodialTemplate2Lists
 GetCustodianPortfololiosAndAllDataWithDataFeedFromClientCode - ArrayOfCustodialTemplateWithAsset
 GetCustodianPortfololiosAndAllDataWithDataFeedFromDate - ArrayOfCustodialTemplateWithAsset
 GetCustodians - ArrayOfIdWithName
@@ -166,7 +166,6 @@ SaveStakeholdersSetup StakeholdersSetup doc
 SaveStakeholdersFees StakeholdersFees doc
 SaveGrRels GrRels doc
 SavePortfolioEomValues PortfolioEomValues doc
-SavePortfolioHoldings PortfolioHoldings doc
 SavePerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions doc
 SavePortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions doc
 SavePortfolioPerffeeViewActivity PerffeeViewActivities doc
@@ -273,6 +272,22 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                     case "SaveIBGroupsOrProfiles":
                         Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
                         return "";
+                    case "SavePortfolioHoldings":
+                        // The holdings of the dates given replace those kept for the same dates.
+                        var saved = XDocument.Load(new MemoryStream(Payload(args))).Root.Elements().ToList();
+                        var holdings = Read("PortfolioHoldings", "ArrayOfCustodialTemplate");
+                        holdings.Elements().Where(h => saved.Any(e => (string)e.Element("Date") == (string)h.Element("Date"))).Remove();
+                        holdings.Add(saved);
+                        Save("PortfolioHoldings", holdings);
+                        return "1";
+                    case "GetCustodianPortfololiosAndAllData":
+                        // The holdings kept for the date ("yyyy-MM-dd"), and each custodial account
+                        // among them once.
+                        var held = Read("PortfolioHoldings", "ArrayOfCustodialTemplate").Elements()
+                            .Where(h => ((string)h.Element("Date") ?? "").StartsWith(Arg(args, "date") ?? "-")).ToList();
+                        var accounts = held.GroupBy(h => string.Join("|", new[] { "Portfolio", "Portfolio_Name", "Portfolio_CCY", "Account_Alias", "Account_CCY", "Custodial_Account", "Custodian" }
+                            .Select(n => (string)h.Element(n)))).Select(g => g.First());
+                        return Encoding.UTF8.GetBytes(new XElement("CustodialTemplate2Lists", new XElement("CustodialPortfolios", accounts), new XElement("AllData", held)).ToString());
                 }
                 if (NoAnswer.Contains(operation))
                     return null;

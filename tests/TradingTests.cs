@@ -198,7 +198,9 @@ namespace M4.Tests
             var loops = main.IxreTiaWindows.Values.Last();
             var name = "Loop " + Guid.NewGuid().ToString("N");
             Answering(() => Handler(loops, "mnuAutoTradingExecutionProfiles_Click"), dialog => NewProfile(dialog, name));
-            ((System.Collections.IList)Field(loops, "_records")).Add(new Watch.DataGridRecord(new CommonObjects.ManagerSymbol("AAPL"), "Default") { BrokerName = "Loop", ATEPProfile = name });
+            // A row as the window makes it, with its own loop system manager.
+            var aapl = new CommonObjects.ManagerSymbol("AAPL");
+            ((System.Collections.IList)Field(loops, "_records")).Add(new Watch.DataGridRecord(aapl, "Default", new LoopSystemManager(loops.SelectedFeedKey, main.DataManager, aapl, null)) { BrokerName = "Loop", ATEPProfile = name });
             var sent = broker.Orders.Count();
 
             var entry = new TradePanelData("System 1", new CommonObjects.ManagerSymbol("AAPL"), null, 101.5, 0, 0, 0.5, DateTime.Now,
@@ -207,6 +209,54 @@ namespace M4.Tests
 
             Until(() => broker.Orders.Skip(sent).Count(o => o.Status == OrderStatus.Filled) == 3);
             Assert.All(broker.Orders.Skip(sent), o => Assert.Equal(10, o.Quantity));
+        }
+
+        // Job 27: Run System in the Loop Trading System window, on a symbol typed into its grid and started
+        // from the row: the buy loop's condition is worked out bar by bar on the feed's history, and its
+        // entry is posted to the Trade Panel at the first close over 50.
+        [Fact]
+        public void LoopSystemRunsOnTheFeedsBarsAndPostsItsEntry()
+        {
+            var days = Enumerable.Range(0, 10).Select(i => DateTime.Today.AddDays(-9 + i)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
+            var closes = new[] { 48.0, 49.5, 52.05, 51, 53 };
+            File.WriteAllLines(Path.Combine(Behind.BarFolder, "KRNL.csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(closes.Select((c, i) =>
+                string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{2},{3},{1},1000", days[days.Count - closes.Length + i], c, c + 1, c - 1))));
+            var main = Behind.MainWindow("IBDataFeed");
+            var posted = new List<TradePanelData>();
+            main.TradePanelDataPost += posted.Add;
+            Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);
+            Handler(main, "mnuIxreTia_Click");
+            var loops = main.IxreTiaWindows.Values.Last();
+            loops.Parent = null;
+            loops.CreateControl();
+
+            // The system as the Setup Panel saves it: one buy step whose leg holds when the daily close is over 50.
+            var name = "Loop " + Guid.NewGuid().ToString("N");
+            var formula = new RelativeStrengthFormula { Name = "Over 50", Formula = "CLOSE > 50" };
+            var leg = new LoopSystemLeg { TradeSize = 2 };
+            leg.Conditions.Add(new LoopSystemLegCondition { Periodicity = ManagerPeriodicity.Daily, Interval = 1, PriceField = PriceField.Close, ValidationBasis = ConditionValidationBasis.Close,
+                Formula = new ItemWrapper(formula.Name, StoreItemType.CustomStudie) { SerializedData = StoreSecurity.EncryptStoreData(formula.ProtoSerialize(), "") } });
+            var system = new LoopSystem { Name = name, IsBuyLoop = true };
+            system.BuySteps.Add(new IxreTiatep(LoopSide.Buy) { Legs = { leg } });
+            typeof(ctlIxreTiaetupPanel).GetMethod("SaveLoopSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { null,
+                new ItemWrapper(name, StoreItemType.LoopSystem, system) { SerializedData = StoreSecurity.EncryptStoreData(system.ProtoSerialize(), "") }, name });
+
+            // KRNL typed into the blank row and entered.
+            var records = (System.Collections.IList)Field(loops, "_records");
+            var edit = (Control)Field(loops, "txtEditSymbol");
+            edit.Tag = records.Cast<Watch.DataGridRecord>().Last();
+            edit.Text = "KRNL";
+            loops.GetType().GetMethod("txtEditSymbol_PreviewKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(loops, new object[] { edit, new PreviewKeyDownEventArgs(Keys.Enter) });
+            Until(() => records.Cast<Watch.DataGridRecord>().Any(r => r.Symbol == "KRNL"));
+            ((RadMenuItem)((RadMenuItem)Field(loops, "mnuRunSystem")).Items.Single(i => i.Text == name)).PerformClick();
+            var row = records.Cast<Watch.DataGridRecord>().ToList().FindIndex(r => r.Symbol == "KRNL");
+            // The row's running-system cell.
+            loops.StartSystem(row);
+
+            Until(() => posted.Any(), 60);
+            var entry = posted.First();
+            Assert.Equal(new object[] { name, "KRNL", 52.05, days[days.Count - 3], TradeSide.LONG, 2 },
+                new object[] { entry.SystemName, entry.Symbol, entry.FulFillmentPrice, entry.DateTime.Date, entry.Side, entry.TradeSize });
         }
 
         // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected, and

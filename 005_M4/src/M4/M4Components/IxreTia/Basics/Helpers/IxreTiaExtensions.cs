@@ -10,7 +10,8 @@ namespace M4.M4Components.IxreTia.Basics.Helpers
         public static readonly Color FlashyGreen = Color.FromArgb(0, 221, 0);
 
         /// <summary>
-        /// Only BuyFill and SellFill return true.
+        /// True for a held buy condition (Result 1: BuyTrue, BuyFalse), a held sell condition
+        /// (ReverseResult -1: SellTrue, SellFalse), BuyFill and SellFill.
         /// </summary>
         public static bool IsFulFilled(this LoopSystemResult result)
         {
@@ -22,6 +23,10 @@ namespace M4.M4Components.IxreTia.Basics.Helpers
                 case LoopSystemResult.SellError:
                 case LoopSystemResult.BuyError:
                     return false;
+                case LoopSystemResult.BuyTrue:
+                case LoopSystemResult.BuyFalse:
+                case LoopSystemResult.SellTrue:
+                case LoopSystemResult.SellFalse:
                 case LoopSystemResult.BuyFill:
                 case LoopSystemResult.SellFill:
                     return true;
@@ -47,9 +52,13 @@ namespace M4.M4Components.IxreTia.Basics.Helpers
 
             switch (result)
             {
+                case LoopSystemResult.SellTrue:
+                case LoopSystemResult.SellFalse:
                 case LoopSystemResult.SellFill:
                     color = isRunning ? Color.Red : Color.DarkRed;
                     break;
+                case LoopSystemResult.BuyTrue:
+                case LoopSystemResult.BuyFalse:
                 case LoopSystemResult.BuyFill:
                     color = isRunning ? FlashyGreen : Color.DarkGreen;
                     break;

@@ -355,11 +355,18 @@ namespace M4.Tests
         }
     
         // Job 38: Refresh Holdings in the Suitability and Trade Sizes dialog saves the positions of the
-        // Talnetor user's investors for its date, and Run On lists their custodial accounts of that date.
+        // Talnetor user's investors for its date, Run On lists their custodial accounts of that date, and
+        // the trade sizes set in the grid's headers are worked out for each account.
         [Fact]
-        public void SuitabilityDialogListsTheAccountsOfTheRefreshedHoldings()
+        public void SuitabilityDialogSizesTradesForTheAccountsOfTheRefreshedHoldings()
         {
-            var main = Behind.MainWindow("TalnetorPortfolio");
+            var main = Behind.MainWindow("TalnetorPortfolio", "IBDataFeed");
+            Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);
+            // Tables the service holds: the currencies, and the prices of the holdings (private investments).
+            var folder = Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting);
+            File.WriteAllText(Path.Combine(folder, "Currencies.xml"), "<ArrayOfIdWithName><IdWithName><Id>USD</Id><Name>USD</Name></IdWithName></ArrayOfIdWithName>");
+            File.WriteAllText(Path.Combine(folder, "PortfolioHoldingsPrivateinvPrices.xml"), "<ArrayOfPortfolioHoldingsPrivateinvPrice>" + string.Concat(new[] { ("VLTA", "17.55"), ("KRNL", "52.05") }.Select(p =>
+                $"<PortfolioHoldingsPrivateinvPrice><Date>2024-06-03T00:00:00</Date><RIC>{p.Item1}</RIC><Price>{p.Item2}</Price></PortfolioHoldingsPrivateinvPrice>")) + "</ArrayOfPortfolioHoldingsPrivateinvPrice>");
             main.TradingManager.RefreshBrokers();
             TalnetorLogin(main);
             main.TalnetorApi.Connect();
@@ -389,6 +396,24 @@ namespace M4.Tests
             Handler(dialog, "btnRunOn_Click");
             var grid = (RadGridView)Field(dialog, "grdInstruments");
             Assert.Equal(new object[] { "Ann Lee cash", "Bob Roy cash" }, grid.Rows.Select(r => r.Cells["clmnAccountAlias"].Value).OrderBy(a => a));
+
+            // 10% of each account (cash and holdings at their prices) in KRNL at 52.05, less the KRNL it
+            // holds, rounded down: 22 for Ann (11,755), a sale of 9 for Bob (6,041, 20 KRNL held).
+            // The figures are worked out at each refresh, every second.
+            ((RadSpinEditor)Field(dialog, "numSeconds")).Value = 1;
+            ((RadDropDownList)Field(dialog, "cmbFeeds")).SelectedIndex = 0;
+            ((RadDropDownList)Field(dialog, "cmbCurrency")).SelectedIndex = 0;
+            ((RadSpinEditor)Field(dialog, "numSymbolLast")).Value = 52.05m;
+            var cells = grid.Controls.OfType<DataGridView>().Single();
+            for (var row = 0; row < grid.Rows.Count; row++)
+                foreach (var tick in new[] { "clmnCheckbox1", "clmnExistingAllocSelect", "clmnSizeSelect" })
+                    cells[grid.Columns[tick].Index, row].Value = true;
+            Control Header(string column) => cells.Controls.Cast<Control>().Single(c => (c.Tag as GridViewColumn)?.Name == column);
+            ((NumericUpDown)Header("clmnDecimal1")).Value = 10;
+            Header("clmnExistingAlloc").Text = "KRNL";
+            typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Header("clmnExistingAlloc"), new object[] { new KeyEventArgs(Keys.L) });
+            ((RadDropDownList)Header("clmnSize")).SelectedIndex = 2;
+            Until(() => grid.Rows.Select(r => $"{r.Cells["clmnAccountAlias"].Value} {r.Cells["clmnAdjSize"].Value}").OrderBy(r => r).SequenceEqual(new[] { "Ann Lee cash 22", "Bob Roy cash -9" }));
             dialog.Close();
         }
     }

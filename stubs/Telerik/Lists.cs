@@ -192,7 +192,9 @@ namespace Telerik.WinControls.UI
         public RadTextBoxItem TextBox { get; } = new RadTextBoxItem();
         public event EventHandler ValueChanged;
         internal void RaiseValueChanged() => ValueChanged?.Invoke(this, EventArgs.Empty);
-        public object DataSource { get => Owner?.DataSource; set { if (Owner != null) Owner.DataSource = value; } }
+        // Kept until the element has a list to show it (a grid header's is given one when shown).
+        private object _dataSource;
+        public object DataSource { get => Owner != null ? Owner.DataSource : _dataSource; set { _dataSource = value; if (Owner != null) Owner.DataSource = value; } }
         public object SelectedValue { get => Owner?.SelectedValue; set { if (Owner != null) Owner.SelectedValue = value; } }
         public string SelectedText { get => Owner?.SelectedText; set { if (Owner != null) Owner.SelectedText = value; } }
         public SelectionMode SelectionMode { get; set; } = SelectionMode.One;

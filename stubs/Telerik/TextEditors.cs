@@ -172,7 +172,9 @@ namespace Telerik.WinControls.UI
     /// </summary>
     public class RadSpinElement : VisualElement
     {
-        internal NumericUpDown Host;
+        // Its own number box until a spin editor hands it one: an element made alone (a grid
+        // header's) keeps what is set on it.
+        internal NumericUpDown Host = new NumericUpDown();
 
         public RadSpinElement()
         {

@@ -152,20 +152,24 @@ namespace M4.Tests
             }
         }
 
-        // Job 35: a profile saved in the AutoTrading Execution Profiles dialog is listed when the menu opens it again.
+        // Job 35: two profiles made one after the other in the AutoTrading Execution Profiles dialog are listed when the menu opens it again.
         [Fact]
-        public void AutoTradingProfileIsSavedAndListedAgain()
+        public void AutoTradingProfilesAreSavedAndListedAgain()
         {
             var main = Behind.MainWindow();
-            var name = "Scalp " + Guid.NewGuid().ToString("N");
-            Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog => NewProfile(dialog, name)));
+            var names = new[] { "Scalp " + Guid.NewGuid().ToString("N"), "Swing " + Guid.NewGuid().ToString("N") };
+            Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog => Array.ForEach(names, name => NewProfile(dialog, name))));
 
             decimal unit = 0;
+            List<object> listed = null;
             Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog =>
             {
-                ((ListBox)Field(dialog, "lstProfiles")).SelectedItem = name;
+                var profiles = (ListBox)Field(dialog, "lstProfiles");
+                listed = profiles.Items.Cast<object>().ToList();
+                profiles.SelectedItem = names[0];
                 unit = ((RadSpinEditor)Field(dialog, "numUnit")).Value;
             });
+            Assert.Equal(names, listed.Intersect(names));
             Assert.Equal(5, unit);
         }
 
@@ -194,7 +198,9 @@ namespace M4.Tests
             var loops = main.IxreTiaWindows.Values.Last();
             var name = "Loop " + Guid.NewGuid().ToString("N");
             Answering(() => Handler(loops, "mnuAutoTradingExecutionProfiles_Click"), dialog => NewProfile(dialog, name));
-            ((System.Collections.IList)Field(loops, "_records")).Add(new Watch.DataGridRecord(new CommonObjects.ManagerSymbol("AAPL"), "Default") { BrokerName = "Loop", ATEPProfile = name });
+            // A row as the window makes it, with its own loop system manager.
+            var aapl = new CommonObjects.ManagerSymbol("AAPL");
+            ((System.Collections.IList)Field(loops, "_records")).Add(new Watch.DataGridRecord(aapl, "Default", new LoopSystemManager(loops.SelectedFeedKey, main.DataManager, aapl, null)) { BrokerName = "Loop", ATEPProfile = name });
             var sent = broker.Orders.Count();
 
             var entry = new TradePanelData("System 1", new CommonObjects.ManagerSymbol("AAPL"), null, 101.5, 0, 0, 0.5, DateTime.Now,
@@ -205,26 +211,90 @@ namespace M4.Tests
             Assert.All(broker.Orders.Skip(sent), o => Assert.Equal(10, o.Quantity));
         }
 
-        // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected.
+        // Job 27: Run System in the Loop Trading System window, on a symbol typed into its grid and started
+        // from the row: the buy loop's condition is worked out bar by bar on the feed's history, and its
+        // entry is posted to the Trade Panel at the first close over 50.
         [Fact]
-        public void PortfolioManagerAddsATalnetorAccountAndConnectsIt()
+        public void LoopSystemRunsOnTheFeedsBarsAndPostsItsEntry()
         {
-            var main = Behind.MainWindow("TalnetorPortfolio");
+            var days = Enumerable.Range(0, 10).Select(i => DateTime.Today.AddDays(-9 + i)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
+            var closes = new[] { 48.0, 49.5, 52.05, 51, 53 };
+            File.WriteAllLines(Path.Combine(Behind.BarFolder, "KRNL.csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(closes.Select((c, i) =>
+                string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{2},{3},{1},1000", days[days.Count - closes.Length + i], c, c + 1, c - 1))));
+            var main = Behind.MainWindow("IBDataFeed");
+            var posted = new List<TradePanelData>();
+            main.TradePanelDataPost += posted.Add;
+            Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);
+            Handler(main, "mnuIxreTia_Click");
+            var loops = main.IxreTiaWindows.Values.Last();
+            loops.Parent = null;
+            loops.CreateControl();
+
+            // The system as the Setup Panel saves it: one buy step whose leg holds when the daily close is over 50.
+            var name = "Loop " + Guid.NewGuid().ToString("N");
+            var formula = new RelativeStrengthFormula { Name = "Over 50", Formula = "CLOSE > 50" };
+            var leg = new LoopSystemLeg { TradeSize = 2 };
+            leg.Conditions.Add(new LoopSystemLegCondition { Periodicity = ManagerPeriodicity.Daily, Interval = 1, PriceField = PriceField.Close, ValidationBasis = ConditionValidationBasis.Close,
+                Formula = new ItemWrapper(formula.Name, StoreItemType.CustomStudie) { SerializedData = StoreSecurity.EncryptStoreData(formula.ProtoSerialize(), "") } });
+            var system = new LoopSystem { Name = name, IsBuyLoop = true };
+            system.BuySteps.Add(new IxreTiatep(LoopSide.Buy) { Legs = { leg } });
+            typeof(ctlIxreTiaetupPanel).GetMethod("SaveLoopSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { null,
+                new ItemWrapper(name, StoreItemType.LoopSystem, system) { SerializedData = StoreSecurity.EncryptStoreData(system.ProtoSerialize(), "") }, name });
+
+            // KRNL typed into the blank row and entered.
+            var records = (System.Collections.IList)Field(loops, "_records");
+            var edit = (Control)Field(loops, "txtEditSymbol");
+            edit.Tag = records.Cast<Watch.DataGridRecord>().Last();
+            edit.Text = "KRNL";
+            loops.GetType().GetMethod("txtEditSymbol_PreviewKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(loops, new object[] { edit, new PreviewKeyDownEventArgs(Keys.Enter) });
+            Until(() => records.Cast<Watch.DataGridRecord>().Any(r => r.Symbol == "KRNL"));
+            ((RadMenuItem)((RadMenuItem)Field(loops, "mnuRunSystem")).Items.Single(i => i.Text == name)).PerformClick();
+            var row = records.Cast<Watch.DataGridRecord>().ToList().FindIndex(r => r.Symbol == "KRNL");
+            // The row's running-system cell.
+            loops.StartSystem(row);
+
+            Until(() => posted.Any(), 60);
+            var entry = posted.First();
+            Assert.Equal(new object[] { name, "KRNL", 52.05, days[days.Count - 3], TradeSide.LONG, 2 },
+                new object[] { entry.SystemName, entry.Symbol, entry.FulFillmentPrice, entry.DateTime.Date, entry.Side, entry.TradeSize });
+        }
+
+        // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected, and
+        // an IB account added; both are listed when the menu opens the dialog again.
+        [Fact]
+        public void PortfolioManagerAddsAccountsAndListsThemAgain()
+        {
+            var main = Behind.MainWindow("TalnetorPortfolio", "IBAdvisor", "IBPortfolio");
             main.TradingManager.RefreshBrokers();
             Answering(() => Handler(main, "mnuPortfolioManagerConnector_Click"), dialog =>
             {
                 var portfolios = Find<RadDropDownList>(dialog, "cmbSelectPortfolio");
                 portfolios.SelectedItem = portfolios.FindItemExact("Talnetor", true);
-                var credentials = main.TalnetorApi.Credentials;
-                foreach (var (property, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
-                    TypeDescriptor.GetProperties(credentials)[property].SetValue(credentials, value);
+                TalnetorLogin(main);
                 Find<RadTextBox>(dialog, "txtAccountName").Text = "Office";
                 Find<RadButton>(dialog, "btnAddAccount").PerformClick();
                 var row = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<PortfolioAccountRow>().Single();
                 Find<RadButton>(row, "btnConnect").PerformClick();
                 Until(() => main.TalnetorApi.IsConnected);
+
+                portfolios.SelectedItem = portfolios.FindItemExact("IB", true);
+                Find<RadTextBox>(dialog, "txtAccountName").Text = "Advisor";
+                Find<RadButton>(dialog, "btnAddAccount").PerformClick();
             });
             Assert.Equal("Office", main.TradingManager.GetAccountNameByPortfolio(main.TalnetorApi));
+
+            List<string> listed = null;
+            Answering(() => Handler(main, "mnuPortfolioManagerConnector_Click"), dialog =>
+                listed = dialog.Controls.Find("tlpConnectionInfo", true).Single().Controls.OfType<PortfolioAccountRow>().Select(r => r.AccountName).OrderBy(n => n).ToList());
+            Assert.Equal(new[] { "Advisor", "Office" }, listed);
+        }
+
+        /// <summary>The Talnetor login as the user enters it in the credentials' property grid.</summary>
+        private static void TalnetorLogin(frmMain main)
+        {
+            var credentials = main.TalnetorApi.Credentials;
+            foreach (var (property, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
+                TypeDescriptor.GetProperties(credentials)[property].SetValue(credentials, value);
         }
 
         // Job 39: the Account Import Utility lists the accounts of the connected IB stand-in.
@@ -284,24 +354,66 @@ namespace M4.Tests
             return dialog;
         }
     
-        // Job 38: the Suitability and Trade Sizes dialog lists the custodial accounts the service holds for the run-on date.
+        // Job 38: Refresh Holdings in the Suitability and Trade Sizes dialog saves the positions of the
+        // Talnetor user's investors for its date, Run On lists their custodial accounts of that date, and
+        // the trade sizes set in the grid's headers are worked out for each account.
         [Fact]
-        public void SuitabilityDialogListsTheCustodialAccountsOfTheRunOnDate()
+        public void SuitabilityDialogSizesTradesForTheAccountsOfTheRefreshedHoldings()
         {
-            var main = Behind.MainWindow();
-            CustodialTemplate Row(string ric, double size) => new CustodialTemplate { Portfolio = "P1", Portfolio_Name = "Growth", Portfolio_CCY = "USD",
-                Account_Alias = "Cash", Account_CCY = "USD", Custodial_Account = "C1", Custodian = "RBC", RIC = ric, Position_Size = size, Position_CCY = "USD" };
-            var rows = new CustodialTemplate2Lists { CustodialPortfolios = { Row("CASH", 1000) }, AllData = { Row("CASH", 1000), Row("AAPL.O", 10) } };
-            using (var file = File.Create(Path.Combine(Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting), "CustodianPortfololiosAndAllData.xml")))
-                new System.Xml.Serialization.XmlSerializer(rows.GetType()).Serialize(file, rows);
+            var main = Behind.MainWindow("TalnetorPortfolio", "IBDataFeed");
+            Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);
+            // Tables the service holds: the currencies, and the prices of the holdings (private investments).
+            var folder = Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting);
+            File.WriteAllText(Path.Combine(folder, "Currencies.xml"), "<ArrayOfIdWithName><IdWithName><Id>USD</Id><Name>USD</Name></IdWithName></ArrayOfIdWithName>");
+            File.WriteAllText(Path.Combine(folder, "PortfolioHoldingsPrivateinvPrices.xml"), "<ArrayOfPortfolioHoldingsPrivateinvPrice>" + string.Concat(new[] { ("VLTA", "17.55"), ("KRNL", "52.05") }.Select(p =>
+                $"<PortfolioHoldingsPrivateinvPrice><Date>2024-06-03T00:00:00</Date><RIC>{p.Item1}</RIC><Price>{p.Item2}</Price></PortfolioHoldingsPrivateinvPrice>")) + "</ArrayOfPortfolioHoldingsPrivateinvPrice>");
+            main.TradingManager.RefreshBrokers();
+            TalnetorLogin(main);
+            main.TalnetorApi.Connect();
+            Until(() => main.TalnetorApi.IsConnected);
+            // The back office: two investors, each an account with cash and one holding.
+            using (var talnetor = new System.Net.Http.HttpClient { BaseAddress = new Uri(TalnetorServer.TalnetorServer.DefaultUrl) })
+            {
+                talnetor.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("m4:m4")));
+                void Post(string resource, string json) => Assert.True(talnetor.PostAsync(resource, new System.Net.Http.StringContent(json)).Result.IsSuccessStatusCode);
+                foreach (var (id, code, name, cash, symbol, quantity) in new[] { (1, "P1", "Ann Lee", 10000, "VLTA", 100), (2, "P2", "Bob Roy", 5000, "KRNL", 20) })
+                {
+                    Post("api/investor/create", $"{{\"InvestorId\":{id},\"Currency\":\"USD\"}}");
+                    var account = $"\"InvestorId\":{id},\"Date\":\"2024-06-03\",\"InvestorCode\":\"{code}\",\"InvestorName\":\"{name}\",\"InvestorAccountDescription\":\"{name} cash\","
+                        + $"\"InvestorAccountCode\":\"C{id}\",\"CurrencySymbol\":\"USD\",\"CustodianName\":\"RBC Dominion\"";
+                    Post("api/portfolioposition/create", $"{{{account},\"Symbol\":\"C{id}\",\"MarketValue\":{cash}}}");
+                    Post("api/portfolioposition/create", $"{{{account},\"Symbol\":\"{symbol}\",\"Quantity\":{quantity}}}");
+                }
+            }
 
             Handler(main, "mnuTalnetorSuitabilityDialog_Click");
             var dialog = Application.OpenForms.OfType<TalnetorSuitabilityDialog>().Last();
+            ((Control)Field(dialog, "txtCalendarRefreshHoldings")).Text = "2024-06-03";
+            Handler(dialog, "btnRefreshHoldings_Click");
+            Until(() => ((RadButton)Field(dialog, "btnRefreshHoldings")).Enabled);
             Assert.Equal(new[] { "You didn't select Date" }, Answering(() => Handler(dialog, "btnRunOn_Click")));
-            ((Control)Field(dialog, "txtCalendarRunOn")).Text = DateTime.Today.ToString("yyyy-MM-dd");
+            ((Control)Field(dialog, "txtCalendarRunOn")).Text = "2024-06-03";
             Handler(dialog, "btnRunOn_Click");
             var grid = (RadGridView)Field(dialog, "grdInstruments");
-            Assert.Equal("Cash", grid.Rows.Single().Cells["clmnAccountAlias"].Value);
+            Assert.Equal(new object[] { "Ann Lee cash", "Bob Roy cash" }, grid.Rows.Select(r => r.Cells["clmnAccountAlias"].Value).OrderBy(a => a));
+
+            // 10% of each account (cash and holdings at their prices) in KRNL at 52.05, less the KRNL it
+            // holds, rounded down: 22 for Ann (11,755), a sale of 9 for Bob (6,041, 20 KRNL held).
+            // The figures are worked out at each refresh, every second.
+            ((RadSpinEditor)Field(dialog, "numSeconds")).Value = 1;
+            ((RadDropDownList)Field(dialog, "cmbFeeds")).SelectedIndex = 0;
+            ((RadDropDownList)Field(dialog, "cmbCurrency")).SelectedIndex = 0;
+            ((RadSpinEditor)Field(dialog, "numSymbolLast")).Value = 52.05m;
+            var cells = grid.Controls.OfType<DataGridView>().Single();
+            for (var row = 0; row < grid.Rows.Count; row++)
+                foreach (var tick in new[] { "clmnCheckbox1", "clmnExistingAllocSelect", "clmnSizeSelect" })
+                    cells[grid.Columns[tick].Index, row].Value = true;
+            Control Header(string column) => cells.Controls.Cast<Control>().Single(c => (c.Tag as GridViewColumn)?.Name == column);
+            ((NumericUpDown)Header("clmnDecimal1")).Value = 10;
+            Header("clmnExistingAlloc").Text = "KRNL";
+            typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Header("clmnExistingAlloc"), new object[] { new KeyEventArgs(Keys.L) });
+            ((RadDropDownList)Header("clmnSize")).SelectedIndex = 2;
+            Until(() => grid.Rows.Select(r => $"{r.Cells["clmnAccountAlias"].Value} {r.Cells["clmnAdjSize"].Value}").OrderBy(r => r).SequenceEqual(new[] { "Ann Lee cash 22", "Bob Roy cash -9" }));
             dialog.Close();
         }
     }

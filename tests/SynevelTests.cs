@@ -2,7 +2,9 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using SYNEVEL.api;
 using SYNEVEL.api.Factory;
 using SYNEVEL.api.Helpers;
 using SynevelServer;
@@ -35,17 +37,32 @@ namespace M4.Tests
                     var fix = SYNEVELFixFactory.Build();
                     var ticks = new BlockingCollection<Tick>();
                     fix.NewTick += ticks.Add;
-                    var connect = fix.Connect("user", "secret", "ACC1");
-                    Assert.True(await Task.WhenAny(connect, Task.Delay(10000)) == connect && await connect);
+                    try
+                    {
+                        var connect = fix.Connect("user", "secret", "ACC1");
+                        Assert.True(await Task.WhenAny(connect, Task.Delay(10000)) == connect && await connect);
 
-                    fix.Subscribe("NOSUCH");
-                    fix.Subscribe("EURUSD");
-                    Assert.True(ticks.TryTake(out var got, 10000));
-                    Assert.Equal(("EURUSD", 1.105, 1.105, 1200), (got.Symbol, got.Bid.Value, got.Ask.Value, got.Volume));
-                    // The reject arrived before the tick and raised nothing: 002 lets it pass.
-                    Assert.Contains(Directory.GetFiles("log").Select(File.ReadAllText), text => text.Contains("\u000135=Y\u0001"));
-                    Assert.Empty(ticks);
-                    fix.Disconnect();
+                        // Connect returns before the security list comes: one coming while symbols
+                        // are subscribed (here the list received, again and again as the session
+                        // takes it) is filled in under the list's lock.
+                        var session = typeof(FixService).GetField("_sessionMD", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .GetValue(typeof(SYNEVELFix).GetField("_application", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fix));
+                        string list = null;
+                        while ((list = Directory.GetFiles("log").SelectMany(File.ReadAllLines).Select(l => l.Substring(l.IndexOf("<- ") + 3)).FirstOrDefault(l => l.Contains("\u000135=y\u0001"))) == null)
+                            await Task.Delay(10);
+                        var fed = 0;
+                        var lists = Task.Run(() => { for (; fed < 1000; fed++) session.GetType().GetMethod("Received", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session, new object[] { list }); });
+                        for (var i = 0; fed < 1000; i++)
+                            fix.Subscribe("NOSUCH" + i);
+                        await lists;
+                        fix.Subscribe("EURUSD");
+                        Assert.True(ticks.TryTake(out var got, 10000));
+                        Assert.Equal(("EURUSD", 1.105, 1.105, 1200), (got.Symbol, got.Bid.Value, got.Ask.Value, got.Volume));
+                        // The reject arrived before the tick and raised nothing: 002 lets it pass.
+                        Assert.Contains(Directory.GetFiles("log").Select(File.ReadAllText), text => text.Contains("\u000135=Y\u0001"));
+                        Assert.Empty(ticks);
+                    }
+                    finally { fix.Disconnect(); }
                 }
             }
             finally

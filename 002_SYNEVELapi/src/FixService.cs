@@ -92,6 +92,7 @@ namespace SYNEVEL.api
                 // Instruments are appended without deduplication, so a repeated security list adds
                 // duplicates.
                 int NoRelatedSym = Convert.ToInt32(((SecurityList)message).GetField(Tags.NoRelatedSym));
+                lock (this._symbolsLocker)
                 for (int i = 1; i < NoRelatedSym + 1; i++)
                 {
                     Instrument instrument = new Instrument();
@@ -148,7 +149,8 @@ namespace SYNEVEL.api
             if (FirstLogon)
             {
                 OnLogined?.Invoke(true);
-                this._symbols.Clear();
+                lock (this._symbolsLocker)
+                    this._symbols.Clear();
 
                 FirstLogon = false;
                 SecurityListRequest _m = new SecurityListRequest(new SecurityReqID(Id.ToString()), new SecurityListRequestType(SecurityListRequestType.ALL_SECURITIES));

@@ -101,6 +101,8 @@ namespace M4.Tests
             Field<RadButton>(login, "cmdOK").PerformClick();
             Until(() => login.DialogResult == DialogResult.OK || Messages.Count > 0);
             Assert.Empty(Messages);
+            // Load keeps the Data Server's feeds that the server lists.
+            main.DataManager.RefreshFeedKeys();
             return main;
         }
 
@@ -201,8 +203,9 @@ namespace M4.Tests
 
         // Each feed kind through 005's own feed class as the data manager creates it, logged in
         // by the login dialog: history of a bar-file symbol (QuoteMedia and SYNEVEL serve none),
-        // then a level-1 quote once the symbol is watched. The SYNEVEL FIX server reads client.cfg
-        // from the working folder, the program's.
+        // then a level-1 quote once the symbol is watched (the Data Server's under the key of the
+        // feed it serves). The SYNEVEL FIX server reads client.cfg from the working folder, the
+        // program's.
         [Theory]
         [InlineData("IQFeedHistorical,IQFeedStream", "IQ Feed", true)]
         [InlineData("IBDataFeed", "IB", true)]
@@ -213,6 +216,7 @@ namespace M4.Tests
         [InlineData("BarChartStream", "BarChart", true)]
         [InlineData("QuoteMediaDataFeed", "Quote Media", false)]
         [InlineData("SYNEVELDataFeed", "SYNEVEL Markets", false)]
+        [InlineData("DataServerAccess", "Data Server IQ Feed", true)]
         public void FeedGivesHistoryAndQuotes(string permissions, string feedKey, bool history)
         {
             GC.KeepAlive(FeedServers.Value);
@@ -230,7 +234,8 @@ namespace M4.Tests
                     }
 
                     WrappedQuote quote = null;
-                    ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => quote = quote ?? q;
+                    var feed = main.DataManager.GetFeeds().Single();
+                    (feed as ILevel1Provider ?? ((DataServerDataFeed)feed).Level1(feedKey)).NewQuote += (k, q) => quote = quote ?? q;
                     main.DataManager.Subscribe(feedKey, new ManagerSymbol("MSFT"));
                     Until(() => quote != null);
                     Assert.Contains(last.Close, new[] { quote.Last, quote.Ask ?? 0 }); // QuoteMedia's quotes carry bid and ask only

@@ -117,7 +117,13 @@ namespace M4
                 {
                     _dsFeed = new DataServerDataFeed(frmMain);
                     foreach (var feed in DataServerLiveFeedsNames)
-                    FeedsDictionary.Add(_dsFeed.FeedKey + " " + feed, _dsFeed); // to support feeds history
+                    {
+                        // to support feeds history and quotes
+                        FeedsDictionary.Add(_dsFeed.FeedKey + " " + feed, _dsFeed);
+                        HistoricalDataFeeds.Add(_dsFeed.FeedKey + " " + feed, _dsFeed);
+                        Level1Feeds.Add(_dsFeed.FeedKey + " " + feed, _dsFeed.Level1(_dsFeed.FeedKey + " " + feed));
+                    }
+                    _dsFeed.NewQuote += _dataFeed_NewQuote;
                 }
                 else
                 {
@@ -222,8 +228,8 @@ namespace M4
             {
                 _frmMain.WriteOutput(ex);
             }
-            // Quote handlers are attached to distinct instances, so the shared DataServer feed is
-            // wired once.
+            // Quote handlers are attached to distinct instances (the shared DataServer feed is
+            // wired once, above).
             foreach (var feed in GetFeeds())
             {
                 var feedL1 = feed as ILevel1Provider;
@@ -356,7 +362,11 @@ namespace M4
                     // Unused DataServer feed keys are dropped after login, so only feeds the
                     // server offers stay selectable.
                     if (!_dsFeed.Feeds.ContainsKey(feedKey) && FeedsDictionary.ContainsKey(feedKey))
+                    {
                         FeedsDictionary.Remove(feedKey);
+                        HistoricalDataFeeds.Remove(feedKey);
+                        Level1Feeds.Remove(feedKey);
+                    }
                 }
             }
         }

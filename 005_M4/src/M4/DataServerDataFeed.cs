@@ -461,6 +461,34 @@ namespace M4
 			}
 		}
 
+		/// <summary>
+		/// Quotes of one of the server's feeds, under the data manager's key of that feed
+		/// </summary>
+		public ILevel1Provider Level1(string feedKey)
+		{
+			return new FeedLevel1 { Server = this, FeedKey = feedKey };
+		}
+
+		private class FeedLevel1 : ILevel1Provider
+		{
+			public DataServerDataFeed Server;
+			public string FeedKey;
+
+			public event NewQuoteDelegate NewQuote
+			{
+				add { Server.NewQuote += value; }
+				remove { Server.NewQuote -= value; }
+			}
+
+			public List<string> AdditionalFields => Server.AdditionalFields;
+
+			public ICollection<SubscriptionInfo> GetActiveSymbols() => Server.GetActiveSymbols();
+
+			public void Subscribe(string symbol) => Server.Subscribe(symbol, FeedKey);
+
+			public void UnSubscribe(string symbol) => Server.UnSubscribe(symbol, FeedKey);
+		}
+
 		#region Connection
 
 		private void CreateServerInstance()

@@ -113,9 +113,12 @@ namespace M4
                 answer.TrySetResult(ex.Message);
             }
             // A feed that returns while still connecting reports later (Rithmic connects on a
-            // worker of its own); one that returns without calling back has nothing to report.
-            if (!answer.Task.IsCompleted && (feed.Status == FeedStatus.Connecting || feed.Status == FeedStatus.ConnectInProcess))
-                await DataManager.WaitForResponse(60, () => answer.Task.IsCompleted || (feed.Status != FeedStatus.Connecting && feed.Status != FeedStatus.ConnectInProcess));
+            // worker of its own), and so does one logged in before it has what it serves (the Data
+            // Server's feed list); one that returns not logged in without calling back has nothing to
+            // report.
+            Func<bool> pending = () => feed.LoggedIn || feed.Status == FeedStatus.Connecting || feed.Status == FeedStatus.ConnectInProcess;
+            if (!answer.Task.IsCompleted && pending())
+                await DataManager.WaitForResponse(60, () => answer.Task.IsCompleted || !pending());
             answer.TrySetResult("");
             return await answer.Task;
         }

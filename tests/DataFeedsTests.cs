@@ -244,6 +244,31 @@ namespace M4.Tests
             }
         }
 
+        // Quote Media streams a watched symbol's quotes while it is watched: a new bar in its file
+        // comes as a new quote. An unknown symbol gets none and refuses nothing.
+        [Fact]
+        public void QuoteMediaStreamsWhileTheSymbolIsWatched()
+        {
+            var main = LoggedIn("QuoteMediaDataFeed");
+            var file = Path.Combine(Behind.BarFolder, "QRST.csv");
+            File.Copy(Path.Combine(Behind.BarFolder, "MSFT.csv"), file);
+            try
+            {
+                var quotes = new List<WrappedQuote>();
+                ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => { lock (quotes) quotes.Add(q); };
+                main.DataManager.Subscribe("Quote Media", new ManagerSymbol("NOPE9"), new ManagerSymbol("QRST"));
+                Until(() => quotes.Count == 1);
+                File.AppendAllText(file, DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + ",500,502,499,501,1000" + Environment.NewLine);
+                Until(() => quotes.Count == 2);
+                Assert.Equal(new[] { ("QRST", LocalBarFiles.BarStore.Last("MSFT").Close), ("QRST", 501.0) }, quotes.Select(q => (q.Symbol.Name, q.Ask.Value)));
+            }
+            finally
+            {
+                main.DataManager.StopData();
+                File.Delete(file);
+            }
+        }
+
         // The IQ feed program answers an unknown symbol's history with an error row; the feed ends
         // the request with no bars, and no quote comes for it.
         [Fact]

@@ -1,14 +1,17 @@
 // Stand-in for StreamerAPI and MarketdataStream of the QuoteMedia streamer client, used by 005's
 // QuoteMediaApi for live quotes. Nothing is contacted over the network: Open succeeds when the
 // service URI names this machine (127.0.0.1 or localhost; the URI comes from 005), otherwise OnError
-// gets the failure and the stream stays closed. Subscribe answers 200 after raising one Quote (and
-// one Trade when asked for) per symbol from its latest bar in the local bar files
-// (stubs/LocalBarFiles: bid and ask at the close, sizes 0), during the call or, when the stream is
-// configured for asynchronous message processing, on the stream's message thread; an unknown symbol
-// gets 404 and a closed stream 503.
+// gets the failure and the stream stays closed. Subscribe answers 200 and raises one Quote (and one
+// Trade when asked for) per symbol from its latest bar in the local bar files (stubs/LocalBarFiles:
+// bid and ask at the close, sizes 0), during the call or, when the stream is configured for
+// asynchronous message processing, on the stream's message thread; while the stream is open, a new
+// latest bar of a subscribed symbol is raised so too (its file is read every second). A symbol
+// without a bar file gets nothing; a closed stream answers 503.
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using System.Net;
+using System.Threading;
 using LocalBarFiles;
 using QuoteMedia.Streamer.Client.Auth;
 using QuoteMedia.Streamer.Message.Control;
@@ -26,6 +29,9 @@ namespace QuoteMedia.Streamer.Client
         private readonly EventQueue _events;
         private readonly bool _synchronous;
         private bool _open;
+        /// <summary>The subscribed symbols, with the latest bar raised for each and the types asked for.</summary>
+        private readonly Dictionary<string, Tuple<Bar, MarketdataType[]>> _subscribed = new Dictionary<string, Tuple<Bar, MarketdataType[]>>();
+        private Timer _reader;
 
         public class SubscriptionOptions
         {
@@ -56,23 +62,50 @@ namespace QuoteMedia.Streamer.Client
         {
             if (!_open)
                 return new ResponseMessage { Code = 503 };
-            if (symbols.Any(s => !BarStore.Exists(s)))
-                return new ResponseMessage { Code = 404 };
-            foreach (var symbol in symbols)
+            lock (_subscribed)
+                foreach (var symbol in symbols)
+                    _subscribed[symbol] = Tuple.Create((Bar)null, types);
+            RaiseNewBars();
+            _reader = _reader ?? new Timer(ReadAgain, null, 1000, 1000);
+            return new ResponseMessage { Code = 200 };
+        }
+
+        private void ReadAgain(object state)
+        {
+            try
             {
-                var bar = BarStore.Last(symbol);
-                if (bar == null) continue;
-                var time = new DateTimeOffset(DateTime.SpecifyKind(bar.Date, DateTimeKind.Local)).ToUnixTimeSeconds();
-                if (types.Contains(MarketdataType.TRADE))
+                if (_open) RaiseNewBars();
+            }
+            catch (System.IO.IOException)
+            {
+                // A bar file being written is read the next time.
+            }
+        }
+
+        /// <summary>Raises the latest bar of each subscribed symbol that has a bar not raised yet.</summary>
+        private void RaiseNewBars()
+        {
+            lock (_subscribed)
+            {
+                foreach (var symbol in _subscribed.Keys.ToList())
                 {
-                    Raise(new Trade { Symbol = symbol, Timestamp = time, Price = bar.Close, Size = (long)bar.Volume });
-                }
-                if (types.Contains(MarketdataType.QUOTE))
-                {
-                    Raise(new Quote { Symbol = symbol, Timestamp = time, BidPrice = bar.Close, BidSize = 0, AskPrice = bar.Close, AskSize = 0 });
+                    var bar = BarStore.Last(symbol);
+                    var raised = _subscribed[symbol].Item1;
+                    var types = _subscribed[symbol].Item2;
+                    if (bar == null || raised != null && raised.Date == bar.Date && raised.Close == bar.Close && raised.Volume == bar.Volume)
+                        continue;
+                    _subscribed[symbol] = Tuple.Create(bar, types);
+                    var time = new DateTimeOffset(DateTime.SpecifyKind(bar.Date, DateTimeKind.Local)).ToUnixTimeSeconds();
+                    if (types.Contains(MarketdataType.TRADE))
+                    {
+                        Raise(new Trade { Symbol = symbol, Timestamp = time, Price = bar.Close, Size = (long)bar.Volume });
+                    }
+                    if (types.Contains(MarketdataType.QUOTE))
+                    {
+                        Raise(new Quote { Symbol = symbol, Timestamp = time, BidPrice = bar.Close, BidSize = 0, AskPrice = bar.Close, AskSize = 0 });
+                    }
                 }
             }
-            return new ResponseMessage { Code = 200 };
         }
 
         /// <summary>At once with synchronous message processing, else on the stream's message thread.</summary>
@@ -87,6 +120,7 @@ namespace QuoteMedia.Streamer.Client
         public void Dispose()
         {
             _open = false;
+            _reader?.Dispose();
             _events?.Close();
         }
     }

@@ -267,6 +267,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia
                 if (_subscriptions[symbol].NumberOfSubscribers < 1)
                 {                    
                     _subscriptions.TryRemove(symbol, out SubscriptionInfo info);
+                    _QuoteMedia.Unsubscribe(symbol);
                 }
             }
         }

@@ -3,6 +3,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System;
 using System.Threading.Tasks;
 using System.Threading;
@@ -134,6 +135,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
         /// NewQuote.
         /// </summary>
         private static MarketdataType[] DATATYPES = { MarketdataType.TRADE, MarketdataType.QUOTE };
+        private readonly ConcurrentDictionary<string, MarketdataStream> _streams = new ConcurrentDictionary<string, MarketdataStream>();
 
         public void Subscribe(string symbol, string WebMasterId, string WebServicePassword)
         {
@@ -158,7 +160,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
                     Format("application/qmci");
 
             //create the streamer for the quote media
-            using (MarketdataStream stream = StreamerAPI.Create(options))
+            MarketdataStream stream = StreamerAPI.Create(options);
             {
               // configure callbacks
               stream.OnMessage = HandleMessage;
@@ -180,12 +182,19 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
                 // Any response code other than 200 throws.
                 if ((((global::QuoteMedia.Streamer.Message.Control.ResponseMessage)stream.Subscribe(new string[] { symbol }, DATATYPES, subscriptionOptions)).Code != 200))
                 {
+                  stream.Dispose();
                   throw new Exception("Subscribe failed");
                 }
 
-                Console.WriteLine("Hit <ENTER> to exit");
-                Console.ReadLine();
+                // The stream stays open while the symbol is subscribed; a new subscription replaces it.
+                _streams.AddOrUpdate(symbol, stream, (key, open) => { open.Dispose(); return stream; });
             }
+        }
+
+        public void Unsubscribe(string symbol)
+        {
+            if (_streams.TryRemove(symbol, out var stream))
+                stream.Dispose();
         }
 
         private void HandleMessage(MarketdataMessage msg)
@@ -247,7 +256,9 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
 
         public void Disconnect()
         {
-            // Only clears the bearer header. The HttpClient stays usable.
+            // Closes the streams and clears the bearer header. The HttpClient stays usable.
+            foreach (var symbol in _streams.Keys)
+                Unsubscribe(symbol);
             _client.DefaultRequestHeaders.Authorization = null;
         }
 

@@ -5,7 +5,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api.Interfeces
 {
     /// <summary>
     /// The QuoteMedia connection the feed uses: log in (the new enterprise token lands in Token),
-    /// stream a symbol's quotes through NewQuote, and drop the login.
+    /// stream a symbol's quotes through NewQuote until it is unsubscribed, and drop the login.
     /// </summary>
     public interface IQuoteMedia
     {
@@ -16,6 +16,8 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api.Interfeces
         Task<bool> Connect(string WebMasterId, string WebServicePassword, int PrimaryLocation, string EnterpriseToken, CancellationToken cancellationToken);
 
         void Subscribe(string symbol, string WebMasterId, string WebServicePassword);
+
+        void Unsubscribe(string symbol);
 
         void Disconnect();
     }

@@ -217,6 +217,7 @@ namespace M4.Tests
         [InlineData("QuoteMediaDataFeed", "Quote Media", false)]
         [InlineData("SYNEVELDataFeed", "SYNEVEL Markets", false)]
         [InlineData("DataServerAccess", "Data Server IQ Feed", true)]
+        [InlineData("TDADataFeed", "TD Ameritrade", true)]
         public void FeedGivesHistoryAndQuotes(string permissions, string feedKey, bool history)
         {
             GC.KeepAlive(FeedServers.Value);

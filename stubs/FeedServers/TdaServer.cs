@@ -20,7 +20,7 @@
 //     a posted order gets an id and is FILLED at the latest close when it is a MARKET order, else
 //     WORKING; PUT replaces a working order, DELETE cancels it.
 //   GET v1/accounts/ID/transactions: one TRADE per filled order.
-//   Streamer (WebSocket, WebSocketStream.cs): answers ADMIN LOGIN with code 0 and each SUB of QUOTE, LEVELONE_FOREX or OPTION
+//   Streamer (WebSocket, WebSocketStream.cs): answers ADMIN LOGIN with code 0 and each SUBS of QUOTE, LEVELONE_FOREX or OPTION
 //     with one data message per known key (fields numbered as the feed asks for them); other
 //     services get a response with code 0.
 using System;
@@ -277,7 +277,7 @@ namespace FeedServers
                     ["content"] = new JObject { ["code"] = 0, ["msg"] = command }
                 })
             };
-            if (command != "SUB" || (service != "QUOTE" && service != "LEVELONE_FOREX" && service != "OPTION"))
+            if (command != "SUBS" || (service != "QUOTE" && service != "LEVELONE_FOREX" && service != "OPTION"))
                 yield break;
             foreach (var key in ((string)request["parameters"]?["keys"] ?? "").Split(','))
             {

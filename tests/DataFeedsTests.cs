@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonObjects;
 using M4.Data_Feed.Basics.Forms;
@@ -270,24 +271,35 @@ namespace M4.Tests
             }
         }
 
-        // The IQ feed program answers an unknown symbol's history with an error row; the feed ends
-        // the request with no bars, and no quote comes for it.
-        [Fact]
-        public void IQFeedGivesNothingForAnUnknownSymbol()
+        // An unknown symbol's history, daily and weekly, ends with no bars (the IQ feed program
+        // answers it with an error row, the ddfplus service with nothing), no quote comes for it,
+        // and the feed goes on giving history (BarChart's answers left open held its connections).
+        [Theory]
+        [InlineData("IQFeedHistorical,IQFeedStream", "IQ Feed")]
+        [InlineData("BarChartStream", "BarChart")]
+        public void FeedGivesNothingForAnUnknownSymbol(string permissions, string feedKey)
         {
-            var main = LoggedIn("IQFeedHistorical", "IQFeedStream");
+            GC.KeepAlive(FeedServers.Value);
+            var main = LoggedIn(permissions.Split(','));
             try
             {
-                var bars = main.DataManager.GetHistory("IQ Feed", new ManagerSymbol("NOSUCH"), ManagerPeriodicity.Daily, 1, 10);
-                Until(() => bars.IsCompleted);
-                Assert.Empty(bars.Result.Data);
+                Task<HistoryRequestAnswer> bars;
+                foreach (var periodicity in new[] { ManagerPeriodicity.Daily, ManagerPeriodicity.Weekly })
+                {
+                    bars = main.DataManager.GetHistory(feedKey, new ManagerSymbol("NOSUCH"), periodicity, 1, 10);
+                    Until(() => bars.IsCompleted);
+                    Assert.Empty(bars.Result.Data);
+                }
 
                 WrappedQuote quote = null;
                 ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => quote = q;
-                main.DataManager.Subscribe("IQ Feed", new ManagerSymbol("NOSUCH"));
-                main.DataManager.Subscribe("IQ Feed", new ManagerSymbol("MSFT"));
+                main.DataManager.Subscribe(feedKey, new ManagerSymbol("NOSUCH"));
+                main.DataManager.Subscribe(feedKey, new ManagerSymbol("MSFT"));
                 Until(() => quote != null);
                 Assert.Equal("MSFT", quote.Symbol.Name);
+                bars = main.DataManager.GetHistory(feedKey, new ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 10);
+                Until(() => bars.IsCompleted);
+                Assert.Equal(10, bars.Result.Data.Count);
             }
             finally { main.DataManager.StopData(); }
         }

@@ -5,7 +5,7 @@
 //   historical/queryeod.ashx?username&password&symbol&data=daily|weekly|monthly[&start&end
 //     (yyyyMMddHHmmss)][&maxrecords]: CSV "SYMBOL,MM/dd/yyyy,open,high,low,close,volume", oldest
 //     first, the last maxrecords rows when given above 0; weekly and monthly bars join the daily
-//     ones; "Error: login failed" for no user name, "Error: no data for SYMBOL" for an unknown one.
+//     ones; "Error: login failed" for no user name, nothing for an unknown symbol (as the service).
 //   historical/queryminutes.ashx, queryticks.ashx: the bar files hold daily bars only, so
 //     "Error: no intraday data for SYMBOL".
 //   stream/quotes.jsx?username&password&symbols: XML QUOTE (bid = ask = last = the latest close,
@@ -56,9 +56,7 @@ namespace FeedServers
 
         private static string History(string symbol, string data, string start, string end, string maxRecords)
         {
-            var bars = BarStore.Read(symbol);
-            if (bars == null)
-                return "Error: no data for " + symbol;
+            var bars = BarStore.Read(symbol) ?? new List<Bar>();
             if (!string.IsNullOrEmpty(start))
                 bars = bars.Where(b => b.Date >= DateTime.ParseExact(start, DateTimeFormat, CultureInfo.InvariantCulture).Date).ToList();
             if (!string.IsNullOrEmpty(end))

@@ -571,8 +571,9 @@ namespace M4
             var webClient = new WebClient {Proxy = null};
             var stream = webClient.OpenRead(url);
 
-            StreamReader reader = new StreamReader(stream);
-
+            // Closed when read, or when the caller stops early (at an error row): an answer left open
+            // holds one of the few connections to the server, and later requests wait for one.
+            using (StreamReader reader = new StreamReader(stream))
             while (!reader.EndOfStream)
             {
                 yield return reader.ReadLine();

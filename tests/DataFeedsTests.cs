@@ -84,7 +84,16 @@ namespace M4.Tests
             finally { settings["AutoLoginFeedsOnStartup"] = true; }
             // Load runs with the main window's handle made; feeds Invoke on it (TD Ameritrade's browser login).
             GC.KeepAlive(main.Handle);
-            var login = new frmDataManagerLogin(main.DataManager, false);
+            LogIn(main, false);
+            // Load keeps the Data Server's feeds that the server lists.
+            main.DataManager.RefreshFeedKeys();
+            return main;
+        }
+
+        /// <summary>The login dialog, of the start or of Data Managment > Login Settings (fromMenu), OK pressed.</summary>
+        private static void LogIn(frmMain main, bool fromMenu)
+        {
+            var login = new frmDataManagerLogin(main.DataManager, fromMenu);
             // Shown modally, as Load does, the dialog is hidden on OK, not disposed with the feeds' login panels.
             login.FormClosing += (s, e) => login.Controls.Clear();
             login.Show();
@@ -102,9 +111,6 @@ namespace M4.Tests
             Field<RadButton>(login, "cmdOK").PerformClick();
             Until(() => login.DialogResult == DialogResult.OK || Messages.Count > 0);
             Assert.Empty(Messages);
-            // Load keeps the Data Server's feeds that the server lists.
-            main.DataManager.RefreshFeedKeys();
-            return main;
         }
 
         private static IEnumerable<string> StatusPanel(frmMain main) =>
@@ -244,6 +250,23 @@ namespace M4.Tests
                 }
                 finally { main.DataManager.StopData(); }
             }
+        }
+
+        // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes.
+        [Fact]
+        public void FXCMStoppedLogsInAgain()
+        {
+            var main = LoggedIn("FXCMStream");
+            try
+            {
+                main.DataManager.StopData();
+                Assert.False(main.DataManager.GetFeeds().Single().LoggedIn);
+                LogIn(main, true);
+                var bars = main.DataManager.GetHistory("FXCM", new ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 10);
+                Until(() => bars.IsCompleted);
+                Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, bars.Result.Data.LastOrDefault()?.ClosePrice);
+            }
+            finally { main.DataManager.StopData(); }
         }
 
         // Quote Media streams a watched symbol's quotes while it is watched: a new bar in its file

@@ -388,6 +388,9 @@ namespace M4
                     _session.unsubscribeResponse(this);
                     _session.Dispose();
                     _session = null;
+                    // The logout is reported after the status is unsubscribed: a feed stopped is
+                    // not logged in (NotConnected), as before its first login.
+                    _sessionStatusCode = O2GSessionStatusCode.Unknown;
                 }
 
                 // Disposed is set even when there was no session; SaveCredentials clears it. If

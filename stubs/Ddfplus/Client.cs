@@ -13,7 +13,7 @@ namespace ddfplus
 {
     public class Client
     {
-        private readonly EventQueue _events = new EventQueue();
+        private readonly EventQueue _events = new EventQueue("ddfplus events");
         private string _symbols = "";
 
         public class ErrorEventArgs : EventArgs

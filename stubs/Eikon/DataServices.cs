@@ -26,7 +26,7 @@ namespace ThomsonReuters.Desktop.SDK.DataAccess
 
     public class DataServices : IDataServices
     {
-        internal static readonly EventQueue Events = new EventQueue();
+        internal static readonly LocalBarFiles.EventQueue Events = new LocalBarFiles.EventQueue("Eikon events");
 
         public static IDataServices Instance { get; } = new DataServices();
 

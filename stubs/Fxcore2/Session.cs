@@ -27,7 +27,7 @@ namespace fxcore2
     public class O2GSession : IDisposable
     {
         private const string AccountId = "FXDEMO01";
-        private readonly EventQueue _events = new EventQueue();
+        private readonly EventQueue _events = new EventQueue("fxcore2 events");
         private readonly object _lock = new object();
         private readonly List<IO2GSessionStatus> _statusListeners = new List<IO2GSessionStatus>();
         private readonly List<IO2GResponseListener> _responseListeners = new List<IO2GResponseListener>();

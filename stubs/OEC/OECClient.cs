@@ -19,7 +19,7 @@ namespace OEC.API
 {
     public class OECClient
     {
-        private readonly EventQueue _events = new EventQueue();
+        private readonly EventQueue _events = new EventQueue("OEC events");
         private readonly object _lock = new object();
         private readonly List<Subscription> _subscriptions = new List<Subscription>();
         private readonly List<Account> _accounts = new List<Account>();

@@ -43,7 +43,7 @@ namespace QuoteMedia.Streamer.Client
         internal MarketdataStream(StreamConfig config)
         {
             _synchronous = config.MarketdataSettings.Synchronous;
-            if (!_synchronous) _events = new EventQueue();
+            if (!_synchronous) _events = new EventQueue("QuoteMedia stream");
         }
 
         public Action<MarketdataMessage> OnMessage { get; set; }

@@ -23,7 +23,7 @@ namespace com.omnesys.rapi
     public class REngine
     {
         private const string Exchange = "LOCAL";
-        private readonly EventQueue _events = new EventQueue();
+        private readonly EventQueue _events = new EventQueue("R|API events");
         private readonly object _lock = new object();
         private readonly AccountInfo _account = new AccountInfo { AccountId = "RDEMO001", RmsInfo = new RmsInfo { Currency = "USD" } };
         private readonly List<Line> _orders = new List<Line>();

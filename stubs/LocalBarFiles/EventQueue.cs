@@ -1,21 +1,21 @@
-// Stand-in helper, part of the fxcore2 (FXCM ForexConnect) stand-in: the session's event thread.
-// Answers are raised one after another on one background thread, each a short moment (a network
-// round trip) after it was queued, so that 005's code sees them arrive after its request call has
-// returned, as from a server.
+// Stand-in helper, not part of M4: the event thread of a feed or broker stand-in (its client's,
+// session's, engine's or stream's callback thread). Answers are raised one after another on one
+// background thread, each a short moment (a network round trip) after it was queued, so that 005's
+// code sees them arrive after its request call has returned, as from a server.
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
 
-namespace fxcore2
+namespace LocalBarFiles
 {
-    internal class EventQueue
+    public class EventQueue
     {
         private const int LatencyMs = 20;
         private readonly BlockingCollection<Tuple<DateTime, Action>> _items = new BlockingCollection<Tuple<DateTime, Action>>();
 
-        public EventQueue()
+        public EventQueue(string threadName)
         {
-            new Thread(Run) { IsBackground = true, Name = "fxcore2 events" }.Start();
+            new Thread(Run) { IsBackground = true, Name = threadName }.Start();
         }
 
         public void Post(Action action)

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonObjects;
 using M4.Data_Feed.Basics.Forms;
@@ -83,7 +84,16 @@ namespace M4.Tests
             finally { settings["AutoLoginFeedsOnStartup"] = true; }
             // Load runs with the main window's handle made; feeds Invoke on it (TD Ameritrade's browser login).
             GC.KeepAlive(main.Handle);
-            var login = new frmDataManagerLogin(main.DataManager, false);
+            LogIn(main, false);
+            // Load keeps the Data Server's feeds that the server lists.
+            main.DataManager.RefreshFeedKeys();
+            return main;
+        }
+
+        /// <summary>The login dialog, of the start or of Data Managment > Login Settings (fromMenu), OK pressed.</summary>
+        private static void LogIn(frmMain main, bool fromMenu)
+        {
+            var login = new frmDataManagerLogin(main.DataManager, fromMenu);
             // Shown modally, as Load does, the dialog is hidden on OK, not disposed with the feeds' login panels.
             login.FormClosing += (s, e) => login.Controls.Clear();
             login.Show();
@@ -101,7 +111,6 @@ namespace M4.Tests
             Field<RadButton>(login, "cmdOK").PerformClick();
             Until(() => login.DialogResult == DialogResult.OK || Messages.Count > 0);
             Assert.Empty(Messages);
-            return main;
         }
 
         private static IEnumerable<string> StatusPanel(frmMain main) =>
@@ -201,8 +210,9 @@ namespace M4.Tests
 
         // Each feed kind through 005's own feed class as the data manager creates it, logged in
         // by the login dialog: history of a bar-file symbol (QuoteMedia and SYNEVEL serve none),
-        // then a level-1 quote once the symbol is watched. The SYNEVEL FIX server reads client.cfg
-        // from the working folder, the program's.
+        // then a level-1 quote once the symbol is watched (the Data Server's under the key of the
+        // feed it serves). The SYNEVEL FIX server reads client.cfg from the working folder, the
+        // program's.
         [Theory]
         [InlineData("IQFeedHistorical,IQFeedStream", "IQ Feed", true)]
         [InlineData("IBDataFeed", "IB", true)]
@@ -213,6 +223,8 @@ namespace M4.Tests
         [InlineData("BarChartStream", "BarChart", true)]
         [InlineData("QuoteMediaDataFeed", "Quote Media", false)]
         [InlineData("SYNEVELDataFeed", "SYNEVEL Markets", false)]
+        [InlineData("DataServerAccess", "Data Server IQ Feed", true)]
+        [InlineData("TDADataFeed", "TD Ameritrade", true)]
         public void FeedGivesHistoryAndQuotes(string permissions, string feedKey, bool history)
         {
             GC.KeepAlive(FeedServers.Value);
@@ -230,7 +242,8 @@ namespace M4.Tests
                     }
 
                     WrappedQuote quote = null;
-                    ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => quote = quote ?? q;
+                    var feed = main.DataManager.GetFeeds().Single();
+                    (feed as ILevel1Provider ?? ((DataServerDataFeed)feed).Level1(feedKey)).NewQuote += (k, q) => quote = quote ?? q;
                     main.DataManager.Subscribe(feedKey, new ManagerSymbol("MSFT"));
                     Until(() => quote != null);
                     Assert.Contains(last.Close, new[] { quote.Last, quote.Ask ?? 0 }); // QuoteMedia's quotes carry bid and ask only
@@ -239,24 +252,77 @@ namespace M4.Tests
             }
         }
 
-        // The IQ feed program answers an unknown symbol's history with an error row; the feed ends
-        // the request with no bars, and no quote comes for it.
+        // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes.
         [Fact]
-        public void IQFeedGivesNothingForAnUnknownSymbol()
+        public void FXCMStoppedLogsInAgain()
         {
-            var main = LoggedIn("IQFeedHistorical", "IQFeedStream");
+            var main = LoggedIn("FXCMStream");
             try
             {
-                var bars = main.DataManager.GetHistory("IQ Feed", new ManagerSymbol("NOSUCH"), ManagerPeriodicity.Daily, 1, 10);
+                main.DataManager.StopData();
+                Assert.False(main.DataManager.GetFeeds().Single().LoggedIn);
+                LogIn(main, true);
+                var bars = main.DataManager.GetHistory("FXCM", new ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 10);
                 Until(() => bars.IsCompleted);
-                Assert.Empty(bars.Result.Data);
+                Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, bars.Result.Data.LastOrDefault()?.ClosePrice);
+            }
+            finally { main.DataManager.StopData(); }
+        }
+
+        // Quote Media streams a watched symbol's quotes while it is watched: a new bar in its file
+        // comes as a new quote. An unknown symbol gets none and refuses nothing.
+        [Fact]
+        public void QuoteMediaStreamsWhileTheSymbolIsWatched()
+        {
+            var main = LoggedIn("QuoteMediaDataFeed");
+            var file = Path.Combine(Behind.BarFolder, "QRST.csv");
+            File.Copy(Path.Combine(Behind.BarFolder, "MSFT.csv"), file);
+            try
+            {
+                var quotes = new List<WrappedQuote>();
+                ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => { lock (quotes) quotes.Add(q); };
+                main.DataManager.Subscribe("Quote Media", new ManagerSymbol("NOPE9"), new ManagerSymbol("QRST"));
+                Until(() => quotes.Count == 1);
+                File.AppendAllText(file, DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + ",500,502,499,501,1000" + Environment.NewLine);
+                Until(() => quotes.Count == 2);
+                Assert.Equal(new[] { ("QRST", LocalBarFiles.BarStore.Last("MSFT").Close), ("QRST", 501.0) }, quotes.Select(q => (q.Symbol.Name, q.Ask.Value)));
+            }
+            finally
+            {
+                main.DataManager.StopData();
+                File.Delete(file);
+            }
+        }
+
+        // An unknown symbol's history, daily and weekly, ends with no bars (the IQ feed program
+        // answers it with an error row, the ddfplus service with nothing), no quote comes for it,
+        // and the feed goes on giving history (BarChart's answers left open held its connections).
+        [Theory]
+        [InlineData("IQFeedHistorical,IQFeedStream", "IQ Feed")]
+        [InlineData("BarChartStream", "BarChart")]
+        public void FeedGivesNothingForAnUnknownSymbol(string permissions, string feedKey)
+        {
+            GC.KeepAlive(FeedServers.Value);
+            var main = LoggedIn(permissions.Split(','));
+            try
+            {
+                Task<HistoryRequestAnswer> bars;
+                foreach (var periodicity in new[] { ManagerPeriodicity.Daily, ManagerPeriodicity.Weekly })
+                {
+                    bars = main.DataManager.GetHistory(feedKey, new ManagerSymbol("NOSUCH"), periodicity, 1, 10);
+                    Until(() => bars.IsCompleted);
+                    Assert.Empty(bars.Result.Data);
+                }
 
                 WrappedQuote quote = null;
                 ((ILevel1Provider)main.DataManager.GetFeeds().Single()).NewQuote += (k, q) => quote = q;
-                main.DataManager.Subscribe("IQ Feed", new ManagerSymbol("NOSUCH"));
-                main.DataManager.Subscribe("IQ Feed", new ManagerSymbol("MSFT"));
+                main.DataManager.Subscribe(feedKey, new ManagerSymbol("NOSUCH"));
+                main.DataManager.Subscribe(feedKey, new ManagerSymbol("MSFT"));
                 Until(() => quote != null);
                 Assert.Equal("MSFT", quote.Symbol.Name);
+                bars = main.DataManager.GetHistory(feedKey, new ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 10);
+                Until(() => bars.IsCompleted);
+                Assert.Equal(10, bars.Result.Data.Count);
             }
             finally { main.DataManager.StopData(); }
         }

@@ -12,6 +12,7 @@ using M4.Data_Feed.InteractiveBroker;
 using M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol;
 using M4.M4Components.Chart.ChartComponent.Base.Interfaces;
 using Xunit;
+using static M4.Tests.Behind;
 using static M4.Tests.ThisThread;
 
 namespace M4.Tests
@@ -53,8 +54,6 @@ namespace M4.Tests
             using (var stream = File.Create(Path.Combine(Documents, file)))
                 new XmlSerializer(typeof(T)).Serialize(stream, value);
         }
-
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
         // frmSelectChart's OK with AAPL, 30 daily bars and the chart type; then the user picks the
         // template and colour scheme on the chart's tool bar.

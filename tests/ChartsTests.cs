@@ -12,6 +12,7 @@ using M4.Chart;
 using M4.Data_Feed.InteractiveBroker;
 using OfficeOpenXml;
 using Xunit;
+using static M4.Tests.Behind;
 using static M4.Tests.ThisThread;
 
 namespace M4.Tests
@@ -90,8 +91,6 @@ namespace M4.Tests
 
         private static void Menu(object owner, string handler) =>
             owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
-
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 
         // Answers the next dialog the code opens as the user would, with the button of that name.
         private static void Press(string button)

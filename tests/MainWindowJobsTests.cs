@@ -21,15 +21,6 @@ namespace M4.Tests
     // Data, Scripted Alert and the RSS reader, from the main window as it is after a passed licence check.
     public class MainWindowJobsTests
     {
-        private static string TempFolder()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "m4-jobs-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
-        private static T Field<T>(object target, string name) =>
-            (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
 
         private static void Start(frmMain main) =>
             typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);

@@ -24,12 +24,6 @@ namespace M4.Tests
     // frmMain creates them after a passed licence check.
     public class MainWindowTests
     {
-        private static string TempFolder()
-        {
-            var folder = Path.Combine(Path.GetTempPath(), "m4-main-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
 
         // Answers the next modal dialog of type T the program opens, as the user would.
         private static void Answer<T>(Action<T> answer, string caption = null) where T : Form
@@ -173,9 +167,6 @@ namespace M4.Tests
                 Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
             }
         }
-
-        private static T Field<T>(object target, string name) =>
-            (T)target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
 
         // Runs the window's messages until the condition holds (or 10 s pass).
         private static void Until(Func<bool> condition)

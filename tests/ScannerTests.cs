@@ -17,8 +17,6 @@ namespace M4.Tests
     // marks, in the scanner's column, the symbols for which the column's script holds on the newest bar.
     public class ScannerTests
     {
-        private static T Field<T>(object target, string name) =>
-            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
         [Fact]
         public void RunMarksTheSymbolsItsScriptHoldsFor()

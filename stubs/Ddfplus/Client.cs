@@ -36,7 +36,6 @@ namespace ddfplus
 
         public class NewMessageEventArgs : EventArgs
         {
-            public NewMessageEventArgs(byte[] message) { Message = message; }
             public byte[] Message { get; }
         }
 

@@ -36,6 +36,5 @@ namespace fxcore2
         void onAdded(string rowID, O2GRow rowData);
         void onChanged(string rowID, O2GRow rowData);
         void onDeleted(string rowID, O2GRow rowData);
-        void onStatusChanged(O2GTableStatus status);
     }
 }

@@ -10,7 +10,6 @@ namespace fxcore2
 {
     public class O2GTimeframe
     {
-        public string ID { get; internal set; }
     }
 
     public class O2GTimeframeCollection
@@ -18,7 +17,7 @@ namespace fxcore2
         private static readonly string[] Known = { "t1", "m1", "m5", "m15", "m30", "H1", "H2", "H3", "H4", "H6", "H8", "D1", "W1", "M1" };
 
         /// <summary>Null for a name that is not a timeframe.</summary>
-        public O2GTimeframe this[string id] => Known.Contains(id) ? new O2GTimeframe { ID = id } : null;
+        public O2GTimeframe this[string id] => Known.Contains(id) ? new O2GTimeframe() : null;
     }
 
     public class O2GValueMap
@@ -33,7 +32,6 @@ namespace fxcore2
 
         internal string String(O2GRequestParamsEnum param) => Values.TryGetValue(param, out var v) ? v as string : null;
         internal int Int(O2GRequestParamsEnum param) => Values.TryGetValue(param, out var v) && v is int i ? i : 0;
-        internal double Double(O2GRequestParamsEnum param) => Values.TryGetValue(param, out var v) && v is double d ? d : 0;
 
         /// <summary>The order maps (Command CreateOrder) under this one, depth first; itself if it is one.</summary>
         internal IEnumerable<O2GValueMap> Leaves()
@@ -60,7 +58,6 @@ namespace fxcore2
         internal O2GTableType? RefreshTable;
         internal O2GValueMap Map;
         internal string Instrument;
-        internal O2GTimeframe Timeframe;
         internal int MaxBars;
         internal DateTime From = DateTime.MinValue;
         internal DateTime To = DateTime.MaxValue;
@@ -82,7 +79,7 @@ namespace fxcore2
 
         public O2GRequest createMarketDataSnapshotRequestInstrument(string instrument, O2GTimeframe timeframe, int maxBars)
         {
-            return new O2GRequest { Instrument = instrument, Timeframe = timeframe, MaxBars = maxBars };
+            return new O2GRequest { Instrument = instrument, MaxBars = maxBars };
         }
 
         /// <summary>Sets the UTC range of a snapshot request.</summary>

@@ -137,7 +137,6 @@ namespace fxcore2
                     Change(row, "C");
                 else
                 {
-                    row.Rate = map.Double(O2GRequestParamsEnum.Rate);
                     row.Amount = map.Int(O2GRequestParamsEnum.Amount);
                     Change(row, "W");
                 }
@@ -156,8 +155,7 @@ namespace fxcore2
                 {
                     TableType = O2GTableType.Orders, RequestID = r.RequestID, RequestTXT = leaf.String(O2GRequestParamsEnum.CustomID),
                     AccountID = leaf.String(O2GRequestParamsEnum.AccountID), OfferID = offer?.Instrument,
-                    BuySell = leaf.String(O2GRequestParamsEnum.BuySell), Type = leaf.String(O2GRequestParamsEnum.OrderType),
-                    Amount = leaf.Int(O2GRequestParamsEnum.Amount), Rate = leaf.Double(O2GRequestParamsEnum.Rate),
+                    Type = leaf.String(O2GRequestParamsEnum.OrderType), Amount = leaf.Int(O2GRequestParamsEnum.Amount),
                     Status = "W", StatusTime = DateTime.Now
                 };
                 lock (_lock)

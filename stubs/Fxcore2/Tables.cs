@@ -64,10 +64,8 @@ namespace fxcore2
         public string RequestTXT { get; internal set; }
         public string AccountID { get; internal set; }
         internal string OfferID;
-        internal string BuySell;
         internal string Type;
         internal int Amount;
-        internal double Rate;
         /// <summary>W waiting, F filled, C cancelled, R rejected.</summary>
         public string Status { get; internal set; }
         public int FilledAmount { get; internal set; }
@@ -84,8 +82,6 @@ namespace fxcore2
     public class O2GTable
     {
         private readonly List<Tuple<O2GTableUpdateType, IO2GTableListener>> _listeners = new List<Tuple<O2GTableUpdateType, IO2GTableListener>>();
-
-        public O2GTableType Type { get; internal set; }
 
         public void subscribeUpdate(O2GTableUpdateType updateType, IO2GTableListener listener)
         {
@@ -129,11 +125,11 @@ namespace fxcore2
 
         internal O2GTableManager(string accountId)
         {
-            var accounts = new O2GAccountsTable { Type = O2GTableType.Accounts };
+            var accounts = new O2GAccountsTable();
             accounts.Rows.Add(new O2GAccountRow { TableType = O2GTableType.Accounts, AccountID = accountId, AccountKind = "32", MarginCallFlag = "N" });
             _tables[O2GTableType.Accounts] = accounts;
-            _tables[O2GTableType.Offers] = new O2GOffersTable { Type = O2GTableType.Offers, Rows = O2GOfferRow.FromBarFiles() };
-            _tables[O2GTableType.Orders] = new O2GOrdersTable { Type = O2GTableType.Orders };
+            _tables[O2GTableType.Offers] = new O2GOffersTable { Rows = O2GOfferRow.FromBarFiles() };
+            _tables[O2GTableType.Orders] = new O2GOrdersTable();
         }
 
         public O2GTable getTable(O2GTableType type) => _tables[type];

@@ -16,7 +16,6 @@ namespace EWP.Metastock
     /// <summary>A security listed in the MASTER file.</summary>
     public class MetaStockSecurity
     {
-        public int filenumber { get; set; }
         public string filename { get; set; }
         public string symbol { get; set; }
         public string stockname { get; set; }
@@ -43,7 +42,6 @@ namespace EWP.Metastock
     public class MetaStockReader
     {
         private const int MasterRecordLength = 53;
-        private string _folder;
 
         /// <summary>The securities of the folder read by Path.</summary>
         public List<MetaStockSecurity> MainDir { get; } = new List<MetaStockSecurity>();
@@ -51,7 +49,6 @@ namespace EWP.Metastock
         /// <summary>Reads the MASTER file of a MetaStock folder.</summary>
         public void Path(string folder)
         {
-            _folder = folder;
             MainDir.Clear();
             string master = Find(folder, "MASTER") ?? throw new FileNotFoundException("No MetaStock MASTER file in " + folder);
             byte[] bytes = File.ReadAllBytes(master);
@@ -63,7 +60,6 @@ namespace EWP.Metastock
                 int fields = bytes[offset + 4];
                 MainDir.Add(new MetaStockSecurity
                 {
-                    filenumber = number,
                     filename = Find(folder, "F" + number + ".DAT") ?? System.IO.Path.Combine(folder, "F" + number + ".DAT"),
                     recordlength = bytes[offset + 3] > 0 ? bytes[offset + 3] : fields * 4,
                     fields = fields,

@@ -1,6 +1,6 @@
 // Stand-in for the history request descriptions of the OEC API (Duration, BarDescription) that 005's
 // GainCapitalDataFeed builds for OECClient.RequestBars. The stand-in answers with the local bar
-// files' bars as they are, so the bar description is only recorded.
+// files' bars as they are, so the bar description holds nothing.
 using System;
 
 namespace OEC.API.Custom
@@ -35,15 +35,11 @@ namespace OEC.API.Custom
 
     public class BarDescription
     {
-        public string Unit { get; private set; }
-        public int Interval { get; private set; }
-
-        private static BarDescription Of(string unit, int interval) => new BarDescription { Unit = unit, Interval = interval };
-        public static BarDescription Ticks(int interval) => Of("Ticks", interval);
-        public static BarDescription Seconds(int interval) => Of("Seconds", interval);
-        public static BarDescription HoursMinutes(int interval) => Of("Minutes", interval);
-        public static BarDescription Days(int interval) => Of("Days", interval);
-        public static BarDescription Weeks(int interval) => Of("Weeks", interval);
-        public static BarDescription Months(int interval) => Of("Months", interval);
+        public static BarDescription Ticks(int interval) => new BarDescription();
+        public static BarDescription Seconds(int interval) => new BarDescription();
+        public static BarDescription HoursMinutes(int interval) => new BarDescription();
+        public static BarDescription Days(int interval) => new BarDescription();
+        public static BarDescription Weeks(int interval) => new BarDescription();
+        public static BarDescription Months(int interval) => new BarDescription();
     }
 }

@@ -61,11 +61,8 @@ namespace TASDK
     {
         protected VariableSVAIndicator(string name, params string[] outputs) : base(name, outputs) { }
 
-        protected VariableSVA SVAVariable { get; private set; }
-
         public void SetSVAVariable(VariableSVA variable)
         {
-            SVAVariable = variable;
             SetSource(variable);
         }
     }

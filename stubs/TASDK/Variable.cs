@@ -31,7 +31,6 @@ namespace TASDK
             set => Field[index] = value;
         }
 
-        public void Add(double value) => Field.Add(value);
         public void AddRange(IEnumerable<double> values) => Field.AddRange(values);
         public void Clear() => Field.Clear();
     }

@@ -15,10 +15,8 @@ namespace Modulus.Evo2
 
     public class TradeScriptGA
     {
-        private readonly object _owner;
-
         /// <summary>The owner is the control that runs the back tests of the genomes.</summary>
-        public TradeScriptGA(object owner) { _owner = owner; }
+        public TradeScriptGA(object owner) { }
         public bool Stop { get; set; }
         public string LicenseKey { get; set; }
         public int InbreedingDistance { get; set; }

@@ -16,12 +16,6 @@ namespace Modulus.TradeScript
 {
     public class ScriptErrorEventArgs : EventArgs
     {
-        public ScriptErrorEventArgs(string alertName, string symbol, string description)
-        {
-            AlertName = alertName;
-            Symbol = symbol;
-            Description = description;
-        }
         public string AlertName { get; }
         public string Symbol { get; }
         public string Description { get; }

@@ -114,8 +114,8 @@ namespace M4
             tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
             tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 160F));
             tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            tableLayoutPanel3.Controls.Add(radLabel2, 0, 0);
-            tableLayoutPanel3.Controls.Add(txtInitialDate, 0, 0);
+            tableLayoutPanel3.Controls.Add(radLabel2, 2, 0);
+            tableLayoutPanel3.Controls.Add(txtInitialDate, 1, 0);
             tableLayoutPanel3.Controls.Add(radLabel1, 0, 0);
             tableLayoutPanel3.Controls.Add(txtFinalDate, 3, 0);
             tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -69,7 +69,7 @@ namespace M4.Trading.Controls{
             tlpAccountInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 10F));
             tlpAccountInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             tlpAccountInfo.Controls.Add(picDelete, 2, 0);
-            tlpAccountInfo.Controls.Add(picEdit, 0, 0);
+            tlpAccountInfo.Controls.Add(picEdit, 1, 0);
             tlpAccountInfo.Controls.Add(btnConnect, 0, 0);
             tlpAccountInfo.Controls.Add(lblAccountName, 3, 0);
             tlpAccountInfo.Location = new System.Drawing.Point(3, 2);

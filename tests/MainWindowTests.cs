@@ -154,10 +154,11 @@ namespace M4.Tests
             }
             using (var main = Behind.Loaded("IBDataFeed", "JALVANEX"))
             {
-                Call(main, "LoadWorkspace", file);
                 main.Visible = true;
+                Call(main, "LoadWorkspace", file);
 
                 Assert.Equal(saved, Tabs(main));
+                Assert.Equal(new[] { main.DockingManager.ActiveWindow }, main.DockingManager.DockWindows.Where(w => w.Visible));
                 Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
                 Until(() => Records(Watch(main, "Quote Lists")).Any(r => r.Symbol == "MSFT"));
                 Assert.Contains("MSFT", Records(Watch(main, "Quote Lists")).Select(r => r.Symbol));

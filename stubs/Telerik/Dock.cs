@@ -558,6 +558,8 @@ namespace Telerik.WinControls.UI.Docking
                 tabs.TabPages.Remove(page);
                 tabs.TabPages.Insert(Math.Min(index, tabs.TabPages.Count), page);
                 tabs.SelectedTab = selected;
+                // Mono's TabControl leaves the page put back hidden and its neighbour shown (TabPage's own Visible sets nothing).
+                foreach (Control p in tabs.TabPages) p.Visible = p == tabs.SelectedTab;
             }
             finally { _syncing = false; }
         }

@@ -70,7 +70,7 @@ namespace Telerik.WinControls.UI
 
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Size t = TextRenderer.MeasureText(string.IsNullOrEmpty(Text) ? " " : Text, Font);
+            Size t = TextRenderer.MeasureText(string.IsNullOrEmpty(Text) ? " " : ElementPainter.Plain(Text), Font);
             if (Image != null) t = new Size(t.Width + Image.Width + 2, Math.Max(t.Height, Image.Height));
             return new Size(t.Width + Padding.Horizontal + 2, t.Height + Padding.Vertical + 2);
         }
@@ -292,7 +292,7 @@ namespace Telerik.WinControls.UI
 
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Size t = TextRenderer.MeasureText(string.IsNullOrEmpty(Text) ? " " : Text, Font);
+            Size t = TextRenderer.MeasureText(string.IsNullOrEmpty(Text) ? " " : ElementPainter.Plain(Text), Font);
             return new Size(t.Width + 22, Math.Max(t.Height, 16) + 2);
         }
 

@@ -163,6 +163,7 @@ namespace Telerik.WinControls.UI
         public static void DrawImageAndText(Graphics g, Rectangle r, Image image, string text, Font font, Color fore,
             ContentAlignment textAlign, ContentAlignment imageAlign, TextImageRelation relation, bool wrap, bool enabled)
         {
+            text = Plain(text);
             Rectangle textRect = r;
             if (image != null)
             {
@@ -197,6 +198,10 @@ namespace Telerik.WinControls.UI
                 TextRenderer.DrawText(g, text, font, textRect, enabled ? fore : SystemColors.GrayText, f);
             }
         }
+
+        /// <summary>Text in Telerik's HTML-like markup ("&lt;html&gt;...") as plain text: tags dropped, a line break or paragraph end a space.</summary>
+        public static string Plain(string text) => text != null && text.StartsWith("<html>", StringComparison.OrdinalIgnoreCase)
+            ? System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(text, @"<br\s*/?>|</p>", " "), "<[^>]*>", "").Trim() : text;
 
         public static Rectangle Align(Rectangle r, Size s, ContentAlignment a)
         {

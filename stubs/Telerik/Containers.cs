@@ -375,7 +375,7 @@ namespace Telerik.WinControls.UI
         {
             Hide();
             var f = new DesktopAlertPopup { Text = CaptionText ?? string.Empty };
-            var label = new Label { Dock = DockStyle.Fill, Text = ContentText ?? string.Empty, Padding = new Padding(6) };
+            var label = new Label { Dock = DockStyle.Fill, Text = ElementPainter.Plain(ContentText) ?? string.Empty, Padding = new Padding(6) };
             f.Controls.Add(label);
             f.Size = FixedSize.IsEmpty ? new Size(330, 100) : FixedSize;
             Rectangle wa = Screen.PrimaryScreen.WorkingArea;

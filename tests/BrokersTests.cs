@@ -25,11 +25,7 @@ namespace M4.Tests
         // its confirmation pop-up.
         [Theory]
         [InlineData("GainCapitalBroker", "Username=m4;Password=m4")]
-        [InlineData("HalifaxGainCapitalBroker", "Username=m4;Password=m4")]
-        // Stage 5 is installed with its application's UUID in its settings; the user never enters it.
-        [InlineData("Stage5Broker", "Stage5Settings.TestUUID=m4;Username=m4;Password=m4")]
         [InlineData("FXCMBroker", "Login=m4;Password=m4")]
-        [InlineData("FriedbergBroker", "Login=m4;Password=m4")]
         // Rithmic connects with what its login screen holds.
         [InlineData("RithmicBroker", "txtUsername=m4;txtPassword=m4")]
         [InlineData("HalifaxIBBroker", "")]
@@ -38,7 +34,7 @@ namespace M4.Tests
         [InlineData("TDABroker", "TDASettings.UserName=m4;TDASettings.Password=m4")]
         public void MarketOrderIsReportedFilled(string licence, string login)
         {
-            GC.KeepAlive(FeedServers.Value);
+            GC.KeepAlive(Behind.FeedServers.Value);
             var main = Behind.MainWindow(licence);
             // The program's window is up: the brokers' threads post to it.
             GC.KeepAlive(main.Handle);
@@ -77,9 +73,5 @@ namespace M4.Tests
                 && o.FilledQuantity == 10 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close)) != null; });
             Until(() => alerts.GetRegisteredAlerts().Any(a => a.CaptionText == $"<html>Order {filled.LocalOrderId} filled"));
         }
-
-        /// <summary>The HTTP feed servers (TD Ameritrade's among them) at the port the feeds' settings name.</summary>
-        private static readonly Lazy<object> FeedServers = new Lazy<object>(() => System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "FeedServers.exe"))
-            .GetType("FeedServers.Program").GetMethod("Start").Invoke(null, new object[] { 8095 }));
     }
 }

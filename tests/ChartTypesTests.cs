@@ -47,8 +47,6 @@ namespace M4.Tests
             return main;
         }
 
-        private static string Documents => (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
-
         private static void Save<T>(string file, T value)
         {
             using (var stream = File.Create(Path.Combine(Documents, file)))

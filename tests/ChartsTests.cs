@@ -69,7 +69,7 @@ namespace M4.Tests
         // Bar 4 opens under bar 3's close and closes over its open: a bullish engulfing bar.
         private static readonly double[] Opens = { 10, 11, 11.5, 10.5, 14, 15 }, Closes = { 10, 12, 11, 12, 18, 20 };
 
-        private static string Temp(string extension) => Path.Combine(Path.GetTempPath(), "chart-" + Guid.NewGuid().ToString("N") + extension);
+        private static string Temp(string extension) => Path.Combine(TempFolder(), "chart" + extension);
 
         private static string Sheet(int rows)
         {
@@ -102,23 +102,6 @@ namespace M4.Tests
                 if (!(form?.Controls.Find(button, true).FirstOrDefault() is Telerik.WinControls.UI.RadButton pressed)) return;
                 timer.Dispose();
                 pressed.PerformClick();
-            };
-            timer.Start();
-        }
-
-        // Answers the dialog of type T the code opens, as the user would, once answer finds what it
-        // needs in it (what the program posts to this thread runs meanwhile); closes it after 20 s.
-        private static void Answer<T>(Func<T, bool> answer) where T : Form
-        {
-            var end = DateTime.Now.AddSeconds(20);
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                RunPosted();
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null || !answer(form) && DateTime.Now < end) return;
-                timer.Dispose();
-                if (DateTime.Now >= end) form.Close();
             };
             timer.Start();
         }

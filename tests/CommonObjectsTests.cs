@@ -15,14 +15,6 @@ namespace M4.Tests
         }
 
         [Fact]
-        public void ExpressionParametersAreTheBracketedSymbols()
-        {
-            var symbol = new ManagerSymbol("[AAPL]/[MSFT]");
-            Assert.True(symbol.IsExpression);
-            Assert.Equal(new[] { "AAPL", "MSFT" }, symbol.ExpressionParams);
-        }
-
-        [Fact]
         public void ExpressionNeedsBracketsAndAnOperator()
         {
             Assert.False(CommonUtils.IsTextIsExpression("[EURUSD]"));

@@ -11,6 +11,8 @@ using M4.Data_Feed.Basics.Forms;
 using M4.User_Controls;
 using Telerik.WinControls.UI;
 using Xunit;
+using static M4.Tests.Behind;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -29,45 +31,8 @@ namespace M4.Tests
             SynchronizationContext.SetSynchronizationContext(_context);
         }
 
-        private static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(owner);
-
-        private static void Call(object owner, string name, params object[] args) =>
-            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
-
-        /// <summary>The message boxes shown: read and answered with their first button, as the user would.</summary>
-        private static readonly List<string> Messages = new List<string>();
-        private static System.Windows.Forms.Timer _user;
-
-        private static void AnswerMessageBoxes()
-        {
-            _user?.Dispose();
-            Messages.Clear();
-            ThisThread.Install();
-            _user = new System.Windows.Forms.Timer { Interval = 20 };
-            _user.Tick += (s, e) =>
-            {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && Field<string>(f, "msgbox_text") != null).ToList())
-                {
-                    Messages.Add(Field<string>(box, "msgbox_text"));
-                    Field<Button[]>(box, "buttons")[0].PerformClick();
-                }
-            };
-            _user.Start();
-        }
-
-        /// <summary>Pumps the UI thread until done() holds (the feeds answer on their own threads).</summary>
-        private static void Until(Func<bool> done, int seconds = 30)
-        {
-            var end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                ThisThread.RunPosted();
-                Thread.Sleep(10);
-            }
-            Assert.True(done(), string.Join(Environment.NewLine, Messages));
-        }
+        /// <summary>The user, who reads and answers the message boxes shown.</summary>
+        private static User _user;
 
         /// <summary>
         /// The login dialog of the start, OK pressed: logs in to the licensed feeds (the user has
@@ -79,7 +44,9 @@ namespace M4.Tests
                 .GetProperty("Default").GetValue(null);
             settings["AutoLoginFeedsOnStartup"] = false;
             frmMain main;
-            AnswerMessageBoxes();
+            _user?.Dispose();
+            ThisThread.Install();
+            _user = new User();
             try { main = Behind.MainWindow(permissions); }
             finally { settings["AutoLoginFeedsOnStartup"] = true; }
             // Load runs with the main window's handle made; feeds Invoke on it (TD Ameritrade's browser login).
@@ -107,10 +74,10 @@ namespace M4.Tests
                     if (field.PropertyType == typeof(string) && field.CanWrite && string.IsNullOrEmpty((string)field.GetValue(credentials)))
                         field.SetValue(credentials, "m4");
             }
-            Assert.Empty(Messages);
+            Assert.Empty(_user.Messages);
             Field<RadButton>(login, "cmdOK").PerformClick();
-            Until(() => login.DialogResult == DialogResult.OK || Messages.Count > 0);
-            Assert.Empty(Messages);
+            Until(() => login.DialogResult == DialogResult.OK || _user.Messages.Count > 0);
+            Assert.Empty(_user.Messages);
         }
 
         private static IEnumerable<string> StatusPanel(frmMain main) =>
@@ -179,7 +146,7 @@ namespace M4.Tests
         public void HistoryDownloadsIntoTheLocalStore()
         {
             var main = LoggedIn("IBDataFeed");
-            var folder = Path.Combine(Path.GetTempPath(), "m4-store-" + Guid.NewGuid().ToString("N"));
+            var folder = TempFolder();
             try
             {
                 var downloader = new FeedsDataDownloader();
@@ -204,12 +171,8 @@ namespace M4.Tests
             finally { main.DataManager.StopData(); }
         }
 
-        /// <summary>The HTTP feed servers (ddfplus, QuoteMedia, TD Ameritrade) at the port the feeds' settings name.</summary>
-        private static readonly Lazy<object> FeedServers = new Lazy<object>(() => Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "FeedServers.exe"))
-            .GetType("FeedServers.Program").GetMethod("Start").Invoke(null, new object[] { 8095 }));
-
         // Each feed kind through 005's own feed class as the data manager creates it, logged in
-        // by the login dialog: history of a bar-file symbol (QuoteMedia and SYNEVEL serve none),
+        // by the login dialog: history of a bar-file symbol (SYNEVEL serves none),
         // then a level-1 quote once the symbol is watched (the Data Server's under the key of the
         // feed it serves). The SYNEVEL FIX server reads client.cfg from the working folder, the
         // program's.
@@ -221,13 +184,12 @@ namespace M4.Tests
         [InlineData("RithmicDataFeed", "Rithmic", true)]
         [InlineData("EikonStream", "Eikon", true)]
         [InlineData("BarChartStream", "BarChart", true)]
-        [InlineData("QuoteMediaDataFeed", "Quote Media", false)]
         [InlineData("SYNEVELDataFeed", "SYNEVEL Markets", false)]
         [InlineData("DataServerAccess", "Data Server IQ Feed", true)]
         [InlineData("TDADataFeed", "TD Ameritrade", true)]
         public void FeedGivesHistoryAndQuotes(string permissions, string feedKey, bool history)
         {
-            GC.KeepAlive(FeedServers.Value);
+            GC.KeepAlive(Behind.FeedServers.Value);
             using (feedKey == "SYNEVEL Markets" ? new SynevelServer.FixServer("client.cfg") : null)
             {
                 var main = LoggedIn(permissions.Split(','));
@@ -246,7 +208,7 @@ namespace M4.Tests
                     (feed as ILevel1Provider ?? ((DataServerDataFeed)feed).Level1(feedKey)).NewQuote += (k, q) => quote = quote ?? q;
                     main.DataManager.Subscribe(feedKey, new ManagerSymbol("MSFT"));
                     Until(() => quote != null);
-                    Assert.Contains(last.Close, new[] { quote.Last, quote.Ask ?? 0 }); // QuoteMedia's quotes carry bid and ask only
+                    Assert.Equal(last.Close, quote.Last);
                 }
                 finally { main.DataManager.StopData(); }
             }
@@ -274,6 +236,7 @@ namespace M4.Tests
         [Fact]
         public void QuoteMediaStreamsWhileTheSymbolIsWatched()
         {
+            GC.KeepAlive(Behind.FeedServers.Value);
             var main = LoggedIn("QuoteMediaDataFeed");
             var file = Path.Combine(Behind.BarFolder, "QRST.csv");
             File.Copy(Path.Combine(Behind.BarFolder, "MSFT.csv"), file);
@@ -302,7 +265,7 @@ namespace M4.Tests
         [InlineData("BarChartStream", "BarChart")]
         public void FeedGivesNothingForAnUnknownSymbol(string permissions, string feedKey)
         {
-            GC.KeepAlive(FeedServers.Value);
+            GC.KeepAlive(Behind.FeedServers.Value);
             var main = LoggedIn(permissions.Split(','));
             try
             {

@@ -14,6 +14,7 @@ using OfficeOpenXml;
 using Telerik.WinControls.UI;
 using Xunit;
 using static M4.Tests.Behind;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -22,31 +23,7 @@ namespace M4.Tests
     public class MainWindowJobsTests
     {
 
-        private static void Start(frmMain main) =>
-            typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
-
-        // Answers the next modal dialog of type T the program opens, as the user would.
-        private static void Answer<T>(Action<T> answer) where T : Form
-        {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                timer.Dispose();
-                answer(dialog);
-            };
-            timer.Start();
-        }
-
         private static void Click(object form, string button) => Field<RadButton>(form, button).PerformClick();
-
-        // Runs the window's messages until the condition holds (or 20 s pass).
-        private static void Until(Func<bool> condition)
-        {
-            for (var end = DateTime.Now.AddSeconds(20); !condition() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                Application.DoEvents();
-        }
 
         // Job 24: the Quote Panel lists its currency pairs, once each, and watches them on the first
         // feed logged in; a pair with a bar file shows its last price.
@@ -132,7 +109,7 @@ namespace M4.Tests
             Services();
             using (var main = Loaded(MainWindow(new frmMain(file)))) // as Program.Main creates it for "M4.exe test.chart"
             {
-                Start(main);
+                Started(main);
                 Call(main, "OpenCommandLineChart");
 
                 var chart = (ctlChart)main.DockingManager.DockWindows.Single(w => w.Text == "TEST").Controls[0];
@@ -198,7 +175,7 @@ namespace M4.Tests
             using (var main = Loaded("IBDataFeed"))
             {
                 Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
-                Start(main);
+                Started(main);
                 Answer<frmModuleInfo>(dialog => Click(dialog, "btnOk"));
                 Call(main, "mnuBackTest_Click", null, null);
 

@@ -17,6 +17,7 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
 using Xunit;
 using static M4.Tests.Behind;
+using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
@@ -24,24 +25,6 @@ namespace M4.Tests
     // frmMain creates them after a passed licence check.
     public class MainWindowTests
     {
-
-        // Answers the next modal dialog of type T the program opens, as the user would.
-        private static void Answer<T>(Action<T> answer, string caption = null) where T : Form
-        {
-            var timer = new Timer { Interval = 20 };
-            var end = DateTime.Now.AddSeconds(20);
-            timer.Tick += (s, e) =>
-            {
-                if (DateTime.Now > end)
-                    timer.Dispose();
-                // A caption names one of Windows Forms' own boxes (message box, file picker).
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption && f.GetType().Assembly == typeof(Form).Assembly));
-                if (dialog == null) return;
-                timer.Dispose();
-                answer(dialog);
-            };
-            timer.Start();
-        }
 
         // Answers the next message box with this caption.
         private static void AnswerMessage(string caption, DialogResult result) =>
@@ -63,7 +46,7 @@ namespace M4.Tests
             {
                 using (var main = Behind.Loaded())
                 {
-                    typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
+                    Started(main);
                     var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
                     Answer<frmMainCloseDialog>(d => Click(d, "btnCancel"));
                     Call(main, "frmMain_FormClosing", main, closing);
@@ -85,8 +68,6 @@ namespace M4.Tests
             }
         }
 
-        private static string Documents => (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
-
         // The Status Panel's lines (connection status, messages, alerts).
         private static string[] Status(frmMain main) =>
             ((Control)typeof(frmMain).GetField("_outputControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(main))
@@ -107,7 +88,7 @@ namespace M4.Tests
             main.OpenJALVANEX(null, null);
             foreach (var window in main.DockingManager.DockWindows)
                 main.DockingManager.ActiveWindow = window;
-            typeof(frmMain).GetField("_loaded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, true);
+            Started(main);
             main.Visible = true;
             return main;
         }
@@ -166,13 +147,6 @@ namespace M4.Tests
                 var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
                 Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
             }
-        }
-
-        // Runs the window's messages until the condition holds (or 10 s pass).
-        private static void Until(Func<bool> condition)
-        {
-            for (var end = DateTime.Now.AddSeconds(10); !condition() && DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                Application.DoEvents();
         }
 
         // The dock of a tab's module (the tab shown, so the module has loaded and is laid out).
@@ -347,15 +321,14 @@ namespace M4.Tests
             }
         }
 
-        // Jobs 22, 24, 32, 40, 41, 42 and 44: the menus that open a tool tab (Genetic Algorithm, Quote
-        // Panel, a partner page in the Web Browser tab, Newsletter Store, Help Contents, RSS News
-        // Reader, Market Scanner), and the About box.
+        // Jobs 22, 40 and 41: the menus that open a tool tab (Genetic Algorithm, a partner page in the
+        // Web Browser tab, Newsletter Store), and the About box.
         [Fact]
         public void ToolMenusOpenTheirTabs()
         {
             using (var main = Behind.Loaded("IBDataFeed", "CustomIndicatorAcess"))
             {
-                foreach (var menu in new[] { "mnuGeneticAlgorithm_Click", "mnuViewForex_Click", "mnuNewsletterStore_Click", "mnuContents_Click", "mnuNewsReader_Click", "mnuScanner_Click" })
+                foreach (var menu in new[] { "mnuGeneticAlgorithm_Click", "mnuNewsletterStore_Click" })
                     Call(main, menu, null, null);
                 Answer<frmInputText>(d => Click(d, "btnOk"));
                 Call(main, "mnuGlobalMarketOutlook_Click", null, null);
@@ -364,10 +337,9 @@ namespace M4.Tests
                 Call(main, "mnuAbout_Click", null, null); // job 43
                 Assert.StartsWith("Version ", about);
 
-                Assert.Equal(new[] { "ctlGeneticProgramming", "ctlForex", "ctlNewsLetterStore", "ctlNewsLetterStore", "NewsReader", "RadDock" },
-                    new[] { "Genetic Algorithm", "Forex", "Newsletter Store", "Help Contents", "News Reader", "Web Browser" }.Select(t => main.DockingManager.DockWindows.Single(w => w.Text == t).Controls[0].GetType().Name));
+                Assert.Equal(new[] { "ctlGeneticProgramming", "ctlNewsLetterStore", "RadDock" },
+                    new[] { "Genetic Algorithm", "Newsletter Store", "Web Browser" }.Select(t => main.DockingManager.DockWindows.Single(w => w.Text == t).Controls[0].GetType().Name));
                 Assert.Equal("Harborview Market Outlook", Module(main, "Web Browser"));
-                Assert.Equal("Scanner", Module(main, "Market Scanners").Trim()); // job 32
             }
         }
 

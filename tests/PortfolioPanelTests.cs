@@ -20,6 +20,7 @@ using M4.Trading.Forms.TalnetorSD;
 using M4.M4Components.Symbols_Panel.Helpers;
 using Telerik.WinControls.UI;
 using Xunit;
+using static M4.Tests.Behind;
 using static M4.Tests.ThisThread;
 
 namespace M4.Tests
@@ -36,9 +37,7 @@ namespace M4.Tests
         {
             Behind.Services();
             _serviceData = Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting);
-            var folder = Path.Combine(Path.GetTempPath(), "m4-portfolio-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, folder);
+            Environment.SetEnvironmentVariable(WebServices.FormulasService.FolderSetting, TempFolder());
         }
 
         public void Dispose()
@@ -147,7 +146,7 @@ namespace M4.Tests
             var tab = RelationshipTrees();
             Tree(tab).SelectedNode = Tree(tab).Nodes[0];
 
-            Assert.Empty(Answering(() => Handler(tab, "mnuCreateFolder_Click"), "C12_Smith"));
+            Assert.Empty(Answering(() => Handler(tab, "mnuCreateFolder_Click"), box => { box.Controls.OfType<RadTextBox>().First().Text = "C12_Smith"; box.DialogResult = DialogResult.OK; }));
 
             var portfolio = ((ExxNode)Tree(RelationshipTrees()).Nodes[0]).Childs.Single(n => n.Text == "C12_Smith").Childs.Single();
             var symbol = portfolio.Childs.Single().Childs.Single().Childs.Single().Childs.Single();
@@ -170,7 +169,7 @@ namespace M4.Tests
             Func<RICToCustodianDialog, List<string>> addCustodian = dialog =>
             {
                 Pick(dialog, "ddlCustodian", "ddlExchange", "ddlCurrency");
-                ((RadTextBox)Field(dialog, "txtSymbol")).Text = "MSFT";
+                Field<RadTextBox>(dialog, "txtSymbol").Text = "MSFT";
                 return Answering(() => Handler(dialog, "btnAddLink_Click"));
             };
             using (var dialog = new RICToCustodianDialog(7))
@@ -178,18 +177,18 @@ namespace M4.Tests
             using (var dialog = new RICToDataFeedDialog(7))
             {
                 Pick(dialog, "ddlDataFeed");
-                ((RadTextBox)Field(dialog, "txtSymbol")).Text = "MSFT";
+                Field<RadTextBox>(dialog, "txtSymbol").Text = "MSFT";
                 Assert.Empty(Answering(() => Handler(dialog, "btnAddLink_Click")));
             }
 
             using (var dialog = new RICToCustodianDialog(7))
             {
-                var link = ((IEnumerable<RICToCustodian>)Field(dialog, "_ricToCustodians")).Single();
+                var link = Field<IEnumerable<RICToCustodian>>(dialog, "_ricToCustodians").Single();
                 Assert.Equal("RBC MSFT XNAS USD", string.Join(" ", link.Custodian, link.CustodianSymbol, link.Exchange, link.Currency));
                 Assert.Equal(new[] { "You have this custodian" }, addCustodian(dialog));
             }
             using (var dialog = new RICToDataFeedDialog(7))
-                Assert.Equal("IQ Feed MSFT", ((IEnumerable<RICToDataFeed>)Field(dialog, "_symbols")).Select(l => l.DataFeed + " " + l.Symbol).Single());
+                Assert.Equal("IQ Feed MSFT", Field<IEnumerable<RICToDataFeed>>(dialog, "_symbols").Select(l => l.DataFeed + " " + l.Symbol).Single());
         }
 
         // Job 54: a ticket made in the Trading Tickets tab gets an uploaded account file, a fill and
@@ -212,7 +211,7 @@ namespace M4.Tests
 
             var tab = Tickets();
             var tree = (CutomUI.CorrectTreeView)Tree(tab);
-            var tickets = (List<TicketAndNode>)Field(tab, "_ticketAndNodes");
+            var tickets = Field<List<TicketAndNode>>(tab, "_ticketAndNodes");
             using (var form = new TradeTicket(tree, (ExxNode)tree.Nodes[0], null, true, tickets))
             {
                 Pick(form, "cmbPMCode", "cmbPostedBy", "cmbStatus", "cmbSingleType", "cmbOneRIC");
@@ -227,12 +226,12 @@ namespace M4.Tests
                 Type(form, ("txtPath", accounts));
                 Assert.Empty(Answering(() => Handler(form, "btnUploadFile_Click")));
             }
-            var trades = (List<Trade>)Field(tab, "_trades");
+            var trades = Field<List<Trade>>(tab, "_trades");
             using (var form = new TradeTicketFill(tree, ticket.Node.Childs[0], trades))
             {
                 Pick(form, "cmbBroker", "cmbFilledBy", "cmbPlatform", "cmbRIC", "cmbCurrency", "cmbOrderType", "cmbOrderFlag");
                 foreach (var spin in new[] { "numOrderSize", "numFillSize", "numFillPrice" })
-                    ((RadSpinEditor)Field(form, spin)).Value = spin == "numFillPrice" ? 10 : 100;
+                    Field<RadSpinEditor>(form, spin).Value = spin == "numFillPrice" ? 10 : 100;
                 Type(form, ("txtTickedId", "B1"));
                 Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
             }
@@ -240,11 +239,11 @@ namespace M4.Tests
             {
                 await form.ChangeData();
                 Pick(form, "cmbRIC", "cmbTradeType", "cmbOrderType", "cmbBroker", "cmbInterface", "cmbAllocationPriceType", "cmbAllocationFileSelect");
-                ((RadCheckBox)Field(form, "chkbxDataBase")).Checked = true;
+                Field<RadCheckBox>(form, "chkbxDataBase").Checked = true;
                 Assert.Empty(Answering(() => Handler(form, "BtnAllocate_Click")));
             }
 
-            var again = ((List<TicketAndNode>)Field(Tickets(), "_ticketAndNodes")).Single(t => t.Ticket.TicketId == ticket.Ticket.TicketId).Node;
+            var again = Field<List<TicketAndNode>>(Tickets(), "_ticketAndNodes").Single(t => t.Ticket.TicketId == ticket.Ticket.TicketId).Node;
             Assert.Equal("RBC - MSFT.O - Microsoft | Buy | 100 | 10", again.Childs[0].Childs.Single().Text);
             Assert.Equal("MSFT.O - 2 accounts Allocation.csv", again.Childs[1].Childs.Single().Text);
         }
@@ -264,7 +263,7 @@ namespace M4.Tests
             File.WriteAllText(values, "CustodialAccountNumber,PortfolioValue\nU7,365000\n");
             using (var upload = new UploadDataDialog())
             {
-                ((RadDateTimePicker)Field(upload, "pickerEntryDate")).Value = new DateTime(2024, 5, 31);
+                Field<RadDateTimePicker>(upload, "pickerEntryDate").Value = new DateTime(2024, 5, 31);
                 Type(upload, ("txtSource", values));
                 Assert.Single(Answering(() => Handler(upload, "btnUpload_Click")));
             }
@@ -273,14 +272,14 @@ namespace M4.Tests
             billing.CreateControl();
             billing.LoadStructure();
             var tree = (CutomUI.CorrectTreeView)Tree(billing);
-            using (var dialog = new AccountFeeCalculationDialog(tree, (ExxNode)tree.Nodes[0], (List<DateTime>)Field(billing, "_dates"),
-                (List<AccountFeeCalculation>)Field(billing, "_accountFeeCalculation"), (List<ExxNode>)Field(billing, "_nodesFile"), (List<ExxNode>)Field(billing, "_nodesCRM2Statements")))
+            using (var dialog = new AccountFeeCalculationDialog(tree, (ExxNode)tree.Nodes[0], Field<List<DateTime>>(billing, "_dates"),
+                Field<List<AccountFeeCalculation>>(billing, "_accountFeeCalculation"), Field<List<ExxNode>>(billing, "_nodesFile"), Field<List<ExxNode>>(billing, "_nodesCRM2Statements")))
             {
-                ((RadDateTimePicker)Field(dialog, "pickerDate")).Value = new DateTime(2024, 5, 31);
+                Field<RadDateTimePicker>(dialog, "pickerDate").Value = new DateTime(2024, 5, 31);
                 foreach (var column in new[] { "_clmnStatementDateSelect", "_clmnPeriodFromSelect", "_clmnPeriodToSelect" })
-                    Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, (GridViewColumn)Field(dialog, column), Telerik.WinControls.Enumerations.ToggleState.On));
+                    Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, Field<GridViewColumn>(dialog, column), Telerik.WinControls.Enumerations.ToggleState.On));
 
-                var row = ((IEnumerable<AccountFeeCalculationRow>)Field(dialog, "_results")).Single();
+                var row = Field<IEnumerable<AccountFeeCalculationRow>>(dialog, "_results").Single();
                 Assert.Equal(new object[] { 365000m, 31, 310m, 15.5m, 325.5m }, new object[] { row.StatementValue, row.Days, row.ManagementFeeValueCalculated, row.MgmtFeeGSTCalculated, row.MgmtFeeTotal });
                 Assert.Equal(new[] { "You don't select feesheet or invoce template" }, Answering(() => Handler(dialog, "btnSaveTemplate_Click")));
             }
@@ -315,9 +314,9 @@ namespace M4.Tests
             Handler(tab, "btnOpenDialog_Click");
             var dialog = Application.OpenForms.OfType<CustodialDataFileImportDialog>().Last();
             _thread = ThisThread.Install(formsMayReplace: true); // the dialog's awaits continue in Until
-            ((RadDropDownList)Field(dialog, "cmbTemplates")).SelectedIndex = 0;
-            Until(() => ((RadCheckBox)Field(dialog, "chbxProperties")).Enabled);
-            ((RadCheckBox)Field(dialog, "chkbxAllCheck")).Checked = true;
+            Field<RadDropDownList>(dialog, "cmbTemplates").SelectedIndex = 0;
+            Until(() => Field<RadCheckBox>(dialog, "chbxProperties").Enabled);
+            Field<RadCheckBox>(dialog, "chkbxAllCheck").Checked = true;
             using (var user = new User())
             {
                 Handler(dialog, "btnImport_Click");
@@ -338,7 +337,7 @@ namespace M4.Tests
             var talnetor = Talnetor(IBFeed());
             var bars = File.ReadAllLines(Path.Combine(Behind.BarFolder, "AAPL.csv")).Skip(1).Select(l => l.Split(',')).Skip(10).Take(3).ToList();
             foreach (var bar in bars)
-                TalnetorTests.Post("api/CheckMissingPrices", new Talnetor.Api.Models.MissingPrice { AssetType = "Equity", Symbol = "AAPL.O", Date = DateTime.Parse(bar[0]) });
+                Post("api/CheckMissingPrices", new Talnetor.Api.Models.MissingPrice { AssetType = "Equity", Symbol = "AAPL.O", Date = DateTime.Parse(bar[0]) });
             var uploaded = DateTime.Parse(bars[1][0]); // since the missing prices were listed
             Task.Run(() => talnetor.CreateAssetPriceAsync(new Talnetor.Api.Models.AssetPrice { Symbol = "AAPL.O", Date = uploaded, Price = 1 })).Wait();
             Table("RICsByDataFeedSymbols", new List<UploadMissingPricesDialog.RICWithDataFeedName> { new UploadMissingPricesDialog.RICWithDataFeedName { RIC = "AAPL.O", Name = "Apple", DataFeedSymbol = "AAPL", DataFeedName = "IB" } });
@@ -347,11 +346,11 @@ namespace M4.Tests
             using (var dialog = new UploadMissingPricesDialog()) // as its button in the Downloaded Data tab opens it
             {
                 dialog.Show();
-                var grid = (RadGridView)Field(dialog, "grdInstruments");
+                var grid = Field<RadGridView>(dialog, "grdInstruments");
                 Until(() => grid.RowCount == 3 && grid.Rows.All(r => (decimal)r.Cells["clmnDecimal IB"].Value > 0));
                 foreach (var row in grid.Rows)
                     Handler(dialog, "GrdInstruments_CellValuePushed", grid, new GridViewCellValueEventArgs(row, grid.Columns["clmncheckbox IB"]) { Value = true });
-                var upload = (RadButton)Field(dialog, "btnUploadMissingAssetPrices");
+                var upload = Field<RadButton>(dialog, "btnUploadMissingAssetPrices");
                 upload.PerformClick();
                 Until(() => upload.Enabled);
             }
@@ -389,8 +388,8 @@ namespace M4.Tests
                 Func<IEnumerable<RadTreeNode>, IEnumerable<RadTreeNode>> all = null;
                 all = nodes => nodes.SelectMany(n => { n.Expand(); return new[] { n }.Concat(all(n.Nodes.Cast<RadTreeNode>().ToList())); });
                 all(Tree(panel, "trvPortfolios").Nodes.Cast<RadTreeNode>().ToList()).Single(n => n.Tag is ManagerSymbol).Checked = true;
-                ((RadTextBox)Field(panel, "txtInitialDate")).Text = monday.AddDays(-2).ToShortDateString();
-                ((RadTextBox)Field(panel, "txtFinalDate")).Text = monday.AddDays(2).ToShortDateString();
+                Field<RadTextBox>(panel, "txtInitialDate").Text = monday.AddDays(-2).ToShortDateString();
+                Field<RadTextBox>(panel, "txtFinalDate").Text = monday.AddDays(2).ToShortDateString();
                 Assert.Equal(new[] { "Do you want to delete these symbols of the Talnetor?" }, Answering(() => Handler(panel, "btnDeleteDataOnTalnetor_Click")));
                 Until(() => Task.Run(() => talnetor.GetAssetPrices(monday, monday.AddDays(1), "AAPL")).Result.Count == 0);
             }
@@ -409,8 +408,7 @@ namespace M4.Tests
         private static Data_Feed.Talnetor.TalnetorApi Talnetor(frmMain main)
         {
             var talnetor = main.TalnetorApi;
-            foreach (var (name, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
-                talnetor.Credentials.GetType().GetProperty(name).SetValue(talnetor.Credentials, value);
+            TalnetorLogin(main);
             talnetor.NewErrorPortfolio += (manager, text) => { };
             Task.Run(() => talnetor.Connect());
             Until(() => talnetor.IsConnected);
@@ -422,7 +420,7 @@ namespace M4.Tests
         [Fact]
         public void QuoteListCompliancePanelListsTheComplianceDocuments()
         {
-            var documents = Path.Combine((string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null), "Compilance", "Compliance Documents");
+            var documents = Path.Combine(Documents, "Compilance", "Compliance Documents");
             Directory.CreateDirectory(documents);
             File.WriteAllText(Path.Combine(documents, "Best execution.pdf"), "%PDF-1.4");
             File.WriteAllText(Path.Combine(documents, "notes.txt"), "not a document");
@@ -432,7 +430,7 @@ namespace M4.Tests
             using (var compliance = new M4Components.Compilance_Panel.ctlCompilancePanel())
             {
                 compliance.CreateControl();
-                var folder = Tree((Control)Field(compliance, "trvCompilanceDocuments"), "trvPortfolios").Nodes.Single(n => n.Text == "Compliance Documents");
+                var folder = Tree(Field<Control>(compliance, "trvCompilanceDocuments"), "trvPortfolios").Nodes.Single(n => n.Text == "Compliance Documents");
                 folder.Expand();
                 Assert.Equal("Best execution.pdf", folder.Nodes.Single().Text);
             }
@@ -449,13 +447,13 @@ namespace M4.Tests
         private static void Type(Control form, params (string box, string text)[] entries)
         {
             foreach (var entry in entries)
-                ((RadTextBox)Field(form, entry.box)).Text = entry.text;
+                Field<RadTextBox>(form, entry.box).Text = entry.text;
         }
 
         private static void Pick(Control form, params string[] lists)
         {
             foreach (var list in lists)
-                ((RadDropDownList)Field(form, list)).SelectedIndex = 0;
+                Field<RadDropDownList>(form, list).SelectedIndex = 0;
         }
 
         private static ctlRelationShipTrees RelationshipTrees()
@@ -467,10 +465,7 @@ namespace M4.Tests
             return tab;
         }
 
-        private static RadTreeView Tree(Control control, string name = "trvStructure") => (RadTreeView)Field(control, name);
-
-        private static object Field(object target, string name) =>
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        private static RadTreeView Tree(Control control, string name = "trvStructure") => Field<RadTreeView>(control, name);
 
         /// <summary>Calls a control's event handler as its button or menu would.</summary>
         private static void Handler(object target, string name, object sender = null, EventArgs e = null) =>
@@ -483,49 +478,5 @@ namespace M4.Tests
                 new XmlSerializer(typeof(T)).Serialize(file, rows);
         }
 
-        /// <summary>Runs an action while a user answers the windows it opens; returns the messages shown.</summary>
-        private static List<string> Answering(Action action, params string[] typed)
-        {
-            using (var user = new User(typed))
-            {
-                action();
-                return user.Messages;
-            }
-        }
-
-        /// <summary>
-        /// The user at the screen: an input box gets the next text typed, a message box is read
-        /// and answered with its first button.
-        /// </summary>
-        private sealed class User : IDisposable
-        {
-            public readonly List<string> Messages = new List<string>();
-            private readonly Timer _timer = new Timer { Interval = 20 };
-
-            public User(params string[] typed)
-            {
-                var next = 0;
-                _timer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        if (text != null)
-                        {
-                            Messages.Add((string)text.GetValue(form));
-                            ((Button[])form.GetType().GetField("buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form))[0].PerformClick();
-                        }
-                        else
-                        {
-                            form.Controls.OfType<RadTextBox>().First().Text = typed[next++];
-                            form.DialogResult = DialogResult.OK;
-                        }
-                    }
-                };
-                _timer.Start();
-            }
-
-            public void Dispose() => _timer.Dispose();
-        }
     }
 }

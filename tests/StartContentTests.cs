@@ -21,9 +21,6 @@ namespace M4.Tests
             return path;
         }
 
-        private static object Field(object target, string name) =>
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-
         [Fact]
         public void DefaultContentLoadsAndTheInstrumentDatabaseIsCreatedAndRead()
         {
@@ -81,8 +78,8 @@ namespace M4.Tests
             Behind.Call(main, "mnuContents_Click", null, null);
 
             var store = (User_Controls.ctlNewsLetterStore)main.DockingManager.DockWindows.Single(w => w.Text == "Help Contents").Controls[0];
-            var browse = Field(store, "_tree");
-            var tree = (Telerik.WinControls.UI.RadTreeView)Field(browse, "trvStructure");
+            var browse = Behind.Field<object>(store, "_tree");
+            var tree = Behind.Field<Telerik.WinControls.UI.RadTreeView>(browse, "trvStructure");
             var node = tree.Nodes.Single(n => n.Text == "Guides");
             foreach (var name in new[] { "Charts", "Indicators.pdf" })
             {
@@ -92,8 +89,7 @@ namespace M4.Tests
             node.Checked = true;
             Behind.Call(browse, "btnShowPdf_Click", null, null);
 
-            var documents = (string)typeof(frmMain).Assembly.GetType("M4.PathConstants").GetField("MyDocuments").GetValue(null);
-            Assert.Equal("%PDF-1.4 indicators", File.ReadAllText(Path.Combine(documents, "NewsLetterStore", "Guides_Charts_Indicators.pdf")));
+            Assert.Equal("%PDF-1.4 indicators", File.ReadAllText(Path.Combine(Behind.Documents, "NewsLetterStore", "Guides_Charts_Indicators.pdf")));
             Assert.Contains(((Telerik.WinControls.UI.Docking.RadDock)store.Controls[0]).DockWindows, w => w.Text == "Indicators.pdf");
         }
     }

@@ -22,8 +22,7 @@ namespace M4.Tests
         [Fact]
         public async Task SubscribedSymbolTicksWithBidAskAndUnknownSymbolIsRejected()
         {
-            var dir = Path.Combine(Path.GetTempPath(), "synevel-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
+            var dir = Behind.TempFolder();
             File.WriteAllText(Path.Combine(dir, "EURUSD.csv"), "Date,Open,High,Low,Close,Volume\n2024-01-02,1.1,1.11,1.09,1.105,1200\n");
             File.Copy(Path.Combine(Path.GetDirectoryName(typeof(SynevelTests).Assembly.Location), "client.cfg"), Path.Combine(dir, "client.cfg"));
             var folder = Environment.CurrentDirectory;

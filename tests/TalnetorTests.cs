@@ -2,17 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Talnetor.Api;
 using Talnetor.Api.Factory;
 using Talnetor.Api.Interfaces;
 using Talnetor.Api.Models;
 using Xunit;
+using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
@@ -30,18 +27,6 @@ namespace M4.Tests
             talnetor.Url = TalnetorServer.TalnetorServer.DefaultUrl;
             Assert.True(await talnetor.Connect("m4", "m4", None));
             return talnetor;
-        }
-
-        /// <summary>A record the back office holds that no call of 007 creates (entered at Talnetor).</summary>
-        internal static void Post(string resource, object item)
-        {
-            Behind.Services();
-            using (var client = new HttpClient { BaseAddress = new Uri(TalnetorServer.TalnetorServer.DefaultUrl) })
-            {
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.ASCII.GetBytes("m4:m4")));
-                var content = new StringContent(JsonConvert.SerializeObject(item), Encoding.UTF8, "application/json");
-                Task.Run(() => client.PostAsync(resource + "/create", content)).Result.EnsureSuccessStatusCode();
-            }
         }
 
         // Job 60: a wrong password is refused with the service's answer; the right one logs in, and

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -14,7 +13,9 @@ using M4.Trading.Controls;
 using M4.Trading.Forms;
 using M4.Trading.Forms.TalnetorSD;
 using Telerik.WinControls.UI;
+using Newtonsoft.Json.Linq;
 using Xunit;
+using static M4.Tests.Behind;
 using static M4.Tests.ThisThread;
 
 namespace M4.Tests
@@ -31,51 +32,6 @@ namespace M4.Tests
 
         private static void Handler(object target, string name) =>
             target.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
-
-        private static object Field(object target, string name) =>
-            target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
-
-        /// <summary>
-        /// The user at the screen while open runs: message boxes are read and answered with their
-        /// first button; the first other modal window is handed to use, then closed.
-        /// </summary>
-        private static List<string> Answering(Action open, Action<Form> use = null)
-        {
-            var messages = new List<string>();
-            Exception failure = null;
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        var text = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                        if (text != null)
-                        {
-                            messages.Add((string)text.GetValue(form));
-                            ((Button[])Field(form, "buttons"))[0].PerformClick();
-                        }
-                        else if (use != null)
-                        {
-                            // Run from the window's own loop, so the timer answers its message boxes.
-                            var act = use;
-                            use = null;
-                            form.BeginInvoke((Action)(() =>
-                            {
-                                try { act(form); }
-                                catch (Exception ex) { failure = ex; }
-                                form.Close();
-                            }));
-                        }
-                    }
-                };
-                timer.Start();
-                open();
-            }
-            if (failure != null)
-                throw new Exception("The dialog's user failed", failure);
-            return messages;
-        }
 
         // Job 33: an account added for a broker in the Broker Manager, then connected.
         [Fact]
@@ -164,10 +120,10 @@ namespace M4.Tests
             List<object> listed = null;
             Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog =>
             {
-                var profiles = (ListBox)Field(dialog, "lstProfiles");
+                var profiles = Field<ListBox>(dialog, "lstProfiles");
                 listed = profiles.Items.Cast<object>().ToList();
                 profiles.SelectedItem = names[0];
-                unit = ((RadSpinEditor)Field(dialog, "numUnit")).Value;
+                unit = Field<RadSpinEditor>(dialog, "numUnit").Value;
             });
             Assert.Equal(names, listed.Intersect(names));
             Assert.Equal(5, unit);
@@ -176,12 +132,12 @@ namespace M4.Tests
         /// <summary>A profile made in the ATEP dialog: every order on AAPL, a unit of 5.</summary>
         private static void NewProfile(Form dialog, string name)
         {
-            ((RadButton)Field(dialog, "btnNew")).PerformClick();
-            ((RadTextBox)Field(dialog, "txtName")).Text = name;
+            Field<RadButton>(dialog, "btnNew").PerformClick();
+            Field<RadTextBox>(dialog, "txtName").Text = name;
             foreach (var symbol in dialog.Controls.Find("txtSymbol", true))
                 symbol.Text = "AAPL";
-            ((RadSpinEditor)Field(dialog, "numUnit")).Value = 5;
-            ((RadButton)Field(dialog, "btnSave")).PerformClick();
+            Field<RadSpinEditor>(dialog, "numUnit").Value = 5;
+            Field<RadButton>(dialog, "btnSave").PerformClick();
         }
 
         // Job 27: a loop system's entry signal sends the orders of its ATEP profile to the broker, sized by unit and trade size.
@@ -200,7 +156,7 @@ namespace M4.Tests
             Answering(() => Handler(loops, "mnuAutoTradingExecutionProfiles_Click"), dialog => NewProfile(dialog, name));
             // A row as the window makes it, with its own loop system manager.
             var aapl = new CommonObjects.ManagerSymbol("AAPL");
-            ((System.Collections.IList)Field(loops, "_records")).Add(new Watch.DataGridRecord(aapl, "Default", new LoopSystemManager(loops.SelectedFeedKey, main.DataManager, aapl, null)) { BrokerName = "Loop", ATEPProfile = name });
+            Field<System.Collections.IList>(loops, "_records").Add(new Watch.DataGridRecord(aapl, "Default", new LoopSystemManager(loops.SelectedFeedKey, main.DataManager, aapl, null)) { BrokerName = "Loop", ATEPProfile = name });
             var sent = broker.Orders.Count();
 
             var entry = new TradePanelData("System 1", new CommonObjects.ManagerSymbol("AAPL"), null, 101.5, 0, 0, 0.5, DateTime.Now,
@@ -242,13 +198,13 @@ namespace M4.Tests
                 new ItemWrapper(name, StoreItemType.LoopSystem, system) { SerializedData = StoreSecurity.EncryptStoreData(system.ProtoSerialize(), "") }, name });
 
             // KRNL typed into the blank row and entered.
-            var records = (System.Collections.IList)Field(loops, "_records");
-            var edit = (Control)Field(loops, "txtEditSymbol");
+            var records = Field<System.Collections.IList>(loops, "_records");
+            var edit = Field<Control>(loops, "txtEditSymbol");
             edit.Tag = records.Cast<Watch.DataGridRecord>().Last();
             edit.Text = "KRNL";
             loops.GetType().GetMethod("txtEditSymbol_PreviewKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(loops, new object[] { edit, new PreviewKeyDownEventArgs(Keys.Enter) });
             Until(() => records.Cast<Watch.DataGridRecord>().Any(r => r.Symbol == "KRNL"));
-            ((RadMenuItem)((RadMenuItem)Field(loops, "mnuRunSystem")).Items.Single(i => i.Text == name)).PerformClick();
+            ((RadMenuItem)Field<RadMenuItem>(loops, "mnuRunSystem").Items.Single(i => i.Text == name)).PerformClick();
             var row = records.Cast<Watch.DataGridRecord>().ToList().FindIndex(r => r.Symbol == "KRNL");
             // The row's running-system cell.
             loops.StartSystem(row);
@@ -289,14 +245,6 @@ namespace M4.Tests
             Assert.Equal(new[] { "Advisor", "Office" }, listed);
         }
 
-        /// <summary>The Talnetor login as the user enters it in the credentials' property grid.</summary>
-        private static void TalnetorLogin(frmMain main)
-        {
-            var credentials = main.TalnetorApi.Credentials;
-            foreach (var (property, value) in new[] { ("Login", "m4"), ("Password", "m4"), ("Url", TalnetorServer.TalnetorServer.DefaultUrl) })
-                TypeDescriptor.GetProperties(credentials)[property].SetValue(credentials, value);
-        }
-
         // Job 39: the Account Import Utility lists the accounts of the connected IB stand-in.
         [Fact]
         public void AccountImportUtilityListsTheBrokersAccounts()
@@ -326,21 +274,21 @@ namespace M4.Tests
             var names = new[] { "Group " + Guid.NewGuid().ToString("N"), "Profile " + Guid.NewGuid().ToString("N") };
 
             var dialog = ExecutionGroupsAndProfiles(main);
-            var pages = (RadPageView)Field(dialog, "rpwTabs");
-            var grid = (RadGridView)Field(dialog, "grdInstruments");
+            var pages = Field<RadPageView>(dialog, "rpwTabs");
+            var grid = Field<RadGridView>(dialog, "grdInstruments");
             grid.Controls.OfType<DataGridView>().Single()[grid.Columns["clmnSelect"].Index, 0].Value = true;
             pages.SelectedPage = pages.Pages.Single(p => p.Name == "Groups");
-            ((RadTextBox)Field(dialog, "txtName")).Text = names[0];
-            ((RadButton)Field(dialog, "btnSave")).PerformClick();
+            Field<RadTextBox>(dialog, "txtName").Text = names[0];
+            Field<RadButton>(dialog, "btnSave").PerformClick();
             pages.SelectedPage = pages.Pages.Single(p => p.Name == "Profiles");
-            ((RadCheckBox)Field(dialog, "radioCheckbox")).Checked = true;
-            ((RadTextBox)Field(dialog, "txtName")).Text = names[1];
-            ((RadButton)Field(dialog, "btnSave")).PerformClick();
+            Field<RadCheckBox>(dialog, "radioCheckbox").Checked = true;
+            Field<RadTextBox>(dialog, "txtName").Text = names[1];
+            Field<RadButton>(dialog, "btnSave").PerformClick();
             dialog.Close();
 
             dialog = ExecutionGroupsAndProfiles(main);
             var listed = new[] { "gpaManagerGroups", "gpaManagerProfiles" }.Select(manager =>
-                ((ListView)Field(Field(dialog, manager), "lvSelectedItems")).Items.Cast<ListViewItem>().Select(i => i.Text).ToList()).ToList();
+                Field<ListView>(Field<object>(dialog, manager), "lvSelectedItems").Items.Cast<ListViewItem>().Select(i => i.Text).ToList()).ToList();
             dialog.Close();
             Assert.Contains(names[0], listed[0]);
             Assert.Contains(names[1], listed[1]);
@@ -350,7 +298,7 @@ namespace M4.Tests
         {
             Handler(main, "mnuExecutionGroupsAndProfiles_Click");
             var dialog = Application.OpenForms.OfType<ExecutionGroupsAndProfilesDialog>().Last();
-            Until(() => ((RadGridView)Field(dialog, "grdInstruments")).Rows.Count > 0);
+            Until(() => Field<RadGridView>(dialog, "grdInstruments").Rows.Count > 0);
             return dialog;
         }
     
@@ -372,38 +320,33 @@ namespace M4.Tests
             main.TalnetorApi.Connect();
             Until(() => main.TalnetorApi.IsConnected);
             // The back office: two investors, each an account with cash and one holding.
-            using (var talnetor = new System.Net.Http.HttpClient { BaseAddress = new Uri(TalnetorServer.TalnetorServer.DefaultUrl) })
+            foreach (var (id, code, name, cash, symbol, quantity) in new[] { (1, "P1", "Ann Lee", 10000, "VLTA", 100), (2, "P2", "Bob Roy", 5000, "KRNL", 20) })
             {
-                talnetor.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Basic", Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("m4:m4")));
-                void Post(string resource, string json) => Assert.True(talnetor.PostAsync(resource, new System.Net.Http.StringContent(json)).Result.IsSuccessStatusCode);
-                foreach (var (id, code, name, cash, symbol, quantity) in new[] { (1, "P1", "Ann Lee", 10000, "VLTA", 100), (2, "P2", "Bob Roy", 5000, "KRNL", 20) })
-                {
-                    Post("api/investor/create", $"{{\"InvestorId\":{id},\"Currency\":\"USD\"}}");
-                    var account = $"\"InvestorId\":{id},\"Date\":\"2024-06-03\",\"InvestorCode\":\"{code}\",\"InvestorName\":\"{name}\",\"InvestorAccountDescription\":\"{name} cash\","
-                        + $"\"InvestorAccountCode\":\"C{id}\",\"CurrencySymbol\":\"USD\",\"CustodianName\":\"RBC Dominion\"";
-                    Post("api/portfolioposition/create", $"{{{account},\"Symbol\":\"C{id}\",\"MarketValue\":{cash}}}");
-                    Post("api/portfolioposition/create", $"{{{account},\"Symbol\":\"{symbol}\",\"Quantity\":{quantity}}}");
-                }
+                Post("api/investor", new { InvestorId = id, Currency = "USD" });
+                var account = JObject.FromObject(new { InvestorId = id, Date = "2024-06-03", InvestorCode = code, InvestorName = name, InvestorAccountDescription = name + " cash",
+                    InvestorAccountCode = "C" + id, CurrencySymbol = "USD", CustodianName = "RBC Dominion" });
+                Post("api/portfolioposition", new JObject(account) { ["Symbol"] = "C" + id, ["MarketValue"] = cash });
+                Post("api/portfolioposition", new JObject(account) { ["Symbol"] = symbol, ["Quantity"] = quantity });
             }
 
             Handler(main, "mnuTalnetorSuitabilityDialog_Click");
             var dialog = Application.OpenForms.OfType<TalnetorSuitabilityDialog>().Last();
-            ((Control)Field(dialog, "txtCalendarRefreshHoldings")).Text = "2024-06-03";
+            Field<Control>(dialog, "txtCalendarRefreshHoldings").Text = "2024-06-03";
             Handler(dialog, "btnRefreshHoldings_Click");
-            Until(() => ((RadButton)Field(dialog, "btnRefreshHoldings")).Enabled);
+            Until(() => Field<RadButton>(dialog, "btnRefreshHoldings").Enabled);
             Assert.Equal(new[] { "You didn't select Date" }, Answering(() => Handler(dialog, "btnRunOn_Click")));
-            ((Control)Field(dialog, "txtCalendarRunOn")).Text = "2024-06-03";
+            Field<Control>(dialog, "txtCalendarRunOn").Text = "2024-06-03";
             Handler(dialog, "btnRunOn_Click");
-            var grid = (RadGridView)Field(dialog, "grdInstruments");
+            var grid = Field<RadGridView>(dialog, "grdInstruments");
             Assert.Equal(new object[] { "Ann Lee cash", "Bob Roy cash" }, grid.Rows.Select(r => r.Cells["clmnAccountAlias"].Value).OrderBy(a => a));
 
             // 10% of each account (cash and holdings at their prices) in KRNL at 52.05, less the KRNL it
             // holds, rounded down: 22 for Ann (11,755), a sale of 9 for Bob (6,041, 20 KRNL held).
             // The figures are worked out at each refresh, every second.
-            ((RadSpinEditor)Field(dialog, "numSeconds")).Value = 1;
-            ((RadDropDownList)Field(dialog, "cmbFeeds")).SelectedIndex = 0;
-            ((RadDropDownList)Field(dialog, "cmbCurrency")).SelectedIndex = 0;
-            ((RadSpinEditor)Field(dialog, "numSymbolLast")).Value = 52.05m;
+            Field<RadSpinEditor>(dialog, "numSeconds").Value = 1;
+            Field<RadDropDownList>(dialog, "cmbFeeds").SelectedIndex = 0;
+            Field<RadDropDownList>(dialog, "cmbCurrency").SelectedIndex = 0;
+            Field<RadSpinEditor>(dialog, "numSymbolLast").Value = 52.05m;
             var cells = grid.Controls.OfType<DataGridView>().Single();
             for (var row = 0; row < grid.Rows.Count; row++)
                 foreach (var tick in new[] { "clmnCheckbox1", "clmnExistingAllocSelect", "clmnSizeSelect" })

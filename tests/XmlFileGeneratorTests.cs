@@ -13,8 +13,7 @@ namespace M4.Tests
         // Writes a one-sheet workbook; each row is { column, value, column, value, ... }.
         private static string Workbook(string sheet, params object[][] rows)
         {
-            var folder = Path.Combine(Path.GetTempPath(), "m4-xml-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(folder);
+            var folder = Behind.TempFolder() + Path.DirectorySeparatorChar;
             var file = folder + "in.xlsx";
             using (var package = new ExcelPackage(new FileInfo(file)))
             {

@@ -93,24 +93,26 @@ namespace SYNEVEL.api
                 // duplicates.
                 int NoRelatedSym = Convert.ToInt32(((SecurityList)message).GetField(Tags.NoRelatedSym));
                 lock (this._symbolsLocker)
-                for (int i = 1; i < NoRelatedSym + 1; i++)
                 {
-                    Instrument instrument = new Instrument();
-                    Group gZero = ((SecurityList)message).GetGroup(i, Tags.NoRelatedSym);
-                    instrument.Name = gZero.GetField(Field.Symbol);
-                    // Source "A" carries the Bloomberg code directly in SecurityID; otherwise it
-                    // is taken from the first alternate ID group.
-                    if (gZero.GetField(Field.SecurityIDSource) == "A")
+                    for (int i = 1; i < NoRelatedSym + 1; i++)
                     {
-                        // case BBG equal to symbol
-                        instrument.Bloomberg = gZero.GetField(Field.SecurityID);
+                        Instrument instrument = new Instrument();
+                        Group gZero = ((SecurityList)message).GetGroup(i, Tags.NoRelatedSym);
+                        instrument.Name = gZero.GetField(Field.Symbol);
+                        // Source "A" carries the Bloomberg code directly in SecurityID; otherwise it
+                        // is taken from the first alternate ID group.
+                        if (gZero.GetField(Field.SecurityIDSource) == "A")
+                        {
+                            // case BBG equal to symbol
+                            instrument.Bloomberg = gZero.GetField(Field.SecurityID);
+                        }
+                        else
+                        {
+                            Group gOne = gZero.GetGroup(1, Tags.NoSecurityAltID);
+                            instrument.Bloomberg = gOne.GetField(Field.SecurityAltID);
+                        }
+                        this._symbols.Add(instrument);
                     }
-                    else
-                    {
-                        Group gOne = gZero.GetGroup(1, Tags.NoSecurityAltID);
-                        instrument.Bloomberg = gOne.GetField(Field.SecurityAltID);
-                    }
-                    this._symbols.Add(instrument);
                 }
             }
 
@@ -150,7 +152,9 @@ namespace SYNEVEL.api
             {
                 OnLogined?.Invoke(true);
                 lock (this._symbolsLocker)
+                {
                     this._symbols.Clear();
+                }
 
                 FirstLogon = false;
                 SecurityListRequest _m = new SecurityListRequest(new SecurityReqID(Id.ToString()), new SecurityListRequestType(SecurityListRequestType.ALL_SECURITIES));

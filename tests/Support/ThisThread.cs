@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -46,10 +48,85 @@ namespace M4.Tests
             Xunit.Assert.True(done());
         }
 
+        /// <summary>Answers the next dialog of type T the program opens, as the user would, once answer
+        /// finds what it needs in it (what the program posts to this thread runs meanwhile); a caption
+        /// names one of Windows Forms' own boxes (message box, file picker). After 20 s the user gives
+        /// up, and closes the dialog answer found nothing in.</summary>
+        public static void Answer<T>(Func<T, bool> answer, string caption = null) where T : Form
+        {
+            var end = DateTime.Now.AddSeconds(20);
+            var timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                RunPosted();
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (caption == null || f.Text == caption && f.GetType().Assembly == typeof(Form).Assembly));
+                var answered = dialog != null && answer(dialog);
+                if (!answered && DateTime.Now < end) return;
+                timer.Dispose();
+                if (!answered) dialog?.Close();
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next dialog of type T the program opens, as the user would.</summary>
+        public static void Answer<T>(Action<T> answer, string caption = null) where T : Form =>
+            Answer<T>(dialog => { answer(dialog); return true; }, caption);
+
+        /// <summary>Runs open while a <see cref="User"/> answers the windows it opens; returns the messages shown.</summary>
+        public static List<string> Answering(Action open, Action<Form> use = null)
+        {
+            using (var user = new User(use))
+            {
+                open();
+                if (user.Failure != null)
+                    throw new Exception("The dialog's user failed", user.Failure);
+                return user.Messages;
+            }
+        }
+
         public void Dispose()
         {
             WindowsFormsSynchronizationContext.AutoInstall = true;
             SetSynchronizationContext(_previous);
         }
+    }
+
+    /// <summary>
+    /// The user at the screen: a message box (Mono's, its text in msgbox_text) is read and answered
+    /// with its first button; each other modal window is handed to use, from its own loop, then closed
+    /// unless use has given it a DialogResult.
+    /// </summary>
+    internal sealed class User : IDisposable
+    {
+        public readonly List<string> Messages = new List<string>();
+        public Exception Failure { get; private set; }
+        private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 20 };
+
+        public User(Action<Form> use = null)
+        {
+            var handed = new HashSet<Form>();
+            _timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    var text = Behind.Field<string>(form, "msgbox_text");
+                    if (text != null)
+                    {
+                        Messages.Add(text);
+                        Behind.Field<Button[]>(form, "buttons")[0].PerformClick();
+                    }
+                    else if (use != null && handed.Add(form))
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try { use(form); }
+                            catch (Exception ex) { Failure = ex; }
+                            if (form.DialogResult == DialogResult.None) form.Close();
+                        }));
+                }
+            };
+            _timer.Start();
+        }
+
+        public void Dispose() => _timer.Dispose();
     }
 }

@@ -69,7 +69,9 @@ namespace M4.M4Components.Symbols_Panel.Helpers
         /// The prices already held by the portfolio service, keyed by RIC.
         /// </summary>
         private Dictionary<string, List<AssetPrice>> _dictionaryPrices = new Dictionary<string, List<AssetPrice>>();
-        // The image of every price not yet on the service, one Bitmap (Resources makes a new one at each read).
+        /// <summary>
+        /// The image of every price not yet on the service, one Bitmap (Resources makes a new one at each read).
+        /// </summary>
         private readonly Image _nonCheck = Resources.NONCHECK;
 
         /// <summary>

@@ -168,7 +168,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia.Api
               //Use token from the Enterprise Token Web Service
               var tokenCredentials = new TokenCredentials("Bearer " + WebServicePassword, WebMasterId);
 
-              // open the connection by using closeable class
+              // open the connection with the token credentials
               stream.Open(
                   SERVICE_URI,
                   tokenCredentials);

@@ -361,40 +361,58 @@ namespace M4.Tests
                 prices.OrderBy(p => p.Date).Select(p => p.Price.Value));
         }
 
-        // Job 52: Delete data on Talnetor, a symbol of a Downloaded Data list ticked, deletes its
-        // prices on Talnetor on the days of the range that have a bar, from a first day with none.
+        // Job 52: Download Data, two symbols of a Downloaded Data list ticked, posts their closes on
+        // the days of the range that have a bar, over a weekend, under their STrader names; Delete
+        // data on Talnetor deletes them on the days of its range, from a first day with none.
         [Fact]
-        public void DeleteDataOnTalnetorDeletesTheTickedSymbolsPricesInTheRange()
+        public void DownloadDataPostsAndDeleteDataOnTalnetorDeletesTheTickedSymbolsPrices()
         {
             var talnetor = Talnetor(IBFeed());
             var days = File.ReadAllLines(Path.Combine(Behind.BarFolder, "AAPL.csv")).Skip(1).Select(l => DateTime.Parse(l.Split(',')[0])).ToList();
             var monday = days.First(d => d.DayOfWeek == DayOfWeek.Monday && d > days[0]);
-            Task.Run(() => talnetor.CreateAssetAsync(new Talnetor.Api.Models.Asset { Symbol = "AAPL" })).Wait();
-            foreach (var day in new[] { monday.AddDays(-3), monday, monday.AddDays(1) })
-                Task.Run(() => talnetor.CreateAssetPriceAsync(new Talnetor.Api.Models.AssetPrice { Symbol = "AAPL", Date = day, Price = 100 })).Wait();
+            var names = new[] { "AAPL", "MSFT" };
+            foreach (var name in names)
+                Task.Run(() => talnetor.CreateAssetAsync(new Talnetor.Api.Models.Asset { Symbol = name + ".N" })).Wait();
+            List<Talnetor.Api.Models.AssetPrice> Prices(string name) => Task.Run(() => talnetor.GetAssetPrices(new DateTime(1900, 1, 1), DateTime.Now, name + ".N")).Result;
 
             using (var panel = new ctlSymbolsTreePanel(SymbolsTreePanelMode.Downloaded, new List<TimePeriod> { TimePeriod.Daily }, null, true)) // as the portfolio panel makes it
             {
-                // A list of the IB daily data holding AAPL, its bars downloaded.
-                var symbol = new PortfolioSymbol { Name = "AAPL", STraderName = "AAPL", ProviderName = "IB", TimePeriod = TimePeriod.Daily, FilePath = Path.Combine(panel.DownloadedDataDirectoryPath, "IB", "Daily Data", "aapl.dl") };
-                var download = new FeedsDataDownloader().DownloadDataForSymbol(symbol);
-                Until(() => download.IsCompleted);
+                // A list of the IB daily data holding AAPL and MSFT, their bars downloaded.
+                var symbols = names.Select(name => new PortfolioSymbol { Name = name, STraderName = name + ".N", ProviderName = "IB", TimePeriod = TimePeriod.Daily, FilePath = Path.Combine(panel.DownloadedDataDirectoryPath, "IB", "Daily Data", name + ".dl") }).ToList();
+                foreach (var symbol in symbols)
+                {
+                    var download = new FeedsDataDownloader().DownloadDataForSymbol(symbol);
+                    Until(() => download.IsCompleted);
+                }
                 var list = Path.Combine(panel.DownloadedListsDirectoryPath, "IB", "Daily Data");
                 Directory.CreateDirectory(list);
                 using (var file = File.Create(Path.Combine(list, "Stocks.xml")))
-                    new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Stocks", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "US", Symbols = new List<PortfolioSymbol> { symbol } } } });
+                    new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Stocks", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "US", Symbols = symbols } } });
                 panel.CreateControl();
                 panel.LoadPortfolios(false, false, true);
 
                 Func<IEnumerable<RadTreeNode>, IEnumerable<RadTreeNode>> all = null;
                 all = nodes => nodes.SelectMany(n => { n.Expand(); return new[] { n }.Concat(all(n.Nodes.Cast<RadTreeNode>().ToList())); });
-                all(Tree(panel, "trvPortfolios").Nodes.Cast<RadTreeNode>().ToList()).Single(n => n.Tag is ManagerSymbol).Checked = true;
-                ((RadTextBox)Field(panel, "txtInitialDate")).Text = monday.AddDays(-2).ToShortDateString();
+                foreach (var node in all(Tree(panel, "trvPortfolios").Nodes.Cast<RadTreeNode>().ToList()).Where(n => n.Tag is ManagerSymbol))
+                    node.Checked = true;
+                // Friday to Tuesday: the final date is left out.
+                ((RadTextBox)Field(panel, "txtInitialDate")).Text = monday.AddDays(-3).ToShortDateString();
                 ((RadTextBox)Field(panel, "txtFinalDate")).Text = monday.AddDays(2).ToShortDateString();
+                Handler(panel, "btnTalnetorDownload_Click");
+                Until(() => names.All(name => Prices(name).Count == 3));
+                foreach (var name in names)
+                {
+                    var bars = File.ReadAllLines(Path.Combine(Behind.BarFolder, name + ".csv")).Skip(1).Select(l => l.Split(',')).Where(b => new[] { -3, 0, 1 }.Contains((DateTime.Parse(b[0]) - monday).Days));
+                    Assert.Equal(bars.Select(b => (DateTime.Parse(b[0]), double.Parse(b[4], System.Globalization.CultureInfo.InvariantCulture))),
+                        Prices(name).OrderBy(p => p.Date).Select(p => (p.Date.Value, p.Price.Value)));
+                }
+
+                ((RadTextBox)Field(panel, "txtInitialDate")).Text = monday.AddDays(-2).ToShortDateString();
                 Assert.Equal(new[] { "Do you want to delete these symbols of the Talnetor?" }, Answering(() => Handler(panel, "btnDeleteDataOnTalnetor_Click")));
-                Until(() => Task.Run(() => talnetor.GetAssetPrices(monday, monday.AddDays(1), "AAPL")).Result.Count == 0);
+                Until(() => names.All(name => Prices(name).Count == 1));
             }
-            Assert.Equal(monday.AddDays(-3), Task.Run(() => talnetor.GetAssetPrices(new DateTime(1900, 1, 1), DateTime.Now, "AAPL")).Result.Single().Date);
+            foreach (var name in names)
+                Assert.Equal(monday.AddDays(-3), Prices(name).Single().Date);
         }
 
         /// <summary>A main window whose IB feed has logged in at the start.</summary>

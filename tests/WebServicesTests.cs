@@ -82,6 +82,10 @@ namespace M4.Tests
 
             Assert.Equal(5, history.Data.Count);
             Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, history.Data.Last().ClosePrice);
+
+            // A new profile whose only feed is the Data Server opens a Quote List from its menu.
+            Behind.Call(main, "mnuAddNewWatch_Click", null, null);
+            Assert.Equal("Quote List 1", ((Telerik.WinControls.UI.Docking.RadDock)main.DockingManager.DockWindows.Single(w => w.Text == "Quote Lists").Controls[0]).DockWindows.Single().Text);
         }
     }
 }

@@ -43,6 +43,7 @@ namespace CommonObjects
             Multiplier = symbol.Multiplier;
             Currency = symbol.Currency;
             IxnovikName = symbol.IxnovikName;
+            StraderName = symbol.StraderName;
             FullPath = fullPath;
             if (fullName != null)
                 FullName = fullName;

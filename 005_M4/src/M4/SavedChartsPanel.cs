@@ -54,8 +54,9 @@ namespace M4
             trvPortfolios.NodeFormatting += OnNodeFormatting;
 
 
-            // The watcher constructor needs BaseFolder to exist, so the folders are created before
-            // the watcher is built.
+            // The watcher constructor needs BaseFolder to exist, so it is created (with the folders
+            // of the live providers, if any) before the watcher is built.
+            Utils.EnsureDirectoryCreated(BaseFolder);
             EnsureDirectories();
 
             _directoryWatcher = new FileSystemWatcher(BaseFolder, "*.*");

@@ -537,7 +537,6 @@ namespace M4
                     return;
                 }
                 btnScheduleDownload.Enabled = false;
-                string allSymbolsText = "";
                 // The handler is async, so DoWork returns at the first await and the worker treats
                 // the job as done while the loop keeps running on later continuations.
                 worker.DoWork += async (o, args) =>
@@ -547,6 +546,7 @@ namespace M4
                     // earlier final date runs no iterations.
                     for (int i = 0; i < (finalDate - initialDate).Days; i++)
                       {
+                          string allSymbolsText = "";
                           try
                           {
                               var date = initialDate.AddDays(i);
@@ -558,10 +558,9 @@ namespace M4
                               foreach (StructuredSymbol symbol in symbols)
                               {
                                   var symbolText = (symbol.Source as PortfolioSymbol).STraderName;
-                                  // allSymbolsText is declared outside the date loop and never
-                                  // reset, so each STrader name is handled on the first date only
-                                  // and skipped on every later date. The match is a substring
-                                  // test, so a name contained in an earlier one is also skipped.
+                                  // An STrader name takes part once a date. The match is a
+                                  // substring test, so a name contained in an earlier one is
+                                  // skipped.
                                   if (allSymbolsText.Contains(symbolText))
                                       continue;
                                   allSymbolsText = allSymbolsText + ", " + symbolText;

@@ -232,7 +232,8 @@ namespace M4.Tests
         }
 
         // Quote Media streams a watched symbol's quotes while it is watched: a new bar in its file
-        // comes as a new quote. An unknown symbol gets none and refuses nothing.
+        // comes as a new quote. An unknown symbol gets none and refuses nothing. A Quote List opens
+        // in such a profile, with no live provider.
         [Fact]
         public void QuoteMediaStreamsWhileTheSymbolIsWatched()
         {
@@ -249,6 +250,10 @@ namespace M4.Tests
                 File.AppendAllText(file, DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + ",500,502,499,501,1000" + Environment.NewLine);
                 Until(() => quotes.Count == 2);
                 Assert.Equal(new[] { ("QRST", LocalBarFiles.BarStore.Last("MSFT").Close), ("QRST", 501.0) }, quotes.Select(q => (q.Symbol.Name, q.Ask.Value)));
+
+                // A new profile whose only feed is Quote Media opens a Quote List from its menu.
+                Call(main, "mnuAddNewWatch_Click", null, null);
+                Assert.Equal("Quote List 1", ((Telerik.WinControls.UI.Docking.RadDock)main.DockingManager.DockWindows.Single(w => w.Text == "Quote Lists").Controls[0]).DockWindows.Single().Text);
             }
             finally
             {

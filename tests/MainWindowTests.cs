@@ -109,10 +109,12 @@ namespace M4.Tests
                 Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
                 Assert.Equal("Loop Trading System 1", Module(main, "Loop Trading Systems"));
                 Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
-                // Each module's own window is shown and, with its panels docked beside it, fills its page.
+                // Each module's tab shows its page alone, and the module's own window, with its panels docked
+                // beside it, fills the page.
                 foreach (var (tab, own) in new[] { ("Quote Lists", "Watch"), ("Loop Trading Systems", "Watch"), ("Portfolio Trading Systems", "Portfolio Matrix"), ("RRGs", "Watch") })
                 {
                     var page = ModuleDock(main, tab);
+                    Assert.Equal(new[] { main.DockingManager.ActiveWindow }, main.DockingManager.DockWindows.Where(w => w.Visible));
                     var shown = page.DockWindows.Where(w => w.Visible).ToList();
                     Assert.Contains(shown, w => w.Text == own);
                     Assert.True(shown.Sum(w => w.Width * w.Height) > page.Width * page.Height * 3 / 4, tab);

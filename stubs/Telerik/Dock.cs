@@ -344,7 +344,7 @@ namespace Telerik.WinControls.UI.Docking
         public RadDock()
         {
             base.Controls.Add(_fill = _documents);
-            _documents.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(_documents.SelectedTab?.Tag as DockWindow); };
+            _documents.SelectedIndexChanged += (s, e) => { ShowSelected(_documents); if (!_syncing) Activate(_documents.SelectedTab?.Tag as DockWindow); };
             _documents.MouseUp += (s, e) => TabClicked(_documents, e);
             _docStrip.DockManager = this;
             _docStrip.Tabs = () => _documents;
@@ -558,10 +558,18 @@ namespace Telerik.WinControls.UI.Docking
                 tabs.TabPages.Remove(page);
                 tabs.TabPages.Insert(Math.Min(index, tabs.TabPages.Count), page);
                 tabs.SelectedTab = selected;
-                // Mono's TabControl leaves the page put back hidden and its neighbour shown (TabPage's own Visible sets nothing).
-                foreach (Control p in tabs.TabPages) p.Visible = p == tabs.SelectedTab;
+                ShowSelected(tabs);
             }
             finally { _syncing = false; }
+        }
+
+        /// <summary>
+        /// Shows the selected page alone: Mono's TabControl hides the page at the old selected index, which
+        /// after a page is put in or taken out before it is another page (TabPage's own Visible sets nothing).
+        /// </summary>
+        private static void ShowSelected(TabControl tabs)
+        {
+            foreach (Control p in tabs.TabPages) p.Visible = p == tabs.SelectedTab;
         }
 
         internal void UpdateTab(DockWindow w)
@@ -641,7 +649,7 @@ namespace Telerik.WinControls.UI.Docking
             if (_sides.TryGetValue(side, out var tabs)) return tabs;
             DockStyle ds = side == DockPosition.Left ? DockStyle.Left : side == DockPosition.Right ? DockStyle.Right : side == DockPosition.Top ? DockStyle.Top : DockStyle.Bottom;
             tabs = new TabControl { Dock = DockStyle.Fill, Alignment = TabAlignment.Bottom };
-            tabs.SelectedIndexChanged += (s, e) => { if (!_syncing) Activate(tabs.SelectedTab?.Tag as DockWindow); };
+            tabs.SelectedIndexChanged += (s, e) => { ShowSelected(tabs); if (!_syncing) Activate(tabs.SelectedTab?.Tag as DockWindow); };
             tabs.MouseUp += (s, e) => TabClicked(tabs, e);
             bool fills = !_documentsShown && _fill == _documents;
             var area = new SideArea(fills ? DockStyle.Fill : ds, tabs, Math.Max(2, SplitterWidth));

@@ -25,8 +25,8 @@ failed=""
 for class in $(grep -ho "public class [A-Za-z]*Tests\b" tests/*.cs | awk '{print $3}'); do
   echo "== $class"
   rc=0; run -class "M4.Tests.$class" || rc=$?
-  # Mono's runtime now and then dies of a native SIGSEGV before any results are written (seen in
-  # TradingTests, no managed stack): such a class runs again, twice at most.
+  # Mono's runtime may die of a native SIGSEGV before any results are written (seen when a window was
+  # made off the UI thread): such a class runs again, twice at most.
   for _ in 1 2; do
     [ $rc = 2 ] || break
     echo "== $class again (the runtime crashed)"; rc=0; run -class "M4.Tests.$class" || rc=$?

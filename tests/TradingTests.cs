@@ -178,6 +178,8 @@ namespace M4.Tests
             File.WriteAllLines(Path.Combine(Behind.BarFolder, "KRNL.csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(closes.Select((c, i) =>
                 string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{2},{3},{1},1000", days[days.Count - closes.Length + i], c, c + 1, c - 1))));
             var main = Behind.MainWindow("IBDataFeed");
+            // The program's window is up: the feed's threads post to it.
+            GC.KeepAlive(main.Handle);
             var posted = new List<TradePanelData>();
             main.TradePanelDataPost += posted.Add;
             Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);

@@ -17,20 +17,12 @@ run() {
   for _ in 1 2 3 4 5 6 7 8 9 10; do kill -0 $pid 2>/dev/null || break; sleep 1; done
   kill -- -$pid 2>/dev/null || true
   wait $pid || true
-  [ -s "$results" ] || return 2
   grep -q '<assembly [^>]* failed="0"[^>]* errors="0"' "$results"
 }
 if [ $# -gt 0 ]; then run "$@"; exit; fi
 failed=""
 for class in $(grep -ho "public class [A-Za-z]*Tests\b" tests/*.cs | awk '{print $3}'); do
   echo "== $class"
-  rc=0; run -class "M4.Tests.$class" || rc=$?
-  # Mono's runtime may die of a native SIGSEGV before any results are written (seen when a window was
-  # made off the UI thread): such a class runs again, twice at most.
-  for _ in 1 2; do
-    [ $rc = 2 ] || break
-    echo "== $class again (the runtime crashed)"; rc=0; run -class "M4.Tests.$class" || rc=$?
-  done
-  [ $rc = 0 ] || failed="$failed $class"
+  run -class "M4.Tests.$class" || failed="$failed $class"
 done
 [ -z "$failed" ] || { echo "Failed:$failed"; exit 1; }

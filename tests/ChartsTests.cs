@@ -36,14 +36,14 @@ namespace M4.Tests
             return main;
         }
 
-        // The user's own symbols, 40 week days of bars each up to today, for the feeds (the bar
+        // The user's own symbols, 40 week days of bars each up to yesterday, for the feeds (the bar
         // files) or for a local data folder.
         private static readonly string[] Own = { "QRX", "ZEN" };
 
         private static string OwnBars(string folder)
         {
             Directory.CreateDirectory(folder);
-            var days = Enumerable.Range(0, 70).Select(i => DateTime.Today.AddDays(i - 69)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
+            var days = Enumerable.Range(0, 70).Select(i => DateTime.Today.AddDays(i - 70)).Where(d => d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday).ToList();
             foreach (var (symbol, start) in new[] { (Own[0], 20.0), (Own[1], 5.0) })
                 File.WriteAllLines(Path.Combine(folder, symbol + ".csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(days.Skip(days.Count - 40).Select((d, i) =>
                     string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{2},{3},{4},{5}", d, start + i, start + i + 2, start + i - 1, start + i * 1.5, 500 + i))));

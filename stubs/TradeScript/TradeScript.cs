@@ -227,8 +227,9 @@ namespace Modulus.TradeScript
 
         public static IEnumerable<KeywordParameters> Keywords => _keywords ?? (_keywords = CreateKeywords());
 
-        /// <summary>The bars a script needs before it can signal: none, as nothing is evaluated.</summary>
-        public static int GetMaxBars(string script) => 0;
+        /// <summary>The bars a script needs as it is worked out here: the current bar for a script
+        /// of arithmetic over its fields; none for any other script, as it is not worked out.</summary>
+        public static int GetMaxBars(string script) => ScriptOutput.Arithmetic(script) != null ? 1 : 0;
 
         private static List<KeywordParameters> CreateKeywords()
         {

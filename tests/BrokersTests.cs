@@ -71,7 +71,8 @@ namespace M4.Tests
             OrderInfo filled = null;
             Until(() => { lock (reported) return (filled = reported.FirstOrDefault(o => o.Symbol == placed.Symbol && o.Status == OrderStatus.Filled
                 && o.FilledQuantity == 10 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close)) != null; });
-            Until(() => alerts.GetRegisteredAlerts().Any(a => a.CaptionText == $"<html>Order {filled.LocalOrderId} filled"));
+            // Its title reads the caption's words, without the markup.
+            Until(() => alerts.GetRegisteredAlerts().Any(a => a.CaptionText == $"<html>Order {filled.LocalOrderId} filled" && a.Popup.Text == $"Order {filled.LocalOrderId} filled"));
         }
     }
 }

@@ -109,8 +109,9 @@ namespace M4.Tests
                 Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
                 Assert.Equal("Loop Trading System 1", Module(main, "Loop Trading Systems"));
                 Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
-                // Each module's tab shows its page alone, and the module's own window, with its panels docked
-                // beside it, fills the page.
+                // The selected tab shows its page alone, at start and on each module's tab, and the module's own
+                // window, with its panels docked beside it, fills the page.
+                Assert.Equal(new[] { main.DockingManager.ActiveWindow }, main.DockingManager.DockWindows.Where(w => w.Visible));
                 foreach (var (tab, own) in new[] { ("Quote Lists", "Watch"), ("Loop Trading Systems", "Watch"), ("Portfolio Trading Systems", "Portfolio Matrix"), ("RRGs", "Watch") })
                 {
                     var page = ModuleDock(main, tab);

@@ -374,7 +374,7 @@ namespace Telerik.WinControls.UI
         public void Show()
         {
             Hide();
-            var f = new DesktopAlertPopup { Text = CaptionText ?? string.Empty };
+            var f = new DesktopAlertPopup { Text = ElementPainter.Plain(CaptionText) ?? string.Empty };
             var label = new Label { Dock = DockStyle.Fill, Text = ElementPainter.Plain(ContentText) ?? string.Empty, Padding = new Padding(6) };
             f.Controls.Add(label);
             f.Size = FixedSize.IsEmpty ? new Size(330, 100) : FixedSize;

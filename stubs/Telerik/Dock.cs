@@ -707,7 +707,7 @@ namespace Telerik.WinControls.UI.Docking
             _syncing = true;
             try
             {
-                if (window.Parent is TabPage page && page.Parent is TabControl tabs) tabs.SelectedTab = page;
+                if (window.Parent is TabPage page && page.Parent is TabControl tabs) { tabs.SelectedTab = page; ShowSelected(tabs); }
                 else window.FloatingParent?.Activate();
             }
             finally { _syncing = false; }

@@ -447,14 +447,14 @@ namespace Telerik.WinControls.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Size t = TextRenderer.MeasureText(HeaderText ?? string.Empty, Font);
+            Size t = TextRenderer.MeasureText(ElementPainter.Plain(HeaderText) ?? string.Empty, Font);
             int top = t.Height / 2;
             using (var p = new Pen(SystemColors.ControlDark)) e.Graphics.DrawRectangle(p, 0, top, Width - 1, Height - top - 1);
             if (!string.IsNullOrEmpty(HeaderText))
             {
                 Rectangle r = new Rectangle(8, 0, t.Width + 2, t.Height);
                 using (var b = new SolidBrush(BackColor)) e.Graphics.FillRectangle(b, r);
-                TextRenderer.DrawText(e.Graphics, HeaderText, Font, r, ElementPainter.ForeColor(GroupBoxElement, this));
+                TextRenderer.DrawText(e.Graphics, ElementPainter.Plain(HeaderText), Font, r, ElementPainter.ForeColor(GroupBoxElement, this));
             }
         }
     }

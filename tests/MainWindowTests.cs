@@ -489,7 +489,7 @@ namespace M4.Tests
         }
 
         // Jobs 33 and 36: the Broker Manager and the Portfolio Master Account Link list each account
-        // set up on a row of its own.
+        // set up on a row of its own, whose Connect button is wide enough to show its text.
         [Fact]
         public void AccountDialogsListEachAccountOnARowOfItsOwn()
         {
@@ -502,10 +502,17 @@ namespace M4.Tests
                 foreach (var portfolio in main.PortfolioManagers)
                     main.TradingManager.ChangeBrokerSettings(portfolio, new Trading.Base.BrokerSettings { AccountName = portfolio.Name });
 
+                var connectsShowTheirText = new List<bool>();
                 System.Drawing.Rectangle[] Rows<TDialog, TRow>(string menu) where TDialog : Form
                 {
                     System.Drawing.Rectangle[] rows = null;
-                    Answer<TDialog>(d => { rows = All(d).OfType<TRow>().Cast<Control>().Select(r => r.Bounds).ToArray(); d.Close(); });
+                    Answer<TDialog>(d =>
+                    {
+                        var shown = All(d).OfType<TRow>().Cast<Control>().ToList();
+                        rows = shown.Select(r => r.Bounds).ToArray();
+                        connectsShowTheirText.AddRange(shown.SelectMany(All).Where(c => c.Name == "btnConnect").Select(b => TextRenderer.MeasureText(b.Text, b.Font).Width < b.Width));
+                        d.Close();
+                    });
                     Call(main, menu, null, null);
                     return rows;
                 }
@@ -515,6 +522,7 @@ namespace M4.Tests
                     Assert.Equal(accounts, rows.Length);
                     Assert.All(rows, row => Assert.Single(rows, other => other.IntersectsWith(row)));
                 }
+                Assert.Equal(Enumerable.Repeat(true, main.TradingManager.Brokers.Count + main.PortfolioManagers.Count), connectsShowTheirText);
             }
         }
 

@@ -389,6 +389,10 @@ namespace M4.Tests
                     new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Stocks", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "US", Symbols = symbols } } });
                 panel.CreateControl();
                 panel.LoadPortfolios(false, false, true);
+                // Laid out, the row holds the progress bar, then Download, Delete and Upload, left to right.
+                Field<Control>(panel, "tableLayoutPanel2").PerformLayout();
+                var row = new[] { "ctlProgressBar2", "btnTalnetorDownload", "btnDeleteDataOnTalnetor", "btnUploadmissingPricesDialog" }.Select(name => Field<Control>(panel, name)).ToList();
+                Assert.All(row.Skip(1).Zip(row, (control, before) => control.Left >= before.Right), Assert.True);
 
                 Func<IEnumerable<RadTreeNode>, IEnumerable<RadTreeNode>> all = null;
                 all = nodes => nodes.SelectMany(n => { n.Expand(); return new[] { n }.Concat(all(n.Nodes.Cast<RadTreeNode>().ToList())); });

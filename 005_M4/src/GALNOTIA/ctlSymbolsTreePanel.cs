@@ -175,10 +175,10 @@ namespace M4
             tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
             tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
             tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
-            tableLayoutPanel2.Controls.Add(btnUploadmissingPricesDialog, 2, 0);
-            tableLayoutPanel2.Controls.Add(btnTalnetorDownload, 0, 0);
+            tableLayoutPanel2.Controls.Add(btnUploadmissingPricesDialog, 3, 0);
+            tableLayoutPanel2.Controls.Add(btnTalnetorDownload, 1, 0);
             tableLayoutPanel2.Controls.Add(ctlProgressBar2, 0, 0);
-            tableLayoutPanel2.Controls.Add(btnDeleteDataOnTalnetor, 1, 0);
+            tableLayoutPanel2.Controls.Add(btnDeleteDataOnTalnetor, 2, 0);
             tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
             tableLayoutPanel2.Location = new System.Drawing.Point(3, 123);
             tableLayoutPanel2.Name = "tableLayoutPanel2";

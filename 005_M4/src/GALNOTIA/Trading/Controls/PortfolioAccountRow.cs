@@ -171,7 +171,7 @@ namespace M4.Trading.Controls
             this.tlpAccountInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 10F));
             this.tlpAccountInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tlpAccountInfo.Controls.Add(this.picDelete, 2, 0);
-            this.tlpAccountInfo.Controls.Add(this.picEdit, 0, 0);
+            this.tlpAccountInfo.Controls.Add(this.picEdit, 1, 0);
             this.tlpAccountInfo.Controls.Add(this.btnConnect, 0, 0);
             this.tlpAccountInfo.Controls.Add(this.lblAccountName, 3, 0);
             this.tlpAccountInfo.Location = new System.Drawing.Point(3, 2);

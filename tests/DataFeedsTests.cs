@@ -274,26 +274,17 @@ namespace M4.Tests
             {
                 main.Visible = true;
                 Call(main, "mnuAddNewWatch_Click", null, null);
-                var modules = (Telerik.WinControls.UI.Docking.RadDock)main.DockingManager.DockWindows.Single(w => w.Text == "Quote Lists").Controls[0];
-                var watch = ((Telerik.WinControls.UI.Docking.RadDock)modules.DockWindows.Single().Controls[0]).DockWindows.Select(w => w.Controls[0]).OfType<ctlWatch>().Single();
-                M4.Watch.DataGridRecord[] Records() => Field<System.Collections.IEnumerable>(watch, "_records").Cast<M4.Watch.DataGridRecord>().ToArray();
-                var box = Field<RadTextBox>(watch, "txtEditSymbol");
+                var watch = Behind.Watch(main, "Quote Lists");
                 foreach (var symbol in symbols)
-                {
-                    // Typed into the list's blank row, Enter ends the edit.
-                    box.Tag = Records().First(r => r.IsBlank());
-                    box.Text = symbol;
-                    Call(watch, "txtEditSymbol_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Enter));
-                    Until(() => Records().Any(r => r.Symbol == symbol));
-                }
+                    Type(watch, symbol);
                 foreach (var symbol in symbols)
                     File.Copy(Path.Combine(Behind.BarFolder, "MSFT.csv"), Path.Combine(Behind.BarFolder, symbol + ".csv"));
-                Until(() => main.IsDisposed || Records().Count(r => r.Last > 0) == symbols.Length);
+                Until(() => main.IsDisposed || Records(watch).Count(r => r.Last > 0) == symbols.Length);
 
                 var shown = Field<RadGridView>(watch, "dgvPrices").Controls.OfType<DataGridView>().Single();
                 int symbolColumn = Field<GridViewColumn>(watch, "_clmnSymbol").Index, lastColumn = Field<GridViewColumn>(watch, "_clmnLast").Index;
                 string[] Rows() => shown.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[symbolColumn].FormattedValue + " " + r.Cells[lastColumn].FormattedValue).ToArray();
-                var priced = Records().Where(r => r.Last > 0).Select(r => r.Symbol + " " + r.FormatValue(r.Last)).ToArray();
+                var priced = Records(watch).Where(r => r.Last > 0).Select(r => r.Symbol + " " + r.FormatValue(r.Last)).ToArray();
                 Until(() => main.IsDisposed || priced.All(Rows().Contains));
                 Assert.False(main.IsDisposed);
                 Assert.All(priced, row => Assert.Contains(row, Rows()));

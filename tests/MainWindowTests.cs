@@ -131,7 +131,7 @@ namespace M4.Tests
             string[] saved;
             using (var main = DefaultLayout())
             {
-                Type(Watch(main, "Quote Lists"), "MSFT");
+                Type(Behind.Watch(main, "Quote Lists"), "MSFT");
                 main.WriteOutput("IQ Feed connected", OutputIcon.Established, OutputType.ConnectionStatus);
                 saved = Tabs(main);
                 WorkSpaceSaveLoadHandler.SaveWorkspace(file, main.DockingManager);
@@ -144,37 +144,13 @@ namespace M4.Tests
                 Assert.Equal(saved, Tabs(main));
                 Assert.Equal(new[] { main.DockingManager.ActiveWindow }, main.DockingManager.DockWindows.Where(w => w.Visible));
                 Assert.Equal("Quote List 1", Module(main, "Quote Lists"));
-                Until(() => Records(Watch(main, "Quote Lists")).Any(r => r.Symbol == "MSFT"));
-                Assert.Contains("MSFT", Records(Watch(main, "Quote Lists")).Select(r => r.Symbol));
+                Until(() => Records(Behind.Watch(main, "Quote Lists")).Any(r => r.Symbol == "MSFT"));
+                Assert.Contains("MSFT", Records(Behind.Watch(main, "Quote Lists")).Select(r => r.Symbol));
                 Assert.DoesNotContain(Status(main), line => line.StartsWith("Failed"));
                 // The Status Panel's title carries its count: it gets its lines back all the same.
                 var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
                 Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
             }
-        }
-
-        // The dock of a tab's module (the tab shown, so the module has loaded and is laid out).
-        private static RadDock ModuleDock(frmMain main, string tab)
-        {
-            var group = main.DockingManager.DockWindows.Single(w => w.Text == tab);
-            main.DockingManager.ActiveWindow = group;
-            Application.DoEvents();
-            return (RadDock)((RadDock)group.Controls[0]).DockWindows.Single().Controls[0];
-        }
-
-        // A module's quote list.
-        private static ctlWatch Watch(frmMain main, string tab) => ModuleDock(main, tab).DockWindows.Select(w => w.Controls[0]).OfType<ctlWatch>().Single();
-
-        private static DataGridRecord[] Records(ctlWatch watch) => Field<System.Collections.IEnumerable>(watch, "_records").Cast<DataGridRecord>().ToArray();
-
-        // Types the symbol into the list's blank row, as the user does (Enter ends the edit).
-        private static void Type(ctlWatch watch, string symbol)
-        {
-            var box = Field<RadTextBox>(watch, "txtEditSymbol");
-            box.Tag = Records(watch).First(r => r.IsBlank());
-            box.Text = symbol;
-            Call(watch, "txtEditSymbol_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Enter));
-            Until(() => Records(watch).Any(r => r.Symbol == symbol));
         }
 
         // Job 23: symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
@@ -183,7 +159,7 @@ namespace M4.Tests
         {
             using (var main = DefaultLayout())
             {
-                var watch = Watch(main, "Quote Lists");
+                var watch = Behind.Watch(main, "Quote Lists");
                 foreach (var symbol in new[] { "AAPL", "MSFT", "NOSUCH" })
                     Type(watch, symbol);
                 Until(() => Records(watch).Count(r => r.Last > 0) == 2);

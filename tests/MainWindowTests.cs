@@ -487,6 +487,22 @@ namespace M4.Tests
 
             Assert.Same(between, style.GetStyleByValue("1.5"));
             Assert.Same(style.GridElementValuesStyles[0], style.GetStyleByValue(3.0));
+
+            // Its dialog shows each border's width box whole, right of that border's colour box.
+            var widthsShowWhole = new List<bool>();
+            Answer<frmTextProperties>(d =>
+            {
+                foreach (var row in All(d).OfType<ctlStylingPoperties>())
+                    foreach (var (box, colourBox) in new[] { ("numLeftWidth", "ctlColorLeft"), ("numTopWidth", "ctlColorTop"), ("numBotWidth", "ctlColorBottom"), ("numRightWidth", "ctlColorRight") })
+                    {
+                        Control width = row.Controls.Find(box, true).Single(), colour = row.Controls.Find(colourBox, true).Single();
+                        var text = All(width).OfType<TextBox>().Single();
+                        widthsShowWhole.Add(TextRenderer.MeasureText(text.Text, text.Font).Width < text.Width && width.Left >= colour.Right);
+                    }
+                d.Close();
+            });
+            new frmTextProperties(style) { Text = @"Cell Properties" }.GetGridElementStyleDialog();
+            Assert.Equal(Enumerable.Repeat(true, 8), widthsShowWhole);
         }
 
         // Jobs 33 and 36: the Broker Manager and the Portfolio Master Account Link list each account

@@ -110,7 +110,7 @@ namespace M4.Forms.Styling
             this.tableLayoutPanel7.ColumnCount = 2;
             this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 40F));
             this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 60F));
-            this.tableLayoutPanel7.Controls.Add(this.numLeftWidth, 0, 0);
+            this.tableLayoutPanel7.Controls.Add(this.numLeftWidth, 1, 0);
             this.tableLayoutPanel7.Controls.Add(this.ctlColorLeft, 0, 0);
             this.tableLayoutPanel7.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanel7.Location = new System.Drawing.Point(293, 25);
@@ -235,7 +235,7 @@ namespace M4.Forms.Styling
             this.tableLayoutPanel6.ColumnCount = 2;
             this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 40F));
             this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 60F));
-            this.tableLayoutPanel6.Controls.Add(this.numRightWidth, 0, 0);
+            this.tableLayoutPanel6.Controls.Add(this.numRightWidth, 1, 0);
             this.tableLayoutPanel6.Controls.Add(this.ctlColorRight, 0, 0);
             this.tableLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanel6.Location = new System.Drawing.Point(208, 25);
@@ -465,7 +465,7 @@ namespace M4.Forms.Styling
             this.tableLayoutPanel4.ColumnCount = 2;
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 40F));
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 60F));
-            this.tableLayoutPanel4.Controls.Add(this.numBotWidth, 0, 0);
+            this.tableLayoutPanel4.Controls.Add(this.numBotWidth, 1, 0);
             this.tableLayoutPanel4.Controls.Add(this.ctlColorBottom, 0, 0);
             this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanel4.Location = new System.Drawing.Point(43, 25);
@@ -511,7 +511,7 @@ namespace M4.Forms.Styling
             this.tableLayoutPanel5.ColumnCount = 2;
             this.tableLayoutPanel5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 40F));
             this.tableLayoutPanel5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 60F));
-            this.tableLayoutPanel5.Controls.Add(this.numTopWidth, 0, 0);
+            this.tableLayoutPanel5.Controls.Add(this.numTopWidth, 1, 0);
             this.tableLayoutPanel5.Controls.Add(this.ctlColorTop, 0, 0);
             this.tableLayoutPanel5.Dock = System.Windows.Forms.DockStyle.Top;
             this.tableLayoutPanel5.Location = new System.Drawing.Point(125, 25);

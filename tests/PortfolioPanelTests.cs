@@ -393,6 +393,11 @@ namespace M4.Tests
                 Field<Control>(panel, "tableLayoutPanel2").PerformLayout();
                 var row = new[] { "ctlProgressBar2", "btnTalnetorDownload", "btnDeleteDataOnTalnetor", "btnUploadmissingPricesDialog" }.Select(name => Field<Control>(panel, name)).ToList();
                 Assert.All(row.Skip(1).Zip(row, (control, before) => control.Left >= before.Right), Assert.True);
+                // The local data row: Delete, Schedule and Show table whole inside it, under no other control.
+                var local = Field<Control>(panel, "tableLayoutPanel1");
+                local.PerformLayout();
+                foreach (var button in new[] { "btnDeleteData", "btnScheduleDownload", "btnShowTableWithDates" }.Select(name => Field<Control>(panel, name)))
+                    Assert.True(button.Visible && local.ClientRectangle.Contains(button.Bounds) && local.GetChildAtPoint(new Point(button.Left + button.Width / 2, button.Top + button.Height / 2)) == button, button.Name);
 
                 Func<IEnumerable<RadTreeNode>, IEnumerable<RadTreeNode>> all = null;
                 all = nodes => nodes.SelectMany(n => { n.Expand(); return new[] { n }.Concat(all(n.Nodes.Cast<RadTreeNode>().ToList())); });
@@ -416,6 +421,29 @@ namespace M4.Tests
             }
             foreach (var name in names)
                 Assert.Equal(monday.AddDays(-3), Prices(name).Single().Date);
+        }
+
+        // The Stock IQ downloaded data, as the portfolio panel makes it for its Stock IQ tab: laid
+        // out, its rows of dates, of buttons and of lists hold their controls left to right, inside the row.
+        [Fact]
+        public void StockIQDownloadedDataLaysOutItsRowsLeftToRight()
+        {
+            Behind.MainWindow();
+            using (var panel = new ctlStockIQDownloadedData { Dock = DockStyle.Fill })
+            {
+                panel.CreateControl();
+                foreach (var names in new[] {
+                    new[] { "tableLayoutPanel2", "radLabel1", "txtInitialDate", "radLabel2", "txtFinalDate", "btnRun", "ctlProgressBar2" },
+                    new[] { "tableLayoutPanel3", "btnDownload", "btnProcess", "btnCalculateRations" },
+                    new[] { "tableLayoutPanel4", "cmbList", "btnSave", "btnSaveAs", "radLabel3" } })
+                {
+                    var table = Field<Control>(panel, names[0]);
+                    table.PerformLayout();
+                    var row = names.Skip(1).Select(name => Field<Control>(panel, name)).ToList();
+                    Assert.All(row.Skip(1).Zip(row, (control, before) => control.Left >= before.Right), Assert.True);
+                    Assert.True(row.Last().Right <= table.ClientSize.Width, names[0]);
+                }
+            }
         }
 
         /// <summary>A main window whose IB feed has logged in at the start.</summary>

@@ -437,7 +437,7 @@ namespace M4
             tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
             tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
             tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
-            tableLayoutPanel1.Controls.Add(btnDownload, 0, 0);
+            tableLayoutPanel1.Controls.Add(btnDownload, 1, 0);
             tableLayoutPanel1.Controls.Add(ctlProgressBar1, 0, 0);
             tableLayoutPanel1.Controls.Add(btnDeleteData, 2, 0);
             tableLayoutPanel1.Controls.Add(btnScheduleDownload, 3, 0);

@@ -1415,7 +1415,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 34F));
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel2.Controls.Add(this.txtInitialDate, 0, 0);
+            this.tableLayoutPanel2.Controls.Add(this.txtInitialDate, 1, 0);
             this.tableLayoutPanel2.Controls.Add(this.ctlProgressBar2, 5, 0);
             this.tableLayoutPanel2.Controls.Add(this.radLabel1, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.radLabel2, 2, 0);
@@ -1468,8 +1468,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
-            this.tableLayoutPanel3.Controls.Add(this.btnCalculateRations, 0, 0);
-            this.tableLayoutPanel3.Controls.Add(this.btnProcess, 0, 0);
+            this.tableLayoutPanel3.Controls.Add(this.btnCalculateRations, 2, 0);
+            this.tableLayoutPanel3.Controls.Add(this.btnProcess, 1, 0);
             this.tableLayoutPanel3.Controls.Add(this.btnDownload, 0, 0);
             this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel3.Location = new System.Drawing.Point(3, 123);
@@ -1556,8 +1556,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 35F));
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 35F));
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel4.Controls.Add(this.btnSaveAs, 0, 0);
-            this.tableLayoutPanel4.Controls.Add(this.btnSave, 0, 0);
+            this.tableLayoutPanel4.Controls.Add(this.btnSaveAs, 2, 0);
+            this.tableLayoutPanel4.Controls.Add(this.btnSave, 1, 0);
             this.tableLayoutPanel4.Controls.Add(this.cmbList, 0, 0);
             this.tableLayoutPanel4.Controls.Add(this.radLabel3, 3, 0);
             this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;

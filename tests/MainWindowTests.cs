@@ -347,7 +347,8 @@ namespace M4.Tests
             }
         }
 
-        // Job 47: the Organizer exports a ticked workspace to a package and imports it back.
+        // Job 47: the Organizer exports a workspace ticked in its opened list to a package and imports it
+        // back; Save with no package name warns and keeps the Organizer open.
         [Fact]
         public void OrganizerExportsAWorkspaceAndImportsItBack()
         {
@@ -356,6 +357,7 @@ namespace M4.Tests
             var workspace = Path.Combine(workspaces, "organizer-test.work");
             File.WriteAllText(workspace, "layout");
             var folder = TempFolder();
+            var seen = new List<string>();
             using (var main = Behind.MainWindow())
             {
                 void Organize(bool import)
@@ -364,10 +366,19 @@ namespace M4.Tests
                     {
                         Field<RadRadioButton>(organizer, "radImport").IsChecked = import;
                         Field<RadTextBox>(organizer, "txtFilePath").Text = folder;
+                        if (!import)
+                        {
+                            Answer<Form>(box => { seen.Add(Field<string>(box, "msgbox_text")); box.DialogResult = DialogResult.OK; }, "Warning");
+                            Click(organizer, "btnSave");
+                            seen.Add("open " + (organizer.DialogResult == DialogResult.None));
+                        }
                         Field<RadTextBox>(organizer, "txtFileName").Text = import ? "package.org" : "package";
                         if (import)
                             Call(organizer, "LoadImportData"); // as Browse does with the file picked
+                        var panel = Field<RadCollapsiblePanel>(organizer, "radCollapsPnlChooseWorkspaces");
+                        panel.Controls.OfType<Button>().Single().PerformClick(); // a click on its header
                         Field<RadListView>(organizer, "lstWorkspaces").Items.Single(i => i.Text == "organizer-test").CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
+                        seen.AddRange(panel.CollapsiblePanelElement.HeaderElement.Children.OfType<RadCheckBoxElement>().Select(c => panel.Height + " " + c.Text + " " + c.Checked));
                         if (!import)
                             AnswerMessage("Success", DialogResult.OK);
                         Click(organizer, "btnSave");
@@ -380,6 +391,7 @@ namespace M4.Tests
                 Organize(import: true);
 
                 Assert.Equal("layout", File.ReadAllText(workspace));
+                Assert.Equal(new[] { "Please provide package name!", "open True", "270 Select All True", "270 Select All True" }, seen);
             }
         }
 

@@ -186,8 +186,8 @@ namespace Telerik.WinControls.UI
 
     public class CollapsiblePanelHeaderElement : LightVisualElement
     {
-        /// <summary>Its third child is the line beside the header text.</summary>
-        public CollapsiblePanelHeaderElement() { Children.Insert(2, new LinePrimitive()); }
+        /// <summary>Its three parts: the fill, the picture and text, and (third) the line beside the header text.</summary>
+        public CollapsiblePanelHeaderElement() { Children[2] = new LinePrimitive(); }
         public RadHorizontalAlignment HorizontalHeaderAlignment { get; set; }
         public RadVerticalAlignment VerticalHeaderAlignment { get; set; }
         public Orientation TextOrientation { get; set; }
@@ -212,14 +212,15 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>
-    /// A panel with a header button that folds its content away (Collapse) and back (Expand); its
-    /// controls live in PanelContainer.
+    /// A panel with a header button that folds its content away (Collapse) and back (Expand) to the
+    /// bounds kept in OwnerBoundsCache; its controls live in PanelContainer. Expanded and Collapsed come
+    /// from its element; a check box the program adds to the header element shows at the header's right.
     /// </summary>
     public class RadCollapsiblePanel : RadControl
     {
         private readonly Button _header = new Button { Dock = DockStyle.Top, Height = 22, TextAlign = ContentAlignment.MiddleLeft, FlatStyle = FlatStyle.Flat };
         private bool _expanded = true;
-        private int _expandedSize;
+        private string _headerText;
         public event EventHandler Expanded;
         public event EventHandler Collapsed;
 
@@ -231,7 +232,6 @@ namespace Telerik.WinControls.UI
             base.Controls.Add(_header);
             _header.Click += (s, e) => { if (_expanded) Collapse(); else Expand(); };
             CollapsiblePanelElement.Owner = this;
-            CollapsiblePanelElement.HeaderElement.PropertyChanged += (s, e) => UpdateHeader();
             UpdateHeader();
         }
 
@@ -245,12 +245,19 @@ namespace Telerik.WinControls.UI
         public int AnimationInterval { get; set; }
         public RadVerticalAlignment VerticalHeaderAlignment { get; set; }
         public Rectangle OwnerBoundsCache { get; set; }
-        public string HeaderText { get => CollapsiblePanelElement.HeaderElement.Text; set { CollapsiblePanelElement.HeaderElement.Text = value; UpdateHeader(); } }
-        public override string Text { get => HeaderText; set { HeaderText = value; base.Text = value; } }
+        public string HeaderText { get => _headerText; set { _headerText = value; UpdateHeader(); } }
 
         private void UpdateHeader()
         {
-            _header.Text = (_expanded ? "\u25B2 " : "\u25BC ") + (CollapsiblePanelElement.HeaderElement.Text ?? string.Empty);
+            _header.Text = (_expanded ? "\u25B2 " : "\u25BC ") + _headerText;
+            while (_header.Controls.Count > 0) _header.Controls[0].Dispose();
+            foreach (RadCheckBoxElement box in CollapsiblePanelElement.HeaderElement.Children.OfType<RadCheckBoxElement>())
+            {
+                var check = new CheckBox { Text = box.Text, Checked = box.Checked, AutoSize = true, Dock = DockStyle.Right };
+                check.CheckedChanged += (s, e) => box.Checked = check.Checked;
+                box.CheckStateChanged += (s, e) => check.Checked = box.Checked;
+                _header.Controls.Add(check);
+            }
         }
 
         public void Expand()
@@ -258,9 +265,9 @@ namespace Telerik.WinControls.UI
             if (_expanded) return;
             _expanded = true;
             PanelContainer.Visible = true;
-            if (ExpandDirection == RadDirection.Left || ExpandDirection == RadDirection.Right) Width = _expandedSize; else Height = _expandedSize;
+            if (ExpandDirection == RadDirection.Left || ExpandDirection == RadDirection.Right) Width = OwnerBoundsCache.Width; else Height = OwnerBoundsCache.Height;
+            Expanded?.Invoke(CollapsiblePanelElement, EventArgs.Empty);
             UpdateHeader();
-            Expanded?.Invoke(this, EventArgs.Empty);
         }
 
         public void Collapse()
@@ -268,11 +275,11 @@ namespace Telerik.WinControls.UI
             if (!_expanded) return;
             _expanded = false;
             bool horizontal = ExpandDirection == RadDirection.Left || ExpandDirection == RadDirection.Right;
-            _expandedSize = horizontal ? Width : Height;
+            OwnerBoundsCache = Bounds;
             PanelContainer.Visible = false;
             if (horizontal) Width = _header.Height; else Height = _header.Height;
+            Collapsed?.Invoke(CollapsiblePanelElement, EventArgs.Empty);
             UpdateHeader();
-            Collapsed?.Invoke(this, EventArgs.Empty);
         }
     }
 

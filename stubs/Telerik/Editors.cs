@@ -147,13 +147,13 @@ namespace Telerik.WinControls.UI
 
         protected override void OnClick(EventArgs e)
         {
-            base.OnClick(e);
-            ButtonElement.RaiseClick(e);
             if (DialogResult != DialogResult.None)
             {
                 Form f = FindForm();
                 if (f != null) f.DialogResult = DialogResult;
             }
+            base.OnClick(e);
+            ButtonElement.RaiseClick(e);
         }
 
         protected override void OnKeyUp(KeyEventArgs e)

@@ -214,9 +214,18 @@ namespace M4.Tests
         {
             var main = Main("IBDataFeed");
             var chart = Live(main, 25);
-            var saved = Temp(".rtchart");
+            var saved = Path.Combine(Documents, "SavedCharts", "IB", "Daily Data", "Trend.rtchart");
             var xlsx = Temp(".xlsx");
-            main.ActiveChart.SaveChart(saved);
+            using (var panel = new SavedChartsPanel())
+            {
+                // The panel, its IB daily folder open, reads its folders again when the chart appears in one.
+                panel.CreateControl();
+                var tree = Field<Telerik.WinControls.UI.RadTreeView>(panel, "trvPortfolios");
+                var ib = Node(tree.Nodes, "IB", "Daily Data").Parent;
+                main.ActiveChart.SaveChart(saved);
+                Until(() => ib.TreeView == null);
+                Assert.NotNull(Node(tree.Nodes, "IB", "Daily Data", "Trend"));
+            }
             main.ActiveChart.ExportToExcel(xlsx);
             Menu(main, "mnuFilePrint_Click");
 

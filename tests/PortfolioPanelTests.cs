@@ -452,9 +452,20 @@ namespace M4.Tests
             using (var compliance = new M4Components.Compilance_Panel.ctlCompilancePanel())
             {
                 compliance.CreateControl();
-                var folder = Tree(Field<Control>(compliance, "trvCompilanceDocuments"), "trvPortfolios").Nodes.Single(n => n.Text == "Compliance Documents");
+                var panel = Field<Control>(compliance, "trvCompilanceDocuments");
+                var tree = Tree(panel, "trvPortfolios");
+                var folder = tree.Nodes.Single(n => n.Text == "Compliance Documents");
                 folder.Expand();
                 Assert.Equal("Best execution.pdf", folder.Nodes.Single().Text);
+
+                // Create Folder in it: the tree reads its folders again, the new one among them.
+                tree.SelectedNode = folder;
+                Answer<frmInputTextWithFolderSource>(d => { Field<RadTextBox>(d, "txtText").Text = "Onboarding 2026"; d.AcceptButton.PerformClick(); });
+                Handler(panel, "mnuCreateFolder_Click");
+                Until(() => folder.TreeView == null);
+                folder = tree.Nodes.Single(n => n.Text == "Compliance Documents");
+                folder.Expand();
+                Assert.Equal(new[] { "Onboarding 2026", "Best execution.pdf" }, folder.Nodes.Select(n => n.Text));
             }
         }
 

@@ -198,7 +198,7 @@ namespace Telerik.WinControls.UI
 
         protected internal virtual void UpdateChildrenCheckState() { foreach (var c in Nodes) c.SetChecked(_checked, true); }
 
-        public void Expand() => Expanded = true;
+        public void Expand() { if (_expanded) TreeView?.AskChildren(this); Expanded = true; }
         public void Collapse() => Expanded = false;
         public void ExpandAll() { Expanded = true; foreach (var n in Nodes) n.ExpandAll(); }
         public void EnsureVisible() { Native?.EnsureVisible(); }
@@ -283,6 +283,7 @@ namespace Telerik.WinControls.UI
             foreach (var n in this) { n.Parent = null; n.TreeViewOwner = null; n.Native = null; }
             base.ClearItems();
             NativeCollection?.Clear();
+            _ownerTree?.AskRoot();
         }
 
         /// <summary>Rebuilds the native children from this collection.</summary>
@@ -444,11 +445,17 @@ namespace Telerik.WinControls.UI
 
         internal void RefreshNodes() => Nodes.Resync();
 
-        /// <summary>In lazy mode the tree asks for its first level (NodesNeeded, no parent) once shown.</summary>
+        /// <summary>In lazy mode the tree asks for its first level (NodesNeeded, no parent) once shown,
+        /// and again when its first level is cleared.</summary>
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            if (!LazyMode || Nodes.Count > 0 || NodesNeeded == null) return;
+            AskRoot();
+        }
+
+        internal void AskRoot()
+        {
+            if (!LazyMode || !IsHandleCreated || Nodes.Count > 0 || NodesNeeded == null) return;
             var list = new List<RadTreeNode>();
             NodesNeeded(this, new NodesNeededEventArgs(null, list));
             Nodes.AddRange(list);
@@ -463,13 +470,17 @@ namespace Telerik.WinControls.UI
         {
             var e = new RadTreeViewCancelEventArgs(n);
             NodeExpandedChanging?.Invoke(this, e);
-            if (!e.Cancel && !n.Expanded && n.Nodes.Count == 0 && NodesNeeded != null)
-            {
-                var list = new List<RadTreeNode>();
-                NodesNeeded(this, new NodesNeededEventArgs(n, list));
-                n.Nodes.AddRange(list);
-            }
+            if (!e.Cancel && !n.Expanded) AskChildren(n);
             return !e.Cancel;
+        }
+
+        /// <summary>A node without children asks for them (NodesNeeded) when it opens, or when an open one is expanded again.</summary>
+        internal void AskChildren(RadTreeNode n)
+        {
+            if (n.Nodes.Count > 0 || NodesNeeded == null) return;
+            var list = new List<RadTreeNode>();
+            NodesNeeded(this, new NodesNeededEventArgs(n, list));
+            n.Nodes.AddRange(list);
         }
 
         internal void RaiseExpandedChanged(RadTreeNode n) => NodeExpandedChanged?.Invoke(this, new RadTreeViewEventArgs(n));

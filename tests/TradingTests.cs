@@ -28,6 +28,15 @@ namespace M4.Tests
 
         public void Dispose() => _thread.Dispose();
 
+        // frmMain as the program shows it: its window is up (it has a handle), so what the feeds' and
+        // brokers' threads report (Status Panel, alerts) is posted to it, as in the program.
+        private static frmMain MainWindow(params string[] permissions)
+        {
+            var main = Behind.MainWindow(permissions);
+            GC.KeepAlive(main.Handle);
+            return main;
+        }
+
         private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         private static void Handler(object target, string name) =>
@@ -37,7 +46,7 @@ namespace M4.Tests
         [Fact]
         public void BrokerManagerAddsAnAccountAndConnectsIt()
         {
-            var main = Behind.MainWindow("IBBroker");
+            var main = MainWindow("IBBroker");
             main.TradingManager.RefreshBrokers();
             // The IB stand-in outlives a test: start from a closed connection.
             var broker = main.TradingManager.Brokers.Single();
@@ -63,7 +72,7 @@ namespace M4.Tests
         public void OrderFromTheOrderDialogShowsInMyBlotterAsFilled()
         {
             // The data manager logs in to the IB feed, the chart's feed, on its own.
-            var main = Behind.MainWindow("IBDataFeed", "IBBroker");
+            var main = MainWindow("IBDataFeed", "IBBroker");
             main.TradingManager.RefreshBrokers();
             var broker = main.TradingManager.Brokers.Single();
             main.TradingManager.ChangeBrokerSettings(broker, new Trading.Base.BrokerSettings { AccountName = "Main" });
@@ -94,7 +103,7 @@ namespace M4.Tests
         [Fact]
         public void OrderWithoutAccountGetsItsMessage()
         {
-            var main = Behind.MainWindow();
+            var main = MainWindow();
             string error = null;
             main.TradingManager.NewError += (account, message) => error = message;
             using (var dialog = new OrderDialog(main.TradingManager))
@@ -112,7 +121,7 @@ namespace M4.Tests
         [Fact]
         public void AutoTradingProfilesAreSavedAndListedAgain()
         {
-            var main = Behind.MainWindow();
+            var main = MainWindow();
             var names = new[] { "Scalp " + Guid.NewGuid().ToString("N"), "Swing " + Guid.NewGuid().ToString("N") };
             Assert.Empty(Answering(() => Handler(main, "mnuAutoTradingExecutionProfiles_Click"), dialog => Array.ForEach(names, name => NewProfile(dialog, name))));
 
@@ -144,7 +153,7 @@ namespace M4.Tests
         [Fact]
         public void LoopSystemEntrySendsItsProfilesOrders()
         {
-            var main = Behind.MainWindow("IBBroker");
+            var main = MainWindow("IBBroker");
             main.TradingManager.RefreshBrokers();
             var broker = main.TradingManager.Brokers.Single();
             main.TradingManager.ChangeBrokerSettings(broker, new Trading.Base.BrokerSettings { AccountName = "Loop" });
@@ -177,9 +186,7 @@ namespace M4.Tests
             var closes = new[] { 48.0, 49.5, 52.05, 51, 53 };
             File.WriteAllLines(Path.Combine(Behind.BarFolder, "KRNL.csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(closes.Select((c, i) =>
                 string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{2},{3},{1},1000", days[days.Count - closes.Length + i], c, c + 1, c - 1))));
-            var main = Behind.MainWindow("IBDataFeed");
-            // The program's window is up: the feed's threads post to it.
-            GC.KeepAlive(main.Handle);
+            var main = MainWindow("IBDataFeed");
             var posted = new List<TradePanelData>();
             main.TradePanelDataPost += posted.Add;
             Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);
@@ -222,7 +229,7 @@ namespace M4.Tests
         [Fact]
         public void PortfolioManagerAddsAccountsAndListsThemAgain()
         {
-            var main = Behind.MainWindow("TalnetorPortfolio", "IBAdvisor", "IBPortfolio");
+            var main = MainWindow("TalnetorPortfolio", "IBAdvisor", "IBPortfolio");
             main.TradingManager.RefreshBrokers();
             Answering(() => Handler(main, "mnuPortfolioManagerConnector_Click"), dialog =>
             {
@@ -251,7 +258,7 @@ namespace M4.Tests
         [Fact]
         public void AccountImportUtilityListsTheBrokersAccounts()
         {
-            var main = Behind.MainWindow("IBBroker");
+            var main = MainWindow("IBBroker");
             var ib = Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance;
             ((Trading.Base.ITradingBroker)ib).Connect();
             Until(() => ((Trading.Base.ITradingBroker)ib).IsConnected);
@@ -269,7 +276,7 @@ namespace M4.Tests
         [Fact]
         public void ExecutionGroupAndProfileAreSavedAndListedAgain()
         {
-            var main = Behind.MainWindow("IBDataFeed", "IBBroker", "IBAdvisor");
+            var main = MainWindow("IBDataFeed", "IBBroker", "IBAdvisor");
             // The data manager logs in to the IB feed on its own at start.
             var ib = (Trading.Base.ITradingBroker)Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance;
             Until(() => ib.IsConnected);
@@ -310,7 +317,7 @@ namespace M4.Tests
         [Fact]
         public void SuitabilityDialogSizesTradesForTheAccountsOfTheRefreshedHoldings()
         {
-            var main = Behind.MainWindow("TalnetorPortfolio", "IBDataFeed");
+            var main = MainWindow("TalnetorPortfolio", "IBDataFeed");
             Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);
             // Tables the service holds: the currencies, and the prices of the holdings (private investments).
             var folder = Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting);

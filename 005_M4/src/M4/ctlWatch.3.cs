@@ -631,6 +631,13 @@ namespace M4
 
         private void OnRecordsChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
+            // Quotes change the records on the feed's thread, and one that changes more than three
+            // fields resets the list there: the grid's rows are rebuilt and measured on the UI thread.
+            if (e.ListChangedType != ListChangedType.ItemChanged && InvokeRequired)
+            {
+                BeginInvoke(new Action(() => OnRecordsChanged(sender, e)));
+                return;
+            }
             switch (e.ListChangedType)
             {
                 case ListChangedType.Reset:

@@ -148,10 +148,26 @@ namespace M4.Tests
 
             Assert.Empty(Answering(() => Handler(tab, "mnuCreateFolder_Click"), box => { box.Controls.OfType<RadTextBox>().First().Text = "C12_Smith"; box.DialogResult = DialogResult.OK; }));
 
-            var portfolio = ((ExxNode)Tree(RelationshipTrees()).Nodes[0]).Childs.Single(n => n.Text == "C12_Smith").Childs.Single();
+            tab = RelationshipTrees();
+            var portfolio = ((ExxNode)Tree(tab).Nodes[0]).Childs.Single(n => n.Text == "C12_Smith").Childs.Single();
             var symbol = portfolio.Childs.Single().Childs.Single().Childs.Single().Childs.Single();
             Assert.Equal("P1 | 05/31/2024", portfolio.Text);
             Assert.Equal("AAPL", ((ManagerSymbol)symbol.data).Name);
+
+            // Create symbol under the subAsset: a blank name is warned of and leaves the result None (open);
+            // a name then closes it and adds the symbol.
+            var subAsset = (ExxNode)symbol.Parent;
+            Tree(tab).SelectedNode = subAsset;
+            var afterBlank = DialogResult.OK;
+            Assert.Equal(new[] { "Symbol Name can't be empty!" }, Answering(() => Handler(tab, "mnuCreate_Click", new RadMenuItem { AccessibleDescription = "Create symbol" }), dialog =>
+            {
+                Field<RadButton>(dialog, "cmdOK").PerformClick();
+                afterBlank = dialog.DialogResult;
+                Field<RadTextBox>(dialog, "txtName").Text = "MSFT";
+                Field<RadButton>(dialog, "cmdOK").PerformClick();
+            }));
+            Assert.Equal(DialogResult.None, afterBlank);
+            Assert.Equal(new[] { "AAPL", "MSFT" }, subAsset.Childs.Select(n => ((ManagerSymbol)n.data).Name));
         }
 
         // Job 53: a RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the

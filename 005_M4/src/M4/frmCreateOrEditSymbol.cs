@@ -264,6 +264,7 @@ namespace M4
             if (string.IsNullOrWhiteSpace(txtName.Text))
             {
                 RadMessageBox.Show("Symbol Name can't be empty!","Warning",MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                this.DialogResult = DialogResult.None;
                 return;
             }
 
@@ -276,6 +277,7 @@ namespace M4
                 if(expression.HasErrors())
                 {
                     RadMessageBox.Show("Expression error: "+expression.Error, "Warning", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                    this.DialogResult = DialogResult.None;
                     return;
                 }
             }

@@ -123,7 +123,8 @@ namespace M4.Tests
             }
         }
 
-        // Job 8: a workspace saved from one window is laid out again in another, symbols and all.
+        // Job 8: a workspace saved from one window is laid out again in another, symbols and all, and
+        // again in that same window while its quotes come.
         [Fact]
         public void WorkspaceSavedIsLoadedBack()
         {
@@ -150,6 +151,16 @@ namespace M4.Tests
                 // The Status Panel's title carries its count: it gets its lines back all the same.
                 var panel = main.DockingManager.DockWindows.Single(w => w.Text.StartsWith("Status Panel"));
                 Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
+
+                // Loaded again into the same window while a symbol just typed waits for its last price (the
+                // newest bar's, a second away): the closed Quote List, still subscribed, gets it and resets
+                // its list. This handler comes after the closed list's: when it sees the quote, so has the list.
+                var quoted = false;
+                main.DataManager.NewQuote += (feed, quote) => quoted |= quote.Symbol.Name == "AAPL" && quote.Timestamp < DateTime.Today;
+                Type(Behind.Watch(main, "Quote Lists"), "AAPL");
+                Call(main, "LoadWorkspace", file);
+                Until(() => quoted);
+                Assert.DoesNotContain(Status(main), line => line.Contains("Exception"));
             }
         }
 

@@ -632,10 +632,14 @@ namespace M4
         private void OnRecordsChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
             // Quotes change the records on the feed's thread, and one that changes more than three
-            // fields resets the list there: the grid's rows are rebuilt and measured on the UI thread.
+            // fields resets the list there: the grid's rows are rebuilt and measured on the UI thread,
+            // while the list has its handle (a closed list still gets quotes and has no grid to show).
             if (e.ListChangedType != ListChangedType.ItemChanged && InvokeRequired)
             {
-                BeginInvoke(new Action(() => OnRecordsChanged(sender, e)));
+                if (!IsDisposed && IsHandleCreated)
+                {
+                    BeginInvoke(new Action(() => OnRecordsChanged(sender, e)));
+                }
                 return;
             }
             switch (e.ListChangedType)

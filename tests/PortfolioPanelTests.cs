@@ -483,8 +483,11 @@ namespace M4.Tests
                 var panel = Field<Control>(compliance, "trvCompilanceDocuments");
                 var tree = Tree(panel, "trvPortfolios");
                 var folder = tree.Nodes.Single(n => n.Text == "Compliance Documents");
-                folder.Expand();
+                // A double-click on the closed folder opens it (its documents read), another closes it.
+                DoubleClick(folder);
                 Assert.Equal("Best execution.pdf", folder.Nodes.Single().Text);
+                DoubleClick(folder);
+                Assert.False(folder.Expanded);
 
                 // Create Folder in it: the tree reads its folders again, the new one among them.
                 tree.SelectedNode = folder;
@@ -494,6 +497,15 @@ namespace M4.Tests
                 folder = tree.Nodes.Single(n => n.Text == "Compliance Documents");
                 folder.Expand();
                 Assert.Equal(new[] { "Onboarding 2026", "Best execution.pdf" }, folder.Nodes.Select(n => n.Text));
+            }
+
+            // The left button pressed twice on the node's text, as the mouse tells the tree.
+            static void DoubleClick(RadTreeNode node)
+            {
+                var native = node.TreeView.Controls.OfType<TreeView>().Single();
+                var at = Field<TreeNode>(node, "Native").Bounds.Location + new Size(2, 2);
+                foreach (var message in new[] { 0x201, 0x202, 0x203, 0x202 })
+                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(native, new object[] { Message.Create(native.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)) });
             }
         }
 

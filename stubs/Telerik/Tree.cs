@@ -311,8 +311,8 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>
-    /// A tree of RadTreeNode. Expanding, collapsing, checking and selecting a node raise the Telerik
-    /// events; a Changing handler may cancel the change.
+    /// A tree of RadTreeNode. Expanding, collapsing (also by a double-click on the node), checking and
+    /// selecting a node raise the Telerik events; a Changing handler may cancel the change.
     /// </summary>
     public class RadTreeView : RadControl
     {
@@ -355,6 +355,8 @@ namespace Telerik.WinControls.UI
                 SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
             };
             _tree.NodeMouseClick += (s, e) => { if (Rad(e.Node) is RadTreeNode n) NodeMouseClick?.Invoke(this, new RadTreeViewEventArgs(n)); };
+            // A double-click toggles the node (a lazy one asks for its children); the native tree toggles by itself one with children hit on its text.
+            _tree.NodeMouseDoubleClick += (s, e) => { if (e.Button == MouseButtons.Left && Rad(e.Node) is RadTreeNode n && (e.Node.Nodes.Count == 0 || !_tree.FullRowSelect && (e.X < e.Node.Bounds.Left || e.X > e.Node.Bounds.Right))) n.Expanded = !n.Expanded; };
             _tree.MouseDown += (s, e) =>
             {
                 var hit = Rad(_tree.GetNodeAt(e.Location));

@@ -238,15 +238,6 @@ namespace M4.Tests
             var info = Trading.Base.Helpers.SerializationManager<ChartSaveInfo>.DeserializeBinary(File.ReadAllBytes(saved));
             Assert.Equal("AAPL", info.MainSymbol.Symbol.Name);
             Assert.Equal(25, info.MainSymbol.ChartSelection.BarsCount);
-
-            // The left button pressed twice on the node's text, as the mouse tells the tree.
-            static void DoubleClick(Telerik.WinControls.UI.RadTreeNode node)
-            {
-                var native = node.TreeView.Controls.OfType<TreeView>().Single();
-                var at = Field<TreeNode>(node, "Native").Bounds.Location + new System.Drawing.Size(2, 2);
-                foreach (var message in new[] { 0x201, 0x202, 0x203, 0x202 })
-                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(native, new object[] { Message.Create(native.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)) });
-            }
         }
 
         // Job 17: a study of the Quant Script Studies list, inserted in the active chart, plots its result.

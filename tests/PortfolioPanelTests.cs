@@ -158,8 +158,10 @@ namespace M4.Tests
             // a name then closes it and adds the symbol.
             var subAsset = (ExxNode)symbol.Parent;
             Tree(tab).SelectedNode = subAsset;
+            var create = Field<RadContextMenu>(tab, "ctxMenu").Items["mnuCreate"];
+            create.Text = "Create symbol"; // as a right-click on a subAsset names it
             var afterBlank = DialogResult.OK;
-            Assert.Equal(new[] { "Symbol Name can't be empty!" }, Answering(() => Handler(tab, "mnuCreate_Click", new RadMenuItem { AccessibleDescription = "Create symbol" }), dialog =>
+            Assert.Equal(new[] { "Symbol Name can't be empty!" }, Answering(() => create.PerformClick(), dialog =>
             {
                 Field<RadButton>(dialog, "cmdOK").PerformClick();
                 afterBlank = dialog.DialogResult;
@@ -502,8 +504,11 @@ namespace M4.Tests
                 // A double-click on the closed folder opens it (its documents read), another closes it.
                 DoubleClick(folder);
                 Assert.Equal("Best execution.pdf", folder.Nodes.Single().Text);
+                var directory = (ctlCompilanceTreepanelLocal1.DirectoryNode)folder;
+                Assert.Same(directory.OpenedImage, folder.Image);
                 DoubleClick(folder);
                 Assert.False(folder.Expanded);
+                Assert.Same(directory.ClosedImage, folder.Image);
 
                 // Create Folder in it: the tree reads its folders again, the new one among them.
                 tree.SelectedNode = folder;
@@ -513,15 +518,6 @@ namespace M4.Tests
                 folder = tree.Nodes.Single(n => n.Text == "Compliance Documents");
                 folder.Expand();
                 Assert.Equal(new[] { "Onboarding 2026", "Best execution.pdf" }, folder.Nodes.Select(n => n.Text));
-            }
-
-            // The left button pressed twice on the node's text, as the mouse tells the tree.
-            static void DoubleClick(RadTreeNode node)
-            {
-                var native = node.TreeView.Controls.OfType<TreeView>().Single();
-                var at = Field<TreeNode>(node, "Native").Bounds.Location + new Size(2, 2);
-                foreach (var message in new[] { 0x201, 0x202, 0x203, 0x202 })
-                    typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(native, new object[] { Message.Create(native.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)) });
             }
         }
 

@@ -306,6 +306,9 @@ namespace Telerik.WinControls
 
         protected virtual void OnTextChanged(EventArgs e) => TextChanged?.Invoke(this, e);
 
+        /// <summary>The item's description: its text, unless one is set.</summary>
+        public new string AccessibleDescription { get => base.AccessibleDescription ?? Text; set => base.AccessibleDescription = value; }
+
         /// <summary>Raises Click as a mouse click on the item would.</summary>
         public virtual void PerformClick()
         {

@@ -156,7 +156,7 @@ namespace Telerik.WinControls.UI
                 if (tv != null && !tv.RaiseExpandedChanging(this)) return;
                 _expanded = value;
                 if (Native != null && Native.IsExpanded != value) { if (value) Native.Expand(); else Native.Collapse(); }
-                tv?.RaiseExpandedChanged(this);
+                NotifyExpandedChanged(this);
                 Notify(nameof(Expanded));
             }
         }

@@ -324,7 +324,7 @@ namespace M4.Tests
         }
 
         // Job 47: the Organizer exports a workspace ticked in its opened list to a package and imports it
-        // back; Save with no package name warns and keeps the Organizer open.
+        // back, ticked by item and by a header's Select All; Save with no package name warns and keeps it open.
         [Fact]
         public void OrganizerExportsAWorkspaceAndImportsItBack()
         {
@@ -340,21 +340,25 @@ namespace M4.Tests
                 {
                     Answer<frmOrganizer>(organizer =>
                     {
+                        organizer.FormClosed += (s, e) => seen.Add("closed");
                         Field<RadRadioButton>(organizer, "radImport").IsChecked = import;
                         Field<RadTextBox>(organizer, "txtFilePath").Text = folder;
                         if (!import)
                         {
                             Answer<Form>(box => { seen.Add(Field<string>(box, "msgbox_text")); box.DialogResult = DialogResult.OK; }, "Warning");
                             Click(organizer, "btnSave");
-                            seen.Add("open " + (organizer.DialogResult == DialogResult.None));
                         }
                         Field<RadTextBox>(organizer, "txtFileName").Text = import ? "package.org" : "package";
                         if (import)
                             Call(organizer, "LoadImportData"); // as Browse does with the file picked
                         var panel = Field<RadCollapsiblePanel>(organizer, "radCollapsPnlChooseWorkspaces");
-                        panel.Controls.OfType<Button>().Single().PerformClick(); // a click on its header
-                        Field<RadListView>(organizer, "lstWorkspaces").Items.Single(i => i.Text == "organizer-test").CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
-                        seen.AddRange(panel.CollapsiblePanelElement.HeaderElement.Children.OfType<RadCheckBoxElement>().Select(c => panel.Height + " " + c.Text + " " + c.Checked));
+                        var header = panel.Controls.OfType<Button>().Single();
+                        header.PerformClick(); // a click on its header
+                        if (import)
+                            header.Controls.OfType<CheckBox>().Single().Checked = true; // its Select All box
+                        else
+                            Field<RadListView>(organizer, "lstWorkspaces").Items.Single(i => i.Text == "organizer-test").CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
+                        seen.AddRange(header.Controls.OfType<CheckBox>().Select(c => panel.Height + " " + header.Text + " " + c.Text + " " + c.Checked));
                         if (!import)
                             AnswerMessage("Success", DialogResult.OK);
                         Click(organizer, "btnSave");
@@ -367,7 +371,7 @@ namespace M4.Tests
                 Organize(import: true);
 
                 Assert.Equal("layout", File.ReadAllText(workspace));
-                Assert.Equal(new[] { "Please provide package name!", "open True", "270 Select All True", "270 Select All True" }, seen);
+                Assert.Equal(new[] { "Please provide package name!", "270 \u25B2 Choose Workspaces Select All True", "closed", "270 \u25B2 Choose Workspaces Select All True", "closed" }, seen);
             }
         }
 

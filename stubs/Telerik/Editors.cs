@@ -99,7 +99,8 @@ namespace Telerik.WinControls.UI
         public bool ShowBorder { get; set; } = true;
     }
 
-    /// <summary>A push button. A click raises Click and, with a DialogResult set, closes its dialog with it.</summary>
+    /// <summary>A push button. A click raises Click; with a DialogResult set, the form holds it while Click runs and
+    /// the dialog closes with it afterwards, as on Windows, unless a handler changed the form's result.</summary>
     public class RadButton : RadControl, IButtonControl
     {
         private bool _pressed;
@@ -145,15 +146,19 @@ namespace Telerik.WinControls.UI
             if (Enabled && Visible) OnClick(EventArgs.Empty);
         }
 
+        /// <summary>Mono's Form field behind DialogResult; Mono's setter closes a modal form at once, the field doesn't.</summary>
+        private static readonly System.Reflection.FieldInfo FormDialogResult = typeof(Form).GetField("dialog_result", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
         protected override void OnClick(EventArgs e)
         {
-            if (DialogResult != DialogResult.None)
+            Form f = DialogResult != DialogResult.None ? FindForm() : null;
+            if (f != null)
             {
-                Form f = FindForm();
-                if (f != null) f.DialogResult = DialogResult;
+                if (FormDialogResult != null) FormDialogResult.SetValue(f, DialogResult); else f.DialogResult = DialogResult;
             }
             base.OnClick(e);
             ButtonElement.RaiseClick(e);
+            if (f != null && f.DialogResult == DialogResult) f.DialogResult = DialogResult; // closes the dialog unless a handler changed the result
         }
 
         protected override void OnKeyUp(KeyEventArgs e)

@@ -436,6 +436,12 @@ namespace M4.Tests
                 Field<RadTextBox>(panel, "txtInitialDate").Text = monday.AddDays(-2).ToShortDateString();
                 Assert.Equal(new[] { "Do you want to delete these symbols of the Talnetor?" }, Answering(() => Handler(panel, "btnDeleteDataOnTalnetor_Click")));
                 Until(() => names.All(name => Prices(name).Count == 1));
+
+                // Add Symbol on the list's category with no name: warned of, the dialog stays open and nothing is added.
+                var category = all(Tree(panel, "trvPortfolios").Nodes.Cast<RadTreeNode>().ToList()).OfType<ExNode>().Single(n => n.MetaData.NotFormattedText == "US");
+                Assert.Equal(new[] { "Symbol Name can't be empty!" }, Answering(() => Call(panel, "AddDownloadedSymbolDeleteEditCategory", new RadMenuItem { Tag = category }, Operations.Add),
+                    dialog => Field<RadButton>(dialog, "cmdOK").PerformClick()));
+                Assert.Equal(names, category.MetaChilds.Select(n => n.NotFormattedText));
             }
             foreach (var name in names)
                 Assert.Equal(monday.AddDays(-3), Prices(name).Single().Date);

@@ -154,6 +154,7 @@ namespace M4
             if (string.IsNullOrWhiteSpace(txtName.Text))
             {
                 RadMessageBox.Show("Symbol Name can't be empty!", "Warning", MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
+                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -166,6 +167,7 @@ namespace M4
                 if (exp.HasErrors())
                 {
                     RadMessageBox.Show("Expression error: " + exp.Error, "Warning", MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
+                    DialogResult = DialogResult.None;
                     return;
                 }
             }

@@ -117,6 +117,32 @@ namespace M4.Tests
             }
         }
 
+        // Job 58: the trade panel's template setup lists the shipped sounds; an order placing sound picked there is the template's after OK.
+        [Fact]
+        public void TradePanelTemplateSetupTakesAConfirmationSound()
+        {
+            PlaceSounds();
+            var main = MainWindow("IBDataFeed");
+            using (var chart = new M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart(new ChartInitParams(main.DataManager.GetFeeds().Single().FeedKey, main, main.DataManager, false),
+                new CommonObjects.ManagerSymbol("AAPL"), ManagerPeriodicity.Daily, 1, 50, false, null, false))
+            {
+                Handler(chart, "MnuTradingAndOrderRouting_Click");
+                var panel = chart.Controls.Find("tlpChart", true).Single().Controls.OfType<TradingAndOrderRouting>().Single();
+                Answering(() => Handler(panel, "mnuEditTickerProperties_Click"), dialog =>
+                {
+                    var sound = Find<ConfirmationControl>(dialog, "OrderPlacingConfirmationControl");
+                    var folders = Find<RadDropDownList>(sound, "cmbSoundFolders");
+                    folders.SelectedItem = folders.FindItemExact("Default_M4", true);
+                    var files = Find<RadDropDownList>(sound, "cmbSoundFiles");
+                    Assert.Equal(new[] { "ExpertAdvisorBuyAlert", "multiple" }, files.Items.Select(i => i.Text).OrderBy(t => t, StringComparer.Ordinal));
+                    files.SelectedItem = files.FindItemExact("multiple", true);
+                    Find<RadButton>(dialog, "btnOk").PerformClick();
+                });
+            }
+            Assert.Equal(Path.Combine(Application.StartupPath, "Res", "Sounds", "Default_M4", "multiple"),
+                Trading.Base.TradingLink.Manager.TickerTemplatesManager.GetLastTemplate().OrderPlacingConfirmation.SoundFileName);
+        }
+
         // Job 35: two profiles made one after the other in the AutoTrading Execution Profiles dialog are listed when the menu opens it again.
         [Fact]
         public void AutoTradingProfilesAreSavedAndListedAgain()

@@ -6,7 +6,8 @@ namespace M4
 {
     /// <summary>
     /// The system calls of the alerts: PlaySound plays a wave file as the system's PlaySound does
-    /// with a file name (SND_FILENAME), without waiting for it to end. Here it goes through the
+    /// with a file name (SND_FILENAME), without waiting for it to end; a name without extension is
+    /// its .wav file, as there. Here it goes through the
     /// framework's sound player, which works where the system library is not there.
     /// </summary>
     public static class UnmanagedMethods
@@ -17,6 +18,8 @@ namespace M4
         /// </summary>
         public static bool PlaySound(string fileName, int module, uint flags)
         {
+            if (!string.IsNullOrWhiteSpace(fileName) && !File.Exists(fileName) && Path.GetExtension(fileName) == "")
+                fileName += ".wav";
             if (string.IsNullOrWhiteSpace(fileName) || !File.Exists(fileName))
                 return false;
             try

@@ -208,15 +208,19 @@ namespace M4.Tests
             Assert.Equal(FileCloses(20), ChartCloses(main.ActiveChart, 20));
         }
 
-        // Job 13: the active chart is saved for the Saved Charts panel, exported to Excel and printed.
+        // Job 13: the active chart is saved for the Saved Charts panel, which previews it; it is
+        // exported to Excel and printed.
         [Fact]
         public void ActiveChartIsSavedExportedAndPrinted()
         {
             var main = Main("IBDataFeed");
+            // The panel as the program docks it, its previews opening in the main window.
+            main.AddChartsPanel(main.DockingManager);
+            main.Visible = true;
             var chart = Live(main, 25);
             var saved = Path.Combine(Documents, "SavedCharts", "IB", "Daily Data", "Trend.rtchart");
             var xlsx = Temp(".xlsx");
-            using (var panel = new SavedChartsPanel())
+            using (var panel = main.DockingManager.DockWindows.Single(w => w.Name == "ChartsPanel").Controls.OfType<SavedChartsPanel>().Single())
             {
                 // The panel, its IB daily folder open, reads its folders again when the chart appears in one.
                 panel.CreateControl();
@@ -229,6 +233,12 @@ namespace M4.Tests
                 DoubleClick(folder);
                 DoubleClick(folder = folder.Nodes.Single(n => n.Text == "Daily Data"));
                 Assert.Contains(folder.Nodes, n => n.Text == "Trend");
+                // Clicks on the folder's box and the chart's, then Preview: a folder takes no tick, the chart opens.
+                Tick(folder);
+                Tick(folder.Nodes.Single(n => n.Text == "Trend"));
+                Field<Telerik.WinControls.UI.RadButton>(panel, "btnPreviewChart").PerformClick();
+                Until(() => Charts(main).Count() == 2);
+                Assert.Equal(new[] { "AAPL", "AAPL" }, Charts(main).Select(c => c.Symbol.Name));
             }
             main.ActiveChart.ExportToExcel(xlsx);
             Menu(main, "mnuFilePrint_Click");

@@ -101,7 +101,7 @@ namespace Telerik.WinControls.UI
         private Color _back = Color.Empty;
         private Font _font;
         private string _toolTip;
-        private CheckType _checkType = CheckType.None;
+        private CheckType _checkType = CheckType.CheckBox;
         internal TreeNode Native;
         internal RadTreeView TreeViewOwner;
 
@@ -345,6 +345,8 @@ namespace Telerik.WinControls.UI
             HostChild(_tree);
             _tree.BeforeExpand += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && !n.Expanded) { n.Expanded = true; e.Cancel = !n.Expanded; } };
             _tree.BeforeCollapse += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && n.Expanded) { n.Expanded = false; e.Cancel = n.Expanded; } };
+            // The native tree draws a box on every node: a node whose CheckType has none takes no tick from it.
+            _tree.BeforeCheck += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && (n.CheckType == CheckType.None || n.CheckType == CheckType.NoCheckBox)) e.Cancel = true; };
             _tree.AfterCheck += (s, e) => { if (_sync == 0 && Rad(e.Node) is RadTreeNode n && n.Checked != e.Node.Checked) { n.Checked = e.Node.Checked; if (n.Checked != e.Node.Checked) { BeginSync(); e.Node.Checked = n.Checked; EndSync(); } } };
             _tree.AfterSelect += (s, e) =>
             {

@@ -267,11 +267,15 @@ namespace M4.Tests
         }
 
         // Job 56: month-end values uploaded in the Billing tab give an account its statement value,
-        // and the account fee calculation computes the month's management fee, tax and total.
+        // and the account fee calculation computes the month's management fee, tax and total. Saved,
+        // it goes with a performance fee into CRM2 statements of two months of one year: a new
+        // Billing tab shows them under one year node, the first still with its fee rows.
         [Fact]
         public void AccountFeeIsComputedFromTheUploadedMonthEndValue()
         {
             Behind.MainWindow();
+            _thread = ThisThread.Install(); // the fee rows' save answers in Until
+            Table("PerfFeeCalculations", new List<PerformanceFeeDialog.PerformanceFeeCalculation> { new PerformanceFeeDialog.PerformanceFeeCalculation { PerformanceFeeCalculationID = 1, Name = "Q2 performance", Date = new DateTime(2024, 6, 28) } });
             Table("OnlyPortfoliosNamesToAccountFeeCalculationDialog", new List<AccountFeeCalculationRow>
             {
                 new AccountFeeCalculationRow { Index = 1, PortfolioID = 1, Portfolio = "C12-Smith-RRSP-C12-IBR", CustodialAccount = "U7", ManagementFee = 1, MgmtFeeCalcMethod = 365, MgmtFeeGST = 5, CustFeeCalcMethod = 365 }
@@ -300,7 +304,29 @@ namespace M4.Tests
                 var row = Field<IEnumerable<AccountFeeCalculationRow>>(dialog, "_results").Single();
                 Assert.Equal(new object[] { 365000m, 31, 310m, 15.5m, 325.5m }, new object[] { row.StatementValue, row.Days, row.ManagementFeeValueCalculated, row.MgmtFeeGSTCalculated, row.MgmtFeeTotal });
                 Assert.Equal(new[] { "You don't select feesheet or invoce template" }, Answering(() => Handler(dialog, "btnSaveTemplate_Click")));
+
+                Handler(dialog, "btnSave_Click");
+                Until(() => ((ExxNode)tree.Nodes[0]).Childs.Any());
             }
+            IEnumerable<ExxNode> All(RadTreeNode node) => ((ExxNode)node).Childs.SelectMany(c => new[] { c }.Concat(All(c)));
+            foreach (var library in new[] { tree.Nodes[0], tree.Nodes[1] })
+                All(library).Single(n => ((string)n.Tag).EndsWith("FeeCalculation")).Checked = true;
+            foreach (var month in new[] { 5, 6 })
+                Assert.Empty(Answering(() => Handler(billing, "mnuCreateCRM2Report_Click"), dialog =>
+                {
+                    Field<RadDateTimePicker>(dialog, "pickerEntryDate").Value = new DateTime(2024, month, 30);
+                    Type(dialog, ("txtName", "CRM2 " + (Month)month), ("txtNote", "Fees"));
+                    Field<RadButton>(dialog, "btnSave").PerformClick();
+                }));
+
+            var again = new ctlBilling();
+            again.CreateControl();
+            again.LoadStructure();
+            var statements = Tree(again).Nodes[2];
+            statements.Expanded = true;
+            Assert.Equal(new[] { "2024" }, statements.Nodes.Select(n => n.Text));
+            var first = All(statements).Single(n => n.Text == "CRM2 May");
+            Assert.Equal(new[] { "Management Fee Report 31/05/2024", "Performance Fee Report 28/06/2024" }, first.Childs.Select(r => r.Text + " " + string.Join(", ", r.Childs.Select(f => f.Text))));
         }
 
         // Job 55: a custodian's trade file, ticked in the Custodial Data tab, is read by its file

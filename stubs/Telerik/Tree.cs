@@ -115,7 +115,9 @@ namespace Telerik.WinControls.UI
         public RadTreeView TreeView => Parent != null ? Parent.TreeView : TreeViewOwner;
         public object Tag { get; set; }
         public object Value { get; set; }
-        public string Name { get; set; }
+        // Its text unless one is set, as in Telerik's tree (the code finds year and month nodes by it).
+        private string _name;
+        public string Name { get => _name ?? Text; set => _name = value; }
         public int ImageIndex { get; set; } = -1;
         public int ItemHeight { get; set; }
         public RadContextMenu ContextMenu { get; set; }

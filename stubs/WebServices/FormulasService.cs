@@ -4,7 +4,8 @@
 // it. With nothing saved a Get answers as the service does for a new user: an empty list (or an
 // empty document, or no result where the program expects none). Filters in a Get's arguments are
 // not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
-// list them; the custodial accounts and holdings are those saved for the date asked). Ticket
+// list them; the custodial accounts and holdings are those saved for the date asked; a fee
+// calculation's rows are those of the calculation asked). Ticket
 // files and the custodians' files are read as files. The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
@@ -27,7 +28,7 @@ namespace WebServices
         public const string FolderSetting = "FORMULAS_SERVICE_DATA";
 
         // Get method, the store it reads ("-": the table named as the method) and the root element
-        // of its empty answer.
+        // of its empty answer; an argument=element pair picks the items whose element has its value.
         private static readonly Dictionary<string, string[]> Gets = Table(@"
 GetAccTypes - ArrayOfAccType
 GetAccountTypes - ArrayOfIdWithName
@@ -86,11 +87,11 @@ GetOnlyPortfolioscalculatingByProvince - ArrayOfPortfolioCalculatingProviceRow
 GetOrderFlags - ArrayOfIdWithName
 GetPegSymbols - ArrayOfSymbolInfo
 GetPerfFeeCalculations PerfFeeCalculations ArrayOfPerformanceFeeCalculation
-GetPerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions ArrayOfPerformanceFeeRow
+GetPerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions ArrayOfPerformanceFeeRow performanceFeeCalculationID=PerformanceFeeCalculationID
 GetPerfFeeCalculationsDefinitionsStatementData - ArrayOfPerformanceFeeStatementRow
 GetPortfolioEomValues PortfolioEomValues ArrayOfCsvFilePortfolioEomValues
 GetPortfolioEomValuesDates - ArrayOfDateTime
-GetPortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions ArrayOfAccountFeeCalculationRow
+GetPortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions ArrayOfAccountFeeCalculationRow feeCalculationID=FeeCalculationID
 GetPortfolioFeeCalculationDefinitionsStatementData - ArrayOfAccountFeeCalculationStatementRow
 GetPortfolioFeeCalculations PortfolioFeeCalculations ArrayOfAccountFeeCalculation
 GetPortfolioFlags PortfolioFlags ArrayOfPortfolioFlag
@@ -146,7 +147,8 @@ GetTranslations - ArrayOfTranslation
 
         // Save method, its store, and how the payload (argument data) is kept: "doc" replaces the
         // store; an element name adds the payload item to the store's list, or replaces the item
-        // with the same value of that element (its id).
+        // with the same value of that element (its id); a payload list (the new, changed or
+        // deleted rows, as their callers send them) has each of its items kept so.
         private static readonly Dictionary<string, string[]> Saves = Table(@"
 SaveTicket Tickets TicketId
 SaveTrade Trades TradeId
@@ -162,17 +164,17 @@ SaveRICToCustodian RICToCustodians Id
 SaveRICSymbol RICSymbols Instrument_ID
 UpdateRICSymbol RICSymbols Instrument_ID
 SaveRelationShipTrees RelationShipTrees doc
-SaveRelFees RelFees doc
-SavePortfolioFlags PortfolioFlags doc
-SaveSalesTaxSetup SalesTaxSetup doc
-SaveStakeholdersSetup StakeholdersSetup doc
-SaveStakeholdersFees StakeholdersFees doc
-SaveGrRels GrRels doc
+SaveRelFees RelFees RelFeeID
+SavePortfolioFlags PortfolioFlags Flag_ID
+SaveSalesTaxSetup SalesTaxSetup SalesTaxID
+SaveStakeholdersSetup StakeholdersSetup StakeHolderID
+SaveStakeholdersFees StakeholdersFees StakeHolderFeeID
+SaveGrRels GrRels GrRelID
 SavePortfolioEomValues PortfolioEomValues doc
-SavePerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions doc
-SavePortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions doc
+SavePerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions PerfFeeCalculationDefinitionID
+SavePortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions FeeCalculationDefinitionID
 SavePortfolioPerffeeViewActivity PerffeeViewActivities doc
-SaveCRM2StatementDefinitions CRM2StatementDefinitions doc
+SaveCRM2StatementDefinitions CRM2StatementDefinitions CRM2StatementDefinitionID
 SaveTradeReconciliationDetails TradeReconciliationDetails doc
 SaveTradeAllocationDetails TradeAllocationDetails doc
 SaveSymbol Symbols doc
@@ -327,6 +329,13 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                 if (Gets.TryGetValue(operation, out entry))
                 {
                     var store = entry[0] != "-" ? entry[0] : operation.Substring(3);
+                    if (entry.Length > 2)
+                    {
+                        var pair = entry[2].Split('=');
+                        var items = Read(store, entry[1]);
+                        items.Elements().Where(e => (string)e.Element(pair[1]) != Arg(args, pair[0])).Remove();
+                        return Encoding.UTF8.GetBytes(items.ToString());
+                    }
                     return File.Exists(PathOf(store)) ? File.ReadAllBytes(PathOf(store)) : Encoding.UTF8.GetBytes("<" + entry[1] + " />");
                 }
                 if (operation.StartsWith("Get"))
@@ -354,26 +363,32 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
 
         /// <summary>
         /// Adds the item, giving it the next id when its id is 0 or missing (the answer is then
-        /// that id), or replaces the stored item with the same id (the answer is "1").
+        /// that id), or replaces the stored item with the same id (the answer is "1"). A list's
+        /// items are each kept so, and one marked Deleted is removed (the answer is "1").
         /// </summary>
         private static string Upsert(string store, string idElement, byte[] payload)
         {
             var item = XDocument.Load(new MemoryStream(payload)).Root;
-            var list = Read(store, "ArrayOf" + item.Name.LocalName);
-            var id = (string)item.Element(idElement);
-            if (string.IsNullOrEmpty(id) || id == "0")
+            var isList = item.Name.LocalName.StartsWith("ArrayOf");
+            var list = Read(store, isList ? item.Name.LocalName : "ArrayOf" + item.Name.LocalName);
+            var answer = "1";
+            foreach (var one in isList ? item.Elements().ToList() : new List<XElement> { item })
             {
-                id = (list.Elements().Select(e => { long n; return long.TryParse((string)e.Element(idElement), out n) ? n : 0; }).DefaultIfEmpty(0).Max() + 1).ToString();
-                item.SetElementValue(idElement, id);
-                list.Add(item);
-                Save(store, list);
-                return id;
+                var id = (string)one.Element(idElement);
+                if (string.IsNullOrEmpty(id) || id == "0")
+                {
+                    answer = (list.Elements().Select(e => { long n; return long.TryParse((string)e.Element(idElement), out n) ? n : 0; }).DefaultIfEmpty(0).Max() + 1).ToString();
+                    one.SetElementValue(idElement, answer);
+                    list.Add(one);
+                    continue;
+                }
+                var old = list.Elements().FirstOrDefault(e => (string)e.Element(idElement) == id);
+                if (isList && (bool?)one.Element("Deleted") == true) old?.Remove();
+                else if (old != null) old.ReplaceWith(one);
+                else list.Add(one);
             }
-            var old = list.Elements().FirstOrDefault(e => (string)e.Element(idElement) == id);
-            if (old != null) old.ReplaceWith(item);
-            else list.Add(item);
             Save(store, list);
-            return "1";
+            return isList ? "1" : answer;
         }
 
         private static void Delete(string[] entry, IDictionary<string, string> args)

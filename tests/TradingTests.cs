@@ -67,7 +67,8 @@ namespace M4.Tests
             Assert.Equal(new[] { "Main" }, main.TradingManager.GetLocalAccounts());
         }
 
-        // Jobs 34 and 58: an order placed from the order dialog shows in My Blotter as filled.
+        // Jobs 34 and 58: an order placed from the order dialog shows in My Blotter as filled; a limit
+        // order under the market stays working, and the blotter's Modify changes its price and quantity.
         [Fact]
         public void OrderFromTheOrderDialogShowsInMyBlotterAsFilled()
         {
@@ -97,6 +98,25 @@ namespace M4.Tests
             var orders = (RadGridView)blotter.Controls.Find("grdOrders", true).First();
             Until(() => orders.Rows.Select(r => r.DataBoundItem).OfType<Trading.Base.Helpers.ParentOrder>().Any(o => o.Symbol == "AAPL" && o.Status == OrderStatus.Filled
                 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close));
+
+            Until(() => Find<RadButton>(ticket, "btnSubmitOrders").Enabled);
+            var type = Find<RadDropDownList>(ticket, "cmbOrderType");
+            type.SelectedItem = type.FindItemExact("Limit", false);
+            Find<RadSpinEditor>(ticket, "numLimit").Value = 100;
+            Find<RadButton>(ticket, "btnSubmitOrders").PerformClick();
+            Func<GridViewRowInfo, bool> working = r => r.DataBoundItem is Trading.Base.Helpers.ParentOrder o && o.Type == OrderType.Limit && o.IsActive();
+            Until(() => orders.Rows.Any(working));
+            // A click on the working order, a right click, then Modify: 35 at 95.5.
+            foreach (var row in orders.Rows)
+                row.IsSelected = working(row);
+            Call(orders.Parent, "grdOrders_MouseClick", orders, new MouseEventArgs(MouseButtons.Right, 1, 10, 30, 0));
+            Answering(() => Field<RadMenuItem>(orders.Parent, "mnuModifyOrder").PerformClick(), dialog =>
+            {
+                Field<RadSpinEditor>(dialog, "numPrice").Value = 95.5m;
+                Field<RadSpinEditor>(dialog, "numQuantity").Value = 35;
+                dialog.AcceptButton.PerformClick();
+            });
+            Until(() => orders.Rows.Where(working).Select(r => (Trading.Base.Helpers.ParentOrder)r.DataBoundItem).Any(o => o.LimitPrice == 95.5m && o.Quantity == 35));
         }
     
         // Job 58: an order without an account is refused with the order dialog's message.

@@ -1688,15 +1688,15 @@ namespace M4.Data_Feed.InteractiveBroker
                 GoodTillDate = order.TIF == Expiration.GTD && order.ExpirationDate.HasValue ? order.ExpirationDate.Value.ToString("yyyyMMdd  HH:mm:ss") : "",
                 OutsideRth = true
             };
-            if (order.AccountId != "")
+            if (!string.IsNullOrEmpty(order.AccountId))
             {
                 localOrder.Account = order.AccountId;
             }
-            else if (order.Profile != "")
+            else if (!string.IsNullOrEmpty(order.Profile))
             {
                 localOrder.FaProfile = order.Profile;
             }
-            else if (order.Group != "")
+            else if (!string.IsNullOrEmpty(order.Group))
             {
                 var group = InitializerBrokerData.Instance.IBGroups.Group.FirstOrDefault(x => x.name == order.Group);
                 localOrder.FaGroup = order.Group;

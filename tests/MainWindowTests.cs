@@ -161,6 +161,9 @@ namespace M4.Tests
                 Call(main, "LoadWorkspace", file);
                 Until(() => quoted);
                 Assert.DoesNotContain(Status(main), line => line.Contains("Exception"));
+                // The reloaded list shows the last price, though its subscription's quotes come before it is in its window.
+                Until(() => Records(Behind.Watch(main, "Quote Lists")).Single(r => r.Symbol == "MSFT").Last > 0);
+                Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, Records(Behind.Watch(main, "Quote Lists")).Single(r => r.Symbol == "MSFT").Last);
             }
         }
 

@@ -305,7 +305,6 @@ namespace M4
             _skipper.Elapsed += OnSkipper_Elapsed;
             _skipper.Start();
 
-            _dataManager.NewQuote += OnNewQuote;
             _tradingManager.BrokerSettingsChanged += TradingManager_BrokerSettingsChanged;
             _tradingManager.ConnectionChanged += TradingManager_ConnectionChanged;
             frmCustomIndicators.CustomIndicatorChanged += frmCustomIndicators_CustomIndicatorChanged;

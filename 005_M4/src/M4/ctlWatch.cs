@@ -335,6 +335,9 @@ namespace M4
             _tradingManager.BrokerSettingsChanged += _tradingManager_BrokerSettingsChanged;
 
             _records = new SmartBindingList<DataGridRecord>();
+            // Quotes are taken from here on, not from Load: a loaded list subscribes before it is
+            // added to its window, and the quotes answering that would come before the handler.
+            _dataManager.NewQuote += OnNewQuote;
             AutoTradeExecutionProfilesDialog.NameChanged += AutoTradeExecutionProfilesDialog_NameChanged;
             // The snapshot interval comes from a saved settings file; if the file is missing, the
             // interval falls back to 5000 ms. A file that exists but cannot be deserialized throws

@@ -159,7 +159,7 @@ namespace M4.Tests
                     Find<RadButton>(dialog, "btnOk").PerformClick();
                 });
             }
-            Assert.Equal(Path.Combine(Application.StartupPath, "Res", "Sounds", "Default_M4", "multiple"),
+            Assert.Equal(Path.Combine(AlertManager.SoundsFolder, "Default_M4", "multiple"),
                 Trading.Base.TradingLink.Manager.TickerTemplatesManager.GetLastTemplate().OrderPlacingConfirmation.SoundFileName);
         }
 

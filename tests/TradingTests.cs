@@ -137,7 +137,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 58: the trade panel's template setup lists the shipped sounds; an order placing sound picked there is the template's after OK.
+        // Job 58: the trade panel's template setup lists the shipped sounds; an order placing sound picked there is the template's after OK, and is shown and kept when the setup is opened again.
         [Fact]
         public void TradePanelTemplateSetupTakesAConfirmationSound()
         {
@@ -156,6 +156,13 @@ namespace M4.Tests
                     var files = Find<RadDropDownList>(sound, "cmbSoundFiles");
                     Assert.Equal(new[] { "ExpertAdvisorBuyAlert", "multiple" }, files.Items.Select(i => i.Text).OrderBy(t => t, StringComparer.Ordinal));
                     files.SelectedItem = files.FindItemExact("multiple", true);
+                    Find<RadButton>(dialog, "btnOk").PerformClick();
+                });
+                // Opened again, the setup shows the template's sound, and OK keeps it.
+                Answering(() => Handler(panel, "mnuEditTickerProperties_Click"), dialog =>
+                {
+                    var sound = Find<ConfirmationControl>(dialog, "OrderPlacingConfirmationControl");
+                    Assert.Equal(new[] { "Default_M4", "multiple" }, new[] { "cmbSoundFolders", "cmbSoundFiles" }.Select(n => Find<RadDropDownList>(sound, n).SelectedItem?.Text));
                     Find<RadButton>(dialog, "btnOk").PerformClick();
                 });
             }

@@ -71,7 +71,7 @@ namespace M4.Trading.Controls
                 string name = Path.GetFileNameWithoutExtension(filename);
                 // Expects the form FileName returns: with BaseFolder C:\Sounds and value
                 // C:\Sounds\Alerts\Ding, folder is Alerts.
-                string folder = filename.Replace(BaseFolder, string.Empty).Replace(name, string.Empty).Replace("\\", string.Empty);
+                string folder = Path.GetFileName(Path.GetDirectoryName(filename));
 
                 // Selecting the folder first fires SelectedIndexChanged, which reloads the file
                 // list before the file is looked up.

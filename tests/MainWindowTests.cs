@@ -251,6 +251,7 @@ namespace M4.Tests
 
                 Call(main, "mnuDeleteModule_Click", null, null);
                 Assert.Equal(new[] { "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
+                Assert.True(modules.DockWindows.Single().Visible); // the list left is the page shown
             }
         }
 

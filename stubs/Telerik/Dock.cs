@@ -677,6 +677,7 @@ namespace Telerik.WinControls.UI.Docking
                 {
                     page.Controls.Remove(window);
                     tabs?.TabPages.Remove(page);
+                    if (tabs != null) ShowSelected(tabs);
                     page.Dispose();
                     if (tabs != null && (tabs != _documents || !_documentsShown) && tabs.TabCount == 0)
                     {

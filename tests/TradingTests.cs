@@ -319,6 +319,7 @@ namespace M4.Tests
         }
     
         // Job 37: an execution group and a ratio profile saved at the broker are listed when the dialog opens again.
+        // Closed, as the user closes it, the dialog takes no more quotes: the next one reaches the handlers after it.
         [Fact]
         public void ExecutionGroupAndProfileAreSavedAndListedAgain()
         {
@@ -347,6 +348,12 @@ namespace M4.Tests
             dialog.Close();
             Assert.Contains(names[0], listed[0]);
             Assert.Contains(names[1], listed[1]);
+
+            // The quote comes on a feed thread: a closed dialog's handler that took it there would end the program.
+            var quoted = false;
+            main.DataManager.NewQuote += (feed, quote) => quoted = true;
+            main.DataManager.Subscribe(main.DataManager.GetFeeds().Single().FeedKey, new CommonObjects.ManagerSymbol("AAPL"));
+            Until(() => quoted);
         }
 
         private static Form ExecutionGroupsAndProfiles(frmMain main)

@@ -671,9 +671,9 @@ namespace M4.Trading.Forms
         }
 
         /// <summary>
-        /// Detaches the header-element handlers. Removing a newly built delegate works because
-        /// delegate equality compares the target and the method, not the instance. The handlers
-        /// must be removed with the same methods they were added with.
+        /// Detaches the header-element handlers and the quote handler. Removing a newly built
+        /// delegate works because delegate equality compares the target and the method, not the
+        /// instance. The handlers must be removed with the same methods they were added with.
         /// </summary>
         public void Unsubcribe()
         {
@@ -682,6 +682,7 @@ namespace M4.Trading.Forms
             new EventHandler(RadDropDownlistResult);
             OperatorHeaderElement.OperatorValueChanged -= new
     KeyEventHandler(OperatorHeaderElement_OperatorValueChanged);
+            _dataManager.NewQuote -= OnNewQuote;
         }
 
         private void ExecutionGroupsAndProfilesDialog_SizeChanged(object sender, EventArgs e)

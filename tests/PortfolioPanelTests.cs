@@ -268,8 +268,9 @@ namespace M4.Tests
 
         // Job 56: month-end values uploaded in the Billing tab give an account its statement value,
         // and the account fee calculation computes the month's management fee, tax and total. Saved,
-        // it goes with a performance fee into CRM2 statements of two months of one year: a new
-        // Billing tab shows them under one year node, the first still with its fee rows.
+        // it goes with a performance fee into CRM2 statements of two months of one year; the second
+        // is deleted and another made: a new Billing tab shows them under one year node, each with
+        // its own fee rows only.
         [Fact]
         public void AccountFeeIsComputedFromTheUploadedMonthEndValue()
         {
@@ -311,13 +312,20 @@ namespace M4.Tests
             IEnumerable<ExxNode> All(RadTreeNode node) => ((ExxNode)node).Childs.SelectMany(c => new[] { c }.Concat(All(c)));
             foreach (var library in new[] { tree.Nodes[0], tree.Nodes[1] })
                 All(library).Single(n => ((string)n.Tag).EndsWith("FeeCalculation")).Checked = true;
-            foreach (var month in new[] { 5, 6 })
+            foreach (var month in new[] { 5, 6, 12 })
+            {
+                if (month == 12) // June deleted, its id is December's
+                {
+                    Tree(billing).SelectedNode = All(Tree(billing).Nodes[2]).Single(n => n.Text == "CRM2 June");
+                    Assert.Equal(new[] { "Will you really want to delete CRM2 Report CRM2 June" }, Answering(() => Handler(billing, "mnuDeleteCRM2Report_Click")));
+                }
                 Assert.Empty(Answering(() => Handler(billing, "mnuCreateCRM2Report_Click"), dialog =>
                 {
                     Field<RadDateTimePicker>(dialog, "pickerEntryDate").Value = new DateTime(2024, month, 30);
                     Type(dialog, ("txtName", "CRM2 " + (Month)month), ("txtNote", "Fees"));
                     Field<RadButton>(dialog, "btnSave").PerformClick();
                 }));
+            }
 
             var again = new ctlBilling();
             again.CreateControl();
@@ -325,8 +333,8 @@ namespace M4.Tests
             var statements = Tree(again).Nodes[2];
             statements.Expanded = true;
             Assert.Equal(new[] { "2024" }, statements.Nodes.Select(n => n.Text));
-            var first = All(statements).Single(n => n.Text == "CRM2 May");
-            Assert.Equal(new[] { "Management Fee Report 31/05/2024", "Performance Fee Report 28/06/2024" }, first.Childs.Select(r => r.Text + " " + string.Join(", ", r.Childs.Select(f => f.Text))));
+            foreach (var name in new[] { "CRM2 May", "CRM2 December" })
+                Assert.Equal(new[] { "Management Fee Report 31/05/2024", "Performance Fee Report 28/06/2024" }, All(statements).Single(n => n.Text == name).Childs.Select(r => r.Text + " " + string.Join(", ", r.Childs.Select(f => f.Text))));
         }
 
         // Job 55: a custodian's trade file, ticked in the Custodial Data tab, is read by its file

@@ -180,17 +180,17 @@ SaveTradeAllocationDetails TradeAllocationDetails doc
 SaveSymbol Symbols doc
 ");
 
-        // Delete method, its store, and argument=element pairs: the first argument given removes
-        // the items whose element has its value.
+        // Delete method, its store (and after commas the stores of its rows), and argument=element
+        // pairs: the first argument given removes the items whose element has its value.
         private static readonly Dictionary<string, string[]> Deletes = Table(@"
 DeleteTicket Tickets ticketID=TicketId
 DeleteTrades Trades tradeId=TradeId ticketID=TicketId
 DeleteTradeAllocations TradeAllocations tradeAllocationId=TradeAllocationId ticketID=TicketId
 DeleteTradeReconciliation TradeReconciliations reconciliationId=ReconciliationId
 DeleteCustodialFilter CustodialFilters custodialFilterID=CustodialFilterID
-DeletePortfolioFeeCalculations PortfolioFeeCalculations feeCalculationID=FeeCalculationID
-DeletePerfFeeCalculation PerfFeeCalculations performanceFeeCalculationID=PerformanceFeeCalculationID
-DeleteCRM2Statements CRM2Statements cRM2StatementID=CRM2StatementID
+DeletePortfolioFeeCalculations PortfolioFeeCalculations,PortfolioFeeCalculationDefinitions feeCalculationID=FeeCalculationID
+DeletePerfFeeCalculation PerfFeeCalculations,PerfFeeCalculationsDefinitions performanceFeeCalculationID=PerformanceFeeCalculationID
+DeleteCRM2Statements CRM2Statements,CRM2StatementDefinitions cRM2StatementID=CRM2StatementID
 DeleteRICToCustodian RICToCustodians id=Id
 DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
 ");
@@ -393,14 +393,16 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
 
         private static void Delete(string[] entry, IDictionary<string, string> args)
         {
-            if (!File.Exists(PathOf(entry[0]))) return;
             foreach (var pair in entry.Skip(1).Select(p => p.Split('=')))
             {
                 var value = Arg(args, pair[0]);
                 if (string.IsNullOrEmpty(value)) continue;
-                var list = Read(entry[0], null);
-                list.Elements().Where(e => (string)e.Element(pair[1]) == value).Remove();
-                Save(entry[0], list);
+                foreach (var store in entry[0].Split(',').Where(s => File.Exists(PathOf(s))))
+                {
+                    var list = Read(store, null);
+                    list.Elements().Where(e => (string)e.Element(pair[1]) == value).Remove();
+                    Save(store, list);
+                }
                 return;
             }
         }

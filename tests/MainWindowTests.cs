@@ -333,6 +333,12 @@ namespace M4.Tests
 
                 Assert.Equal(new[] { "ctlGeneticProgramming", "ctlNewsLetterStore", "RadDock" },
                     new[] { "Genetic Algorithm", "Newsletter Store", "Web Browser" }.Select(t => main.DockingManager.DockWindows.Single(w => w.Text == t).Controls[0].GetType().Name));
+                main.Visible = true;
+                main.DockingManager.ActiveWindow = main.DockingManager.DockWindows.Single(w => w.Text == "Newsletter Store");
+                var store = main.DockingManager.ActiveWindow.Controls[0];
+                var panel = Field<Control>(store, "_webHost");
+                var show = store.Controls.Find("btnShowPdf", true).Single();
+                Assert.InRange(panel.RectangleToClient(show.RectangleToScreen(show.ClientRectangle)).Right, 0, panel.ClientSize.Width); // job 41: Show lies inside the Browse Panel
                 Assert.Equal("Harborview Market Outlook", Module(main, "Web Browser"));
             }
         }

@@ -35,6 +35,9 @@ namespace M4.User_Controls
             {
                 _webHost = new ToolWindow("Browse Panel") { ToolCaptionButtons = ToolStripCaptionButtons.AutoHide, DocumentButtons = DocumentStripButtons.None };
                 _dock.DockWindow(_webHost, DockPosition.Left);
+                // Absolute size mode keeps the panel wide enough for the 380-pixel store tree.
+                _webHost.TabStrip.SizeInfo.SizeMode = SplitPanelSizeMode.Absolute;
+                _webHost.TabStrip.SizeInfo.AbsoluteSize = new System.Drawing.Size(400, 0);
             }
             _webHost.Controls.Add(_tree);
 

@@ -137,6 +137,25 @@ namespace M4.Tests
             }
         }
 
+        // Job 58: an IB advisor's order dialog, opened from the trading chart, lists the workstation's account aliases.
+        [Fact]
+        public void AdvisorsOrderDialogListsTheAccountAliases()
+        {
+            var main = MainWindow("IBDataFeed", "IBBroker", "IBAdvisor");
+            // The data manager logs in to the IB feed on its own at start.
+            Until(() => main.DataManager.GetFeeds().Single().Status == FeedStatus.Connected);
+            // As in a program run, the IB data holder is first made after the login (by Load's quote lists), so it
+            // reads the connected feed; another test of this process may have made it before.
+            typeof(Trading.Base.InitializerBrokerData).GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            using (var chart = new M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart(new ChartInitParams(main.DataManager.GetFeeds().Single().FeedKey, main, main.DataManager, false),
+                new CommonObjects.ManagerSymbol("AAPL"), ManagerPeriodicity.Daily, 1, 50, false, null, false))
+                Handler(chart, "MnuOrderDialog_Click");
+            var dialog = Application.OpenForms.OfType<OrderDialog>().Last();
+            var aliases = Find<RadDropDownList>(dialog.Controls.Find("tabStandard", true).Single().Controls[0], "cmbSubAccount").Items;
+            Until(() => aliases.Select(i => i.Text).SequenceEqual(new[] { "-", "DU0000001" }));
+            dialog.Close();
+        }
+
         // Job 58: the trade panel's template setup lists the shipped sounds; an order placing sound picked there is the template's after OK.
         [Fact]
         public void TradePanelTemplateSetupTakesAConfirmationSound()

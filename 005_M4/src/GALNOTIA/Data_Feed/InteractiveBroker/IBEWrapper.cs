@@ -19,7 +19,7 @@ namespace M4.Data_Feed.InteractiveBroker
         private const int TICK_BASE_REQUESTID = 1000000;
         public const int CONTRACT_BASE_REQUESTID = 7000000;
 
-        public event Action<object> OnAccountsProfilesGroupsReceived;
+        public event Action<int, object> OnAccountsProfilesGroupsReceived;
         public event Action<IBHistoricalResponse> OnHistoryReceived;
         public event Action<int, WrappedQuote> OnNewTick;
         public event Action<string> OnError;
@@ -816,7 +816,7 @@ namespace M4.Data_Feed.InteractiveBroker
 
         public void receiveFA(int faDataType, string faXmlData)
         {
-            OnAccountsProfilesGroupsReceived?.Invoke(faXmlData);
+            OnAccountsProfilesGroupsReceived?.Invoke(faDataType, faXmlData);
         }
 
         public void updateNewsBulletin(int msgId, int msgType, string message, string origExchange) { }

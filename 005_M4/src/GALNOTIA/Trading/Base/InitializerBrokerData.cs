@@ -43,12 +43,12 @@ namespace M4.Trading.Base
         /// <summary>
         /// True only if every list has the same count and matches position by position, so the same
         /// items in another order count as a change. Profiles and groups are compared by name only.
-        /// The stored lists must already be loaded.
+        /// Lists not stored yet count as a change.
         /// </summary>
         private bool EqualData(ListOfAccountAliases SubAccounts, ListOfAllocationProfiles Profiles, ListOfGroups Groups, IBApi.FamilyCode[] Accounts)
         {
 
-            if (SubAccounts.AccountAlias.Count != IBAccounts.AccountAlias.Count || Profiles.AllocationProfile.Count != IBProfiles.AllocationProfile.Count || Groups.Group.Count != IBGroups.Group.Count)
+            if (IBAccounts == null || IBProfiles == null || IBGroups == null || SubAccounts.AccountAlias.Count != IBAccounts.AccountAlias.Count || Profiles.AllocationProfile.Count != IBProfiles.AllocationProfile.Count || Groups.Group.Count != IBGroups.Group.Count)
             {
                 return false;
             }

@@ -743,9 +743,11 @@ namespace M4.Data_Feed.InteractiveBroker
         public async Task<object> RequestAliasAsync<T>(enumEGP name)
         {
             var ret = new TaskCompletionSource<object>();
-            Action<object> onAccountsProfilesGroupsReceived = (response) =>
+            Action<int, object> onAccountsProfilesGroupsReceived = (faDataType, response) =>
             {
-                if (response == null) return;
+                // Every pending request sees every FA reply: only one of the type this call asks
+                // for (the code below, 3 - name) is taken.
+                if (response == null || faDataType != 3 - (int)name) return;
                 // The reply is XML, deserialized into T. The caller casts the result back to T.
                 XmlSerializer serializer = new XmlSerializer(typeof(T));
                 StringReader reader = new StringReader(response.ToString());

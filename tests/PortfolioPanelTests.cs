@@ -210,7 +210,8 @@ namespace M4.Tests
         }
 
         // Job 54: a ticket made in the Trading Tickets tab gets an uploaded account file, a fill and
-        // an allocation of the fill over the file's accounts; a new tab shows the three again.
+        // an allocation of the fill over the file's accounts; a new tab shows the three again, and
+        // its menus delete the fill, the allocation and the ticket.
         [Fact]
         public async Task TradeTicketGetsAFillAndAnAllocation()
         {
@@ -261,9 +262,19 @@ namespace M4.Tests
                 Assert.Empty(Answering(() => Handler(form, "BtnAllocate_Click")));
             }
 
-            var again = Field<List<TicketAndNode>>(Tickets(), "_ticketAndNodes").Single(t => t.Ticket.TicketId == ticket.Ticket.TicketId).Node;
+            var shown = Tickets();
+            var again = Field<List<TicketAndNode>>(shown, "_ticketAndNodes").Single(t => t.Ticket.TicketId == ticket.Ticket.TicketId).Node;
             Assert.Equal("RBC - MSFT.O - Microsoft | Buy | 100 | 10", again.Childs[0].Childs.Single().Text);
             Assert.Equal("MSFT.O - 2 accounts Allocation.csv", again.Childs[1].Childs.Single().Text);
+
+            // Deleted from the tab's menus (Yes to the question, no error box): the fill, the
+            // allocation, then the ticket leave the tab.
+            foreach (var (node, menu) in new[] { (again.Childs[0].Childs.Single(), "mnuDeleteFill_Click"), (again.Childs[1].Childs.Single(), "mnuDeleteAllocation_Click"), (again, "mnuDeleteChart_Click") })
+            {
+                Tree(shown).SelectedNode = node;
+                Assert.Single(Answering(() => Handler(shown, menu)));
+                Assert.Null(node.TreeView);
+            }
         }
 
         // Job 56: month-end values uploaded in the Billing tab give an account its statement value,

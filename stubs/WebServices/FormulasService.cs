@@ -199,7 +199,8 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
         private static readonly HashSet<string> EmptyIsSuccess = new HashSet<string>
         {
             "SaveIBGroupsOrProfiles", "DeleteRICSymbol", "CreateTemplate", "CreateTemplate1", "CreateTemplateExcel",
-            "DeleteSecondaryAccount", "DeleteFilterGroup", "SaveRelationShipTrees"
+            "DeleteSecondaryAccount", "DeleteFilterGroup", "SaveRelationShipTrees", "DeleteTicket", "DeleteTrades", "DeleteFile",
+            "DeleteTradeAllocations", "DeleteTradeAllocationDetails", "DeleteTradeReconciliation", "DeleteTradeReconciliationDetails"
         };
 
         private static readonly object Lock = new object();
@@ -285,6 +286,17 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                     case "GetFile":
                         var path = TicketFilePath(XDocument.Load(new MemoryStream(Payload(args))).Root);
                         return File.Exists(path) ? File.ReadAllBytes(path) : null;
+                    case "DeleteFile":
+                        // The ticket's file named, or all its files when none is named.
+                        var keptFiles = Read("TicketFiles", "ArrayOfTicketFile");
+                        foreach (var gone in keptFiles.Elements().Where(f => (string)f.Element("TicketId") == Arg(args, "ticketId")
+                            && (string.IsNullOrEmpty(Arg(args, "file")) || (string)f.Element("File") == Arg(args, "file"))).ToList())
+                        {
+                            File.Delete(TicketFilePath(gone));
+                            gone.Remove();
+                        }
+                        Save("TicketFiles", keptFiles);
+                        return "";
                     case "GetInformationOfFiles":
                         // The custodians' files at the paths given (a Main folder of
                         // GetMainAndArchivePathes and the name), read on this machine.

@@ -266,8 +266,9 @@ namespace M4.Tests
             Assert.Equal("MSFT.O - 2 accounts Allocation.csv", again.Childs[1].Childs.Single().Text);
         }
 
-        // Job 56: month-end values uploaded in the Billing tab give an account its statement value,
-        // and the account fee calculation computes the month's management fee, tax and total. Saved,
+        // Job 56: month-end values uploaded in the Billing tab for two dates give an account its
+        // statement value of each date, and the account fee calculation computes the month's
+        // management fee, tax and total. May's saved,
         // it goes with a performance fee into CRM2 statements of two months of one year; the second
         // is deleted and another made: a new Billing tab shows them under one year node, each with
         // its own fee rows only.
@@ -283,32 +284,35 @@ namespace M4.Tests
             });
             Table("TradersPms", new List<TicketsPms> { new TicketsPms { TraderPMID = 2, TraderPMName = "Bob", AccountantCode = "AC", IsAccountant = true } });
             var values = Path.Combine(Behind.BarFolder, "eom.csv");
-            File.WriteAllText(values, "CustodialAccountNumber,PortfolioValue\nU7,365000\n");
-            using (var upload = new UploadDataDialog())
-            {
-                Field<RadDateTimePicker>(upload, "pickerEntryDate").Value = new DateTime(2024, 5, 31);
-                Type(upload, ("txtSource", values));
-                Assert.Single(Answering(() => Handler(upload, "btnUpload_Click")));
-            }
+            foreach (var month in new[] { 5, 6 })
+                using (var upload = new UploadDataDialog())
+                {
+                    File.WriteAllText(values, "CustodialAccountNumber,PortfolioValue\nU7," + month * 73000 + "\n");
+                    Field<RadDateTimePicker>(upload, "pickerEntryDate").Value = new DateTime(2024, month + 1, 1).AddDays(-1);
+                    Type(upload, ("txtSource", values));
+                    Assert.Single(Answering(() => Handler(upload, "btnUpload_Click")));
+                }
 
             var billing = new ctlBilling();
             billing.CreateControl();
             billing.LoadStructure();
             var tree = (CutomUI.CorrectTreeView)Tree(billing);
-            using (var dialog = new AccountFeeCalculationDialog(tree, (ExxNode)tree.Nodes[0], Field<List<DateTime>>(billing, "_dates"),
-                Field<List<AccountFeeCalculation>>(billing, "_accountFeeCalculation"), Field<List<ExxNode>>(billing, "_nodesFile"), Field<List<ExxNode>>(billing, "_nodesCRM2Statements")))
-            {
-                Field<RadDateTimePicker>(dialog, "pickerDate").Value = new DateTime(2024, 5, 31);
-                foreach (var column in new[] { "_clmnStatementDateSelect", "_clmnPeriodFromSelect", "_clmnPeriodToSelect" })
-                    Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, Field<GridViewColumn>(dialog, column), Telerik.WinControls.Enumerations.ToggleState.On));
+            foreach (var (date, fee) in new[] { (new DateTime(2024, 6, 30), new object[] { 438000m, 30, 360m, 18m, 378m }), (new DateTime(2024, 5, 31), new object[] { 365000m, 31, 310m, 15.5m, 325.5m }) })
+                using (var dialog = new AccountFeeCalculationDialog(tree, (ExxNode)tree.Nodes[0], Field<List<DateTime>>(billing, "_dates"),
+                    Field<List<AccountFeeCalculation>>(billing, "_accountFeeCalculation"), Field<List<ExxNode>>(billing, "_nodesFile"), Field<List<ExxNode>>(billing, "_nodesCRM2Statements")))
+                {
+                    Field<RadDateTimePicker>(dialog, "pickerDate").Value = date;
+                    foreach (var column in new[] { "_clmnStatementDateSelect", "_clmnPeriodFromSelect", "_clmnPeriodToSelect" })
+                        Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, Field<GridViewColumn>(dialog, column), Telerik.WinControls.Enumerations.ToggleState.On));
 
-                var row = Field<IEnumerable<AccountFeeCalculationRow>>(dialog, "_results").Single();
-                Assert.Equal(new object[] { 365000m, 31, 310m, 15.5m, 325.5m }, new object[] { row.StatementValue, row.Days, row.ManagementFeeValueCalculated, row.MgmtFeeGSTCalculated, row.MgmtFeeTotal });
-                Assert.Equal(new[] { "You don't select feesheet or invoce template" }, Answering(() => Handler(dialog, "btnSaveTemplate_Click")));
+                    var row = Field<IEnumerable<AccountFeeCalculationRow>>(dialog, "_results").Single();
+                    Assert.Equal(fee, new object[] { row.StatementValue, row.Days, row.ManagementFeeValueCalculated, row.MgmtFeeGSTCalculated, row.MgmtFeeTotal });
+                    if (date.Month == 6) continue; // June's only read
+                    Assert.Equal(new[] { "You don't select feesheet or invoce template" }, Answering(() => Handler(dialog, "btnSaveTemplate_Click")));
 
-                Handler(dialog, "btnSave_Click");
-                Until(() => ((ExxNode)tree.Nodes[0]).Childs.Any());
-            }
+                    Handler(dialog, "btnSave_Click");
+                    Until(() => ((ExxNode)tree.Nodes[0]).Childs.Any());
+                }
             IEnumerable<ExxNode> All(RadTreeNode node) => ((ExxNode)node).Childs.SelectMany(c => new[] { c }.Concat(All(c)));
             foreach (var library in new[] { tree.Nodes[0], tree.Nodes[1] })
                 All(library).Single(n => ((string)n.Tag).EndsWith("FeeCalculation")).Checked = true;

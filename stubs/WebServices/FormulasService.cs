@@ -5,7 +5,8 @@
 // empty document, or no result where the program expects none). Filters in a Get's arguments are
 // not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
 // list them; the custodial accounts and holdings are those saved for the date asked; a fee
-// calculation's rows are those of the calculation asked). Ticket
+// calculation's rows are those of the calculation asked; the month-end values are those of the
+// date and accounts asked). Ticket
 // files and the custodians' files are read as files. The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
@@ -19,6 +20,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 
 namespace WebServices
@@ -89,7 +91,6 @@ GetPegSymbols - ArrayOfSymbolInfo
 GetPerfFeeCalculations PerfFeeCalculations ArrayOfPerformanceFeeCalculation
 GetPerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions ArrayOfPerformanceFeeRow performanceFeeCalculationID=PerformanceFeeCalculationID
 GetPerfFeeCalculationsDefinitionsStatementData - ArrayOfPerformanceFeeStatementRow
-GetPortfolioEomValues PortfolioEomValues ArrayOfCsvFilePortfolioEomValues
 GetPortfolioEomValuesDates - ArrayOfDateTime
 GetPortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions ArrayOfAccountFeeCalculationRow feeCalculationID=FeeCalculationID
 GetPortfolioFeeCalculationDefinitionsStatementData - ArrayOfAccountFeeCalculationStatementRow
@@ -170,7 +171,6 @@ SaveSalesTaxSetup SalesTaxSetup SalesTaxID
 SaveStakeholdersSetup StakeholdersSetup StakeHolderID
 SaveStakeholdersFees StakeholdersFees StakeHolderFeeID
 SaveGrRels GrRels GrRelID
-SavePortfolioEomValues PortfolioEomValues doc
 SavePerfFeeCalculationsDefinitions PerfFeeCalculationsDefinitions PerfFeeCalculationDefinitionID
 SavePortfolioFeeCalculationDefinitions PortfolioFeeCalculationDefinitions FeeCalculationDefinitionID
 SavePortfolioPerffeeViewActivity PerffeeViewActivities doc
@@ -323,6 +323,27 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                         var accounts = held.GroupBy(h => string.Join("|", new[] { "Portfolio", "Portfolio_Name", "Portfolio_CCY", "Account_Alias", "Account_CCY", "Custodial_Account", "Custodian" }
                             .Select(n => (string)h.Element(n)))).Select(g => g.First());
                         return Encoding.UTF8.GetBytes(new XElement("CustodialTemplate2Lists", new XElement("CustodialPortfolios", accounts), new XElement("AllData", held)).ToString());
+                    case "SavePortfolioEomValues":
+                        // Each account's value is kept under the date given, without the "Update!"
+                        // mark of a value already there, and replaces the one kept for that date.
+                        var eomValues = Read("PortfolioEomValues", "ArrayOfCsvFilePortfolioEomValues");
+                        foreach (var value in XDocument.Load(new MemoryStream(Payload(args))).Root.Elements().ToList())
+                        {
+                            var account = value.Element("CustodialAccountNumber");
+                            account.Value = Regex.Replace(account.Value, "^Update!", "");
+                            eomValues.Elements().Where(v => (string)v.Element("Date") == Arg(args, "pickerEntryDate") && (string)v.Element("CustodialAccountNumber") == account.Value).Remove();
+                            value.Add(new XElement("Date", Arg(args, "pickerEntryDate")));
+                            eomValues.Add(value);
+                        }
+                        Save("PortfolioEomValues", eomValues);
+                        return "1";
+                    case "GetPortfolioEomValues":
+                        // The values of the where-clause's date and accounts: its quoted literals
+                        // ("Date = 'yyyy-MM-dd' AND CustodialAccountNumber IN ('a', 'b')" or "... = 'a'").
+                        var literals = Regex.Matches(Arg(args, "searchString") ?? "", "'((?:[^']|'')*)'").Cast<Match>().Select(m => m.Groups[1].Value.Replace("''", "'")).ToList();
+                        var asked = Read("PortfolioEomValues", "ArrayOfCsvFilePortfolioEomValues");
+                        asked.Elements().Where(v => (string)v.Element("Date") != literals.FirstOrDefault() || !literals.Skip(1).Contains((string)v.Element("CustodialAccountNumber"))).Remove();
+                        return Encoding.UTF8.GetBytes(asked.ToString());
                 }
                 if (NoAnswer.Contains(operation))
                     return null;

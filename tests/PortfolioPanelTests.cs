@@ -337,6 +337,31 @@ namespace M4.Tests
                 Assert.Equal(new[] { "Management Fee Report 31/05/2024", "Performance Fee Report 28/06/2024" }, All(statements).Single(n => n.Text == name).Childs.Select(r => r.Text + " " + string.Join(", ", r.Childs.Select(f => f.Text))));
         }
 
+        // Job 56: the Performance Fee Dialog refuses a calculation without a name and saves it once one
+        // is typed; opened again by Edit, it shows the calculation's own date.
+        [Fact]
+        public void PerformanceFeeIsSavedOnceNamedAndEditedOnItsDate()
+        {
+            Behind.MainWindow();
+            _thread = ThisThread.Install(); // the rows' save answers in Until
+            Table("TradersPms", new List<TicketsPms> { new TicketsPms { TraderPMID = 2, TraderPMName = "Bob", AccountantCode = "AC", IsAccountant = true } });
+            var billing = new ctlBilling();
+            billing.CreateControl();
+            billing.LoadStructure();
+            var fees = (ExxNode)Tree(billing).Nodes[1];
+            Assert.Equal(new[] { "Name should be fill" }, Answering(() => Handler(billing, "btnPerformanceFeeDialog_Click"), dialog =>
+            {
+                Field<RadDateTimePicker>(dialog, "pickerDate").Value = new DateTime(2026, 10, 16);
+                Field<RadButton>(dialog, "btnSave").PerformClick();
+                Type(dialog, ("txtName", "Q3 performance"));
+                Field<RadButton>(dialog, "btnSave").PerformClick();
+                Until(() => fees.Childs.Any());
+            }));
+            Tree(billing).SelectedNode = fees.Childs.Single().Childs.Single().Childs.Single();
+            Assert.Empty(Answering(() => Handler(billing, "mnuEditPerformanceFee_Click"), dialog =>
+                Assert.Equal(new DateTime(2026, 10, 16), Field<RadDateTimePicker>(dialog, "pickerDate").Value)));
+        }
+
         // Job 55: a custodian's trade file, ticked in the Custodial Data tab, is read by its file
         // type and imported through a template into Talnetor, its symbol mapped to the RIC.
         [Fact]

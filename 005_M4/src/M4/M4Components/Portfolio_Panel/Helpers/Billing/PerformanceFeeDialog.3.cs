@@ -29,12 +29,12 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            StartLoading(true, true);
             if (string.IsNullOrWhiteSpace(txtName.Text))
             {
                 RadMessageBox.Show("Name should be fill", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
                 return;
             }
+            StartLoading(true, true);
 
             // Snapshot of the grid rows taken before saving; on a new calculation each of these
             // rows is stamped with the ID the server returns.

@@ -265,7 +265,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
             numInvoice.ValueChanged += NumInvoice_ValueChanged;
 
-            pickerDate.Value = new System.DateTime(2023, 3, 13);
+            if (!_isUpdate)
+            {
+                pickerDate.Value = new System.DateTime(2023, 3, 13);
+            }
 
             grdInstruments.ValueChanged -= grdInstruments_ValueChanged;
             pickerDate.ValueChanged -= pickerDate_ValueChanged;

@@ -191,7 +191,8 @@ namespace M4.Tests
             Assert.Same(chart, Excel(main, 2));
         }
 
-        // Job 9: a chart saved as a snapshot, closed and loaded from disk again has the same bars.
+        // Job 9: a chart saved as a snapshot, closed and loaded from disk again has the same bars; it is
+        // the active chart again once another chart's tab is closed.
         [Fact]
         public void SavedChartLoadsAgainWithItsBars()
         {
@@ -206,6 +207,22 @@ namespace M4.Tests
             Assert.NotSame(chart, main.ActiveChart);
             Assert.Equal("AAPL", main.ActiveChart.Symbol.Name);
             Assert.Equal(FileCloses(20), ChartCloses(main.ActiveChart, 20));
+
+            // Another chart opens and its tab is closed: the loaded chart, shown again, is the active
+            // one, and File > Save Chart as Image saves it.
+            var loaded = main.ActiveChart;
+            ((Telerik.WinControls.UI.Docking.DockWindow)Live(main, 20).Parent).Close();
+            Assert.Same(loaded, main.ActiveChart);
+            Assert.True(main.mnuFileSaveImage.Enabled);
+            var png = Temp(".png");
+            Answer<Form>(picker =>
+            {
+                IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => All(x).Prepend(x));
+                All(picker).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = png;
+                All(picker).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            }, "Save");
+            Menu(main, "mnuFileSaveImage_Click");
+            Assert.True(File.Exists(png));
         }
 
         // Job 13: the active chart is saved for the Saved Charts panel, which previews it; it is

@@ -461,6 +461,8 @@ namespace Telerik.WinControls.UI.Docking
             if (c.Cancel) return;
             var t = new CloseTransaction(new[] { window });
             if (!Committing(t)) return;
+            // The active window closed: the window whose page its strip then shows becomes active.
+            var tabs = _active == window ? (window.Parent as TabPage)?.Parent as TabControl : null;
             if (window.CloseAction == DockWindowCloseAction.Hide) HideWindow(window);
             else
             {
@@ -470,6 +472,7 @@ namespace Telerik.WinControls.UI.Docking
                 SetState(window, DockState.Hidden);
                 if (window.CloseAction == DockWindowCloseAction.CloseAndDispose) window.Dispose();
             }
+            Activate(tabs?.SelectedTab?.Tag as DockWindow);
             Committed(t);
         }
 

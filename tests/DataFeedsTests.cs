@@ -329,5 +329,16 @@ namespace M4.Tests
             }
             finally { main.DataManager.StopData(); }
         }
+
+        // Jobs 2 and 11: a live quote stamped at a bar's start opens that bar (daily bars, the
+        // last a Friday: a quote at Monday 00:00 opens Monday's bar, not Sunday's).
+        [Fact]
+        public void QuoteAtABarsStartOpensThatBar()
+        {
+            var friday = BarFactory.Create(new DateTime(2026, 12, 11), 10, 5);
+            var update = RealtimeHelper.ProceedBar(new WrappedQuote("AAPL", 11, 5, new DateTime(2026, 12, 14)), friday, ManagerPeriodicity.Daily, 1);
+            Assert.True(update.isNewBar);
+            Assert.Equal(new DateTime(2026, 12, 14), update.Bar.TradeDate);
+        }
     }
 }

@@ -254,13 +254,17 @@ namespace M4.Tests
                 Type(form, ("txtTickedId", "B1"));
                 Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
             }
-            using (var form = new TradeTicketAllocation(tree, ticket.Node.Childs[1], ticket.Ticket, trades))
+            async Task Allocate()
             {
-                await form.ChangeData();
-                Pick(form, "cmbRIC", "cmbTradeType", "cmbOrderType", "cmbBroker", "cmbInterface", "cmbAllocationPriceType", "cmbAllocationFileSelect");
-                Field<RadCheckBox>(form, "chkbxDataBase").Checked = true;
-                Assert.Empty(Answering(() => Handler(form, "BtnAllocate_Click")));
+                using (var form = new TradeTicketAllocation(tree, ticket.Node.Childs[1], ticket.Ticket, trades))
+                {
+                    await form.ChangeData();
+                    Pick(form, "cmbRIC", "cmbTradeType", "cmbOrderType", "cmbBroker", "cmbInterface", "cmbAllocationPriceType", "cmbAllocationFileSelect");
+                    Field<RadCheckBox>(form, "chkbxDataBase").Checked = true;
+                    Assert.Empty(Answering(() => Handler(form, "BtnAllocate_Click")));
+                }
             }
+            await Allocate();
 
             var shown = Tickets();
             var again = Field<List<TicketAndNode>>(shown, "_ticketAndNodes").Single(t => t.Ticket.TicketId == ticket.Ticket.TicketId).Node;
@@ -268,13 +272,16 @@ namespace M4.Tests
             Assert.Equal("MSFT.O - 2 accounts Allocation.csv", again.Childs[1].Childs.Single().Text);
 
             // Deleted from the tab's menus (Yes to the question, no error box): the fill, the
-            // allocation, then the ticket leave the tab.
+            // allocation, then the ticket leave the tab. The ticket takes with it an allocation
+            // made elsewhere (the first tab) after this tab loaded.
+            await Allocate();
             foreach (var (node, menu) in new[] { (again.Childs[0].Childs.Single(), "mnuDeleteFill_Click"), (again.Childs[1].Childs.Single(), "mnuDeleteAllocation_Click"), (again, "mnuDeleteChart_Click") })
             {
                 Tree(shown).SelectedNode = node;
                 Assert.Single(Answering(() => Handler(shown, menu)));
                 Assert.Null(node.TreeView);
             }
+            Assert.DoesNotContain(Field<List<TradeAllocation>>(Tickets(), "_allocations"), a => a.TicketID == ticket.Ticket.TicketId);
         }
 
         // Job 56: month-end values uploaded in the Billing tab for two dates give an account its

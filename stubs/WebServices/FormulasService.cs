@@ -185,7 +185,7 @@ SaveSymbol Symbols doc
         private static readonly Dictionary<string, string[]> Deletes = Table(@"
 DeleteTicket Tickets ticketID=TicketId
 DeleteTrades Trades tradeId=TradeId ticketID=TicketId
-DeleteTradeAllocations TradeAllocations tradeAllocationId=TradeAllocationId ticketID=TicketId
+DeleteTradeAllocations TradeAllocations tradeAllocationId=TradeAllocationId ticketID=TicketID
 DeleteTradeReconciliation TradeReconciliations reconciliationId=ReconciliationId
 DeleteCustodialFilter CustodialFilters custodialFilterID=CustodialFilterID
 DeletePortfolioFeeCalculations PortfolioFeeCalculations,PortfolioFeeCalculationDefinitions feeCalculationID=FeeCalculationID

@@ -89,7 +89,7 @@ namespace M4
             // Interval must be positive, or the time never advances and this loop never ends.
             // Example: last bar 10:00, tick 10:07:30, 5 minutes. The steps are 10:05 then 10:10,
             // so the result is 10:05.
-            while (currentBarTime < tickTime)
+            while (currentBarTime <= tickTime)
             {
                 prevBarTime = currentBarTime;
                 currentBarTime = GetNextBarTime(currentBarTime, periodicity, interval);

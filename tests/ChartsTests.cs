@@ -152,7 +152,7 @@ namespace M4.Tests
         }
 
         // Job 12: Create Local Data Charts lists the files of a CSV folder registered in My Local
-        // Data; a chart opens for each file ticked in it.
+        // Data; a chart opens for each file ticked in it, and File > Save Chart is on for it.
         [Fact]
         public void LocalDataChartsOpenForTheTickedFiles()
         {
@@ -178,6 +178,9 @@ namespace M4.Tests
             foreach (var chart in Charts(main))
                 Assert.Equal(BarStore.Read(chart.Symbol.Name).Select(b => b.Close), ChartCloses(chart, chart.StockChartX1.RecordCount));
             Assert.Equal(Own, Charts(main).Select(c => c.Symbol.Name).OrderBy(n => n));
+            // One of them is the active chart, and File > Save Chart is on for it.
+            Assert.Contains(main.ActiveChart, Charts(main));
+            Assert.True(main.mnuFileSaveChart.Enabled);
         }
 
         // Job 10: an Excel sheet opens as a local-data chart; one with fewer than 3 records is refused.

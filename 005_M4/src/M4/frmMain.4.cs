@@ -531,6 +531,8 @@ public partial class frmMain : RadForm
 			chart.ChartName = chart.Title;
 
 			ActiveChart = chart;
+			chart.UpdateMenus();
+			chart.EnableControls(true);
 		}
 		catch (Exception ex)
 		{

@@ -168,15 +168,32 @@ namespace M4.Tests
         }
 
         // Job 23: symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
+        // A double-click on the blank row's Symbol cell shows the edit box over that cell.
         [Fact]
         public void QuoteListShowsTheFeedsQuotesAndNoneForAnUnknownSymbol()
         {
             using (var main = DefaultLayout())
             {
                 var watch = Behind.Watch(main, "Quote Lists");
-                foreach (var symbol in new[] { "AAPL", "MSFT", "NOSUCH" })
+                foreach (var symbol in new[] { "AAPL", "NOSUCH" })
                     Type(watch, symbol);
+
+                var grid = Field<RadGridView>(watch, "dgvPrices");
+                var rows = grid.Controls.OfType<DataGridView>().Single();
+                var cell = rows.GetCellDisplayRectangle(rows.Columns["Symbol"].Index, rows.RowCount - 1, false);
+                var at = cell.Location + new System.Drawing.Size(5, 5);
+                // The pointer on the cell, then the button pressed twice (the grid finds the cell under the pointer).
+                Cursor.Position = rows.PointToScreen(at);
+                foreach (var message in new[] { 0x201, 0x202, 0x203, 0x202 })
+                    Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)));
+                var box = Field<RadTextBox>(watch, "txtEditSymbol");
+                Assert.Same(box, grid.GetChildAtPoint(at));
+                Assert.Equal(cell, box.Bounds);
+                Assert.Same(Records(watch).Single(r => r.IsBlank()), box.Tag);
+                box.Text = "MSFT";
+                Call(watch, "txtEditSymbol_PreviewKeyDown", box, new PreviewKeyDownEventArgs(Keys.Enter));
                 Until(() => Records(watch).Count(r => r.Last > 0) == 2);
+                Assert.DoesNotContain(Status(main), line => line.Contains("Exception"));
 
                 Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, Records(watch).Single(r => r.Symbol == "AAPL").Last);
                 Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, Records(watch).Single(r => r.Symbol == "MSFT").Last);

@@ -171,7 +171,8 @@ namespace Telerik.WinControls
         public Point Location { get; set; }
         public Rectangle Bounds { get => new Rectangle(Location, Size); set { Location = value.Location; Size = value.Size; } }
         public Rectangle BoundingRectangle => Bounds;
-        public Rectangle ControlBoundingRectangle => ElementTree?.Control != null ? ElementTree.Control.ClientRectangle : Bounds;
+        /// <summary>The element's place in its control: its bounds once it is placed there (a grid's clicked cell), else the whole control.</summary>
+        public Rectangle ControlBoundingRectangle => ElementTree?.Control != null && Bounds.IsEmpty ? ElementTree.Control.ClientRectangle : Bounds;
         public SizeF DesiredSize => Size;
         public ContentAlignment Alignment { get; set; } = ContentAlignment.MiddleCenter;
         public ElementShape Shape { get; set; }

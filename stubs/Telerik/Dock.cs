@@ -147,8 +147,12 @@ namespace Telerik.WinControls.UI.Docking
         public TabStripItem AutoHideTab => DockState == DockState.AutoHide ? TabStripItem : null;
         public AllowedDockState AllowedDockState { get; set; } = AllowedDockState.All;
         public DockWindowCloseAction CloseAction { get; set; } = DockWindowCloseAction.CloseAndDispose;
-        public ToolStripCaptionButtons ToolCaptionButtons { get; set; } = ToolStripCaptionButtons.All;
-        public DocumentStripButtons DocumentButtons { get; set; } = DocumentStripButtons.All;
+        private ToolStripCaptionButtons _toolButtons = ToolStripCaptionButtons.All;
+        private DocumentStripButtons _documentButtons = DocumentStripButtons.All;
+        /// <summary>The buttons a tool strip shows while this window is its selected one (Close closes it).</summary>
+        public ToolStripCaptionButtons ToolCaptionButtons { get => _toolButtons; set { _toolButtons = value; Manager?.ShowButtons(this); } }
+        /// <summary>The buttons the document strip shows while this window is its selected one (Close closes it).</summary>
+        public DocumentStripButtons DocumentButtons { get => _documentButtons; set { _documentButtons = value; Manager?.ShowButtons(this); } }
         public RadDock DockManager => Manager;
         public Image Image { get => _image; set { _image = value; Manager?.UpdateTab(this); } }
         public TabStripItem TabStripItem { get; } = new TabStripItem();
@@ -218,15 +222,17 @@ namespace Telerik.WinControls.UI.Docking
     }
 
     /// <summary>
-    /// A side of a dock, split like the real one's: the side's tabs, and an inner edge that resizes
-    /// the side when dragged.
+    /// A side of a dock (or its documents, at Fill), split like the real one's: the side's tabs, a
+    /// close button at the right end of their row, and an inner edge that resizes the side when dragged.
     /// </summary>
     internal sealed class SideArea : Panel
     {
         private Point _from;
         private Size _start;
+        /// <summary>Shown while the strip's selected window asks for Close (a flat 16-pixel ×); a click closes that window.</summary>
+        public readonly Button Close = new Button { AccessibleName = "Close", FlatStyle = FlatStyle.Flat, BackColor = SystemColors.Control, Size = new Size(16, 16), Visible = false, TabStop = false };
 
-        public SideArea(DockStyle side, TabControl tabs, int edgeWidth)
+        public SideArea(DockStyle side, TabControl tabs, int edgeWidth, Action<DockWindow> close)
         {
             Dock = side;
             bool across = side == DockStyle.Left || side == DockStyle.Right;
@@ -234,6 +240,11 @@ namespace Telerik.WinControls.UI.Docking
             Padding = new Padding(side == DockStyle.Right ? edgeWidth : 0, side == DockStyle.Bottom ? edgeWidth : 0, side == DockStyle.Left ? edgeWidth : 0, side == DockStyle.Top ? edgeWidth : 0);
             Layout += (s, e) => edge.Bounds = side == DockStyle.Right ? new Rectangle(0, 0, edgeWidth, Height) : side == DockStyle.Left ? new Rectangle(Width - edgeWidth, 0, edgeWidth, Height)
                 : side == DockStyle.Bottom ? new Rectangle(0, 0, Width, edgeWidth) : new Rectangle(0, Height - edgeWidth, Width, edgeWidth);
+            Layout += (s, e) => Close.Location = new Point(Width - Padding.Right - Close.Width - 2, tabs.Alignment == TabAlignment.Bottom ? Height - Padding.Bottom - Close.Height - 2 : Padding.Top + 2);
+            Close.FlatAppearance.BorderSize = 0;
+            // Mono draws no text on a button this small: the × is drawn.
+            Close.Paint += (s, e) => { e.Graphics.DrawLine(SystemPens.ControlText, 4, 4, 11, 11); e.Graphics.DrawLine(SystemPens.ControlText, 11, 4, 4, 11); };
+            Close.Click += (s, e) => close(tabs.SelectedTab?.Tag as DockWindow);
             edge.MouseDown += (s, e) => { _from = Cursor.Position; _start = Size; };
             edge.MouseMove += (s, e) =>
             {
@@ -242,6 +253,7 @@ namespace Telerik.WinControls.UI.Docking
                 if (across) Width = Math.Max(edgeWidth, _start.Width + (side == DockStyle.Right ? -dx : dx));
                 else Height = Math.Max(edgeWidth, _start.Height + (side == DockStyle.Bottom ? -dy : dy));
             };
+            Controls.Add(Close);
             Controls.Add(tabs);
             Controls.Add(edge);
         }
@@ -318,7 +330,6 @@ namespace Telerik.WinControls.UI.Docking
     {
         private readonly TabControl _documents = new TabControl { Dock = DockStyle.Fill };
         private readonly Dictionary<DockPosition, TabControl> _sides = new Dictionary<DockPosition, TabControl>();
-        private readonly Dictionary<DockPosition, Control> _splitters = new Dictionary<DockPosition, Control>();
         private readonly List<DockWindow> _windows = new List<DockWindow>();
         private readonly Dictionary<DockPosition, ToolTabStrip> _strips = new Dictionary<DockPosition, ToolTabStrip>();
         private readonly DocumentTabStrip _docStrip = new DocumentTabStrip();
@@ -343,7 +354,7 @@ namespace Telerik.WinControls.UI.Docking
 
         public RadDock()
         {
-            base.Controls.Add(_fill = _documents);
+            base.Controls.Add(_fill = new SideArea(DockStyle.Fill, _documents, 0, CloseWindow));
             _documents.SelectedIndexChanged += (s, e) => { ShowSelected(_documents); if (!_syncing) Activate(_documents.SelectedTab?.Tag as DockWindow); };
             _documents.MouseUp += (s, e) => TabClicked(_documents, e);
             _docStrip.DockManager = this;
@@ -355,7 +366,7 @@ namespace Telerik.WinControls.UI.Docking
 
         public DocumentManager DocumentManager { get; }
         public DocumentContainer MainDocumentContainer { get; set; }
-        public bool MainDocumentContainerVisible { get => _documentsShown; set => _documents.Visible = _documentsShown = value; }
+        public bool MainDocumentContainerVisible { get => _documentsShown; set => _documents.Visible = _documents.Parent.Visible = _documentsShown = value; }
         public DragDropMode DragDropMode { get => _drag.DragDropMode; set => _drag.DragDropMode = value; }
         public DockWindowInsertOrder ToolWindowInsertOrder { get; set; }
         public RadDockXmlSerializationInfo XmlSerializationInfo { get; } = new RadDockXmlSerializationInfo();
@@ -569,11 +580,17 @@ namespace Telerik.WinControls.UI.Docking
         /// <summary>
         /// Shows the selected page alone: Mono's TabControl hides the page at the old selected index, which
         /// after a page is put in or taken out before it is another page (TabPage's own Visible sets nothing).
+        /// The strip's close button shows while the selected window asks for Close (DocumentButtons on the
+        /// documents, ToolCaptionButtons on a side).
         /// </summary>
-        private static void ShowSelected(TabControl tabs)
+        private void ShowSelected(TabControl tabs)
         {
             foreach (Control p in tabs.TabPages) p.Visible = p == tabs.SelectedTab;
+            var w = tabs.SelectedTab?.Tag as DockWindow;
+            ((SideArea)tabs.Parent).Close.Visible = w != null && (tabs == _documents ? (w.DocumentButtons & DocumentStripButtons.Close) != 0 : (w.ToolCaptionButtons & ToolStripCaptionButtons.Close) != 0);
         }
+
+        internal void ShowButtons(DockWindow window) { if (window.Parent?.Parent is TabControl tabs) ShowSelected(tabs); }
 
         internal void UpdateTab(DockWindow w)
         {
@@ -637,7 +654,7 @@ namespace Telerik.WinControls.UI.Docking
                 // one, so that the index names the new page while the old one is shown: select that one.
                 if (tabs.SelectedIndex == 0 && tabs.TabCount > 1 && tabs.TabPages[0] == page) tabs.SelectedIndex = 1;
                 tabs.Visible = true;
-                if (_splitters.TryGetValue(side, out var sp)) sp.Visible = true;
+                tabs.Parent.Visible = true;
             }
             finally { _syncing = false; }
             UpdateTab(window);
@@ -654,19 +671,18 @@ namespace Telerik.WinControls.UI.Docking
             tabs = new TabControl { Dock = DockStyle.Fill, Alignment = TabAlignment.Bottom };
             tabs.SelectedIndexChanged += (s, e) => { ShowSelected(tabs); if (!_syncing) Activate(tabs.SelectedTab?.Tag as DockWindow); };
             tabs.MouseUp += (s, e) => TabClicked(tabs, e);
-            bool fills = !_documentsShown && _fill == _documents;
-            var area = new SideArea(fills ? DockStyle.Fill : ds, tabs, Math.Max(2, SplitterWidth));
+            bool fills = !_documentsShown && _fill == _documents.Parent;
+            var area = new SideArea(fills ? DockStyle.Fill : ds, tabs, Math.Max(2, SplitterWidth), CloseWindow);
             var size = SideStrip(side).SizeInfo;
             void Resize() { if (ds == DockStyle.Left || ds == DockStyle.Right) area.Width = size.AbsoluteSize.Width; else area.Height = size.AbsoluteSize.Height; }
             Resize();
             size.Changed += Resize;
             _sides[side] = tabs;
-            _splitters[side] = area;
             base.Controls.Add(area);
             if (fills) _fill = area;
             // The middle goes last in the docking order; the documents stay first of the controls.
             _fill.BringToFront();
-            _documents.BringToFront();
+            _documents.Parent.BringToFront();
             return tabs;
         }
 
@@ -685,7 +701,7 @@ namespace Telerik.WinControls.UI.Docking
                     if (tabs != null && (tabs != _documents || !_documentsShown) && tabs.TabCount == 0)
                     {
                         tabs.Visible = false;
-                        foreach (var kv in _sides) if (kv.Value == tabs && _splitters.TryGetValue(kv.Key, out var sp)) sp.Visible = false;
+                        tabs.Parent.Visible = false;
                     }
                 }
                 finally { _syncing = false; }

@@ -225,6 +225,52 @@ namespace M4.Tests
             Assert.True(File.Exists(png));
         }
 
+        // Jobs 9-13, 58 (issue 54): a changed chart closed through its window asks to save, and No
+        // closes it; its symbol leaves the feed, and its trade panel's handlers go with it.
+        [Fact]
+        public void ChangedChartAsksToSaveAndLeavesTheFeedWhenClosed()
+        {
+            // Loaded: the trade panel finds its symbol in the instrument database that Load makes.
+            var main = Loaded(Main("IBDataFeed"));
+            // The feed's count of QRX's subscribers (charts of other tests of this process may hold some).
+            int Subscribers() => InteractiveBrokerDataFeed.Instance.GetActiveSymbols().SingleOrDefault(s => s.Name == "QRX")?.NumberOfSubscribers ?? 0;
+            var before = Subscribers();
+            var chart = Live(main, 20, "QRX");
+            Menu(chart, "mnuTradingAndOrderRouting_Click");
+            var panel = chart.Controls.Find("tlpChart", true).Single().Controls.OfType<Trading.Controls.TradingAndOrderRouting>().Single();
+            IEnumerable<object> Hooked() => new[] { Field<Delegate>(main.DataManager, "NewQuote") }
+                .Concat(new[] { "PositionUpdated", "OrderUpdated", "ConnectionChanged", "BrokerSettingsChanged" }.Select(e => Field<Delegate>(main.TradingManager, e)))
+                .SelectMany(d => d?.GetInvocationList() ?? new Delegate[0]).Select(d => d.Target)
+                .Concat(Field<IEnumerable<object>>(Trading.Base.TradingLink.Manager, "_tradingPanels"));
+            Until(() => Subscribers() == before + 2);
+            Assert.Contains(panel, Hooked());
+            // The user inserts a simple moving average, its settings as they come: the chart has changes.
+            Answer<Chart.ChartTools.TSIndicators.Forms.InsertIndicatorDialog>(dialog =>
+            {
+                var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators");
+                list.SelectedItem = list.Items.Single(i => i.Text == "Simple MA");
+                Press("btnAdd");
+                Menu(dialog, "btnInsert_Click");
+                dialog.Close();
+            });
+            Menu(chart, "mnuInsertIndicator_Click");
+
+            string asked = null;
+            Answer<Form>(box =>
+            {
+                asked = Field<string>(box, "msgbox_text");
+                Field<Button[]>(box, "buttons").Single(b => b?.Text == "No").PerformClick();
+            }, "Save chart");
+            ((Telerik.WinControls.UI.Docking.DockWindow)chart.Parent).Close();
+
+            Assert.Equal("Save changes to chart QRX Daily?", asked);
+            Assert.True(chart.IsDisposed);
+            Assert.Empty(Charts(main));
+            Until(() => Subscribers() == before);
+            Assert.DoesNotContain(panel, Hooked());
+            Assert.DoesNotContain(chart, Hooked());
+        }
+
         // Job 13: the active chart is saved for the Saved Charts panel, which previews it; it is
         // exported to Excel and printed.
         [Fact]

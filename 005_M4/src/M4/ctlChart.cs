@@ -1422,7 +1422,8 @@ namespace M4
         #region Dispose
 
         /// <summary>
-        /// Stops the quotes and the indicators of a chart that is being closed, then disposes it.
+        /// Stops the quotes, the indicators and the trade panel of a chart that is being closed,
+        /// then disposes it.
         /// </summary>
         public void DisposeEx()
         {
@@ -1442,6 +1443,12 @@ namespace M4
                 IndependentIndicators.Clear();
                 ClearExpertAdvisors();
                 SymbolsManager?.Dispose();
+                if (_orderRouting != null)
+                {
+                    // The trading link finds the panel by its parent: the chart's table, not the chart.
+                    ((IDisposable)_orderRouting).Dispose();
+                    TradingLink.Manager.RemoveTradablePanel(_orderRouting.Parent);
+                }
             }
             catch (Exception ex)
             {

@@ -52,13 +52,15 @@ namespace M4
 				case "ctlCharts":
 				{
 					RadDock docContainer = documentWindowController as RadDock;
-					if (docContainer != null && docContainer.DockWindows.Count > 0)
+					// A chart that AddNewDocument put directly in the window has no container: it is
+					// the window's own control, and there are no inner windows to close.
+					if (docContainer != null && docContainer.DockWindows.Count > 0 || documentWindowController is ctlChart)
 					{
-						DockWindow newWindow = docContainer.DockWindows[0];
-						if (newWindow != null && 
+						DockWindow newWindow = docContainer?.DockWindows[0];
+						if (newWindow == null || 
 							newWindow.Controls.Count > 0)
 						{
-							ctlChart chart = newWindow.Controls[0] as ctlChart;
+							ctlChart chart = (newWindow?.Controls[0] ?? documentWindowController) as ctlChart;
 
 							if (chart != null)
 							{
@@ -90,7 +92,7 @@ namespace M4
 						newWindow?.Close();
 
 						// close all windows contained inside it
-						int count = docContainer.DockWindows.Count;
+						int count = docContainer?.DockWindows.Count ?? 0;
 						for (int i = 0; i < count; i++)
 						{
 							try

@@ -228,7 +228,7 @@ namespace M4.Tests
             Assert.True(File.Exists(png));
         }
 
-        // Jobs 9-13, 58 (issue 54): a changed chart closed through its window asks to save, and No
+        // Jobs 9-13, 58 (issue 54): a changed chart closed by its strip's button asks to save, and No
         // closes it; its symbol leaves the feed, and its trade panel's handlers go with it.
         [Fact]
         public void ChangedChartAsksToSaveAndLeavesTheFeedWhenClosed()
@@ -264,7 +264,9 @@ namespace M4.Tests
                 asked = Field<string>(box, "msgbox_text");
                 Field<Button[]>(box, "buttons").Single(b => b?.Text == "No").PerformClick();
             }, "Save chart");
-            ((Telerik.WinControls.UI.Docking.DockWindow)chart.Parent).Close();
+            // Closed by the close button of its strip, as the user closes it.
+            main.Visible = true;
+            StripButtons((Telerik.WinControls.UI.Docking.DockWindow)chart.Parent).Single().PerformClick();
 
             Assert.Equal("Save changes to chart QRX Daily?", asked);
             Assert.True(chart.IsDisposed);

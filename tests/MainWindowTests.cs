@@ -479,38 +479,16 @@ namespace M4.Tests
 
         private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-        // The buttons the user sees on the strip that shows a window: in the strip, beside the window's page.
-        private static Button[] StripButtons(DockWindow window)
-        {
-            System.Drawing.Rectangle OnScreen(Control c) => c.RectangleToScreen(c.ClientRectangle);
-            var strip = window.Parent.Parent;
-            return All(window.FindForm()).OfType<Button>().Where(b => b.Visible && OnScreen(strip).Contains(OnScreen(b)) && !OnScreen(window).IntersectsWith(OnScreen(b))).ToArray();
-        }
-
-        // Jobs 5, 9-13, 40-46: a chart is closed by its strip's close button, through the program's
-        // closing of windows; a window set to have none (a Quote List's Control panel) shows none.
+        // Jobs 5, 9-13, 40-46: a window set to have no close button (a Quote List's Control panel)
+        // shows none on its strip (the chart's, which asks for one, is closed by it in ChartsTests).
         [Fact]
-        public void StripCloseButtonClosesTheChart()
+        public void WindowWithoutCloseShowsNoCloseButton()
         {
             using (ThisThread.Install())
             using (var main = Behind.Loaded("IBDataFeed"))
             {
                 Call(main, "AddNewWatch", false);
-                Until(() => M4.Data_Feed.InteractiveBroker.InteractiveBrokerDataFeed.Instance.LoggedIn);
-                ctlChart chart = null;
-                main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => chart = c },
-                    new ChartSelection { Symbol = new ManagerSymbol("AAPL"), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 20 });
-                Until(() => chart != null);
                 main.Visible = true;
-                var window = (DockWindow)chart.Parent;
-                DockWindow closing = null;
-                main.DockingManager.DockWindowClosing += (s, e) => closing = e.NewWindow;
-
-                StripButtons(window).Single().PerformClick();
-
-                Assert.Same(window, closing);
-                Assert.DoesNotContain(window, main.DockingManager.DockWindows);
-                Assert.True(chart.IsDisposed);
                 var dock = ModuleDock(main, "Quote Lists");
                 var panel = dock.DockWindows.Single(w => w.Text == "Control panel");
                 dock.ActiveWindow = panel;

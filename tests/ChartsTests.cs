@@ -228,8 +228,9 @@ namespace M4.Tests
             Assert.True(File.Exists(png));
         }
 
-        // Jobs 9-13, 58 (issue 54): a changed chart closed by its strip's button asks to save, and No
-        // closes it; its symbol leaves the feed, and its trade panel's handlers go with it.
+        // Jobs 9-13, 58 (issues 54, 57): a changed chart closed by its strip's button asks to save; Cancel
+        // keeps it open, File > Save Chart enabled, and No closes it; its symbol leaves the feed, and its
+        // trade panel's handlers go with it.
         [Fact]
         public void ChangedChartAsksToSaveAndLeavesTheFeedWhenClosed()
         {
@@ -259,14 +260,21 @@ namespace M4.Tests
             Menu(chart, "mnuInsertIndicator_Click");
 
             string asked = null;
-            Answer<Form>(box =>
+            void Close(string button)
             {
-                asked = Field<string>(box, "msgbox_text");
-                Field<Button[]>(box, "buttons").Single(b => b?.Text == "No").PerformClick();
-            }, "Save chart");
-            // Closed by the close button of its strip, as the user closes it.
+                Answer<Form>(box =>
+                {
+                    asked = Field<string>(box, "msgbox_text");
+                    Field<Button[]>(box, "buttons").Single(b => b?.Text == button).PerformClick();
+                }, "Save chart");
+                StripButtons((Telerik.WinControls.UI.Docking.DockWindow)chart.Parent).Single().PerformClick();
+            }
+            // Closed by the close button of its strip, as the user closes it; Cancel first keeps it, savable.
             main.Visible = true;
-            StripButtons((Telerik.WinControls.UI.Docking.DockWindow)chart.Parent).Single().PerformClick();
+            Close("Cancel");
+            Assert.Equal(new[] { chart }, Charts(main));
+            Assert.True(Field<Telerik.WinControls.UI.RadMenuItem>(main, "mnuFileSaveChart").Enabled);
+            Close("No");
 
             Assert.Equal("Save changes to chart QRX Daily?", asked);
             Assert.True(chart.IsDisposed);

@@ -67,6 +67,7 @@ namespace M4
 								// check to see if chart has changes and save if needed
 								if (!chart.QuerySaveChanges())
 								{
+									chart.EnableControls(true);
 									e.Cancel = true;
 									return;
 								}
@@ -77,6 +78,7 @@ namespace M4
                                 if (chart.Subscribers > 0)
 								{
 									RadMessageBox.Show("The chart is currently in use.", "Error", MessageBoxButtons.OK, RadMessageIcon.Info);
+									chart.EnableControls(true);
 									e.Cancel = true;
 									return;
 								}

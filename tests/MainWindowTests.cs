@@ -253,7 +253,8 @@ namespace M4.Tests
             using (var main = DefaultLayout())
             {
                 var modules = (RadDock)main.DockingManager.DockWindows.Single(w => w.Text == "Quote Lists").Controls[0];
-                void RightClick(string module) => Call(main, "TabStripItem_Click", modules.DockWindows.Single(w => w.Text == module).TabStripItem, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                var loops = (RadDock)main.DockingManager.DockWindows.Single(w => w.Text == "Loop Trading Systems").Controls[0];
+                void RightClick(string module) => Call(main, "TabStripItem_Click", modules.DockWindows.Concat(loops.DockWindows).Single(w => w.Text == module).TabStripItem, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
 
                 RightClick("Quote List 1");
                 Answer<M4.Forms.frmModuleInfo>(d => Click(d, "btnOk"));
@@ -269,6 +270,14 @@ namespace M4.Tests
                 Call(main, "mnuDeleteModule_Click", null, null);
                 Assert.Equal(new[] { "Quote List 1" }, modules.DockWindows.Select(w => w.Text));
                 Assert.True(modules.DockWindows.Single().Visible); // the list left is the page shown
+
+                // A Loop Trading System deleted and added again under its name opens its tab, and is listed once.
+                RightClick("Loop Trading System 1");
+                Call(main, "mnuDeleteModule_Click", null, null);
+                Answer<M4.Forms.frmModuleInfo>(d => Click(d, "btnOk"));
+                Call(main, "mnuAddModule_Click", null, null);
+                Assert.Equal(new[] { "Loop Trading System 1" }, loops.DockWindows.Select(w => w.Text));
+                Assert.Same(((RadDock)loops.DockWindows.Single().Controls[0]).DockWindows.Single(w => w.Text == "Watch").Controls[0], main.IxreTiaWindows.Values.Single());
             }
         }
 

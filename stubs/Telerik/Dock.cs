@@ -374,11 +374,11 @@ namespace Telerik.WinControls.UI.Docking
 
         /// <summary>
         /// The windows as the layout shows them: left side, top, documents, bottom, right side, and in
-        /// each the tabs from first to last.
+        /// each the tabs from first to last; then the hidden ones, which it shows nowhere.
         /// </summary>
         private List<DockWindow> InLayoutOrder()
         {
-            int Rank(DockWindow w) => w.DockState == DockState.TabbedDocument ? 2 : Array.IndexOf(new[] { DockPosition.Left, DockPosition.Top, DockPosition.Fill, DockPosition.Bottom, DockPosition.Right }, w.Side);
+            int Rank(DockWindow w) => w.DockState == DockState.Hidden ? 5 : w.DockState == DockState.TabbedDocument ? 2 : Array.IndexOf(new[] { DockPosition.Left, DockPosition.Top, DockPosition.Fill, DockPosition.Bottom, DockPosition.Right }, w.Side);
             int Tab(DockWindow w) => w.Parent is TabPage p && p.Parent is TabControl tc ? tc.TabPages.IndexOf(p) : int.MaxValue;
             return _windows.OrderBy(Rank).ThenBy(Tab).ToList();
         }

@@ -228,8 +228,8 @@ namespace M4.Tests
             Assert.True(File.Exists(png));
         }
 
-        // Jobs 9-13, 58 (issues 54, 57): a changed chart closed by its strip's button asks to save; Cancel
-        // keeps it open, File > Save Chart enabled, and No closes it; its symbol leaves the feed, and its
+        // Jobs 9-13, 58 (issues 54, 57, 60): a changed chart closed by its strip's button asks to save; Cancel,
+        // or Yes and Cancel in the Save dialog, keep it open, File > Save Chart enabled, and No closes it; its symbol leaves the feed, and its
         // trade panel's handlers go with it.
         [Fact]
         public void ChangedChartAsksToSaveAndLeavesTheFeedWhenClosed()
@@ -274,6 +274,10 @@ namespace M4.Tests
             Close("Cancel");
             Assert.Equal(new[] { chart }, Charts(main));
             Assert.True(Field<Telerik.WinControls.UI.RadMenuItem>(main, "mnuFileSaveChart").Enabled);
+            // Yes, then Cancel in the Save dialog: nothing is written, and the chart stays.
+            Answer<Form>(picker => picker.Close(), "Save");
+            Close("Yes");
+            Assert.Equal(new[] { chart }, Charts(main));
             Close("No");
 
             Assert.Equal("Save changes to chart QRX Daily?", asked);

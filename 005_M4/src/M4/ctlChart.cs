@@ -1286,8 +1286,8 @@ namespace M4
         }
 
         /// <summary>
-        /// Asks whether to save a changed chart before it closes. False means the user cancelled
-        /// and the chart stays open.
+        /// Asks whether to save a changed chart before it closes. False means the user cancelled,
+        /// here or in the Save dialog, and the chart stays open.
         /// </summary>
         public bool QuerySaveChanges()
         {
@@ -1306,6 +1306,7 @@ namespace M4
             if (result == DialogResult.Yes)
             {
                 SaveChart(ChartFilePath);
+                return !_hasChanges;
             }
 
             return true;

@@ -209,6 +209,37 @@ namespace M4.Tests
                 Assert.Equal("IQ Feed MSFT", Field<IEnumerable<RICToDataFeed>>(dialog, "_symbols").Select(l => l.DataFeed + " " + l.Symbol).Single());
         }
 
+        // Job 53: a right click on a group row of a Quote List's Portfolio Watch makes it current; a
+        // right click on the grid below the rows then opens the grid's menu, with the group's Edit Cell.
+        [Fact]
+        public void PortfolioWatchMenuOpensWithAGroupRowCurrent()
+        {
+            using (var main = Behind.Loaded())
+            {
+                Call(main, "AddNewWatch", false);
+                main.Visible = true;
+                var watch = ModuleDock(main, "Quote Lists").DockWindows.Select(w => w.Controls[0]).OfType<M4Components.Watch.ctlPortfolioWatch>().Single();
+                var grid = Field<RadGridView>(watch, "dgvPrices");
+                var rows = grid.Controls.OfType<DataGridView>().Single();
+                var menu = Field<RadContextMenu>(watch, "ctmGroups");
+                var opened = 0;
+                menu.DropDownOpened += (s, e) => opened++;
+                void RightClick(Point at)
+                {
+                    Cursor.Position = rows.PointToScreen(at);
+                    foreach (var message in new[] { 0x204, 0x205 })
+                        Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x204 ? 2 : 0), (IntPtr)(at.Y << 16 | at.X)));
+                }
+                RightClick(rows.GetCellDisplayRectangle(rows.Columns["Symbol"].Index, 0, false).Location + new Size(5, 5));
+                Assert.IsType<GridViewGroupRowInfo>(grid.CurrentRow);
+
+                RightClick(new Point(5, rows.Height - 5));
+                Assert.Equal(2, opened);
+                Assert.Same(grid.CurrentRow, Field<RadMenuItem>(watch, "mnuEditCell").Tag);
+                menu.DropDown.ClosePopup(RadPopupCloseReason.CloseCalled);
+            }
+        }
+
         // Job 54: a ticket made in the Trading Tickets tab gets an uploaded account file, a fill and
         // an allocation of the fill over the file's accounts; a new tab shows the three again, and
         // its menus delete the fill, the allocation and the ticket.

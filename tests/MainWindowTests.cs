@@ -153,8 +153,8 @@ namespace M4.Tests
                 Assert.Same(Field<Control>(main, "_outputControl"), panel.Controls.Cast<Control>().Single());
 
                 // Loaded again into the same window while a symbol just typed waits for its last price (the
-                // newest bar's, a second away): the closed Quote List, still subscribed, gets it and resets
-                // its list. This handler comes after the closed list's: when it sees the quote, so has the list.
+                // newest bar's, a second away): the closed Quote List, still subscribed, gets it and changes
+                // its row. This handler comes after the closed list's: when it sees the quote, so has the list.
                 var quoted = false;
                 main.DataManager.NewQuote += (feed, quote) => quoted |= quote.Symbol.Name == "AAPL" && quote.Timestamp < DateTime.Today;
                 Type(Behind.Watch(main, "Quote Lists"), "AAPL");
@@ -168,7 +168,8 @@ namespace M4.Tests
         }
 
         // Job 23: symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
-        // A double-click on the blank row's Symbol cell shows the edit box over that cell.
+        // A double-click on the blank row's Symbol cell shows the edit box over that cell. A clicked
+        // row stays selected through a quote that changes more than three of its fields.
         [Fact]
         public void QuoteListShowsTheFeedsQuotesAndNoneForAnUnknownSymbol()
         {
@@ -198,6 +199,20 @@ namespace M4.Tests
                 Assert.Equal(LocalBarFiles.BarStore.Last("AAPL").Close, Records(watch).Single(r => r.Symbol == "AAPL").Last);
                 Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, Records(watch).Single(r => r.Symbol == "MSFT").Last);
                 Assert.Equal(0, Records(watch).Single(r => r.Symbol == "NOSUCH").Last);
+
+                // A row clicked, then a quote that changes more than three of its fields (one notice
+                // of all its fields): the row stays selected and shows the new price.
+                int symbolColumn = Field<GridViewColumn>(watch, "_clmnSymbol").Index, lastColumn = Field<GridViewColumn>(watch, "_clmnLast").Index;
+                var row = rows.Rows.Cast<DataGridViewRow>().Single(r => "AAPL".Equals(r.Cells[symbolColumn].FormattedValue)).Index;
+                at = rows.GetCellDisplayRectangle(lastColumn, row, false).Location + new System.Drawing.Size(5, 5);
+                foreach (var message in new[] { 0x201, 0x202 })
+                    Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)));
+                var selected = grid.SelectedRows.Single();
+                Assert.True(rows.Rows[row].Selected);
+                Call(watch, "OnNewQuote", watch.SelectedFeedKey, new WrappedQuote("AAPL", 99.5, 7, DateTime.Now, 99.75, 3, 99.25, 4));
+                Assert.Equal(new[] { selected }, grid.SelectedRows);
+                Assert.Same(selected, grid.CurrentRow);
+                Assert.Equal(Records(watch).Single(r => r.Symbol == "AAPL").FormatValue(99.5), rows.Rows[row].Cells[lastColumn].FormattedValue);
             }
         }
 

@@ -7,12 +7,17 @@ namespace M4
     /// <summary>
     /// A BindingList whose change notifications can be held back while many rows change
     /// (SuspendUpdates), then sent as one reset (PerformUpdates, ResumeUpdates), and which can move
-    /// an item and remove several at once.
+    /// an item and remove several at once. An item's notice that all its fields changed (a null or
+    /// empty property name) is sent as that item's ItemChanged, not as a reset of the list.
     /// </summary>
     [Serializable]
     public class SmartBindingList<T> : BindingList<T>
     {
         private bool _changedWhileSuspended;
+        // The item whose all-fields notice is being handled: the notice and the reset the base list
+        // makes of it run on the thread that changed the item.
+        [ThreadStatic]
+        private static object _allFieldsItem;
 
         public SmartBindingList()
         {
@@ -20,6 +25,12 @@ namespace M4
 
         public SmartBindingList(IList<T> list) : base(list)
         {
+            // The base hooked these items already: set again, each is hooked here first.
+            for (var i = 0; i < Count; i++)
+            {
+                Hook(this[i], true);
+                base.SetItem(i, this[i]);
+            }
         }
 
         public void SuspendUpdates()
@@ -77,26 +88,64 @@ namespace M4
 
         protected override void InsertItem(int index, T item)
         {
+            Hook(item, true);
             base.InsertItem(index, item);
             MarkChanged();
         }
 
         protected override void RemoveItem(int index)
         {
+            Hook(this[index], false);
             base.RemoveItem(index);
             MarkChanged();
         }
 
         protected override void SetItem(int index, T item)
         {
+            Hook(this[index], false);
+            Hook(item, true);
             base.SetItem(index, item);
             MarkChanged();
         }
 
         protected override void ClearItems()
         {
+            foreach (var item in this)
+                Hook(item, false);
             base.ClearItems();
             MarkChanged();
+        }
+
+        /// <summary>
+        /// The base list resets for an item's all-fields notice (see Item_PropertyChanged): that
+        /// reset goes out as the item's ItemChanged.
+        /// </summary>
+        protected override void OnListChanged(ListChangedEventArgs e)
+        {
+            var index = e.ListChangedType == ListChangedType.Reset && _allFieldsItem is T item ? IndexOf(item) : -1;
+            _allFieldsItem = null;
+            base.OnListChanged(index < 0 ? e : new ListChangedEventArgs(ListChangedType.ItemChanged, index));
+        }
+
+        private void Hook(T item, bool hook)
+        {
+            if (item is INotifyPropertyChanged notifying)
+            {
+                if (hook)
+                    notifying.PropertyChanged += Item_PropertyChanged;
+                else
+                    notifying.PropertyChanged -= Item_PropertyChanged;
+            }
+        }
+
+        /// <summary>
+        /// Hooked before the base list's own handler, which then resets for a null or empty name:
+        /// OnListChanged knows the item that sent it.
+        /// </summary>
+        private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (RaiseListChangedEvents && string.IsNullOrEmpty(e.PropertyName))
+                _allFieldsItem = sender;
         }
 
         private void MarkChanged()

@@ -631,9 +631,9 @@ namespace M4
 
         private void OnRecordsChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            // Quotes change the records on the feed's thread, and one that changes more than three
-            // fields resets the list there: the grid's rows are rebuilt and measured on the UI thread,
-            // while the list has its handle (a closed list still gets quotes and has no grid to show).
+            // Quotes change the records on the feed's thread, each as an item change; a list change
+            // made off the UI thread otherwise has the grid's rows rebuilt and measured on the UI
+            // thread, while the list has its handle (a closed list has no grid to show).
             if (e.ListChangedType != ListChangedType.ItemChanged && InvokeRequired)
             {
                 if (!IsDisposed && IsHandleCreated)

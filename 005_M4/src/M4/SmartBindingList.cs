@@ -23,16 +23,6 @@ namespace M4
         {
         }
 
-        public SmartBindingList(IList<T> list) : base(list)
-        {
-            // The base hooked these items already: set again, each is hooked here first.
-            for (var i = 0; i < Count; i++)
-            {
-                Hook(this[i], true);
-                base.SetItem(i, this[i]);
-            }
-        }
-
         public void SuspendUpdates()
         {
             RaiseListChangedEvents = false;

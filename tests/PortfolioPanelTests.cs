@@ -209,13 +209,14 @@ namespace M4.Tests
                 Assert.Equal("IQ Feed MSFT", Field<IEnumerable<RICToDataFeed>>(dialog, "_symbols").Select(l => l.DataFeed + " " + l.Symbol).Single());
         }
 
-        // Job 54: a ticket made in the Trading Tickets tab gets an uploaded account file, a fill and
-        // an allocation of the fill over the file's accounts; a new tab shows the three again, and
-        // its menus delete the fill, the allocation and the ticket.
+        // Job 54: a ticket made in the Trading Tickets tab with Create Ticket (its dialog modal over
+        // the main window, which is enabled again after the Save) gets an uploaded account file, a
+        // fill and an allocation of the fill over the file's accounts; a new tab shows the three
+        // again, and its menus delete the fill, the allocation and the ticket.
         [Fact]
         public async Task TradeTicketGetsAFillAndAnAllocation()
         {
-            Behind.MainWindow();
+            var main = Behind.MainWindow();
             var trader = new TicketsPms { TraderPMID = 1, PMCode = "PM1", TraderPMName = "Ann", TraderCode = "T1", Is_Trader = 1 };
             Table("TradersPmsAndTradetype", new TicketsPmsAndType { TicketsPms = new List<TicketsPms> { trader }, TicketsTradeTypes = new List<TicketsTradeType> { new TicketsTradeType { TradeTypeID = 1, TradeTypeName = "Equity", IsSymple = true } } });
             Table("TradersPms", new List<TicketsPms> { trader });
@@ -231,14 +232,16 @@ namespace M4.Tests
             var tab = Tickets();
             var tree = (CutomUI.CorrectTreeView)Tree(tab);
             var tickets = Field<List<TicketAndNode>>(tab, "_ticketAndNodes");
-            using (var form = new TradeTicket(tree, (ExxNode)tree.Nodes[0], null, true, tickets))
+            main.Visible = true;
+            Assert.Equal(new[] { "You should fill the correct date" }, Answering(() => Handler(tab, "btnCreateTicket_Click"), form =>
             {
                 Pick(form, "cmbPMCode", "cmbPostedBy", "cmbStatus", "cmbSingleType", "cmbOneRIC");
                 Type(form, ("txtSuitability", "Growth"), ("txtTradeDate", "June third"), ("txtSelttleDate", "2024-06-05"));
-                Assert.Equal(new[] { "You should fill the correct date" }, Answering(() => Handler(form, "btnSave_Click")));
+                Handler(form, "btnSave_Click");
                 Type(form, ("txtTradeDate", "2024-06-03"));
-                Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
-            }
+                Handler(form, "btnSave_Click");
+            }));
+            Assert.True(main.Enabled, "The main window is disabled after the ticket's Save");
             var ticket = tickets.Last();
             using (var form = new TradeTicket(tree, ticket.Node, ticket.Ticket, false, tickets))
             {

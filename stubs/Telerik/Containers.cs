@@ -45,6 +45,14 @@ namespace Telerik.WinControls.UI
         public void ResumeUpdate(bool performLayout) => ResumeLayout(performLayout);
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
+
+        /// <summary>A form disposed while it is shown modally ends its dialog, so its owner is enabled
+        /// again (Mono's ShowDialog leaves it disabled); the caller disposes it once ShowDialog returns.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Modal) { Close(); return; }
+            base.Dispose(disposing);
+        }
     }
 
     /// <summary>

@@ -284,6 +284,37 @@ namespace M4.Tests
             Assert.DoesNotContain(Field<List<TradeAllocation>>(Tickets(), "_allocations"), a => a.TicketID == ticket.Ticket.TicketId);
         }
 
+        // Job 54: Tickets Library > View Trade Blotter lists the tickets of the PM and trade dates
+        // chosen: of three saved (PM1's in the range, PM2's in it, PM1's after it) PM1's first alone.
+        [Fact]
+        public void TradeBlotterListsTheTicketsOfThePMAndDatesChosen()
+        {
+            Behind.MainWindow();
+            var pms = new List<TicketsPms> { new TicketsPms { TraderPMID = 1, PMCode = "PM1", TraderPMName = "Ann", TraderCode = "T1" }, new TicketsPms { TraderPMID = 2, PMCode = "PM2", TraderPMName = "Bob", TraderCode = "T2" } };
+            Table("TradersPmsAndTradetype", new TicketsPmsAndType { TicketsPms = pms, TicketsTradeTypes = new List<TicketsTradeType> { new TicketsTradeType { TradeTypeID = 1, TradeTypeName = "Equity", IsSymple = true } } });
+            Table("RICSymbolsAndAsset", new RICSymbolsAndAssets { Symbols = { new RICSymbolWithInstrumentType { RICId = 7, RIC = "MSFT.O", Name = "Microsoft" } } });
+            var tab = Tickets();
+            var tree = (CutomUI.CorrectTreeView)Tree(tab);
+            var tickets = Field<List<TicketAndNode>>(tab, "_ticketAndNodes");
+            foreach (var (pm, date) in new[] { (0, "2026-11-02"), (1, "2026-11-03"), (0, "2027-01-04") })
+                using (var form = new TradeTicket(tree, (ExxNode)tree.Nodes[0], null, true, tickets))
+                {
+                    Pick(form, "cmbPostedBy", "cmbStatus", "cmbSingleType", "cmbOneRIC");
+                    Field<RadDropDownList>(form, "cmbPMCode").SelectedIndex = pm;
+                    Type(form, ("txtSuitability", "Growth"), ("txtTradeDate", date), ("txtSelttleDate", date));
+                    Assert.Empty(Answering(() => Handler(form, "btnSave_Click")));
+                }
+
+            Handler(tab, "mnuViewTradeBlotter_Click");
+            using (var blotter = Application.OpenForms.OfType<TradeTicketReport>().Single())
+            {
+                Field<RadDateTimePicker>(blotter, "pickerStartDate").Value = new DateTime(2026, 11, 1);
+                Field<RadDateTimePicker>(blotter, "pickerEndDate").Value = new DateTime(2026, 12, 31);
+                Field<RadDropDownList>(blotter, "cmbPMCode").SelectedIndex = 0;
+                Assert.Equal(new object[] { tickets[0].Ticket.TicketId }, Field<RadGridView>(blotter, "grdInstruments").Rows.Select(r => r.Cells["clmnTicketID"].Value));
+            }
+        }
+
         // Job 56: month-end values uploaded in the Billing tab for two dates give an account its
         // statement value of each date, and the account fee calculation computes the month's
         // management fee, tax and total. May's saved,

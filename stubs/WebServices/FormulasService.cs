@@ -6,7 +6,7 @@
 // not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
 // list them; the custodial accounts and holdings are those saved for the date asked; a fee
 // calculation's rows are those of the calculation asked; the month-end values are those of the
-// date and accounts asked). Ticket
+// date and accounts asked; the Trade Blotter's tickets are those of the PM and dates asked). Ticket
 // files and the custodians' files are read as files. The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
@@ -125,12 +125,10 @@ GetTemplates1 - ArrayOfTemplate
 GetTemplatesExcel - ArrayOfTemplate
 GetTicketFiles TicketFiles ArrayOfTicketFile
 GetTickets Tickets ArrayOfTicket
-GetTicketsForReport - ArrayOfTradeTicketReportRow
 GetTradeAllocationDetails TradeAllocationDetails ArrayOfTradeTicketAllocationRow
 GetTradeAllocations TradeAllocations ArrayOfTradeAllocation
 GetTradeReconciliationDetails TradeReconciliationDetails ArrayOfReconciliationRow
 GetTradeReconciliations TradeReconciliations ArrayOfReconciliationTop
-GetTradeTicketUniqueAccounts - TradeTicketUniqueAccounts
 GetTradersPms - ArrayOfTicketsPms
 GetTradersPmsAndTradetype - TicketsPmsAndType
 GetTrades Trades ArrayOfTrade
@@ -202,6 +200,10 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
             "DeleteSecondaryAccount", "DeleteFilterGroup", "SaveRelationShipTrees", "DeleteTicket", "DeleteTrades", "DeleteFile",
             "DeleteTradeAllocations", "DeleteTradeAllocationDetails", "DeleteTradeReconciliation", "DeleteTradeReconciliationDetails"
         };
+
+        // A Trade Blotter row's elements taken from its ticket (row=ticket where they are named apart).
+        private const string ReportFields = "TicketID=TicketId TradeDate SettleDate Side=TradeSide OpCIStatus=OpLiq_Status Leverage=LeverageType "
+            + "SingleType=SingleTradeTypeName SingleTypeRIC=InstrumentRIC ComplexType=ComplexTradeTypeName ComplexTypeRIC=ComplexInstrument";
 
         private static readonly object Lock = new object();
 
@@ -356,6 +358,36 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                         var asked = Read("PortfolioEomValues", "ArrayOfCsvFilePortfolioEomValues");
                         asked.Elements().Where(v => (string)v.Element("Date") != literals.FirstOrDefault() || !literals.Skip(1).Contains((string)v.Element("CustodialAccountNumber"))).Remove();
                         return Encoding.UTF8.GetBytes(asked.ToString());
+                    case "GetTicketsForReport":
+                        // The Trade Blotter's rows: the tickets of the PM asked (its TraderPMID) traded
+                        // between the dates asked (yyyy-MM-dd, both in), each with the broker and trader
+                        // of its fills, the accounts of its allocations and those of its reconciliations.
+                        var report = new XElement("ArrayOfTradeTicketReportRow");
+                        var fills = Read("Trades", "ArrayOfTrade").Elements().ToList();
+                        var allocations = Read("TradeAllocations", "ArrayOfTradeAllocation").Elements().ToList();
+                        var reconciled = Details("TradeReconciliations", "ReconciliationId", "TradeReconciliationDetails", "ReconciliationId");
+                        foreach (var ticket in Read("Tickets", "ArrayOfTicket").Elements())
+                        {
+                            var id = (string)ticket.Element("TicketId");
+                            var day = ((DateTime)ticket.Element("TradeDate")).ToString("yyyy-MM-dd");
+                            if ((string)ticket.Element("TraderPM_ID_AR") != Arg(args, "pmCode")
+                                || string.CompareOrdinal(day, Arg(args, "pickerStartDate")) < 0 || string.CompareOrdinal(day, Arg(args, "pickerEndDate")) > 0)
+                                continue;
+                            var ticketFills = fills.Where(f => (string)f.Element("TicketId") == id).ToList();
+                            report.Add(new XElement("TradeTicketReportRow",
+                                ReportFields.Split(' ').Select(f => f.Split('=')).Where(f => ticket.Element(f.Last()) != null).Select(f => new XElement(f[0], ticket.Element(f.Last()).Value)),
+                                new XElement("Broker", string.Join(", ", ticketFills.Select(f => (string)f.Element("Custodian_Name")).Distinct())),
+                                new XElement("Trader", string.Join(", ", ticketFills.Select(f => (string)f.Element("Trader_Name")).Distinct())),
+                                new XElement("Alloc", allocations.Where(a => (string)a.Element("TicketID") == id).Sum(a => (int)a.Element("NumberOfAccounts"))),
+                                new XElement("Recon", reconciled.Count(r => (string)r.Element("TicketId") == id))));
+                        }
+                        return Encoding.UTF8.GetBytes(report.ToString());
+                    case "GetTradeTicketUniqueAccounts":
+                        // The custodial accounts allocated, and those reconciled, each once, of every
+                        // ticket (the blotter's figures follow no PM or date).
+                        return Encoding.UTF8.GetBytes(new XElement("TradeTicketUniqueAccounts",
+                            new XElement("Alloc", Details("TradeAllocations", "TradeAllocationId", "TradeAllocationDetails", "TradeAllocationID").Select(r => (string)r.Element("CustodialAccount")).Distinct().Count()),
+                            new XElement("Recon", Details("TradeReconciliations", "ReconciliationId", "TradeReconciliationDetails", "ReconciliationId").Select(r => (string)r.Element("CustodialAccount")).Distinct().Count())).ToString());
                 }
                 if (NoAnswer.Contains(operation))
                     return null;
@@ -386,6 +418,16 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                     return "";
                 return "1";
             }
+        }
+
+        /// <summary>
+        /// The rows (accounts) of the allocations or reconciliations still stored: a delete leaves
+        /// the rows of what it deletes in their store.
+        /// </summary>
+        private static List<XElement> Details(string store, string idElement, string rows, string rowIdElement)
+        {
+            var kept = Read(store, store).Elements().Select(e => (string)e.Element(idElement)).ToList();
+            return Read(rows, rows).Elements().Where(r => kept.Contains((string)r.Element(rowIdElement))).ToList();
         }
 
         private static string Replace(string store, byte[] payload)

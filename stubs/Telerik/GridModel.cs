@@ -243,7 +243,7 @@ namespace Telerik.WinControls.UI
     {
         public GridViewCheckBoxColumn() { DataType = typeof(bool); }
         public GridViewCheckBoxColumn(string fieldName) : base(fieldName) { DataType = typeof(bool); }
-        public EditMode EditMode { get; set; }
+        public EditMode EditMode { get; set; } = EditMode.OnEdit;
         public bool ThreeState { get; set; }
         public bool ShouldCheckDataRows { get; set; } = true;
     }

@@ -172,6 +172,42 @@ namespace M4.Tests
             Assert.Equal(new[] { "AAPL", "MSFT" }, subAsset.Childs.Select(n => ((ManagerSymbol)n.data).Name));
         }
 
+        // Job 53: in the relationship tree dialog, check boxes clicked as the user clicks them are saved
+        // and shown again: a tick in the PM column adds the portfolio to the PM chosen, an untick of
+        // Closed clears the date (an open portfolio's date can't be edited), a RelReg tick sets the fee
+        // that the fee table gives (WREN_FAM's registered fee for a WREN portfolio).
+        [Fact]
+        public void RelationshipTreeDialogTicksAreSaved()
+        {
+            Behind.MainWindow();
+            RelationshipTreeTables();
+            var tab = RelationshipTrees();
+            Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
+            {
+                Pick(dialog, "cmbPMCode", "cmbPMCodeTable");
+                var rows = Field<RadGridView>(dialog, "grdInstruments").Controls.OfType<DataGridView>().Single();
+                foreach (var (column, row) in new[] { ("_clmnCheckBox", 1), ("_clmnClosed", 0), ("_clmnRelReg", 0) })
+                {
+                    var at = rows.GetCellDisplayRectangle(Field<GridViewColumn>(dialog, column).Index, row, false);
+                    foreach (var message in new[] { 0x201, 0x202 })
+                        Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)((at.Top + at.Height / 2) << 16 | at.Left + at.Width / 2)));
+                }
+            }));
+
+            Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
+            {
+                Pick(dialog, "cmbPMCodeTable");
+                var portfolios = Field<System.ComponentModel.BindingList<RelationShipTreeDialog.RelationShipTreeDialogRow>>(dialog, "_results");
+                Assert.Equal(new[] { false, true }, portfolios.Select(p => p.CheckBox));
+                Assert.Equal(new[] { false, false }, portfolios.Select(p => p.Closed));
+                Assert.Null(portfolios[0].Date);
+                Assert.Equal(1.35m, portfolios[0].PercentFee);
+                var rows = Field<RadGridView>(dialog, "grdInstruments").Controls.OfType<DataGridView>().Single();
+                rows.CurrentCell = rows[Field<GridViewColumn>(dialog, "_clmnDate").Index, 0];
+                Assert.False(rows.BeginEdit(true));
+            }));
+        }
+
         // Job 53: a RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the
         // dialogs list both links again, and the same custodian twice is refused.
         [Fact]
@@ -691,6 +727,21 @@ namespace M4.Tests
         {
             foreach (var list in lists)
                 Field<RadDropDownList>(form, list).SelectedIndex = 0;
+        }
+
+        /// <summary>A PM with a folder of the tree, its fee table (WREN_FAM) and two portfolios, the first closed.</summary>
+        private static void RelationshipTreeTables()
+        {
+            var tree = new FolderImport("Root");
+            tree.Folders.Add(new FolderImport("PM1"));
+            Table("RelationShipTrees", tree);
+            Table("TradersPmsAndTradetype", new TicketsPmsAndType { TicketsPms = new List<TicketsPms> { new TicketsPms { TraderPMID = 7, PMCode = "PM1", TraderPMName = "Smith" } }, TicketsTradeTypes = new List<TicketsTradeType>() });
+            Table("RelFees", new List<RelationShipTreeDialog.RelFee> { new RelationShipTreeDialog.RelFee { RelFeeID = 1, Rel_Code = "WREN_FAM", RegisteredAccFee = 1.35m, NonRegisteredAccFee = 1.6m } });
+            Table("OnlyPortfolios", new List<RelationShipTreeDialog.RelationShipTreeDialogRow>
+            {
+                new RelationShipTreeDialog.RelationShipTreeDialogRow { Portfolio_ID = 1, DisplayOrder = 1, Portfolio = "PM1-A0000001-GR1-WREN-C1-I-1-RBC", Closed = true, Date = new DateTime(2024, 5, 31) },
+                new RelationShipTreeDialog.RelationShipTreeDialogRow { Portfolio_ID = 2, DisplayOrder = 2, Portfolio = "PM1-A0000002-GR1-OAK-C2-I-1-RBC" }
+            });
         }
 
         private static ctlRelationShipTrees RelationshipTrees()

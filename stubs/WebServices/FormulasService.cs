@@ -6,8 +6,9 @@
 // not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
 // list them; the custodial accounts and holdings are those saved for the date asked; a fee
 // calculation's rows are those of the calculation asked; the month-end values are those of the
-// date and accounts asked; the Trade Blotter's tickets are those of the PM and dates asked). Ticket
-// files and the custodians' files are read as files. The tables the service holds and the program only
+// date and accounts asked; the Trade Blotter's tickets are those of the PM and dates asked; a PM's
+// portfolios are those added to it). Ticket files and the custodians' files are read as files.
+// The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
 // So is the content the service publishes: the default portfolios (CurrentPortfoliosVersion.txt,
@@ -81,7 +82,6 @@ GetInvestmentStyle - ArrayOfIdWithNameNumber
 GetMainAndArchivePathes - ArrayOfMainAndArchivedPath
 GetMasterAccounts - ArrayOfString
 GetOnlyPortfolios - ArrayOfRelationShipTreeDialogRow
-GetOnlyPortfoliosFilterByPM - ArrayOfInt
 GetOnlyPortfoliosNamesToAccountFeeCalculationDialog - ArrayOfAccountFeeCalculationRow
 GetOnlyPortfoliosNamesToFeeSplitsSetup - ArrayOfFeeSplitsRow
 GetOnlyPortfoliosNamesToPerformanceFeeCalculationDialog - ArrayOfPerformanceFeeRow
@@ -358,6 +358,36 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                         var asked = Read("PortfolioEomValues", "ArrayOfCsvFilePortfolioEomValues");
                         asked.Elements().Where(v => (string)v.Element("Date") != literals.FirstOrDefault() || !literals.Skip(1).Contains((string)v.Element("CustodialAccountNumber"))).Remove();
                         return Encoding.UTF8.GetBytes(asked.ToString());
+                    case "SaveOnlyPortfolioClosedAndDate":
+                    case "UpdatePortfoliosPercentFee":
+                        // A portfolio's Closed and its date, none when none is given (all portfolios' when
+                        // asked), or its fee (the custody fee when asked), in the portfolios GetOnlyPortfolios
+                        // gives; fees by code or for all portfolios are left as they are.
+                        var changes = operation == "UpdatePortfoliosPercentFee" ? new[] { Arg(args, "isCustodyFee") == "true" ? "PercentCustodyFee" : "PercentFee", Arg(args, "custodyFee_NonReg") }
+                            : new[] { "Closed", Arg(args, "closed"), "Date", Arg(args, "date") };
+                        var portfolios = Read("OnlyPortfolios", "ArrayOfRelationShipTreeDialogRow");
+                        foreach (var portfolio in portfolios.Elements().Where(p => (string)p.Element("Portfolio_ID") == (Arg(args, "portfolio_ID") ?? Arg(args, "code"))
+                            || operation == "SaveOnlyPortfolioClosedAndDate" && Arg(args, "allPortfolios") == "true"))
+                            for (var i = 0; i < changes.Length; i += 2)
+                            {
+                                portfolio.SetElementValue(changes[i], null);
+                                portfolio.SetElementValue(changes[i], changes[i + 1]);
+                            }
+                        Save("OnlyPortfolios", portfolios);
+                        return "1";
+                    case "AddOrRemovePortfolioToPM":
+                        // The portfolio (or all of them) added to the PM's or removed, as
+                        // GetOnlyPortfoliosFilterByPM gives the PM's portfolios.
+                        var pmPortfolios = Read("PMPortfolios", "PMPortfolios");
+                        var ids = Arg(args, "allPortfolios") == "true" ? Read("OnlyPortfolios", "ArrayOfRelationShipTreeDialogRow").Elements().Select(p => (string)p.Element("Portfolio_ID")).ToList() : new List<string> { Arg(args, "portfolio_ID") };
+                        pmPortfolios.Elements().Where(p => (string)p.Attribute("PM") == Arg(args, "pmCode") && ids.Contains(p.Value)).Remove();
+                        if (Arg(args, "add") == "true")
+                            pmPortfolios.Add(ids.Select(id => new XElement("int", new XAttribute("PM", Arg(args, "pmCode")), id)));
+                        Save("PMPortfolios", pmPortfolios);
+                        return "1";
+                    case "GetOnlyPortfoliosFilterByPM":
+                        return Encoding.UTF8.GetBytes(new XElement("ArrayOfInt", Read("PMPortfolios", "PMPortfolios").Elements()
+                            .Where(p => (string)p.Attribute("PM") == Arg(args, "selectedItem")).Select(p => new XElement("int", p.Value))).ToString());
                     case "GetTicketsForReport":
                         // The Trade Blotter's rows: the tickets of the PM asked (its TraderPMID) traded
                         // between the dates asked (yyyy-MM-dd, both in), each with the broker and trader

@@ -175,7 +175,8 @@ namespace M4.Tests
         // Job 53: in the relationship tree dialog, check boxes clicked as the user clicks them are saved
         // and shown again: a tick in the PM column adds the portfolio to the PM chosen, an untick of
         // Closed clears the date (an open portfolio's date can't be edited), a RelReg tick sets the fee
-        // that the fee table gives (WREN_FAM's registered fee for a WREN portfolio).
+        // that the fee table gives (WREN_FAM's registered fee for a WREN portfolio); a fee typed in a
+        // cell is saved when the cell is left.
         [Fact]
         public void RelationshipTreeDialogTicksAreSaved()
         {
@@ -192,6 +193,10 @@ namespace M4.Tests
                     foreach (var message in new[] { 0x201, 0x202 })
                         Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)((at.Top + at.Height / 2) << 16 | at.Left + at.Width / 2)));
                 }
+                rows.CurrentCell = rows[Field<GridViewColumn>(dialog, "_clmnPercentFee").Index, 1];
+                rows.BeginEdit(true);
+                rows.EditingControl.Text = "2.5";
+                rows.CurrentCell = rows[Field<GridViewColumn>(dialog, "_clmnDate").Index, 1];
             }));
 
             Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
@@ -201,7 +206,7 @@ namespace M4.Tests
                 Assert.Equal(new[] { false, true }, portfolios.Select(p => p.CheckBox));
                 Assert.Equal(new[] { false, false }, portfolios.Select(p => p.Closed));
                 Assert.Null(portfolios[0].Date);
-                Assert.Equal(1.35m, portfolios[0].PercentFee);
+                Assert.Equal(new decimal?[] { 1.35m, 2.5m }, portfolios.Select(p => p.PercentFee));
                 var rows = Field<RadGridView>(dialog, "grdInstruments").Controls.OfType<DataGridView>().Single();
                 rows.CurrentCell = rows[Field<GridViewColumn>(dialog, "_clmnDate").Index, 0];
                 Assert.False(rows.BeginEdit(true));

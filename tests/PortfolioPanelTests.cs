@@ -240,6 +240,25 @@ namespace M4.Tests
             }
         }
 
+        // Job 53: a Portfolio Watch's group headers show the group's name (its GroupSummaryEvaluate
+        // handler parses the "id|name" key) and the currency sub-group's format, and the Group column
+        // it is grouped by is not shown.
+        [Fact]
+        public void PortfolioWatchGroupHeaderShowsTheGroupName()
+        {
+            using (var main = Behind.Loaded())
+            {
+                Call(main, "AddNewWatch", false);
+                main.Visible = true;
+                var watch = ModuleDock(main, "Quote Lists").DockWindows.Select(w => w.Controls[0]).OfType<M4Components.Watch.ctlPortfolioWatch>().Single();
+                var rows = Field<RadGridView>(watch, "dgvPrices").Controls.OfType<DataGridView>().Single();
+                string Header(int row) => Convert.ToString(rows[rows.Columns["Symbol"].Index, row].FormattedValue);
+                Assert.Equal("\u25BE Default  \u03A3: 0.00   \u03A3: 0.00   \u03A3: 0.00 ", Header(0));
+                Assert.StartsWith("\u25BE Currency: USD  ", Header(1));
+                Assert.False(rows.Columns["Group"].Visible);
+            }
+        }
+
         // Job 54: a ticket made in the Trading Tickets tab with Create Ticket (its dialog modal over
         // the main window, which is enabled again after the Save) gets an uploaded account file, a
         // fill and an allocation of the fill over the file's accounts; a new tab shows the three

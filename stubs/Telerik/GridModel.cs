@@ -116,13 +116,17 @@ namespace Telerik.WinControls.Data
 
     public class GroupDescriptorCollection : ObservableCollection<GroupDescriptor>
     {
-        /// <summary>Groups by the field named after "Group By" in the expression.</summary>
+        /// <summary>Groups by the field named after "Group By" in the expression, with the header format it names.</summary>
         public void Add(GridGroupByExpression expression)
         {
             string e = expression?.Expression ?? string.Empty;
             int i = e.LastIndexOf("Group By", StringComparison.OrdinalIgnoreCase);
             string field = (i >= 0 ? e.Substring(i + 8) : e).Trim().Split(' ')[0];
-            Add(field, ListSortDirection.Ascending);
+            var g = new GroupDescriptor();
+            g.GroupNames.Add(field, ListSortDirection.Ascending);
+            int f = e.IndexOf("format \"", StringComparison.OrdinalIgnoreCase);
+            if (f >= 0) g.Format = e.Substring(f + 8).Split('"')[0];
+            Add(g);
         }
 
         public void Add(string propertyName, ListSortDirection direction)
@@ -508,6 +512,7 @@ namespace Telerik.WinControls.UI
     {
         private bool _expanded = true;
         internal string HeaderOverride;
+        internal string Field, Format;
         internal GridViewTemplate Owner;
 
         public DataGroup(object key) : base(key) { }
@@ -987,7 +992,7 @@ namespace Telerik.WinControls.UI
             var result = new List<DataGroup>();
             foreach (var part in rows.GroupBy(r => ReadValue(r, s.PropertyName) ?? string.Empty))
             {
-                var g = new DataGroup(part.Key) { Owner = this, Parent = parent };
+                var g = new DataGroup(part.Key) { Owner = this, Parent = parent, Field = s.PropertyName, Format = GroupDescriptors.FirstOrDefault(d => d.GroupNames.Contains(s))?.Format };
                 g.GroupRow = new GridViewGroupRowInfo(this, g);
                 foreach (var unused in SummaryRowsBottom) g.GroupRow.BottomSummaryRows.Add(new GridViewSummaryRowInfo(MasterViewInfo));
                 string key = path + "/" + part.Key;

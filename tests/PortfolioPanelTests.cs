@@ -493,6 +493,58 @@ namespace M4.Tests
                 form.Dispose();
         }
 
+        // Job 55: in the Custodial Data tab's Templates dialog a verification ticked in the grid is
+        // kept (the template shows it again when reopened); in its Filters dialog, with a group chosen,
+        // a tick puts a filter in the group and an untick takes it out, and a value typed in a filter's
+        // cell is saved (the dialog reopened shows both).
+        [Fact]
+        public void CustodialTemplateVerificationAndFilterGroupAreSavedFromTheirGrids()
+        {
+            Behind.MainWindow();
+            Table("CustodiansWithAllProperties", new List<Custodians> { new Custodians { Id = 1, Name = "RBC" } });
+            Table("FileImportDefinitions", new[] { "Account", "Symbol", "Quantity" }.Select((p, i) => new FileTypeDefinition { TypeId = 5, Type = "TRD", PropertyId = 11 + i, Property = p }).ToList());
+            Table("TalnetorTypeWithDefinitions", new[] { "InvestorAccount", "Symbol", "Quantity" }.Select((p, i) => new FileTypeDefinition { TypeId = 1, Type = "Transaction", PropertyId = 21 + i, Property = p }).ToList());
+            Table("Templates1", new List<Template> { new Template { Id = 1, Name = "RBC trades" } });
+            Table("TemplateDefinitions", new[] { ("Account", "InvestorAccount"), ("Symbol", "Symbol"), ("Quantity", "Quantity") }
+                .Select(d => new TemplateDefinitionResult { typeName = "TRD", typeProperty = d.Item1, talnetorName = "Transaction", talnetorProperty = d.Item2 }).ToList());
+            Table("Filtertypes", new List<IdWithName> { new IdWithName { Id = "1", Name = "Equal" } });
+            Table("FilterGroups", new List<IdWithName> { new IdWithName { Id = "1", Name = "Big trades" } });
+            Table("CustodialFilters", new List<CustodialFilter> { new CustodialFilter("Quantity", "100", "Equal", 1, 13, 1), new CustodialFilter("Account", "U1", "Equal", 2, 11, 1) });
+            var tab = new ctlCustodialData();
+            tab.CreateControl();
+            RadGridView Grid(Form dialog) => Field<RadGridView>(dialog, "grdInstruments");
+            void Choose(Form dialog) => Field<RadListView>(dialog, "lvTemplates").SelectedItem = Field<RadListView>(dialog, "lvTemplates").Items.Single();
+            CustodialDataImportTemplateDialog Templates()
+            {
+                Handler(tab, "btnTemplates_Click");
+                var dialog = Application.OpenForms.OfType<CustodialDataImportTemplateDialog>().Last();
+                Choose(dialog);
+                return dialog;
+            }
+
+            var templates = Templates();
+            Click(Grid(templates), "clmnCheckBox", "TRD - Symbol");
+            templates.Close();
+            templates = Templates();
+            Assert.Equal(new object[] { false, true, false }, Grid(templates).Rows.Select(r => r.Cells["clmnCheckBox"].Value));
+
+            Assert.Empty(Answering(() => Handler(templates, "btnFilters_Click"), filters =>
+            {
+                Choose(filters);
+                foreach (var value in new[] { "100", "U1", "U1" })
+                    Click(Grid(filters), "clmnCheckBox", value);
+                Edit(Grid(filters), "clmnValue", "U1", "U2");
+            }));
+            var shown = new List<string>();
+            Answering(() => Handler(templates, "btnFilters_Click"), filters =>
+            {
+                Choose(filters);
+                shown.AddRange(Grid(filters).Rows.Select(r => $"{r.Cells["clmnProperty"].Value} {r.Cells["clmnValue"].Value} {r.Cells["clmnCheckBox"].Value}"));
+            });
+            Assert.Equal(new[] { "Quantity 100 True", "Account U2 False" }, shown);
+            templates.Close();
+        }
+
         // Job 52: Upload missing prices lists the prices Talnetor misses with the IB feed's closes;
         // of the rows ticked, those not yet on Talnetor are uploaded.
         [Fact]
@@ -703,6 +755,31 @@ namespace M4.Tests
         }
 
         private static RadTreeView Tree(Control control, string name = "trvStructure") => Field<RadTreeView>(control, name);
+
+        /// <summary>The left button clicked in a grid's column on the row that shows the text, as the mouse tells the grid.</summary>
+        private static void Click(RadGridView grid, string column, string text)
+        {
+            var rows = grid.Controls.OfType<DataGridView>().Single();
+            var cell = rows.GetCellDisplayRectangle(rows.Columns[column].Index, RowShowing(rows, text), false);
+            var at = cell.Location + new Size(cell.Width / 2, cell.Height / 2);
+            Cursor.Position = rows.PointToScreen(at);
+            foreach (var message in new[] { 0x201, 0x202 })
+                Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)));
+        }
+
+        /// <summary>A cell of the row that shows the text typed over, and left for the next cell shown (as Tab leaves it).</summary>
+        private static void Edit(RadGridView grid, string column, string text, string typed)
+        {
+            var rows = grid.Controls.OfType<DataGridView>().Single();
+            var row = RowShowing(rows, text);
+            rows.CurrentCell = rows[column, row];
+            rows.BeginEdit(true);
+            rows.EditingControl.Text = typed;
+            rows.CurrentCell = rows.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.ColumnIndex > rows.Columns[column].Index);
+        }
+
+        private static int RowShowing(DataGridView rows, string text) =>
+            rows.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => text.Equals(c.FormattedValue))).Index;
 
         /// <summary>Calls a control's event handler as its button or menu would.</summary>
         private static void Handler(object target, string name, object sender = null, EventArgs e = null) =>

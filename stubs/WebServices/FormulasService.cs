@@ -4,7 +4,8 @@
 // it. With nothing saved a Get answers as the service does for a new user: an empty list (or an
 // empty document, or no result where the program expects none). Filters in a Get's arguments are
 // not applied: it returns the whole store (a RIC's own links are picked out, as the peg dialogs
-// list them; the custodial accounts and holdings are those saved for the date asked; a fee
+// list them; the custodial accounts and holdings are those saved for the date asked; a filter
+// group's filters are those the group was given; a fee
 // calculation's rows are those of the calculation asked; the month-end values are those of the
 // date and accounts asked; the Trade Blotter's tickets are those of the PM and dates asked). Ticket
 // files and the custodians' files are read as files. The tables the service holds and the program only
@@ -41,7 +42,6 @@ GetCRM2Statements CRM2Statements ArrayOfCRM2Statement
 GetCurrencies - ArrayOfIdWithName
 GetCurrenciesWithId - ArrayOfIdWithNameNumber
 GetCustodialDirectories - CustodialDataDownload
-GetCustodialFilters CustodialFilters ArrayOfCustodialFilter
 GetCustodialFiltersByFilterType CustodialFilters ArrayOfCustodialFilter
 GetCustodialFiltersByTemplateId CustodialFilters ArrayOfCustodialFilter
 GetCustodialFiltersByTemplateIdExcel CustodialFilters ArrayOfCustodialFilter
@@ -318,6 +318,34 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                                         file.CopyTo(part);
                             return zip.ToArray();
                         }
+                    case "UpdateTemplateDefinitionVerification":
+                    case "UpdateTemplateDefinitionVerificationExcel":
+                        // The template's link of a file field (its PropertyId in FileImportDefinitions, or a
+                        // constant's text) with a Talnetor (or Excel) property (its PropertyId) is verified or not.
+                        var excel = operation.EndsWith("Excel") ? "Excel" : "";
+                        var fileField = Arg(args, "fileMas") ?? Arg(args, "fileId");
+                        var field = Arg(args, "isConstant") == "true" ? "Constant - " + fileField : Definition("FileImportDefinitions", fileField);
+                        var linked = Definition(excel == "" ? "TalnetorTypeWithDefinitions" : "ExcelTypeWithDefinitions", Arg(args, "talnetorId"));
+                        var links = Read("TemplateDefinitions" + excel, "ArrayOfTemplateDefinitionResult");
+                        foreach (var link in links.Elements().Where(l => (string)l.Element("typeName") + " - " + (string)l.Element("typeProperty") == field
+                            && (string)l.Element("talnetorName") + " - " + (string)l.Element("talnetorProperty") == linked))
+                            link.SetElementValue("VerificationCriteria", Arg(args, "checkBox"));
+                        Save("TemplateDefinitions" + excel, links);
+                        return "1";
+                    case "SaveOrDeleteFilterToFilterGroup":
+                        // A tick puts the filter in the group (answer "1"), an untick takes it out (answer empty).
+                        var members = Read("FilterGroupFilters", "ArrayOfFilterGroupFilter");
+                        members.Elements().Where(m => (string)m.Element("GroupId") == Arg(args, "groupId") && (string)m.Element("CustodialFilterID") == Arg(args, "custodialFilterID")).Remove();
+                        if (Arg(args, "checkBox") == "true")
+                            members.Add(new XElement("FilterGroupFilter", new XElement("GroupId", Arg(args, "groupId")), new XElement("CustodialFilterID", Arg(args, "custodialFilterID"))));
+                        Save("FilterGroupFilters", members);
+                        return Arg(args, "checkBox") == "true" ? "1" : "";
+                    case "GetCustodialFilters":
+                        // The filters of the group asked.
+                        var inGroup = Read("FilterGroupFilters", "ArrayOfFilterGroupFilter").Elements().Where(m => (string)m.Element("GroupId") == Arg(args, "groupId")).Select(m => (string)m.Element("CustodialFilterID")).ToList();
+                        var groupFilters = Read("CustodialFilters", "ArrayOfCustodialFilter");
+                        groupFilters.Elements().Where(f => !inGroup.Contains((string)f.Element("CustodialFilterID"))).Remove();
+                        return Encoding.UTF8.GetBytes(groupFilters.ToString());
                     case "SaveIBGroupsOrProfiles":
                         Write(Arg(args, "isProfiles") == "true" ? "IBProfiles" : "IBGroups", Payload(args));
                         return "";
@@ -428,6 +456,12 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
         {
             var kept = Read(store, store).Elements().Select(e => (string)e.Element(idElement)).ToList();
             return Read(rows, rows).Elements().Where(r => kept.Contains((string)r.Element(rowIdElement))).ToList();
+        }
+
+        /// <summary>A file or Talnetor type's field as "Type - Property", by its PropertyId (null when there is none).</summary>
+        private static string Definition(string store, string propertyId)
+        {
+            return Read(store, store).Elements().Where(d => (string)d.Element("PropertyId") == propertyId).Select(d => d.Element("Type").Value + " - " + d.Element("Property").Value).FirstOrDefault();
         }
 
         private static string Replace(string store, byte[] payload)

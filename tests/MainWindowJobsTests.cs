@@ -166,6 +166,50 @@ namespace M4.Tests
             Assert.Equal((folder, LocalDataType.CSV, "Bars"), (series.FolderPath, series.DataType, series.Template.Name));
         }
 
+        // Job 15: the composite local data dialog (Add new Composite, on a time frame of the Control panel's
+        // local composite data) lists a local symbol ticked in its tree; a name typed in the grid's Name
+        // column is upper-cased as typed, as the expression box is, so the composite of it is made.
+        [Fact]
+        public void CompositeLocalDataUpperCasesANameTypedInItsGrid()
+        {
+            var folder = TempFolder();
+            File.Copy(Path.Combine(BarFolder, "AAPL.csv"), Path.Combine(folder, "AAPL.csv"));
+            var fields = new[] { DataFieldType.Date, DataFieldType.Open, DataFieldType.High, DataFieldType.Low, DataFieldType.Close, DataFieldType.Volume };
+            frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Own"] = new UniqueChildsNode("Own", new LocalDataFile
+            {
+                DataType = LocalDataType.CSV, TimePeriod = TimePeriod.Daily, SeriesName = "Own", FolderPath = folder, Separator = ',',
+                Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = fields.Select(f => new DataFieldInfo((int)f, f.ToString(), true)).ToList() }
+            });
+            using (MainWindow())
+            using (var dialog = new frmCreateCompositeLocalData("Daily Data", TimePeriod.Daily, new List<string>()))
+            {
+                Assert.Empty(Answering(() => dialog.ShowDialog(), form =>
+                {
+                    var local = Field<Control>(Field<ctlSymbolsPanel>(form, "symbolsTree"), "pgLocal").Controls.OfType<ctlSymbolsTreePanel>().Single();
+                    var nodes = Field<RadTreeView>(local, "trvPortfolios").Nodes;
+                    foreach (var text in new[] { "CSV Data", "Daily Data", "Own", "AAPL" })
+                    {
+                        Until(() => nodes.Any(n => n.Text == text));
+                        var node = nodes.Single(n => n.Text == text);
+                        node.Expand();
+                        nodes = node.Nodes;
+                        node.Checked = text == "AAPL";
+                    }
+                    Click(local, "btnWatchSymbols");
+                    var cells = Field<RadGridView>(form, "gridSymbols").Controls.OfType<DataGridView>().Single();
+                    cells.CurrentCell = cells[2, 0];
+                    cells.BeginEdit(true);
+                    foreach (var key in "apple") // typed: a character message a key
+                        typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(cells.EditingControl, new object[] { Message.Create(cells.EditingControl.Handle, 0x102, (IntPtr)key, IntPtr.Zero) });
+                    cells.CurrentCell = cells[1, 0];
+                    Field<RadTextBoxControl>(form, "txtInstrument").Text = "[APPLE]*2";
+                    Field<RadTextBoxControl>(form, "txtInstrumentName").Text = "AAPL2";
+                    Click(form, "cmdOK");
+                }));
+                Assert.Equal("APPLE", dialog.Instrument.Symbols.Single().Item1);
+            }
+        }
+
         // Job 26: Scripted Alert opens a module on the feed picked in its dialog; Run puts the
         // script on each symbol's history from the feed, then on its live quotes, and lists an
         // alert for each bar on which it holds.

@@ -715,5 +715,89 @@ namespace M4.Tests
                 new XmlSerializer(typeof(T)).Serialize(file, rows);
         }
 
+        // Job 53: in the relationship tree dialog's account numbers (its Open button), the latest number
+        // takes no edit until its row is ticked; a minimum above the maximum, a maximum below the minimum
+        // and a latest number outside them, typed as the user types them, are refused with their messages;
+        // a latest number within them is saved.
+        [Fact]
+        public void AccountNumbersRefuseRangesOutOfOrderAndEditTheLatestOnATickedRow()
+        {
+            Behind.MainWindow();
+            Table("GrRels", new List<RelationShipTreeDialog.GrRelRow> { new RelationShipTreeDialog.GrRelRow { GrRelID = 1, GrRelName = "G1", MinimumAccountNumber = 100, MaximumAccountNumber = 500, LatestAccountNumber = 200 } });
+            var untickedEdited = true;
+            var messages = Answering(() => Handler(RelationshipTrees(), "btnTree_Click"), form =>
+            {
+                if (form is RelationShipTreeDialog)
+                {
+                    Field<RadButton>(form, "btnOpenRelationShipAccountNumbers").PerformClick();
+                    return;
+                }
+                var grid = Field<RadGridView>(form, "grdInstruments");
+                untickedEdited = Edit(grid, "clmnLatestAccountNumber", 0, "300");
+                Edit(grid, "clmnMinimumAccountNumber", 0, "600");
+                Edit(grid, "clmnMaximumAccountNumber", 0, "50");
+                ClickCell(grid, "clmnCheckBox", 0);
+                Edit(grid, "clmnLatestAccountNumber", 0, "600");
+                Edit(grid, "clmnLatestAccountNumber", 0, "300");
+                Field<RadButton>(form, "btnSave").PerformClick();
+            });
+
+            Assert.Equal(new[] { "MinimumAccountNumber < MaximumAccountNumber", "MaximumAccountNumber > MinimumAccountNumber", "MinimumAccountNumber >= LatestAccountNumber <= MaximumAccountNumber" }, messages);
+            Assert.False(untickedEdited);
+            using (var file = File.OpenRead(Path.Combine(Environment.GetEnvironmentVariable(WebServices.FormulasService.FolderSetting), "GrRels.xml")))
+            {
+                var saved = ((List<RelationShipTreeDialog.GrRelRow>)new XmlSerializer(typeof(List<RelationShipTreeDialog.GrRelRow>)).Deserialize(file)).Single();
+                Assert.Equal((100, 500, 300, true), (saved.MinimumAccountNumber, saved.MaximumAccountNumber, saved.LatestAccountNumber, saved.CheckBox));
+            }
+        }
+
+        // Job 56: in the Billing tab's fee splits report, a row's select box clicked applies at once the
+        // management fee % and the operator set above the grid.
+        [Fact]
+        public void FeeSplitsSelectBoxClickedAppliesTheValueSetAboveTheGrid()
+        {
+            Behind.MainWindow();
+            Table("OnlyPortfoliosNamesToFeeSplitsSetup", new List<FeeSplitsRow> { new FeeSplitsRow { PortfolioID = 1, Portfolio = "C12-Smith-RRSP", CustodialAccount = "U7", Currency = "CAD" } });
+            var billing = new ctlBilling();
+            billing.CreateControl();
+            billing.LoadStructure();
+            FeeSplitsCalculatedRow row = null;
+            var fee = 0m;
+            Assert.Empty(Answering(() => Handler(billing, "btnFeeSplitsReportDialog_Click"), dialog =>
+            {
+                var grid = Field<RadGridView>(dialog, "grdInstruments");
+                row = Field<IEnumerable<FeeSplitsCalculatedRow>>(dialog, "_results").Single();
+                Field<RadDropDownList>(dialog, "cmbOperator").SelectedIndex = 1;
+                ClickCell(grid, "clmnManagementFeeProcentSelect", 0);
+                fee = row.ManagementFeeProcent;
+                ClickCell(grid, "clmnOperatorSelect", 0);
+            }));
+            Assert.Equal((100m, "-"), (fee, row.Operator));
+        }
+
+        /// <summary>
+        /// A grid cell edited as the user edits it: made current, its editor opened and its text typed,
+        /// then the first cell made current (and Escape pressed, had the value been refused). False when
+        /// the cell took no edit.
+        /// </summary>
+        private static bool Edit(RadGridView grid, string column, int row, string text)
+        {
+            var cells = grid.Controls.OfType<DataGridView>().Single();
+            cells.CurrentCell = cells[grid.Columns[column].Index, row];
+            if (!cells.BeginEdit(true)) return false;
+            cells.EditingControl.Text = text;
+            cells.CurrentCell = cells[0, row];
+            if (cells.IsCurrentCellInEditMode && cells.CancelEdit()) cells.EndEdit();
+            return true;
+        }
+
+        /// <summary>The left button clicked in the middle of a grid cell, as the mouse tells the grid.</summary>
+        private static void ClickCell(RadGridView grid, string column, int row)
+        {
+            var cells = grid.Controls.OfType<DataGridView>().Single();
+            var at = cells.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            foreach (var message in new[] { 0x201, 0x202 })
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cells, new object[] { Message.Create(cells.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((at.Top + at.Height / 2) << 16 | (at.Left + at.Width / 2))) });
+        }
     }
 }

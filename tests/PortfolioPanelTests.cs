@@ -186,17 +186,10 @@ namespace M4.Tests
             Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
             {
                 Pick(dialog, "cmbPMCode", "cmbPMCodeTable");
-                var rows = Field<RadGridView>(dialog, "grdInstruments").Controls.OfType<DataGridView>().Single();
+                var grid = Field<RadGridView>(dialog, "grdInstruments");
                 foreach (var (column, row) in new[] { ("_clmnCheckBox", 1), ("_clmnClosed", 0), ("_clmnRelReg", 0) })
-                {
-                    var at = rows.GetCellDisplayRectangle(Field<GridViewColumn>(dialog, column).Index, row, false);
-                    foreach (var message in new[] { 0x201, 0x202 })
-                        Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)((at.Top + at.Height / 2) << 16 | at.Left + at.Width / 2)));
-                }
-                rows.CurrentCell = rows[Field<GridViewColumn>(dialog, "_clmnPercentFee").Index, 1];
-                rows.BeginEdit(true);
-                rows.EditingControl.Text = "2.5";
-                rows.CurrentCell = rows[Field<GridViewColumn>(dialog, "_clmnDate").Index, 1];
+                    ClickCell(grid, Field<GridViewColumn>(dialog, column).Name, row);
+                Edit(grid, Field<GridViewColumn>(dialog, "_clmnPercentFee").Name, 1, "2.5");
             }));
 
             Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
@@ -583,7 +576,7 @@ namespace M4.Tests
             }
 
             var templates = Templates();
-            Click(Grid(templates), "clmnCheckBox", "TRD - Symbol");
+            ClickCell(Grid(templates), "clmnCheckBox", RowShowing(Grid(templates), "TRD - Symbol"));
             templates.Close();
             templates = Templates();
             Assert.Equal(new object[] { false, true, false }, Grid(templates).Rows.Select(r => r.Cells["clmnCheckBox"].Value));
@@ -592,8 +585,8 @@ namespace M4.Tests
             {
                 Choose(filters);
                 foreach (var value in new[] { "100", "U1", "U1" })
-                    Click(Grid(filters), "clmnCheckBox", value);
-                Edit(Grid(filters), "clmnValue", "U1", "U2");
+                    ClickCell(Grid(filters), "clmnCheckBox", RowShowing(Grid(filters), value));
+                Edit(Grid(filters), "clmnValue", RowShowing(Grid(filters), "U1"), "U2");
             }));
             var shown = new List<string>();
             Answering(() => Handler(templates, "btnFilters_Click"), filters =>
@@ -832,29 +825,9 @@ namespace M4.Tests
         private static RadTreeView Tree(Control control, string name = "trvStructure") => Field<RadTreeView>(control, name);
 
         /// <summary>The left button clicked in a grid's column on the row that shows the text, as the mouse tells the grid.</summary>
-        private static void Click(RadGridView grid, string column, string text)
-        {
-            var rows = grid.Controls.OfType<DataGridView>().Single();
-            var cell = rows.GetCellDisplayRectangle(rows.Columns[column].Index, RowShowing(rows, text), false);
-            var at = cell.Location + new Size(cell.Width / 2, cell.Height / 2);
-            Cursor.Position = rows.PointToScreen(at);
-            foreach (var message in new[] { 0x201, 0x202 })
-                Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)));
-        }
-
-        /// <summary>A cell of the row that shows the text typed over, and left for the next cell shown (as Tab leaves it).</summary>
-        private static void Edit(RadGridView grid, string column, string text, string typed)
-        {
-            var rows = grid.Controls.OfType<DataGridView>().Single();
-            var row = RowShowing(rows, text);
-            rows.CurrentCell = rows[column, row];
-            rows.BeginEdit(true);
-            rows.EditingControl.Text = typed;
-            rows.CurrentCell = rows.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.ColumnIndex > rows.Columns[column].Index);
-        }
-
-        private static int RowShowing(DataGridView rows, string text) =>
-            rows.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => text.Equals(c.FormattedValue))).Index;
+        /// <summary>The row of a grid that shows the text.</summary>
+        private static int RowShowing(RadGridView grid, string text) =>
+            grid.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => text.Equals(c.FormattedValue))).Index;
 
         /// <summary>Calls a control's event handler as its button or menu would.</summary>
         private static void Handler(object target, string name, object sender = null, EventArgs e = null) =>
@@ -928,17 +901,18 @@ namespace M4.Tests
         }
 
         /// <summary>
-        /// A grid cell edited as the user edits it: made current, its editor opened and its text typed,
-        /// then the first cell made current (and Escape pressed, had the value been refused). False when
-        /// the cell took no edit.
+        /// A grid cell edited as the user edits it: made current, its editor opened by the first key typed
+        /// and its text typed, then another cell of the row made current (and Escape pressed, had the value
+        /// been refused). False when the cell took no edit.
         /// </summary>
         private static bool Edit(RadGridView grid, string column, int row, string text)
         {
             var cells = grid.Controls.OfType<DataGridView>().Single();
             cells.CurrentCell = cells[grid.Columns[column].Index, row];
-            if (!cells.BeginEdit(true)) return false;
+            Call(cells, "WndProc", Message.Create(cells.Handle, 0x100, (IntPtr)char.ToUpper(text[0]), IntPtr.Zero));
+            if (!cells.IsCurrentCellInEditMode) return false;
             cells.EditingControl.Text = text;
-            cells.CurrentCell = cells[0, row];
+            cells.CurrentCell = cells.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.ColumnIndex != cells.CurrentCell.ColumnIndex);
             if (cells.IsCurrentCellInEditMode && cells.CancelEdit()) cells.EndEdit();
             return true;
         }

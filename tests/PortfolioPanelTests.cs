@@ -243,10 +243,12 @@ namespace M4.Tests
                 Assert.Equal("IQ Feed MSFT", Field<IEnumerable<RICToDataFeed>>(dialog, "_symbols").Select(l => l.DataFeed + " " + l.Symbol).Single());
         }
 
-        // Job 53: a right click on a group row of a Quote List's Portfolio Watch makes it current; a
+        // Job 53: a Quote List's Portfolio Watch shows its group rows by the group's name (its
+        // GroupSummaryEvaluate handler parses the "id|name" key) and the currency sub-group's format,
+        // without the Group column it is grouped by; a right click on a group row makes it current; a
         // right click on the grid below the rows then opens the grid's menu, with the group's Edit Cell.
         [Fact]
-        public void PortfolioWatchMenuOpensWithAGroupRowCurrent()
+        public void PortfolioWatchGroupRowShowsItsNameAndOpensTheMenu()
         {
             using (var main = Behind.Loaded())
             {
@@ -258,6 +260,10 @@ namespace M4.Tests
                 var menu = Field<RadContextMenu>(watch, "ctmGroups");
                 var opened = 0;
                 menu.DropDownOpened += (s, e) => opened++;
+                string Header(int row) => Convert.ToString(rows[rows.Columns["Symbol"].Index, row].FormattedValue);
+                Assert.Equal("\u25BE Default  \u03A3: 0.00   \u03A3: 0.00   \u03A3: 0.00 ", Header(0));
+                Assert.StartsWith("\u25BE Currency: USD  ", Header(1));
+                Assert.False(rows.Columns["Group"].Visible);
                 void RightClick(Point at)
                 {
                     Cursor.Position = rows.PointToScreen(at);
@@ -271,25 +277,6 @@ namespace M4.Tests
                 Assert.Equal(2, opened);
                 Assert.Same(grid.CurrentRow, Field<RadMenuItem>(watch, "mnuEditCell").Tag);
                 menu.DropDown.ClosePopup(RadPopupCloseReason.CloseCalled);
-            }
-        }
-
-        // Job 53: a Portfolio Watch's group headers show the group's name (its GroupSummaryEvaluate
-        // handler parses the "id|name" key) and the currency sub-group's format, and the Group column
-        // it is grouped by is not shown.
-        [Fact]
-        public void PortfolioWatchGroupHeaderShowsTheGroupName()
-        {
-            using (var main = Behind.Loaded())
-            {
-                Call(main, "AddNewWatch", false);
-                main.Visible = true;
-                var watch = ModuleDock(main, "Quote Lists").DockWindows.Select(w => w.Controls[0]).OfType<M4Components.Watch.ctlPortfolioWatch>().Single();
-                var rows = Field<RadGridView>(watch, "dgvPrices").Controls.OfType<DataGridView>().Single();
-                string Header(int row) => Convert.ToString(rows[rows.Columns["Symbol"].Index, row].FormattedValue);
-                Assert.Equal("\u25BE Default  \u03A3: 0.00   \u03A3: 0.00   \u03A3: 0.00 ", Header(0));
-                Assert.StartsWith("\u25BE Currency: USD  ", Header(1));
-                Assert.False(rows.Columns["Group"].Visible);
             }
         }
 

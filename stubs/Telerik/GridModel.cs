@@ -128,13 +128,6 @@ namespace Telerik.WinControls.Data
             if (f >= 0) g.Format = e.Substring(f + 8).Split('"')[0];
             Add(g);
         }
-
-        public void Add(string propertyName, ListSortDirection direction)
-        {
-            var g = new GroupDescriptor();
-            g.GroupNames.Add(propertyName, direction);
-            Add(g);
-        }
     }
 
     /// <summary>A group of items that share a key.</summary>

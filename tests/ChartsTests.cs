@@ -288,6 +288,55 @@ namespace M4.Tests
             Assert.DoesNotContain(chart, Hooked());
         }
 
+        // Jobs 11 and 13: Insert Study lists its studies folded in their groups, a click on a group
+        // unfolding it; a study's settings show their Source and MA Type drop-downs beside their labels,
+        // and the source and MA type picked there are drawn: Bollinger Bands of the highs, simply averaged.
+        [Fact]
+        public void StudySettingsSourceAndMATypePickedAreDrawn()
+        {
+            var main = Main("IBDataFeed");
+            var chart = Live(main, 30, "QRX");
+            List<string> folded = null, unfolded = null;
+            Answer<Chart.ChartTools.TSIndicators.Forms.InsertIndicatorDialog>(dialog =>
+            {
+                var shown = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators").Controls.OfType<ListView>().Single();
+                List<string> Lines() => shown.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
+                void Click(string text)
+                {
+                    var at = shown.Items.Cast<ListViewItem>().Single(i => i.Text == text).Bounds.Location + new System.Drawing.Size(4, 4);
+                    var items = Field<Control>(shown, "item_control");
+                    Cursor.Position = items.PointToScreen(at);
+                    foreach (var message in new[] { 0x201, 0x202 })
+                        Call(items, "WndProc", Message.Create(items.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X)));
+                }
+                folded = Lines();
+                Click("\u25B8 Volatility");
+                unfolded = Lines();
+                Click("Bollinger Bands");
+                Answer<Chart.ChartTools.TSIndicators.Forms.UpdateIndicatorDialog>(settings =>
+                {
+                    var panel = settings.Controls.Find("IndicatorParamsPanel", true).Single();
+                    foreach (var (name, pick) in new[] { ("Source", "QRX.high"), ("MA Type", "Simple") })
+                    {
+                        var label = panel.Controls.OfType<Telerik.WinControls.UI.RadLabel>().Single(l => l.Text == name);
+                        var box = (Telerik.WinControls.UI.RadDropDownList)panel.Controls[name];
+                        Assert.Same(box, panel.GetChildAtPoint(new System.Drawing.Point(box.Left + 5, label.Top + label.Height / 2)));
+                        box.HostedControl.SelectedIndex = box.Items.IndexOf(box.Items.Single(i => i.Text == pick));
+                    }
+                    Press("btnAdd");
+                });
+                Menu(dialog, "btnInsert_Click");
+                dialog.Close();
+            });
+            Menu(chart, "mnuInsertIndicator_Click");
+
+            Assert.Equal(new[] { "\u25B8 Moving Averages", "\u25B8 Oscillators", "\u25B8 Momentum", "\u25B8 Volatility", "\u25B8 Volume", "\u25BE Chart-Only Studies", "Correlation Analysis ST" }, folded);
+            Assert.Equal(new[] { "\u25BE Volatility", "Average True Range", "Bollinger Bands", "\u25B8 Volume" }, unfolded.Skip(3).Take(4));
+            var x = chart.StockChartX1;
+            var median = Enumerable.Range(0, x.SeriesCount).Select(i => x.get_SeriesName(i)).Single(n => n.EndsWith("Median"));
+            Assert.Equal(Enumerable.Range(11, 20).Average(r => x.GetValue("QRX.high", r)), x.GetValue(median, 30), 6);
+        }
+
         // Job 13: the active chart is saved for the Saved Charts panel, which previews it; it is
         // exported to Excel and printed.
         [Fact]

@@ -245,8 +245,9 @@ namespace M4.Tests
 
         // Job 53: a Quote List's Portfolio Watch shows its group rows by the group's name (its
         // GroupSummaryEvaluate handler parses the "id|name" key) and the currency sub-group's format,
-        // without the Group column it is grouped by; a right click on a group row makes it current; a
-        // right click on the grid below the rows then opens the grid's menu, with the group's Edit Cell.
+        // without the Group column it is grouped by; a right click on a group row makes it current and
+        // leaves it open; a right click on the grid below the rows then opens the grid's menu, with the
+        // group's Edit Cell; a left click on the group row folds it.
         [Fact]
         public void PortfolioWatchGroupRowShowsItsNameAndOpensTheMenu()
         {
@@ -264,19 +265,17 @@ namespace M4.Tests
                 Assert.Equal("\u25BE Default  \u03A3: 0.00   \u03A3: 0.00   \u03A3: 0.00 ", Header(0));
                 Assert.StartsWith("\u25BE Currency: USD  ", Header(1));
                 Assert.False(rows.Columns["Group"].Visible);
-                void RightClick(Point at)
-                {
-                    Cursor.Position = rows.PointToScreen(at);
-                    foreach (var message in new[] { 0x204, 0x205 })
-                        Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x204 ? 2 : 0), (IntPtr)(at.Y << 16 | at.X)));
-                }
-                RightClick(rows.GetCellDisplayRectangle(rows.Columns["Symbol"].Index, 0, false).Location + new Size(5, 5));
+                Click(grid, rows.GetCellDisplayRectangle(rows.Columns["Symbol"].Index, 0, false).Location + new Size(5, 5), true);
                 Assert.IsType<GridViewGroupRowInfo>(grid.CurrentRow);
+                Assert.StartsWith("\u25BE Default", Header(0));
 
-                RightClick(new Point(5, rows.Height - 5));
+                Click(grid, new Point(5, rows.Height - 5), true);
                 Assert.Equal(2, opened);
                 Assert.Same(grid.CurrentRow, Field<RadMenuItem>(watch, "mnuEditCell").Tag);
                 menu.DropDown.ClosePopup(RadPopupCloseReason.CloseCalled);
+                // A left click folds the group.
+                Click(grid, rows.GetCellDisplayRectangle(rows.Columns["Symbol"].Index, 0, false).Location + new Size(5, 5));
+                Assert.StartsWith("\u25B8 Default", Header(0));
             }
         }
 
@@ -811,11 +810,6 @@ namespace M4.Tests
 
         private static RadTreeView Tree(Control control, string name = "trvStructure") => Field<RadTreeView>(control, name);
 
-        /// <summary>The left button clicked in a grid's column on the row that shows the text, as the mouse tells the grid.</summary>
-        /// <summary>The row of a grid that shows the text.</summary>
-        private static int RowShowing(RadGridView grid, string text) =>
-            grid.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => text.Equals(c.FormattedValue))).Index;
-
         /// <summary>Calls a control's event handler as its button or menu would.</summary>
         private static void Handler(object target, string name, object sender = null, EventArgs e = null) =>
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new[] { sender, e ?? EventArgs.Empty });
@@ -887,30 +881,11 @@ namespace M4.Tests
             Assert.Equal((100m, "-"), (fee, row.Operator));
         }
 
-        /// <summary>
-        /// A grid cell edited as the user edits it: made current, its editor opened by the first key typed
-        /// and its text typed, then another cell of the row made current (and Escape pressed, had the value
-        /// been refused). False when the cell took no edit.
-        /// </summary>
-        private static bool Edit(RadGridView grid, string column, int row, string text)
-        {
-            var cells = grid.Controls.OfType<DataGridView>().Single();
-            cells.CurrentCell = cells[grid.Columns[column].Index, row];
-            Call(cells, "WndProc", Message.Create(cells.Handle, 0x100, (IntPtr)char.ToUpper(text[0]), IntPtr.Zero));
-            if (!cells.IsCurrentCellInEditMode) return false;
-            cells.EditingControl.Text = text;
-            cells.CurrentCell = cells.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible && c.ColumnIndex != cells.CurrentCell.ColumnIndex);
-            if (cells.IsCurrentCellInEditMode && cells.CancelEdit()) cells.EndEdit();
-            return true;
-        }
-
         /// <summary>The left button clicked in the middle of a grid cell, as the mouse tells the grid.</summary>
         private static void ClickCell(RadGridView grid, string column, int row)
         {
-            var cells = grid.Controls.OfType<DataGridView>().Single();
-            var at = cells.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
-            foreach (var message in new[] { 0x201, 0x202 })
-                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cells, new object[] { Message.Create(cells.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((at.Top + at.Height / 2) << 16 | (at.Left + at.Width / 2))) });
+            var at = grid.Controls.OfType<DataGridView>().Single().GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            Click(grid, new Point(at.Left + at.Width / 2, at.Top + at.Height / 2));
         }
     }
 }

@@ -81,6 +81,7 @@ namespace M4.Tests
             typeof(frmMain).GetMethod("MnuMyBlotter_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
             var blotter = main.DockingManager.DocumentManager.DocumentArray.Single(d => d.Text == "My Blotter").Controls.OfType<Trading.Controls.OrderEntry.MyBlotter>().Single();
             blotter.Parent = null;
+            blotter.Size = new System.Drawing.Size(1200, 400);
             blotter.CreateControl();
             var tabs = Find<RadPageView>(blotter, "tabCtrl");
             tabs.SelectedPage = tabs.Pages.Single(p => p.Name == "tabOrders");
@@ -106,6 +107,12 @@ namespace M4.Tests
             Find<RadButton>(ticket, "btnSubmitOrders").PerformClick();
             Func<GridViewRowInfo, bool> working = r => r.DataBoundItem is Trading.Base.Helpers.ParentOrder o && o.Type == OrderType.Limit && o.IsActive();
             Until(() => orders.Rows.Any(working));
+            // A left click on a column header sorts by its column; a right click then leaves the order as it is.
+            var bounds = orders.Controls.OfType<DataGridView>().Single().GetCellDisplayRectangle(0, -1, false);
+            var header = new System.Drawing.Point(bounds.Left + bounds.Width / 2, bounds.Top + bounds.Height / 2);
+            Click(orders, header);
+            Click(orders, header, true);
+            Assert.Equal(("AccountId", System.ComponentModel.ListSortDirection.Ascending), orders.SortDescriptors.Select(d => (d.PropertyName, d.Direction)).Single());
             // A click on the working order, a right click, then Modify: 35 at 95.5.
             foreach (var row in orders.Rows)
                 row.IsSelected = working(row);
@@ -445,6 +452,11 @@ namespace M4.Tests
             typeof(Control).GetMethod("OnKeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Header("clmnExistingAlloc"), new object[] { new KeyEventArgs(Keys.L) });
             ((RadDropDownList)Header("clmnSize")).SelectedIndex = 2;
             Until(() => grid.Rows.Select(r => $"{r.Cells["clmnAccountAlias"].Value} {r.Cells["clmnAdjSize"].Value}").OrderBy(r => r).SequenceEqual(new[] { "Ann Lee cash 22", "Bob Roy cash -9" }));
+            // A % typed in an account's cell is kept within its column's 0 to 100, as the spin editor keeps it,
+            // and the trade size follows: 140 is Ann's 100% (225 KRNL), 50 is Bob's (58, less the 20 held).
+            Assert.True(Edit(grid, "clmnDecimal1", RowShowing(grid, "Ann Lee cash"), "140"));
+            Assert.True(Edit(grid, "clmnDecimal1", RowShowing(grid, "Bob Roy cash"), "50"));
+            Until(() => grid.Rows.Select(r => $"{r.Cells["clmnAccountAlias"].Value} {r.Cells["clmnDecimal1"].Value} {r.Cells["clmnAdjSize"].Value}").OrderBy(r => r).SequenceEqual(new[] { "Ann Lee cash 100 225", "Bob Roy cash 50 38" }));
             dialog.Close();
         }
     }

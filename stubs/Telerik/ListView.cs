@@ -305,18 +305,23 @@ namespace Telerik.WinControls.UI
             _list.ItemChecked += (s, e) =>
             {
                 if (_syncing || !(e.Item.Tag is ListViewDataItem item)) return;
+                if (item is ListViewDataItemGroup) { _syncing = true; e.Item.Checked = false; _syncing = false; return; } // a group's line takes no tick
                 item.Checked = e.Item.Checked;
             };
             _list.SelectedIndexChanged += (s, e) =>
             {
                 if (_syncing) return;
                 _selected.Clear();
-                foreach (ListViewItem li in _list.SelectedItems) if (li.Tag is ListViewDataItem d) _selected.Add(d);
+                foreach (ListViewItem li in _list.SelectedItems) if (li.Tag is ListViewDataItem d && !(d is ListViewDataItemGroup)) _selected.Add(d);
                 RaiseSelection();
             };
             _list.MouseDown += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDown?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
             _list.MouseMove += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseMove?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
-            _list.MouseClick += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseClick?.Invoke(this, new ListViewItemEventArgs(i)); };
+            _list.MouseClick += (s, e) =>
+            {
+                if (_list.GetItemAt(e.X, e.Y)?.Tag is ListViewDataItemGroup g) { g.Expanded = !g.Expanded; Rebuild(); }
+                else if (Hit(e) is ListViewDataItem i) ItemMouseClick?.Invoke(this, new ListViewItemEventArgs(i));
+            };
             _list.MouseDoubleClick += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDoubleClick?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
             _list.AfterLabelEdit += (s, e) =>
             {
@@ -331,8 +336,8 @@ namespace Telerik.WinControls.UI
 
         protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadListViewElement());
 
-        private ListViewDataItem Hit(MouseEventArgs e) => _list.GetItemAt(e.X, e.Y)?.Tag as ListViewDataItem;
-        internal ListViewDataItem ItemAt(Point p) => _list.GetItemAt(p.X, p.Y)?.Tag as ListViewDataItem;
+        private ListViewDataItem Hit(MouseEventArgs e) => ItemAt(e.Location);
+        internal ListViewDataItem ItemAt(Point p) => _list.GetItemAt(p.X, p.Y)?.Tag is ListViewDataItem i && !(i is ListViewDataItemGroup) ? i : null;
 
         public RadListViewElement ListViewElement => (RadListViewElement)GetChildAt(0);
         public ListViewDataItemCollection Items { get; }
@@ -458,10 +463,17 @@ namespace Telerik.WinControls.UI
                     }
                 IEnumerable<ListViewDataItem> items = Items.Where(i => i.Visible && (!grouping || i.Group == null || (i.Group.Expanded && i.Group.Visible)));
                 if (grouping) items = items.OrderBy(i => i.Group == null ? int.MaxValue : Groups.IndexOf(i.Group));
+                // The hosted list shows no groups in its List view: there each group has a header line, which a click folds or unfolds.
+                if (grouping && _list.View == View.List)
+                {
+                    var listed = items.ToList();
+                    items = Groups.Where(g => g.Visible).SelectMany(g => new ListViewDataItem[] { g }.Concat(listed.Where(i => i.Group == g))).Concat(listed.Where(i => i.Group == null));
+                }
                 foreach (var item in items)
                 {
                     var li = new ListViewItem { Tag = item };
                     Fill(li, item);
+                    if (item is ListViewDataItemGroup header) li.Text = (header.Expanded ? "\u25BE " : "\u25B8 ") + li.Text;
                     if (grouping && item.Group != null && groups.TryGetValue(item.Group, out var lg)) li.Group = lg;
                     _list.Items.Add(li);
                 }

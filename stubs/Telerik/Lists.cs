@@ -214,6 +214,9 @@ namespace Telerik.WinControls.UI
 
         protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadDropDownListElement());
 
+        // As Telerik's, the list keeps the height its text needs, whatever height it is given.
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified) => base.SetBoundsCore(x, y, width, _combo.PreferredHeight, specified);
+
         public RadDropDownListElement DropDownListElement => (RadDropDownListElement)GetChildAt(0);
         public RadListDataItemCollection Items { get; }
         public ComboBox HostedControl => _combo;

@@ -8,6 +8,7 @@ using CommonObjects;
 using LocalBarFiles;
 using M4.Data_Feed.InteractiveBroker;
 using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Docking;
 using Xunit;
 using static M4.Tests.Behind;
 
@@ -25,8 +26,11 @@ namespace M4.Tests
             using (var main = Loaded("IBDataFeed"))
             {
                 ThisThread.Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
+                main.Show();
                 Call(main, "mnuScanner_Click", null, null);
                 var scanner = main.MktScannerWindows.Values.Single();
+                var table = (ToolWindow)scanner.Parent; // its tab picked, as the user picks it: the scanner is shown
+                table.DockManager.ActiveWindow = table;
                 var level = (BarStore.Last("AAPL").Close + BarStore.Last("MSFT").Close) / 2;
                 // ZENO closed over the level on its older bars only.
                 var bars = BarStore.Read("AAPL");

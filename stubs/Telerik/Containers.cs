@@ -133,10 +133,14 @@ namespace Telerik.WinControls.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            ProgressBarRenderer.DrawHorizontalBar(e.Graphics, ClientRectangle);
             int span = Math.Max(1, Maximum - Minimum);
             var r = new Rectangle(2, 2, (Width - 4) * (Value1 - Minimum) / span, Height - 4);
-            if (r.Width > 0) ProgressBarRenderer.DrawHorizontalChunks(e.Graphics, r);
+            // The renderer needs visual styles (Mono has none, and it throws there): without them the
+            // bar and its filled part are drawn plainly.
+            if (ProgressBarRenderer.IsSupported) ProgressBarRenderer.DrawHorizontalBar(e.Graphics, ClientRectangle);
+            else ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+            if (r.Width > 0 && ProgressBarRenderer.IsSupported) ProgressBarRenderer.DrawHorizontalChunks(e.Graphics, r);
+            else if (r.Width > 0) e.Graphics.FillRectangle(SystemBrushes.Highlight, r);
             if (!string.IsNullOrEmpty(Text)) TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }

@@ -632,7 +632,8 @@ namespace M4
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new MethodInvoker(() => AddNewRow(symbol, row, bars)));
+                // Waits for the UI thread: the row holds its Trade Time before its alerts run.
+                this.Invoke(new MethodInvoker(() => AddNewRow(symbol, row, bars)));
                 return;
             }
 

@@ -290,7 +290,9 @@ namespace M4.Tests
 
         // Jobs 11 and 13: Insert Study lists its studies folded in their groups, a click on a group
         // unfolding it; a study's settings show their Source and MA Type drop-downs beside their labels,
-        // and the source and MA type picked there are drawn: Bollinger Bands of the highs, simply averaged.
+        // and the source, MA type and Periods (one key typed over the number shown) picked there are
+        // drawn: Bollinger Bands of the highs weighted over 8 (the highs rise by a constant step, where a
+        // simple and a triangular average agree).
         [Fact]
         public void StudySettingsSourceAndMATypePickedAreDrawn()
         {
@@ -316,13 +318,16 @@ namespace M4.Tests
                 Answer<Chart.ChartTools.TSIndicators.Forms.UpdateIndicatorDialog>(settings =>
                 {
                     var panel = settings.Controls.Find("IndicatorParamsPanel", true).Single();
-                    foreach (var (name, pick) in new[] { ("Source", "QRX.high"), ("MA Type", "Simple") })
+                    foreach (var (name, pick) in new[] { ("Source", "QRX.high"), ("MA Type", "Weighted") })
                     {
                         var label = panel.Controls.OfType<Telerik.WinControls.UI.RadLabel>().Single(l => l.Text == name);
                         var box = (Telerik.WinControls.UI.RadDropDownList)panel.Controls[name];
                         Assert.Same(box, panel.GetChildAtPoint(new System.Drawing.Point(box.Left + 5, label.Top + label.Height / 2)));
                         box.HostedControl.SelectedIndex = box.Items.IndexOf(box.Items.Single(i => i.Text == pick));
                     }
+                    var periods = ((Telerik.WinControls.UI.RadSpinEditor)panel.Controls["Periods"]).HostedControl.Controls.OfType<TextBox>().Single();
+                    periods.SelectAll();
+                    Call(periods, "WndProc", Message.Create(periods.Handle, 0x102, (IntPtr)'8', IntPtr.Zero));
                     Press("btnAdd");
                 });
                 Menu(dialog, "btnInsert_Click");
@@ -334,7 +339,7 @@ namespace M4.Tests
             Assert.Equal(new[] { "\u25BE Volatility", "Average True Range", "Bollinger Bands", "\u25B8 Volume" }, unfolded.Skip(3).Take(4));
             var x = chart.StockChartX1;
             var median = Enumerable.Range(0, x.SeriesCount).Select(i => x.get_SeriesName(i)).Single(n => n.EndsWith("Median"));
-            Assert.Equal(Enumerable.Range(11, 20).Average(r => x.GetValue("QRX.high", r)), x.GetValue(median, 30), 6);
+            Assert.Equal(Enumerable.Range(0, 8).Sum(j => x.GetValue("QRX.high", 30 - j) * (8 - j)) / 36, x.GetValue(median, 30), 6);
         }
 
         // Job 13: the active chart is saved for the Saved Charts panel, which previews it; it is

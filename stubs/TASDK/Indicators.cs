@@ -67,13 +67,14 @@ namespace TASDK
         }
     }
 
-    /// <summary>The moving-average kinds, numbered as the MA type lists show them (by name).</summary>
+    /// <summary>The moving-average kinds, numbered as the MA type lists store them: from 1, in the
+    /// lists' order (by name).</summary>
     internal enum MovingAverageType
     {
-        Exponential = 0,
-        Simple = 1,
-        Triangular = 2,
-        Weighted = 3,
+        Exponential = 1,
+        Simple = 2,
+        Triangular = 3,
+        Weighted = 4,
     }
 
     /// <summary>The formulas. Arrays hold one value per record; "first" is the first record

@@ -184,7 +184,16 @@ namespace Telerik.WinControls.UI
     /// </summary>
     public class RadSpinEditor : RadControl
     {
-        private readonly NumericUpDown _num = new NumericUpDown { BorderStyle = BorderStyle.FixedSingle };
+        private readonly NumericUpDown _num = new NumberBox { BorderStyle = BorderStyle.FixedSingle };
+
+        // Mono's box leaves ChangingText set when it writes the text it already shows (a Value or
+        // DecimalPlaces set, a typed number read) and would take the next key's change for its own,
+        // not the user's edit: cleared, a number typed is the Value, kept within Minimum and Maximum,
+        // once Value is read or the box is left, as Telerik's editor takes it.
+        private sealed class NumberBox : NumericUpDown
+        {
+            protected override void UpdateEditText() { base.UpdateEditText(); ChangingText = false; }
+        }
 
         public event EventHandler ValueChanged;
 

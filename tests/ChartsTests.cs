@@ -397,6 +397,36 @@ namespace M4.Tests
             Assert.Equal(Opens.Zip(Closes, (o, c) => (o + c) / 2).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Median_#0_RESULT", r)));
         }
 
+        // Job 17: a right click on a study group's line opens the group menu with Edit Group and Delete Group
+        // (the group left open), and Delete Group moves the group's studies to Default.
+        [Fact]
+        public void QuantScriptStudyGroupIsDeletedFromItsMenu()
+        {
+            var main = Main();
+            var chart = Excel(main, 5);
+            main.GetCustomIndicators().Add(new ItemWrapper("Median", StoreItemType.CustomStudie, new RelativeStrengthFormula { Name = "Median", Formula = "(HIGH + LOW) / 2" }));
+            // As New Study files the study in the group picked for it.
+            frmCustomIndicators.GroupRelationManager.Add("Shorebirds", "Median");
+            string[] menu = null, open = null, deleted = null;
+            Answer<frmCustomIndicators>(dialog =>
+            {
+                var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators");
+                string[] Lines() => list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                Click(list, "\u25BE Shorebirds", right: true);
+                open = Lines();
+                var shown = Field<ContextMenuStrip>(Field<Telerik.WinControls.UI.RadContextMenu>(dialog, "groupsMenu").DropDown, "_strip");
+                menu = shown.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                shown.Items.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == "Delete Group")?.PerformClick();
+                deleted = Lines();
+                dialog.Close();
+            });
+            Menu(chart, "mnuInsertCustomIndicator_Click");
+
+            Assert.Equal(new[] { "\u25BE Default", "\u25BE Shorebirds", "Median" }, open);
+            Assert.Equal(new[] { "Edit Group", "Delete Group", "Clone Study" }, menu);
+            Assert.Equal(new[] { "\u25BE Default", "Median" }, deleted);
+        }
+
         // An expert advisor as its editor saves it, the alert messages left empty.
         private static ExpertAdvisor Advisor() => new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11", BuyAlertMessage = "", SellAlertMessage = "" };
 

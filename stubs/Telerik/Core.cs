@@ -390,10 +390,12 @@ namespace Telerik.WinControls
             inner.KeyUp += (s, e) => OnKeyUp(e);
             inner.KeyPress += (s, e) => OnKeyPress(e);
             inner.PreviewKeyDown += (s, e) => OnPreviewKeyDown(e);
-            inner.MouseDown += (s, e) => OnMouseDown(e);
+            inner.MouseDown += (s, e) => { UI.RadDropDownMenu.Pressed(); OnMouseDown(e); };
             inner.MouseUp += (s, e) => OnMouseUp(e);
             inner.MouseMove += (s, e) => OnMouseMove(e);
-            inner.MouseClick += (s, e) => OnMouseClick(e);
+            // As Windows Forms raises a click: where the button is released over the control, not over a menu
+            // its press opened (Mono's list raises it wherever the button is released).
+            inner.MouseClick += (s, e) => { if (!UI.RadDropDownMenu.Covers(inner.PointToScreen(e.Location))) OnMouseClick(e); };
             inner.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
             inner.MouseEnter += (s, e) => OnMouseEnter(e);
             inner.MouseLeave += (s, e) => OnMouseLeave(e);

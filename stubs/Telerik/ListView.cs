@@ -315,11 +315,12 @@ namespace Telerik.WinControls.UI
                 foreach (ListViewItem li in _list.SelectedItems) if (li.Tag is ListViewDataItem d && !(d is ListViewDataItemGroup)) _selected.Add(d);
                 RaiseSelection();
             };
-            _list.MouseDown += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDown?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
+            // A group's line is an item too: a button pressed on it raises ItemMouseDown with the group.
+            _list.MouseDown += (s, e) => { if (_list.GetItemAt(e.X, e.Y)?.Tag is ListViewDataItem i) ItemMouseDown?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
             _list.MouseMove += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseMove?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
             _list.MouseClick += (s, e) =>
             {
-                if (_list.GetItemAt(e.X, e.Y)?.Tag is ListViewDataItemGroup g) { g.Expanded = !g.Expanded; Rebuild(); }
+                if (_list.GetItemAt(e.X, e.Y)?.Tag is ListViewDataItemGroup g) { if (e.Button == MouseButtons.Left) { g.Expanded = !g.Expanded; Rebuild(); } }
                 else if (Hit(e) is ListViewDataItem i) ItemMouseClick?.Invoke(this, new ListViewItemEventArgs(i));
             };
             _list.MouseDoubleClick += (s, e) => { if (Hit(e) is ListViewDataItem i) ItemMouseDoubleClick?.Invoke(this, new ListViewItemMouseEventArgs(i, e)); };
@@ -463,7 +464,7 @@ namespace Telerik.WinControls.UI
                     }
                 IEnumerable<ListViewDataItem> items = Items.Where(i => i.Visible && (!grouping || i.Group == null || (i.Group.Expanded && i.Group.Visible)));
                 if (grouping) items = items.OrderBy(i => i.Group == null ? int.MaxValue : Groups.IndexOf(i.Group));
-                // The hosted list shows no groups in its List view: there each group has a header line, which a click folds or unfolds.
+                // The hosted list shows no groups in its List view: there each group has a header line, which a left click folds or unfolds.
                 if (grouping && _list.View == View.List)
                 {
                     var listed = items.ToList();

@@ -46,6 +46,7 @@ namespace Telerik.WinControls.UI
     public class RadDropDownMenu : IDisposable
     {
         private ContextMenuStrip _strip;
+        private static ContextMenuStrip _shown;
         public event EventHandler PopupOpened;
 
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
@@ -69,8 +70,15 @@ namespace Telerik.WinControls.UI
                 DropDownClosing?.Invoke(this, new RadPopupClosingEventArgs(reason));
             };
             if (control != null) _strip.Show(control, location); else _strip.Show(location);
+            _shown = _strip;
             PopupOpened?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>A button is pressed on a control: a menu shown from now on is one its press opened.</summary>
+        internal static void Pressed() => _shown = null;
+
+        /// <summary>Whether a menu the press opened is open over the screen point (the button released there is the menu's).</summary>
+        internal static bool Covers(Point screen) => _shown != null && _shown.Visible && _shown.Bounds.Contains(screen);
 
         public void Show(Point screenLocation) => Show(null, screenLocation);
         public void Show(int x, int y) => Show(null, new Point(x, y));

@@ -301,20 +301,12 @@ namespace M4.Tests
             List<string> folded = null, unfolded = null;
             Answer<Chart.ChartTools.TSIndicators.Forms.InsertIndicatorDialog>(dialog =>
             {
-                var shown = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators").Controls.OfType<ListView>().Single();
-                List<string> Lines() => shown.Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
-                void Click(string text)
-                {
-                    var at = shown.Items.Cast<ListViewItem>().Single(i => i.Text == text).Bounds.Location + new System.Drawing.Size(4, 4);
-                    var items = Field<Control>(shown, "item_control");
-                    Cursor.Position = items.PointToScreen(at);
-                    foreach (var message in new[] { 0x201, 0x202 })
-                        Call(items, "WndProc", Message.Create(items.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(at.Y << 16 | at.X)));
-                }
+                var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators");
+                List<string> Lines() => list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
                 folded = Lines();
-                Click("\u25B8 Volatility");
+                Click(list, "\u25B8 Volatility");
                 unfolded = Lines();
-                Click("Bollinger Bands");
+                Click(list, "Bollinger Bands");
                 Answer<Chart.ChartTools.TSIndicators.Forms.UpdateIndicatorDialog>(settings =>
                 {
                     var panel = settings.Controls.Find("IndicatorParamsPanel", true).Single();
@@ -403,7 +395,8 @@ namespace M4.Tests
         }
 
         // Job 17: a right click on a study group's line opens the group menu with Edit Group and Delete Group
-        // (the group left open), and Delete Group moves the group's studies to Default.
+        // (the group left open); Edit Group refuses a taken name, the group keeping its own, and Delete Group
+        // moves the group's studies to Default.
         [Fact]
         public void QuantScriptStudyGroupIsDeletedFromItsMenu()
         {
@@ -413,15 +406,19 @@ namespace M4.Tests
             // As New Study files the study in the group picked for it.
             frmCustomIndicators.GroupRelationManager.Add("Shorebirds", "Median");
             string[] menu = null, open = null, deleted = null;
+            List<string> said = null;
             Answer<frmCustomIndicators>(dialog =>
             {
                 var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators");
                 string[] Lines() => list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 Click(list, "\u25BE Shorebirds", right: true);
                 open = Lines();
-                var shown = Field<ContextMenuStrip>(Field<Telerik.WinControls.UI.RadContextMenu>(dialog, "groupsMenu").DropDown, "_strip");
-                menu = shown.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-                shown.Items.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == "Delete Group")?.PerformClick();
+                ToolStripItem[] Shown() => Field<ContextMenuStrip>(Field<Telerik.WinControls.UI.RadContextMenu>(dialog, "groupsMenu").DropDown, "_strip").Items.Cast<ToolStripItem>().ToArray();
+                menu = Shown().Select(i => i.Text).ToArray();
+                Answer<frmInputText>(d => { d.Controls.Find("txtText", true).Single().Text = "Default"; d.DialogResult = DialogResult.OK; });
+                said = Answering(() => Shown().First(i => i.Text == "Edit Group").PerformClick());
+                Click(list, "\u25BE Shorebirds", right: true);
+                Shown().FirstOrDefault(i => i.Text == "Delete Group")?.PerformClick();
                 deleted = Lines();
                 dialog.Close();
             });
@@ -429,6 +426,7 @@ namespace M4.Tests
 
             Assert.Equal(new[] { "\u25BE Default", "\u25BE Shorebirds", "Median" }, open);
             Assert.Equal(new[] { "Edit Group", "Delete Group", "Clone Study" }, menu);
+            Assert.Equal(new[] { "Such group already exists!" }, said);
             Assert.Equal(new[] { "\u25BE Default", "Median" }, deleted);
         }
 

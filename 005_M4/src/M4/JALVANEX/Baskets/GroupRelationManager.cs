@@ -78,8 +78,8 @@ namespace M4.JALVANEX.Baskets
                 SaveGroupsRelations();
         }
         /// <summary>
-        /// Returns the old name on cancel or no change, and null if the new name is taken. The
-        /// member list moves over unchanged.
+        /// Returns the old name on cancel, no change or a taken new name. The member list moves
+        /// over unchanged.
         /// </summary>
         public string Edit(string oldGroupName)
         {
@@ -92,7 +92,7 @@ namespace M4.JALVANEX.Baskets
             if (_groupsRelations.ContainsKey(newName))
             {
 				RadMessageBox.Show("Such group already exists!");
-                return null;
+                return oldGroupName;
             }
             var list = _groupsRelations[oldGroupName];
             _groupsRelations.Remove(oldGroupName);

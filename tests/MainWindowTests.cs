@@ -204,9 +204,7 @@ namespace M4.Tests
                 // of all its fields): the row stays selected and shows the new price.
                 int symbolColumn = Field<GridViewColumn>(watch, "_clmnSymbol").Index, lastColumn = Field<GridViewColumn>(watch, "_clmnLast").Index;
                 var row = rows.Rows.Cast<DataGridViewRow>().Single(r => "AAPL".Equals(r.Cells[symbolColumn].FormattedValue)).Index;
-                at = rows.GetCellDisplayRectangle(lastColumn, row, false).Location + new System.Drawing.Size(5, 5);
-                foreach (var message in new[] { 0x201, 0x202 })
-                    Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)));
+                Behind.Click(grid, rows.GetCellDisplayRectangle(lastColumn, row, false).Location + new System.Drawing.Size(5, 5));
                 var selected = grid.SelectedRows.Single();
                 Assert.True(rows.Rows[row].Selected);
                 Call(watch, "OnNewQuote", watch.SelectedFeedKey, new WrappedQuote("AAPL", 99.5, 7, DateTime.Now, 99.75, 3, 99.25, 4));

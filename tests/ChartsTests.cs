@@ -376,22 +376,31 @@ namespace M4.Tests
             Assert.Equal(25, info.MainSymbol.ChartSelection.BarsCount);
         }
 
-        // Job 17: a study of the Quant Script Studies list, inserted in the active chart, plots its result.
+        // Job 17: a study of the Quant Script Studies list, its script changed through Edit Study (the study
+        // kept in its group), inserted in the active chart, plots the new script's result.
         [Fact]
         public void QuantScriptStudyAppliesToTheActiveChart()
         {
             var main = Main();
             var chart = Excel(main, 5);
-            // A user study as LoadCustomIndicators reads it from the studies file.
-            main.GetCustomIndicators().Add(new ItemWrapper("Median", StoreItemType.CustomStudie, new RelativeStrengthFormula { Name = "Median", Formula = "(HIGH + LOW) / 2" }));
+            // A user study as LoadCustomIndicators reads it from the studies file, in the group New Study filed it in.
+            main.GetCustomIndicators().Add(new ItemWrapper("Span", StoreItemType.CustomStudie, new RelativeStrengthFormula { Name = "Span", Formula = "HIGH - LOW" }));
+            frmCustomIndicators.GroupRelationManager.Add("Shorebirds", "Span");
             var studies = new frmCustomIndicators(main, chart.Manager.IndicatorsManager, chart);
             var list = Field<Telerik.WinControls.UI.RadListView>(studies, "lbIndicators");
-            list.SelectedItem = list.Items.Single(i => i.Text == "Median");
+            list.SelectedItem = list.Items.Single(i => i.Text == "Span");
+            Assert.Empty(Answering(() => Menu(studies, "btnEdit_Click"), editor =>
+            {
+                Field<TextBox>(editor, "txtScript").Text = "(CLOSE - LOW) * 3";
+                Field<Telerik.WinControls.UI.RadButton>(editor, "btnOK").PerformClick();
+            }));
+            list.SelectedItem = list.Items.Single(i => i.Text == "Span");
+            Assert.Equal("Shorebirds", list.SelectedItem.Group.Text);
             Press("btnAdd");
             Menu(studies, "btnInsert_Click");
 
-            Until(() => chart.StockChartX1.GetPanelBySeriesName("Median_#0_RESULT") > 0);
-            Assert.Equal(Opens.Zip(Closes, (o, c) => (o + c) / 2).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Median_#0_RESULT", r)));
+            Until(() => chart.StockChartX1.GetPanelBySeriesName("Span_#0_RESULT") > 0);
+            Assert.Equal(Opens.Zip(Closes, (o, c) => (c - Math.Min(o, c) + 1) * 3).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Span_#0_RESULT", r)));
         }
 
         // Job 17: a right click on a study group's line opens the group menu with Edit Group and Delete Group

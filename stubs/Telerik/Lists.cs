@@ -245,7 +245,7 @@ namespace Telerik.WinControls.UI
             set
             {
                 for (int i = 0; i < Items.Count; i++)
-                    if (Equals(Items[i].Value, value) || (Items[i].Value != null && value != null && Items[i].Value.ToString() == value.ToString() && Items[i].Value.GetType() == value.GetType()))
+                    if (Equals(Items[i].Value ?? Items[i].Text, value) || (Items[i].Value != null && value != null && Items[i].Value.ToString() == value.ToString() && Items[i].Value.GetType() == value.GetType()))
                     {
                         SelectedIndex = i;
                         return;

@@ -113,14 +113,14 @@ namespace M4.Tests
             return main.ActiveChart;
         }
 
-        // A live chart as Create Live Data Chart opens it once the symbol is picked, on the IB feed
-        // the data manager logs in to at start; null when none opens.
+        // A live chart as Create Live Data Chart opens it once the symbol is picked (no symbol: as the
+        // user picks it in the dialog), on the IB feed the data manager logs in to at start; null when none opens.
         private static ctlChart Live(frmMain main, int bars, string symbol = "AAPL")
         {
             Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
             ctlChart chart = null;
             bool done = false;
-            main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => (chart, done) = (c, true) },
+            main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => (chart, done) = (c, true) }, symbol == null ? null :
                 new ChartSelection { Symbol = new ManagerSymbol(symbol), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = bars });
             Until(() => done);
             return chart;
@@ -134,7 +134,8 @@ namespace M4.Tests
 
         // Job 11: a live chart of a symbol of the bar files opens with its bars; a chart of an
         // expression of two opens with its values, in a tab named by it; one of a symbol the feed
-        // does not know opens none and says why.
+        // does not know opens none and says why. In Create Live Data Chart, Interval and Bars each
+        // clicked in their text and a number typed there, key by key, give the chart's interval and bars.
         [Fact]
         public void LiveChartOpensWithTheFeedsBars()
         {
@@ -142,6 +143,26 @@ namespace M4.Tests
             var chart = Live(main, 30, "QRX");
             Assert.Same(chart, main.ActiveChart);
             Assert.Equal(FileCloses(30, "QRX"), ChartCloses(chart, 30));
+
+            InstrumentPanelDBSQLite.CreateIfNotExists(); // as Load leaves it: OK looks the symbol up there
+            Control Focused(Control c) => c.Controls.Cast<Control>().Select(Focused).FirstOrDefault(f => f != null) ?? (c.Focused ? c : null);
+            Answer<frmSelectChart>(form =>
+            {
+                Field<Telerik.WinControls.UI.RadTextBox>(form, "txtSymbol").Text = "QRX";
+                foreach (var (box, number) in new[] { ("numInterval", "3"), ("numBars", "25") })
+                {
+                    var text = Field<Telerik.WinControls.UI.RadSpinEditor>(form, box).HostedControl.Controls.OfType<TextBox>().Single();
+                    text.SelectAll();
+                    text.Focus();
+                    var focused = Focused(form);
+                    foreach (var key in number)
+                        Call(focused, "WndProc", Message.Create(focused.Handle, 0x102, (IntPtr)key, IntPtr.Zero));
+                }
+                Field<Telerik.WinControls.UI.RadButton>(form, "cmdOK").PerformClick();
+            });
+            var picked = Live(main, 0, null);
+            Assert.Equal("QRX 3 Min", ((Telerik.WinControls.UI.Docking.DockWindow)picked.Parent).Text);
+            Assert.Equal(FileCloses(25, "QRX"), ChartCloses(picked, 25));
 
             var composite = Live(main, 30, "[QRX]/[ZEN]");
             Assert.Equal(FileCloses(30, "QRX").Zip(FileCloses(30, "ZEN"), (q, z) => q / z), ChartCloses(composite, 30));

@@ -326,6 +326,7 @@ namespace Telerik.WinControls
     {
         private readonly RootRadElement _root = new RootRadElement();
         private string _themeName;
+        private Control _hosted;
 
         public RadControl()
         {
@@ -384,6 +385,7 @@ namespace Telerik.WinControls
         /// </summary>
         protected internal void HostChild(Control inner)
         {
+            _hosted = inner;
             inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
             inner.KeyDown += (s, e) => OnKeyDown(e);
@@ -404,6 +406,13 @@ namespace Telerik.WinControls
             inner.DoubleClick += (s, e) => OnDoubleClick(e);
             inner.GotFocus += (s, e) => OnGotFocus(e);
             inner.LostFocus += (s, e) => OnLostFocus(e);
+        }
+
+        /// <summary>Given the focus, a control that hosts one passes it to the hosted control, unless that holds it already.</summary>
+        protected override void Select(bool directed, bool forward)
+        {
+            if (_hosted == null) base.Select(directed, forward);
+            else if (!_hosted.ContainsFocus) _hosted.Focus();
         }
 
     }

@@ -19,44 +19,93 @@ namespace M4.Tests
     public class ScannerTests
     {
 
+        /// <summary>Between AAPL's and MSFT's newest closes.</summary>
+        private static double Level => (BarStore.Last("AAPL").Close + BarStore.Last("MSFT").Close) / 2;
+
+        /// <summary>ZENO's bars (AAPL's days) close over the level, but for the newest ones, under it.</summary>
+        private static void Zeno(int under)
+        {
+            var bars = BarStore.Read("AAPL");
+            File.WriteAllLines(Path.Combine(BarFolder, "ZENO.csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(bars.Select((b, i) =>
+                string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{1},{1},{1},1000", b.Date, i < bars.Count - under ? Level + 1 : Level - 1))));
+        }
+
+        /// <summary>The shown Market Scanner, its scanner "Above" (column Over: CLOSE over the level, for AAPL, MSFT
+        /// and ZENO) run by Run, live or up to now, once primed.</summary>
+        private static ctlScanner Run(frmMain main, bool live)
+        {
+            ThisThread.Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
+            main.Show();
+            Call(main, "mnuScanner_Click", null, null);
+            var scanner = main.MktScannerWindows.Values.Single();
+            var table = (ToolWindow)scanner.Parent; // its tab picked, as the user picks it: the scanner is shown
+            table.DockManager.ActiveWindow = table;
+            var setup = new MarketScanner
+            {
+                Name = "Above", SelectedFeed = "IB",
+                Symbols = new[] { "AAPL", "MSFT", "ZENO" }.Select(s => new StructuredSymbol("IB/Stocks", new ManagerSymbol(s), "IB/Stocks", s)).ToList(),
+                IndicatorColumns = new Dictionary<string, string> { { "Over", "CLOSE > " + Level.ToString(CultureInfo.InvariantCulture) } }
+            };
+            // What the Setup Panel's Add New does with the scanner its dialog sets up.
+            Call(Field<ctlScannerSetupPanel>(scanner, "_setupPanel"), "SaveItem", new ItemWrapper(setup.Name, StoreItemType.Scanner, setup), setup.Name);
+
+            Field<RadDropDownList>(scanner, "cmbGroups").SelectedIndex = 0; // Default
+            Field<RadDropDownList>(scanner, "cmbDataItems").SelectedIndex = 0;
+            Field<RadDropDownList>(scanner, "cmbPeriodicity").SelectedIndex = (int)ManagerPeriodicity.Daily;
+            Field<RadRadioButton>(scanner, live ? "radioLive" : "radioHistorical").IsChecked = true;
+            Field<RadDateTimePicker>(scanner, "dtpEndDate").Value = DateTime.Now;
+            Call(scanner, "RunClick", null, null);
+            ThisThread.Until(() => Field<RadLabel>(scanner, "lblInfo").Text == ""); // done priming
+            return scanner;
+        }
+
         [Fact]
         public void RunMarksTheSymbolsItsScriptHoldsFor()
         {
             using (ThisThread.Install())
             using (var main = Loaded("IBDataFeed"))
             {
-                ThisThread.Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
-                main.Show();
-                Call(main, "mnuScanner_Click", null, null);
-                var scanner = main.MktScannerWindows.Values.Single();
-                var table = (ToolWindow)scanner.Parent; // its tab picked, as the user picks it: the scanner is shown
-                table.DockManager.ActiveWindow = table;
-                var level = (BarStore.Last("AAPL").Close + BarStore.Last("MSFT").Close) / 2;
-                // ZENO closed over the level on its older bars only.
-                var bars = BarStore.Read("AAPL");
-                File.WriteAllLines(Path.Combine(BarFolder, "ZENO.csv"), new[] { "Date,Open,High,Low,Close,Volume" }.Concat(bars.Select((b, i) =>
-                    string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{1},{1},{1},1000", b.Date, i < bars.Count - 2 ? level + 1 : level - 1))));
-                var setup = new MarketScanner
-                {
-                    Name = "Above", SelectedFeed = "IB",
-                    Symbols = new[] { "AAPL", "MSFT", "ZENO" }.Select(s => new StructuredSymbol("IB/Stocks", new ManagerSymbol(s), "IB/Stocks", s)).ToList(),
-                    IndicatorColumns = new Dictionary<string, string> { { "Over", "CLOSE > " + level.ToString(System.Globalization.CultureInfo.InvariantCulture) } }
-                };
-                // What the Setup Panel's Add New does with the scanner its dialog sets up.
-                Call(Field<ctlScannerSetupPanel>(scanner, "_setupPanel"), "SaveItem", new ItemWrapper(setup.Name, StoreItemType.Scanner, setup), setup.Name);
-
-                Field<RadDropDownList>(scanner, "cmbGroups").SelectedIndex = 0; // Default
-                Field<RadDropDownList>(scanner, "cmbDataItems").SelectedIndex = 0;
-                Field<RadDropDownList>(scanner, "cmbPeriodicity").SelectedIndex = (int)ManagerPeriodicity.Daily;
-                Field<RadRadioButton>(scanner, "radioHistorical").IsChecked = true;
-                Field<RadDateTimePicker>(scanner, "dtpEndDate").Value = DateTime.Now;
-                Call(scanner, "RunClick", null, null);
-
+                Zeno(2); // ZENO closed over the level on its older bars only.
+                var scanner = Run(main, false);
                 var grid = Field<RadGridView>(scanner, "grdResults");
-                ThisThread.Until(() => Field<RadLabel>(scanner, "lblInfo").Text == ""); // done priming
                 Assert.Equal(new[] { "AAPL", "MSFT", "ZENO" }, grid.Rows.Select(r => r.Cells["Symbol"].Value).ToArray());
                 Assert.Null(grid.Rows[0].Cells["Over"].Value);
                 Assert.Equal(BarStore.Last("MSFT").Date.ToString(), grid.Rows[1].Cells["Over"].Value); // its newest bar's time
+                Assert.Null(grid.Rows[2].Cells["Over"].Value);
+            }
+        }
+
+        // A live run takes each symbol's quote (IB's, one a subscription, at the newest close) as a new bar: MSFT's,
+        // over the level, marks its cell, AAPL's and ZENO's don't. A click on ZENO's Start cell stops its signals:
+        // its next quote, over the level now, marks nothing.
+        [Fact]
+        public void LiveRunMarksQuotesButNotThoseOfAStoppedSymbol()
+        {
+            using (ThisThread.Install())
+            using (var main = Loaded("IBDataFeed"))
+            {
+                Zeno(int.MaxValue);
+                var scanner = Run(main, true);
+                var grid = Field<RadGridView>(scanner, "grdResults");
+                double Taken(string symbol) // the close of the bar its quote made, 0 before it came
+                {
+                    var alert = scanner.GetTSAlertObject(new ManagerSymbol(symbol))[0];
+                    DateTime date = default(DateTime);
+                    double open = 0, high = 0, low = 0, close = 0;
+                    long volume = 0;
+                    alert.GetRecordByIndex(alert.RecordCount, ref date, ref open, ref high, ref low, ref close, ref volume);
+                    return date > DateTime.Today ? close : 0;
+                }
+                ThisThread.Until(() => new[] { "AAPL", "MSFT", "ZENO" }.All(s => Taken(s) > 0));
+                Assert.Equal(new object[] { null, grid.Rows[1].Cells["Trade Time"].Value, null }, grid.Rows.Select(r => r.Cells["Over"].Value).ToArray());
+
+                var cells = grid.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                var start = cells.GetCellDisplayRectangle(grid.Columns["Start"].Index, RowShowing(grid, "ZENO"), false);
+                Click(grid, start.Location + new System.Drawing.Size(start.Width / 2, start.Height / 2));
+                Zeno(0);
+                main.DataManager.UnSubscribe("IB", new ManagerSymbol("ZENO")); // subscribed anew, ZENO gets a new quote
+                main.DataManager.Subscribe("IB", new ManagerSymbol("ZENO"));
+                ThisThread.Until(() => Taken("ZENO") == Level + 1);
                 Assert.Null(grid.Rows[2].Cells["Over"].Value);
             }
         }

@@ -232,6 +232,8 @@ namespace M4
         /// </summary>
         public List<Modulus.TradeScript.Alert> GetTSAlertObject(ManagerSymbol symbol)
         {
+            // The scan's symbol (a StructuredSymbol, hashed otherwise) that equals the one asked for, as a feed's quote carries it.
+            symbol = _SymbolAlerts.Keys.FirstOrDefault(s => s.Equals(symbol)) ?? symbol;
             if (!_SymbolAlerts.ContainsKey(symbol))
             {
                 return null;
@@ -1178,7 +1180,7 @@ namespace M4
                         alert.EditRecord(recordDate, open, high, low, e.Last, (long)e.Volume);
                     }
                 }
-                var row = _SymbolRows[e.Symbol];
+                var row = _SymbolRows.First(r => r.Key.Equals(e.Symbol)).Value;
                 // _records is indexed by grid row position. Rows without a record yet are skipped.
                 if (row != null && row.Index >= 0 && row.Index < _records.Count)
                 {

@@ -397,16 +397,23 @@ namespace M4.Tests
             Assert.Equal(25, info.MainSymbol.ChartSelection.BarsCount);
         }
 
+        // An Excel chart of 5 bars, and a user study as LoadCustomIndicators reads it from the studies file,
+        // in group Shorebirds, as New Study files it in the group picked for it.
+        private static ctlChart Studied(frmMain main, string name, string formula)
+        {
+            var chart = Excel(main, 5);
+            main.GetCustomIndicators().Add(new ItemWrapper(name, StoreItemType.CustomStudie, new RelativeStrengthFormula { Name = name, Formula = formula }));
+            frmCustomIndicators.GroupRelationManager.Add("Shorebirds", name);
+            return chart;
+        }
+
         // Job 17: a study of the Quant Script Studies list, its script changed through Edit Study (the study
         // kept in its group), inserted in the active chart, plots the new script's result.
         [Fact]
         public void QuantScriptStudyAppliesToTheActiveChart()
         {
             var main = Main();
-            var chart = Excel(main, 5);
-            // A user study as LoadCustomIndicators reads it from the studies file, in the group New Study filed it in.
-            main.GetCustomIndicators().Add(new ItemWrapper("Span", StoreItemType.CustomStudie, new RelativeStrengthFormula { Name = "Span", Formula = "HIGH - LOW" }));
-            frmCustomIndicators.GroupRelationManager.Add("Shorebirds", "Span");
+            var chart = Studied(main, "Span", "HIGH - LOW");
             var studies = new frmCustomIndicators(main, chart.Manager.IndicatorsManager, chart);
             var list = Field<Telerik.WinControls.UI.RadListView>(studies, "lbIndicators");
             list.SelectedItem = list.Items.Single(i => i.Text == "Span");
@@ -431,10 +438,7 @@ namespace M4.Tests
         public void QuantScriptStudyGroupIsDeletedFromItsMenu()
         {
             var main = Main();
-            var chart = Excel(main, 5);
-            main.GetCustomIndicators().Add(new ItemWrapper("Median", StoreItemType.CustomStudie, new RelativeStrengthFormula { Name = "Median", Formula = "(HIGH + LOW) / 2" }));
-            // As New Study files the study in the group picked for it.
-            frmCustomIndicators.GroupRelationManager.Add("Shorebirds", "Median");
+            var chart = Studied(main, "Median", "(HIGH + LOW) / 2");
             string[] menu = null, open = null, deleted = null;
             List<string> said = null;
             Answer<frmCustomIndicators>(dialog =>

@@ -75,9 +75,10 @@ namespace M4.Tests
             }
         }
 
-        // A live run takes each symbol's quote (IB's, one a subscription, at the newest close) as a new bar: MSFT's,
-        // over the level, marks its cell, AAPL's and ZENO's don't. A click on ZENO's Start cell stops its signals:
-        // its next quote, over the level now, marks nothing.
+        // A live run takes each symbol's quote (IB's, one a subscription, at the newest close) as a new bar, shown in
+        // its row: MSFT's, over the level, marks its cell with the bar's time, AAPL's and ZENO's don't. A click on ZENO's
+        // Start cell stops its signals: its next quote, over the level now, marks nothing; a second click lets its next
+        // one mark it.
         [Fact]
         public void LiveRunMarksQuotesButNotThoseOfAStoppedSymbol()
         {
@@ -87,26 +88,36 @@ namespace M4.Tests
                 Zeno(int.MaxValue);
                 var scanner = Run(main, true);
                 var grid = Field<RadGridView>(scanner, "grdResults");
-                double Taken(string symbol) // the close of the bar its quote made, 0 before it came
+                (DateTime date, double close) Taken(string symbol) // the bar its newest quote made, today's or later
                 {
                     var alert = scanner.GetTSAlertObject(new ManagerSymbol(symbol))[0];
                     DateTime date = default(DateTime);
                     double open = 0, high = 0, low = 0, close = 0;
                     long volume = 0;
                     alert.GetRecordByIndex(alert.RecordCount, ref date, ref open, ref high, ref low, ref close, ref volume);
-                    return date > DateTime.Today ? close : 0;
+                    return (date, close);
                 }
-                ThisThread.Until(() => new[] { "AAPL", "MSFT", "ZENO" }.All(s => Taken(s) > 0));
+                ThisThread.Until(() => new[] { "AAPL", "MSFT", "ZENO" }.All(s => Taken(s).date > DateTime.Today));
+                Assert.Equal(Taken("MSFT").date.ToString(), grid.Rows[1].Cells["Trade Time"].Value);
                 Assert.Equal(new object[] { null, grid.Rows[1].Cells["Trade Time"].Value, null }, grid.Rows.Select(r => r.Cells["Over"].Value).ToArray());
 
-                var cells = grid.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
-                var start = cells.GetCellDisplayRectangle(grid.Columns["Start"].Index, RowShowing(grid, "ZENO"), false);
-                Click(grid, start.Location + new System.Drawing.Size(start.Width / 2, start.Height / 2));
+                void ClickStartAndQuote(Func<bool> quoted) // clicks ZENO's Start cell, then gets ZENO a new quote: subscribed anew once unsubscribed
+                {
+                    var cells = grid.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                    var start = cells.GetCellDisplayRectangle(grid.Columns["Start"].Index, RowShowing(grid, "ZENO"), false);
+                    Click(grid, start.Location + new System.Drawing.Size(start.Width / 2, start.Height / 2));
+                    var unsubscribed = false;
+                    main.DataManager.SymbolUnsubscribed += (feed, symbol) => unsubscribed = true;
+                    main.DataManager.UnSubscribe("IB", new ManagerSymbol("ZENO"));
+                    ThisThread.Until(() => unsubscribed);
+                    main.DataManager.Subscribe("IB", new ManagerSymbol("ZENO"));
+                    ThisThread.Until(quoted);
+                }
                 Zeno(0);
-                main.DataManager.UnSubscribe("IB", new ManagerSymbol("ZENO")); // subscribed anew, ZENO gets a new quote
-                main.DataManager.Subscribe("IB", new ManagerSymbol("ZENO"));
-                ThisThread.Until(() => Taken("ZENO") == Level + 1);
+                ClickStartAndQuote(() => Taken("ZENO").close == Level + 1);
                 Assert.Null(grid.Rows[2].Cells["Over"].Value);
+                ClickStartAndQuote(() => grid.Rows[2].Cells["Over"].Value != null);
+                Assert.Equal(Taken("ZENO").date.ToString(), grid.Rows[2].Cells["Over"].Value);
             }
         }
     }

@@ -1156,6 +1156,13 @@ namespace M4
 
                 var currentTime = tfDate;
 
+                // The row shows the quote's price and its bar's time, as AddNewRow writes them,
+                // before the alerts run: a mark reads the time of the bar that made it.
+                var symbolRow = _SymbolRows.First(r => r.Key.Equals(e.Symbol));
+                var row = symbolRow.Value;
+                row.Cells[_lastColumn.Index].Value = e.Last.ToString($"F{symbolRow.Key.Decimals}");
+                row.Cells[_tradeTimeColumn.Index].Value = (isNewRecord ? currentTime : recordDate).ToString();
+
                 foreach (var alert in symbolsAlerts)
                 {
                     if (isNewRecord)
@@ -1180,7 +1187,6 @@ namespace M4
                         alert.EditRecord(recordDate, open, high, low, e.Last, (long)e.Volume);
                     }
                 }
-                var row = _SymbolRows.First(r => r.Key.Equals(e.Symbol)).Value;
                 // _records is indexed by grid row position. Rows without a record yet are skipped.
                 if (row != null && row.Index >= 0 && row.Index < _records.Count)
                 {

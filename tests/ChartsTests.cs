@@ -431,19 +431,31 @@ namespace M4.Tests
             Assert.Equal(Opens.Zip(Closes, (o, c) => (c - Math.Min(o, c) + 1) * 3).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Span_#0_RESULT", r)));
         }
 
-        // Job 17: a right click on a study group's line opens the group menu with Edit Group and Delete Group
-        // (the group left open); Edit Group refuses a taken name, the group keeping its own, and Delete Group
-        // moves the group's studies to Default.
+        // Job 17: a wizard study of Default, edited, is filed in Shorebirds picked with the keys (Down, then
+        // Return) on the wizard's group box. A right click on a study group's line opens the group menu with
+        // Edit Group and Delete Group (the group left open); Edit Group refuses a taken name, the group keeping
+        // its own, and Delete Group moves the group's studies to Default.
         [Fact]
         public void QuantScriptStudyGroupIsDeletedFromItsMenu()
         {
             var main = Main();
             var chart = Studied(main, "Median", "(HIGH + LOW) / 2");
+            main.GetCustomIndicators().Add(new ItemWrapper("Dunlin", StoreItemType.CustomWizardStudie, new RelativeStrengthFormula { Name = "Dunlin", CustomVariables = new List<Variable> { new Variable("X", "", "CLOSE", "") } }));
             string[] menu = null, open = null, deleted = null;
-            List<string> said = null;
+            List<string> said = null, wizardSaid = null;
             Answer<frmCustomIndicators>(dialog =>
             {
                 var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators");
+                list.SelectedItem = list.Items.Single(i => i.Text == "Wizard Study - Dunlin");
+                Answer<frmIndicatorWizard>(wizard =>
+                {
+                    var keys = Field<Telerik.WinControls.UI.RadDropDownList>(wizard, "cmbGroupSave").HostedControl;
+                    foreach (var (message, key) in new[] { (0x100, Keys.Down), (0x100, Keys.Return), (0x102, (Keys)'\r') })
+                        Call(keys, "WndProc", Message.Create(keys.Handle, message, (IntPtr)key, IntPtr.Zero));
+                    Field<Telerik.WinControls.UI.RadButton>(wizard, "btnOK").PerformClick();
+                    if (wizard.DialogResult == DialogResult.None) wizard.Close();
+                });
+                wizardSaid = Answering(() => Menu(dialog, "btnEdit_Click"));
                 string[] Lines() => list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 Click(list, "\u25BE Shorebirds", right: true);
                 open = Lines();
@@ -458,10 +470,11 @@ namespace M4.Tests
             });
             Menu(chart, "mnuInsertCustomIndicator_Click");
 
-            Assert.Equal(new[] { "\u25BE Default", "\u25BE Shorebirds", "Median" }, open);
+            Assert.Empty(wizardSaid);
+            Assert.Equal(new[] { "\u25BE Default", "\u25BE Shorebirds", "Wizard Study - Dunlin", "Median" }, open);
             Assert.Equal(new[] { "Edit Group", "Delete Group", "Clone Study" }, menu);
             Assert.Equal(new[] { "Such group already exists!" }, said);
-            Assert.Equal(new[] { "\u25BE Default", "Median" }, deleted);
+            Assert.Equal(new[] { "\u25BE Default", "Wizard Study - Dunlin", "Median" }, deleted);
         }
 
         // An expert advisor as its editor saves it, the alert messages left empty.

@@ -176,21 +176,27 @@ namespace M4.Tests
         // and shown again: a tick in the PM column adds the portfolio to the PM chosen, an untick of
         // Closed clears the date (an open portfolio's date can't be edited), a RelReg tick sets the fee
         // that the fee table gives (WREN_FAM's registered fee for a WREN portfolio); a fee typed in a
-        // cell is saved when the cell is left.
+        // cell is saved when the cell is left. A click on a row's Portfolio button opens its secondary
+        // accounts, the portfolios listed and the row's picked.
         [Fact]
         public void RelationshipTreeDialogTicksAreSaved()
         {
             Behind.MainWindow();
             RelationshipTreeTables();
             var tab = RelationshipTrees();
+            RadListView accounts = null;
             Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
             {
+                if (dialog is SecondaryAccountDialog) { accounts = Field<RadListView>(dialog, "lvPortfolios"); return; }
                 Pick(dialog, "cmbPMCode", "cmbPMCodeTable");
                 var grid = Field<RadGridView>(dialog, "grdInstruments");
                 foreach (var (column, row) in new[] { ("_clmnCheckBox", 1), ("_clmnClosed", 0), ("_clmnRelReg", 0) })
                     ClickCell(grid, Field<GridViewColumn>(dialog, column).Name, row);
                 Edit(grid, Field<GridViewColumn>(dialog, "_clmnPercentFee").Name, 1, "2.5");
+                ClickCell(grid, "clmnPortfolio", 1);
             }));
+            Assert.Equal(new[] { "PM1-A0000001-GR1-WREN-C1-I-1-RBC", "PM1-A0000002-GR1-OAK-C2-I-1-RBC" }, accounts?.Items.Select(i => i.Text));
+            Assert.Equal("PM1-A0000002-GR1-OAK-C2-I-1-RBC", accounts.SelectedItem.Text);
 
             Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
             {

@@ -227,15 +227,17 @@ namespace Telerik.WinControls.UI
             set => _combo.DropDownStyle = value == RadDropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown;
         }
 
+        // Mono's editable box drops its index (raising nothing) at a key typed in it, Return too; Telerik's
+        // list keeps the item whose text the box shows.
         public int SelectedIndex
         {
-            get => _combo.SelectedIndex;
+            get => _combo.SelectedIndex < 0 && _combo.Text.Length > 0 ? FindStringExact(_combo.Text) : _combo.SelectedIndex;
             set => ChangeIndex(value < Items.Count ? value : -1, false);
         }
 
         public RadListDataItem SelectedItem
         {
-            get => _combo.SelectedIndex >= 0 && _combo.SelectedIndex < Items.Count ? Items[_combo.SelectedIndex] : null;
+            get => SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null;
             set => SelectedIndex = value == null ? -1 : Items.IndexOf(value);
         }
 

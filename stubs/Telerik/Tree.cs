@@ -322,7 +322,7 @@ namespace Telerik.WinControls.UI
         public delegate void TreeViewEventHandler(object sender, RadTreeViewEventArgs e);
         public delegate void TreeViewMouseEventHandler(object sender, RadTreeViewMouseEventArgs e);
 
-        private readonly System.Windows.Forms.TreeView _tree = new System.Windows.Forms.TreeView { HideSelection = false, BorderStyle = BorderStyle.None };
+        private readonly System.Windows.Forms.TreeView _tree = new FocusedTree { HideSelection = false, BorderStyle = BorderStyle.None };
         private readonly List<RadTreeNode> _selected = new List<RadTreeNode>();
         private int _sync;
         private ImageList _images;
@@ -373,6 +373,14 @@ namespace Telerik.WinControls.UI
         }
 
         protected override void CreateChildItems(RadElement parent) => parent.Children.Add(new RadTreeViewElement());
+
+        /// <summary>Mono's tree selects its first node when it takes the focus with none selected; Telerik's selects no node on focus.</summary>
+        private sealed class FocusedTree : System.Windows.Forms.TreeView
+        {
+            private bool _focusing;
+            protected override void OnGotFocus(EventArgs e) { _focusing = true; try { base.OnGotFocus(e); } finally { _focusing = false; } }
+            protected override void OnBeforeSelect(TreeViewCancelEventArgs e) { if (_focusing && SelectedNode == null) e.Cancel = true; else base.OnBeforeSelect(e); }
+        }
 
         private static RadTreeNode Rad(TreeNode n) => n?.Tag as RadTreeNode;
         internal System.Windows.Forms.TreeView NativeTree => _tree;

@@ -53,12 +53,12 @@ namespace M4.Tests
                 new XmlSerializer(typeof(T)).Serialize(stream, value);
         }
 
-        // frmSelectChart's OK with AAPL, 30 daily bars and the chart type; then the user picks the
-        // template and colour scheme on the chart's tool bar.
-        private static ctlLightningChartSingleSymbol1 Open(frmMain main, int chartControl)
+        // frmSelectChart's OK with AAPL, 30 bars (daily unless given) and the chart type; then the user
+        // picks the template and colour scheme on the chart's tool bar.
+        private static ctlLightningChartSingleSymbol1 Open(frmMain main, int chartControl, ManagerPeriodicity periodicity = ManagerPeriodicity.Daily, int interval = 1)
         {
             main.CreateNewChart(new ChartCreateParams("IB"), new ChartSelection { Symbol = new ManagerSymbol("AAPL"),
-                Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 30, ChartControl = chartControl });
+                Periodicity = periodicity, BarInterval = interval, BarsCount = 30, ChartControl = chartControl });
             var chart = Find(main);
             Assert.NotNull(chart);
             return chart;
@@ -79,16 +79,19 @@ namespace M4.Tests
         private static IEnumerable<(double, double)> Bubbles(ctlLightningChartSingleSymbol1 chart, int series = 0) =>
             Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries[series].Points.Select(p => (p.X, p.Y));
 
-        // Chart type 2: a single-symbol 2D chart plots the symbol's bars by the template.
+        // Chart type 2: a single-symbol 2D chart plots the symbol's bars by the template; at an
+        // interval outside its Interval list (3 Minute: each daily bar of the feed stays a bar of
+        // its own), that interval is added to the list and shown.
         [Fact]
         public void SingleSymbol2DChartPlotsTheFeedsBars()
         {
             var main = Main("LC2DSingleSymbol");
-            var chart = Open(main, 2);
+            var chart = Open(main, 2, ManagerPeriodicity.Minutely, 3);
             Pick(chart);
             Until(() => Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries.Count > 0);
 
             Assert.Equal(Chart2D3D.Single2D, chart.Chart2D3D);
+            Assert.Equal("3 Minute", Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbInterval").Text);
             Assert.Equal(FileBars("AAPL", 30).Select(b => b.Close), chart.SymbolsManager[0].Data.Select(b => b.ClosePrice));
             Assert.Equal(FileBars("AAPL", 30).Select(b => (b.Close, b.Open)), Bubbles(chart));
         }

@@ -214,11 +214,17 @@ namespace M4.Tests
             }
         }
 
-        // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes.
+        // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes;
+        // at 7 Min (m1 bars from the broker, as no larger bar fits) as a chart asks it, the 40 bars
+        // asked, each the feed's minute bars grouped by 7.
         [Fact]
         public void FXCMStoppedLogsInAgain()
         {
             var main = LoggedIn("FXCMStream");
+            var file = Path.Combine(Behind.BarFolder, "FXMIN.csv");
+            var start = DateTime.Now.Date.AddHours(DateTime.Now.Hour).AddMinutes(-600);
+            File.WriteAllLines(file, new[] { "Date,Open,High,Low,Close,Volume" }.Concat(Enumerable.Range(0, 600).Select(i =>
+                $"{start.AddMinutes(i):yyyy-MM-dd HH:mm},{100 + i % 9},{110 + i % 9},{90 + i % 9},{101 + i % 9},{10 + i}")));
             try
             {
                 main.DataManager.StopData();
@@ -227,8 +233,19 @@ namespace M4.Tests
                 var bars = main.DataManager.GetHistory("FXCM", new ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 10);
                 Until(() => bars.IsCompleted);
                 Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, bars.Result.Data.LastOrDefault()?.ClosePrice);
+
+                bars = main.DataManager.GetHistoryAsync("FXCM", new ManagerSymbol("FXMIN"), ManagerPeriodicity.Minutely, 7, 40);
+                Until(() => bars.IsCompleted);
+                Assert.Equal(40, bars.Result.Data.Count);
+                var groups = LocalBarFiles.BarStore.Read("FXMIN").Skip(600 - 280).Select((b, i) => (b, i)).GroupBy(p => p.i / 7, p => p.b);
+                Assert.Equal(groups.Select(g => (g.First().Date, g.Last().Close, g.Max(b => b.High), g.Sum(b => b.Volume))),
+                    bars.Result.Data.Select(b => (b.TradeDate, b.ClosePrice, b.HighPrice, b.Volume)));
             }
-            finally { main.DataManager.StopData(); }
+            finally
+            {
+                main.DataManager.StopData();
+                File.Delete(file);
+            }
         }
 
         // Quote Media streams a watched symbol's quotes while it is watched: a new bar in its file

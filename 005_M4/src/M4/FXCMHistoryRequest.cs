@@ -272,12 +272,12 @@ namespace M4
 
         /// <summary>
         /// This returns how many broker bars make up one requested bar. Each branch must test the
-        /// same divisors, in the same order, as GetTimeFrame. Intervals that match no divisor keep
-        /// the factor 1.
+        /// same divisors, in the same order, as GetTimeFrame. Intervals that match no divisor are
+        /// built from one-unit broker bars (m1, H1, D1, W1), so the factor is the interval itself.
         /// </summary>
         private int GetAdjustedInterval()
         {
-            int result = 1;
+            int result = Interval;
 
             switch (Periodicity)
             {

@@ -1639,13 +1639,14 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
         {
             if (cmbInterval.SelectedIndex == -1)
                 return;
-            if (!TimeFramesExtensions.CommonTimeFrames.TryGetValue(cmbInterval.SelectedItem.Text, out _timeFrame))
+            if (!TimeFramesExtensions.CommonTimeFrames.TryGetValue(cmbInterval.SelectedItem.Text, out var timeFrame))
             {
                 if (cmbInterval.SelectedItem.Text == "Custom")
                 {
-                    _timeFrame = new frmChangeChartPeriodicity().GetChartPeriodicity();
-                    if (_timeFrame == null)
+                    timeFrame = new frmChangeChartPeriodicity().GetChartPeriodicity();
+                    if (timeFrame == null)
                         return;
+                    _timeFrame = timeFrame;
                     // Interval 1 with a periodicity value above 2 shows only the name. A larger
                     // interval shows the number and the name with "ly" replaced by "s". Values of
                     // 2 or less show the number and the name without "ly". An existing preset with
@@ -1666,6 +1667,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             }
             else
             {
+                _timeFrame = timeFrame;
                 if (cmbInterval.Items.Last.Text != "Custom")
                     cmbInterval.Items.Remove(cmbInterval.Items.Last);
             }

@@ -114,14 +114,14 @@ namespace M4.Tests
         }
 
         // A live chart as Create Live Data Chart opens it once the symbol is picked (no symbol: as the
-        // user picks it in the dialog), on the IB feed the data manager logs in to at start; null when none opens.
-        private static ctlChart Live(frmMain main, int bars, string symbol = "AAPL")
+        // user picks it in the dialog; daily unless asked otherwise), on the IB feed the data manager logs in to at start; null when none opens.
+        private static ctlChart Live(frmMain main, int bars, string symbol = "AAPL", ManagerPeriodicity periodicity = ManagerPeriodicity.Daily, int interval = 1)
         {
             Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
             ctlChart chart = null;
             bool done = false;
             main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => (chart, done) = (c, true) }, symbol == null ? null :
-                new ChartSelection { Symbol = new ManagerSymbol(symbol), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = bars });
+                new ChartSelection { Symbol = new ManagerSymbol(symbol), Periodicity = periodicity, BarInterval = interval, BarsCount = bars });
             Until(() => done);
             return chart;
         }
@@ -134,8 +134,8 @@ namespace M4.Tests
 
         // Job 11: a live chart of a symbol of the bar files opens with its bars; a chart of an
         // expression of two opens with its values, in a tab named by it; one of a symbol the feed
-        // does not know opens none and says why. In Create Live Data Chart, Interval and Bars each
-        // clicked in their text and a number typed there, key by key, give the chart's interval and bars.
+        // does not know opens none and says why. In Create Live Data Chart, Symbol, Interval and Bars each
+        // clicked in their text and typed there, key by key, give the chart's symbol, interval and bars.
         [Fact]
         public void LiveChartOpensWithTheFeedsBars()
         {
@@ -146,16 +146,17 @@ namespace M4.Tests
 
             InstrumentPanelDBSQLite.CreateIfNotExists(); // as Load leaves it: OK looks the symbol up there
             Control Focused(Control c) => c.Controls.Cast<Control>().Select(Focused).FirstOrDefault(f => f != null) ?? (c.Focused ? c : null);
+            // The control a click at a point lands on, as the mouse finds it.
+            Control At(Control c, System.Drawing.Point p) => c.GetChildAtPoint(p) is Control child ? At(child, child.PointToClient(c.PointToScreen(p))) : c;
             Answer<frmSelectChart>(form =>
             {
-                Field<Telerik.WinControls.UI.RadTextBox>(form, "txtSymbol").Text = "QRX";
-                foreach (var (box, number) in new[] { ("numInterval", "3"), ("numBars", "25") })
+                foreach (var (box, typed) in new[] { ("txtSymbol", "QRX"), ("numInterval", "3"), ("numBars", "25") })
                 {
-                    var text = Field<Telerik.WinControls.UI.RadSpinEditor>(form, box).HostedControl.Controls.OfType<TextBox>().Single();
+                    var text = (TextBox)At(form, Field<Control>(form, box).Location + new System.Drawing.Size(5, 5));
                     text.SelectAll();
                     text.Focus();
                     var focused = Focused(form);
-                    foreach (var key in number)
+                    foreach (var key in typed)
                         Call(focused, "WndProc", Message.Create(focused.Handle, 0x102, (IntPtr)key, IntPtr.Zero));
                 }
                 Field<Telerik.WinControls.UI.RadButton>(form, "cmdOK").PerformClick();
@@ -170,6 +171,35 @@ namespace M4.Tests
 
             Assert.Null(Live(main, 30, "NOSUCHX"));
             Assert.Equal("Failed to load NOSUCHX Daily. No security definition has been found for the request (200)", Field<Telerik.WinControls.UI.RadStatusStrip>(main, "statusBar1").Items[0].Text);
+        }
+
+        // Job 11: a live chart at 3 Tick counts its quotes into bars, a new bar at each third. It takes
+        // them on its window's thread, here not the test's, so that a quote it never ends fails the test.
+        [Fact]
+        public void LiveTickChartCountsQuotesIntoBars()
+        {
+            var run = System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                using (ThisThread.Install())
+                using (var main = Behind.MainWindow("IBDataFeed"))
+                {
+                    main.Visible = true;
+                    var chart = Live(main, 20, "AAPL", ManagerPeriodicity.Tick, 3);
+                    double price = 300;
+                    // A quote, once the chart has drawn it (the last close its price): the chart's bars.
+                    int Quote()
+                    {
+                        Call(chart, "OnNewQuote", "IB", new WrappedQuote("AAPL", ++price, 5, DateTime.Now));
+                        Until(() => ChartCloses(chart, chart.SymbolsManager.RecordsCount).Last() == price);
+                        return chart.SymbolsManager.RecordsCount;
+                    }
+                    // The feed's first quotes, come with the bars, count too: quotes up to a new bar, then 6 more.
+                    for (int bars = chart.SymbolsManager.RecordsCount, i = 0; i < 3 && Quote() == bars; i++) { }
+                    int start = chart.SymbolsManager.RecordsCount;
+                    Assert.Equal(new[] { 0, 0, 1, 1, 1, 2 }, Enumerable.Range(0, 6).Select(i => Quote() - start));
+                }
+            }, System.Threading.Tasks.TaskCreationOptions.LongRunning);
+            Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "The Tick chart hung at a quote");
         }
 
         // Job 12: Create Local Data Charts lists the files of a CSV folder registered in My Local

@@ -401,8 +401,8 @@ namespace M4
 
             DateTime dt = e.Timestamp;
             bool newBar;
-            // For Range periodicity a new bar depends on the tick count per symbol, not on time.
-            if (Periodicity != ManagerPeriodicity.Range)
+            // For Range and Tick periodicity a new bar depends on the tick count per symbol, not on time.
+            if (Periodicity != ManagerPeriodicity.Range && Periodicity != ManagerPeriodicity.Tick)
             {
                 newBar = RealtimeHelper.IsNewBar(lastStoredDateTime.DateTime, e.Timestamp, Periodicity,
                     BarInterval,out dt);

@@ -809,7 +809,6 @@ namespace M4
             this.Controls.Add(this.cmdCancel);
             this.Controls.Add(this._Line1_1);
             this.Controls.Add(this.cmdOK);
-            this.Controls.Add(this.radTextBox1);
             this.Controls.Add(this.Label1);
             this.Controls.Add(this.txtSymbol);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -177,17 +177,26 @@ namespace M4.Tests
         // Closed clears the date (an open portfolio's date can't be edited), a RelReg tick sets the fee
         // that the fee table gives (WREN_FAM's registered fee for a WREN portfolio); a fee typed in a
         // cell is saved when the cell is left. A click on a row's Portfolio button opens its secondary
-        // accounts, the portfolios listed and the row's picked.
+        // accounts, the portfolios listed and the row's picked; an account added there is listed for
+        // that portfolio only when they are opened again, and once deleted no more.
         [Fact]
         public void RelationshipTreeDialogTicksAreSaved()
         {
             Behind.MainWindow();
             RelationshipTreeTables();
+            Table("CurrenciesWithId", new List<IdWithNameNumber> { new IdWithNameNumber { Id = 3, Name = "USD" } });
             var tab = RelationshipTrees();
             RadListView accounts = null;
+            var listed = new List<string>();
             Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
             {
-                if (dialog is SecondaryAccountDialog) { accounts = Field<RadListView>(dialog, "lvPortfolios"); return; }
+                if (dialog is SecondaryAccountDialog)
+                {
+                    accounts = Field<RadListView>(dialog, "lvPortfolios");
+                    Type(dialog, ("txtValue", "RN81-811-USD"));
+                    Field<RadButton>(dialog, "btnAdd").PerformClick();
+                    return;
+                }
                 Pick(dialog, "cmbPMCode", "cmbPMCodeTable");
                 var grid = Field<RadGridView>(dialog, "grdInstruments");
                 foreach (var (column, row) in new[] { ("_clmnCheckBox", 1), ("_clmnClosed", 0), ("_clmnRelReg", 0) })
@@ -198,8 +207,15 @@ namespace M4.Tests
             Assert.Equal(new[] { "PM1-A0000001-GR1-WREN-C1-I-1-RBC", "PM1-A0000002-GR1-OAK-C2-I-1-RBC" }, accounts?.Items.Select(i => i.Text));
             Assert.Equal("PM1-A0000002-GR1-OAK-C2-I-1-RBC", accounts.SelectedItem.Text);
 
-            Assert.Empty(Answering(() => Handler(tab, "btnTree_Click"), dialog =>
+            Assert.Equal(new[] { "Do you want to delete seconday accountRN81-811-USD?" }, Answering(() => Handler(tab, "btnTree_Click"), dialog =>
             {
+                if (dialog is SecondaryAccountDialog)
+                {
+                    var kept = Field<System.ComponentModel.BindingList<PortfolioSecondaryAccount>>(dialog, "_results");
+                    listed.Add(string.Join(",", kept.Select(a => a.Currency + " " + a.Code)));
+                    if (kept.Any()) ClickCell(Field<RadGridView>(dialog, "grdInstruments"), "clmnDeleteRow", 0);
+                    return;
+                }
                 Pick(dialog, "cmbPMCodeTable");
                 var portfolios = Field<System.ComponentModel.BindingList<RelationShipTreeDialog.RelationShipTreeDialogRow>>(dialog, "_results");
                 Assert.Equal(new[] { false, true }, portfolios.Select(p => p.CheckBox));
@@ -209,7 +225,10 @@ namespace M4.Tests
                 var rows = Field<RadGridView>(dialog, "grdInstruments").Controls.OfType<DataGridView>().Single();
                 rows.CurrentCell = rows[Field<GridViewColumn>(dialog, "_clmnDate").Index, 0];
                 Assert.False(rows.BeginEdit(true));
+                foreach (var row in new[] { 0, 1, 1 })
+                    ClickCell(Field<RadGridView>(dialog, "grdInstruments"), "clmnPortfolio", row);
             }));
+            Assert.Equal(new[] { "", "USD RN81-811-USD", "" }, listed);
         }
 
         // Job 53: a RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the

@@ -8,7 +8,8 @@
 // group's filters are those the group was given; a fee
 // calculation's rows are those of the calculation asked; the month-end values are those of the
 // date and accounts asked; the Trade Blotter's tickets are those of the PM and dates asked; a PM's
-// portfolios are those added to it). Ticket files and the custodians' files are read as files.
+// portfolios are those added to it; the secondary accounts are those of the portfolio asked).
+// Ticket files and the custodians' files are read as files.
 // The tables the service holds and the program only
 // reads (custodians, currencies, templates and the like) are files in the same folder, named as
 // the Get without "Get" (GetCustodians: Custodians.xml); with none there the Get answers empty.
@@ -111,7 +112,6 @@ GetRelFees RelFees ArrayOfRelFee
 GetRelationShipTrees RelationShipTrees FolderImport
 GetSTExchanges - ArrayOfSTExchange
 GetSalesTaxSetup SalesTaxSetup ArrayOfSalesTaxSetupRow
-GetSecondaryAccount - ArrayOfPortfolioSecondaryAccount
 GetSettlerSetup - ArrayOfSettlerSetup
 GetStakeholderSalesTaxes - ArrayOfStakeholderSalesTax
 GetStakeholdersFees StakeholdersFees ArrayOfFeeSplitsRow
@@ -191,6 +191,7 @@ DeletePerfFeeCalculation PerfFeeCalculations,PerfFeeCalculationsDefinitions perf
 DeleteCRM2Statements CRM2Statements,CRM2StatementDefinitions cRM2StatementID=CRM2StatementID
 DeleteRICToCustodian RICToCustodians id=Id
 DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
+DeleteSecondaryAccount SecondaryAccount id=Id
 ");
 
         // Calls whose callers take an empty answer as success; the others take "1" (or a new id).
@@ -413,6 +414,16 @@ DeleteRICSymbol RICSymbols selectedNode=Instrument_ID
                             pmPortfolios.Add(ids.Select(id => new XElement("int", new XAttribute("PM", Arg(args, "pmCode")), id)));
                         Save("PMPortfolios", pmPortfolios);
                         return "1";
+                    case "GetSecondaryAccount":
+                        // The accounts of the portfolio asked (all of them, as the accounts' export asks, for 0).
+                        var secondaryAccounts = Read("SecondaryAccount", "ArrayOfPortfolioSecondaryAccount");
+                        secondaryAccounts.Elements().Where(a => Arg(args, "tag") != "0" && (string)a.Element("PortfolioId") != Arg(args, "tag")).Remove();
+                        return Encoding.UTF8.GetBytes(secondaryAccounts.ToString());
+                    case "SaveSecondaryAccount":
+                        // A new account of the portfolio, with its currency's name (of GetCurrenciesWithId); the answer is its Id.
+                        var currency = Read("CurrenciesWithId", "ArrayOfIdWithNameNumber").Elements().FirstOrDefault(c => (string)c.Element("Id") == Arg(args, "currencyId"));
+                        return Upsert("SecondaryAccount", "Id", Encoding.UTF8.GetBytes(new XElement("PortfolioSecondaryAccount", new XElement("Id", 0), new XElement("PortfolioId", Arg(args, "portfolioId")),
+                            new XElement("CurrencyId", Arg(args, "currencyId")), new XElement("Currency", (string)currency?.Element("Name")), new XElement("Code", Arg(args, "code"))).ToString()));
                     case "GetOnlyPortfoliosFilterByPM":
                         return Encoding.UTF8.GetBytes(new XElement("ArrayOfInt", Read("PMPortfolios", "PMPortfolios").Elements()
                             .Where(p => (string)p.Attribute("PM") == Arg(args, "selectedItem")).Select(p => new XElement("int", p.Value))).ToString());

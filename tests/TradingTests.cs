@@ -42,7 +42,7 @@ namespace M4.Tests
         private static void Handler(object target, string name) =>
             target.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
 
-        // Job 33: an account added for a broker in the Broker Manager, then connected.
+        // Job 33: an account added for a broker typed in the Broker Manager, then connected.
         [Fact]
         public void BrokerManagerAddsAnAccountAndConnectsIt()
         {
@@ -54,8 +54,10 @@ namespace M4.Tests
             Until(() => !broker.IsConnected);
             Answering(() => Handler(main, "mnuBrokerManagerConnector_Click"), dialog =>
             {
-                var brokers = Find<RadDropDownList>(dialog, "cmbSelectBroker");
-                brokers.SelectedItem = brokers.FindItemExact("IB Trading", true);
+                // The broker's name typed in its list, as the keys reach the list's text box.
+                var typed = Field<TextBox>(Find<RadDropDownList>(dialog, "cmbSelectBroker").HostedControl, "textbox_ctrl");
+                foreach (var key in "IB Trading")
+                    Call(typed, "WndProc", Message.Create(typed.Handle, 0x102, (IntPtr)key, IntPtr.Zero));
                 Find<RadTextBox>(dialog, "txtAccountName").Text = "Main";
                 Find<RadButton>(dialog, "btnAddAccount").PerformClick();
 

@@ -203,7 +203,7 @@ namespace Telerik.WinControls.UI
             DropDownListElement.Owner = this;
             HostChild(_combo);
             _combo.SelectedIndexChanged += (s, e) => { if (!_syncing) ChangeIndex(_combo.SelectedIndex, true); };
-            _combo.TextChanged += (s, e) => OnTextChanged(e);
+            _combo.TextChanged += (s, e) => { if (!_syncing && DropDownStyle == RadDropDownStyle.DropDown) ChangeIndex(FindStringExact(_combo.Text), true); OnTextChanged(e); };
             _combo.DropDown += (s, e) =>
             {
                 var c = new CancelEventArgs();
@@ -228,10 +228,10 @@ namespace Telerik.WinControls.UI
         }
 
         // Mono's editable box drops its index (raising nothing) at a key typed in it, Return too; Telerik's
-        // list keeps the item whose text the box shows.
+        // editable list selects the item its text names, or none, and leaves the typed text as it is.
         public int SelectedIndex
         {
-            get => _combo.SelectedIndex < 0 && _combo.Text.Length > 0 ? FindStringExact(_combo.Text) : _combo.SelectedIndex;
+            get => _lastIndex;
             set => ChangeIndex(value < Items.Count ? value : -1, false);
         }
 
@@ -323,7 +323,7 @@ namespace Telerik.WinControls.UI
                 Sync(_lastIndex);
                 return;
             }
-            Sync(index);
+            if (!fromUser) Sync(index);
             _lastIndex = index;
             OnSelectedIndexChanged(new PositionChangedEventArgs(index));
         }

@@ -215,8 +215,9 @@ namespace M4.Tests
         }
 
         // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes;
-        // at 7 Min (m1 bars from the broker, as no larger bar fits) as a chart asks it, the 40 bars
-        // asked, each the feed's minute bars grouped by 7.
+        // at 7 Min (m1 bars from the broker, as no larger bar fits) and at 5 Tick (the broker's
+        // single ticks: the file's rows) as a chart asks them, the 40 bars asked, each the feed's
+        // bars grouped by 7 or 5.
         [Fact]
         public void FXCMStoppedLogsInAgain()
         {
@@ -234,12 +235,15 @@ namespace M4.Tests
                 Until(() => bars.IsCompleted);
                 Assert.Equal(LocalBarFiles.BarStore.Last("MSFT").Close, bars.Result.Data.LastOrDefault()?.ClosePrice);
 
-                bars = main.DataManager.GetHistoryAsync("FXCM", new ManagerSymbol("FXMIN"), ManagerPeriodicity.Minutely, 7, 40);
-                Until(() => bars.IsCompleted);
-                Assert.Equal(40, bars.Result.Data.Count);
-                var groups = LocalBarFiles.BarStore.Read("FXMIN").Skip(600 - 280).Select((b, i) => (b, i)).GroupBy(p => p.i / 7, p => p.b);
-                Assert.Equal(groups.Select(g => (g.First().Date, g.Last().Close, g.Max(b => b.High), g.Sum(b => b.Volume))),
-                    bars.Result.Data.Select(b => (b.TradeDate, b.ClosePrice, b.HighPrice, b.Volume)));
+                foreach (var (periodicity, interval) in new[] { (ManagerPeriodicity.Minutely, 7), (ManagerPeriodicity.Tick, 5) })
+                {
+                    bars = main.DataManager.GetHistoryAsync("FXCM", new ManagerSymbol("FXMIN"), periodicity, interval, 40);
+                    Until(() => bars.IsCompleted);
+                    Assert.Equal(40, bars.Result.Data.Count);
+                    var groups = LocalBarFiles.BarStore.Read("FXMIN").Skip(600 - 40 * interval).Select((b, i) => (b, i)).GroupBy(p => p.i / interval, p => p.b);
+                    Assert.Equal(groups.Select(g => (g.First().Date, g.Last().Close, g.Max(b => b.High), g.Sum(b => b.Volume))),
+                        bars.Result.Data.Select(b => (b.TradeDate, b.ClosePrice, b.HighPrice, b.Volume)));
+                }
             }
             finally
             {

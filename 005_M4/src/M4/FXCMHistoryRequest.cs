@@ -273,7 +273,7 @@ namespace M4
         /// <summary>
         /// This returns how many broker bars make up one requested bar. Each branch must test the
         /// same divisors, in the same order, as GetTimeFrame. Intervals that match no divisor are
-        /// built from one-unit broker bars (m1, H1, D1, W1), so the factor is the interval itself.
+        /// built from one-unit broker bars (t1, m1, H1, D1, W1), so the factor is the interval itself.
         /// </summary>
         private int GetAdjustedInterval()
         {
@@ -281,7 +281,6 @@ namespace M4
 
             switch (Periodicity)
             {
-                case ManagerPeriodicity.Tick:
                 case ManagerPeriodicity.Secondly:
                 case ManagerPeriodicity.Minutely:
                     {

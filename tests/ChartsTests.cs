@@ -462,7 +462,8 @@ namespace M4.Tests
         }
 
         // Job 17: a wizard study of Default, edited, is filed in Shorebirds picked with the keys (Down, then
-        // Return) on the wizard's group box. A right click on a study group's line opens the group menu with
+        // Return) on the wizard's group box; its first and only variable, added in the wizard, is renamed through
+        // Edit Selected Variable after a click on its row. A right click on a study group's line opens the group menu with
         // Edit Group and Delete Group (the group left open); Edit Group refuses a taken name, the group keeping
         // its own, and Delete Group moves the group's studies to Default.
         [Fact]
@@ -470,8 +471,11 @@ namespace M4.Tests
         {
             var main = Main();
             var chart = Studied(main, "Median", "(HIGH + LOW) / 2");
-            main.GetCustomIndicators().Add(new ItemWrapper("Dunlin", StoreItemType.CustomWizardStudie, new RelativeStrengthFormula { Name = "Dunlin", CustomVariables = new List<Variable> { new Variable("X", "", "CLOSE", "") } }));
+            main.GetCustomIndicators().Add(new ItemWrapper("Dunlin", StoreItemType.CustomWizardStudie, new RelativeStrengthFormula { Name = "Dunlin", CustomVariables = new List<Variable>() }));
             string[] menu = null, open = null, deleted = null;
+            string script = null;
+            int renamed = -1;
+            var named = new List<string>();
             List<string> said = null, wizardSaid = null;
             Answer<frmCustomIndicators>(dialog =>
             {
@@ -479,10 +483,30 @@ namespace M4.Tests
                 list.SelectedItem = list.Items.Single(i => i.Text == "Wizard Study - Dunlin");
                 Answer<frmIndicatorWizard>(wizard =>
                 {
+                    var grid = Field<Telerik.WinControls.UI.RadGridView>(wizard, "dgvVariables");
+                    // A button of the wizard opens AddVarible (the name it shows kept), where the variable is named (a Momentum, when added) and OKed.
+                    void Named(string button, string name)
+                    {
+                        Answer<AddVarible>(dialog =>
+                        {
+                            var functions = Field<Telerik.WinControls.UI.RadTreeView>(dialog, "trvFunctions");
+                            functions.SelectedNode = functions.SelectedNode ?? functions.Nodes.SelectMany(n => n.Nodes).First(n => n.Text == "Momentum");
+                            var box = Field<Telerik.WinControls.UI.RadTextBox>(dialog, "txbName");
+                            named.Add(box.Text);
+                            box.Text = name;
+                            Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOk").PerformClick();
+                        });
+                        Field<Telerik.WinControls.UI.RadButton>(wizard, button).PerformClick();
+                    }
+                    Named("btnAdd", "Knot");
+                    Click(grid, grid.Controls.OfType<DataGridView>().Single().GetCellDisplayRectangle(0, 0, false).Location + new System.Drawing.Size(5, 5));
+                    Named("btnEdit", "Tern");
+                    renamed = RowShowing(grid, "Tern");
                     var keys = Field<Telerik.WinControls.UI.RadDropDownList>(wizard, "cmbGroupSave").HostedControl;
                     foreach (var (message, key) in new[] { (0x100, Keys.Down), (0x100, Keys.Return), (0x102, (Keys)'\r') })
                         Call(keys, "WndProc", Message.Create(keys.Handle, message, (IntPtr)key, IntPtr.Zero));
                     Field<Telerik.WinControls.UI.RadButton>(wizard, "btnOK").PerformClick();
+                    script = wizard.RelativeStrengthFormula?.Formula;
                     if (wizard.DialogResult == DialogResult.None) wizard.Close();
                 });
                 wizardSaid = Answering(() => Menu(dialog, "btnEdit_Click"));
@@ -501,6 +525,9 @@ namespace M4.Tests
             Menu(chart, "mnuInsertCustomIndicator_Click");
 
             Assert.Empty(wizardSaid);
+            Assert.Equal(new[] { "", "Knot" }, named);
+            Assert.Equal(0, renamed);
+            Assert.StartsWith("set Tern = Momentum(CLOSE, ", script);
             Assert.Equal(new[] { "\u25BE Default", "\u25BE Shorebirds", "Wizard Study - Dunlin", "Median" }, open);
             Assert.Equal(new[] { "Edit Group", "Delete Group", "Clone Study" }, menu);
             Assert.Equal(new[] { "Such group already exists!" }, said);

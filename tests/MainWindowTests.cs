@@ -214,14 +214,15 @@ namespace M4.Tests
             }
         }
 
-        // Job 31: a Scheduler task runs when the timer finds its time has come, and not before.
+        // Job 31: a Scheduler task runs when the timer finds its time has come, and not before; its row's Manage
+        // cell clicked at Run's place runs it, at Delete's place removes it.
         [Fact]
         public void ScheduledTaskRunsAtItsTime()
         {
             using (var main = Behind.Loaded("IBDataFeed"))
             {
-                // The program's window is up: the download's thread writes to its Status Panel through Invoke.
-                GC.KeepAlive(main.Handle);
+                // The program's window is shown: the download's thread writes to its Status Panel and Scheduler through Invoke.
+                main.Show();
                 var folder = TempFolder();
                 SchedulerEventInfo Download(string name, DateTime time) => new SchedulerEventInfo
                 {
@@ -238,6 +239,18 @@ namespace M4.Tests
                 Until(() => File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
                 Assert.True(File.Exists(Path.Combine(folder, "Now", "AAPL.idx")));
                 Assert.False(Directory.Exists(Path.Combine(folder, "Later")));
+
+                var grid = Field<RadGridView>(ctlScheduler.GInstance, "grdScheduler");
+                void ClickManage(int x) // Run is placed at x 75, Delete at 27 (and View, at 5, is hidden on a download's row)
+                {
+                    var cell = grid.Controls.OfType<DataGridView>().Single().GetCellDisplayRectangle(0, RowShowing(grid, "Later"), false);
+                    Assert.Empty(Answering(() => Behind.Click(grid, new System.Drawing.Point(cell.Left + x, cell.Top + 8))));
+                }
+                ClickManage(80);
+                Until(() => File.Exists(Path.Combine(folder, "Later", "AAPL.idx")));
+                Assert.True(File.Exists(Path.Combine(folder, "Later", "AAPL.idx")));
+                ClickManage(32);
+                Assert.Equal(new[] { "Now" }, grid.Rows.Select(r => r.Cells["Event Name"].Value));
             }
         }
 

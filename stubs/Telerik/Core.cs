@@ -237,7 +237,8 @@ namespace Telerik.WinControls
             ElementTree?.Control?.Invalidate();
         }
         public void Measure(SizeF availableSize) { }
-        public void Arrange(RectangleF finalRect) { Bounds = Rectangle.Round(finalRect); }
+        /// <summary>Places the element, then its children: by its ArrangeOverride, each over the whole element unless overridden.</summary>
+        public void Arrange(RectangleF finalRect) { Bounds = Rectangle.Round(finalRect); ArrangeOverride(finalRect.Size); }
 
 
         protected virtual void OnClick(EventArgs e) => Click?.Invoke(this, e);
@@ -245,7 +246,11 @@ namespace Telerik.WinControls
         internal void RaiseClick(EventArgs e) => OnClick(e);
 
         protected virtual void CreateChildElements() { }
-        protected virtual SizeF ArrangeOverride(SizeF finalSize) => finalSize;
+        protected virtual SizeF ArrangeOverride(SizeF finalSize)
+        {
+            foreach (var child in Children) child.Arrange(new RectangleF(PointF.Empty, finalSize));
+            return finalSize;
+        }
         protected virtual Type ThemeEffectiveType => GetType();
 
         public void Dispose()

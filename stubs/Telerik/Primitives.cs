@@ -72,7 +72,7 @@ namespace Telerik.WinControls.UI
     /// <summary>
     /// An element that shows a text and a picture over a fill, inside a border. Its children are
     /// the fill (0), the picture-and-text panel (1: picture 0, text 1) and the border (2), which is
-    /// where a form's designer code finds them.
+    /// where a form's designer code finds them; a grid's cell paints itself and holds none of them.
     /// </summary>
     public class LightVisualElement : VisualElement
     {
@@ -83,6 +83,7 @@ namespace Telerik.WinControls.UI
 
         public LightVisualElement()
         {
+            if (this is GridCellElement) return;
             Children.Add(new FillPrimitive());
             Children.Add(new Telerik.WinControls.Layouts.ImageAndTextLayoutPanel());
             Children.Add(new BorderPrimitive());

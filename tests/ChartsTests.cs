@@ -155,9 +155,7 @@ namespace M4.Tests
                     var text = (TextBox)At(form, Field<Control>(form, box).Location + new System.Drawing.Size(5, 5));
                     text.SelectAll();
                     text.Focus();
-                    var focused = Focused(form);
-                    foreach (var key in typed)
-                        Call(focused, "WndProc", Message.Create(focused.Handle, 0x102, (IntPtr)key, IntPtr.Zero));
+                    TypeKeys(Focused(form), typed);
                 }
                 Field<Telerik.WinControls.UI.RadButton>(form, "cmdOK").PerformClick();
             });
@@ -370,7 +368,7 @@ namespace M4.Tests
                     }
                     var periods = ((Telerik.WinControls.UI.RadSpinEditor)panel.Controls["Periods"]).HostedControl.Controls.OfType<TextBox>().Single();
                     periods.SelectAll();
-                    Call(periods, "WndProc", Message.Create(periods.Handle, 0x102, (IntPtr)'8', IntPtr.Zero));
+                    TypeKeys(periods, "8");
                     Press("btnAdd");
                 });
                 Menu(dialog, "btnInsert_Click");

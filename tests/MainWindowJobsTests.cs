@@ -199,8 +199,7 @@ namespace M4.Tests
                     var cells = Field<RadGridView>(form, "gridSymbols").Controls.OfType<DataGridView>().Single();
                     cells.CurrentCell = cells[2, 0];
                     cells.BeginEdit(true);
-                    foreach (var key in "apple") // typed: a character message a key
-                        typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(cells.EditingControl, new object[] { Message.Create(cells.EditingControl.Handle, 0x102, (IntPtr)key, IntPtr.Zero) });
+                    TypeKeys(cells.EditingControl, "apple");
                     cells.CurrentCell = cells[1, 0];
                     Field<RadTextBoxControl>(form, "txtInstrument").Text = "[APPLE]*2";
                     Field<RadTextBoxControl>(form, "txtInstrumentName").Text = "AAPL2";

@@ -55,9 +55,7 @@ namespace M4.Tests
             Answering(() => Handler(main, "mnuBrokerManagerConnector_Click"), dialog =>
             {
                 // The broker's name typed in its list, as the keys reach the list's text box.
-                var typed = Field<TextBox>(Find<RadDropDownList>(dialog, "cmbSelectBroker").HostedControl, "textbox_ctrl");
-                foreach (var key in "IB Trading")
-                    Call(typed, "WndProc", Message.Create(typed.Handle, 0x102, (IntPtr)key, IntPtr.Zero));
+                Behind.TypeKeys(Field<TextBox>(Find<RadDropDownList>(dialog, "cmbSelectBroker").HostedControl, "textbox_ctrl"), "IB Trading");
                 Find<RadTextBox>(dialog, "txtAccountName").Text = "Main";
                 Find<RadButton>(dialog, "btnAddAccount").PerformClick();
 

@@ -177,8 +177,9 @@ namespace M4.Tests
         // Closed clears the date (an open portfolio's date can't be edited), a RelReg tick sets the fee
         // that the fee table gives (WREN_FAM's registered fee for a WREN portfolio); a fee typed in a
         // cell is saved when the cell is left. A click on a row's Portfolio button opens its secondary
-        // accounts, the portfolios listed and the row's picked; an account added there is listed for
-        // that portfolio only when they are opened again, and once deleted no more.
+        // accounts, the portfolios listed and the row's picked; accounts added there are listed for
+        // that portfolio only when they are opened again, and the accounts' export reads them with the
+        // portfolio's name; the last row's delete cell clicked deletes that account, the others stay.
         [Fact]
         public void RelationshipTreeDialogTicksAreSaved()
         {
@@ -193,8 +194,11 @@ namespace M4.Tests
                 if (dialog is SecondaryAccountDialog)
                 {
                     accounts = Field<RadListView>(dialog, "lvPortfolios");
-                    Type(dialog, ("txtValue", "RN81-811-USD"));
-                    Field<RadButton>(dialog, "btnAdd").PerformClick();
+                    foreach (var code in new[] { "RN81-811-USD", "RN82-811-USD" })
+                    {
+                        Type(dialog, ("txtValue", code));
+                        Field<RadButton>(dialog, "btnAdd").PerformClick();
+                    }
                     return;
                 }
                 Pick(dialog, "cmbPMCode", "cmbPMCodeTable");
@@ -207,16 +211,17 @@ namespace M4.Tests
             Assert.Equal(new[] { "PM1-A0000001-GR1-WREN-C1-I-1-RBC", "PM1-A0000002-GR1-OAK-C2-I-1-RBC" }, accounts?.Items.Select(i => i.Text));
             Assert.Equal("PM1-A0000002-GR1-OAK-C2-I-1-RBC", accounts.SelectedItem.Text);
 
-            Assert.Equal(new[] { "Do you want to delete seconday accountRN81-811-USD?" }, Answering(() => Handler(tab, "btnTree_Click"), dialog =>
+            Assert.Equal(new[] { "Do you want to delete seconday accountRN82-811-USD?", "Do you want to delete seconday accountRN81-811-USD?" }, Answering(() => Handler(tab, "btnTree_Click"), dialog =>
             {
                 if (dialog is SecondaryAccountDialog)
                 {
                     var kept = Field<System.ComponentModel.BindingList<PortfolioSecondaryAccount>>(dialog, "_results");
                     listed.Add(string.Join(",", kept.Select(a => a.Currency + " " + a.Code)));
-                    if (kept.Any()) ClickCell(Field<RadGridView>(dialog, "grdInstruments"), "clmnDeleteRow", 0);
+                    if (kept.Any()) ClickCell(Field<RadGridView>(dialog, "grdInstruments"), "clmnDeleteRow", kept.Count - 1);
                     return;
                 }
                 Pick(dialog, "cmbPMCodeTable");
+                Assert.Equal(new[] { "PM1-A0000002-GR1-OAK-C2-I-1-RBC", "PM1-A0000002-GR1-OAK-C2-I-1-RBC" }, ((RelationShipTreeDialog)dialog).GetSecondaryAccount().Select(a => a.Portfolio));
                 var portfolios = Field<System.ComponentModel.BindingList<RelationShipTreeDialog.RelationShipTreeDialogRow>>(dialog, "_results");
                 Assert.Equal(new[] { false, true }, portfolios.Select(p => p.CheckBox));
                 Assert.Equal(new[] { false, false }, portfolios.Select(p => p.Closed));
@@ -228,7 +233,7 @@ namespace M4.Tests
                 foreach (var row in new[] { 0, 1, 1 })
                     ClickCell(Field<RadGridView>(dialog, "grdInstruments"), "clmnPortfolio", row);
             }));
-            Assert.Equal(new[] { "", "USD RN81-811-USD", "" }, listed);
+            Assert.Equal(new[] { "", "USD RN81-811-USD,USD RN82-811-USD", "USD RN81-811-USD" }, listed);
         }
 
         // Job 53: a RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the

@@ -420,9 +420,10 @@ DeleteSecondaryAccount SecondaryAccount id=Id
                         secondaryAccounts.Elements().Where(a => Arg(args, "tag") != "0" && (string)a.Element("PortfolioId") != Arg(args, "tag")).Remove();
                         return Encoding.UTF8.GetBytes(secondaryAccounts.ToString());
                     case "SaveSecondaryAccount":
-                        // A new account of the portfolio, with its currency's name (of GetCurrenciesWithId); the answer is its Id.
+                        // A new account of the portfolio, with its portfolio's name (of GetOnlyPortfolios) and its currency's name (of GetCurrenciesWithId); the answer is its Id.
+                        var owner = Read("OnlyPortfolios", "ArrayOfRelationShipTreeDialogRow").Elements().FirstOrDefault(p => (string)p.Element("Portfolio_ID") == Arg(args, "portfolioId"));
                         var currency = Read("CurrenciesWithId", "ArrayOfIdWithNameNumber").Elements().FirstOrDefault(c => (string)c.Element("Id") == Arg(args, "currencyId"));
-                        return Upsert("SecondaryAccount", "Id", Encoding.UTF8.GetBytes(new XElement("PortfolioSecondaryAccount", new XElement("Id", 0), new XElement("PortfolioId", Arg(args, "portfolioId")),
+                        return Upsert("SecondaryAccount", "Id", Encoding.UTF8.GetBytes(new XElement("PortfolioSecondaryAccount", new XElement("Id", 0), new XElement("PortfolioId", Arg(args, "portfolioId")), new XElement("Portfolio", (string)owner?.Element("Portfolio")),
                             new XElement("CurrencyId", Arg(args, "currencyId")), new XElement("Currency", (string)currency?.Element("Name")), new XElement("Code", Arg(args, "code"))).ToString()));
                     case "GetOnlyPortfoliosFilterByPM":
                         return Encoding.UTF8.GetBytes(new XElement("ArrayOfInt", Read("PMPortfolios", "PMPortfolios").Elements()

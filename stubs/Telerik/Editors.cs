@@ -297,8 +297,8 @@ namespace Telerik.WinControls.UI
 
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Size t = TextRenderer.MeasureText(string.IsNullOrEmpty(Text) ? " " : ElementPainter.Plain(Text), Font);
-            return new Size(t.Width + 22, Math.Max(t.Height, 16) + 2);
+            Size t = TextRenderer.MeasureText(string.IsNullOrEmpty(Text) ? " " : ElementPainter.Plain(Text), Font, Size.Empty, TextFormatFlags.NoPadding);
+            return new Size(t.Width + 18, Math.Max(t.Height, 16) + 2);
         }
 
         protected void PaintToggle(Graphics g, bool radio)

@@ -217,15 +217,20 @@ namespace M4.Tests
         // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes;
         // at 7 Min (m1 bars from the broker, as no larger bar fits) and at 5 Tick (the broker's
         // single ticks: the file's rows) as a chart asks them, the 40 bars asked, each the feed's
-        // bars grouped by 7 or 5.
+        // bars grouped by 7 or 5. At 30 Sec up to an end (single ticks, asked back from the end in
+        // pages of 40), the 40 bars asked, each 6 rows 5 s apart: a row where two pages meet counts once.
         [Fact]
         public void FXCMStoppedLogsInAgain()
         {
             var main = LoggedIn("FXCMStream");
             var file = Path.Combine(Behind.BarFolder, "FXMIN.csv");
             var start = DateTime.Now.Date.AddHours(DateTime.Now.Hour).AddMinutes(-600);
-            File.WriteAllLines(file, new[] { "Date,Open,High,Low,Close,Volume" }.Concat(Enumerable.Range(0, 600).Select(i =>
-                $"{start.AddMinutes(i):yyyy-MM-dd HH:mm},{100 + i % 9},{110 + i % 9},{90 + i % 9},{101 + i % 9},{10 + i}")));
+            // The file's 600 rows, the seconds apart, and its last rows in groups of rows, a bar each.
+            void Write(int seconds) => File.WriteAllLines(file, new[] { "Date,Open,High,Low,Close,Volume" }.Concat(Enumerable.Range(0, 600).Select(i =>
+                $"{start.AddSeconds(seconds * i):yyyy-MM-dd HH:mm:ss},{100 + i % 9},{110 + i % 9},{90 + i % 9},{101 + i % 9},{10 + i}")));
+            IEnumerable<IGrouping<int, LocalBarFiles.Bar>> Groups(int rows) =>
+                LocalBarFiles.BarStore.Read("FXMIN").Skip(600 - 40 * rows).Select((b, i) => (b, i)).GroupBy(p => p.i / rows, p => p.b);
+            Write(60);
             try
             {
                 main.DataManager.StopData();
@@ -240,10 +245,15 @@ namespace M4.Tests
                     bars = main.DataManager.GetHistoryAsync("FXCM", new ManagerSymbol("FXMIN"), periodicity, interval, 40);
                     Until(() => bars.IsCompleted);
                     Assert.Equal(40, bars.Result.Data.Count);
-                    var groups = LocalBarFiles.BarStore.Read("FXMIN").Skip(600 - 40 * interval).Select((b, i) => (b, i)).GroupBy(p => p.i / interval, p => p.b);
-                    Assert.Equal(groups.Select(g => (g.First().Date, g.Last().Close, g.Max(b => b.High), g.Sum(b => b.Volume))),
+                    Assert.Equal(Groups(interval).Select(g => (g.First().Date, g.Last().Close, g.Max(b => b.High), g.Sum(b => b.Volume))),
                         bars.Result.Data.Select(b => (b.TradeDate, b.ClosePrice, b.HighPrice, b.Volume)));
                 }
+
+                Write(5);
+                bars = main.DataManager.GetHistoryAsync("FXCM", new ManagerSymbol("FXMIN"), ManagerPeriodicity.Secondly, 30, 40, null, start.AddSeconds(5 * 600));
+                Until(() => bars.IsCompleted);
+                Assert.Equal(Groups(6).Select(g => (g.First().Date, g.Last().Close, g.Sum(b => b.Volume))),
+                    bars.Result.Data.Select(b => (b.TradeDate, b.ClosePrice, b.Volume)));
             }
             finally
             {

@@ -111,10 +111,11 @@ namespace fxcore2
                 Failed(request.RequestID, $"The instrument '{request.Instrument}' is not available.");
                 return;
             }
+            // The range ends before To: the feed asks its next page up to the earliest bar it holds.
             bars = bars.Where(b =>
             {
                 var utc = DateTime.SpecifyKind(b.Date, DateTimeKind.Local).ToUniversalTime();
-                return utc >= request.From && utc <= request.To;
+                return utc >= request.From && utc < request.To;
             }).ToList();
             if (request.MaxBars > 0) bars = bars.Skip(Math.Max(0, bars.Count - request.MaxBars)).ToList();
             Completed(request.RequestID, new O2GResponse(O2GResponseType.MarketDataSnapshot) { Bars = bars });

@@ -225,7 +225,7 @@ namespace M4.Tests
             var main = LoggedIn("FXCMStream");
             var file = Path.Combine(Behind.BarFolder, "FXMIN.csv");
             var start = DateTime.Now.Date.AddHours(DateTime.Now.Hour).AddMinutes(-600);
-            // The file's 600 rows, the seconds apart, and its last rows in groups of rows, a bar each.
+            // The file's 600 rows, `seconds` apart, and its last 40 groups of `rows` rows, a bar each.
             void Write(int seconds) => File.WriteAllLines(file, new[] { "Date,Open,High,Low,Close,Volume" }.Concat(Enumerable.Range(0, 600).Select(i =>
                 $"{start.AddSeconds(seconds * i):yyyy-MM-dd HH:mm:ss},{100 + i % 9},{110 + i % 9},{90 + i % 9},{101 + i % 9},{10 + i}")));
             IEnumerable<IGrouping<int, LocalBarFiles.Bar>> Groups(int rows) =>

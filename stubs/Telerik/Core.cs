@@ -347,7 +347,7 @@ namespace Telerik.WinControls
 
         protected virtual void CreateChildItems(RadElement parent) { }
 
-        /// <summary>The theme is kept; the stand-in draws every theme alike.</summary>
+        /// <summary>The theme is kept; the stand-in draws every theme alike, but for a grid's rows (RadGridView.ThemeRow).</summary>
         [DefaultValue(null)]
         public virtual string ThemeName
         {

@@ -305,6 +305,7 @@ namespace Telerik.WinControls.UI
             cell.Value = e.Value;
             cell.Text = Convert.ToString(e.Value);
             CellFormatting?.Invoke(VirtualGridElement, new VirtualGridCellElementEventArgs(cell, info));
+            RadGridView.ThemeRow(this, e.CellStyle);
             if (cell.HasLocalValue(RadElement.BackColorProperty) && !cell.BackColor.IsEmpty) e.CellStyle.BackColor = cell.BackColor;
             if (cell.HasLocalValue(RadElement.ForeColorProperty) && !cell.ForeColor.IsEmpty) e.CellStyle.ForeColor = cell.ForeColor;
             if (cell.HasLocalValue(RadElement.FontProperty)) e.CellStyle.Font = cell.Font;

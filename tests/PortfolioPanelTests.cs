@@ -519,14 +519,15 @@ namespace M4.Tests
         }
 
         // Job 55: a custodian's trade file, ticked in the Custodial Data tab, is read by its file
-        // type and imported through a template into Talnetor, its symbol mapped to the RIC.
+        // type; its row double-clicked shows its trades, and the one ticked in its CheckBox cell is
+        // imported through a template into Talnetor, its symbol mapped to the RIC, the other not.
         [Fact]
         public void CustodialFileIsImportedThroughATemplate()
         {
             var talnetor = Talnetor(Behind.MainWindow());
             var files = Path.Combine(Behind.BarFolder, "RBC");
             Directory.CreateDirectory(files);
-            File.WriteAllText(Path.Combine(files, "TRD_20240603.csv"), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\n");
+            File.WriteAllText(Path.Combine(files, "TRD_20240603.csv"), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\nU2,20240603,Buy,MSFT,20,301\n");
             Table("FileTypes", new List<FileType> { new FileType { Id = 5, Name = "TRD", FileNameStructure = "TRD_{YYYYMMDD}.csv" } });
             Table("FileTypeDefinitions", new FileTypeDefinitionWithSeparator { Separator = "\",\"", FirstData = 2, Property = new[] { "Account", "Date", "Type", "Symbol", "Quantity", "Price" }.Select(p => new TypeProperty { Property = p }).ToList() });
             Table("CustodialDirectories", new CustodialDataDownload { Data = new DirectoryData { ChildDirectories = new List<DirectoryData> { new DirectoryData { ShowName = "Trades", Custodian = "RBC", Files = new List<string> { "TRD_20240603.csv" } } } }, Custodians = { "RBC" }, ShowNames = { "Trades" } });
@@ -549,14 +550,25 @@ namespace M4.Tests
             _thread = ThisThread.Install(formsMayReplace: true); // the dialog's awaits continue in Until
             Field<RadDropDownList>(dialog, "cmbTemplates").SelectedIndex = 0;
             Until(() => Field<RadCheckBox>(dialog, "chbxProperties").Enabled);
-            Field<RadCheckBox>(dialog, "chkbxAllCheck").Checked = true;
+            var cells = Field<Control>(dialog, "custodialDataWatchVirtualGrid1").Controls.OfType<RadVirtualGrid>().Single().Controls.OfType<DataGridView>().Single();
+            void Press(int column, int row, params int[] messages)
+            {
+                var at = cells.GetCellDisplayRectangle(column, row, false);
+                var middle = new Point(at.Left + at.Width / 2, at.Top + at.Height / 2);
+                Cursor.Position = cells.PointToScreen(middle);
+                foreach (var message in messages)
+                    Call(cells, "WndProc", Message.Create(cells.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(middle.Y << 16 | middle.X)));
+            }
+            Press(0, 0, 0x201, 0x202, 0x203, 0x202);
+            var shown = cells.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>());
+            Press(shown.Single(c => "CheckBox".Equals(c.FormattedValue)).ColumnIndex, shown.Single(c => "U1".Equals(c.FormattedValue)).RowIndex, 0x201, 0x202);
             using (var user = new User())
             {
                 Handler(dialog, "btnImport_Click");
                 Until(() => user.Messages.Count > 0);
             }
 
-            var transaction = System.Threading.Tasks.Task.Run(() => talnetor.GetTransactionInfoAsync(new DateTime(2024, 6, 1), new DateTime(2024, 6, 30))).Result.Single(t => t.InvestorAccount == "U1");
+            var transaction = System.Threading.Tasks.Task.Run(() => talnetor.GetTransactionInfoAsync(new DateTime(2024, 6, 1), new DateTime(2024, 6, 30))).Result.Single();
             Assert.Equal("U1 2024-06-03 Buy MSFT.O 10 300", string.Join(" ", transaction.InvestorAccount, transaction.TransactionDate?.ToString("yyyy-MM-dd"), transaction.TransactionType, transaction.Symbol, transaction.Quantity, transaction.Price));
             foreach (var form in Application.OpenForms.OfType<CustodialDataFileImportDialog>().ToList())
                 form.Dispose();

@@ -132,6 +132,7 @@ namespace Telerik.WinControls.UI
         public int MinColumnWidth { get; set; } = 20;
         private readonly Dictionary<int, Type> _dataTypes = new Dictionary<int, Type>();
         public void SetColumnDataType(int columnIndex, Type type) => _dataTypes[columnIndex] = type;
+        internal bool IsBool(int columnIndex) => _dataTypes.TryGetValue(columnIndex, out var type) && type == typeof(bool);
 
         private readonly Dictionary<int, Type> _customColumns = new Dictionary<int, Type>();
         public void RegisterCustomColumn(int columnIndex) => _customColumns[columnIndex] = null;
@@ -193,7 +194,8 @@ namespace Telerik.WinControls.UI
     /// <summary>
     /// A grid without data of its own: it shows MasterViewInfo.RowCount rows of ColumnCount columns and
     /// asks CellValueNeeded for each value it shows (row -1 gives the column headers). An expanded row
-    /// shows its child rows under it.
+    /// shows under it its child view's header row, then its child rows, each of that view's ColumnCount
+    /// columns; a click on a bool cell ticks or clears it.
     /// </summary>
     public class RadVirtualGrid : RadControl
     {
@@ -238,14 +240,27 @@ namespace Telerik.WinControls.UI
         internal void RaiseFilterChanged(VirtualGridViewInfo info) { FilterChanged?.Invoke(this, new VirtualGridEventArgs(info)); }
         internal void RaiseViewInfoPropertyChanged() => ViewInfoPropertyChanged?.Invoke(this, new VirtualGridViewInfoPropertyChangedEventArgs());
 
-        /// <summary>Lays out the shown rows again: each master row, then the child rows of expanded ones.</summary>
+        /// <summary>Lays out the shown rows again: each master row, then the header and child rows of expanded ones,
+        /// in as many columns as the widest shown view has.</summary>
         internal void Rebuild()
         {
             if (_building) return;
             _building = true;
             try
             {
-                int columns = MasterViewInfo.ColumnCount;
+                _rows.Clear();
+                void Add(VirtualGridViewInfo info)
+                {
+                    for (int r = 0; r < info.RowCount; r++)
+                    {
+                        _rows.Add((info, r));
+                        if (!info.IsRowExpanded(r)) continue;
+                        _rows.Add((info.GetChildViewInfo(r), -1));
+                        Add(info.GetChildViewInfo(r));
+                    }
+                }
+                Add(MasterViewInfo);
+                int columns = _rows.Select(x => x.info.ColumnCount).Concat(new[] { MasterViewInfo.ColumnCount }).Max();
                 if (_dgv.ColumnCount != columns)
                 {
                     _dgv.RowCount = 0;
@@ -255,19 +270,9 @@ namespace Telerik.WinControls.UI
                 for (int c = 0; c < columns; c++)
                 {
                     var e = new VirtualGridCellValueNeededEventArgs(-1, c, MasterViewInfo);
-                    VirtualGridElement.RaiseCellValueNeeded(e);
+                    if (c < MasterViewInfo.ColumnCount) VirtualGridElement.RaiseCellValueNeeded(e);
                     _dgv.Columns[c].HeaderText = Convert.ToString(e.Value ?? e.FieldName);
                 }
-                _rows.Clear();
-                void Add(VirtualGridViewInfo info)
-                {
-                    for (int r = 0; r < info.RowCount; r++)
-                    {
-                        _rows.Add((info, r));
-                        if (info.IsRowExpanded(r)) Add(info.GetChildViewInfo(r));
-                    }
-                }
-                Add(MasterViewInfo);
                 _dgv.RowCount = 0;
                 // Rows need a column to sit in (a grid given its rows before its columns shows none yet).
                 if (_rows.Count > 0 && columns > 0) _dgv.RowCount = _rows.Count;
@@ -278,7 +283,7 @@ namespace Telerik.WinControls.UI
 
         internal object Value(int row, int column)
         {
-            if (row < 0 || row >= _rows.Count) return null;
+            if (row < 0 || row >= _rows.Count || column >= _rows[row].info.ColumnCount) return null;
             var (info, r) = _rows[row];
             var e = new VirtualGridCellValueNeededEventArgs(r, column, info);
             VirtualGridElement.RaiseCellValueNeeded(e);
@@ -296,6 +301,7 @@ namespace Telerik.WinControls.UI
         {
             if (e.RowIndex < 0 || e.RowIndex >= _rows.Count) return;
             var (info, r) = _rows[e.RowIndex];
+            if (e.ColumnIndex >= info.ColumnCount) { RadGridView.ThemeRow(this, e.CellStyle); return; }
             var create = new VirtualGridCreateCellEventArgs(r, e.ColumnIndex, info);
             CreateCellElement?.Invoke(this, create);
             var cell = create.CellElement ?? new VirtualGridCellElement();
@@ -312,6 +318,16 @@ namespace Telerik.WinControls.UI
             if (info != MasterViewInfo && e.ColumnIndex == 0) e.CellStyle.Padding = new Padding(16 * info.HierarchyLevel, 0, 0, 0);
             e.Value = cell.Text;
             e.FormattingApplied = true;
+        }
+
+        /// <summary>A row's cells take edits where its view allows them; a child view's header row takes none.</summary>
+        internal bool Editable(int row) => row >= 0 && row < _rows.Count && _rows[row].row >= 0 && _rows[row].info.AllowEdit;
+
+        internal void Tick(int row, int column)
+        {
+            if (row < 0 || row >= _rows.Count || column < 0) return;
+            var (info, r) = _rows[row];
+            if (r >= 0 && info.IsBool(column)) Push(row, column, !Convert.ToBoolean(Value(row, column)));
         }
 
         internal void ToggleRow(int row)
@@ -349,6 +365,8 @@ namespace Telerik.WinControls.UI
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e) { base.OnCellValueNeeded(e); e.Value = Owner.Value(e.RowIndex, e.ColumnIndex); }
         protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e) { base.OnCellValuePushed(e); Owner.Push(e.RowIndex, e.ColumnIndex, e.Value); }
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e) { base.OnCellFormatting(e); Owner.Format(e); }
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e) { base.OnCellBeginEdit(e); e.Cancel |= !Owner.Editable(e.RowIndex); }
+        protected override void OnCellClick(DataGridViewCellEventArgs e) { base.OnCellClick(e); Owner.Tick(e.RowIndex, e.ColumnIndex); }
         protected override void OnCellDoubleClick(DataGridViewCellEventArgs e) { base.OnCellDoubleClick(e); Owner.ToggleRow(e.RowIndex); }
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
     }

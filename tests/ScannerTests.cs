@@ -35,6 +35,20 @@ namespace M4.Tests
         private static ctlScanner Run(frmMain main, bool live)
         {
             ThisThread.Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
+            var scanner = Saved(main);
+            Field<RadDropDownList>(scanner, "cmbGroups").SelectedIndex = 0; // Default
+            Field<RadDropDownList>(scanner, "cmbDataItems").SelectedIndex = 0;
+            Field<RadDropDownList>(scanner, "cmbPeriodicity").SelectedIndex = (int)ManagerPeriodicity.Daily;
+            Field<RadRadioButton>(scanner, live ? "radioLive" : "radioHistorical").IsChecked = true;
+            Field<RadDateTimePicker>(scanner, "dtpEndDate").Value = DateTime.Now;
+            Call(scanner, "RunClick", null, null);
+            ThisThread.Until(() => Field<RadLabel>(scanner, "lblInfo").Text == ""); // done priming
+            return scanner;
+        }
+
+        /// <summary>The shown Market Scanner, its scanner "Above" saved in its Setup Panel.</summary>
+        private static ctlScanner Saved(frmMain main)
+        {
             main.Show();
             Call(main, "mnuScanner_Click", null, null);
             var scanner = main.MktScannerWindows.Values.Single();
@@ -48,14 +62,6 @@ namespace M4.Tests
             };
             // What the Setup Panel's Add New does with the scanner its dialog sets up.
             Call(Field<ctlScannerSetupPanel>(scanner, "_setupPanel"), "SaveItem", new ItemWrapper(setup.Name, StoreItemType.Scanner, setup), setup.Name);
-
-            Field<RadDropDownList>(scanner, "cmbGroups").SelectedIndex = 0; // Default
-            Field<RadDropDownList>(scanner, "cmbDataItems").SelectedIndex = 0;
-            Field<RadDropDownList>(scanner, "cmbPeriodicity").SelectedIndex = (int)ManagerPeriodicity.Daily;
-            Field<RadRadioButton>(scanner, live ? "radioLive" : "radioHistorical").IsChecked = true;
-            Field<RadDateTimePicker>(scanner, "dtpEndDate").Value = DateTime.Now;
-            Call(scanner, "RunClick", null, null);
-            ThisThread.Until(() => Field<RadLabel>(scanner, "lblInfo").Text == ""); // done priming
             return scanner;
         }
 
@@ -118,6 +124,29 @@ namespace M4.Tests
                 Assert.Null(grid.Rows[2].Cells["Over"].Value);
                 ClickStartAndQuote(() => grid.Rows[2].Cells["Over"].Value != null);
                 Assert.Equal(Taken("ZENO").date.ToString(), grid.Rows[2].Cells["Over"].Value);
+            }
+        }
+
+        // Issue 88: the Setup Panel's Task To Scheduler for the saved scan, its dialog answered with a name and OK,
+        // puts a MarketScanner event of that scan under that name in the Scheduler.
+        [Fact]
+        public void TaskToSchedulerAddsTheScansEvent()
+        {
+            using (ThisThread.Install())
+            using (var main = Loaded("IBDataFeed"))
+            {
+                var panel = Field<ctlScannerSetupPanel>(Saved(main), "_setupPanel");
+                var list = Field<RadListView>(panel, "lvItems");
+                Click(list, "Above");
+                var messages = ThisThread.Answering(() => Field<RadButton>(panel, "btnSchedule").PerformClick(), dialog =>
+                {
+                    Field<RadTextBox>(dialog, "txbName").Text = "Above Dawn";
+                    Field<RadButton>(dialog, "btnOk").PerformClick();
+                });
+                list.SelectedItem = null; // the panel hears the scanners' saves after its window has gone: with no selection it previews none
+                var task = ctlScheduler.GInstance.GetSaveData().SingleOrDefault(t => t.ScheduleInfo.EventName == "Above Dawn");
+                Assert.True(task != null, string.Join(" | ", messages));
+                Assert.Equal((ComponentType.MarketScanner, "Above"), (task.ComponentType, task.ItemName));
             }
         }
     }

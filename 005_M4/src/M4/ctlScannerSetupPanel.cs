@@ -416,7 +416,7 @@ namespace M4
 
             // The dialog result itself is ignored, and a non-null Result means a schedule was set.
             // The task refers to the scanner by its name.
-            frmScheduleSetup frm = new frmScheduleSetup(null);
+            frmScheduleSetup frm = new frmScheduleSetup();
             frm.ShowDialog();
             if (frm.Result != null)
             {

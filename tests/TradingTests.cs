@@ -365,7 +365,13 @@ namespace M4.Tests
             var dialog = ExecutionGroupsAndProfiles(main);
             var pages = Field<RadPageView>(dialog, "rpwTabs");
             var grid = Field<RadGridView>(dialog, "grdInstruments");
-            grid.Controls.OfType<DataGridView>().Single()[grid.Columns["clmnSelect"].Index, 0].Value = true;
+            var cells = grid.Controls.OfType<DataGridView>().Single();
+            // View Positions opens the positions of the row's account, which has no alias set.
+            var opened = new List<string>();
+            Answering(() => Click(grid, cells.GetCellDisplayRectangle(grid.Columns["clmnPositions"].Index, 0, false).Location + new System.Drawing.Size(5, 5)),
+                positions => opened.Add(Field<string>(positions, "_accountId")));
+            Assert.Equal(new[] { "DU0000001" }, opened);
+            cells[grid.Columns["clmnSelect"].Index, 0].Value = true;
             pages.SelectedPage = pages.Pages.Single(p => p.Name == "Groups");
             Field<RadTextBox>(dialog, "txtName").Text = names[0];
             Field<RadButton>(dialog, "btnSave").PerformClick();

@@ -497,7 +497,7 @@ namespace M4.Trading.Forms
         }
 
         /// <summary>
-        /// Cell 1 of the clicked row supplies the account identifier used to open the positions
+        /// Cell 2 of the clicked row (Account Number) supplies the account identifier used to open the positions
         /// dialog for the current feed and custodian.
         /// </summary>
         private void grdInstruments_CommandCellClick(object sender, EventArgs e)
@@ -505,7 +505,7 @@ namespace M4.Trading.Forms
             var res = e as GridViewCellEventArgs;
 
             M4.M4Components.ImportDialog.AccountPositions ap = 
-                new M4.M4Components.ImportDialog.AccountPositions(res.Row.Cells[1].Value.ToString(), _dataFeed as IPortfolioManager, _manager.CustodianName);
+                new M4.M4Components.ImportDialog.AccountPositions(res.Row.Cells[2].Value.ToString(), _dataFeed as IPortfolioManager, _manager.CustodianName);
             ap.ShowDialog();
         }
 

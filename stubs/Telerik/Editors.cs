@@ -298,7 +298,12 @@ namespace Telerik.WinControls.UI
         public override Size GetPreferredSize(Size proposedSize)
         {
             Size t = TextRenderer.MeasureText(string.IsNullOrEmpty(Text) ? " " : ElementPainter.Plain(Text), Font, Size.Empty, TextFormatFlags.NoPadding);
-            return new Size(t.Width + 18, Math.Max(t.Height, 16) + 2);
+            int height = Math.Max(t.Height, 16) + 2, image = 0;
+            if (Image != null && (TextImageRelation == TextImageRelation.ImageBeforeText || TextImageRelation == TextImageRelation.TextBeforeImage))
+                image = (Image.Height > height ? Image.Width * height / Image.Height : Image.Width) + 2;
+            // Box and gap (17 px), an image beside the text as DrawImageAndText puts it, and the text as TextRenderer
+            // draws it: its padding moves the text right, to end up to 3 px past its unpadded width (no text: 1 px).
+            return new Size(t.Width + (string.IsNullOrEmpty(Text) ? 18 : 20) + image, height);
         }
 
         protected void PaintToggle(Graphics g, bool radio)

@@ -184,9 +184,7 @@ namespace M4.Tests
                 var cell = rows.GetCellDisplayRectangle(rows.Columns["Symbol"].Index, rows.RowCount - 1, false);
                 var at = cell.Location + new System.Drawing.Size(5, 5);
                 // The pointer on the cell, then the button pressed twice (the grid finds the cell under the pointer).
-                Cursor.Position = rows.PointToScreen(at);
-                foreach (var message in new[] { 0x201, 0x202, 0x203, 0x202 })
-                    Call(rows, "WndProc", Message.Create(rows.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)));
+                Mouse(rows, at, 0x201, 0x202, 0x203, 0x202);
                 var box = Field<RadTextBox>(watch, "txtEditSymbol");
                 Assert.Same(box, grid.GetChildAtPoint(at));
                 Assert.Equal(cell, box.Bounds);

@@ -554,10 +554,7 @@ namespace M4.Tests
             void Press(int column, int row, params int[] messages)
             {
                 var at = cells.GetCellDisplayRectangle(column, row, false);
-                var middle = new Point(at.Left + at.Width / 2, at.Top + at.Height / 2);
-                Cursor.Position = cells.PointToScreen(middle);
-                foreach (var message in messages)
-                    Call(cells, "WndProc", Message.Create(cells.Handle, message, (IntPtr)(message == 0x202 ? 0 : 1), (IntPtr)(middle.Y << 16 | middle.X)));
+                Mouse(cells, new Point(at.Left + at.Width / 2, at.Top + at.Height / 2), messages);
             }
             Press(0, 0, 0x201, 0x202, 0x203, 0x202);
             var shown = cells.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>());

@@ -371,6 +371,18 @@ namespace M4.Tests
             Answering(() => Click(grid, cells.GetCellDisplayRectangle(grid.Columns["clmnPositions"].Index, 0, false).Location + new System.Drawing.Size(5, 5)),
                 positions => opened.Add(Field<string>(positions, "_accountId")));
             Assert.Equal(new[] { "DU0000001" }, opened);
+            // The account holds a position: "No" searched with Account Positions picked hides its row, "Yes" shows it.
+            ib.PlaceOrder(new OrderInfo { Symbol = "AAPL", Quantity = 10, Side = OrderSide.Buy, Type = OrderType.Market });
+            Until(() => ib.Positions.Any(p => p.Quantity != 0));
+            var search = Field<RadDropDownList>(dialog, "cmbSearch");
+            search.SelectedItem = search.FindItemExact("Account Positions", true);
+            var box = Field<SearchTextBox>(dialog, "txtSearch").HostedControl;
+            foreach (var (text, shown) in new[] { ("No", false), ("Yes", true) })
+            {
+                box.Text = text;
+                Call(box, "WndProc", Message.Create(box.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero));
+                Until(() => grid.Rows[0].IsVisible == shown);
+            }
             cells[grid.Columns["clmnSelect"].Index, 0].Value = true;
             pages.SelectedPage = pages.Pages.Single(p => p.Name == "Groups");
             Field<RadTextBox>(dialog, "txtName").Text = names[0];

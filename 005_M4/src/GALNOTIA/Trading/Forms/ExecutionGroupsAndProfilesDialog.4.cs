@@ -120,7 +120,7 @@ namespace M4.Trading.Forms
                             // turn, so the time grows with the row count.
                             foreach (GridViewRowInfo row in grdInstruments.Rows)
                             {
-                                var leaf = await _manager.GetPositionInfoAsync(row.Cells[_clmnAlias.Name].Value.ToString());
+                                var leaf = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
                                 // A null result from the lookup counts as having no positions, so
                                 // such a row is hidden under "Yes" and shown under "No".
                                 FilterResult(row, columnName, (leaf != null && leaf.Any(x => x.Symbol.Contains(SearchText.Replace(" Yes", "")))));
@@ -130,7 +130,7 @@ namespace M4.Trading.Forms
                         {
                             foreach (GridViewRowInfo row in grdInstruments.Rows)
                             {
-                                var leaf = await _manager.GetPositionInfoAsync(row.Cells[_clmnAlias.Name].Value.ToString());
+                                var leaf = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
                                 FilterResult(row, columnName, (leaf == null || !leaf.Any(x => x.Symbol.Contains(SearchText.Replace(" No", "")))));
                             }
                         }

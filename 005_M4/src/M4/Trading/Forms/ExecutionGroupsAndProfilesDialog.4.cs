@@ -497,7 +497,7 @@ namespace M4.Trading.Forms
                             foreach (var grdinstrumentsRow in grdInstruments.Rows)
                             {
                                 GridViewRowInfo row = grdinstrumentsRow;
-                                var positions = await _manager.GetPositionInfoAsync(row.Cells[_clmnAlias.Name].Value.ToString());
+                                var positions = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
                                 FilterResult(row, cmbSearch.SelectedItem.Value.ToString(), positions != null && positions.Count > 0);
                             }
                         }
@@ -506,7 +506,7 @@ namespace M4.Trading.Forms
                             foreach (var grdinstrumentsRow in grdInstruments.Rows)
                             {
                                 GridViewRowInfo row = grdinstrumentsRow;
-                                var positions = await _manager.GetPositionInfoAsync(row.Cells[_clmnAlias.Name].Value.ToString());
+                                var positions = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
                                 FilterResult(row, cmbSearch.SelectedItem.Value.ToString(), positions == null || positions.Count == 0);
                             }
                         }

@@ -461,7 +461,8 @@ namespace M4.Tests
 
         // Job 17: a wizard study of Default, edited, is filed in Shorebirds picked with the keys (Down, then
         // Return) on the wizard's group box; its first and only variable, added in the wizard, is renamed through
-        // Edit Selected Variable after a click on its row. A right click on a study group's line opens the group menu with
+        // Edit Selected Variable after a click on its row. Saved with Add To New Panel unticked, it stays unticked
+        // in the main window's studies. A right click on a study group's line opens the group menu with
         // Edit Group and Delete Group (the group left open); Edit Group refuses a taken name, the group keeping
         // its own, and Delete Group moves the group's studies to Default.
         [Fact]
@@ -503,6 +504,7 @@ namespace M4.Tests
                     var keys = Field<Telerik.WinControls.UI.RadDropDownList>(wizard, "cmbGroupSave").HostedControl;
                     foreach (var (message, key) in new[] { (0x100, Keys.Down), (0x100, Keys.Return), (0x102, (Keys)'\r') })
                         Call(keys, "WndProc", Message.Create(keys.Handle, message, (IntPtr)key, IntPtr.Zero));
+                    Field<Telerik.WinControls.UI.RadCheckBox>(wizard, "chkAddToNewPanel").Checked = false;
                     Field<Telerik.WinControls.UI.RadButton>(wizard, "btnOK").PerformClick();
                     script = wizard.RelativeStrengthFormula?.Formula;
                     if (wizard.DialogResult == DialogResult.None) wizard.Close();
@@ -530,6 +532,7 @@ namespace M4.Tests
             Assert.Equal(new[] { "Edit Group", "Delete Group", "Clone Study" }, menu);
             Assert.Equal(new[] { "Such group already exists!" }, said);
             Assert.Equal(new[] { "\u25BE Default", "Wizard Study - Dunlin", "Median" }, deleted);
+            Assert.False(StoreSecurity.GetWrappedObject<RelativeStrengthFormula>(main.GetCustomIndicators().Single(i => i.Name == "Dunlin")).AddToNewPanel);
         }
 
         // An expert advisor as its editor saves it, the alert messages left empty.

@@ -36,7 +36,7 @@ namespace M4
         public string Description;
         [ProtoMember(5)]
         public List<Variable> CustomVariables { get; set; }
-        [ProtoMember(6)]
+        [ProtoMember(6, IsRequired = true)]
         public Boolean AddToNewPanel { get; set; } = true;
 
         [ProtoIgnore] private bool _encrypted = false;

@@ -202,6 +202,7 @@ namespace Telerik.WinControls.UI
         private readonly VirtualDataGridView _dgv = new VirtualDataGridView();
         private readonly List<(VirtualGridViewInfo info, int row)> _rows = new List<(VirtualGridViewInfo, int)>();
         private bool _building;
+        private readonly System.Threading.Thread _thread = System.Threading.Thread.CurrentThread;
 
         public event VirtualGridCellValueNeededEventHandler CellValueNeeded;
         public event VirtualGridCellValuePushedEventHandler CellValuePushed;
@@ -241,9 +242,13 @@ namespace Telerik.WinControls.UI
         internal void RaiseViewInfoPropertyChanged() => ViewInfoPropertyChanged?.Invoke(this, new VirtualGridViewInfoPropertyChangedEventArgs());
 
         /// <summary>Lays out the shown rows again: each master row, then the header and child rows of expanded ones,
-        /// in as many columns as the widest shown view has.</summary>
+        /// in as many columns as the widest shown view has; a view asking Fill shares the grid's width among them,
+        /// none under a shown view's MinColumnWidth.</summary>
         internal void Rebuild()
         {
+            // Another thread rebuilds on the grid's thread, once its handle exists (OnHandleCreated rebuilds then).
+            if (!IsHandleCreated && System.Threading.Thread.CurrentThread != _thread) return;
+            if (InvokeRequired && IsHandleCreated) { BeginInvoke((Action)Rebuild); return; }
             if (_building) return;
             _building = true;
             try
@@ -267,6 +272,9 @@ namespace Telerik.WinControls.UI
                     _dgv.Columns.Clear();
                     for (int c = 0; c < columns; c++) _dgv.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable });
                 }
+                var views = _rows.Select(x => x.info).Concat(new[] { MasterViewInfo }).ToList();
+                foreach (DataGridViewColumn column in _dgv.Columns) column.MinimumWidth = views.Max(v => v.MinColumnWidth);
+                _dgv.AutoSizeColumnsMode = views.Any(v => v.AutoSizeColumnsMode == VirtualGridAutoSizeColumnsMode.Fill) ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
                 for (int c = 0; c < columns; c++)
                 {
                     var e = new VirtualGridCellValueNeededEventArgs(-1, c, MasterViewInfo);
@@ -316,8 +324,21 @@ namespace Telerik.WinControls.UI
             if (cell.HasLocalValue(RadElement.ForeColorProperty) && !cell.ForeColor.IsEmpty) e.CellStyle.ForeColor = cell.ForeColor;
             if (cell.HasLocalValue(RadElement.FontProperty)) e.CellStyle.Font = cell.Font;
             if (info != MasterViewInfo && e.ColumnIndex == 0) e.CellStyle.Padding = new Padding(16 * info.HierarchyLevel, 0, 0, 0);
+            e.CellStyle.Tag = cell.Image != null ? cell : null; // PaintImage draws it
             e.Value = cell.Text;
             e.FormattingApplied = true;
+        }
+
+        /// <summary>A cell whose element has an image shows it over the cell's background, in its middle: zoomed into
+        /// the cell where the element's ImageLayout is Zoom, else at its own size.</summary>
+        internal void PaintImage(DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.Handled || !(e.CellStyle.Tag is VirtualGridCellElement cell)) return;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            Rectangle r = Rectangle.Inflate(e.CellBounds, -2, -2);
+            float zoom = cell.ImageLayout == ImageLayout.Zoom ? Math.Min((float)r.Width / cell.Image.Width, (float)r.Height / cell.Image.Height) : 1;
+            e.Graphics.DrawImage(cell.Image, ElementPainter.Align(r, new Size((int)(cell.Image.Width * zoom), (int)(cell.Image.Height * zoom)), ContentAlignment.MiddleCenter));
+            e.Handled = true;
         }
 
         /// <summary>A row's cells take edits where its view allows them; a child view's header row takes none.</summary>
@@ -365,6 +386,7 @@ namespace Telerik.WinControls.UI
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e) { base.OnCellValueNeeded(e); e.Value = Owner.Value(e.RowIndex, e.ColumnIndex); }
         protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e) { base.OnCellValuePushed(e); Owner.Push(e.RowIndex, e.ColumnIndex, e.Value); }
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e) { base.OnCellFormatting(e); Owner.Format(e); }
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e) { base.OnCellPainting(e); Owner.PaintImage(e); }
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e) { base.OnCellBeginEdit(e); e.Cancel |= !Owner.Editable(e.RowIndex); }
         protected override void OnCellClick(DataGridViewCellEventArgs e) { base.OnCellClick(e); Owner.Tick(e.RowIndex, e.ColumnIndex); }
         protected override void OnCellDoubleClick(DataGridViewCellEventArgs e) { base.OnCellDoubleClick(e); Owner.ToggleRow(e.RowIndex); }

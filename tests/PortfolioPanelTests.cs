@@ -723,6 +723,39 @@ namespace M4.Tests
                 Assert.Equal(monday.AddDays(-3), Prices(name).Single().Date);
         }
 
+        // Job 23: in a Downloaded symbols tree, Show Full Names ticked by a click on its box shows
+        // a symbol's full name, also in a category opened after the click; unticked, its short name.
+        [Fact]
+        public void ShowFullNamesTickedShowsTheSymbolsFullNames()
+        {
+            Behind.MainWindow("IBDataFeed");
+            using (var panel = new ctlSymbolsTreePanel(SymbolsTreePanelMode.Downloaded, new List<TimePeriod> { TimePeriod.Daily }, null, true)) // as the portfolio panel makes it
+            {
+                var list = Path.Combine(panel.DownloadedListsDirectoryPath, "IB", "Daily Data", "Wader list.xml");
+                Directory.CreateDirectory(Path.GetDirectoryName(list));
+                using (var file = File.Create(list))
+                    new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Wader list", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "Shorebirds",
+                        Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "WHMB", Description = "Whimbrel Holdings", ProviderName = "IB", TimePeriod = TimePeriod.Daily } } } } });
+                panel.CreateControl();
+                panel.LoadPortfolios(false, false, true);
+                File.Delete(list); // read: the test that ticks every symbol of the tree won't meet it
+                RadTreeNode category = null;
+                foreach (var text in new[] { "IB", "Daily Data", "Wader list", "Shorebirds" })
+                {
+                    category = (category?.Nodes ?? Tree(panel, "trvPortfolios").Nodes).Single(n => n.Text == text);
+                    category.Expand();
+                }
+                var box = Field<RadCheckBox>(panel, "chbShowFullInstrName");
+                Mouse(box, new Point(6, box.Height / 2), 0x201, 0x202);
+                Assert.Equal("WHMB       (Whimbrel Holdings)", category.Nodes.Single().Text);
+
+                category.Collapse();
+                Mouse(box, new Point(6, box.Height / 2), 0x201, 0x202);
+                category.Expand();
+                Assert.Equal("WHMB", category.Nodes.Single().Text);
+            }
+        }
+
         // The Stock IQ downloaded data, as the portfolio panel makes it for its Stock IQ tab: laid
         // out, its rows of dates, of buttons and of lists hold their controls left to right, inside the row.
         [Fact]

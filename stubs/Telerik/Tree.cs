@@ -358,6 +358,7 @@ namespace Telerik.WinControls.UI
                 if (n != null) _selected.Add(n);
                 SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
             };
+            _tree.AfterExpand += (s, e) => FormatShown(e.Node.Nodes);
             _tree.NodeMouseClick += (s, e) => { if (Rad(e.Node) is RadTreeNode n) NodeMouseClick?.Invoke(this, new RadTreeViewEventArgs(n)); };
             // A double-click toggles the node (a lazy one asks for its children); the native tree toggles by itself one with children hit on its text.
             _tree.NodeMouseDoubleClick += (s, e) => { if (e.Button == MouseButtons.Left && Rad(e.Node) is RadTreeNode n && (e.Node.Nodes.Count == 0 || !_tree.FullRowSelect && (e.X < e.Node.Bounds.Left || e.X > e.Node.Bounds.Right))) n.Expanded = !n.Expanded; };
@@ -395,11 +396,11 @@ namespace Telerik.WinControls.UI
         public void SuspendUpdate() => BeginUpdate();
         public void ResumeUpdate(bool performLayout) => EndUpdate();
 
-        /// <summary>The vertical scroll bar: Value is the index of the first shown node.</summary>
+        /// <summary>The vertical scroll bar: Value is the index of the first shown node; setting it formats the shown nodes.</summary>
         public RadScrollBarElement VScrollBar => _vScroll ?? (_vScroll = new RadScrollBarElement
         {
             GetValue = () => _tree.TopNode == null ? 0 : VisibleNativeNodes().IndexOf(_tree.TopNode),
-            SetValueAction = v => { var nodes = VisibleNativeNodes(); if (v >= 0 && v < nodes.Count) _tree.TopNode = nodes[v]; },
+            SetValueAction = v => { var nodes = VisibleNativeNodes(); if (v >= 0 && v < nodes.Count) _tree.TopNode = nodes[v]; FormatShown(_tree.Nodes); },
             GetMaximum = () => VisibleNativeNodes().Count
         });
         private RadScrollBarElement _vScroll;
@@ -549,6 +550,16 @@ namespace Telerik.WinControls.UI
             if (content.HasLocalValue(RadElement.FontProperty)) node.Native.NodeFont = content.Font;
             else if (el.HasLocalValue(RadElement.FontProperty)) node.Native.NodeFont = el.Font;
             if (el.HasLocalValue(RadElement.BackColorProperty)) node.Native.BackColor = el.BackColor;
+        }
+
+        /// <summary>Formats the nodes shown (those under expanded nodes), as Telerik's tree formats a node that comes into view.</summary>
+        private void FormatShown(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (Rad(n) is RadTreeNode r) FormatNode(r);
+                if (n.IsExpanded) FormatShown(n.Nodes);
+            }
         }
 
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _tree.BackColor = BackColor; }

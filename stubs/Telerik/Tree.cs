@@ -358,7 +358,7 @@ namespace Telerik.WinControls.UI
                 if (n != null) _selected.Add(n);
                 SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(SelectedNode));
             };
-            _tree.AfterExpand += (s, e) => FormatShown(e.Node.Nodes);
+            _tree.AfterExpand += (s, e) => FormatShown();
             _tree.NodeMouseClick += (s, e) => { if (Rad(e.Node) is RadTreeNode n) NodeMouseClick?.Invoke(this, new RadTreeViewEventArgs(n)); };
             // A double-click toggles the node (a lazy one asks for its children); the native tree toggles by itself one with children hit on its text.
             _tree.NodeMouseDoubleClick += (s, e) => { if (e.Button == MouseButtons.Left && Rad(e.Node) is RadTreeNode n && (e.Node.Nodes.Count == 0 || !_tree.FullRowSelect && (e.X < e.Node.Bounds.Left || e.X > e.Node.Bounds.Right))) n.Expanded = !n.Expanded; };
@@ -400,7 +400,7 @@ namespace Telerik.WinControls.UI
         public RadScrollBarElement VScrollBar => _vScroll ?? (_vScroll = new RadScrollBarElement
         {
             GetValue = () => _tree.TopNode == null ? 0 : VisibleNativeNodes().IndexOf(_tree.TopNode),
-            SetValueAction = v => { var nodes = VisibleNativeNodes(); if (v >= 0 && v < nodes.Count) _tree.TopNode = nodes[v]; FormatShown(_tree.Nodes); },
+            SetValueAction = v => { var nodes = VisibleNativeNodes(); if (v >= 0 && v < nodes.Count) _tree.TopNode = nodes[v]; FormatShown(); },
             GetMaximum = () => VisibleNativeNodes().Count
         });
         private RadScrollBarElement _vScroll;
@@ -553,14 +553,7 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>Formats the nodes shown (those under expanded nodes), as Telerik's tree formats a node that comes into view.</summary>
-        private void FormatShown(TreeNodeCollection nodes)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                if (Rad(n) is RadTreeNode r) FormatNode(r);
-                if (n.IsExpanded) FormatShown(n.Nodes);
-            }
-        }
+        private void FormatShown() { foreach (var n in VisibleNativeNodes()) if (Rad(n) is RadTreeNode r) FormatNode(r); }
 
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) _tree.BackColor = BackColor; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); _tree.ForeColor = ForeColor; }

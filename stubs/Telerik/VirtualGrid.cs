@@ -243,7 +243,7 @@ namespace Telerik.WinControls.UI
 
         /// <summary>Lays out the shown rows again: each master row, then the header and child rows of expanded ones,
         /// in as many columns as the widest shown view has; a view asking Fill shares the grid's width among them,
-        /// none under a shown view's MinColumnWidth.</summary>
+        /// none under a shown view's MinColumnWidth, and column 0 none under a master row's text where a wider view shows.</summary>
         internal void Rebuild()
         {
             // Another thread rebuilds on the grid's thread, once its handle exists (OnHandleCreated rebuilds then).
@@ -274,6 +274,16 @@ namespace Telerik.WinControls.UI
                 }
                 var views = _rows.Select(x => x.info).Concat(new[] { MasterViewInfo }).ToList();
                 foreach (DataGridViewColumn column in _dgv.Columns) column.MinimumWidth = views.Max(v => v.MinColumnWidth);
+                // Telerik lays a master row in the master view's own columns, across the grid, whatever a child view shows
+                // under it; here every row has the widest view's columns, so column 0 keeps the master rows' text whole, as drawn
+                // (a cell draws its text 2 px narrower than itself).
+                for (int i = 0; i < _rows.Count && columns > MasterViewInfo.ColumnCount; i++)
+                {
+                    if (_rows[i].info != MasterViewInfo) continue;
+                    var drawn = new DataGridViewCellFormattingEventArgs(0, i, Value(i, 0), typeof(string), new DataGridViewCellStyle(_dgv.DefaultCellStyle));
+                    Format(drawn);
+                    _dgv.Columns[0].MinimumWidth = Math.Max(_dgv.Columns[0].MinimumWidth, TextRenderer.MeasureText(Convert.ToString(drawn.Value), drawn.CellStyle.Font ?? _dgv.Font).Width + 2);
+                }
                 _dgv.AutoSizeColumnsMode = views.Any(v => v.AutoSizeColumnsMode == VirtualGridAutoSizeColumnsMode.Fill) ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
                 for (int c = 0; c < columns; c++)
                 {

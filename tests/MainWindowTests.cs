@@ -305,23 +305,43 @@ namespace M4.Tests
             }
         }
 
-        // Job 29: a Portfolio Trading System set up over the bar files' symbols ranks them by relative strength.
+        // Job 29: a Portfolio Trading System set up in its Add New dialog, the bar files' symbols ticked in a list of the
+        // user's in its symbols tree, ranks them by relative strength.
         [Fact]
         public void PortfolioTradingSystemRanksTheSymbolsByRelativeStrength()
         {
+            var list = "Tech " + Guid.NewGuid().ToString("N"); // a list of the user's, where the Live tree's Custom Lists keep theirs
+            Directory.CreateDirectory(Path.Combine(Documents, "Portfolios", "IB"));
+            using (var file = File.Create(Path.Combine(Documents, "Portfolios", "IB", list + ".xml")))
+                new System.Xml.Serialization.XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = list, Categories = new List<PortfolioCategory> {
+                    new PortfolioCategory { Name = "US", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "AAPL" }, new PortfolioSymbol { Name = "MSFT" } } } } });
             using (var main = DefaultLayout())
             {
                 var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" }; // a study the user wrote
                 main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
-                StructuredSymbol Symbol(string name) => new StructuredSymbol("IB/Stocks", new ManagerSymbol(name), "IB/Stocks", name);
                 var rs = main.RelativeStrengthWindows.Values.Single();
                 var system = "Tech " + Guid.NewGuid().ToString("N"); // the user's systems outlive the test
-                AnswerMessage("Success", DialogResult.OK);
-                Call(rs, "SavePortfolioChanges", new RelativeStrengthSelection // as the setup dialog's OK gives it
+                ModuleDock(main, "Portfolio Trading Systems");
+                var setup = (DockWindow)Field<Control>(rs, "pnlOptions").Parent; // the module's Setup Panel tab, shown
+                setup.DockManager.ActiveWindow = setup;
+                // Add New, and in its dialog the name, the study, Seek common dates, AAPL and MSFT ticked in the list's category, OK.
+                Assert.Equal(new[] { "Saved" }, Answering(() => Field<RadButton>(rs, "btnAddNewPortfolio").PerformClick(), dialog =>
                 {
-                    Name = system, FeedKey = "IB", Formula = main.GetCustomIndicators().Last(), LeftFactor = 1, RightFactor = 1,
-                    MathOperator = MathOperator.Devide, PriceField = PriceField.Close, SeekCommonDates = true, Symbols = new List<StructuredSymbol> { Symbol("AAPL"), Symbol("MSFT") }
-                }, true, null);
+                    Field<TextBox>(dialog, "txtName").Text = system;
+                    var studies = Field<ComboBox>(dialog, "cmbFormula");
+                    studies.SelectedItem = studies.Items.Cast<object>().Single(i => i.ToString() == "Close");
+                    Field<CheckBox>(dialog, "chbSeekCommonDates").Checked = true;
+                    var live = Field<List<ctlSymbolsTreePanel>>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "_symbolTrees").First();
+                    RadTreeNode node = null;
+                    foreach (var text in new[] { "Custom Lists", "IB", list, "US" })
+                    {
+                        node = (node?.Nodes ?? Field<RadTreeView>(live, "trvPortfolios").Nodes).Single(n => n.Text.Trim() == text);
+                        node.Expand();
+                    }
+                    foreach (var symbol in new[] { "AAPL", "MSFT" })
+                        Tick(node.Nodes.Single(n => n.Text == symbol));
+                    dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
+                }));
                 var groups = Field<RadDropDownList>(rs, "cmbGroups");
                 groups.SelectedIndex = -1;
                 groups.SelectedItem = groups.Items.Single(i => i.Text == "Default");

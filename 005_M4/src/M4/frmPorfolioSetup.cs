@@ -84,6 +84,7 @@ namespace M4
             cmbPriceField.SelectedItem = PriceField.Close.ToString();
             if (cmbFeed.Items.Count > 0) cmbFeed.SelectedIndex = 0;
             if (cmbFormula.Items.Count > 0) cmbFormula.SelectedIndex = 0;
+            symbolsPanel.LoadPortfolios(false, false);
 
             if (selection != null)
             {

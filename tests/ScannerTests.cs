@@ -4,6 +4,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
 using CommonObjects;
 using LocalBarFiles;
 using M4.Data_Feed.InteractiveBroker;
@@ -46,24 +48,49 @@ namespace M4.Tests
             return scanner;
         }
 
-        /// <summary>The shown Market Scanner, its scanner "Above" saved in its Setup Panel.</summary>
+        /// <summary>The shown Market Scanner, its scanner "Above" set up by its Setup Panel's Add New: in the dialog, the
+        /// name, the feed IB, the column Over and its script, and AAPL, MSFT and ZENO ticked in the user's list "Scan list"
+        /// (a custom list of the IB feed, kept as the symbols tree keeps it), then OK.</summary>
         private static ctlScanner Saved(frmMain main)
         {
+            var list = Path.Combine(Documents, "Portfolios", "IB", "Scan list.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(list));
+            using (var file = File.Create(list))
+                new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Scan list", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "Stocks",
+                    Symbols = new[] { "AAPL", "MSFT", "ZENO" }.Select(s => new PortfolioSymbol { Name = s, ProviderName = "IB" }).ToList() } } });
             main.Show();
             Call(main, "mnuScanner_Click", null, null);
             var scanner = main.MktScannerWindows.Values.Single();
             var table = (ToolWindow)scanner.Parent; // its tab picked, as the user picks it: the scanner is shown
             table.DockManager.ActiveWindow = table;
-            var setup = new MarketScanner
+            var setup = Field<ctlScannerSetupPanel>(scanner, "_setupPanel");
+            if (Field<RadListView>(setup, "lvItems").Items.Any(i => i.Text == "Above")) // saved by an earlier test of this run: deleted as the user deletes it
             {
-                Name = "Above", SelectedFeed = "IB",
-                Symbols = new[] { "AAPL", "MSFT", "ZENO" }.Select(s => new StructuredSymbol("IB/Stocks", new ManagerSymbol(s), "IB/Stocks", s)).ToList(),
-                IndicatorColumns = new Dictionary<string, string> { { "Over", "CLOSE > " + Level.ToString(CultureInfo.InvariantCulture) } }
-            };
-            // What the Setup Panel's Add New does with the scanner its dialog sets up.
-            Call(Field<ctlScannerSetupPanel>(scanner, "_setupPanel"), "SaveItem", new ItemWrapper(setup.Name, StoreItemType.Scanner, setup), setup.Name);
+                Click(Field<RadListView>(setup, "lvItems"), "Above");
+                Assert.Equal(new[] { "Delete selected item?", "Deleted" }, ThisThread.Answering(() => Field<RadButton>(setup, "btnDelete").PerformClick()));
+            }
+            var shown = ThisThread.Answering(() => Field<RadButton>(setup, "btnAddNew").PerformClick(), dialog =>
+            {
+                Field<TextBox>(dialog, "txtName").Text = "Above";
+                Field<ComboBox>(dialog, "cmbFeed").SelectedItem = "IB";
+                Field<DataGridView>(dialog, "grdColumns").Rows.Add("Over", "CLOSE > " + Level.ToString(CultureInfo.InvariantCulture));
+                var live = Field<List<ctlSymbolsTreePanel>>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "_symbolTrees")[0];
+                var nodes = Field<RadTreeView>(live, "trvPortfolios").Nodes;
+                foreach (var text in new[] { "Custom Lists", "IB", "Scan list", "Stocks" })
+                {
+                    var node = nodes.OfType<ExNode>().Single(n => n.NotFormattedText.Trim() == text);
+                    node.Expand();
+                    nodes = node.Nodes;
+                }
+                foreach (var symbol in new[] { "AAPL", "MSFT", "ZENO" })
+                    Tick(nodes.OfType<ExNode>().Single(n => n.NotFormattedText == symbol));
+                All(dialog).OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
+            });
+            Assert.Equal(new[] { "Added" }, shown);
             return scanner;
         }
+
+        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => All(c).Prepend(c));
 
         [Fact]
         public void RunMarksTheSymbolsItsScriptHoldsFor()

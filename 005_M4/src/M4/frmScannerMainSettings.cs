@@ -40,6 +40,7 @@ namespace M4
             ClientSize = new Size(760, 480);
 
             symbolsPanel = new ctlSymbolsPanel(true, true, true, true, null) { Dock = DockStyle.Fill };
+            symbolsPanel.LoadPortfolios(false, false);
             grdColumns.Columns.Add("Name", "Column");
             grdColumns.Columns.Add("Script", "Alert script");
             var left = new TableLayoutPanel { Dock = DockStyle.Left, Width = 380, ColumnCount = 2 };

@@ -1,4 +1,5 @@
 using CommonObjects;
+using ProtoBuf;
 
 namespace M4
 {
@@ -7,6 +8,10 @@ namespace M4
     /// downloaded and portfolio symbols) rather than from a feed; TimePeriod is the timeframe of
     /// those bars.
     /// </summary>
+    [ProtoContract]
+    [ProtoInclude(1, typeof(LocalDataFile))]
+    [ProtoInclude(2, typeof(CompositeLocalData))]
+    [ProtoInclude(3, typeof(PortfolioSymbol))]
     public interface ILocalData : ISource
     {
         TimePeriod TimePeriod { get; }

@@ -711,4 +711,54 @@ namespace M4.Tests
         }
 
     }
+
+    // Its own process (test.sh runs one test class a process): each main window registers ISource's subtype again, as
+    // the program builds one main window a process, and a saved local source fixes ISource's serializer.
+    public class PortfolioTradingSystemTests
+    {
+        // Issue 95: a Portfolio Trading System whose symbols are a local data series' files, ticked in the Local Data
+        // tree of its Add New dialog, is saved: its symbols' sources, local data files, are stored with it.
+        [Fact]
+        public void LocalDataFilesTickedInAddNewAreSaved()
+        {
+            var folder = TempFolder();
+            foreach (var symbol in new[] { "AAPL", "MSFT" })
+                File.Copy(Path.Combine(BarFolder, symbol + ".csv"), Path.Combine(folder, symbol + ".csv"));
+            frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Own"] = new UniqueChildsNode("Own", new LocalDataFile
+            {
+                DataType = LocalDataType.CSV, TimePeriod = TimePeriod.Daily, SeriesName = "Own", FolderPath = folder, Separator = ',',
+                Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = new List<DataFieldInfo>() }
+            });
+            using (var main = Loaded("IBDataFeed"))
+            {
+                main.Show();
+                var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" }; // a study the user wrote
+                main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
+                Call(main, "mnuRelativeStrength_Click", null, null);
+                var rs = main.RelativeStrengthWindows.Values.Single();
+                var system = "Own " + Guid.NewGuid().ToString("N");
+                ModuleDock(main, "Portfolio Trading Systems");
+                var setup = (DockWindow)Field<Control>(rs, "pnlOptions").Parent; // the module's Setup Panel tab, shown
+                setup.DockManager.ActiveWindow = setup;
+                Assert.Equal(new[] { "Saved" }, Answering(() => Field<RadButton>(rs, "btnAddNewPortfolio").PerformClick(), dialog =>
+                {
+                    Field<TextBox>(dialog, "txtName").Text = system;
+                    var local = Field<Control>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "pgLocal").Controls.OfType<ctlSymbolsTreePanel>().Single();
+                    var nodes = Field<RadTreeView>(local, "trvPortfolios").Nodes;
+                    Until(() => nodes.Any(n => n.Text.Trim() == "CSV Data")); // the local data, loaded
+                    foreach (var text in new[] { "CSV Data", "Daily Data", "Own" })
+                    {
+                        var node = nodes.Single(n => n.Text.Trim() == text);
+                        node.Expand();
+                        nodes = node.Nodes;
+                    }
+                    foreach (var symbol in new[] { "AAPL", "MSFT" })
+                        Tick(nodes.Single(n => n.Text == symbol));
+                    dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
+                }));
+                var saved = RelativeStrengthManager.Instance.ComponentsByName.Values.Single(i => i.Name == system).GetWrappedObject<RelativeStrengthSelection>();
+                Assert.Equal(new[] { folder, folder }, saved.Symbols.Select(s => ((LocalDataFile)s.Source).FolderPath));
+            }
+        }
+    }
 }

@@ -47,12 +47,6 @@ namespace M4.Tests
             return main;
         }
 
-        private static void Save<T>(string file, T value)
-        {
-            using (var stream = File.Create(Path.Combine(Documents, file)))
-                new XmlSerializer(typeof(T)).Serialize(stream, value);
-        }
-
         // frmSelectChart's OK with AAPL, 30 bars (daily unless given) and the chart type; then the user
         // picks the template and colour scheme on the chart's tool bar.
         private static ctlLightningChartSingleSymbol1 Open(frmMain main, int chartControl, ManagerPeriodicity periodicity = ManagerPeriodicity.Daily, int interval = 1)
@@ -102,7 +96,6 @@ namespace M4.Tests
         public void MultiSymbol2DChartPlotsEachCheckedSymbolsBars()
         {
             var main = Main("LC2DMultipleSymbols");
-            Directory.CreateDirectory(Path.Combine(Documents, "Portfolios", "IB"));
             Save(Path.Combine("Portfolios", "IB", "Tech.xml"), new Portfolio { Name = "Tech", Categories = new List<PortfolioCategory> {
                 new PortfolioCategory { Name = "Software", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "MSFT" } } } } });
             var chart = Open(main, 4);

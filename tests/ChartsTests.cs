@@ -52,20 +52,6 @@ namespace M4.Tests
 
         private static IEnumerable<ctlChart> Charts(frmMain main) => main.DockingManager.DockWindows.SelectMany(w => w.Controls.OfType<ctlChart>());
 
-        // The node of a symbols tree at the path, each node on the way opened as the user opens it.
-        private static Telerik.WinControls.UI.RadTreeNode Node(Telerik.WinControls.UI.RadTreeNodeCollection nodes, params string[] path)
-        {
-            Telerik.WinControls.UI.RadTreeNode node = null;
-            foreach (var text in path)
-            {
-                node = nodes?.FirstOrDefault(n => n.Text == text);
-                if (node == null) return null;
-                node.Expand();
-                nodes = node.Nodes;
-            }
-            return node;
-        }
-
         // Bar 4 opens under bar 3's close and closes over its open: a bullish engulfing bar.
         private static readonly double[] Opens = { 10, 11, 11.5, 10.5, 14, 15 }, Closes = { 10, 12, 11, 12, 18, 20 };
 
@@ -206,13 +192,7 @@ namespace M4.Tests
         public void LocalDataChartsOpenForTheTickedFiles()
         {
             var main = Main();
-            var fields = new[] { DataFieldType.Date, DataFieldType.Open, DataFieldType.High, DataFieldType.Low, DataFieldType.Close, DataFieldType.Volume };
-            var source = new LocalDataFile
-            {
-                DataType = LocalDataType.CSV, TimePeriod = TimePeriod.Daily, SeriesName = "Own", FolderPath = OwnBars(Temp("")), Separator = ',',
-                Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = fields.Select(f => new DataFieldInfo((int)f, f.ToString(), true)).ToList() }
-            };
-            frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Own"] = new UniqueChildsNode("Own", source);
+            var source = OwnSeries(OwnBars(Temp("")));
             Answer<frmCreateLocalDataCharts>(dialog =>
             {
                 var series = Node(dialog.Controls.Find("trvPortfolios", true).OfType<Telerik.WinControls.UI.RadTreeView>().FirstOrDefault()?.Nodes, "CSV Data", "Daily Data", "Own");

@@ -174,12 +174,7 @@ namespace M4.Tests
         {
             var folder = TempFolder();
             File.Copy(Path.Combine(BarFolder, "AAPL.csv"), Path.Combine(folder, "AAPL.csv"));
-            var fields = new[] { DataFieldType.Date, DataFieldType.Open, DataFieldType.High, DataFieldType.Low, DataFieldType.Close, DataFieldType.Volume };
-            frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Own"] = new UniqueChildsNode("Own", new LocalDataFile
-            {
-                DataType = LocalDataType.CSV, TimePeriod = TimePeriod.Daily, SeriesName = "Own", FolderPath = folder, Separator = ',',
-                Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = fields.Select(f => new DataFieldInfo((int)f, f.ToString(), true)).ToList() }
-            });
+            OwnSeries(folder);
             using (MainWindow())
             using (var dialog = new frmCreateCompositeLocalData("Daily Data", TimePeriod.Daily, new List<string>()))
             {

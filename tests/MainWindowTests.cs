@@ -311,37 +311,13 @@ namespace M4.Tests
         public void PortfolioTradingSystemRanksTheSymbolsByRelativeStrength()
         {
             var list = "Tech " + Guid.NewGuid().ToString("N"); // a list of the user's, where the Live tree's Custom Lists keep theirs
-            Directory.CreateDirectory(Path.Combine(Documents, "Portfolios", "IB"));
-            using (var file = File.Create(Path.Combine(Documents, "Portfolios", "IB", list + ".xml")))
-                new System.Xml.Serialization.XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = list, Categories = new List<PortfolioCategory> {
-                    new PortfolioCategory { Name = "US", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "AAPL" }, new PortfolioSymbol { Name = "MSFT" } } } } });
+            Save(Path.Combine("Portfolios", "IB", list + ".xml"), new Portfolio { Name = list, Categories = new List<PortfolioCategory> {
+                new PortfolioCategory { Name = "US", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "AAPL" }, new PortfolioSymbol { Name = "MSFT" } } } } });
             using (var main = DefaultLayout())
             {
-                var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" }; // a study the user wrote
-                main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
                 var rs = main.RelativeStrengthWindows.Values.Single();
                 var system = "Tech " + Guid.NewGuid().ToString("N"); // the user's systems outlive the test
-                ModuleDock(main, "Portfolio Trading Systems");
-                var setup = (DockWindow)Field<Control>(rs, "pnlOptions").Parent; // the module's Setup Panel tab, shown
-                setup.DockManager.ActiveWindow = setup;
-                // Add New, and in its dialog the name, the study, Seek common dates, AAPL and MSFT ticked in the list's category, OK.
-                Assert.Equal(new[] { "Saved" }, Answering(() => Field<RadButton>(rs, "btnAddNewPortfolio").PerformClick(), dialog =>
-                {
-                    Field<TextBox>(dialog, "txtName").Text = system;
-                    var studies = Field<ComboBox>(dialog, "cmbFormula");
-                    studies.SelectedItem = studies.Items.Cast<object>().Single(i => i.ToString() == "Close");
-                    Field<CheckBox>(dialog, "chbSeekCommonDates").Checked = true;
-                    var live = Field<List<ctlSymbolsTreePanel>>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "_symbolTrees").First();
-                    RadTreeNode node = null;
-                    foreach (var text in new[] { "Custom Lists", "IB", list, "US" })
-                    {
-                        node = (node?.Nodes ?? Field<RadTreeView>(live, "trvPortfolios").Nodes).Single(n => n.Text.Trim() == text);
-                        node.Expand();
-                    }
-                    foreach (var symbol in new[] { "AAPL", "MSFT" })
-                        Tick(node.Nodes.Single(n => n.Text == symbol));
-                    dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
-                }));
+                Assert.Equal(new[] { "Saved" }, AddNewSystem(main, system, "Custom Lists", "IB", list, "US"));
                 var groups = Field<RadDropDownList>(rs, "cmbGroups");
                 groups.SelectedIndex = -1;
                 groups.SelectedItem = groups.Items.Single(i => i.Text == "Default");
@@ -710,6 +686,30 @@ namespace M4.Tests
             }
         }
 
+        /// <summary>The Portfolio Trading System's Add New, and in its dialog the name, a study the user wrote (Close), Seek
+        /// common dates, AAPL and MSFT ticked in the category at the path of one of its symbols trees, OK: the messages shown.</summary>
+        internal static List<string> AddNewSystem(frmMain main, string system, params string[] category)
+        {
+            var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" };
+            main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
+            var rs = main.RelativeStrengthWindows.Values.Single();
+            ModuleDock(main, "Portfolio Trading Systems");
+            var setup = (DockWindow)Field<Control>(rs, "pnlOptions").Parent; // the module's Setup Panel tab, shown
+            setup.DockManager.ActiveWindow = setup;
+            return Answering(() => Field<RadButton>(rs, "btnAddNewPortfolio").PerformClick(), dialog =>
+            {
+                Field<TextBox>(dialog, "txtName").Text = system;
+                var studies = Field<ComboBox>(dialog, "cmbFormula");
+                studies.SelectedItem = studies.Items.Cast<object>().Single(i => i.ToString() == "Close");
+                Field<CheckBox>(dialog, "chbSeekCommonDates").Checked = true;
+                var trees = Field<List<ctlSymbolsTreePanel>>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "_symbolTrees");
+                RadTreeNode node = null; // the local trees fill once the local data has loaded
+                Until(() => (node = trees.Select(t => Node(Field<RadTreeView>(t, "trvPortfolios").Nodes, category)).FirstOrDefault(n => n != null)) != null);
+                foreach (var symbol in new[] { "AAPL", "MSFT" })
+                    Tick(Node(node.Nodes, symbol));
+                dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
+            });
+        }
     }
 
     // Its own process (test.sh runs one test class a process): each main window registers ISource's subtype again, as
@@ -724,38 +724,13 @@ namespace M4.Tests
             var folder = TempFolder();
             foreach (var symbol in new[] { "AAPL", "MSFT" })
                 File.Copy(Path.Combine(BarFolder, symbol + ".csv"), Path.Combine(folder, symbol + ".csv"));
-            frmLocalData.LoadLocalData().Childs[frmLocalData.Primary].Childs["CSV Data"].Childs["Daily Data"].Childs["Own"] = new UniqueChildsNode("Own", new LocalDataFile
-            {
-                DataType = LocalDataType.CSV, TimePeriod = TimePeriod.Daily, SeriesName = "Own", FolderPath = folder, Separator = ',',
-                Template = new DataTemplate { Name = "Bars", FirstLineTags = true, DateFormat = "yyyy-MM-dd", DataStructure = new List<DataFieldInfo>() }
-            });
+            OwnSeries(folder);
             using (var main = Loaded("IBDataFeed"))
             {
                 main.Show();
-                var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" }; // a study the user wrote
-                main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
                 Call(main, "mnuRelativeStrength_Click", null, null);
-                var rs = main.RelativeStrengthWindows.Values.Single();
                 var system = "Own " + Guid.NewGuid().ToString("N");
-                ModuleDock(main, "Portfolio Trading Systems");
-                var setup = (DockWindow)Field<Control>(rs, "pnlOptions").Parent; // the module's Setup Panel tab, shown
-                setup.DockManager.ActiveWindow = setup;
-                Assert.Equal(new[] { "Saved" }, Answering(() => Field<RadButton>(rs, "btnAddNewPortfolio").PerformClick(), dialog =>
-                {
-                    Field<TextBox>(dialog, "txtName").Text = system;
-                    var local = Field<Control>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "pgLocal").Controls.OfType<ctlSymbolsTreePanel>().Single();
-                    var nodes = Field<RadTreeView>(local, "trvPortfolios").Nodes;
-                    Until(() => nodes.Any(n => n.Text.Trim() == "CSV Data")); // the local data, loaded
-                    foreach (var text in new[] { "CSV Data", "Daily Data", "Own" })
-                    {
-                        var node = nodes.Single(n => n.Text.Trim() == text);
-                        node.Expand();
-                        nodes = node.Nodes;
-                    }
-                    foreach (var symbol in new[] { "AAPL", "MSFT" })
-                        Tick(nodes.Single(n => n.Text == symbol));
-                    dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
-                }));
+                Assert.Equal(new[] { "Saved" }, MainWindowTests.AddNewSystem(main, system, "CSV Data", "Daily Data", "Own"));
                 var saved = RelativeStrengthManager.Instance.ComponentsByName.Values.Single(i => i.Name == system).GetWrappedObject<RelativeStrengthSelection>();
                 Assert.Equal(new[] { folder, folder }, saved.Symbols.Select(s => ((LocalDataFile)s.Source).FolderPath));
             }

@@ -677,10 +677,7 @@ namespace M4.Tests
                     var download = new FeedsDataDownloader().DownloadDataForSymbol(symbol);
                     Until(() => download.IsCompleted);
                 }
-                var list = Path.Combine(panel.DownloadedListsDirectoryPath, "IB", "Daily Data");
-                Directory.CreateDirectory(list);
-                using (var file = File.Create(Path.Combine(list, "Stocks.xml")))
-                    new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Stocks", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "US", Symbols = symbols } } });
+                Save(Path.Combine(panel.DownloadedListsDirectoryPath, "IB", "Daily Data", "Stocks.xml"), new Portfolio { Name = "Stocks", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "US", Symbols = symbols } } });
                 panel.CreateControl();
                 panel.LoadPortfolios(false, false, true);
                 // Laid out, the row holds the progress bar, then Download, Delete and Upload, left to right.
@@ -732,19 +729,12 @@ namespace M4.Tests
             using (var panel = new ctlSymbolsTreePanel(SymbolsTreePanelMode.Downloaded, new List<TimePeriod> { TimePeriod.Daily }, null, true)) // as the portfolio panel makes it
             {
                 var list = Path.Combine(panel.DownloadedListsDirectoryPath, "IB", "Daily Data", "Wader list.xml");
-                Directory.CreateDirectory(Path.GetDirectoryName(list));
-                using (var file = File.Create(list))
-                    new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Wader list", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "Shorebirds",
-                        Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "WHMB", Description = "Whimbrel Holdings", ProviderName = "IB", TimePeriod = TimePeriod.Daily } } } } });
+                Save(list, new Portfolio { Name = "Wader list", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "Shorebirds",
+                    Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "WHMB", Description = "Whimbrel Holdings", ProviderName = "IB", TimePeriod = TimePeriod.Daily } } } } });
                 panel.CreateControl();
                 panel.LoadPortfolios(false, false, true);
                 File.Delete(list); // read: the test that ticks every symbol of the tree won't meet it
-                RadTreeNode category = null;
-                foreach (var text in new[] { "IB", "Daily Data", "Wader list", "Shorebirds" })
-                {
-                    category = (category?.Nodes ?? Tree(panel, "trvPortfolios").Nodes).Single(n => n.Text == text);
-                    category.Expand();
-                }
+                var category = Node(Tree(panel, "trvPortfolios").Nodes, "IB", "Daily Data", "Wader list", "Shorebirds");
                 var box = Field<RadCheckBox>(panel, "chbShowFullInstrName");
                 Mouse(box, new Point(6, box.Height / 2), 0x201, 0x202);
                 Assert.Equal("WHMB       (Whimbrel Holdings)", category.Nodes.Single().Text);

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using CommonObjects;
 using LocalBarFiles;
 using M4.Data_Feed.InteractiveBroker;
@@ -53,11 +52,8 @@ namespace M4.Tests
         /// (a custom list of the IB feed, kept as the symbols tree keeps it), then OK.</summary>
         private static ctlScanner Saved(frmMain main)
         {
-            var list = Path.Combine(Documents, "Portfolios", "IB", "Scan list.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(list));
-            using (var file = File.Create(list))
-                new XmlSerializer(typeof(Portfolio)).Serialize(file, new Portfolio { Name = "Scan list", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "Stocks",
-                    Symbols = new[] { "AAPL", "MSFT", "ZENO" }.Select(s => new PortfolioSymbol { Name = s, ProviderName = "IB" }).ToList() } } });
+            Save(Path.Combine("Portfolios", "IB", "Scan list.xml"), new Portfolio { Name = "Scan list", Categories = new List<PortfolioCategory> { new PortfolioCategory { Name = "Stocks",
+                Symbols = new[] { "AAPL", "MSFT", "ZENO" }.Select(s => new PortfolioSymbol { Name = s, ProviderName = "IB" }).ToList() } } });
             main.Show();
             Call(main, "mnuScanner_Click", null, null);
             var scanner = main.MktScannerWindows.Values.Single();
@@ -75,22 +71,14 @@ namespace M4.Tests
                 Field<ComboBox>(dialog, "cmbFeed").SelectedItem = "IB";
                 Field<DataGridView>(dialog, "grdColumns").Rows.Add("Over", "CLOSE > " + Level.ToString(CultureInfo.InvariantCulture));
                 var live = Field<List<ctlSymbolsTreePanel>>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "_symbolTrees")[0];
-                var nodes = Field<RadTreeView>(live, "trvPortfolios").Nodes;
-                foreach (var text in new[] { "Custom Lists", "IB", "Scan list", "Stocks" })
-                {
-                    var node = nodes.OfType<ExNode>().Single(n => n.NotFormattedText.Trim() == text);
-                    node.Expand();
-                    nodes = node.Nodes;
-                }
+                var category = Node(Field<RadTreeView>(live, "trvPortfolios").Nodes, "Custom Lists", "IB", "Scan list", "Stocks");
                 foreach (var symbol in new[] { "AAPL", "MSFT", "ZENO" })
-                    Tick(nodes.OfType<ExNode>().Single(n => n.NotFormattedText == symbol));
-                All(dialog).OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
+                    Tick(Node(category.Nodes, symbol));
+                dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
             });
             Assert.Equal(new[] { "Added" }, shown);
             return scanner;
         }
-
-        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => All(c).Prepend(c));
 
         [Fact]
         public void RunMarksTheSymbolsItsScriptHoldsFor()

@@ -39,7 +39,7 @@ namespace M4
             Text = selection == null ? "New Portfolio" : "Edit Portfolio";
             Icon = IconHelper.ProgramIcon;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(720, 460);
+            ClientSize = new Size(880, 460);
 
             symbolsPanel = new ctlSymbolsPanel(true, true, true, true, null) { Dock = DockStyle.Fill };
             var fields = new TableLayoutPanel { Dock = DockStyle.Left, Width = 330, ColumnCount = 2, AutoScroll = true };

@@ -37,7 +37,7 @@ namespace M4
             Text = item == null ? "New Scanner" : "Edit Scanner";
             Icon = IconHelper.ProgramIcon;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(760, 480);
+            ClientSize = new Size(930, 480);
 
             symbolsPanel = new ctlSymbolsPanel(true, true, true, true, null) { Dock = DockStyle.Fill };
             symbolsPanel.LoadPortfolios(false, false);

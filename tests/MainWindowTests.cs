@@ -686,8 +686,9 @@ namespace M4.Tests
             }
         }
 
-        /// <summary>The Portfolio Trading System's Add New, and in its dialog the name, a study the user wrote (Close), Seek
-        /// common dates, AAPL and MSFT ticked in the category at the path of one of its symbols trees, OK: the messages shown.</summary>
+        /// <summary>The Portfolio Trading System's Add New, and in its dialog the name, a study the user wrote (Close), AAPL
+        /// and MSFT ticked in the category at the path of one of its symbols trees, the rest as the dialog starts, OK: the
+        /// messages shown.</summary>
         internal static List<string> AddNewSystem(frmMain main, string system, params string[] category)
         {
             var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" };
@@ -701,7 +702,6 @@ namespace M4.Tests
                 Field<TextBox>(dialog, "txtName").Text = system;
                 var studies = Field<ComboBox>(dialog, "cmbFormula");
                 studies.SelectedItem = studies.Items.Cast<object>().Single(i => i.ToString() == "Close");
-                Field<CheckBox>(dialog, "chbSeekCommonDates").Checked = true;
                 var trees = Field<List<ctlSymbolsTreePanel>>(Field<ctlSymbolsPanel>(dialog, "symbolsPanel"), "_symbolTrees");
                 RadTreeNode node = null; // the local trees fill once the local data has loaded
                 Until(() => (node = trees.Select(t => Node(Field<RadTreeView>(t, "trvPortfolios").Nodes, category)).FirstOrDefault(n => n != null)) != null);

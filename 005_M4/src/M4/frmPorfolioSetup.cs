@@ -27,7 +27,7 @@ namespace M4
         private readonly NumericUpDown numRightFactor = new NumericUpDown { Minimum = -1000, Maximum = 1000, Value = 1 };
         private readonly ComboBox cmbPriceField = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly CheckBox chbFillGaps = new CheckBox { Text = "Fill gaps", AutoSize = true };
-        private readonly CheckBox chbSeekCommonDates = new CheckBox { Text = "Seek common dates", AutoSize = true };
+        private readonly CheckBox chbSeekCommonDates = new CheckBox { Text = "Seek common dates", AutoSize = true, Checked = true };
         private readonly CheckBox chbApplyStudyOnRatio = new CheckBox { Text = "Apply study on ratio", AutoSize = true };
         private readonly CheckBox chbBuildRatioOfStudies = new CheckBox { Text = "Build ratio of studies", AutoSize = true };
         private readonly TextBox txtPassword = new TextBox { PasswordChar = '*' };

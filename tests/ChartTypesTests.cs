@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using CommonObjects;
 using LightningChartLib.WinForms.Charting;
 using LocalBarFiles;
@@ -36,7 +35,6 @@ namespace M4.Tests
                 var study = new RelativeStrengthFormula { Name = name, Formula = formula };
                 main.GetCustomIndicators().Add(new ItemWrapper(name, StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
             }
-            Directory.CreateDirectory(Documents);
             Save("TemplateIndicators.xml", new List<TemplateIndicators> { new TemplateIndicators { Name = "Close/Open",
                 CustomIndicatorX = new ItemWrapper("Close", StoreItemType.CustomStudie), CustomIndicatorY = new ItemWrapper("Open", StoreItemType.CustomStudie),
                 CustomIndicatorDotSize = new ItemWrapper("Volume", StoreItemType.CustomStudie) } });

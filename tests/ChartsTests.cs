@@ -223,6 +223,21 @@ namespace M4.Tests
             Assert.Same(chart, Excel(main, 2));
         }
 
+        // A right-button release on the chart's drawing, where a user's click lands, opens the chart's
+        // menu once, also when its menus were bound again; a left one opens nothing.
+        [Fact]
+        public void RightClickOnTheChartOpensItsMenu()
+        {
+            var chart = Excel(Main(), 5);
+            chart.BindContextMenuEvents();
+            int opened = 0;
+            Field<Telerik.WinControls.UI.RadContextMenu>(chart, "ctmLines").DropDownOpened += (s, e) => opened++;
+            var surface = chart.StockChartX1.Controls[0];
+            foreach (var button in new[] { MouseButtons.Left, MouseButtons.Right })
+                Call(surface, "OnMouseUp", new MouseEventArgs(button, 1, 40, 40, 0));
+            Assert.Equal(1, opened);
+        }
+
         // Job 9: a chart saved as a snapshot, closed and loaded from disk again has the same bars; it is
         // the active chart again once another chart's tab is closed.
         [Fact]

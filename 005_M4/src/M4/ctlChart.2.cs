@@ -39,13 +39,10 @@ namespace M4
 
         #region Context menu
 
-        private void ctlChart_MouseUp(object sender, MouseEventArgs e)
+        private void StockChartX1_OnRButtonUp(object sender, EventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
-            {
-                UpdateMenus();
-                ctmLines.Show(this, e.Location);
-            }
+            UpdateMenus();
+            ctmLines.Show(this, PointToClient(MousePosition));
         }
 
         private void mnuChartInterval_Click(object sender, EventArgs e)

@@ -373,7 +373,7 @@ namespace M4
             // Handlers are removed first, so binding twice doesn't run them twice.
             UnbindContextMenuEvents();
 
-            this.MouseUp += ctlChart_MouseUp;
+            StockChartX1.OnRButtonUp += StockChartX1_OnRButtonUp;
             mnuChartColorLink.Click += mnuChartColorLink_Click;
             mnuInsertIndicator.Click += mnuInsertIndicator_Click;
             mnuInsertCustomIndicator.Click += mnuInsertCustomIndicator_Click;
@@ -398,7 +398,7 @@ namespace M4
 
         private void UnbindContextMenuEvents()
         {
-            this.MouseUp -= ctlChart_MouseUp;
+            StockChartX1.OnRButtonUp -= StockChartX1_OnRButtonUp;
             mnuChartColorLink.Click -= mnuChartColorLink_Click;
             mnuInsertIndicator.Click -= mnuInsertIndicator_Click;
             mnuInsertCustomIndicator.Click -= mnuInsertCustomIndicator_Click;

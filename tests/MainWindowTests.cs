@@ -310,14 +310,12 @@ namespace M4.Tests
         [Fact]
         public void PortfolioTradingSystemRanksTheSymbolsByRelativeStrength()
         {
-            var list = "Tech " + Guid.NewGuid().ToString("N"); // a list of the user's, where the Live tree's Custom Lists keep theirs
-            Save(Path.Combine("Portfolios", "IB", list + ".xml"), new Portfolio { Name = list, Categories = new List<PortfolioCategory> {
-                new PortfolioCategory { Name = "US", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "AAPL" }, new PortfolioSymbol { Name = "MSFT" } } } } });
+            var list = TechList();
             using (var main = DefaultLayout())
             {
                 var rs = main.RelativeStrengthWindows.Values.Single();
                 var system = "Tech " + Guid.NewGuid().ToString("N"); // the user's systems outlive the test
-                Assert.Equal(new[] { "Saved" }, AddNewSystem(main, system, "Custom Lists", "IB", list, "US"));
+                Assert.Equal(new[] { "Saved" }, AddNewSystem(main, system, null, "Custom Lists", "IB", list, "US"));
                 var groups = Field<RadDropDownList>(rs, "cmbGroups");
                 groups.SelectedIndex = -1;
                 groups.SelectedItem = groups.Items.Single(i => i.Text == "Default");
@@ -333,6 +331,38 @@ namespace M4.Tests
                 Assert.Equal(Math.Round(Close("MSFT") / Close("AAPL"), 2), Convert.ToDouble(Cell(1, "clmnRS")), 2);
                 Assert.Equal(new[] { "2", "1" }, new[] { Cell(0, "clmnOverallRSRank"), Cell(1, "clmnOverallRSRank") }.Select(Convert.ToString));
             }
+        }
+
+        // Issue 106: a system picked in the Setup Panel's list shows its saved Fill Gaps and Seek Common Dates in the
+        // Portfolio Structure view, whose boxes are read-only to the user.
+        [Fact]
+        public void PortfolioStructureShowsThePickedSystemsSettings()
+        {
+            var list = TechList();
+            using (var main = Loaded("IBDataFeed"))
+            {
+                main.Show();
+                Call(main, "mnuRelativeStrength_Click", null, null);
+                var system = "Tech " + Guid.NewGuid().ToString("N");
+                Assert.Equal(new[] { "Saved" }, AddNewSystem(main, system, dialog =>
+                {
+                    Field<CheckBox>(dialog, "chbFillGaps").Checked = true;
+                    Field<CheckBox>(dialog, "chbSeekCommonDates").Checked = false;
+                }, "Custom Lists", "IB", list, "US"));
+                var rs = main.RelativeStrengthWindows.Values.Single();
+                var systems = Field<RadListView>(rs, "lvPortfolios");
+                systems.SelectedItem = systems.Items.Single(i => i.Text == system);
+                Assert.Equal(new[] { true, false }, new[] { "chbFillGaps", "chbSeekCommonDates" }.Select(box => Field<RadCheckBox>(rs, box).Checked));
+            }
+        }
+
+        // A list of the user's, AAPL and MSFT in its category US, where the Live tree's Custom Lists keep theirs: its name.
+        private static string TechList()
+        {
+            var list = "Tech " + Guid.NewGuid().ToString("N");
+            Save(Path.Combine("Portfolios", "IB", list + ".xml"), new Portfolio { Name = list, Categories = new List<PortfolioCategory> {
+                new PortfolioCategory { Name = "US", Symbols = new List<PortfolioSymbol> { new PortfolioSymbol { Name = "AAPL" }, new PortfolioSymbol { Name = "MSFT" } } } } });
+            return list;
         }
 
         // Job 30: a basket (benchmark MSFT, constituent AAPL) set up in the RRGs tab is plotted on a new RRG.
@@ -687,9 +717,9 @@ namespace M4.Tests
         }
 
         /// <summary>The Portfolio Trading System's Add New, and in its dialog the name, a study the user wrote (Close), AAPL
-        /// and MSFT ticked in the category at the path of one of its symbols trees, the rest as the dialog starts, OK: the
-        /// messages shown.</summary>
-        internal static List<string> AddNewSystem(frmMain main, string system, params string[] category)
+        /// and MSFT ticked in the category at the path of one of its symbols trees, the rest as the dialog starts but for
+        /// what change sets, OK: the messages shown.</summary>
+        internal static List<string> AddNewSystem(frmMain main, string system, Action<Form> change, params string[] category)
         {
             var study = new RelativeStrengthFormula { Name = "Close", Formula = "CLOSE" };
             main.GetCustomIndicators().Add(new ItemWrapper("Close", StoreItemType.CustomStudie, study) { SerializedData = StoreSecurity.EncryptStoreData(study.ProtoSerialize(), "") });
@@ -707,6 +737,7 @@ namespace M4.Tests
                 Until(() => (node = trees.Select(t => Node(Field<RadTreeView>(t, "trvPortfolios").Nodes, category)).FirstOrDefault(n => n != null)) != null);
                 foreach (var symbol in new[] { "AAPL", "MSFT" })
                     Tick(Node(node.Nodes, symbol));
+                change?.Invoke(dialog);
                 dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
             });
         }
@@ -730,7 +761,7 @@ namespace M4.Tests
                 main.Show();
                 Call(main, "mnuRelativeStrength_Click", null, null);
                 var system = "Own " + Guid.NewGuid().ToString("N");
-                Assert.Equal(new[] { "Saved" }, MainWindowTests.AddNewSystem(main, system, "CSV Data", "Daily Data", "Own"));
+                Assert.Equal(new[] { "Saved" }, MainWindowTests.AddNewSystem(main, system, null, "CSV Data", "Daily Data", "Own"));
                 var saved = RelativeStrengthManager.Instance.ComponentsByName.Values.Single(i => i.Name == system).GetWrappedObject<RelativeStrengthSelection>();
                 Assert.Equal(new[] { folder, folder }, saved.Symbols.Select(s => ((LocalDataFile)s.Source).FolderPath));
             }

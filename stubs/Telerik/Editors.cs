@@ -213,7 +213,7 @@ namespace Telerik.WinControls.UI
         public bool IsThreeState { get; set; }
     }
 
-    /// <summary>Shared by check box and radio button: a click toggles ToggleState and raises its events.</summary>
+    /// <summary>Shared by check box and radio button: a click toggles ToggleState (unless ReadOnly) and raises its events.</summary>
     public abstract class RadToggleButtonBase : RadControl
     {
         public event StateChangedEventHandler ToggleStateChanged;
@@ -249,7 +249,6 @@ namespace Telerik.WinControls.UI
             {
                 ToggleState old = ToggleElement.ToggleState;
                 if (old == value) return;
-                if (ReadOnly) return;
                 var changing = new StateChangingEventArgs(value);
                 ToggleStateChanging?.Invoke(this, changing);
                 if (changing.Cancel) return;
@@ -284,7 +283,7 @@ namespace Telerik.WinControls.UI
 
         protected override void OnClick(EventArgs e)
         {
-            Toggle();
+            if (!ReadOnly) Toggle();
             base.OnClick(e);
             ToggleElement.RaiseClick(e);
         }

@@ -238,6 +238,56 @@ namespace M4.Tests
             Assert.Equal(1, opened);
         }
 
+        // The chart menu's Semi-Log Scale puts the chart control on the semi-log scale; clicked again, on the linear one.
+        [Fact]
+        public void SemiLogScaleSwitchesTheChartsScale()
+        {
+            var chart = Excel(Main(), 5);
+            Menu(chart, "mnuViewScaleType_Click");
+            Assert.Equal(STOCKCHARTXLib.ScaleType.stSemiLogScale, chart.StockChartX1.ScaleType);
+            Menu(chart, "mnuViewScaleType_Click");
+            Assert.Equal(STOCKCHARTXLib.ScaleType.stLinearScale, chart.StockChartX1.ScaleType);
+        }
+
+        // The chart menu's Popout Chart shows the chart in a window of its own; closing the window gives
+        // the chart back to its tab, in place of the label that kept its place.
+        [Fact]
+        public void PopoutChartShowsTheChartAndClosingGivesItBack()
+        {
+            var chart = Excel(Main(), 5);
+            var tab = chart.Parent;
+            Menu(chart, "mnuPopoutChart_Click");
+            var popout = Application.OpenForms.OfType<frmPopoutChart>().Single();
+            Assert.True(popout.Visible);
+            Assert.Same(popout, chart.Parent);
+            popout.Close();
+            Assert.Equal(new Control[] { chart }, tab.Controls.Cast<Control>());
+        }
+
+        // Job 23: with a chart and the Quote List on one link colour, a click on another symbol's row, in
+        // its Bid cell, moves the chart to that symbol.
+        [Fact]
+        public void QuoteListRowClickMovesTheLinkedChart()
+        {
+            var main = Main("IBDataFeed");
+            main.Visible = true;
+            Call(main, "AddNewWatch", false);
+            var watch = Behind.Watch(main, "Quote Lists");
+            foreach (var symbol in new[] { "AAPL", "MSFT" })
+                Type(watch, symbol);
+            // Create Live Data Chart on the first row, the symbol and bars picked in its dialog.
+            var dock = Field<Telerik.WinControls.UI.Docking.RadDock>(watch, "_dataManagerRadDock");
+            Call(watch, "CreateChart", dock, null, null, true, new ChartSelection { Symbol = new ManagerSymbol("AAPL"), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 20 });
+            ctlChart Chart() => dock.DockWindows.SelectMany(w => w.Controls.OfType<ctlChart>()).SingleOrDefault();
+            Until(() => Chart() != null);
+            var chart = Chart();
+            chart.LinkColor = watch.LinkColor = System.Drawing.Color.FromArgb(255, 128, 128);
+            var grid = Field<Telerik.WinControls.UI.RadGridView>(watch, "dgvPrices");
+            var rows = grid.Controls.OfType<DataGridView>().Single();
+            Click(grid, rows.GetCellDisplayRectangle(rows.Columns["Bid"].Index, RowShowing(grid, "MSFT"), false).Location + new System.Drawing.Size(5, 5));
+            Until(() => Chart()?.Symbol.Name == "MSFT");
+        }
+
         // Job 9: a chart saved as a snapshot, closed and loaded from disk again has the same bars; it is
         // the active chart again once another chart's tab is closed.
         [Fact]

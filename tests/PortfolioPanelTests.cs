@@ -769,6 +769,51 @@ namespace M4.Tests
             }
         }
 
+        // Job 51: Stock IQ's Download Data with Prices ticked hands the typed dates to the Fund IQ
+        // download client without a word.
+        [Fact]
+        public void StockIQDownloadDataWithPricesTickedRuns()
+        {
+            Behind.MainWindow();
+            using (var panel = new ctlStockIQDownloadedData { Dock = DockStyle.Fill })
+            {
+                Field<RadCheckBox>(panel, "chbPrices").Checked = true;
+                Assert.Empty(Answering(() => Field<RadButton>(panel, "btnRun").PerformClick()));
+            }
+        }
+
+        // Job 51: on the Fund IQ page, a benchmark mapped to a feed symbol, its category opened as the
+        // user opens it, ticked and downloaded from the IB feed over the typed dates, shows its new range.
+        [Fact]
+        public void FundIQDownloadDataShowsTheBenchmarksNewRange()
+        {
+            IBFeed();
+            Table("BenchMarksAndTypes", new BenchmarksAndTypes
+            {
+                Types = { new BenchmarkType { Id = 1, Name = "Indices" }, new BenchmarkType { Id = 2, ParentId = 1, Name = "Equity" } },
+                Benchmarks = { new Benchmark { BenchmarkId = 7, InstrumentId = 7, CategoryId = 2, Symbol = "HTHX", Name = "Heath index", FromDate = new DateTime(2019, 1, 2), ToDate = new DateTime(2019, 6, 28) },
+                    new Benchmark { BenchmarkId = 8, InstrumentId = 8, CategoryId = 2, Symbol = "MOOR", Name = "Moor index", FromDate = new DateTime(2019, 1, 2) } }
+            });
+            Table("RICsByDataFeedSymbols", new List<UploadMissingPricesDialog.RICWithDataFeedName> { new UploadMissingPricesDialog.RICWithDataFeedName { RIC = "HTHX", DataFeedSymbol = "AAPL" } });
+            var bars = LocalBarFiles.BarStore.Read("AAPL");
+            using (var panel = new ctlDownloadedDataFundIQ { Dock = DockStyle.Fill })
+            {
+                panel.CreateControl();
+                panel.LoadStructure();
+                var benchmark = Node(Tree(panel, "trvPortfolios").Nodes, "FUND IQ Data", "Benchmarks", "Indices", "Equity", "HTHX - 01/02/2019 | 06/28/2019");
+                Tick(benchmark);
+                Field<M4.Trading.Forms.SearchTextBox>(panel, "txtInitialDate").Text = bars[bars.Count - 15].Date.ToShortDateString();
+                Field<M4.Trading.Forms.SearchTextBox>(panel, "txtFinalDate").Text = bars[bars.Count - 5].Date.ToShortDateString();
+                Assert.Empty(Answering(() => Field<RadButton>(panel, "btnDownload").PerformClick(), form =>
+                {
+                    var feeds = Field<RadDropDownList>(form, "cmbFeeds");
+                    feeds.SelectedItem = feeds.Items.First(item => item.Text == "IB");
+                    Field<RadButton>(form, "btnOk").PerformClick();
+                }));
+                Until(() => benchmark.Text == "HTHX - 01/02/2019 | " + bars[bars.Count - 5].Date.ToString("MM/dd/yyyy"));
+            }
+        }
+
         /// <summary>A main window whose IB feed has logged in at the start.</summary>
         private static frmMain IBFeed()
         {

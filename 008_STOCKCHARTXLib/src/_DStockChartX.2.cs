@@ -141,6 +141,8 @@ namespace STOCKCHARTXLib {
         
         int ScalePrecision { get; set; }
         
+        ScaleType ScaleType { get; set; }
+        
         int SeriesCount { get; }
         
         string Symbol { get; set; }

@@ -320,6 +320,7 @@ namespace StockChartX
 
         public string Symbol { get; set; } = "";
         public int ScalePrecision { get; set; }
+        public ScaleType ScaleType { get; set; } = ScaleType.stLinearScale;
         public uint ChartBackColor { get; set; }
         public uint ChartForeColor { get; set; }
         public uint Gridcolor { get; set; }
@@ -395,7 +396,7 @@ namespace StockChartX
         }
 
         /// <summary>The chart's picture: a band per panel, each series of the panel a line scaled
-        /// to the panel's values.</summary>
+        /// to the panel's values (linear or semi-log, as ScaleType says).</summary>
         public void Draw(Graphics g, Rectangle area)
         {
             g.Clear(Color.White);
@@ -406,11 +407,13 @@ namespace StockChartX
                 g.DrawLine(Pens.Gray, band.Left, band.Bottom, band.Right, band.Bottom);
                 var values = panel.SelectMany(s => s.Values).Where(v => v != NullValue).ToList();
                 if (values.Count == 0) continue;
-                double min = values.Min(), span = Math.Max(values.Max() - min, 1e-9);
+                // Semi-log: the values' logarithms, where every value of the panel is above zero.
+                Func<double, double> y = ScaleType == ScaleType.stSemiLogScale && values.All(v => v > 0) ? (Func<double, double>)Math.Log : v => v;
+                double min = values.Min(y), span = Math.Max(values.Max(y) - min, 1e-9);
                 foreach (var s in panel)
                 {
                     var points = s.Values.Select((v, i) => new { v, i }).Where(p => p.v != NullValue)
-                        .Select(p => new PointF(band.X + band.Width * (p.i + 0.5f) / records, band.Bottom - 4 - (float)((p.v - min) / span * (band.Height - 8)))).ToArray();
+                        .Select(p => new PointF(band.X + band.Width * (p.i + 0.5f) / records, band.Bottom - 4 - (float)((y(p.v) - min) / span * (band.Height - 8)))).ToArray();
                     if (points.Length > 1) g.DrawLines(Pens.Black, points);
                 }
             }

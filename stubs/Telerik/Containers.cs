@@ -14,6 +14,14 @@ namespace Telerik.WinControls.UI
 {
     public class RadTitleBarElement : LightVisualElement
     {
+        /// <summary>Its third child's first child holds the items a form puts before the title bar's buttons.</summary>
+        public RadTitleBarElement()
+        {
+            var buttons = new RadElement();
+            buttons.Children.Add(new RadElement());
+            Children.Insert(2, buttons);
+        }
+
         public TextPrimitive TitlePrimitive => TextPart;
         public ImagePrimitive IconPrimitive => ImagePart;
     }

@@ -1029,6 +1029,7 @@ namespace M4
         {
             _logScale = logScale;
             mnuViewScaleType.IsChecked = logScale;
+            StockChartX1.ScaleType = logScale ? ScaleType.stSemiLogScale : ScaleType.stLinearScale;
             TryUpdateChart();
         }
 

@@ -49,7 +49,7 @@ namespace M4
                 var lbl = new RadLabelElement
                 {
                     Text = $"  {name} | {doc2?.Text} ",
-                    Image = new Bitmap(doc?.Image),
+                    Image = doc?.Image == null ? null : new Bitmap(doc.Image),
                     TextImageRelation = TextImageRelation.ImageBeforeText,
                     ImageAlignment = ContentAlignment.MiddleLeft,
                     Font = new Font(Font.FontFamily, 8),

@@ -399,9 +399,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     return;
                 }
                 string feedkey = frmModuleInfo.SelectedFeedKey;
-                // The key chosen here goes to the server lookup, the download folder name and
-                // ProviderName, so a rename changes all three. The IQ Feed branch leaves the key
-                // as it is.
+                // The key chosen here goes to the server lookup and the download folder name, so a
+                // rename changes both; ProviderName keeps the feed's own key. The IQ Feed branch
+                // leaves the key as it is.
                 if (feedkey == "IB")
                 {
                     feedkey = "Interactive Brokers";
@@ -608,7 +608,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 // the same PortfolioSymbol is reused for every benchmark.
                                 symbol.FilePath = Path.Combine(PathCombineWithDocumetsPath(feedkey), Guid.NewGuid().ToString() + DOWNLOADED_DATA_EXTENSION);
                                 symbol.TimePeriod = TimePeriod.Daily;
-                                symbol.ProviderName = feedkey;
+                                symbol.ProviderName = frmModuleInfo.SelectedFeedKey;
                                 symbol.Decimals = "5";
                                 symbol.Name = RIC.DataFeedSymbol.TrimEnd();
                                 symbol.PipFraction = "1";
@@ -713,6 +713,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     finally
                     {
                         ctlProgressBar2.Reset();
+                        Invoke(new Action(ShowFullInstrName));
 
                         symbolsText = symbolsText.StartsWith(",")?symbolsText.Substring(1).Trim():symbolsText;
                     }
@@ -727,8 +728,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         }
 
         /// <summary>
-        /// Refreshes node texts once the download loop ends, so renamed nodes show their new
-        /// ranges.
+        /// Refreshes node texts when the worker completes. DoWork is async, so that is at its first
+        /// await; the loop's finally refreshes them again once it ends, so renamed nodes show their
+        /// new ranges.
         /// </summary>
         private void Bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -1161,7 +1163,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 if (e.Node is ExxNode node)
                 {
-                    node.TryShowNodes();
+                    node.TryShowNodes(true);
                 }
             }
         }

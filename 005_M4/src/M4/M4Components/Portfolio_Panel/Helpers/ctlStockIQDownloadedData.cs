@@ -65,7 +65,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
         private M4.FormulasService.Service _service;
 
-        private FundDownload _fundDownload;
+        private FundDownload _fundDownload = new FundDownload();
 
         private ExxNode _firstCheckedNode;
 

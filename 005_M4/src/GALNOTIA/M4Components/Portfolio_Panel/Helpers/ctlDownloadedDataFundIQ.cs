@@ -705,7 +705,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
                             }
                         }
-                        Invoke(new Action(ShowFullInstrName));
                     }
                     catch (Exception ex)
                     {
@@ -714,6 +713,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     finally
                     {
                         ctlProgressBar2.Reset();
+                        Invoke(new Action(ShowFullInstrName));
 
                         symbolsText = symbolsText.StartsWith(",")?symbolsText.Substring(1).Trim():symbolsText;
                     }
@@ -729,8 +729,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
         /// <summary>
         /// Refreshes node texts when the worker completes. DoWork is async, so that is at its first
-        /// await; DoWork refreshes them again once its loop ends, so renamed nodes show their new
-        /// ranges.
+        /// await; the loop's finally refreshes them again once it ends, so renamed nodes show their
+        /// new ranges.
         /// </summary>
         private void Bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {

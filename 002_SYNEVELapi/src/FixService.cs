@@ -286,6 +286,9 @@ namespace SYNEVEL.api
             _marketDataRequest.Set(new MDUpdateType(0));
 
             // Add all the types of messages that we wish to receive
+            MarketDataRequest.NoMDEntryTypesGroup marketDataBidEntryGroup = new MarketDataRequest.NoMDEntryTypesGroup();
+            marketDataBidEntryGroup.Set(new MDEntryType(MDEntryType.BID));
+            _marketDataRequest.AddGroup(marketDataBidEntryGroup);
             MarketDataRequest.NoMDEntryTypesGroup marketDataRecoveryEntryGroup = new MarketDataRequest.NoMDEntryTypesGroup();
             marketDataRecoveryEntryGroup.Set(new MDEntryType(MDEntryType.OFFER));
             _marketDataRequest.AddGroup(marketDataRecoveryEntryGroup);

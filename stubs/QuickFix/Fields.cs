@@ -101,6 +101,7 @@ namespace QuickFix.Fields
 
     public class MDEntryType : StringField
     {
+        public const char BID = '0';
         public const char OFFER = '1';
 
         public MDEntryType(char value) : base(Tags.MDEntryType, value.ToString()) { }

@@ -219,7 +219,7 @@ namespace CommonObjects
             // method again.
             _isExpressionChecked = true;
             // A name counts as a formula only when no source is set.
-            bool isExpression = _source == null && CommonUtils.IsTextIsExpression(_name);
+            bool isExpression = _source == null && _name != null && CommonUtils.IsTextIsExpression(_name);
             Expression = isExpression ? this.Expression = new Expression(Name) : null;
             ExpressionParams = isExpression ? CommonUtils.GetExpressionParameters(Expression) : new List<string>();
         }

@@ -793,8 +793,8 @@ namespace CustomUi.JALVANEX
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            // Resizing refreshes the pixel layout but not span, spanX or the target offset.
-            this.Recalculate();
+            // Resizing refreshes span, spanX, the target offset and the pixel layout.
+            this.UpdatePositions();
         }
 
         #region Draw

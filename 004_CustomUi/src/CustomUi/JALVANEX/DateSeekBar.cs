@@ -283,7 +283,7 @@ namespace CustomUi.JALVANEX
             // OnPaint then draws nothing.
             if (data == null || data.Count == 0)
             {
-                _items?.Clear();
+                if (_items != null) _items = new List<DateData>();
                 return;
             }
 

@@ -925,12 +925,12 @@ namespace CustomUi.JALVANEX
                 }
                 for (float x = gxOff; x < GraphWidth; x += gx)
                 {
-                    if (x != adjustedWidth && x <= int.MinValue)
+                    if (x != adjustedWidth)
                         g.DrawLine(gPen, x, 0, x, GraphHeight);
                 }
                 for (float y = gyOff; y < GraphHeight; y += gy)
                 {
-                    if (y != adjustedHeigth && y <= int.MinValue)
+                    if (y != adjustedHeigth)
                         g.DrawLine(gPen, 0, y, GraphWidth, y);
                 }
             }
@@ -1161,6 +1161,7 @@ namespace CustomUi.JALVANEX
                 var data = current ? item.Data.Where(x => x.DataDate.Ticks >= StartDate.Ticks && x.DataDate.Ticks <= EndDate.Ticks) : item.Data;
                 if (!hasData) hasData = data.Count() > 0;
                 var nullData = data.Count() == 0;
+                if (nullData) continue;
                 float right = nullData ? 0 : data.Max(row => row.Ratio);
                 float left = nullData ? 0 : data.Min(row => row.Ratio);
                 minLeft = left < minLeft ? left : minLeft;

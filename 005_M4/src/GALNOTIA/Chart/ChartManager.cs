@@ -367,7 +367,7 @@ namespace M4.Chart
 
             var indpendentIndicators = this._chart.IndependentIndicators;
 
-            for (var i = 0; i < indpendentIndicators.Count; i++)
+            for (var i = 0; i < indpendentIndicators.Count && symbol.Name == SymbolsManager[0].Name; i++)
             {
                 var indicator = indpendentIndicators[i];
                 var indicatorInfo = new IndependentIndicatorInfo(indicator);

@@ -179,6 +179,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Base
                 _variableIndicator = Activator.CreateInstance(indicatorType) as Variable;
                 // Parameters are reapplied so the new instance matches the stored values.
                 SetParameters();
+                CalculatedRecordCount = 0;
             }
         }
 

@@ -110,6 +110,7 @@ namespace IBApi
         public const int LAST_SIZE = 5;
         public const int DELAYED_BID = 66;
         public const int DELAYED_ASK = 67;
+        public const int DELAYED_LAST = 68;
         public const int DELAYED_BID_SIZE = 69;
         public const int DELAYED_ASK_SIZE = 70;
         public const int DELAYED_LAST_SIZE = 71;

@@ -735,10 +735,20 @@ namespace M4.Data_Feed.InteractiveBroker
                 case (TickType.DELAYED_ASK):
                     subscriber.LastTick.Ask = price;
                     break;
+                case (TickType.LAST):
+                case (TickType.DELAYED_LAST):
+                    // Only last-trade price ticks update Last.
+                    subscriber.HasLast = true;
+                    subscriber.LastTick.Last = price;
+                    break;
             }
+            // Forex and other quotes without trades get no last-trade tick: until one comes, Last is
+            // the bid/ask midpoint (or the one side known so far), as in their MIDPOINT history.
+            var bid = subscriber.LastTick.Bid ?? subscriber.LastTick.Ask;
+            var ask = subscriber.LastTick.Ask ?? subscriber.LastTick.Bid;
+            if (!subscriber.HasLast && bid.HasValue)
+                subscriber.LastTick.Last = (bid.Value + ask.Value) / 2;
 
-            // Every accepted price tick overwrites Last, including bid and ask ticks.
-            subscriber.LastTick.Last = price;
             OnNewTick?.Invoke(tickerId, subscriber.LastTick);
         }
 
@@ -1008,9 +1018,8 @@ namespace M4.Data_Feed.InteractiveBroker
                 if (_historicalSubscribers.ContainsKey(reqId))
                 {
                     var requestedBars = _historicalSubscribers[reqId];
-                    // A null format provider means the current culture is used here, unlike the
-                    // execution and order parsers, which use the invariant culture.
-                    var newBar = BarFactory.Create(DateTime.ParseExact(bar.Time, new[] { yyyyMMdd_HHmmss, yyyyMMdd }, null, DateTimeStyles.None), bar.Open, bar.High, bar.Low, bar.Close, (double)bar.Volume);
+                    // The invariant culture is used here, as in the execution and order parsers.
+                    var newBar = BarFactory.Create(DateTime.ParseExact(bar.Time, new[] { yyyyMMdd_HHmmss, yyyyMMdd }, CultureInfo.InvariantCulture, DateTimeStyles.None), bar.Open, bar.High, bar.Low, bar.Close, (double)bar.Volume);
                     requestedBars.Add(newBar);
                 }
             }
@@ -1022,7 +1031,7 @@ namespace M4.Data_Feed.InteractiveBroker
                 if (_historicalSubscribers.ContainsKey(reqId))
                 {
                     var requestedBars = _historicalSubscribers[reqId];
-                    var newBar = BarFactory.Create(DateTime.ParseExact(bar.Time, new[] { yyyyMMdd_HHmmss, yyyyMMdd }, null, DateTimeStyles.None), bar.Open, bar.High, bar.Low, bar.Close, (double)bar.Volume);
+                    var newBar = BarFactory.Create(DateTime.ParseExact(bar.Time, new[] { yyyyMMdd_HHmmss, yyyyMMdd }, CultureInfo.InvariantCulture, DateTimeStyles.None), bar.Open, bar.High, bar.Low, bar.Close, (double)bar.Volume);
                     requestedBars.Add(newBar);
                 }
             }

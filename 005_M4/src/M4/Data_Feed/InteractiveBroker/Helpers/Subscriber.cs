@@ -13,5 +13,9 @@ namespace M4.Data_Feed.InteractiveBroker.Helpers
         /// Stays null until the first tick for this ticker arrives.
         /// </summary>
         public WrappedQuote LastTick { get; set; } = null;
+        /// <summary>
+        /// Set by the first last-trade price tick; forex quotes never get one.
+        /// </summary>
+        public bool HasLast { get; set; }
     }
 }

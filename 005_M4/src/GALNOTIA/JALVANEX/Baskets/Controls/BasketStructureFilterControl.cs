@@ -18,6 +18,12 @@ namespace M4.JALVANEX.Baskets.Controls
 		/// </summary>
 		private BindingList<SeriesData> _seriesData;
 
+		/// <summary>
+		/// Set while formatting copies the series visibility onto the ticks, so the raised check
+		/// handler does not write visibility back.
+		/// </summary>
+		private bool _syncingChecks;
+
 		#endregion
 
 		#region Constructor
@@ -56,7 +62,7 @@ namespace M4.JALVANEX.Baskets.Controls
 
 		private void OnNodeCheckedChanged(object sender, TreeNodeCheckedEventArgs e)
 		{
-			if (_seriesData == null)
+			if (_seriesData == null || _syncingChecks)
 				return;
 
 			// Only nodes tagged with a StructuredSymbol map to series. Group or header nodes end
@@ -74,7 +80,7 @@ namespace M4.JALVANEX.Baskets.Controls
 
 				foreach (RadTreeNode m4Node in basketConstituents)
 				{
-					if (e.Node == m4Node)
+					if (e.Node == m4Node || e.Node == benchmarkNode)
 					{
 						StructuredSymbol m4 = m4Node.Tag as StructuredSymbol;
 
@@ -90,7 +96,7 @@ namespace M4.JALVANEX.Baskets.Controls
 							{
 								// A line shows only while both its member and its benchmark are
 								// checked.
-								data.IsVisible = e.Node.Checked && benchmarkNode.Checked;
+								data.IsVisible = m4Node.Checked && benchmarkNode.Checked;
 
 								int index = _seriesData.IndexOf(data);
 								// ResetItem raises ListChanged for this item, so the bound chart
@@ -146,11 +152,14 @@ namespace M4.JALVANEX.Baskets.Controls
 							{
 								contentElement.ShowButton = true;
 								// Writing Checked from inside formatting keeps the ticks in step
-								// with the series visibility. It also raises NodeCheckedChanged,
-								// which writes back the same visibility.
-								m4Node.Checked = data.IsVisible;
-								if (data.IsVisible)
+								// with the series visibility. The raised NodeCheckedChanged is
+								// ignored, so formatting never changes the visibility.
+								bool visible = data.IsVisible;
+								_syncingChecks = true;
+								if (visible)
 									benchmarkNode.Checked = true;
+								m4Node.Checked = visible;
+								_syncingChecks = false;
 								contentElement.ButtonBackColor = data.LineColor;
 								contentElement.Synchronize();
 								// Stop at the first matching series. Any later series with the

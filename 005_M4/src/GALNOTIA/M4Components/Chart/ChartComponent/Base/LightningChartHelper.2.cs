@@ -167,11 +167,11 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             int index = _minI;
             // When the window starts on the last element, it starts one earlier so that at least
             // two values follow.
-            if(_minI == ListX.Count - 1)
+            if(_minI == ListX.Count - 1 && index > 0)
             {
                 index--;
             }
-            list.CopyTo(index, ArrayCopy, 0, _maxMinusMin);
+            list.CopyTo(index, ArrayCopy, 0, Math.Min(max, list.Count - index));
             ((AxisBase)(_lightningChart.View3D.XAxisPrimary3D)).SetRange(0, max);
             ((AxisBase)(_lightningChart.View3D.ZAxisPrimary3D)).SetRange(0, 100);
             int temp;
@@ -205,11 +205,11 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             }
 
             int index = _minI;
-            if (_minI == ListX.Count - 1)
+            if (_minI == ListX.Count - 1 && index > 0)
             {
                 index--;
             }
-            list.CopyTo(index, ArrayCopy, 0, _maxMinusMin);
+            list.CopyTo(index, ArrayCopy, 0, Math.Min(max, list.Count - index));
 
             // The X axis is only widened, never narrowed, except when a single column was padded
             // to 2.
@@ -312,19 +312,19 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             var smallestCount = Math.Min(Math.Min(ListX.Count, ListZ.Count), Math.Min(ListY.Count, ListDotSize.Count));
             if (ListX.Count - smallestCount > 0)
             {
-                ListX.RemoveRange(ListX.Count - 1 - smallestCount, smallestCount);
+                ListX.RemoveRange(smallestCount, ListX.Count - smallestCount);
             }
             if (ListY.Count - smallestCount > 0)
             {
-                ListY.RemoveRange(ListY.Count - 1 - smallestCount, smallestCount);
+                ListY.RemoveRange(smallestCount, ListY.Count - smallestCount);
             }
             if (ListZ.Count - smallestCount > 0)
             {
-                ListZ.RemoveRange(ListZ.Count - 1 - smallestCount, smallestCount);
+                ListZ.RemoveRange(smallestCount, ListZ.Count - smallestCount);
             }
             if (ListDotSize.Count - smallestCount > 0)
             {
-                ListDotSize.RemoveRange(ListDotSize.Count - 1 - smallestCount, smallestCount);
+                ListDotSize.RemoveRange(smallestCount, ListDotSize.Count - smallestCount);
             }
 
 
@@ -381,6 +381,9 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             _minI = 0;
             _maxI = smallestCount;
             ChangeMinMaxI(listDateTime);
+            // A _minI of -1 means no date falls in the window, so no point is added.
+            if (_minI == -1)
+                _minI = _maxI;
 
             _maxMinusMin = _maxI - _minI;
             // Mesh and grid need at least two columns, so a window of 0 or 1 is widened to 2.

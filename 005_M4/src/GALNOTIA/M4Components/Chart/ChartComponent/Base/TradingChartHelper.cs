@@ -141,8 +141,9 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             if (_minDate != DateTime.MinValue)
             {
                 // If no bar falls inside the window, FirstOrDefault gives null and IndexOf returns
-                // -1, so the indices and array length depend on data being present.
+                // -1, and the range then starts after the last bar.
                 _minI = bars.IndexOf(bars.FirstOrDefault(x => x.TradeDate >= _minDate));
+                if (_minI < 0) _minI = bars.Count;
                 // The +1 makes _maxI exclusive. For example, bars whose last in-range index is 7
                 // give _maxI 8.
                 _maxI = bars.IndexOf(bars.LastOrDefault(x => x.TradeDate <= _maxDate)) + 1;
@@ -179,24 +180,23 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             var points = new List<SeriesPoint>();
             for (int i = 0; i < bars.Count; i++)
             {
-                // A missing close is drawn as 0 on the first bar and as the previous bar's raw
-                // close otherwise. That raw close may itself be the marker value.
+                // A missing close is drawn as 0 on the first bar and as the previous point's value
+                // otherwise.
                 if (bars[i].ClosePrice != -987654321d)
                     points.Add(new SeriesPoint(_axisXZoomBar.DateTimeToAxisValue(bars[i].TradeDate), bars[i].ClosePrice));
                 else if (i == 0)
                     points.Add(new SeriesPoint(_axisXZoomBar.DateTimeToAxisValue(bars[i].TradeDate), 0));
                 else
-                    points.Add(new SeriesPoint(_axisXZoomBar.DateTimeToAxisValue(bars[i].TradeDate), bars[i - 1].ClosePrice));
+                    points.Add(new SeriesPoint(_axisXZoomBar.DateTimeToAxisValue(bars[i].TradeDate), points[i - 1].Y));
             }
 
             _lightningChartZoomBar.ViewXY.FreeformPointLineSeries[0].Clear();
             _lightningChartZoomBar.ViewXY.FreeformPointLineSeries[0].AddPoints(points.ToArray(), true);
             _axisXZoomBar.SetDateTimeRange(minDate, maxDate);
 
-            // The Y range uses raw closes, so a missing-close marker in the data takes part in the
-            // minimum.
-            _lightningChartZoomBar.ViewXY.YAxes[0].SetRange(bars.Select(x => x.ClosePrice).Min(),
-                bars.Select(x => x.ClosePrice).Max());
+            // The Y range uses the preview points, so a missing-close marker takes no part in it.
+            _lightningChartZoomBar.ViewXY.YAxes[0].SetRange(points.Select(p => p.Y).Min(),
+                points.Select(p => p.Y).Max());
 
             _lightningChartZoomBar.Invalidate();
             _lightningChartZoomBar.EndUpdate();
@@ -253,8 +253,7 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             TwoHistogramsAndLine TechIndLine = new TwoHistogramsAndLine();
             TechIndLine.Title = seriesName;
             _tradingChart.Indicators.Add(TechIndLine);
-            // The tick-based dates are kept in dates1 because the histogram and new-data methods
-            // below reuse them instead of their own dates argument.
+            // The tick-based dates are kept in dates1.
             dates1 = dates.Select(x => new DateTime(x)).ToArray();
             TechIndLine.AddLine(dates1, values, customSeries.Thickness, customSeries.FontColor);
             _tradingChart.ZoomToFit();
@@ -264,13 +263,13 @@ namespace M4.M4Components.Chart.ChartComponent.Base
         {
             var t = _tradingChart.Indicators.FirstOrDefault(x => x.Title == seriesName) as TwoHistogramsAndLine;
             // A title with no matching indicator is silently ignored.
-            t?.AddHistogram(dates1, values, customSeries.Thickness, customSeries.FontColor, 1);
+            t?.AddHistogram(dates.ToArray(), values, customSeries.Thickness, customSeries.FontColor, 1);
         }
 
         public void AddCustomIndicatorLineNewData(string seriesName, DateTime[] date, double[] value, CustomIndicatorSeries customSeries)
         {
             var t = _tradingChart.Indicators.FirstOrDefault(x => x.Title == seriesName) as TwoHistogramsAndLine;
-            t?.AddLine(dates1, value, customSeries.Thickness, customSeries.FontColor);
+            t?.AddLine(date, value, customSeries.Thickness, customSeries.FontColor);
         }
     }
 }

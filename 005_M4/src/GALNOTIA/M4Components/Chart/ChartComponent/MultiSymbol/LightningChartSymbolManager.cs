@@ -190,8 +190,12 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
             SymbolData symbolData = SymbolsData[e.Symbol];
             string symbol = e.Symbol.Name;
             bool isSymbolMain = symbol == MainSymbol;
-            // Reads the last bar of the first entry in SymbolsData, not of the quoted symbol. That
-            // entry must hold at least one bar, or the list index of -1 throws.
+            // Reads the last bar of the first entry in SymbolsData, not of the quoted symbol. While
+            // that entry holds no bars the quote is not applied.
+            if (RecordsCount == 0)
+            {
+                return res;
+            }
             DatesCombo lastSavedTime = this[RecordsCount - 1m];
 
             DateTime barTime = e.Timestamp;
@@ -325,10 +329,10 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                 LoadingBars = true;
 
                 var destroyPanes = new HashSet<int>();
-                // The symbol's date list is replaced with the dates of this batch only, not the
-                // whole series.
+                // The symbol's date list is replaced with the dates of its whole series, cached
+                // history included.
                 _chartUiHelper.DictionaryDateTime.Remove(symbol.Name);
-                _chartUiHelper.DictionaryDateTime.Add(symbol.Name, data.Select(x => x.TradeDate).ToList());
+                _chartUiHelper.DictionaryDateTime.Add(symbol.Name, (isInitDataDownload ? sData.Data : sData.Cache.Concat(sData.Data)).Select(x => x.TradeDate).ToList());
 
                 // JDates come from the first symbol, its Data on initial load or its Cache
                 // otherwise. Bar j is given the JDate of that symbol's bar j, so barData must not

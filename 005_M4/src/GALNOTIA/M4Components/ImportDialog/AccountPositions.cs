@@ -567,11 +567,16 @@ namespace M4.M4Components.ImportDialog
                         // example, "ABC" and "123" match the row "ABC_123". btnSave_Click splits
                         // the symbol the same way.
                         Account account = _results.FirstOrDefault(x => x.Symbol == row.CustodianSymbol + "_" + row.ConId);
-                        // If a stored record has no matching row, instrument or exchange, this
-                        // throws and the loop stops. The catch below then empties _updateData,
-                        // while rows already updated keep their links.
-                        account.RIC = _instruments.FirstOrDefault(x => x.RIC == row.RIC).Id;
-                        account.STExchange = _STExchanges.FirstOrDefault(x => x.CodeMic == row.CodeMic).Id;
+                        // A stored record with no matching row is skipped. A missing instrument or
+                        // exchange leaves that link unset (-1).
+                        if (account == null)
+                        {
+                            continue;
+                        }
+                        Instrument instrument = _instruments.FirstOrDefault(x => x.RIC == row.RIC);
+                        account.RIC = instrument != null ? instrument.Id : -1;
+                        STExchange stExchange = _STExchanges.FirstOrDefault(x => x.CodeMic == row.CodeMic);
+                        account.STExchange = stExchange != null ? stExchange.Id : -1;
                         account.SymbolId = row.SymbolDataId;
                     }
                 }

@@ -422,12 +422,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     RadMessageBox.Show(RICs, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                 }
                 var symbol = new  PortfolioSymbol();
+                var finalDateUser = finalDate;
                 BackgroundWorker bw = new BackgroundWorker
                 {
                     WorkerReportsProgress = true
                 };
                 string symbolsText = "";
-                bw.DoWork +=  async (o, args) =>
+                bw.DoWork +=  (o, args) =>
                 {
                     try
                     {
@@ -442,6 +443,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                             foreach (var RIC in benchmarksWithDataFeedSymbol)
                             {
                                 isBigger = false;
+                                finalDate = finalDateUser;
                                 // Both stay at default(DateTime) unless a resave is chosen. That
                                 // default is what AddPrices receives as the removal range when
                                 // nothing is to be removed.
@@ -616,14 +618,14 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 symbol.PipSize = "2";
 
 
-                                await feedsDataDownloader.DownloadDataForSymbol(symbol);
+                                feedsDataDownloader.DownloadDataForSymbol(symbol).GetAwaiter().GetResult();
 
 
 
                                 var manSymbol = symbol.ToManagerSymbol();
                                 manSymbol.Source = symbol;
 
-                                var data = await _dataManager.GetHistory(manSymbol);
+                                var data = _dataManager.GetHistory(manSymbol).GetAwaiter().GetResult();
 
                                 // The offset is applied before the day filter below, so a bar can
                                 // move to another day. A bar at 22:00 with OffsetHours 3 becomes
@@ -696,10 +698,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 // the symbol. Name, Text and NotFormattedText are then all
                                 // rewritten to the short form, so the display matches the new
                                 // stored range.
+                                Invoke(new MethodInvoker(() =>
+                                {
                                 var NodeToModify = trvPortfolios.CheckedNodes.FirstOrDefault(x => x.Name.Contains(RIC.Symbol)) as ExxNode;
                                 NodeToModify.Name = NodeToModify.NotFormattedText = NodeToModify.Text = RIC.Symbol +" - "+ RIC.FromDate.Value.ToString("MM/dd/yyyy") + " | " + RIC.ToDate.Value.ToString("MM/dd/yyyy");
                                 NodeToModify.FormattedText = RIC.Symbol + " - " + RIC.Name + " - " + RIC.FromDate.Value.ToString("MM/dd/yyyy") + " | " + RIC.ToDate.Value.ToString("MM/dd/yyyy");
                                 NodeToModify.Value = RIC;
+                                }));
                                 ctlProgressBar2.GoToNextStep();
                                 symbolsText += ", " + RIC.Name;
 
@@ -728,9 +733,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         }
 
         /// <summary>
-        /// Refreshes node texts when the worker completes. DoWork is async, so that is at its first
-        /// await; the loop's finally refreshes them again once it ends, so renamed nodes show their
-        /// new ranges.
+        /// Refreshes node texts when the worker completes, after the whole loop has run, so renamed
+        /// nodes show their new ranges.
         /// </summary>
         private void Bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -1202,7 +1206,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 data = service.GetRICsByDataFeedSymbols(frmMain.GInstance.UserDataBaseName, bytes,feedkey);
             }
-            var xml = System.Text.Encoding.ASCII.GetString(data);
+            var xml = data != null ? System.Text.Encoding.ASCII.GetString(data) : null;
             if (data != null)
             {
                 List<RICWithDataFeedName> dataFeedRICs;

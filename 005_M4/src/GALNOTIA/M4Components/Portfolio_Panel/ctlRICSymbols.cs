@@ -770,7 +770,7 @@ namespace M4.M4Components.Portfolio_Panel
 
             // Only a leaf tagged "file" raises CheckedFilesUpdated, and only such a node skips the
             // cascade to children.
-            bool isFile = node.Childs.Count == 0 && node.Tag.ToString() == "file";
+            bool isFile = node.Childs.Count == 0 && node.Tag != null && node.Tag.ToString() == "file";
             if (isFile)
             {
                 if (CheckedFilesUpdated != null)
@@ -1239,7 +1239,7 @@ namespace M4.M4Components.Portfolio_Panel
                 // Builds a quoted list. Texts "AAA - Alpha" and "BBB - Beta" give " , 'AAA' ,
                 // 'BBB'"; after Trim and Substring(1) this becomes " 'AAA' , 'BBB'". Tabs and line
                 // breaks are removed from each RIC.
-                ricString += " , '" + System.Text.RegularExpressions.Regex.Replace(nodeText.Split('-')[0].Trim(), @"\t|\n|\r", "") + "'";
+                ricString += " , '" + System.Text.RegularExpressions.Regex.Replace(nodeText.Split('-')[0].Trim(), @"\t|\n|\r", "").Replace("'", "''") + "'";
             }
             ricString = ricString.Trim().Substring(1);
 

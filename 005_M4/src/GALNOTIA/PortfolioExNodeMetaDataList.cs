@@ -91,6 +91,7 @@ namespace M4
 
         public void Insert(PortfolioExNodeMetaData node, int index)
         {
+            node.Parent = _parent;
             _nodes.Insert(index, node);
             SetupIndexes();
         }

@@ -27,7 +27,7 @@ namespace M4
         {
             if (bx.DataFeedSymbol == null)
                 bx.DataFeedSymbol = "";
-            int hCode = bx.DataFeedSymbol.GetHashCode() ^ bx.InstrumentId.GetHashCode() ^ (bx.RIC ?? "").GetHashCode();
+            int hCode = bx.InstrumentId.GetHashCode();
             return hCode.GetHashCode();
         }
     }

@@ -351,8 +351,8 @@ namespace M4
                         if (symbolsBars.Values.All(b => b.Count >= scriptMaxBars)
                             || (selection.FillGaps && i >= (attempts - 1)))
                         {
-                            // When neither FillGaps nor SeekCommonDates is set, this flag stays
-                            // false, so the attempt is treated as failing the date check.
+                            // When neither FillGaps nor SeekCommonDates is set, this flag is set
+                            // from the count of all dates.
                             var haveEnouth = false;
 
                             var commonDates = new HashSet<DateTime>();
@@ -360,6 +360,7 @@ namespace M4
                             {
                                 _progressBar.SetText("Get all dates.");
                                 commonDates.UnionWith(symbolsBars.Values.SelectMany(x => x).Select(b => b.TradeDate));
+                                haveEnouth = commonDates.Count >= scriptMaxBars;
                             }
                             else if (selection.FillGaps)
                             {
@@ -603,11 +604,11 @@ namespace M4
                             if (existingData != null)
                             {
                                 // An empty new result falls back to the cached values up to
-                                // EndDate. In RS and Save modes cached values replace new ones on
-                                // the same date and fill dates that are missing.
+                                // EndDate. In RS, Save and SaveAndGrid modes cached values replace
+                                // new ones on the same date and fill dates that are missing.
                                 if (resultRS.Values.Count == 0)
                                     resultRS.Values = existingData.Values.Where(v => v.Date <= selection.EndDate).ToList();
-                                else if (mode == RelativeStrengthMode.RS || mode == RelativeStrengthMode.Save)
+                                else if (mode == RelativeStrengthMode.RS || mode == RelativeStrengthMode.Save || mode == RelativeStrengthMode.SaveAndGrid)
                                     foreach (var value in existingData.Values)
                                     {
                                         var index = resultRS.Values.FindIndex(d => d.Date == value.Date);
@@ -618,7 +619,7 @@ namespace M4
                                             if (value.Date <= selection.EndDate)
                                                 resultRS.Values.Add(value);
                                         }
-                                        else if (mode == RelativeStrengthMode.Save)
+                                        else if (mode == RelativeStrengthMode.Save || mode == RelativeStrengthMode.SaveAndGrid)
                                             resultRS.Values.Add(value);
                                     }
                             }
@@ -821,6 +822,7 @@ namespace M4
                             {
                                 _progressBar.SetText("Get all dates.");
                                 commonDates.UnionWith(symbolsBars.Values.SelectMany(x => x).Select(b => b.TradeDate));
+                                haveEnouth = commonDates.Count >= scriptMaxBars;
                             }
                             else if (selection.FillGaps)
                             {
@@ -1104,6 +1106,22 @@ namespace M4
                                         item.ReverseValue = item.FormulaValue;
                                 }
                             }
+                            var existingPair = existingSelectionData?.FirstOrDefault(r => r.SymbolCombo.Equals(key));
+                            if (existingPair != null)
+                            {
+                                if (sourceData.Values.Count == 0)
+                                    sourceData.Values = existingPair.Values.Where(v => v.Date <= selection.EndDate).ToList();
+                                else if (mode == RelativeStrengthMode.RS || mode == RelativeStrengthMode.Save || mode == RelativeStrengthMode.SaveAndGrid)
+                                    foreach (var value in existingPair.Values)
+                                    {
+                                        var index = sourceData.Values.FindIndex(d => d.Date == value.Date);
+                                        if (index >= 0)
+                                            sourceData.Values[index] = value;
+                                        else if (mode != RelativeStrengthMode.RS || value.Date <= selection.EndDate)
+                                            sourceData.Values.Add(value);
+                                    }
+                                sourceData.Values = sourceData.Values.OrderBy(d => d.Date).ToList();
+                            }
                             result.Add(sourceData);
                             if (UpdateGrid != null)
                                 UpdateGrid(sourceData.SymbolCombo, sourceData);
@@ -1316,12 +1334,12 @@ namespace M4
                     {
                         if (!fullDates.Contains(dt))
                             bars.Add(BarFactory.Create(dt, bars[barIndex]));
-                        else if (barIndex < fullDates.Count)
+                        else if (barIndex < fullDates.Count && bars[barIndex].TradeDate < dt)
                             barIndex++;
 
                         if (!fullDates2.Contains(dt))
                             bars2.Add(BarFactory.Create(dt, bars2[barIndex2]));
-                        else if (barIndex2 < fullDates2.Count)
+                        else if (barIndex2 < fullDates2.Count && bars2[barIndex2].TradeDate < dt)
                             barIndex2++;
 
                     }
@@ -1329,6 +1347,7 @@ namespace M4
                     // before the next pair reads First, Last and indexes from them.
                     bars = symbolsBars[symbol] = bars.OrderBy(b => b.TradeDate).ToList();
                     bars2 = symbolsBars[symbol2] = bars2.OrderBy(b => b.TradeDate).ToList();
+                    fullDates = new HashSet<DateTime>(bars.Select(b => b.TradeDate));
                 }
 
                 if (!result)

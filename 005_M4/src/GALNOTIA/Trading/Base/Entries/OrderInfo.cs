@@ -434,7 +434,7 @@ namespace M4.Trading.Base.Entries
         {
             AccountId = GetValidValue(AccountId, order.AccountId);
             PositionId = GetValidValue(PositionId, order.PositionId);
-            LocalOrderId = GetValidValue(LocalOrderId, order.LocalOrderId);
+            LocalOrderId = order.LocalOrderId == -1 ? LocalOrderId : GetValidValue(LocalOrderId, order.LocalOrderId);
             LocalParentOrderId = GetValidValue(LocalParentOrderId, order.LocalParentOrderId);
             ExchangeOrderId = GetValidValue(ExchangeOrderId, order.ExchangeOrderId);
             ExchangeLinkedOrderId = GetValidValue(ExchangeLinkedOrderId, order.ExchangeLinkedOrderId);

@@ -103,6 +103,8 @@ namespace M4.Trading.Base.Entries
 
         public override void Set(PositionInfo pos)
         {
+            base.Set(pos);
+
             var position = pos as Stage5PositionInfo;
 
             if (position != null)

@@ -57,7 +57,9 @@ namespace M4.Trading.Base
             for (int i = 0; i < SubAccounts.AccountAlias.Count; i++)
             {
 
-                if (SubAccounts.AccountAlias[i].@alias != IBAccounts.AccountAlias[i].@alias || Accounts[i].FamilyCodeStr != IBAccounts.AccountAlias[i].FamilyId)
+                var code = (Accounts.Length == 1 && Accounts[0].AccountID == "*") ? Accounts[0] : Accounts.FirstOrDefault(n => n.AccountID == SubAccounts.AccountAlias[i].account);
+
+                if (SubAccounts.AccountAlias[i].@alias != IBAccounts.AccountAlias[i].@alias || code?.FamilyCodeStr != IBAccounts.AccountAlias[i].FamilyId)
                 {
 
                     return false;
@@ -141,7 +143,7 @@ namespace M4.Trading.Base
                     else
                     {
                         for (int i = 0; i < IBAccounts.AccountAlias.Count; i++)
-                            IBAccounts.AccountAlias[i].FamilyId = Accounts.FirstOrDefault(n => n.AccountID == IBAccounts.AccountAlias[i].account).FamilyCodeStr;
+                            IBAccounts.AccountAlias[i].FamilyId = Accounts.FirstOrDefault(n => n.AccountID == IBAccounts.AccountAlias[i].account)?.FamilyCodeStr;
                     }
 
                 }

@@ -116,6 +116,7 @@ namespace M4.Trading.Controls
             {
                 Broker.ConnectionChanged -= Broker_ConnectionChanged;
             }
+            base.Dispose();
             GC.SuppressFinalize(this);
         }
     }

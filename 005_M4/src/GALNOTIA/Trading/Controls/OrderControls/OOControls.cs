@@ -57,10 +57,10 @@ namespace M4.Trading.Controls.OrderControls
             stopRow.IsBuyOrder = false;
 
 
-            // The entry goes in at market, and both exits default to limit.
+            // The entry goes in at market, the profit exit defaults to limit and the stop exit to stop.
             entryRow.Type = OrderType.Market;
             profitRow.Type = OrderType.Limit;
-            stopRow.Type = OrderType.Limit;
+            stopRow.Type = OrderType.Stop;
 
             entryRow.Flags = Expiration.GTC;
             profitRow.Flags = Expiration.GTC;

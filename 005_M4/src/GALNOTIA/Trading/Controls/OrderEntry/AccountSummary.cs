@@ -82,6 +82,10 @@ namespace M4.Trading.Controls.OrderEntry
 			{
 				components.Dispose();
 			}
+			if (disposing && _manager != null)
+			{
+				_manager.AccountUpdated -= Manager_AccountUpdated;
+			}
 			base.Dispose(disposing);
 		}
 

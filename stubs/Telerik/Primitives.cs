@@ -80,6 +80,7 @@ namespace Telerik.WinControls.UI
         public static readonly RadProperty DrawFillProperty = new RadProperty("DrawFill", false);
         public static readonly RadProperty DrawBorderProperty = new RadProperty("DrawBorder", false);
         public static readonly RadProperty ImageProperty = new RadProperty("Image", null);
+        public static readonly RadProperty NumberOfColorsProperty = new RadProperty("NumberOfColors", 1);
 
         public LightVisualElement()
         {
@@ -107,7 +108,7 @@ namespace Telerik.WinControls.UI
         public bool DrawText { get; set; } = true;
         public bool TextWrap { get; set; }
         public GradientStyles GradientStyle { get => (GradientStyles)GetValue(GradientStyleProperty); set => SetValue(GradientStyleProperty, value); }
-        public int NumberOfColors { get; set; } = 1;
+        public int NumberOfColors { get => (int)GetValue(NumberOfColorsProperty); set => SetValue(NumberOfColorsProperty, value); }
         public Color BorderColor { get; set; }
         public float BorderWidth { get; set; } = 1;
         public BorderBoxStyle BorderBoxStyle { get; set; }

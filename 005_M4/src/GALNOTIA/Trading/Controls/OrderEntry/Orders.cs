@@ -111,6 +111,10 @@ namespace M4.Trading.Controls.OrderEntry
             {
                 components.Dispose();
             }
+            if (disposing && _manager != null)
+            {
+                _manager.OrderUpdated -= Manager_OrderUpdated;
+            }
             base.Dispose(disposing);
         }
 
@@ -209,13 +213,20 @@ namespace M4.Trading.Controls.OrderEntry
                 }
             }
 
-            // Colours are applied only when a rule matched.
+            // Colours are applied only when a rule matched; otherwise the reused element is reset.
             if (!bgColor.IsEmpty)
             {
                 row.DrawFill = true;
                 row.BackColor = bgColor;
                 row.NumberOfColors = 1;
                 row.ForeColor = Color.White;
+            }
+            else
+            {
+                row.ResetValue(LightVisualElement.DrawFillProperty, ValueResetFlags.Local);
+                row.ResetValue(LightVisualElement.BackColorProperty, ValueResetFlags.Local);
+                row.ResetValue(LightVisualElement.NumberOfColorsProperty, ValueResetFlags.Local);
+                row.ResetValue(LightVisualElement.ForeColorProperty, ValueResetFlags.Local);
             }
         }
 

@@ -17,6 +17,11 @@ namespace M4.Trading.Controls.OrderEntry
             {
                 components.Dispose();
             }
+            if (disposing && _manager != null)
+            {
+                _manager.OrderUpdated -= Manager_OrderUpdated;
+                _manager.PositionUpdated -= Manager_PositionUpdated;
+            }
             base.Dispose(disposing);
         }
 

@@ -125,7 +125,7 @@ namespace M4.Trading.Forms.OrdersManagement
                 }
             }
 
-            // When no rule matched, for example an Unknown side, the row's style is left as it is.
+            // When no rule matched, for example an Unknown side, the reused element is reset.
             if (!color.IsEmpty)
             {
                 row.DrawFill = true;
@@ -133,6 +133,13 @@ namespace M4.Trading.Forms.OrdersManagement
                 // One colour gives a solid fill; white text is set for every coloured row.
                 row.NumberOfColors = 1;
                 row.ForeColor = Color.White;
+            }
+            else
+            {
+                row.ResetValue(LightVisualElement.DrawFillProperty, ValueResetFlags.Local);
+                row.ResetValue(LightVisualElement.BackColorProperty, ValueResetFlags.Local);
+                row.ResetValue(LightVisualElement.NumberOfColorsProperty, ValueResetFlags.Local);
+                row.ResetValue(LightVisualElement.ForeColorProperty, ValueResetFlags.Local);
             }
         }
 

@@ -594,6 +594,12 @@ namespace M4.Trading.Controls {
             if (disposing && components != null) {
                 components.Dispose();
             }
+            if (disposing) {
+                if (CmbHeaderAccount != null) CmbHeaderAccount.SelectedIndexChanged -= CmbHeaderAccount_SelectedIndexChanged;
+                if (CmbHeaderSubAccount != null) CmbHeaderSubAccount.SelectedIndexChanged -= CmbHeaderSubAccount_SelectedIndexChanged;
+                if (CmbHeaderProfile != null) CmbHeaderProfile.SelectedIndexChanged -= CmbHeaderProfile_SelectedIndexChanged;
+                if (CmbHeaderGroup != null) CmbHeaderGroup.SelectedIndexChanged -= CmbHeaderGroup_SelectedIndexChanged;
+            }
             base.Dispose(disposing);
         }
 

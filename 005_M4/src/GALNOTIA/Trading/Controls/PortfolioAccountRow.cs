@@ -125,7 +125,7 @@ namespace M4.Trading.Controls
 
         void IDisposable.Dispose()
         {
-            GC.SuppressFinalize(this);
+            Dispose();
         }
 
         protected override void Dispose(bool disposing)

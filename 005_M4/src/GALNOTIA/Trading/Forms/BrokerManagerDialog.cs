@@ -225,9 +225,9 @@ namespace M4.Trading.Forms
 
                 _manager.ChangeBrokerSettings(broker, settings);
 
-                // While a row is being edited, its name is updated instead of adding a row.
+                // While a row of this broker is being edited, its name is updated instead of adding a row.
                 // EndEdit then clears the highlight.
-                if (_editableObject != null)
+                if (_editableObject != null && _editableObject.Broker == broker)
                 {
                     _editableObject.AccountName = settings.AccountName;
                     EndEdit();

@@ -168,10 +168,10 @@ namespace M4.Trading.Forms
                     }
                 }
                 _manager.ChangeBrokerSettings(broker, settings);
-                // While a row is being edited, only its displayed name changes and edit mode ends;
-                // no row is added. Otherwise a row is added only if no row exists for this broker
-                // yet, so each broker has at most one row.
-                if (_editableObject != null)
+                // While a row of this broker is being edited, only its displayed name changes and
+                // edit mode ends; no row is added. Otherwise a row is added only if no row exists for
+                // this broker yet, so each broker has at most one row.
+                if (_editableObject != null && _editableObject.Portfolio == broker)
                 {
                     _editableObject.AccountName = settings.AccountName;
                     EndEdit();

@@ -539,7 +539,9 @@ namespace M4.Trading.Forms
                     while (enumerator.MoveNext())
                     {
                         GridViewRowInfo row = enumerator.Current;
-                        row.Cells[index].Value = (object)this._profiles.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value)).amount;
+                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profiles.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value));
+                        if (found != null)
+                            row.Cells[index].Value = (object)found.amount;
                     }
                 }
                 // The pending flag is cleared so the amounts are written once per profile
@@ -557,7 +559,9 @@ namespace M4.Trading.Forms
                     while (enumerator.MoveNext())
                     {
                         GridViewRowInfo row = enumerator.Current;
-                        row.Cells[index].Value = (object)this._profilessArchived.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedArchivedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value)).amount;
+                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profilessArchived.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedArchivedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value));
+                        if (found != null)
+                            row.Cells[index].Value = (object)found.amount;
                     }
                 }
                 this._selectProfile.Select = false;

@@ -148,14 +148,14 @@ namespace M4.Trading.Forms
                             SearchText = SearchText.Replace("(", "").Replace(")", "");
                             foreach (GridViewRowInfo row in grdInstruments.Rows)
                             {
-                                FilterResult(row, columnName, row.Cells[columnName].Value.ToString() == SearchText);
+                                FilterResult(row, columnName, row.Cells[columnName].Value?.ToString() == SearchText);
                             }
                         }
                         else
                         {
                             foreach (GridViewRowInfo row in grdInstruments.Rows)
                             {
-                                FilterResult(row, columnName, row.Cells[columnName].Value.ToString().Contains(SearchText));
+                                FilterResult(row, columnName, (row.Cells[columnName].Value?.ToString() ?? string.Empty).Contains(SearchText));
                             }
                         }
                     }
@@ -615,7 +615,7 @@ namespace M4.Trading.Forms
         /// Despite its name, this handler exports to xlsx. OverwritePrompt is off, so choosing an
         /// existing file opens it without a warning, and EPPlus then adds a sheet to that workbook.
         /// </summary>
-        private void btnImportExcel_Click(object sender, EventArgs e)
+        private async void btnImportExcel_Click(object sender, EventArgs e)
         {
             var dialog = new SaveFileDialog
             {
@@ -626,18 +626,25 @@ namespace M4.Trading.Forms
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // The export runs on a thread-pool task, so the dialog stays responsive. The task
-                // is not awaited, so any exception in ExportXlsx is not reported to the user.
-                Task.Run(() => ExportXlsx(dialog.FileName));
+                // is awaited, so any exception in ExportXlsx is reported to the user.
+                try
+                {
+                    await Task.Run(() => ExportXlsx(dialog.FileName));
+                }
+                catch (Exception ex)
+                {
+                    RadMessageBox.Show(ex.Message);
+                }
             }
         }
 
         private void ExportXlsx(string fileName)
         {
             // The sheet is named after the current local time. Colons are replaced because Excel
-            // does not allow ":" in sheet names. The culture's date format may still contain "/",
-            // which Excel also rejects.
+            // does not allow ":" in sheet names. Slashes from the culture's date format are
+            // replaced too, because Excel also rejects "/".
             var reportName = "report_" + DateTime.Now.ToString();
-            reportName = reportName.Replace(":", "-");
+            reportName = reportName.Replace(":", "-").Replace("/", "-");
             // If the sheet name already exists in the workbook, Add throws. That can happen when
             // two exports to the same file fall within the same second.
             using (var excelPackage = new ExcelPackage(new FileInfo(string.Empty + fileName)))
@@ -657,14 +664,14 @@ namespace M4.Trading.Forms
 
                 // Record i goes to sheet row i + 2, just below the header. Each iteration writes
                 // to different cells.
-                Parallel.For(0, _results.Count, i =>
+                for (var i = 0; i < _results.Count; i++)
                  {
                      workWorksheet.Cells[i + 2, 1].Value = _results[i].Alias;
                      workWorksheet.Cells[i + 2, 2].Value = _results[i].Number;
                      workWorksheet.Cells[i + 2, 3].Value = _results[i].Currency;
                      workWorksheet.Cells[i + 2, 4].Value = _results[i].Value;
                      workWorksheet.Cells[i + 2, 5].Value = _results[i].Cash;
-                 });
+                 }
                 excelPackage.Save();
             }
 

@@ -265,17 +265,21 @@ namespace M4.M4Components.Watch
         /// OverwritePrompt is off, so an existing file is opened and a new sheet is added to it.
         /// The export runs on a worker thread to keep the UI responsive.
         /// </summary>
-        private void MnuExportXlsx_Click(object sender, EventArgs e)
+        private async void MnuExportXlsx_Click(object sender, EventArgs e)
         {
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.Filter = "Document (*.xlsx)|*.xlsx";
             dialog.OverwritePrompt = false;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                Task.Run(() =>
+                try
                 {
-                    ExportXlsx(dialog.FileName);
-                });
+                    await Task.Run(() => ExportXlsx(dialog.FileName));
+                }
+                catch (Exception ex)
+                {
+                    RadMessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -328,10 +332,10 @@ namespace M4.M4Components.Watch
         private void ExportXlsx(string fileName)
         {
             // The sheet name includes the current time so repeated exports into the same file get
-            // different sheets. Colons are replaced with dashes, because Excel sheet names cannot
-            // contain ':'.
+            // different sheets. Colons and slashes are replaced with dashes, because Excel sheet
+            // names cannot contain ':' or '/'.
             string nameSheet = "report_" + DateTime.Now.ToString();
-            nameSheet = nameSheet.Replace(":", "-");
+            nameSheet = nameSheet.Replace(":", "-").Replace("/", "-");
             using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(string.Empty + fileName)))
             {
                 excelPackage.Workbook.Worksheets.Add(nameSheet);

@@ -524,13 +524,13 @@ namespace M4.Trading.Forms
                             var txt = e.SearchText.Replace("(", "").Replace(")", "");
                             foreach (var row in grdInstruments.Rows)
                             {
-                                FilterResult(row, cmbSearch.SelectedItem.Value.ToString(), row.Cells[cmbSearch.SelectedItem.Value.ToString()].Value.ToString() == txt);
+                                FilterResult(row, cmbSearch.SelectedItem.Value.ToString(), row.Cells[cmbSearch.SelectedItem.Value.ToString()].Value?.ToString() == txt);
                             }
                         }
                         else
                             foreach (var row in grdInstruments.Rows)
                             {
-                                FilterResult(row, cmbSearch.SelectedItem.Value.ToString(), row.Cells[cmbSearch.SelectedItem.Value.ToString()].Value.ToString().Contains(e.SearchText));
+                                FilterResult(row, cmbSearch.SelectedItem.Value.ToString(), (row.Cells[cmbSearch.SelectedItem.Value.ToString()].Value?.ToString() ?? string.Empty).Contains(e.SearchText));
                             }
                     }
                 }

@@ -407,7 +407,7 @@ public partial class TalnetorSuitabilityDialog : RadForm
     /// Writes the grid report as an xlsx on a worker thread. The file name ends with the current
     /// user's Id.
     /// </summary>
-    private void CreateXlsx()
+    private async void CreateXlsx()
     {
         string fileName = CreateNameOfFile();
         if (fileName == string.Empty)
@@ -417,19 +417,23 @@ public partial class TalnetorSuitabilityDialog : RadForm
         fileName += $"_Table_{frmMain.GInstance.UserId}";
         fileName += ".xlsx";
         var pathFilePath = System.IO.Path.Combine(PathConstants.AllocationSuitabilityFiles, fileName);
-        Task.Run(() =>
+        try
         {
-            ExportXlsx(pathFilePath);
-
-        });
+            await Task.Run(() => ExportXlsx(pathFilePath));
+        }
+        catch (Exception ex)
+        {
+            RadMessageBox.Show(ex.Message);
+        }
     }
 
 
     private void ExportXlsx(string fileName)
     {
-        // Colons from the time are replaced because Excel does not allow them in worksheet names.
+        // Colons and slashes from the time are replaced because Excel does not allow them in
+        // worksheet names.
         string workSheetName = "report_" + DateTime.Now.ToString();
-        workSheetName = workSheetName.Replace(":", "-");
+        workSheetName = workSheetName.Replace(":", "-").Replace("/", "-");
         using (var package = new ExcelPackage(new FileInfo(string.Empty + fileName)))
         {
 
@@ -491,7 +495,7 @@ public partial class TalnetorSuitabilityDialog : RadForm
 
             // Each row i of _results is written to sheet row i + 2, because row 1 holds the
             // header.
-            Parallel.For(0, _results.Count, (i) =>
+            for (int i = 0; i < _results.Count; i++)
             {
 
                 workSheet.Cells[i + 2, 1].Value = _results[i].PortfolioCode;
@@ -522,7 +526,7 @@ public partial class TalnetorSuitabilityDialog : RadForm
                 workSheet.Cells[i + 2, 26].Value = _results[i].AdjSize;
                 workSheet.Cells[i + 2, 27].Value = _results[i].ActualAlloc;
                 workSheet.Cells[i + 2, 28].Value = _results[i].AccountSettle;
-            });
+            }
             package.Save();
         }
     }

@@ -46,12 +46,12 @@ namespace M4.Trading.Forms
         }
 
         /// <summary>
-        /// The event is re-raised with this dialog as sender. BeginInvoke runs the handlers
-        /// asynchronously off the UI thread, so a handler that touches controls must marshal back.
+        /// The event is re-raised with this dialog as sender. The handlers run synchronously
+        /// on the thread that raised the tab's event.
         /// </summary>
         private void OrderTab_LinkColorChanged(BaseOrderControl sender, Color color)
         {
-            LinkColorChanged?.BeginInvoke(this, color, null, null);
+            LinkColorChanged?.Invoke(this, color);
         }
 
         /// <summary>

@@ -152,9 +152,8 @@ namespace M4.Trading.Controls.OrderControls
 
         private void PnlTradingLinkColor_BackColorChanged(object sender, EventArgs e)
         {
-            // Delegate BeginInvoke runs the handlers asynchronously on a thread pool thread, not
-            // the UI thread.
-            LinkColorChanged?.BeginInvoke(this, LinkColor, null, null);
+            // The handlers run synchronously on the thread that changed the colour.
+            LinkColorChanged?.Invoke(this, LinkColor);
         }
 
         private void pnlTradingLinkColor_MouseClick(object sender, MouseEventArgs e)

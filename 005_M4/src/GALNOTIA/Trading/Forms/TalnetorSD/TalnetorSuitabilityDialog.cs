@@ -142,7 +142,7 @@ namespace M4.Trading.Forms.TalnetorSD
                             // Grouped mode: grid row i shows group i, and the group matches when
                             // any of its accounts has a RIC containing the text before " Yes". For
                             // "ABC Yes" the probe is "ABC", so a RIC of "XABC1" also matches.
-                            FilterResult(grdInstruments.Rows[i], columnName, _resultsGroup[i].Any(x => x.RICs.Any(y => y.RIC.Contains(SearchText.Replace(" Yes", "")))));
+                            FilterResult(grdInstruments.Rows[i], columnName, _resultsGroup[i].Any(x => x.RICs != null && x.RICs.Any(y => y.RIC.Contains(SearchText.Replace(" Yes", "")))));
                         }
                         else
                         {
@@ -160,7 +160,7 @@ namespace M4.Trading.Forms.TalnetorSD
                     {
                         if (_resultsGroup != null)
                         {
-                            FilterResult(grdInstruments.Rows[i], columnName, !_resultsGroup[i].Any(x => x.RICs.Any(y => y.RIC.Contains(SearchText.Replace(" No", "")))));
+                            FilterResult(grdInstruments.Rows[i], columnName, !_resultsGroup[i].Any(x => x.RICs != null && x.RICs.Any(y => y.RIC.Contains(SearchText.Replace(" No", "")))));
                         }
                         else
                         {
@@ -185,14 +185,14 @@ namespace M4.Trading.Forms.TalnetorSD
                         SearchText = SearchText.Replace("(", "").Replace(")", "");
                         foreach (GridViewRowInfo row in grdInstruments.Rows)
                         {
-                            FilterResult(row, columnName, row.Cells[columnName].Value.ToString() == (SearchText));
+                            FilterResult(row, columnName, row.Cells[columnName].Value?.ToString() == (SearchText));
                         }
                     }
                     else
                     {
                         foreach (GridViewRowInfo row in grdInstruments.Rows)
                         {
-                            FilterResult(row, columnName, row.Cells[columnName].Value.ToString().Contains(SearchText));
+                            FilterResult(row, columnName, (row.Cells[columnName].Value?.ToString() ?? string.Empty).Contains(SearchText));
                         }
                     }
                 }

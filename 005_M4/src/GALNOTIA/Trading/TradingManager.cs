@@ -251,6 +251,12 @@ namespace M4.Trading
 
                 foreach (ITradingBroker broker in newBrokers)
                 {
+                    broker.AccountUpdated -= Broker_AccountUpdated;
+                    broker.ConnectionChanged -= Broker_ConnectionChanged;
+                    broker.NewError -= Broker_NewError;
+                    broker.OrderUpdated -= Broker_OrderUpdated;
+                    broker.PositionUpdated -= Broker_PositionUpdated;
+                    broker.PrimaryAccountChanged -= Broker_PrimaryAccountChanged;
                     broker.AccountUpdated += Broker_AccountUpdated;
                     broker.ConnectionChanged += Broker_ConnectionChanged;
                     broker.NewError += Broker_NewError;
@@ -309,6 +315,7 @@ namespace M4.Trading
                 frmMain.GInstance.WriteOutput(ex);
             }
 
+            Brokers.RemoveAll(newBrokers.Contains);
             DisposeBrokers();
             Brokers.AddRange(newBrokers);
         }

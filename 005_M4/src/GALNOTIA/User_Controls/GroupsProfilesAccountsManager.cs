@@ -581,7 +581,7 @@ namespace M4.User_Controls
                 foreach (ListViewItem item in lvSelectedItems.Items)
                     if (_profiless.AllocationProfile.FirstOrDefault(n => n.name == item.Text) == null && list.AllocationProfile.FirstOrDefault(n => n.name == item.Text) != null)
                     {
-                        _profilessArchived.AllocationProfile.Remove(list.AllocationProfile.Find(n => n.name == item.Text));
+                        _profilessArchived.AllocationProfile.Remove(_profilessArchived.AllocationProfile.Find(n => n.name == item.Text));
                         _profiless.AllocationProfile.Add(list.AllocationProfile.Find(n => n.name == item.Text));
                     }
                 _instance.UpdateAccountsProfilesGroups(_profiless);
@@ -623,7 +623,7 @@ namespace M4.User_Controls
                 foreach (ListViewItem item in lvSelectedItems.Items)
                     if (_groupss.Group.FirstOrDefault(n => n.name == item.Text) == null && list.Group.FirstOrDefault(n => n.name == item.Text) != null)
                     {
-                        _groupssArchived.Group.Remove(list.Group.Find(n => n.name == item.Text));
+                        _groupssArchived.Group.Remove(_groupssArchived.Group.Find(n => n.name == item.Text));
                         _groupss.Group.Add(list.Group.Find(n => n.name == item.Text));
                     }
                 _instance.UpdateAccountsProfilesGroups(_groupss);
@@ -710,10 +710,14 @@ namespace M4.User_Controls
                                 AddData();
                             }
                         }
+                        else if (list == "None")
+                        {
+                            // Merge items stay in the active collection, so they are looked up there.
+                            listForGroup = _groupss;
+                        }
                         else
                         {
-                            // Any list other than "Active", including "None" from the merge list,
-                            // reads the archived groups.
+                            // Any other list reads the archived groups.
                             listForGroup = _groupssArchived;
                             if (_groupssArchived.Group.FirstOrDefault(n => n.name == e.Item.Text) == null)
                             {
@@ -833,7 +837,7 @@ namespace M4.User_Controls
                 lvAvailableItems.Items.Add(item);
                 if (_profiless != null)
                 {
-                    ListOfAllocationProfilesAllocationProfile profile = _profiless.AllocationProfile[(lvSelectedItems.Items.IndexOf(lvSelectedItems.SelectedItems[0]))].DeepCopy();
+                    ListOfAllocationProfilesAllocationProfile profile = _profiless.AllocationProfile.Find(n => n.name == lvSelectedItems.SelectedItems[0].Text).DeepCopy();
                     profile.name = profile.name + "Copy";
                     _profilessArchived.AllocationProfile.Add(profile);
 
@@ -852,7 +856,7 @@ namespace M4.User_Controls
                 else
                 if (_groupss != null)
                 {
-                    ListOfGroupsGroup group = _groupss.Group[(lvSelectedItems.Items.IndexOf(lvSelectedItems.SelectedItems[0]))].DeepCopy();
+                    ListOfGroupsGroup group = _groupss.Group.Find(n => n.name == lvSelectedItems.SelectedItems[0].Text).DeepCopy();
                     group.name = group.name + "Copy";
                     _groupssArchived.Group.Add(group);
                     if (_ddlInformation.SelectedIndex == 0)

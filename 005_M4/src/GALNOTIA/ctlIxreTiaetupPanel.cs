@@ -609,8 +609,9 @@ namespace M4
 
             // move items to default
             ListViewDataItemGroup defaultGroup = GetDefaultGroup();
-            // The item count is read once, before any item is reassigned to the Default group.
-            for (int i = group.Items.Count, j = 0; j < i; j++)
+            // Walks backwards, because reassigning an item to the Default group removes it from
+            // this group's Items.
+            for (int j = group.Items.Count - 1; j >= 0; j--)
                 group.Items[j].Group = defaultGroup;
             this.lvPortfolios.Groups.Remove(group);
         }

@@ -158,9 +158,10 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             var defaultGroup = GetDefaultGroup();
 
             // Items are moved to "Default" before their group is removed so they stay listed.
+            // Moving an item removes it from this group's Items, so the walk goes backwards.
             var count = group.Items.Count;
 
-            for (int i = 0; i < count; i++)
+            for (int i = count - 1; i >= 0; i--)
             {
                 group.Items[i].Group = defaultGroup;
             }

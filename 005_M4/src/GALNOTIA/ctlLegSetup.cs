@@ -110,6 +110,7 @@ namespace M4
             string des = "";
             int conditionsCount = 0;
             int tradeSize = 0;
+            _currentLeg = null;
             lstForwardLink.Items.Clear();
 
             TelerikUtils.ResetDropDownListSelectedItem(cmbLegImage);

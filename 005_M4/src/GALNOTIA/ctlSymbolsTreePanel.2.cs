@@ -162,23 +162,23 @@ namespace M4
                             continue;
 
 
-                        // Prices for the whole period up to now are fetched, and each one is
-                        // deleted below, whether or not a local bar has the same date.
+                        // Prices for the whole period up to now are fetched, and only those inside
+                        // initialDate and finalDate that match a local bar date are deleted below.
                         var talnetorAssetPrices = await talnetor.GetAssetPrices(DateTime.MinValue, DateTime.Now, symbol.StraderName);
 
                         var barsInTalnetorAndMQS = mqsBars.Where(x => talnetorAssetPrices.Select(y => y.Date).Contains(x.TradeDate));
+                        var pricesToDelete = talnetorAssetPrices.Where(y => y.Date >= initialDate && y.Date <= finalDate && barsInTalnetorAndMQS.Any(x => x.TradeDate == y.Date)).ToList();
 
-                        // The step count is the number of stored prices for the symbol. It does
-                        // not depend on the local bars.
-                        this.ctlProgressBar2.SetStepsCount(talnetorAssetPrices.Count());
+                        // The step count is the number of stored prices selected for deletion.
+                        this.ctlProgressBar2.SetStepsCount(pricesToDelete.Count());
 
                         // Dividing by int.MaxValue yields one batch for any non-empty list, so
                         // every deletion of a symbol runs at the same time. An empty list yields
                         // zero batches.
-                        var steps2 = (int) Math.Ceiling(talnetorAssetPrices.Count() / (double)int.MaxValue);
+                        var steps2 = (int) Math.Ceiling(pricesToDelete.Count() / (double)int.MaxValue);
                         for (int i = 0; i < steps2; i++)
                         {
-                            await Task.WhenAll(talnetorAssetPrices.Skip(i * int.MaxValue).Take(int.MaxValue).Select(async data =>
+                            await Task.WhenAll(pricesToDelete.Skip(i * int.MaxValue).Take(int.MaxValue).Select(async data =>
                             {
                                 await this.DeleteAssetPrice(data.AssetId, data.Date, talnetor);
                             }));

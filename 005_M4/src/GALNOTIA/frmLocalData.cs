@@ -501,6 +501,7 @@ namespace M4
                         {
                             case Operations.Add:
                                 currentDir = currentDir.Childs[pathNode];
+                                if (currentDir.Childs.ContainsKey(folder)) return;
                                 currentDir.Childs[folder] = new UniqueChildsNode(folder);
                                 break;
                             case Operations.Delete:

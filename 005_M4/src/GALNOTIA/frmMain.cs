@@ -56,6 +56,7 @@ namespace M4
             ThemeResolutionService.ApplicationThemeName = "VisualStudio2012Dark";            
             FormElement.TitleBar.TitlePrimitive.ForeColor = Color.White;
             SetImageIndexes();
+            bool keepRunning = false;
 
             try
             {
@@ -179,8 +180,11 @@ namespace M4
                 // A refused connection is treated as a chat-server problem: the user is told and
                 // the application keeps running, whereas any other error closes it.
                 if (ex.Message.Contains("actively refused"))
+                {
+                    keepRunning = true;
                     MessageBox.Show("There was a problem connecting to the chat server. Re-open chat from the toolbar to try again.",
                                     "Login", MessageBoxButtons.OK, RadMessageIcon.Error);
+                }
                 else
                 {
                     MessageBox.Show(ex.ToString(), "Initialization Failed", MessageBoxButtons.OK, RadMessageIcon.Error);
@@ -223,8 +227,9 @@ namespace M4
                 {
 
                     // The form was hidden at the start of Load; it is made visible only after a
-                    // complete start, so a failed or cancelled login never shows the main window.
-                    if (!IsDisposed && _loaded)
+                    // complete start or a chat-server refusal that keeps the application running,
+                    // so a failed or cancelled login never shows the main window.
+                    if (!IsDisposed && (_loaded || keepRunning))
                         try { Visible = true; }
                         catch (Exception ex) { }
                 }

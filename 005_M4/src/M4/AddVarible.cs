@@ -104,7 +104,7 @@ namespace M4
             // For example, "SMA(Close, 14)" with indicator "SMA" gives "Close" and " 14". Blank
             // pieces are dropped, and the leading spaces are trimmed later.
             List<string> scriptValues = _editVariable.Script.Split(new[] { indicatorName , "(", ",", ")" ,"+","/","*","\\"," - "}, StringSplitOptions.None).Where(x => !string.IsNullOrWhiteSpace(x)).ToList();
-            if ((_controls.Count == 1 && _currentVariable.Category == CategoryType.LogicOperation) || (_currentVariable.Category == CategoryType.Compare && _currentVariable.FunctionParameters == null))
+            if ((_currentVariable.FunctionParameters == null && _currentVariable.Category == CategoryType.LogicOperation) || _currentVariable.Category == CategoryType.Compare)
             {
                 var control = _controls.First();
                 (control.Value as ctlMathOperation).SetParam(scriptValues);
@@ -148,7 +148,16 @@ namespace M4
                 // One token per control, in order. This needs at least as many tokens as controls.
                 for (int index = 0; index < _controls.Count; index++)
                 {
-                    _controls.ElementAt(index).Value.Text = scriptValues[index].Trim();
+                    var token = scriptValues[index].Trim().Trim('{', '}');
+                    var dropDown = _controls.ElementAt(index).Value as RadDropDownList;
+                    if (_currentVariable.Category == CategoryType.SVA && dropDown != null)
+                    {
+                        dropDown.SelectedItem = dropDown.Items.FirstOrDefault(it => it.Text.Split('-')[0].Trim() == token);
+                    }
+                    else
+                    {
+                        _controls.ElementAt(index).Value.Text = token;
+                    }
                 }
             }
         }

@@ -53,9 +53,9 @@ namespace M4
                     if (window != null)
                     {
                         ctlBacktest backtest;
-                        // Assumes every dock window has at least one control; an empty window
-                        // throws here.
-                        if ((backtest = window.Controls[0] as ctlBacktest) != null)
+                        // A window without controls cannot hold a backtest, so only its text
+                        // and tag are checked.
+                        if (window.Controls.Count > 0 && (backtest = window.Controls[0] as ctlBacktest) != null)
                         {
                             // If more than one backtest window exists, the feed key of the last
                             // one wins.

@@ -250,8 +250,7 @@ namespace M4
             if (m_ddfClient == null || String.IsNullOrEmpty(m_ddfClient.Symbols) || String.IsNullOrEmpty(symbol))
                 return;
 
-            m_ddfClient.Symbols = m_ddfClient.Symbols.Replace(symbol + ",", "");
-            m_ddfClient.Symbols = m_ddfClient.Symbols.Replace(symbol, "");
+            m_ddfClient.Symbols = String.Join(",", m_ddfClient.Symbols.Split(',').Where(s => s != symbol));
 
         }
         #endregion

@@ -72,9 +72,9 @@ namespace M4
             var previewBar = GetLastBar();
             if (previewBar != null)
             {
-                // Each new bar opens at the previous close, replacing the open it came with, so
-                // consecutive bars join without a gap.
-                newBar.OpenPrice = previewBar.ClosePrice;
+                // Each new bar keeps the open it came with, so its open stays within its own
+                // high/low and reflects the period's real opening price.
+                newBar.OpenPrice = bar.OpenPrice;
             }
             // Rounds the start time to the periodicity, so later boundary checks run from an
             // aligned time.

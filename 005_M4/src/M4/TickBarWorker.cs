@@ -73,13 +73,8 @@ namespace M4
 
         private void AppendBar(BarData bar)
         {
+            // The new bar keeps the open it came with, as in the time-based worker.
             var newBar = BarFactory.Create(bar);
-            var lastBar = GetLastBar();
-            if (lastBar != null)
-            {
-                // The new bar opens at the previous close, as in the time-based worker.
-                newBar.OpenPrice = lastBar.ClosePrice;
-            }
             _bars.Add(newBar);
             _tickCount = 0;
         }

@@ -54,10 +54,10 @@ namespace M4.Chart.ChartTools.SVAIndicators.Controls
             this.tlpProperties.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tlpProperties.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tlpProperties.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tlpProperties.Controls.Add(this.pnlLabelColor, 5, 0);
+            this.tlpProperties.Controls.Add(this.pnlLabelColor, 6, 0);
             this.tlpProperties.Controls.Add(this.cmbPlotStyle, 2, 0);
-            this.tlpProperties.Controls.Add(this.pnlLineColor, 4, 0);
-            this.tlpProperties.Controls.Add(this.numThickness, 3, 0);
+            this.tlpProperties.Controls.Add(this.pnlLineColor, 5, 0);
+            this.tlpProperties.Controls.Add(this.numThickness, 4, 0);
             this.tlpProperties.Controls.Add(this.chkShowStudy, 0, 0);
             this.tlpProperties.Controls.Add(this.cmbLStyle, 3, 0);
             this.tlpProperties.Controls.Add(this.lblStudyName, 1, 0);

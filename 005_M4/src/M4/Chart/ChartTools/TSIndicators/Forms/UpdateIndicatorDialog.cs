@@ -117,6 +117,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
             if (Indicator.Parameters.Any(p => !UpdateIndicatorParameterSettings(p)))
             {
                 DialogResult = DialogResult.Cancel;
+                return;
             }
             List<string> symbols = new List<string>();
             List<IndicatorParameters> sources = Indicator.Parameters.Where(p => p.Type == ParameterType.Source).ToList();
@@ -141,6 +142,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
             {
                 RadMessageBox.Show("Can't use sources from different symbols!", "Invalid parameters", MessageBoxButtons.OK, RadMessageIcon.Error);
                 DialogResult = DialogResult.Cancel;
+                return;
             }
             else
             {
@@ -184,7 +186,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
                 case ParameterType.Double:
                     double doubleValue = double.MinValue;
                     value = ((RadSpinEditor)c).Value.ToString(CultureInfo.InvariantCulture);
-                    if (!double.TryParse(value, out doubleValue) || doubleValue == double.MinValue)
+                    if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out doubleValue) || doubleValue == double.MinValue)
                     {
                         RadMessageBox.Show(string.Format("Invalid parameter {0}", parameter.Name), "Invalid parameter", MessageBoxButtons.OK, RadMessageIcon.Error);
                         return false;
@@ -222,14 +224,14 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
             // of case and returns the first hit, so series whose display names differ only by case
             // share editors.
             Control.ControlCollection collection = tablePanel.Controls[IndicatorSeriesPanelName].Controls;
-            // The style and colour editors exist only when the first series has them and radio
+            // The style and colour editors exist only for rows whose series has both and radio
             // mode is off. The same test decides whether they are read back here.
-            if (Indicator.Series[0].StyleIs && !this._isRadiobuttons)
+            if (seria.StyleIs && seria.ColorIs && !this._isRadiobuttons)
             {
                 seria.Style = (IndicatorDashStyle)((ImageComboBox)collection[seria.DisplayName + StyleListSuffix]).SelectedIndex;
             }
             seria.Thickness = (int)((RadSpinEditor)collection[seria.DisplayName + ValueSuffix]).Value;
-            if (Indicator.Series[0].ColorIs && !this._isRadiobuttons)
+            if (seria.ColorIs && seria.StyleIs && !this._isRadiobuttons)
             {
                 seria.Color = ((ctlColorSelector)collection[seria.DisplayName + ColorSuffix]).Value;
             }

@@ -306,7 +306,8 @@ namespace M4.Chart.ChartTools.TSIndicators
 
                         if (isRecalculate)
                         {
-                            if (!PlotSeries(seriesName, _chartUiHelper.GetPanelIndex(seriesName), _symbolsManager.Dates, calculated.ToArray()))
+                            double[] plotValues = records != null ? ExtendIndicatorValue(records, calculated.ToArray(), _symbolsManager.Dates) : calculated.ToArray();
+                            if (!PlotSeries(seriesName, _chartUiHelper.GetPanelIndex(seriesName), _symbolsManager.Dates, plotValues, plotValues.Length != recordCount))
                             {
                                 throw new Exception("Invalid calculation result.");
                             }
@@ -1109,6 +1110,10 @@ namespace M4.Chart.ChartTools.TSIndicators
             {
                 // Indicator dates are matched by walking both lists forward together. Example:
                 // symbol dates d1..d5 with indicator dates d2, d4 give [NaN, v0, NaN, v1, NaN].
+                while (index < indicatorDate.Count - 1 && currentIndicatorDate < symbolDate[i])
+                {
+                    currentIndicatorDate = indicatorDate[++index].DateTime;
+                }
                 if (symbolDate[i] == currentIndicatorDate)
                 {
                     extendValue[i] = indicatorValue[index];

@@ -741,10 +741,15 @@ namespace M4.Chart
                     }
                 }
                 while (newPanel > 0 && newPanel < panelIndex);
+
+                if (panelIndex < 0)
+                {
+                    panelIndex = newPanel;
+                }
             }
 
-            // The series is added at the requested index, not at the index returned by
-            // AddChartPanel.
+            // A negative index places the series on the panel just added. Any other index is used
+            // as requested.
             this._stockChartX.AddSeries(seriesName, seriesType, panelIndex);
         }
 

@@ -395,8 +395,10 @@ namespace M4
             var symbol = SymbolsData[e.Symbol];
             string strSymbol = e.Symbol.Name.GetChartSymbol();
             bool isMainSymbol = strSymbol == StockChartX1.Symbol;
-            // Uses the decimal indexer, which returns the last bar of the first symbol. It throws
-            // when that symbol has no bars yet.
+            // Uses the decimal indexer, which returns the last bar of the first symbol. Quotes
+            // arriving before that symbol has any bars are ignored.
+            if (RecordsCount == 0)
+                return qu;
             var lastStoredDateTime = this[RecordsCount - 1m];
 
             DateTime dt = e.Timestamp;

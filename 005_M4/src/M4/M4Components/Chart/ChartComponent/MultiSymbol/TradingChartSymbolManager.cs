@@ -212,8 +212,9 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
             SymbolData value = SymbolsData[e.Symbol];
             string instrumentName = e.Symbol.Name;
             bool isMain = instrumentName == _tradingChart.Symbol;
-            // The last bar of the first symbol is the reference for bar timing. If that symbol has
-            // no bars, this throws.
+            // The last bar of the first symbol is the reference for bar timing. While that symbol
+            // has no bars the quote is not applied.
+            if (RecordsCount == 0) return quoteUpdate;
             DatesCombo mainSymbolDatesCombo = this[RecordsCount - 1m];
             DateTime newBarTime = e.Timestamp;
             bool isNewBar;

@@ -51,12 +51,13 @@ namespace M4
             }
 
             PointerToMethodInvoker dllEntryPoint = (PointerToMethodInvoker)Marshal.GetDelegateForFunctionPointer(address, typeof(PointerToMethodInvoker));
-            dllEntryPoint();
+            int hresult = dllEntryPoint();
             if (IntPtr.Zero != library)
             {
                 FreeLibrary(library);
                 library = IntPtr.Zero;
             }
+            Marshal.ThrowExceptionForHR(hresult);
         }
 
         internal static bool IsLibraryExist(string fileName)

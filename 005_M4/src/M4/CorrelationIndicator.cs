@@ -174,7 +174,7 @@ namespace M4
                 {
                     var j = 0;
 
-                    while (j < bars.Count - 2 && bars[j + 1].TradeDate <= dates[i])
+                    while (j < bars.Count - 1 && bars[j + 1].TradeDate <= dates[i])
                     {
                         j++;
                     }

@@ -461,7 +461,15 @@ namespace M4
                         directoriesPath.Add(name);
                         var createPath = path;
                         createPath = directoriesPath.Aggregate(createPath, Path.Combine);
-                        Directory.CreateDirectory(createPath);
+                        try
+                        {
+                            Directory.CreateDirectory(createPath);
+                        }
+                        catch (IOException ex)
+                        {
+                            RadMessageBox.Show("Failed to save custom lists: \r\n " + ex.Message);
+                            return;
+                        }
                     }
                     else
                     {
@@ -471,7 +479,15 @@ namespace M4
                         // Directory.Move throws if the target already exists.
                         var newPath = Path.Combine(Path.GetDirectoryName(oldPath), name);
 
-                        Directory.Move(oldPath, newPath);
+                        try
+                        {
+                            Directory.Move(oldPath, newPath);
+                        }
+                        catch (IOException ex)
+                        {
+                            RadMessageBox.Show("Failed to save custom lists: \r\n " + ex.Message);
+                            return;
+                        }
                     }
 
                     // The event then carries the new name, for Add and for Edit.
@@ -492,7 +508,15 @@ namespace M4
                 delPath = directoriesPath.Aggregate(delPath, Path.Combine);
                 // The delete is recursive, so every subfolder and portfolio file is removed
                 // together.
-                Directory.Delete(delPath, true);
+                try
+                {
+                    Directory.Delete(delPath, true);
+                }
+                catch (IOException ex)
+                {
+                    RadMessageBox.Show("Failed to save custom lists: \r\n " + ex.Message);
+                    return;
+                }
             }
             frmMain.GInstance.OnCustomPortfoliosChanged(directoryName, operation, splittedPath,
                     InstrumentPanelEntityType.Custom | InstrumentPanelEntityType.Directory);
@@ -562,8 +586,8 @@ namespace M4
         }
 
         /// <summary>
-        /// Reads every *.xml file in the folder as a Portfolio. The first file that fails to read
-        /// ends the loop, and the files read before it are kept.
+        /// Reads every *.xml file in the folder as a Portfolio. A file that fails to read is
+        /// logged and skipped, and the other files are still read.
         /// </summary>
         private List<Portfolio> GetPortfoliosFromDirectory(string path)
         {
@@ -583,9 +607,21 @@ namespace M4
                     {
                         foreach (var file in files)
                         {
-                            reader = new StreamReader(file);
-                            portfolios.Add((Portfolio)serializer.Deserialize(reader));
-                            reader.Close();
+                            try
+                            {
+                                reader = new StreamReader(file);
+                                portfolios.Add((Portfolio)serializer.Deserialize(reader));
+                            }
+                            catch (Exception ex)
+                            {
+                                frmMain.GInstance.WriteOutput(ex);
+                            }
+                            finally
+                            {
+                                if (reader != null)
+                                    reader.Close();
+                                reader = null;
+                            }
                         }
                     }
                 }
@@ -837,6 +873,8 @@ namespace M4
                 var meta = (from ExNode node in trvPortfolios.Nodes select node.MetaData).ToList();
             }
 
+            var primaryRootsCount = trvPortfolios.Nodes.Count;
+
             //Add nodes for every timeframe (which at this time is the same as called root directories)
             for (int i = 0; i < frmLocalData.TimeFrames.Count; i++)
             {
@@ -849,7 +887,7 @@ namespace M4
                 {
                     // Every primary root that exists at this point gets its own container for this
                     // timeframe.
-                    for (int j = 0; j < trvPortfolios.Nodes.Count; j++)
+                    for (int j = 0; j < primaryRootsCount; j++)
                     {
                         var metaData = new ExNodeMetaData(tfName, InstrumentPanelEntityType.Local | InstrumentPanelEntityType.Primary | InstrumentPanelEntityType.FolderContainer)
                         {
@@ -865,9 +903,9 @@ namespace M4
                     }
                 }
 
-                // This limits composite containers by the number of roots so far. After one pass
-                // per timeframe the roots reach TimeFrames.Count and no more are added.
-                if (_showLocalComposites && trvPortfolios.Nodes.Count < frmLocalData.TimeFrames.Count)
+                // This limits composite containers by the number of composite roots so far. After
+                // one pass per timeframe they reach TimeFrames.Count and no more are added.
+                if (_showLocalComposites && trvPortfolios.Nodes.Count - primaryRootsCount < frmLocalData.TimeFrames.Count)
                 {
                     var metaData = new ExNodeMetaData(tfName, InstrumentPanelEntityType.Local | InstrumentPanelEntityType.Composite | InstrumentPanelEntityType.FolderContainer)
                     {

@@ -1776,7 +1776,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
 
         /// <summary>
         /// Also appends every symbol name of each portfolio to _symbols, duplicates included. An
-        /// unreadable file ends reading of that folder, and portfolios read before it are kept.
+        /// unreadable file is logged and skipped, and the other files are still read.
         /// </summary>
         private List<Portfolio> GetPortfoliosFromDirectory(string path)
         {
@@ -1793,14 +1793,27 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                     {
                         foreach (string p in files)
                         {
-                            reader = new StreamReader(p);
-                            var x = (Portfolio)xs.Deserialize(reader);
-                            reader.Close();
-                            reader = null;
-                            l.Add(x);
+                            try
+                            {
+                                reader = new StreamReader(p);
+                                var x = (Portfolio)xs.Deserialize(reader);
+                                reader.Close();
+                                reader = null;
+                                l.Add(x);
 
-                            foreach (var s in x.Categories.SelectMany(y => y.Symbols))
-                                _symbols.Add(s.Name);
+                                foreach (var s in x.Categories.SelectMany(y => y.Symbols))
+                                    _symbols.Add(s.Name);
+                            }
+                            catch (Exception ex)
+                            {
+                                frmMain.GInstance.WriteOutput(ex);
+                            }
+                            finally
+                            {
+                                if (reader != null)
+                                    reader.Close();
+                                reader = null;
+                            }
                         }
                     }
                 }

@@ -34,6 +34,16 @@ namespace M4
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));
                 return (FileTypeDefinitionWithSeparator)xmlSerializer.Deserialize((Stream)input1);
             }
+            internal static string InsertImpliedPoint(string value, int index)
+            {
+                int start = value.StartsWith("-") ? 1 : 0;
+                if (index < start)
+                {
+                    value = value.Insert(start, new string('0', start - index));
+                    index = start;
+                }
+                return value.Insert(index, ".");
+            }
             void GetFile(List<string> path)
             {
                 ProgressBar.SetText("Get files");
@@ -106,6 +116,9 @@ namespace M4
                             {
                                 lastFileType = fileTypeid;
                                 fileTypeDefinitionWithSeparator = GetFileTypeDefinitionWithSeparator(Fservice, fileTypeid);
+                                FileType currentFileType = fileTypes.FirstOrDefault(x => x.Id == fileTypeid);
+                                if (currentFileType != null && currentFileType.Separator != "FlatFile")
+                                    Separator = Convert.ToChar(currentFileType.Separator.Split('"')[1]);
                             }
                         }
                         rowIndex = 0;
@@ -114,8 +127,8 @@ namespace M4
                         data = new GroupFileName();
                         data.FileName = singleFile.Name;
                         _filedata.Add(data);
-                        // Blank lines are dropped. A "\r" from CRLF endings stays on each row, and
-                        // the flat-file path then counts it in the row length.
+                        // Blank lines are dropped. A "\r" from CRLF endings stays on each row; the
+                        // separated path trims it, and the flat-file path counts it in the row length.
                         List<string> fileData = singleFile.Data.Split(new char[1] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                         // A file with no lines still yields one row with every property empty, so
                         // later steps have something to read. That row gets no row index or file
@@ -140,7 +153,7 @@ namespace M4
                                 data.FileDictionary.Add(dictionaryValuesRow);
                                 // A short row pads the missing columns with empty values, and
                                 // extra columns are ignored.
-                                string[] rowSeparated = row.Split(Separator);
+                                string[] rowSeparated = row.TrimEnd('\r').Split(Separator);
                                 for (int i = 0; i < fileTypeDefinitionWithSeparator.Property.Count; i++)
                                 {
                                     dictionaryValuesRow.Add(fileTypeDefinitionWithSeparator.Property[i].Property, rowSeparated.Length > i ? new ValueAndTalnetorProperty(rowSeparated[i]) : new ValueAndTalnetorProperty(""));
@@ -163,10 +176,8 @@ namespace M4
                                 data.FileDictionary.Add(dictionaryValuesRow);
                                 }
                                 int rowLength = row.Length;
-                                int lengtUntilNow = 0;
                                 for (int i = 0; i < fileTypeDefinitionWithSeparator.Property.Count; i++)
                                 {
-                                    lengtUntilNow += fileTypeDefinitionWithSeparator.Property[i].Length;
                                     // A field that starts past the end of a short row gets an
                                     // empty value, so every row still has every defined key.
                                     if (fileTypeDefinitionWithSeparator.Property[i].Offset> rowLength)
@@ -181,7 +192,7 @@ namespace M4
                                             dictionaryValuesRow.Add(fileTypeDefinitionWithSeparator.Property[i].Property, new ValueAndTalnetorProperty(""));
 
                                     }
-                                    else if (lengtUntilNow > rowLength)
+                                    else if (fileTypeDefinitionWithSeparator.Property[i].Offset - 1 + fileTypeDefinitionWithSeparator.Property[i].Length > rowLength && !fileTypeDefinitionWithSeparator.Property[i].Type.ToLower().Contains("decimal"))
                                     {
                                         if (dictionaryValuesRow.ContainsKey(fileTypeDefinitionWithSeparator.Property[i].Property))
                                             dictionaryValuesRow.Add(fileTypeDefinitionWithSeparator.Property[i].Property + " ", new ValueAndTalnetorProperty(row.Substring(fileTypeDefinitionWithSeparator.Property[i].Offset - 1).Trim()));
@@ -191,7 +202,8 @@ namespace M4
                                     else
                                     {
                                         // Offsets in the layout are 1-based, hence the "- 1".
-                                        string value = row.Substring(fileTypeDefinitionWithSeparator.Property[i].Offset - 1, fileTypeDefinitionWithSeparator.Property[i].Length).Trim();
+                                        string rawValue = row.Substring(fileTypeDefinitionWithSeparator.Property[i].Offset - 1, Math.Min(fileTypeDefinitionWithSeparator.Property[i].Length, rowLength - fileTypeDefinitionWithSeparator.Property[i].Offset + 1));
+                                        string value = rawValue.Trim();
                                         // Only values without a point or "?" are shifted; a value
                                         // that already has a point is kept as read, and a blank
                                         // value becomes "0".
@@ -219,10 +231,11 @@ namespace M4
                                                 // many places from the field's right edge. Example:
                                                 // Length 10, type "Decimal 2", value "0000012345"
                                                 // gives "00000123.45" and then 123.45. The index
-                                                // counts from the field width, not the trimmed text,
-                                                // so a shorter trimmed value moves the point or
-                                                // makes Insert throw.
-                                                value = value.Insert((fileTypeDefinitionWithSeparator.Property[i].Length - numberToInsert) - extraShifting, ".");
+                                                // counts from the right edge of the text read,
+                                                // without leading spaces or a CR, so a padded or
+                                                // cut-short field keeps its decimals; missing
+                                                // leading digits are filled with zeros.
+                                                value = InsertImpliedPoint(value, (rawValue.TrimStart().TrimEnd('\r').Length - numberToInsert) - extraShifting);
                                                 // Parsed with en-US so "." is the decimal mark;
                                                 // ToString then writes the number in the current
                                                 // thread culture.

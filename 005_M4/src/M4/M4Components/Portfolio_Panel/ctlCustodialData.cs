@@ -1574,7 +1574,7 @@ namespace M4.M4Components.Portfolio_Panel
                             {
                                 var rowDictionary = new Dictionary<string, ValueAndTalnetorProperty>();
                                 groupFilename.FileDictionary.Add(rowDictionary);
-                                var cells = row.Split(separator);
+                                var cells = row.TrimEnd('\r').Split(separator);
                                 for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                                 {
                                     // Short rows get "" for missing cells, so every row has every
@@ -1603,14 +1603,11 @@ namespace M4.M4Components.Portfolio_Panel
                                 }
 
                                 var size = row.Length;
-                                var xxx = 0;
                                 for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                                 {
-                                    // xxx is the running end column, assuming the fields sit end
-                                    // to end from column 1. With Lengths 3 and 5 and a 6-character
-                                    // row, the second field ends at 8 > 6, so it takes the rest of
-                                    // the row from its Offset.
-                                    xxx += fileTypeDefinitions.Property[i].Length;
+                                    // A field is cut at the row's end: Offset 4 and Length 5 in a
+                                    // 6-character row read columns 4 to 6. A non-decimal one then
+                                    // takes the rest of the row from its Offset.
                                     // Offset is 1-based, hence the Offset - 1 in every Substring.
                                     // A field starting past the row's end is stored as "".
                                     if (fileTypeDefinitions.Property[i].Offset > row.Length)
@@ -1629,7 +1626,7 @@ namespace M4.M4Components.Portfolio_Panel
                                                 new ValueAndTalnetorProperty(""));
                                         }
                                     }
-                                    else if (xxx > row.Length)
+                                    else if (fileTypeDefinitions.Property[i].Offset - 1 + fileTypeDefinitions.Property[i].Length > row.Length && !fileTypeDefinitions.Property[i].Type.ToLower().Contains("decimal"))
                                     {
                                         if (rowDictionary.ContainsKey(fileTypeDefinitions.Property[i].Property))
                                         {
@@ -1646,8 +1643,9 @@ namespace M4.M4Components.Portfolio_Panel
                                     }
                                     else
                                     {
-                                        var str = row.Substring(fileTypeDefinitions.Property[i].Offset - 1,
-                                            fileTypeDefinitions.Property[i].Length).Trim();
+                                        var raw = row.Substring(fileTypeDefinitions.Property[i].Offset - 1,
+                                            Math.Min(fileTypeDefinitions.Property[i].Length, row.Length - fileTypeDefinitions.Property[i].Offset + 1));
+                                        var str = raw.Trim();
                                         var strCopy = str.DeepCopy();
                                         // Implied decimals apply only to decimal-typed fields
                                         // written without a '.'. A value holding '?' is passed
@@ -1686,7 +1684,7 @@ namespace M4.M4Components.Portfolio_Panel
                                                 // "123.45+" parses as 123.45. "12345-" becomes
                                                 // "-12345" with the point at 6-2-0=4, so it reads
                                                 // "-123.45".
-                                                str = str.Insert(fileTypeDefinitions.Property[i].Length - bufferBefore - sign, ".");
+                                                str = ctlScheduler.CustodialDataEvent.InsertImpliedPoint(str, raw.TrimStart().TrimEnd('\r').Length - bufferBefore - sign);
                                                 // The text is parsed with en-US, so the inserted '.'
                                                 // is the decimal point and a trailing '+' still in
                                                 // the text counts as a sign. ToString then formats

@@ -1233,7 +1233,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                             Dictionary<string, ValueAndTalnetorProperty> rowValues = new Dictionary<string, ValueAndTalnetorProperty>();
                                 groupFilename.FileDictionary.Add(rowValues);
 
-                            var values = row.Split(separator);
+                            var values = row.TrimEnd('\r').Split(separator);
 
                             for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                             {
@@ -1258,14 +1258,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 groupFilename.FileDictionary.Add(rowValues);
                             }
 
-                        // off is the running end position of the current field. It assumes the
-                        // fields sit one after another from column 1, because Offset is 1-based.
-                        // With lengths 5 and 3, off is 8 after the second field, so a 7-character
-                        // row takes the second field from its offset to the end of the line.
-                        int off = 0;
+                        // A field ends at Offset - 1 + Length, because Offset is 1-based. With
+                        // Offset 6 and Length 3 it ends at 8, so a 7-character row takes a
+                        // non-decimal field from its offset to the end of the line.
                         for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                         {
-                            off += fileTypeDefinitions.Property[i].Length;
                             if (fileTypeDefinitions.Property[i].Offset > row.Length)
                             {
                                 // A property name that appears twice in the definition is stored a
@@ -1281,7 +1278,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 continue;
                             }
 
-                            if (off > row.Length)
+                            if (fileTypeDefinitions.Property[i].Offset - 1 + fileTypeDefinitions.Property[i].Length > row.Length && !fileTypeDefinitions.Property[i].Type.ToLower().Contains("decimal"))
                             {
                                 if (rowValues.ContainsKey(fileTypeDefinitions.Property[i].Property))
                                 {
@@ -1292,13 +1289,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 continue;
                             }
 
-                            string data = row.Substring(fileTypeDefinitions.Property[i].Offset - 1, fileTypeDefinitions.Property[i].Length).Trim();
+                            string raw = row.Substring(fileTypeDefinitions.Property[i].Offset - 1, Math.Min(fileTypeDefinitions.Property[i].Length, row.Length - fileTypeDefinitions.Property[i].Offset + 1));
+                            string data = raw.Trim();
 
                             data.DeepCopy();
 
                             // Implied-decimal fields (the type contains "decimal" and the text has
                             // no '.' or '?') get a point inserted. The place count is counted from
-                            // the end of the defined field length, and the first number in the
+                            // the right edge of the text read, leaving out leading spaces and a CR
+                            // (missing leading digits become zeros), and the first number in the
                             // type text gives the number of places. A 10-wide field with 2 places
                             // turns "0000012345" into "00000123.45", which becomes 123.45. For a
                             // trailing-sign field, "0000012345-" becomes "-0000012345" and then
@@ -1325,7 +1324,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                         data = data.Trim();
                                     }
 
-                                    int decimalPlaces = Convert.ToInt32(Regex.Match(fileTypeDefinitions.Property[i].Type, @"\d+", RegexOptions.Compiled).Value); data = data.Insert(fileTypeDefinitions.Property[i].Length - decimalPlaces - signOffset, "."); data = Convert.ToDecimal(data, new System.Globalization.CultureInfo("en-US")).ToString();
+                                    int decimalPlaces = Convert.ToInt32(Regex.Match(fileTypeDefinitions.Property[i].Type, @"\d+", RegexOptions.Compiled).Value); data = ctlScheduler.CustodialDataEvent.InsertImpliedPoint(data, raw.TrimStart().TrimEnd('\r').Length - decimalPlaces - signOffset); data = Convert.ToDecimal(data, new System.Globalization.CultureInfo("en-US")).ToString();
                                 }
                                 else
                                 {

@@ -733,7 +733,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         {
                             var row1 = new Dictionary<string, ValueAndTalnetorProperty>();
                             groupFilename.FileDictionary.Add(row1);
-                            var arr = row.Split(separator);
+                            var arr = row.TrimEnd('\r').Split(separator);
                             for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                             {
                                 // Missing trailing columns become empty strings.
@@ -752,13 +752,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                             {
                                 groupFilename.FileDictionary.Add(row1);
                             }
-                            int position = 0;
                             for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                             {
-                                // position is the running sum of Lengths, that is, where the field
-                                // would end if fields were laid out back to back. Offset is
-                                // 1-based. Example: lengths 3 and 5 give end positions 3 and 8.
-                                position += fileTypeDefinitions.Property[i].Length;
+                                // A field ends at Offset - 1 + Length, as Offset is 1-based.
+                                // Example: Offset 4 and Length 5 end at column 8.
                                 // A field that starts beyond the row end is empty. One that starts
                                 // inside but would end past it takes the rest of the row.
                                 if (fileTypeDefinitions.Property[i].Offset > row.Length)
@@ -774,7 +771,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                         row1.Add(fileTypeDefinitions.Property[i].Property, new ValueAndTalnetorProperty(""));
                                     }
                                 }
-                                else if (position > row.Length)
+                                else if (fileTypeDefinitions.Property[i].Offset - 1 + fileTypeDefinitions.Property[i].Length > row.Length && !fileTypeDefinitions.Property[i].Type.ToLower().Contains("decimal"))
                                 {
                                     if (row1.ContainsKey(fileTypeDefinitions.Property[i].Property))
                                     {
@@ -787,7 +784,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 }
                                 else
                                 {
-                                    var val = row.Substring(fileTypeDefinitions.Property[i].Offset - 1, fileTypeDefinitions.Property[i].Length).Trim();
+                                    var raw = row.Substring(fileTypeDefinitions.Property[i].Offset - 1, Math.Min(fileTypeDefinitions.Property[i].Length, row.Length - fileTypeDefinitions.Property[i].Offset + 1));
+                                    var val = raw.Trim();
                                     val.DeepCopy();
                                     // Fixed-width decimal fields may carry implied decimals. When
                                     // the type mentions decimal and the value has no '.', the
@@ -822,11 +820,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                                 val = val.Trim();
                                             }
                                             int decimalCount = Convert.ToInt32(Regex.Match(fileTypeDefinitions.Property[i].Type, @"\d+", RegexOptions.Compiled).Value);
-                                            // The insert index is counted from the field Length,
-                                            // not from the trimmed text. The value must therefore
-                                            // still fill the whole field width, for example with
-                                            // zero padding, for the point to land in place.
-                                            val = val.Insert(fileTypeDefinitions.Property[i].Length - decimalCount - toEnd, ".");
+                                            // The insert index is counted from the right edge of
+                                            // the text read, without leading spaces or a CR, so a
+                                            // space-padded or cut-short field keeps its decimals;
+                                            // missing leading digits are filled with zeros.
+                                            val = ctlScheduler.CustodialDataEvent.InsertImpliedPoint(val, raw.TrimStart().TrimEnd('\r').Length - decimalCount - toEnd);
                                             // Parsed as en-US but written back in the current
                                             // culture, which is what Convert.ToDecimal reads when
                                             // the file row is built.

@@ -31,7 +31,8 @@ namespace M4
 			int index = this.Index;
 			foreach (GridViewRowInfo row in GridView.Rows)
 			{
-				MaxValue = (long)Math.Max(MaxValue, System.Convert.ToDouble(row.Cells[index].Value));
+				if (!System.Convert.IsDBNull(row.Cells[index].Value))
+					MaxValue = (long)Math.Max(MaxValue, System.Convert.ToDouble(row.Cells[index].Value));
 			}
 		}
 		/// <summary>

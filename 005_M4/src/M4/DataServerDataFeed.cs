@@ -88,6 +88,7 @@ namespace M4
 			}
 
 			StopData();
+			_disposed = false;
 
 			_onLoginedAction = onLoginedAction;
 			var data = loginctl.GetLoginData();
@@ -599,6 +600,8 @@ namespace M4
 				if (message == null)
 					break;
 
+				try
+				{
 				if (message is DataServer.DataFeedListResponse)
 				{
 					OnDataFeedListResponse((DataServer.DataFeedListResponse)message);
@@ -635,6 +638,11 @@ namespace M4
 				{
 					var realMessage = message as DataServer.NewsErrorResponse;
 					NewsErrorResponse?.Invoke(realMessage.Text);
+				}
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine(e);
 				}
 
 				lock (m_MessageIn)
@@ -756,7 +764,7 @@ namespace M4
 			{
 				foreach (var feed in dataFeeds.DataFeeds.ToList())
 				{
-					Feeds.Add(FeedKey + " " + feed.Name, feed);
+					Feeds[FeedKey + " " + feed.Name] = feed;
 				}
 			}
 			Status = FeedStatus.Connected;

@@ -72,7 +72,7 @@ namespace M4.Data_Feed.Feeds.TDAmeritrade.Helpers
                     return TDAPeriodType.Day;
 
                 case ManagerPeriodicity.Hour:
-                    return TDAPeriodType.Month;
+                    return TDAPeriodType.Day;
 
                 case ManagerPeriodicity.Daily:
                     return TDAPeriodType.Year;
@@ -94,9 +94,9 @@ namespace M4.Data_Feed.Feeds.TDAmeritrade.Helpers
                 // minute.
                 case ManagerPeriodicity.Second:
                 case ManagerPeriodicity.Minute:
+                case ManagerPeriodicity.Hour:
                     return TDAFrequencyType.Minute;
 
-                case ManagerPeriodicity.Hour:
                 case ManagerPeriodicity.Daily:
                     return TDAFrequencyType.Daily;
 

@@ -288,6 +288,12 @@ if (submit)
                 _cancellationToken.Dispose();
                 _cancellationToken = null;
             }
+
+            if (_wsClient != null)
+            {
+                _wsClient.Close();
+                _wsClient = null;
+            }
             Status = FeedStatus.NotConnected;
         }
 
@@ -377,13 +383,14 @@ if (submit)
 
             _wsClient = new WebSocket(Settings.StreamerScheme + _streamerInfo.StreamerSocketUrl + "/ws", "", null, null, "", "", WebSocketVersion.None, null, SslProtocols.None, 0);
             // The login must be the first message on the socket. The account activity subscription
-            // is queued right behind it. The handler runs again on every reopen, so both are
-            // resent after SendToWS reopens a closed socket.
+            // is queued right behind it. The handler runs again on every reopen, so both, and the
+            // symbol subscriptions, are resent after SendToWS reopens a closed socket.
             _wsClient.Opened += (s, e) =>
             {
                 Console.WriteLine("OPENED");
                 SendToWS(loginMessage);
                 SubscribeAccountActivity(userPrincipalsResponse, account);
+                ResubscribeSymbols(account.AccountId.ToString());
             };
             _wsClient.Open();
             _wsClient.Error += (s, e) => Console.WriteLine("ERROR " + e.Exception.ToString());
@@ -413,13 +420,42 @@ if (submit)
             SendToWS(JsonConvert.SerializeObject(request, Converter.Settings));
         }
 
+        private void ResubscribeSymbols(string accountId)
+        {
+            foreach (var pair in _subscribedSymbols)
+            {
+                var assetType = pair.Value.Tag as TDAAssetType;
+                if (assetType == null)
+                    continue;
+
+                var service = GetServiceType(assetType);
+                if (string.IsNullOrWhiteSpace(service))
+                    continue;
+
+                var request = new TDABaseWsRequest(new TDARequestItem
+                {
+                    Service = service,
+                    Command = TDACommandType.SUB.ToString(),
+                    RequestId = 2,
+                    Account = accountId,
+                    Source = _streamerInfo.AppId,
+                    Parameters = new Parameters
+                    {
+                        Keys = pair.Key,
+                        Fields = WsQuotesResponse.GetRequestQuoteFields(service)
+                    }
+                });
+                SendToWS(JsonConvert.SerializeObject(request, Converter.Settings));
+            }
+        }
+
         /// <summary>
         /// A message is sent only in the Open state. When the socket is Closed it is reopened and
         /// this message is not resent. In any other state the message is discarded.
         /// </summary>
         private void SendToWS(string message)
         {
-            switch (_wsClient.State)
+            switch (_wsClient?.State)
             {
                 case WebSocketState.Open:
                     _wsClient.Send(message);
@@ -474,14 +510,16 @@ if (submit)
         /// <summary>
         /// Async void: it runs synchronously until the first await, and later exceptions never
         /// reach the caller. Only the first subscriber of a symbol triggers the instrument lookup
-        /// and the SUB request. First() throws when no account has been loaded.
+        /// and the SUB request. Nothing is subscribed when no account has been loaded.
         /// </summary>
         public async void Subscribe(string[] symbols)
         {
             if (symbols == null || symbols.Length == 0)
                 return;
 
-            var account = _accounts.Values.First();
+            var account = _accounts.Values.FirstOrDefault();
+            if (account == null)
+                return;
             foreach (var symbol in symbols)
             {
                 // A new symbol starts at a count of 1. For an existing symbol the stored instance
@@ -660,7 +698,15 @@ if (submit)
 
         public async void GetHistoryCallBack(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, int barsCount, Action<HistoryRequestAnswer> onCompleted, DateTime? startTime = null, DateTime? endTime = null, CancellationToken cancellationToken = default(CancellationToken))
         {
-            var answer = await GetHistoryAsync(feedKey, symbol, periodicity, interval, barsCount, startTime, endTime);
+            HistoryRequestAnswer answer;
+            try
+            {
+                answer = await GetHistoryAsync(feedKey, symbol, periodicity, interval, barsCount, startTime, endTime);
+            }
+            catch (Exception ex)
+            {
+                answer = HistoryRequestAnswer.GetErrorItem(ex.Message);
+            }
             onCompleted(answer);
         }
 
@@ -1291,7 +1337,14 @@ if (submit)
 
         public async void Connect()
         {
-            await Login(x => { });
+            try
+            {
+                await Login(x => { });
+            }
+            catch (Exception ex)
+            {
+                NotifyConnectionStatus(ex.Message);
+            }
         }
 
         /// <summary>

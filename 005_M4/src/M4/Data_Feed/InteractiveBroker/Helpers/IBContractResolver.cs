@@ -417,7 +417,7 @@ namespace M4.Data_Feed.InteractiveBroker.Helpers
             var reqId = wrapper.AddContractSubscription();
 
             // The handler is async, so the event raiser does not wait for it. The task completes
-            // only after every matching contract has been resolved in turn.
+            // after every matching contract has been resolved in turn, or fails at the first failed lookup.
             Action<int, ContractDescription[]> matchingSymbols = async (requestId, contractDescriptions) =>
             {
                 if (reqId != requestId)
@@ -440,8 +440,16 @@ namespace M4.Data_Feed.InteractiveBroker.Helpers
                             // Passing null options with the contract id builds a request that
                             // identifies the contract by id alone. Each awaited call uses its own
                             // request id, so it does not collide with the outer request.
-                            var contractDetails = await ResolveAllContractsDetails(client, null, contract.ConId);
-                            result.AddRange(contractDetails);
+                            try
+                            {
+                                var contractDetails = await ResolveAllContractsDetails(client, null, contract.ConId);
+                                result.AddRange(contractDetails);
+                            }
+                            catch (Exception ex)
+                            {
+                                res.TrySetException(ex);
+                                return;
+                            }
                         }
                     }
                 }

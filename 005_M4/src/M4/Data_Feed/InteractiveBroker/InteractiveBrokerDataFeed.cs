@@ -363,10 +363,10 @@ namespace M4.Data_Feed.InteractiveBroker
                         }
                         var duration = GetDurationTime(periodicity, perRequest);
                         
-                       // Each page asks for bars ending one day before endTime. After the first
+                       // Each page asks for bars ending at endTime. After the first
                        // page, endTime is the oldest bar received, so the next page reaches
                        // further back from there.
-                       var queryResponseData =  await RequestHistory(contract, duration, barSize, endTime.Value.AddDays(-1).ToString("yyyyMMdd HH:mm:ss"), whatToShow, 0);
+                       var queryResponseData =  await RequestHistory(contract, duration, barSize, endTime.Value.ToString("yyyyMMdd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), whatToShow, 0);
                         data = queryResponseData.Data;
                         answer.Data.AddRange(data);
                         if (queryResponseData.HasError)
@@ -1176,9 +1176,6 @@ namespace M4.Data_Feed.InteractiveBroker
                 NotifyConnectionStatus("Invalid login credentials.");
                 return;
             }
-            // Disconnect sets this flag to true, so it is cleared before a new connection starts.
-            _isDisposed = false;
-
             // Reconnects when not connected or when the credentials changed. Otherwise it only
             // reports that it is already connected.
             var newCredentials = credentials.Changed;
@@ -1186,6 +1183,8 @@ namespace M4.Data_Feed.InteractiveBroker
             {
                 credentials.Changed = false;
                 Disconnect();
+                // Disconnect sets this flag to true, so it is cleared before a new connection starts.
+                _isDisposed = false;
                 Connect(credentials.IP, credentials.Port);
             }
             else

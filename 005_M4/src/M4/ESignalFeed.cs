@@ -208,7 +208,7 @@ namespace M4
                     M4.Properties.EsignalSettings.Default.UserName = _userName;
                     M4.Properties.EsignalSettings.Default.Password = _password;
                     M4.Properties.EsignalSettings.Default.Save();
-                    onLogined(string.Empty);
+                    result = string.Empty;
                 }
                 else
                 {
@@ -264,8 +264,8 @@ namespace M4
 
         public async Task<HistoryRequestAnswer> GetHistory(string feedKey, string symbol, ManagerPeriodicity periodicity, int interval, DateTime startTime, DateTime endTime, int timeout = 40, System.Threading.CancellationToken cancellationToken = default)
         {
-            // Estimates a bar count from the span, then divides by interval + 1. For example,
-            // Minutely over 2 hours with interval 5 gives 120 / 6 = 20. Weekly and Monthly
+            // Estimates a bar count from the span, then divides by interval. For example,
+            // Minutely over 2 hours with interval 5 gives 120 / 5 = 24. Weekly and Monthly
             // truncate the days first and use 7- and 30-day periods, so 20.5 days Weekly gives 20
             // / 7 = 2. Yearly counts calendar-year changes. Tick and Secondly stay 0.
             int cntBars = 0;
@@ -291,7 +291,10 @@ namespace M4
                     cntBars = endTime.Year - startTime.Year;
                     break;
             }
-            cntBars /= interval + 1;
+            if (interval > 0)
+            {
+                cntBars /= interval;
+            }
             return await GetHistoryAsync(feedKey, symbol, periodicity, interval, cntBars, startTime, endTime, timeout);
         }
 
@@ -359,20 +362,19 @@ namespace M4
                 // the intraday call.
                 if (periodicity <= ManagerPeriodicity.Hourly)
                 {
-                    // "/" and ":" in a custom format string are replaced by the current culture's
-                    // date and time separators.
+                    // Formatting with the invariant culture keeps "/" and ":" as written.
                     var format = "yyyy/MM/dd HH:mm:ss";
                     // Without a start, intraday history is asked from this fixed early point;
                     // without an end, up to now.
-                    var from = new DateTime(1970, 1, 2).ToString(format);
+                    var from = new DateTime(1970, 1, 2).ToString(format, CultureInfo.InvariantCulture);
                     if (startTime != null)
                     {
-                        from = startTime.Value.ToString(format);
+                        from = startTime.Value.ToString(format, CultureInfo.InvariantCulture);
                     }
-                    var till = DateTime.Now.ToString(format);
+                    var till = DateTime.Now.ToString(format, CultureInfo.InvariantCulture);
                     if (endTime != null)
                     {
-                        till = endTime.Value.ToString(format);
+                        till = endTime.Value.ToString(format, CultureInfo.InvariantCulture);
                     }
                     _wrapper.GetTickMinuteHistory(symbol, from, till, ToWrapperMinutePeriodicity(periodicity, interval), barsCount, requestId);
                 }

@@ -287,6 +287,8 @@ namespace M4
 
         public void UnSubscribe(string symbol)
         {
+            lock (_subscribes)
+            {
             if (_subscribes.ContainsKey(symbol))
             {
                 _subscribes[symbol].NumberOfSubscribers--;
@@ -297,6 +299,7 @@ namespace M4
                     _subscribes.TryRemove(symbol, out EikonSubscriptionInfo val);
                     val.Subscription.Stop();
                 }
+            }
             }
 
 

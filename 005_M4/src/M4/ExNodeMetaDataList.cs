@@ -67,6 +67,7 @@ namespace M4
 
         public void Insert(ExNodeMetaData node, int index)
         {
+            node.Parent = _parent;
             this._nodes.Insert(index, node);
             SetupIndexes();
         }

@@ -93,7 +93,7 @@ namespace M4
         {
             int index1 = msg.IndexOf("[");
             if (index1 < 0) break;
-            int index2 = msg.IndexOf("]");
+            int index2 = msg.IndexOf("]", index1);
             if (index2 < 0) break;
             string replaceValue = msg.Substring(index1+1, index2 - index1-1);
             int index3 = replaceValue.IndexOf("|");

@@ -108,16 +108,20 @@ namespace M4
                     {
                         // Example: a 10-day minute range with 3-day batches gives 10 / 3 = 3
                         // steps. Batches are then walked backwards from to, as to-3, to-6 and so
-                        // on.
+                        // on, or forwards from from when refreshing past the stored end, so each
+                        // newer batch lands in front of the previous one in the bars file.
                         int originalSteps = (int)(to - from).TotalDays / daysToLoad;
                         int totalSteps = originalSteps;
                         progressBar?.AddStepsCount(originalSteps);
                         var originalFrom = from;
-                        from = to.AddDays(-daysToLoad);
+                        var originalTo = to;
+                        var forward = item.FromDate.HasValue && from >= item.ToDate;
+                        from = forward ? originalFrom : to.AddDays(-daysToLoad);
+                        to = forward ? from.AddDays(daysToLoad) : to;
                         // The loop runs while the batch start is less than one batch length before
                         // originalFrom. The last window may therefore reach up to daysToLoad days
                         // earlier than the requested start.
-                        while ((from - originalFrom).TotalDays > -daysToLoad)
+                        while (forward ? (to - originalTo).TotalDays < daysToLoad : (from - originalFrom).TotalDays > -daysToLoad)
                         {
                             if (cancellationToken.IsCancellationRequested)
                             {
@@ -142,17 +146,18 @@ namespace M4
                                 }
                             }
 
-                            to = from;
-                            from = from.AddDays(-daysToLoad);
+                            var step = forward ? daysToLoad : -daysToLoad;
+                            from = from.AddDays(step);
+                            to = to.AddDays(step);
                             if (originalSteps > 0)
                             {
                                 progressBar?.GoToNextStep();
                                 originalSteps--;
                             }
-                            // An empty or failed batch is taken as the end of available history.
-                            // The steps not yet taken are credited to the progress bar so it still
-                            // completes.
-                            if (!saved)
+                            // When walking backwards, an empty or failed batch is taken as the end
+                            // of available history. The steps not yet taken are credited to the
+                            // progress bar so it still completes.
+                            if (!saved && !forward)
                             {
                                 if (originalSteps > 0)
                                 {
@@ -220,10 +225,10 @@ namespace M4
             await SaveDownloadedDataBars(item, data, shouldAppendToDownloadedData);
 
             // When every fetched bar overlapped stored data, nothing new was written. FromDate and
-            // ToDate are not updated, and the caller sees an exception rather than false.
+            // ToDate are not updated, and the caller sees false.
             if (data.Count == 0)
             {
-                throw new Exception($"No Data to save for range from {from} to {to}");
+                return false;
             }
             try
             {

@@ -159,7 +159,7 @@ namespace M4
                         if (chr == '\r')
                         {
                             // A CR followed by LF is taken as a single break.
-                            if ((bom < _charsRead) || ReadBuffer() > 0)
+                            if (bom < _charsRead)
                             {
                                 if (_charBuffer[bom] == '\n')
                                 {
@@ -189,7 +189,8 @@ namespace M4
                         }
 
                         endIndex = 0;
-                        index--;
+                        if (chr == '\n' && index > 0 && _charBuffer[index - 1] == '\r')
+                            index--;
 
                         if (linesCount > 0 && resultCounter >= linesCount)
                             return resultList.ToArray();
@@ -210,7 +211,7 @@ namespace M4
             while (ReadBuffer() > 0);
 
             // Leftover text is the first line of the file, which has no break before it.
-            if (sb != null && resultList.Count < linesCount)
+            if (sb != null && (linesCount == 0 || resultList.Count < linesCount))
             {
                 resultList.Insert(0, sb.ToString());
             }
@@ -226,7 +227,7 @@ namespace M4
         {
             _charsRead = 0;
 
-            if (bytePos == 0 && _stream.Length > FileReader.DefaultBufferSize)
+            if (bytePos == 0 && byteLen == 0 && _stream.Length > FileReader.DefaultBufferSize)
                 bytePos = _stream.Length - FileReader.DefaultBufferSize;
 
             do
@@ -245,14 +246,18 @@ namespace M4
                 byteLen = _stream.Read(_byteBuffer, 0, size);
                 if (byteLen == 0) // We're at EOF
                     break;
-                if (size < FileReader.DefaultBufferSize)
+                // Leading UTF-8 continuation bytes belong to a char that starts in the earlier chunk.
+                int skip = 0;
+                while (bytePos > 0 && _encoding is UTF8Encoding && skip < 3 && skip < byteLen && (_byteBuffer[skip] & 0xC0) == 0x80)
+                    skip++;
+                if (size < FileReader.DefaultBufferSize || bytePos == 0)
                     this.bytePos = -2 * FileReader.DefaultBufferSize;
-                bytePos -= byteLen;
+                bytePos -= byteLen - skip;
                 // On the first call to ReadBuffer, if we're supposed to detect the encoding, do it.
                 if (_detectEncoding && byteLen >= 2)
                     DetectEncoding();
 
-                _charsRead += _decoder.GetChars(_byteBuffer, 0, byteLen, _charBuffer, _charsRead);
+                _charsRead += _decoder.GetChars(_byteBuffer, skip, byteLen - skip, _charBuffer, _charsRead, true);
 
             } while (_charsRead == 0);
             return _charsRead;

@@ -197,6 +197,7 @@ namespace M4
                     _subscribes[symbol].NumberOfSubscribers++;
                     return;
                 }
+                _subscribes.TryAdd(symbol, new SubscriptionInfo(symbol, 1));
                 SubscribeRealtime(symbol);
             }
         }
@@ -211,13 +212,14 @@ namespace M4
             if (contract != null)
             {
                 Subscribe(contract);
-                // A symbol is tracked only after its contract resolves. Symbols that fail to
-                // resolve are never added, so Resubscribe never retries them.
+                // A symbol is tracked from its first Subscribe call. Symbols that fail to
+                // resolve are removed, so Resubscribe never retries them.
                 if (!_subscribes.ContainsKey(symbol))
                     _subscribes.TryAdd(symbol, new SubscriptionInfo(symbol, 1));
             }
             else
             {
+                _subscribes.TryRemove(symbol, out _);
                 NotifyError("Can't subscribe on market data for " + symbol + ".");
             }
         }
@@ -271,9 +273,9 @@ namespace M4
             var contract = await ResolveContract(req.Symbol);
             if (contract == null)
             {
-                // For a symbol that cannot be resolved, the request is only marked as received, so
-                // WaitForResponse returns with no bars.
-                historyContext.HistoryReceived = true;
+                // For a symbol that cannot be resolved, the request is completed with no bars, so
+                // WaitForResponse and the callback both return.
+                OnHistoryReceived(historyContext.Subscription, historyContext);
                 return;
             }
             Duration duration = GetDuration(req);
@@ -1107,7 +1109,7 @@ namespace M4
 
         /// <summary>
         /// Symbols of six or more characters that have no "/" lose "^" and "." and get a "/" after
-        /// the first two characters. For example, "ABCDEF" becomes "AB/CDEF".
+        /// the first three characters. For example, "ABCDEF" becomes "ABC/DEF".
         /// </summary>
         string GetBrokerCompatibleSymbol(string symbol)
         {
@@ -1116,7 +1118,7 @@ namespace M4
                         !brokerCompatibleSymbol.Contains("/"))
             {
                 brokerCompatibleSymbol = brokerCompatibleSymbol.Replace("^", "").Replace(".", "")
-                    .Insert(2, "/");
+                    .Insert(3, "/");
             }
             return brokerCompatibleSymbol;
         }

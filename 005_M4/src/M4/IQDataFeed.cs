@@ -379,6 +379,12 @@ namespace M4
                     return;
                 }
 
+                if (Status == FeedStatus.NotConnected)
+                {
+                    onLogined?.Invoke(FeedKey + ": Connection failed");
+                    return;
+                }
+
                 // An empty message tells the caller that login succeeded.
                 onLogined?.Invoke(string.Empty);
             }
@@ -448,9 +454,9 @@ namespace M4
                     break;
             }
 
-            // Tick requests without an end time are bounded at the current local time.
+            // Tick requests without an end time are bounded at the current Eastern time.
             if (periodicity == ManagerPeriodicity.Tick && !endTime.HasValue)
-                endDateString = DateTime.Now.ToString(DateTimeFormat);
+                endDateString = TimeZoneInfo.ConvertTime(DateTime.Now, _timeZoneInfo).ToString(DateTimeFormat);
 
             // A fresh GUID is the request id. The feed echoes it as the first field of every
             // response row, and ProcessHistoryResponse uses it to route rows.
@@ -789,9 +795,9 @@ namespace M4
 
             // Each raw message has one leading field before the symbol, so the fields sit one
             // place to the right of _quoteStructure. That is why every lookup below adds 1 to the
-            // index. A message shorter than the structure is dropped, which keeps those indexes in
-            // range.
-            if (splitQuote.Length < _quoteStructure.Length)
+            // index. A message without a field for every structure entry after its leading field
+            // is dropped, which keeps those indexes in range.
+            if (splitQuote.Length <= _quoteStructure.Length)
                 return;
             var queteDate = splitQuote[2];
             var quoteTime = splitQuote[3];

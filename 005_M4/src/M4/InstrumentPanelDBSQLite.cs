@@ -192,7 +192,7 @@ namespace M4
 
                                     entity.Id = (int)insertedID;
                                 }
-                                catch (Exception) { }
+                                catch (Exception) { throw; }
 
                             }
 
@@ -201,7 +201,7 @@ namespace M4
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { throw; }
         }
     }
 

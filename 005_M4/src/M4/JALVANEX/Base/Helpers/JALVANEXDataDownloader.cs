@@ -231,7 +231,7 @@ namespace M4.JALVANEX.Base.Helpers
                 foreach (var date in description.Data.Keys)
                 {
                     var price = description.Data[date];
-                    builder.AppendFormat(DATA_DEFINITION_FORMAT, date, price);
+                    builder.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, DATA_DEFINITION_FORMAT, date, price);
                 }
                 WriteSecurityEndTag(builder);
             }

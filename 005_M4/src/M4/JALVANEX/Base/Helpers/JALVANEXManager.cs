@@ -242,6 +242,7 @@ namespace M4.JALVANEX.Base.Helpers
             else
             {
                 ProgressChanged?.Invoke(request, "Arranging History...");
+                ArrangeHistory(request);
                 // Intraday timestamps are replaced by day-spaced substitutes before the downloader
                 // runs. RestoreHistory reverses this afterwards.
                 CheckIntradayData(request, datesCombo);

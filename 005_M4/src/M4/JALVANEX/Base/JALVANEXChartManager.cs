@@ -346,6 +346,7 @@ namespace M4.JALVANEX.Base
                         {
                             var ratioAggregate = 0.0f;
                             var momentumAggregate = 0.0f;
+                            var contributingCount = 0;
                             var currentDate = DateTime.Now;
                             for (var k = 0; k < totalBenchmarksCount; k++)
                             {
@@ -368,10 +369,16 @@ namespace M4.JALVANEX.Base
                                 ratioAggregate += seriesData[j].Ratio;
                                 momentumAggregate += seriesData[j].Momentum;
                                 currentDate = seriesData[j].DataDate;
+                                contributingCount++;
                             }
 
-                            var currentRatio = ratioAggregate / totalBenchmarksCount;
-                            var currentMomentum = momentumAggregate / totalBenchmarksCount;
+                            if (contributingCount == 0)
+                            {
+                                continue;
+                            }
+
+                            var currentRatio = ratioAggregate / contributingCount;
+                            var currentMomentum = momentumAggregate / contributingCount;
                             data.Add(new CustomUi.JALVANEX.Helpers.DataPoint(currentDate, currentRatio, currentMomentum));
                         }
 

@@ -146,9 +146,10 @@ namespace M4.JALVANEX
                         {
                             list.Add(node2);
                         }
+                        node = node2;
                     }
 
-                    var node3 = trvBasketConstituents.GetNodeByName(path[path.Length - 1], node);
+                    var node3 = node;
 
                     // A new leaf is created on every call. Leaves from the previous call are not
                     // in the list, so RemoveNodes drops them and only the fresh ones remain.

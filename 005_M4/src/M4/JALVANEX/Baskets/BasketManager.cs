@@ -402,15 +402,17 @@ namespace M4.JALVANEX.Baskets
 
         public void SaveComponents()
         {
-            // Files with no cached basket are deleted and dropped from their group, ignoring
-            // delete errors. The others are rewritten. Cached baskets without a file are not
-            // written here.
+            // Files with no cached basket are read into the cache and kept. Those that cannot be
+            // read are deleted and dropped from their group, ignoring delete errors. The others
+            // are rewritten. Cached baskets without a file are not written here.
             var files = JALVANEXFileHelper.GetBasketFiles();
             foreach (var file in files)
             {
                 var itemName = Path.GetFileNameWithoutExtension(file);
                 if (!ComponentsByName.TryGetValue(itemName, out ItemWrapper basketItem))
                 {
+                    if (TryLoadBasket(file))
+                        continue;
                     try
                     {
                         File.Delete(file);
@@ -432,6 +434,25 @@ namespace M4.JALVANEX.Baskets
                     // its file name is saved as a rename.
                     SaveBasket(basketItem, basketItem, itemName);
                 }
+            }
+        }
+
+        private bool TryLoadBasket(string file)
+        {
+            try
+            {
+                using (var stream = FileManager.CreateReadStream(file))
+                {
+                    var item = Serializer.Deserialize<ItemWrapper>(stream);
+                    if (item == null)
+                        return false;
+                    ComponentsByName.TryAdd(item.Name, item);
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
     }

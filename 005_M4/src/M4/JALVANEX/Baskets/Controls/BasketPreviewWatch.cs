@@ -184,10 +184,15 @@ namespace M4.JALVANEX.Baskets.Controls
         private void UpdateRecord(CommonObjects.WrappedQuote pu)
         {
             // Matching uses ManagerSymbol.Equals, so quotes for symbols not shown are dropped.
-            var index = _records.FindIndex(r => r.ManagerSymbol.Equals(pu.Symbol));
+            var index = -1;
+            DataGridRecord currentRecord = null;
+            lock (_records)
+            {
+                index = _records.FindIndex(r => r.ManagerSymbol.Equals(pu.Symbol));
+                if (index >= 0) currentRecord = _records[index];
+            }
             if (index >= 0)
             {
-                var currentRecord = _records[index];
                 if (currentRecord.LastQuote == null)
                 {
                     _needUpdateColumnsMinWidth = true;
@@ -258,7 +263,11 @@ namespace M4.JALVANEX.Baskets.Controls
         {
             if (!_groupsInitialized)
             {
-                _pendingActions.Add(AppendNewRecords);
+                _pendingActions.Add(() =>
+                {
+                    AppendNewRecords();
+                    _recordsToLoad.Clear();
+                });
                 return;
             }
 
@@ -291,7 +300,7 @@ namespace M4.JALVANEX.Baskets.Controls
                     record.LoopSystemData?.Stop();
                     // Stepping i back after RemoveAt keeps the element that slid into slot i from
                     // being skipped.
-                    _records.RemoveAt(i);
+                    lock (_records) _records.RemoveAt(i);
                     i--;
                 }
 
@@ -1466,6 +1475,8 @@ namespace M4.JALVANEX.Baskets.Controls
 
                 if (disposing)
                 {
+                    _dataManager.NewQuote -= OnNewQuote;
+
                     if (_records != null)
                     {
                         var symbols = new List<CommonObjects.ManagerSymbol>();

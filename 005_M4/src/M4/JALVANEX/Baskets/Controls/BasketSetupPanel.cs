@@ -152,9 +152,9 @@ namespace M4.JALVANEX.Baskets.Controls
             var groupName = listItemGroup.Text;
             _groupRelationManager.Delete(groupName);
             var defaultGroup = GetDefaultGroup();
-            for (int i = 0, count = listItemGroup.Items.Count; i < count; i++)
+            foreach (var item in listItemGroup.Items.ToList())
             {
-                listItemGroup.Items[i].Group = defaultGroup;
+                item.Group = defaultGroup;
             }
             lvBaskets.Groups.Remove(listItemGroup);
         }

@@ -102,9 +102,8 @@ namespace M4
             {
                 if (string.IsNullOrWhiteSpace(ErrorMessage))
                 {
-                    // Fewer than 9 bars counts as a failure even when the list is not empty, so a
-                    // reply with 5 bars gets the no-bars message.
-                    if (Data == null || Data.Count < 9)
+                    // Only a missing or empty list counts as a failure; any returned bars are accepted.
+                    if (Data == null || Data.Count == 0)
                         ErrorMessage = "Data feed returned no bars";
                 }
 

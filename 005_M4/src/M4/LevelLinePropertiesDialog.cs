@@ -18,9 +18,9 @@ namespace M4
             InitializeComponent();
             this.FormElement.TitleBar.TitlePrimitive.ForeColor = Color.White;
             this.Icon = IconHelper.ProgramIcon;
-            pnlOkCancel.Visible = !_isEmbeddedForm;
+            pnlOkCancel.Visible = !isEmbeddedForm;
 
-            TopLevel = !_isEmbeddedForm;
+            TopLevel = !isEmbeddedForm;
             FormBorderStyle = isEmbeddedForm ? FormBorderStyle.None : FormBorderStyle;
             _isEmbeddedForm = isEmbeddedForm;
             foreach (DashStyle style in Enum.GetValues(typeof(DashStyle)))

@@ -172,7 +172,8 @@ namespace M4
             {
                 var neededHistoryData = new Dictionary<ManagerPeriodicity, Dictionary<int, List<BarData>>>();
 
-                // Only the buy steps are scanned, unless the system is not a buy loop.
+                // The buy steps are scanned, unless the system is not a buy loop. A system with both
+                // loops also scans its sell steps below.
                 var currentSteps = _system.BuySteps;
                 if (_system.IsBuyLoop == false)
                 {
@@ -194,6 +195,22 @@ namespace M4
                         for (var legIndex = 0; legIndex < step.Stops.Count; legIndex++)
                         {
                             var leg = step.Stops[legIndex];
+                            HandleLeg(leg);
+                        }
+                    }
+                }
+
+                if (_system.IsBuyLoop && _system.IsSellLoop && _system.SellSteps != null)
+                {
+                    foreach (var step in _system.SellSteps)
+                    {
+                        foreach (var leg in step.Legs)
+                        {
+                            HandleLeg(leg);
+                        }
+
+                        foreach (var leg in step.Stops)
+                        {
                             HandleLeg(leg);
                         }
                     }
@@ -749,7 +766,7 @@ namespace M4
         }
 
         /// <summary>
-        /// Evaluates every condition of a leg in parallel, in rounds, until each has produced a
+        /// Evaluates every condition of a leg one after another, in rounds, until each has produced a
         /// result or the system stops. It records each condition's state in Values, advances
         /// _lastCalculatedDate and, on a fill, computes the risk level.
         /// </summary>
@@ -768,10 +785,12 @@ namespace M4
                 if (IsRunning == false) break;
 
                 var taskss = new List<Task>();
+                // Each round gathers a fresh result for every condition.
+                results.Clear();
 
                 for (var currentConditionIndex = 0; currentConditionIndex < leg.Conditions.Count; currentConditionIndex++)
                 {
-                    taskss.Add(CalculateCondition(currentConditionIndex));
+                    await CalculateCondition(currentConditionIndex);
                 }
 
                 async Task CalculateCondition(int currentConditionIndex)
@@ -798,7 +817,7 @@ namespace M4
                             }
                             else
                             {
-                                if (priceDif <= (double)Math.Abs(scrCondition.OffsetValue))
+                                if (priceDif <= (double)scrCondition.OffsetValue)
                                 {
                                     offsetBar = lastData;
                                 }
@@ -1000,7 +1019,11 @@ namespace M4
                         }
 
                         // The Buy side is used so that a null Result defaults to -1.
-                        result.RiskLevel = CalculateScriptResult(M4.LoopSide.Buy, formulaText, values).Result.Value;
+                        var riskLevel = CalculateScriptResult(M4.LoopSide.Buy, formulaText, values).Result;
+                        if (riskLevel != null)
+                        {
+                            result.RiskLevel = riskLevel.Value;
+                        }
                     }
                 }
                 else if (leg.RiskLevel2Enabled && leg.RiskLevel2 != null)

@@ -89,6 +89,8 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
 				{
 					frm.CloseOnInsert = true;
 					frm.ShowDialog();
+					if (string.IsNullOrEmpty(frm.IndicatorName))
+						return;
 					// Choosing the same indicator again hands over the current instance rather
 					// than its name.
 					if (builIndicator!=null&&builIndicator.Name == frm.IndicatorName)

@@ -108,7 +108,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             // removed.
             ListViewDataItemGroup defaultGroup = this.GetDefaultGroup();
             int count = group.Items.Count;
-            for (int i = 0; i < count; i++)
+            for (int i = count - 1; i >= 0; i--)
             {
                 group.Items[i].Group = defaultGroup;
             }
@@ -400,10 +400,10 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
 
             // Keeps the scheme's current group, or "Default" when it has none. The relation is
             // removed and re-added under that group with the text box name.
-            string groupName = this._groupRelationManager.GetGroupName(this.txtSymbol.Text) ?? "Default";
+            string groupName = this._groupRelationManager.GetGroupName(lastName ?? this.txtSymbol.Text) ?? "Default";
             if (this.lvTemplates.SelectedIndex > -1)
             {
-                this._groupRelationManager.Delete(groupName, this.txtSymbol.Text, false);
+                this._groupRelationManager.Delete(groupName, lastName ?? this.txtSymbol.Text, false);
                 // lastName finds the list entry under its old name, since a rename has already
                 // changed _template.Name.
                 var basketItem = this.lvTemplates.Items.FirstOrDefault(x => x.Text == lastName);

@@ -989,12 +989,12 @@ namespace M4.M4Components.Chart.Base.ControlsTradingChart
                                 // with the main symbol's new range.
                                 Action swap = () =>
                                 {
-                                    while (answer.Data[0].TradeDate < firstDate)
+                                    while (answer.Data.Count > 0 && answer.Data[0].TradeDate < firstDate)
                                     {
                                         answer.Data.RemoveAt(0);
                                     }
 
-                                    while (answer.Data[answer.Data.Count - 1].TradeDate > start)
+                                    while (answer.Data.Count > 0 && answer.Data[answer.Data.Count - 1].TradeDate > start)
                                     {
                                         answer.Data.RemoveAt(answer.Data.Count - 1);
                                     }
@@ -1351,6 +1351,7 @@ namespace M4.M4Components.Chart.Base.ControlsTradingChart
             catch (Exception ex)
             {
                 _frmMain.WriteOutput(ex);
+                Enabled = true;
             }
 
             void Done(HistoryRequestAnswer answer)

@@ -147,7 +147,7 @@ public partial class LightningChartHelper : ILightningChartUIHelper
             _points = new List<SeriesPoint>();
             _markers = new SeriesEventMarkerList();
             var xAxis = _lightningChart.ViewXY.XAxes[0];
-            xAxis.ValueType = AxisValueType.Time;
+            xAxis.ValueType = AxisValueType.Number;
 
             _lightningChart.ViewXY.FreeformPointLineSeries.Clear();
 

@@ -141,7 +141,7 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                             // 0 and this block is not entered.
                             if (!(ShowingOnlyLastData && _minDate == DateTime.MinValue))
                             {
-                                for (int i = ind + 1; i < this._maxI; i++)
+                                for (int i = ind + 1; i < count; i++)
                                 {
                                     (Color colorZ, Color colorZ2) = GetTrueColor(i, true);
                                     _lineSeries3DLine.AddPoints(new SeriesPoint3D[] { new SeriesPoint3D(ListX[i], ListY[i], ListZ[i], colorZ, (float)ListDotSize[i], (key + ";" + dates[i].ToString())) }, true);
@@ -330,15 +330,14 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                 else
                 {
                     // A missing first price has no earlier bar to copy, so 0 is used. Later gaps
-                    // take the previous bar's close; if that bar was also a gap, the marker value
-                    // is plotted.
+                    // take the last plotted value.
                     if (i == 0)
                     {
                         points1.Add(new SeriesPoint((axisX.DateTimeToAxisValue(bars[i].TradeDate)), 0));
                     }
                     else
                     {
-                        points1.Add(new SeriesPoint((axisX.DateTimeToAxisValue(bars[i].TradeDate)), bars[i - 1].ClosePrice));
+                        points1.Add(new SeriesPoint((axisX.DateTimeToAxisValue(bars[i].TradeDate)), points1[points1.Count - 1].Y));
                     }
                 }
 
@@ -351,8 +350,8 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             this._lightningChartZoomBar.ViewXY.FreeformPointLineSeries[0].AddPoints(points1.ToArray(), true);
 
             axisX.SetDateTimeRange(_from, _to);
-            // The Y range uses raw closes, so missing-price markers widen it.
-            this._lightningChartZoomBar.ViewXY.YAxes[0].SetRange(bars.Select(x => x.ClosePrice).Min(), bars.Select(x => x.ClosePrice).Max());
+            // The Y range uses the closes that are not missing-price markers.
+            this._lightningChartZoomBar.ViewXY.YAxes[0].SetRange(bars.Select(x => x.ClosePrice).Where(p => p != -987654321).DefaultIfEmpty(0).Min(), bars.Select(x => x.ClosePrice).Where(p => p != -987654321).DefaultIfEmpty(0).Max());
             this._lightningChartZoomBar.Invalidate();
 
             _lightningChartZoomBar.EndUpdate();
@@ -368,7 +367,7 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             _lightningChartCursor.ViewXY.FreeformPointLineSeries[0].AddPoints(points1.ToArray(), true);
 
             _lightningChartCursor.ViewXY.XAxes[0].SetDateTimeRange(_from, _to);
-            this._lightningChartCursor.ViewXY.YAxes[0].SetRange(bars.Select(x => x.ClosePrice).Min(), bars.Select(x => x.ClosePrice).Max());
+            this._lightningChartCursor.ViewXY.YAxes[0].SetRange(bars.Select(x => x.ClosePrice).Where(p => p != -987654321).DefaultIfEmpty(0).Min(), bars.Select(x => x.ClosePrice).Where(p => p != -987654321).DefaultIfEmpty(0).Max());
             this._lightningChartCursor.Invalidate();
 
             _lightningChartCursor.EndUpdate();

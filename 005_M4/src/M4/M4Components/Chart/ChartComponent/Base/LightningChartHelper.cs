@@ -112,7 +112,7 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             var rangecolor = ListDotSize.Max() - mind;
             if (rangecolor == 0)
                 rangecolor = 1;
-            double pluscolor = 0;
+            double pluscolor = -mind;
             // Negative minimums are shifted up so the smallest value scales from 0.
             if (mind < 0)
                 pluscolor = Math.Abs(mind);
@@ -164,8 +164,10 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                         {
                             // The series holds only the points from _minI onward, so marker i
                             // matches source index i + _minI.
-                            _lineSeries2D.SeriesEventMarkers[i].Symbol.Width = (((ListDotSize[i + _minI] + pluscolor) / rangecolor) * 100) + 10;
-                            _lineSeries2D.SeriesEventMarkers[i].Symbol.Height = (((ListDotSize[i + _minI] + pluscolor) / rangecolor) * 100) + 10;
+                            var size = ((((ListDotSize[i + _minI] + pluscolor) / rangecolor) * 100) + 10) / _numericDigit;
+                            size = size >= 1000 ? size / 100 : size;
+                            _lineSeries2D.SeriesEventMarkers[i].Symbol.Width = size;
+                            _lineSeries2D.SeriesEventMarkers[i].Symbol.Height = size;
                             var color = GetTrueColor(i, false);
                             _lineSeries2D.Points[i].PointColor = color.Item1;
                             _lineSeries2D.SeriesEventMarkers[i].Symbol.Color1 = color.Item2;
@@ -209,8 +211,8 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                 {
                     for (int i = 0; i < ListDotSize.Count; i++)
                     {
-                        _lineSeries2D.SeriesEventMarkers[i].Symbol.Width = (((ListDotSize[i] + pluscolor) / rangecolor) * 100) + 10 / _numericDigit;
-                        _lineSeries2D.SeriesEventMarkers[i].Symbol.Height = (((ListDotSize[i] + pluscolor) / rangecolor) * 100) + 10 / _numericDigit;
+                        _lineSeries2D.SeriesEventMarkers[i].Symbol.Width = ((((ListDotSize[i] + pluscolor) / rangecolor) * 100) + 10) / _numericDigit;
+                        _lineSeries2D.SeriesEventMarkers[i].Symbol.Height = ((((ListDotSize[i] + pluscolor) / rangecolor) * 100) + 10) / _numericDigit;
                     }
                 }
             }
@@ -384,6 +386,9 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             _minI = 0;
             _maxI = max;
             ChangeMinMaxI(dates);
+            // A _minI of -1 means no date falls in the window, so no point is added.
+            if (_minI == -1)
+                _minI = _maxI;
 
             for (int i = _minI; i < _maxI; i++)
             {

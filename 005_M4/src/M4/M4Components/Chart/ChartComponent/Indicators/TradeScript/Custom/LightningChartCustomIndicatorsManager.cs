@@ -391,10 +391,11 @@ namespace M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom
                     if (_chart2D3D == Chart2D3D.SpiderChart)
                     {
                         // Spider mode keeps one list per indicator and symbol, replaced in full on
-                        // each quote. The return ends the whole Update call, so any later
-                        // indicators for this quote are left unrecalculated until the next quote.
+                        // each quote. The watermark is stored and the loop moves on to the next
+                        // indicator.
                         _chartUiHelper.DictionarySpiderChart[indicator.Name][indicator.Symbol].List = seriesDataCustomIndicator[0].Data.ToList();
-                        return;
+                        chartFormula.SeriesCount = dataCount;
+                        continue;
                     }
 
                     switch (indicator.Parameter3D)

@@ -84,9 +84,16 @@ namespace M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom
                     ChartFormula indicatorFormula = GetChartFormula(symbol, formulaItem, chartFormula,
                                                                     formula.AddToNewPanel, id);
 
+                    // Without given styles the indicator gets the default styles of GetIndicator,
+                    // which the plotting and update steps read.
                     indicator = new CustomIndicator(id, symbol, indicatorFormula)
                     {
-                        CustomSeries = customSeries
+                        CustomSeries = customSeries ?? new List<CustomIndicatorSeries>
+                        {
+                            new CustomIndicatorSeries(RESULT_SERIES) { FontColor = Color.Crimson, PlotType = PlotType.Line },
+                            new CustomIndicatorSeries(REVERSE_RESULT_SERIES) { FontColor = Color.Crimson, PlotType = PlotType.Line },
+                            new CustomIndicatorSeries(HISTOGRAM) { FontColor = Color.AliceBlue, PlotType = PlotType.Histogram }
+                        }
                     };
                     lock (_indicators) _indicators.Add(indicator);
                 }

@@ -41,9 +41,9 @@ namespace M4.M4Components.ImportDialog
 
         void _symbolWithoutDataFeed_ListChanged(object sender, ListChangedEventArgs e)
         {
-            // Save is enabled only when no row has a null, empty or whitespace-only symbol; an
-            // empty list also enables it.
-            if (_symbolWithoutDataFeed.FirstOrDefault(x => String.IsNullOrWhiteSpace(x.DataFeedSymbol)) == null)
+            // Save is enabled when at least one row has a symbol that is not null, empty or
+            // whitespace-only; an empty list also enables it.
+            if (_symbolWithoutDataFeed.Count == 0 || _symbolWithoutDataFeed.Any(x => !String.IsNullOrWhiteSpace(x.DataFeedSymbol)))
             {
                 btnSave.Enabled = true;
             }

@@ -175,7 +175,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             byte[] templatesbyte;
             using (var service = new Service())
             {
-                templatesbyte = service.GetTemplates(frmMain.GInstance.UserDataBaseName, cmbCustodians.SelectedItem.Text, true);
+                templatesbyte = service.GetTemplates(frmMain.GInstance.UserDataBaseName, cmbCustodians.SelectedItem?.Text ?? "", true);
             }
 
 
@@ -206,11 +206,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         /// </summary>
         private void RemoveTemplatedefinition(CustodialDataImportTemplateDialog.Properties property, Service service)
         {
-            var fileMas = property.File.Split('-');
+            var fileMas = property.File.Split(new[] { '-' }, 2);
             var talnetorMas = property.Talnetor.Split('-');
 
             var talnetorKey = _talnetorDictionary[talnetorMas[0].Trim()];
-            var talnetorId = talnetorKey.Properties.FirstOrDefault(x => x.Name == talnetorMas[1].Trim()).Id.ToString();
+            var talnetorId = talnetorKey.Properties.FirstOrDefault(x => x.Name == string.Join("-", talnetorMas.Skip(1).Select(p => p.Trim()))).Id.ToString();
             // For a constant, the text after the prefix is the value itself. It is passed in place
             // of a field id, with the flag set to true.
             if (fileMas[0].Trim() == NameOfValue)
@@ -251,7 +251,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 // The server call reads the row's text, so it has to run before the row is
                 // removed.
-                RemoveTemplatedefinition(_results[e.RowIndex], service);
+                if (lvTemplates.SelectedItem != null && !string.IsNullOrWhiteSpace(lvTemplates.SelectedItem.Text))
+                    RemoveTemplatedefinition(_results[e.RowIndex], service);
             }
             _results.RemoveAt(e.RowIndex);
         }
@@ -524,6 +525,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
+            if (lvTemplates.SelectedItem == null || string.IsNullOrWhiteSpace(lvTemplates.SelectedItem.Text))
+                return;
             var result = RadMessageBox.Show("Do you want to delete template " + lvTemplates.SelectedItem.Text + "?",
                 "Custodial Data Import Template Dialog", MessageBoxButtons.YesNo, RadMessageIcon.Question);
 

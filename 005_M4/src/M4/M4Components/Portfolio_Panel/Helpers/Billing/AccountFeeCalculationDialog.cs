@@ -142,11 +142,14 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                 Changedata();
                 foreach (var row in _results.Where(x => string.IsNullOrWhiteSpace(x.FeeSheet))) {
                     var data = row.Portfolio.Split('-');
+                    if (data.Length < 2) {
+                        continue;
+                    }
                     row.FeeSheet = pickerDate.Value.Month + "_" + data[0] + "_" + data[1] + "_" + row.CustodialAccount + "_" + pickerDate.Value.Day + pickerDate.Value.ToString("MMM") + pickerDate.Value.Year + ".csv";
                 }
             }
             else {
-                pickerDate.Value = new DateTime(2023, 3, 13);
+                pickerDate.Value = DateTime.Today;
             }
 
             grdInstruments.DataSource = _results;
@@ -236,6 +239,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
         }
 
         private void _service_SavePortfolioFeeCalculationDefinitionsCompleted(object sender, FormulasService.SavePortfolioFeeCalculationDefinitionsCompletedEventArgs e) {
+            if (e.Error != null || e.Cancelled) {
+                RadMessageBox.Show(e.Error != null ? e.Error.Message : "Operation cancelled", "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                StartLoading(false);
+                return;
+            }
             if (!e.Result.All(char.IsDigit)) {
                 RadMessageBox.Show(e.Result, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                 StartLoading(false);
@@ -320,7 +328,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             if (_accountFeeCalculation == null) {
                 return;
             }
-            cmbPostedBy.SelectedItem = cmbPostedBy.FindItemExact(_ticketsTradeTypes.FirstOrDefault(x => x.Id == _accountFeeCalculation.PostedBy).Name, false);
+            var postedBy = _ticketsTradeTypes.FirstOrDefault(x => x.Id == _accountFeeCalculation.PostedBy);
+            if (postedBy != null) {
+                cmbPostedBy.SelectedItem = cmbPostedBy.FindItemExact(postedBy.Name, false);
+            }
             pickerDate.Value = _accountFeeCalculation.Date;
             numInvoice.Value = _accountFeeCalculation.Invoice;
             IsLocked = _accountFeeCalculation.LockedStatus;
@@ -333,13 +344,16 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             using (FormulasService.Service service = new FormulasService.Service()) {
                 packet = service.GetPortfolioFeeCalculationDefinitions(frmMain.GInstance.UserDataBaseName, _accountFeeCalculation.FeeCalculationID);
             }
-            string str = System.Text.Encoding.ASCII.GetString(packet);
+            string str = packet != null ? System.Text.Encoding.ASCII.GetString(packet) : null;
             if (packet != null) {
                 using (MemoryStream mem = new MemoryStream(packet)) {
                     mem.Position = 0;
                     XmlSerializer xml = new XmlSerializer(typeof(List<AccountFeeCalculationRow>));
                     foreach (AccountFeeCalculationRow row in (List<AccountFeeCalculationRow>)xml.Deserialize(mem)) {
                         var res = _results.FirstOrDefault(x => x.PortfolioID == row.PortfolioID);
+                        if (res == null) {
+                            continue;
+                        }
                         res.FeeCalculationDefinitionID = row.FeeCalculationDefinitionID;
                         res.FeeCalculationID = row.FeeCalculationID;
                         res.StatementDate = row.StatementDate;
@@ -380,7 +394,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                 packetCalculationdate = service.GetPortfolioEomValuesDates(frmMain.GInstance.UserDataBaseName);
             }
 
-            string str = System.Text.Encoding.ASCII.GetString(packet);
+            string str = packet != null ? System.Text.Encoding.ASCII.GetString(packet) : null;
             if (packet != null) {
                 using (MemoryStream mem = new MemoryStream(packet)) {
                     mem.Position = 0;
@@ -469,7 +483,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             }
 
             List<AccountFeeCalculationRow> NewList = _results.ToList();
-            NewList.Sort((x, y) => x.DisplayOrder > y.DisplayOrder ? 1 : -1);
+            NewList.Sort((x, y) => x.DisplayOrder.CompareTo(y.DisplayOrder));
 
             _results = new BindingList<AccountFeeCalculationRow>(NewList);
             grdInstruments.DataSource = _results;
@@ -559,6 +573,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                     row.FeeCalculationID = 0;
 
                     var data = row.Portfolio.Split('-');
+                    if (data.Length < 2) {
+                        row.FeeSheet = "";
+                        continue;
+                    }
                     row.FeeSheet = pickerDate.Value.Month + "_" + data[0] + "_" + data[1] + "_" + row.CustodialAccount + "_" + pickerDate.Value.Day + pickerDate.Value.ToString("MMM") + pickerDate.Value.Year + ".csv";
                 }
             }
@@ -694,7 +712,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
 
             var dictionary = new Dictionary<string, (int, decimal)>();
 
-            var previousCode = _results[0].Portfolio.Split('-')[3];
+            var previousCode = _results.Select(x => x.Portfolio.Split('-')).Where(x => x.Length >= 4).Select(x => x[3]).FirstOrDefault();
             int currentInvoice = 0;
 
             foreach (var item in _results) {
@@ -735,7 +753,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                         }
                     }
                     else {
-                        currentInvoice = dictionary[code].Item1 - zeroValues;
+                        currentInvoice = dictionary[code].Item1 - dictionary.Values.Count(v => v.Item2 == 0 && v.Item1 < dictionary[code].Item1);
                         item.InvoiceNumber = currentInvoice;
                         item.InvoiceName = pickerDate.Value.ToString("MM") + "_Inv" + currentInvoice.ToString("D8") + "_" + code + "_" + pickerDate.Value.ToString("ddMMMyyyy");
                     }
@@ -841,18 +859,19 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             if (e.RowIndex == -1) {
                 return;
             }
+            var item = e.Row.DataBoundItem as AccountFeeCalculationRow;
             if (e.Column == _clmnStatementDate) {
-                UpdateStatementDate(false, _results[e.RowIndex]);
+                UpdateStatementDate(false, item);
             }
             else if (e.Column == _clmnPeriodFrom || e.Column == _clmnPeriodTo) {
-                _results[e.RowIndex].Days = Convert.ToInt32((_results[e.RowIndex].PeriodTo - _results[e.RowIndex].PeriodFrom).TotalDays) + 1;
-                CalculateRow(_results[e.RowIndex], true, true);
+                item.Days = Convert.ToInt32((item.PeriodTo - item.PeriodFrom).TotalDays) + 1;
+                CalculateRow(item, true, true);
             }
             else if (e.Column == _clmnMgmtFeeCalcMethod) {
-                CalculateRow(_results[e.RowIndex], true, false);
+                CalculateRow(item, true, false);
             }
             else if (e.Column == _clmnCustFeeCalcMethod) {
-                CalculateRow(_results[e.RowIndex], false, true);
+                CalculateRow(item, false, true);
             }
         }
 
@@ -877,13 +896,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                 FeeCalculationID = id,
                 Invoice = (int)numInvoice.Value,
             };
-
-            _accountFeeCalculationList.RemoveAll(x => x.Date == pickerDate.Value);
-            _accountFeeCalculationList.Add(_accountFeeCalculation);
-            if (!_dates.Contains(pickerDate.Value)) {
-                _dates.Add(pickerDate.Value);
-            }
-
 
             using (MemoryStream ms = new MemoryStream()) {
                 using (FormulasService.Service service = new FormulasService.Service()) {
@@ -970,6 +982,19 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                     }
                 }
             }
+
+            // The list changes only after the server took the save; an update whose date moved
+            // drops its entry and date under the old date.
+            var moved = _isUpdate ? _accountFeeCalculationList.FirstOrDefault(x => x.FeeCalculationID == id && x.Date != pickerDate.Value) : null;
+            if (moved != null) {
+                _accountFeeCalculationList.Remove(moved);
+                _dates.Remove(moved.Date);
+            }
+            _accountFeeCalculationList.RemoveAll(x => x.Date == pickerDate.Value);
+            _accountFeeCalculationList.Add(_accountFeeCalculation);
+            if (!_dates.Contains(pickerDate.Value)) {
+                _dates.Add(pickerDate.Value);
+            }
         }
 
         private void CreateNode() {
@@ -1053,8 +1078,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                 return;
             }
 
-            if (_results[e.RowIndex].FeeCalculationDefinitionID > 0 && e.Value.ToString() != e.OldValue.ToString()) {
-                _results[e.RowIndex].Changed = true;
+            var item = e.Row.DataBoundItem as AccountFeeCalculationRow;
+            if (item.FeeCalculationDefinitionID > 0 && e.Value.ToString() != e.OldValue.ToString()) {
+                item.Changed = true;
             }
         }
         private void AddColumns() {
@@ -1162,6 +1188,12 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                                 }
                                 else if (method2 > 2) {
                                     method = method2 - 3;
+                                    if (method == 1) {
+                                        PathFile = getUniguePathFull(PathFile);
+                                    }
+                                    else if (method == 2) {
+                                        continue;
+                                    }
                                 }
                             }
                             else if (method == 1) {
@@ -1215,6 +1247,12 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
                                 }
                                 else if (method2 > 2) {
                                     method = method2 - 3;
+                                    if (method == 1) {
+                                        PathFile = getUniguePathFull(PathFile);
+                                    }
+                                    else if (method == 2) {
+                                        continue;
+                                    }
                                 }
                             }
                             else if (method == 1) {

@@ -123,7 +123,17 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             // The save dialogs must run on the calling thread, so the dictionaries are built and
             // the path chosen before the export starts. The export then runs on a thread-pool
             // task, and this method returns before any file is written.
-            Task.Run(() => { ExportXlsx(path, dictionaryStakeholders, dictionarySettles, isAccounting, dictionaryProvinces); });
+            Task.Run(() =>
+            {
+                try
+                {
+                    ExportXlsx(path, dictionaryStakeholders, dictionarySettles, isAccounting, dictionaryProvinces);
+                }
+                catch (Exception ex)
+                {
+                    RadMessageBox.Show(ex.Message, "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
+                }
+            });
         }
 
         private void ExportXlsx(string path, Dictionary<string, List<StakeholderOrSettleSCV>> dictionaryStakeholders, 
@@ -324,7 +334,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                     rowIndex++;
                 }
 
-                var lastStakholder = dictionaryStakeholders[dictionaryStakeholders.Keys.Last()];
+                var lastStakholder = dictionaryStakeholders.Count > 0 ? dictionaryStakeholders[dictionaryStakeholders.Keys.Last()] : null;
                 worksheet.Column(1).AutoFit();
                 worksheet.Column(2).AutoFit();
                 worksheet.Column(3).AutoFit();

@@ -101,7 +101,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
           // A change of stakeholder or level closes the previous group. Its totals go on a black
           // row at the current position, before any currency header the same row might also
           // trigger, so the subtotal stays above the next block.
-          if (!(item == stakeholderOrSettleScv.Stakeholder) || num1 != stakeholderOrSettleScv.Level)
+          if (!(item == stakeholderOrSettleScv.Stakeholder) || num1 != stakeholderOrSettleScv.Level || (index1 > 1 && !string.Equals(str1, stakeholderOrSettleScv.Currency)))
           {
             num1 = stakeholderOrSettleScv.Level;
             item = stakeholderOrSettleScv.Stakeholder;

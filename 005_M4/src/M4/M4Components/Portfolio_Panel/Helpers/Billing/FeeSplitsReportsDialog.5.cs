@@ -199,9 +199,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                     salesTaxStakeholdersSetup = ws.GetStakeholderSalesTaxes(frmMain.GInstance.UserDataBaseName);
                 }
 
-                var xmlString = System.Text.Encoding.ASCII.GetString(portfoliosNamesByteArray);
-                var xmlString1 = System.Text.Encoding.ASCII.GetString(stakeHolders);
-                var xmlString2 = System.Text.Encoding.ASCII.GetString(salesTaxStakeholdersSetup);
+                var xmlString = portfoliosNamesByteArray == null ? null : System.Text.Encoding.ASCII.GetString(portfoliosNamesByteArray);
+                var xmlString1 = stakeHolders == null ? null : System.Text.Encoding.ASCII.GetString(stakeHolders);
+                var xmlString2 = salesTaxStakeholdersSetup == null ? null : System.Text.Encoding.ASCII.GetString(salesTaxStakeholdersSetup);
 
                 // The portfolio list must be built first, because the stakeholder merge below
                 // looks up rows in _results by PortfolioID.
@@ -242,7 +242,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         // Each stakeholder item writes into the _results row with the matching
                         // PortfolioID. If several items share a PortfolioID, they all write into
                         // that same row.
-                        Parallel.ForEach(convertedToList, item =>
+                        foreach (var item in convertedToList)
                         {
                             // An item whose PortfolioID matches no portfolio row is skipped. If
                             // PortfolioIDs repeat in _results, only the first match is updated.
@@ -422,7 +422,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                                     row.Procents[8, 5] = saleRow.QSTSettler / 100m;
                                 }
                             }
-                        });
+                        }
                     }
             }
             catch (Exception ex)

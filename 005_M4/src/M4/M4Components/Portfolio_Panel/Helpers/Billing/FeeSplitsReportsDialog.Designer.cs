@@ -371,7 +371,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             CustodialAccount = row.CustodialAccount;
             Currency = row.Currency;
             Stakeholder = row.Stakeholder;
-            Settle = row.Stakeholder;
+            Settle = row.Settle;
             ChargedFee = row.ChargedFee;
             STKPct = row.STKPct;
             Fee = row.Fee;

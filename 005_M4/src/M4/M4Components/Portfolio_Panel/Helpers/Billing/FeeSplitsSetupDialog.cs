@@ -62,8 +62,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             if (e.CellElement.ColumnInfo.FieldName.Contains("Code"))
             {
                 int SelectStakeHolderID = Convert.ToInt32(grdInstruments.Rows[e.RowIndex].Cells[e.Column.Name].Value);
-                var colorArray = _stakeholderSetup.Where(x => x.StakeHolderID == SelectStakeHolderID).FirstOrDefault();
-                if (colorArray.ColorSelect)
+                var colorArray = _stakeholderSetup == null ? null : _stakeholderSetup.Where(x => x.StakeHolderID == SelectStakeHolderID).FirstOrDefault();
+                if (colorArray != null && colorArray.ColorSelect)
                 {
                     // Color holds either a comma list or one known colour name. Three parts are
                     // read as red, green, blue. Four parts are read as alpha, red, green, blue.
@@ -213,7 +213,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         // PortfolioID. Saved splits with no matching portfolio are dropped.
                         // Portfolios with no saved split keep the StakeHolderFeeID they arrived
                         // with, which btnSave_Click uses to spot unsaved rows.
-                        Parallel.ForEach(resultLoad, (item) =>
+                        foreach (var item in resultLoad)
                         {
                             var resultThis = _results.Where(x => x.PortfolioID == item.PortfolioID).FirstOrDefault();
                             if (resultThis != null)
@@ -240,7 +240,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                                 resultThis.STK9Code = item.STK9Code;
                                 resultThis.STK9Pct = item.STK9Pct;
                             }
-                        });
+                        }
                     }
                 }
 
@@ -404,7 +404,12 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             if (e.Column.FieldName.Contains("Pct"))
                 if (SumProcent(e.RowIndex))
                 {
-                    if (e.Column == _clmnSTK2Pct)
+                    if (e.Column == _clmnSTK1Pct)
+                    {
+                        _results[e.RowIndex].STK1Pct = 0;
+                        RadMessageBox.Show("Sum of procents is more than 100", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
+                    }
+                    else if (e.Column == _clmnSTK2Pct)
                     {
                         _results[e.RowIndex].STK2Pct = 0;
                         RadMessageBox.Show("Sum of procents is more than 100", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);

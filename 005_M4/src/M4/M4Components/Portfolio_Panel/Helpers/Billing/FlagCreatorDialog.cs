@@ -85,6 +85,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         {
             // Flag_ID 0 marks an unsaved flag, so new rows are sent even though CellValidating
             // never marks them Changed.
+            if (_results == null) return;
             List<PortfolioFlag> changed = _results.Where(x => x.Changed||x.Flag_ID==0).ToList();
             // Removed flags that were never saved have nothing to delete on the server, so they
             // are dropped.

@@ -27,7 +27,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         GridViewTextBoxColumn _clmnName;
         GridViewCommandColumn _clmnDeleteRow;
 
-        BindingList<FeeSheetOrInvoiceTemplate> _results;
+        BindingList<FeeSheetOrInvoiceTemplate> _results = new BindingList<FeeSheetOrInvoiceTemplate>();
         public BindingList<FeeSheetOrInvoiceTemplate> Templates { get { return _results; } }
 
         public InvoiceFeesheetTemplateDialog()
@@ -55,10 +55,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                     serializedBindingList = service.GetFeeSheetOrInvoiceTemplate(frmMain.GInstance.UserDataBaseName, true, true);
                 }
 
-                string responseEncoded = Encoding.ASCII.GetString(serializedBindingList);
-
                 if (serializedBindingList != null)
                 {
+                    string responseEncoded = Encoding.ASCII.GetString(serializedBindingList);
                     using (MemoryStream stream = new MemoryStream(serializedBindingList))
                     {
                         stream.Position = 0;

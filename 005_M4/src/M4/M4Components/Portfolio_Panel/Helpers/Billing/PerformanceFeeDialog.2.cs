@@ -22,7 +22,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             byte[] ser;
             using (M4.FormulasService.Service service = new M4.FormulasService.Service())
                 ser = service.GetPerfFeeCalculationsDefinitions(frmMain.GInstance.UserDataBaseName, _performanceFeeCalculation.PerformanceFeeCalculationID);
-            var result = Encoding.ASCII.GetString(ser);
+            var result = ser == null ? null : Encoding.ASCII.GetString(ser);
             if (ser != null)
             {
                 using (var memStream = new MemoryStream(ser))
@@ -34,6 +34,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         // Saved rows are matched to the loaded results by PortfolioID. Fields are
                         // copied onto the existing row objects, so the grid keeps its bindings.
                         var cur = _results.FirstOrDefault(x => x.PortfolioID == row.PortfolioID);
+                        if (cur == null) continue;
                         cur.StatementFrom = row.StatementFrom;
                         cur.StatementValueSelect = row.StatementValueSelect;
                         cur.HWMValueSelect = row.HWMValueSelect;
@@ -51,7 +52,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         cur.FeeAmount = row.FeeAmount;
                         cur.GSTCalculated = row.GSTCalculated;
                         cur.HSTCalculated = row.HSTCalculated;
-                        cur.QSTCalculated = row.HSTCalculated;
+                        cur.QSTCalculated = row.QSTCalculated;
                         cur.NewHWM = row.NewHWM;
                         cur.FeeSheet = row.FeeSheet;
                         cur.InvoiceNumber = row.InvoiceNumber;
@@ -161,13 +162,18 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             using (PerformanceFeeActivityDialog dialog = new PerformanceFeeActivityDialog(activitys))
                 dialog.ShowDialog();
         }
+        private PerformanceFeeRow CurrentResult()
+        {
+            var selectIndex = Convert.ToInt32(grdInstruments.CurrentRow.Cells["clmnIndex"].Value);
+            return _results.FirstOrDefault(x => x.Index == selectIndex);
+        }
         private void grdInstruments_ValueChanged(object sender, EventArgs e)
         {
             if (grdInstruments.CurrentCell.ColumnIndex == _clmnStatementDateFromSelect.Index)
             {
-                // This branch indexes _results by the grid row index, so it relies on grid row
-                // order matching the list order.
-                var selectData = _results[grdInstruments.CurrentCell.RowIndex];
+                // This branch finds the result through the hidden index column, so it does not
+                // rely on grid row order matching the list order.
+                var selectData = CurrentResult();
                 selectData.StatementFrom = PickerStatementFrom.Value;
                 // A new statement-from date only triggers a lookup when the row already wants its
                 // start value taken from the statement.
@@ -176,18 +182,18 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             }
             else if (grdInstruments.CurrentCell.ColumnIndex == _clmnStatementDateToSelect.Index)
             {
-                var selectData = _results[grdInstruments.CurrentCell.RowIndex];
+                var selectData = CurrentResult();
                 selectData.StatementTo = PickerStatementTo.Value;
                 UpdateStatementDate(false,selectData,IsPeriodFrom:false);
             }
             else if (grdInstruments.CurrentCell.ColumnIndex == _clmnStatementValueSelect.Index)
             {
-                var selectData = _results[grdInstruments.CurrentCell.RowIndex];
+                var selectData = CurrentResult();
                 UpdateStatementDate(false,selectData, IsPeriodFrom: true);
             }
             else if (grdInstruments.CurrentCell.ColumnIndex == _clmnHighWaterMarkSelect.Index)
             {
-                var selectData = _results[grdInstruments.CurrentCell.RowIndex];
+                var selectData = CurrentResult();
                 // Ticking the high-water-mark column makes the row's start value equal its NewHWM.
                 selectData.StartValue = selectData.NewHWM;
             }
@@ -263,15 +269,17 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             // A row index of -1 is the header row, which has no result behind it.
             if (e.RowIndex == -1) return;
 
+            // The row's own item is used, so a sorted or filtered grid edits the right result.
+            var item = e.Row.DataBoundItem as PerformanceFeeRow;
             if (e.Column == _clmnStatementDateFrom)
             {
                 // After the from date is edited, the start value is refreshed only for rows
-                // flagged for the high-water mark.
-                if (_results[e.RowIndex].HWMValueSelect == true) 
-                    UpdateStatementDate(false,_results[e.RowIndex], true);
+                // flagged to take it from the statement.
+                if (item.StatementValueSelect == true) 
+                    UpdateStatementDate(false, item, true);
             }
             else if (e.Column == _clmnStatementDateTo)
-                UpdateStatementDate(false, _results[e.RowIndex], false);
+                UpdateStatementDate(false, item, false);
         }
         private void grdInstruments_CellValidating(object sender, CellValidatingEventArgs e)
         {

@@ -69,18 +69,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 StatementTo = PickerStatementTo.Value,
                 Name = txtName.Text
             };
-            // The in-memory list keeps at most one calculation per date: any entry with the same
-            // date is dropped before the new one is added.
-            _performanceFeeCalculationList.RemoveAll(x => x.Date == pickerDate.Value);
-            _performanceFeeCalculationList.Add(_performanceFeeCalculation);
-
-            // _dates holds each date once; saving again on a date that is already listed does not
-            // add a duplicate.
-            if (!_dates.Contains(pickerDate.Value))
-            {
-                _dates.Add(pickerDate.Value);
-            }
-
             using (MemoryStream memoryStreamdef = new MemoryStream())
             {
                 using (FormulasService.Service _datamanager = new FormulasService.Service())
@@ -116,6 +104,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         else
                         {
                             RadMessageBox.Show(result, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                            StartLoading(false, true);
                             return;
                         }
 
@@ -158,12 +147,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         if(result!="1")
                         {
                             RadMessageBox.Show(result, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                            StartLoading(false, true);
                             return;
                         }
 
-                        // _oldDate.Value is read here before the HasValue check below, so this
-                        // line throws if _oldDate is null.
-                        var oldName = _oldDate.Value.ToString("yyyy/MM/dd");
+                        // _oldDate.Value is read only when _oldDate has a value; otherwise no old
+                        // name is looked up.
+                        var oldName = _oldDate.HasValue ? _oldDate.Value.ToString("yyyy/MM/dd") : null;
                         var node = _nodesCRM2Statements.Where(x => x.Name == oldName);
 
                         if (_oldDate.HasValue)
@@ -207,6 +197,18 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         _service.SavePerfFeeCalculationsDefinitionsAsync(frmMain.GInstance.UserDataBaseName, packData, false);
                     }
                 }
+            }
+
+            // The in-memory list keeps at most one calculation per date: any entry with the same
+            // date, or with the previous date on an update, is dropped before the new one is added.
+            _performanceFeeCalculationList.RemoveAll(x => x.Date == pickerDate.Value || (_isUpdate && _oldDate.HasValue && x.Date == _oldDate.Value.Date));
+            _performanceFeeCalculationList.Add(_performanceFeeCalculation);
+
+            // _dates holds each date once; saving again on a date that is already listed does not
+            // add a duplicate.
+            if (!_dates.Contains(pickerDate.Value))
+            {
+                _dates.Add(pickerDate.Value);
             }
         }
 
@@ -392,7 +394,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                                     choise = secondaryChoise - 3;
                                 }
                             }
-                            else if (choise == 1)
+                            if (choise == 1)
                             {
                                 filePath = getUniguePathFull(filePath);
                             }
@@ -456,7 +458,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                                     choise = secondaryChoise - 3;
                                 }
                             }
-                            else if (choise == 1)
+                            if (choise == 1)
                             {
                                 filePath = getUniguePathFull(filePath);
                             }
@@ -550,8 +552,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
         private void btnPlusMinusFlows_Click(object sender, EventArgs e)
         {
-            // Without file data, transactions come from the stored activities; the call passes a
-            // null file type, so only paths whose Type is null will match.
+            // Without file data, transactions come from the stored activities.
             if (!chkbxFilesData.Checked)
             {
                 NewEvent_Start(0, null);
@@ -564,8 +565,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 return;
             }
 
-            // Index 0 still passes the "> -1" test, so even an unselected template is processed
-            // when its combo box has items.
+            // The template lists hold no blank entry, so -1 is the only unselected index.
             if (cmbTemplatesIBR.SelectedIndex > -1)
             {
                 var templateId = (int)cmbTemplatesIBR.SelectedItem.Value;
@@ -598,7 +598,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             // loaded.
             List<CustodialDataPath> paths = _custodialDataPathes.Where(x => x.Type == FileType && x.Date >= PickerStatementFrom.Value && x.Date <= PickerStatementTo.Value).ToList();
 
-            if (paths.Count == 0)
+            if (paths.Count == 0 && chkbxFilesData.Checked)
             {
                 RadMessageBox.Show("Files didn't find", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
                 StartLoading(false, false);
@@ -612,11 +612,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             }
 
             EventSchedule evntSchedule = new EventSchedule();
-            // The custodian name is taken from the first matching file only. Note that maxDate
-            // receives the From date and minDate the To date.
+            // The custodian name is taken from the first matching file only. minDate receives the
+            // From date and maxDate the To date.
             evntSchedule.CustodianName = paths[0].CustodianName;
-            evntSchedule.maxDate = PickerStatementFrom.Value;
-            evntSchedule.minDate = PickerStatementTo.Value;
+            evntSchedule.maxDate = PickerStatementTo.Value;
+            evntSchedule.minDate = PickerStatementFrom.Value;
             evntSchedule.TemplateId = TemplateId;
             evntSchedule.TypeName = FileType;
 

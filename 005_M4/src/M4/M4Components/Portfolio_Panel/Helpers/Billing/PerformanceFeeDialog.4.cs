@@ -116,9 +116,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
             var newlist = _results.ToList();
 
-            // Orders rows by DisplayOrder. The comparer never returns 0, so the relative order of
+            // Orders rows by DisplayOrder. The sort is not stable, so the relative order of
             // equal DisplayOrder values is not kept.
-            newlist.Sort((x, y) => x.DisplayOrder > y.DisplayOrder ? 1 : -1);
+            newlist.Sort((x, y) => x.DisplayOrder.CompareTo(y.DisplayOrder));
 
             // Rebinds to a new list so the grid picks up the sorted order. The _results reference
             // changes on every toggle.
@@ -285,9 +285,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 }
                 else
                 {
-                    // The subtraction uses only the codes skipped before this row. It gives the
-                    // intended gap-free sequence only while zero-fee codes come in _results order.
-                    inVoiceFinish = customCodes_plus_largestFeeAmount[customCode].Item1 - adjustmentAmount;
+                    // The subtraction counts the zero-fee codes numbered below this code, so every
+                    // row of a code gets the same number in a gap-free sequence.
+                    int baseInvoice = customCodes_plus_largestFeeAmount[customCode].Item1;
+                    inVoiceFinish = baseInvoice - customCodes_plus_largestFeeAmount.Values.Count(v => v.Item2 == 0 && v.Item1 < baseInvoice);
                     row.InvoiceNumber = inVoiceFinish;
                     // Produces MM_Inv########_code_ddMMMyyyy. The number is zero-padded to 8
                     // digits, so invoice 101 appears as Inv00000101.
@@ -301,9 +302,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             foreach (var row in _results)
             {
                 var split = row.Portfolio.Split('-');
-                // Reads split[0] and split[1] without a length check, so a Portfolio with no dash
-                // throws here. This differs from ChangeInvoive, which skips rows with fewer than
-                // four parts.
+                // Reads split[0] and split[1], so a Portfolio with no dash gets an empty fee
+                // sheet name, like ChangeInvoive does for rows with fewer than four parts.
+                if (split.Length < 2)
+                {
+                    row.FeeSheet = "";
+                    continue;
+                }
                 row.FeeSheet = pickerDate.Value.Month.ToString() + "_" + split[0] + "_" + split[1] + "_" + row.CustodialAccount + "_" + pickerDate.Value.Day.ToString() + pickerDate.Value.ToString("MMM") + pickerDate.Value.Year.ToString() + ".csv";
             }
         }

@@ -267,7 +267,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
             if (!_isUpdate)
             {
-                pickerDate.Value = new System.DateTime(2023, 3, 13);
+                pickerDate.Value = System.DateTime.Today;
             }
 
             grdInstruments.ValueChanged -= grdInstruments_ValueChanged;
@@ -352,9 +352,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         {
             // A result made only of digits counts as success; any other text is shown as the
             // error. An empty result also passes All, so it is treated as success.
-            if (!e.Result.All(char.IsDigit))
+            if (e.Error != null)
+            {
+                RadMessageBox.Show(e.Error.Message, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                StartLoading(false, true);
+            }
+            else if (!e.Result.All(char.IsDigit))
             {
                 RadMessageBox.Show(e.Result, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                StartLoading(false, true);
             }
             else
             {   CreateNode();
@@ -589,9 +595,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 return;
             }
 
-            // PostedBy must be the Id of an accountant in _ticketsTradeTypes. Otherwise
-            // FirstOrDefault returns null and .Name throws.
-            cmbPostedBy.SelectedItem = cmbPostedBy.FindItemExact(_ticketsTradeTypes.FirstOrDefault(x => x.Id == _performanceFeeCalculation.PostedBy).Name, false);
+            // If PostedBy is not the Id of an accountant in _ticketsTradeTypes, no item is
+            // selected.
+            var postedBy = _ticketsTradeTypes.FirstOrDefault(x => x.Id == _performanceFeeCalculation.PostedBy);
+            cmbPostedBy.SelectedItem = postedBy != null ? cmbPostedBy.FindItemExact(postedBy.Name, false) : null;
             // Setting pickerDate.Value here can raise the date-change handler if it is attached at
             // this point.
             pickerDate.Value = _performanceFeeCalculation.Date;

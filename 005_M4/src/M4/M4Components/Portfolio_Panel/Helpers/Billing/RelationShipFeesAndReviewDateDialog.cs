@@ -127,9 +127,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         
         private void GrdInstruments_UserAddedRow(object sender, GridViewRowEventArgs e)
         {
-            // Requires at least one existing order number. The new row gets the next one. For
+            // The new row gets the next order number, or 1 when there is none yet. For
             // example, orders 1..3 give it 4, which is also added to the combo's choices.
-            var newDisplayOrder = _listDisplayOrder.Last() + 1;
+            var newDisplayOrder = _listDisplayOrder.Count > 0 ? _listDisplayOrder.Last() + 1 : 1;
             _listDisplayOrder.Add(newDisplayOrder);
             // The grid has just appended the new item to the bound list, so Last() is the added
             // row.
@@ -187,7 +187,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             _results.Remove(_results[e.RowIndex]);
             // Drops the top order number once it is higher than the last remaining row's order, so
             // the combo offers no number past the end.
-            if (_listDisplayOrder.Last() != _results.Last().DisplayOrder)
+            if (_listDisplayOrder.Count > 0 && (_results.Count == 0 || _listDisplayOrder.Last() != _results.Last().DisplayOrder))
             {
                 _listDisplayOrder.Remove(_listDisplayOrder.Last());
             }
@@ -280,8 +280,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         
         private void grdInstruments_CellValidating(object sender, CellValidatingEventArgs e)
         {
-            // Clearing a cell to null never marks the row as changed.
-            if (e.Value == null)
+            // A cell that was null and stays null marks nothing.
+            if (e.Value == null && e.OldValue == null)
                 return;
 
             if (e.RowIndex == -1)
@@ -291,9 +291,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             // zero RelFeeID.
             if (_results[e.RowIndex].RelFeeID > 0)
             {
-                // && binds tighter than ||, so this reads as "was null and now set, or the text
-                // differs".
-                if (e.OldValue == null && e.Value != null || e.Value.ToString() != e.OldValue.ToString())
+                // Reads as "one side is null, or the text differs".
+                if (e.OldValue == null || e.Value == null || e.Value.ToString() != e.OldValue.ToString())
                     _results[e.RowIndex].Changed = true;
             }
         }

@@ -29,7 +29,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         /// <summary>
         /// Bound to the grid, so list order matches grid row order.
         /// </summary>
-        private BindingList<SalesTaxSetupRow> _results;
+        private BindingList<SalesTaxSetupRow> _results = new BindingList<SalesTaxSetupRow>();
         /// <summary>
         /// Rows removed in the grid, kept until save so their deletion can be sent.
         /// </summary>

@@ -173,6 +173,12 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 return;
             }
 
+            if (lvPortfolios.SelectedItem == null)
+            {
+                RadMessageBox.Show("Portfolio is not selected", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
+                return;
+            }
+
             var ss = new PortfolioSecondaryAccount
             {
                 PortfolioId = (int)lvPortfolios.SelectedItem.Tag,
@@ -195,6 +201,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 }
             }
             _results.Add(ss);
+            // Reload from the service so the new row carries the Id the service assigned.
+            LvPortfolios_SelectedItemChanged(this, EventArgs.Empty);
 
         }
 

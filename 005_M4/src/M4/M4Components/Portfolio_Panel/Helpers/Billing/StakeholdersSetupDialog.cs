@@ -29,7 +29,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         GridViewCheckBoxColumn _clmnColorSelect;
         GridViewColorColumn _clmnColor;
         GridViewCommandColumn _clmnDeleteRow;
-        BindingList<StakeholderSetupRow> _results;
+        BindingList<StakeholderSetupRow> _results = new BindingList<StakeholderSetupRow>();
         BindingList<SettlerSetup> _settlers;
         BindingList<SalesTaxSetupRow> _salesTax;
         IContainer components;

@@ -77,6 +77,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                     // literal. A null account number becomes ''.
                     CustodialAccounts.Append("'" + (row.CustodialAccountNumber ?? string.Empty).Replace("'", "''") + "', ");
                 }
+                if (records.Count == 0) { CustodialAccounts.Append("NULL, "); }
                 // This cuts the trailing ", " after the last account, e.g. "IN ('A1', 'B2', "
                 // becomes "IN ('A1', 'B2')".
                 string searchString = CustodialAccounts.ToString().Substring(0, CustodialAccounts.Length - 2) + ")";
@@ -110,6 +111,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                                     // The "Update!" prefix marks rows that already have a server
                                     // value. Once prefixed, a row no longer matches by account
                                     // number.
+                                    if (record == null) continue;
                                     record.CustodialAccountNumber= record.CustodialAccountNumber.Insert(0, "Update!");
                                }
                              }
@@ -118,7 +120,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                                 foreach (var row in recordsDataBase)
                                 {
                                     var record = records.FirstOrDefault(x => x.CustodialAccountNumber == row.CustodialAccountNumber);
-                                    if (RadMessageBox.Show("Do you want to change value of " + row.CustodialAccountNumber + " from " + record.PortfolioValue.ToString() + " to " + row.PortfolioValue.ToString()+"?", "Question dialog", MessageBoxButtons.YesNo, RadMessageIcon.Question) == DialogResult.Yes) {
+                                    if (record == null) continue;
+                                    if (RadMessageBox.Show("Do you want to change value of " + row.CustodialAccountNumber + " from " + row.PortfolioValue.ToString() + " to " + record.PortfolioValue.ToString()+"?", "Question dialog", MessageBoxButtons.YesNo, RadMessageIcon.Question) == DialogResult.Yes) {
                                         record.CustodialAccountNumber = record.CustodialAccountNumber.Insert(0, "Update!");
                                     }
                                     else {

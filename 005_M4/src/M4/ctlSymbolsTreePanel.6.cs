@@ -651,8 +651,9 @@ namespace M4
         {
             using (var d = new frmCalendar())
             {
-                // Throws if the text box does not hold a parseable date.
-                d.SelectDay = DateTime.Parse(txtInitialDate.Text);
+                // Text that is not a date leaves the calendar on its own day.
+                if (DateTime.TryParse(txtInitialDate.Text, out DateTime selectDay))
+                    d.SelectDay = selectDay;
                 if (d.ShowDialog().IsOk())
                 {
                     // 1900-01-01 is taken as the calendar's "no day chosen" value.
@@ -668,7 +669,8 @@ namespace M4
         {
             using (var d = new frmCalendar())
             {
-                d.SelectDay = DateTime.Parse(txtFinalDate.Text);
+                if (DateTime.TryParse(txtFinalDate.Text, out DateTime selectDay))
+                    d.SelectDay = selectDay;
                 if (d.ShowDialog().IsOk())
                 {
                     if (d.SelectDay != new DateTime(1900, 01, 01))

@@ -121,14 +121,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         }
 
         /// <summary>
-        /// Opens the calendar on the current final date; DateTime.Parse throws if the box holds
-        /// unparsable text. The fixed sentinel day compared below means no day was picked.
+        /// Opens the calendar on the current final date; text that is not a date leaves the
+        /// calendar on its own day. The fixed sentinel day compared below means no day was picked.
         /// </summary>
         private void TxtFinalDate_Search(object sender, SearchTextBox.SearchBoxEventArgs e)
         {
             using (frmCalendar instrumentOptionsForm = new frmCalendar())
             {
-                instrumentOptionsForm.SelectDay = DateTime.Parse(txtFinalDate.Text);
+                if (DateTime.TryParse(txtFinalDate.Text, out DateTime selectDay))
+                    instrumentOptionsForm.SelectDay = selectDay;
 
                 if ((instrumentOptionsForm.ShowDialog()).IsOk())
                 {
@@ -151,7 +152,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         {
             using (frmCalendar instrumentOptionsForm = new frmCalendar())
             {
-                instrumentOptionsForm.SelectDay = DateTime.Parse(txtInitialDate.Text);
+                if (DateTime.TryParse(txtInitialDate.Text, out DateTime selectDay))
+                    instrumentOptionsForm.SelectDay = selectDay;
                 if ((instrumentOptionsForm.ShowDialog()).IsOk())
                 {
                     if (instrumentOptionsForm.SelectDay != new DateTime(1900, 1, 1))

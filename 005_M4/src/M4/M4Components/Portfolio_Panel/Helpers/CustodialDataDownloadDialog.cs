@@ -115,11 +115,19 @@ public class CustodialDataDownloadDialog : RadForm
     /// </summary>
     private void _service_GetZipFileCompleted(object sender, GetZipFileCompletedEventArgs e)
     {
-        byte[] result = e.Result;
-        ZipFile.Read(new MemoryStream(result)
+        try
         {
-            Position = 0L
-        }).Save(Path.Combine(_folderPath, "ExportCustodialData_" + DateTime.Now.ToString("MMddyyyyyHHmmss") + ".zip"));
+            byte[] result = e.Result;
+            ZipFile.Read(new MemoryStream(result)
+            {
+                Position = 0L
+            }).Save(Path.Combine(_folderPath, "ExportCustodialData_" + DateTime.Now.ToString("MMddyyyyyHHmmss") + ".zip"));
+        }
+        catch (Exception exc)
+        {
+            frmMain.GInstance.WriteOutput(exc);
+        }
+
         StartLoading(startEnd: false);
     }
 
@@ -263,7 +271,10 @@ public class CustodialDataDownloadDialog : RadForm
     private void TxtFinalDate_Search(object sender, SearchTextBox.SearchBoxEventArgs e)
     {
         using frmCalendar frmCalendar = new frmCalendar();
-        frmCalendar.SelectDay = DateTime.Parse(((Control)(object)txtFinalDate).Text);
+        if (DateTime.TryParse(((Control)(object)txtFinalDate).Text, out DateTime selectDay))
+        {
+            frmCalendar.SelectDay = selectDay;
+        }
         if (!DialogExtensions.IsOk(frmCalendar.ShowDialog()))
         {
             return;
@@ -284,7 +295,10 @@ public class CustodialDataDownloadDialog : RadForm
     private void TxtInitialDate_Search(object sender, SearchTextBox.SearchBoxEventArgs e)
     {
         using frmCalendar frmCalendar = new frmCalendar();
-        frmCalendar.SelectDay = DateTime.Parse(((Control)(object)txtInitialDate).Text);
+        if (DateTime.TryParse(((Control)(object)txtInitialDate).Text, out DateTime selectDay))
+        {
+            frmCalendar.SelectDay = selectDay;
+        }
         if (!DialogExtensions.IsOk(frmCalendar.ShowDialog()))
         {
             return;

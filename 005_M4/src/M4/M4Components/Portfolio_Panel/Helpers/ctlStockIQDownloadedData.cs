@@ -310,7 +310,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         {
             using (frmCalendar dialog = new frmCalendar())
             {
-                dialog.SelectDay = DateTime.Parse(txtFinalDate.Text);
+                if (DateTime.TryParse(txtFinalDate.Text, out DateTime selectDay))
+                    dialog.SelectDay = selectDay;
                 if (dialog.ShowDialog().IsOk())
                 {
                     if (dialog.SelectDay != new DateTime(1900, 1, 1))
@@ -325,7 +326,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         {
             using (frmCalendar dialog = new frmCalendar())
             {
-                dialog.SelectDay = DateTime.Parse(txtInitialDate.Text);
+                if (DateTime.TryParse(txtInitialDate.Text, out DateTime selectDay))
+                    dialog.SelectDay = selectDay;
                 if (dialog.ShowDialog().IsOk())
                 {
                     if (dialog.SelectDay != new DateTime(1900, 1, 1))

@@ -133,7 +133,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 res = serv.GetTemplates( frmMain.GInstance.UserDataBaseName, custodianName ,false);
             }
-            String XmlString = System.Text.Encoding.ASCII.GetString(res);
+            String XmlString = res != null ? System.Text.Encoding.ASCII.GetString(res) : null;
             if (res != null)
             {
                 using (var memStream = new MemoryStream(res))
@@ -167,7 +167,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 res = serv.GetTranslations( frmMain.GInstance.UserDataBaseName, custodianName);
             }
-            String XmlString = System.Text.Encoding.ASCII.GetString(res);
+            String XmlString = res != null ? System.Text.Encoding.ASCII.GetString(res) : null;
             if (res != null)
             {
                 using (var memStream = new MemoryStream(res))
@@ -194,7 +194,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 res = serv.GetCustodialFiltersByTemplateId( frmMain.GInstance.UserDataBaseName, this.cmbTemplates.SelectedItem.Value.ToString());
             }
-            var XmlString = System.Text.Encoding.ASCII.GetString(res);
+            var XmlString = res != null ? System.Text.Encoding.ASCII.GetString(res) : null;
             if (res != null)
             {
                 using (var memStream = new MemoryStream(res))
@@ -285,7 +285,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 res = serv.GetFormulasByTemplateId( frmMain.GInstance.UserDataBaseName, (int)this.cmbTemplates.SelectedItem.Value);
             }
-            var XmlString = System.Text.Encoding.ASCII.GetString(res);
+            var XmlString = res != null ? System.Text.Encoding.ASCII.GetString(res) : null;
             if (res != null)
             {
                 using (var memStream = new MemoryStream(res))
@@ -319,7 +319,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
                 res = serv.GetTemplateDefinitions(frmMain.GInstance.UserDataBaseName, this.cmbTemplates.SelectedItem.Value.ToString());
             }
-            var XmlString = System.Text.Encoding.ASCII.GetString(res);
+            var XmlString = res != null ? System.Text.Encoding.ASCII.GetString(res) : null;
             if (res != null)
             {
                 using (var memStream = new MemoryStream(res))
@@ -422,8 +422,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             using (var window = new frmCalendar())
             {
                 // The text was written with ToShortDateString, so parsing with the same current
-                // culture reads it back.
-                window.SelectDay = DateTime.Parse(txtInitialDate.Text);
+                // culture reads it back. Typed text that is not a date is left out.
+                if (DateTime.TryParse(txtInitialDate.Text, out DateTime selectDay))
+                    window.SelectDay = selectDay;
 
                 if (window.ShowDialog().IsOk())
                 {
@@ -446,8 +447,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             using (var window = new frmCalendar())
             {
                 // The text was written with ToShortDateString, so parsing with the same current
-                // culture reads it back.
-                window.SelectDay = DateTime.Parse(txtFinalDate.Text);
+                // culture reads it back. Typed text that is not a date is left out.
+                if (DateTime.TryParse(txtFinalDate.Text, out DateTime selectDay))
+                    window.SelectDay = selectDay;
                 var asd = window.SelectDay;
                 if (window.ShowDialog().IsOk())
                 {

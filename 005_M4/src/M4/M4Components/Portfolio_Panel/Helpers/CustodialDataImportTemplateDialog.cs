@@ -72,8 +72,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             _fileDictionary.Clear();
 
             // The order matters. Custodians are loaded and bound before SetFileDictionary and
-            // AddTemplates read cmbCustodians.SelectedItem. AddTemplates needs at least one
-            // custodian.
+            // AddTemplates read cmbCustodians.SelectedItem.
             AddData();
             cmbCustodians.DataSource = _custodians;
             SetTalnetorDictionary();
@@ -99,7 +98,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             string[] fileMas = _results[e.RowIndex].File.Split('-');
             string[] talnetorMas = _results[e.RowIndex].Talnetor.Split('-');
             var talnetorId = _talnetorDictionary[talnetorMas[0].Trim()].Properties
-             .FirstOrDefault(x => x.Name == talnetorMas[1].Trim()).Id.ToString();
+             .FirstOrDefault(x => x.Name == string.Join("-", talnetorMas.Skip(1).Select(p => p.Trim()))).Id.ToString();
             // Only a checkbox edit reaches the backend. The other columns are read-only, and this
             // event also fires for cells that were merely left.
             if (grdInstruments.ActiveEditor is RadCheckBoxEditor)
@@ -112,7 +111,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // made.
                     if (fileMas[0].Trim() == NameOfValue)
                     {
-                        service.UpdateTemplateDefinitionVerification(frmMain.GInstance.UserDataBaseName, TemplateId, fileMas[1].Trim(), talnetorId, _results[e.RowIndex].CheckBox, true);
+                        service.UpdateTemplateDefinitionVerification(frmMain.GInstance.UserDataBaseName, TemplateId, _results[e.RowIndex].File.Substring(_results[e.RowIndex].File.IndexOf('-') + 1).Trim(), talnetorId, _results[e.RowIndex].CheckBox, true);
                     }
                     else
                     {
@@ -214,7 +213,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             byte[] results;
             using (var service = new Service())
             {
-                results = service.GetTemplates(frmMain.GInstance.UserDataBaseName, cmbCustodians.SelectedItem.Text);
+                results = service.GetTemplates(frmMain.GInstance.UserDataBaseName, cmbCustodians.SelectedItem?.Text ?? "");
             }
             if (results != null)
             {
@@ -248,10 +247,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             
 
             var talnetorId = _talnetorDictionary[talnetorMas[0].Trim()].Properties
-             .FirstOrDefault(x => x.Name == talnetorMas[1].Trim()).Id.ToString();
+             .FirstOrDefault(x => x.Name == string.Join("-", talnetorMas.Skip(1).Select(p => p.Trim()))).Id.ToString();
             if (fileMas[0].Trim() == NameOfValue)
             {
-                service.DeleteTemplateDefinition(frmMain.GInstance.UserDataBaseName, TemplateId, fileMas[1].Trim(), talnetorId, true);
+                service.DeleteTemplateDefinition(frmMain.GInstance.UserDataBaseName, TemplateId, property.File.Substring(property.File.IndexOf('-') + 1).Trim(), talnetorId, true);
             }
             else
             {
@@ -296,7 +295,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 // The backend delete must run before RemoveAt, because it reads the row's strings.
                 // Removing the row first would also shift the index onto another row.
-                RemoveTemplatedefinition(_results[e.RowIndex], service);
+                if (lvTemplates.SelectedItem != null && !string.IsNullOrWhiteSpace(lvTemplates.SelectedItem.Text))
+                    RemoveTemplatedefinition(_results[e.RowIndex], service);
             }
             _results.RemoveAt(e.RowIndex);
         }
@@ -578,6 +578,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
+            if (lvTemplates.SelectedItem == null || string.IsNullOrWhiteSpace(lvTemplates.SelectedItem.Text))
+                return;
             if (RadMessageBox.Show($"Do you want to delete template {lvTemplates.SelectedItem.Text}?",
                 "Custodial Data Import Template Dialog", MessageBoxButtons.YesNo, RadMessageIcon.Question) ==
                 DialogResult.Yes)

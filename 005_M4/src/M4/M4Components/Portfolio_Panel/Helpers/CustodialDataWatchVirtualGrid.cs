@@ -158,7 +158,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
 		/// <summary>
 		/// One second after a file is expanded, the Elapsed handler refreshes the portfolio marks.
-		/// Elapsed is raised on a thread-pool thread.
+		/// Elapsed is raised once per start, on this control's UI thread.
 		/// </summary>
 		System.Timers.Timer _timer = new System.Timers.Timer(1000);
 		private readonly object _lblSavetransactionsLocker = new object();
@@ -166,6 +166,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 		{
 			InitializeComponent();
 			grdInstruments.AutoScroll = false;
+			_timer.AutoReset = false;
+			_timer.SynchronizingObject = this;
 			Disposed += CustodialDataWatchVirtualGrid_Disposed;
 			Load += CustodialDataWatchVirtualGrid_Load;
 		}
@@ -309,7 +311,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 				masterAccounts = sv.GetMasterAccounts(frmMain.GInstance.UserDataBaseName, custodianName);
 
 			}
-			string xmlString = System.Text.Encoding.ASCII.GetString(masterAccounts);
+			string xmlString = masterAccounts != null ? System.Text.Encoding.ASCII.GetString(masterAccounts) : null;
 
 			if (masterAccounts != null)
 			{
@@ -982,7 +984,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 						{
 							// The marker is removed first so that repeated runs do not stack it.
 							// SendTransaction refuses any symbol that still carries it.
-							row[_symbolFileProperty].Value = row[_symbolFileProperty].Value.Replace(" hasn't RIC", "");
+							if (_symbolFileProperty != null)
+								row[_symbolFileProperty].Value = row[_symbolFileProperty].Value.Replace(" hasn't RIC", "");
 
 							if (translationsSymbol.Count > 0 && _symbolFileProperty != null)
 							{
@@ -1046,9 +1049,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
 						foreach (var fileColumn in _filedata)
 						{
-							Parallel.ForEach(fileColumn.FileDictionary.Where(x => x[symbolRow.typeProperty].Value.Contains(" hasn't RIC")), row =>
+							Parallel.ForEach(fileColumn.FileDictionary, row =>
 					{
-						row[symbolRow.typeProperty].Value += " hasn't RIC";
+						if (!row[symbolRow.typeProperty].Value.Contains(" hasn't RIC"))
+							row[symbolRow.typeProperty].Value += " hasn't RIC";
 
 						fillFormulas(row);
 					});
@@ -1537,7 +1541,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 								row["Talnetor Status"].Value = "Yes";
 								row["Talnetor Status"].TalnetorProperty = transaction.TransactionId;
 								row["Import"].Value = "Unchanged";
-								return;
+								break;
 							}
 							else if (isException)
 							{
@@ -2358,7 +2362,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 							break;
 						case "Amount":
 							// Blank numeric cells throw FormatException here, except FromPrincipal
-							// and ToPrincipal, which take 0. Only TalnetorException is caught.
+							// and ToPrincipal, which take 0. Such a row is refused and reported.
 							transaction.Amount = Convert.ToDouble(row[property.typeProperty].Value, _nfi);
 							break;
 						case "Symbol":
@@ -2588,6 +2592,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 			{
 				RadMessageBox.Show(ex.ErrorMessage, "", MessageBoxButtons.OK, RadMessageIcon.Error);
 
+			}
+			catch (FormatException ex)
+			{
+				_notCorrectSymbols += ex.Message + "\n";
 			}
 		}
 
@@ -3260,7 +3268,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 						foreach (var childdescriptor in ((CompositeFilterDescriptor)descriptor).FilterDescriptors)
 						{
 
-							switch (descriptor.Operator)
+							switch (childdescriptor.Operator)
 							{
 								case FilterOperator.Contains:
 									dictionaries.AddRange(file.FileDictionary.AsParallel().Where(x => x[childdescriptor.PropertyName].Value.Contains(Convert.ToString(childdescriptor.Value))).ToList());

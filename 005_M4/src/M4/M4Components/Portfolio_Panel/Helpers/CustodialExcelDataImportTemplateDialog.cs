@@ -58,8 +58,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             btnAddLink.Enabled = false;
             _fileDictionary.Clear();
             // Custodians are loaded before the combo is bound, so it has a selection.
-            // SetFileDictionary and AddTemplates both read the selected custodian, and
-            // AddTemplates needs at least one.
+            // SetFileDictionary and AddTemplates both read the selected custodian.
             AddData();
             cmbCustodians.DataSource = _custodians;
             SetTalnetorDictionary();
@@ -87,7 +86,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             // type first, and the dictionaries are keyed by that trimmed type name.
             var file = _results[e.RowIndex].File.Split('-');
             var talnetor = _results[e.RowIndex].Talnetor.Split('-');
-            var talnetorId = _talnetorDictionary[talnetor[0].Trim()].Properties.FirstOrDefault(x => x.Name == talnetor[1].Trim()).Id.ToString();
+            var talnetorId = _talnetorDictionary[talnetor[0].Trim()].Properties.FirstOrDefault(x => x.Name == string.Join("-", talnetor.Skip(1).Select(p => p.Trim()))).Id.ToString();
             // Only checkbox edits are persisted. The other columns are read-only, and any other
             // validation is ignored.
             if (grdInstruments.ActiveEditor is RadCheckBoxEditor)
@@ -98,7 +97,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // and the final flag tells the service which case it gets.
                     if (file[0].Trim() == NameOfValue)
                     {
-                        service.UpdateTemplateDefinitionVerificationExcel(frmMain.GInstance.UserDataBaseName, TemplateId, file[1].Trim(),
+                        service.UpdateTemplateDefinitionVerificationExcel(frmMain.GInstance.UserDataBaseName, TemplateId, _results[e.RowIndex].File.Substring(_results[e.RowIndex].File.IndexOf('-') + 1).Trim(),
                                                                 talnetorId, _results[e.RowIndex].CheckBox, true);
                     }
                     else
@@ -204,7 +203,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             byte[] result = null;
             using (var service = new M4.FormulasService.Service())
             {
-                result = service.GetTemplatesExcel(frmMain.GInstance.UserDataBaseName, cmbCustodians.SelectedItem.Text,false);
+                result = service.GetTemplatesExcel(frmMain.GInstance.UserDataBaseName, cmbCustodians.SelectedItem?.Text ?? "",false);
             }
             if (result != null)
             {
@@ -233,10 +232,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         {
             var file = property.File.Split('-');
             var talnetor = property.Talnetor.Split('-');
-            var talnetorId = _talnetorDictionary[talnetor[0].Trim()].Properties.FirstOrDefault(x => x.Name == talnetor[1].Trim()).Id.ToString();
+            var talnetorId = _talnetorDictionary[talnetor[0].Trim()].Properties.FirstOrDefault(x => x.Name == string.Join("-", talnetor.Skip(1).Select(p => p.Trim()))).Id.ToString();
             if (file[0].Trim() == NameOfValue)
             {
-                service.DeleteTemplateDefinitionExcel(frmMain.GInstance.UserDataBaseName, TemplateId, file[1].Trim(),
+                service.DeleteTemplateDefinitionExcel(frmMain.GInstance.UserDataBaseName, TemplateId, property.File.Substring(property.File.IndexOf('-') + 1).Trim(),
                                                         talnetorId, true);
             }
             else
@@ -278,7 +277,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 // The definition is removed on the service while the row still exists, and only
                 // then is it dropped from the grid.
-                RemoveTemplatedefinition(_results[e.RowIndex], service);
+                if (!string.IsNullOrWhiteSpace(lvTemplates.SelectedItem?.Text))
+                    RemoveTemplatedefinition(_results[e.RowIndex], service);
             }
             _results.RemoveAt(e.RowIndex);
         }
@@ -537,6 +537,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
+            if (string.IsNullOrWhiteSpace(lvTemplates.SelectedItem?.Text))
+            {
+                return;
+            }
             if ( RadMessageBox.Show("Do you want to delete template " + lvTemplates.SelectedItem.Text + "?", "Custodial Data Import Template Dialog",
                 MessageBoxButtons.YesNo, RadMessageIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {

@@ -568,11 +568,14 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 using (var service = new Service())
                 {
                     // An empty reply means the delete succeeded. Any text is shown as the error.
-                    string result = service.DeleteFilterGroup(frmMain.GInstance.UserDataBaseName, GroupId);
+                    var groupId = GroupId;
+                    string result = service.DeleteFilterGroup(frmMain.GInstance.UserDataBaseName, groupId);
                     if (!String.IsNullOrEmpty(result))
                     {
                         RadMessageBox.Show(result, "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
+                        return;
                     }
+                    _groups.RemoveAll(x => x.Id == groupId);
                 }
                 lvTemplates.Items.Remove(lvTemplates.SelectedItem);
                 // The blank item leaves no group selected after the delete.

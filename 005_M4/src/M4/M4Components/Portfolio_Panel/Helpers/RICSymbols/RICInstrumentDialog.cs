@@ -219,6 +219,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 			catch (Exception ex)
 			{
 				frmMain.GInstance.WriteOutput(ex);
+				this._symbolsData = new RICSymbolsAndAssets();
 			}
 			this._isNew = isNew;
 			this._trvStructure = trvStructure;
@@ -248,8 +249,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 					listUnderlyingRIC[i] = new RadListDataItem(this._symbolsData.Symbols[i].RIC, this._symbolsData.Symbols[i]);
 				}
 			});
-			RICSymbolWithInstrumentType iCSymbolWithInstrumentType = this._symbolsData.Symbols.Last();
-			RadListDataItem radListDataItem = listDispplayOrder.Last();
+			RICSymbolWithInstrumentType iCSymbolWithInstrumentType = this._symbolsData.Symbols.LastOrDefault();
+			RadListDataItem radListDataItem = listDispplayOrder.LastOrDefault();
 			// Each item's value is the whole symbol object. btnImport casts SelectedItem.Value
 			// back to RICSymbolWithInstrumentType to read DisplayOrderId, RICId and RIC.
 			this.ddlDisplayOrder.Items.AddRange(listDispplayOrder);
@@ -281,6 +282,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 			catch (Exception ex2)
 			{
 				frmMain.GInstance.WriteOutput(ex2);
+				this._information = new InformationToRICInstrumentDialog();
 			}
 			foreach (IdWithName current in this._information.InstrumentTypes)
 			{
@@ -384,12 +386,12 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 			// as its own predecessor. Item i of this list still matches Symbols[i] for every
 			// symbol before the record.
 			this.ddlDisplayOrder.Items.Remove(this.ddlDisplayOrder.Items.AsParallel<RadListDataItem>().FirstOrDefault((RadListDataItem x) => x.Text == rICSymbolWithAllProperties.Instrument_RIC));
-			this._symbolsData.Symbols.IndexOf(this._symbolsData.Symbols.AsParallel<RICSymbolWithInstrumentType>().FirstOrDefault((RICSymbolWithInstrumentType x) => x.DisplayOrderId == rICSymbolWithAllProperties.Instrument_DisplayOrder));
+			int orderIndex = this._symbolsData.Symbols.IndexOf(this._symbolsData.Symbols.AsParallel<RICSymbolWithInstrumentType>().FirstOrDefault((RICSymbolWithInstrumentType x) => x.DisplayOrderId == rICSymbolWithAllProperties.Instrument_DisplayOrder));
 			// The list selects the symbol just before the record, not the record itself, because a
 			// save stores the selected DisplayOrderId + 1. For example, if the record sits at
 			// Symbols index 5, item 4 is selected, and a predecessor with DisplayOrderId 12 saves
 			// as 13. A record at index 0 leaves nothing selected.
-			this.ddlDisplayOrder.SelectedIndex = this._symbolsData.Symbols.IndexOf(this._symbolsData.Symbols.AsParallel<RICSymbolWithInstrumentType>().FirstOrDefault((RICSymbolWithInstrumentType x) => x.DisplayOrderId == rICSymbolWithAllProperties.Instrument_DisplayOrder)) - 1;
+			this.ddlDisplayOrder.SelectedIndex = ((orderIndex == -1) ? this._symbolsData.Symbols.Count : orderIndex) - 1;
 			if (this.ddlDisplayOrder.SelectedItem != null)
 			{
 				// This keeps the predecessor's DisplayOrderId. CreateOrUpdateSymbol compares it

@@ -338,9 +338,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 
         private void btnAddLink_Click(object sender, EventArgs e)
         {
-            // Custodian, symbol, exchange and currency are required. The five property boxes may
-            // stay empty.
-            if (ddlCustodian.SelectedIndex == -1 ||
+            // RIC, custodian, symbol, exchange and currency are required. The five property boxes
+            // may stay empty.
+            if (ddlRIC.SelectedIndex == -1 ||
+                ddlCustodian.SelectedIndex == -1 ||
                 string.IsNullOrWhiteSpace(txtSymbol.Text) ||
                 ddlExchange.SelectedIndex == -1 ||
                 ddlCurrency.SelectedIndex == -1)
@@ -401,6 +402,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
                             else
                             {
                                 RadMessageBox.Show(res, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                return;
                             }
                         }
                     }

@@ -166,7 +166,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 
         private void btnAddLink_Click(object sender, EventArgs e)
         {
-            if (ddlDataFeed.SelectedIndex == -1 || String.IsNullOrWhiteSpace(txtSymbol.Text))
+            if (ddlRIC.SelectedIndex == -1 || ddlDataFeed.SelectedIndex == -1 || String.IsNullOrWhiteSpace(txtSymbol.Text))
             {
                 RadMessageBox.Show("You didn't choose dataFeed or write DataFeed Symbol", "Error diaog", MessageBoxButtons.OK,
                     RadMessageIcon.Error);
@@ -211,6 +211,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
                     {
                         RadMessageBox.Show(res, "Error message", MessageBoxButtons.OK,
                             RadMessageIcon.Error);
+                        return;
                     }
                 }
 

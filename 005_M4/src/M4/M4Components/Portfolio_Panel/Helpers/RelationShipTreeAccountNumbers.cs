@@ -37,7 +37,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         private GridViewCheckBoxColumn _clmnCheckBox;
         private GridViewCommandColumn _clmnDeleteRow;
 
-        private BindingList<GrRelRow> _results;
+        private BindingList<GrRelRow> _results = new BindingList<GrRelRow>();
 
         private IContainer components;
         private RadGridView grdInstruments;
@@ -56,6 +56,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             // These settings override the values assigned in InitializeComponent, which runs
             // before them.
             grdInstruments.AllowDeleteRow = true;
+            grdInstruments.UserDeletingRow += (s, e) => { foreach (var r in e.Rows) { var item = (GrRelRow)r.DataBoundItem; item.Deleted = true; _resultsRemove.Add(item); } };
             grdInstruments.ShowCellErrors = true;
             grdInstruments.ShowRowErrors = true;
 
@@ -72,7 +73,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     bGrRel = service.GetGrRels(frmMain.GInstance.UserDataBaseName, null);
                 }
 
-                var s = System.Text.Encoding.ASCII.GetString(bGrRel);
+                var s = bGrRel != null ? System.Text.Encoding.ASCII.GetString(bGrRel) : null;
 
                 if (bGrRel != null)
                 {
@@ -341,12 +342,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         private void GrdInstruments_CommandCellClick(object sender, GridViewCellEventArgs e)
 
         {
-            // The grid row index is used as the list index, so grid rows must stay in list order.
+            // The clicked row's bound item is used, so the grid's sort order does not matter.
             // The row is added to _resultsRemove and flagged Deleted before it leaves the bound
             // list, because the save step reads it only from _resultsRemove.
-            _resultsRemove.Add(_results[e.RowIndex]);
-            _results[e.RowIndex].Deleted = true;
-            _results.Remove(_results[e.RowIndex]);
+            var item = (GrRelRow)e.Row.DataBoundItem;
+            _resultsRemove.Add(item);
+            item.Deleted = true;
+            _results.Remove(item);
         }
 
 
@@ -407,7 +409,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             
             // LatestAccountNumber can be edited only while the row's CheckBox is ticked.
             if (e.ActiveEditor is GridSpinEditor  && e.Column == _clmnLatestAccountNumber &&
-                !_results[e.RowIndex].CheckBox)
+                !((GrRelRow)e.Row.DataBoundItem).CheckBox)
                 e.Cancel = true;
            
         }
@@ -423,17 +425,17 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             if (e.ActiveEditor is GridSpinEditor)
             {
-                int number = (int)e.Value;
+                int number = Convert.ToInt32(e.Value);
                 // Each bound is checked against the stored value of the other bound. For example,
                 // with a maximum of 500, a minimum of 600 is rejected, and a minimum of 500 is
                 // allowed.
-                if (e.Column == _clmnMinimumAccountNumber && number > _results[e.RowIndex].MaximumAccountNumber)
+                if (e.Column == _clmnMinimumAccountNumber && number > ((GrRelRow)e.Row.DataBoundItem).MaximumAccountNumber)
                 {
                     RadMessageBox.Show("MinimumAccountNumber < MaximumAccountNumber", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
                     e.Cancel = true;
                     return;
                 }
-                if (e.Column == _clmnMaximumAccountNumber && number < _results[e.RowIndex].MinimumAccountNumber)
+                if (e.Column == _clmnMaximumAccountNumber && number < ((GrRelRow)e.Row.DataBoundItem).MinimumAccountNumber)
                 {
                     RadMessageBox.Show("MaximumAccountNumber > MinimumAccountNumber", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
                     e.Cancel = true;
@@ -444,7 +446,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // Latest must lie within the stored minimum and maximum, both ends included.
                     // With a range of 100 to 500, the values 100 and 500 are accepted and 501 is
                     // rejected.
-                    if (number > _results[e.RowIndex].MaximumAccountNumber || number < _results[e.RowIndex].MinimumAccountNumber)
+                    if (number > ((GrRelRow)e.Row.DataBoundItem).MaximumAccountNumber || number < ((GrRelRow)e.Row.DataBoundItem).MinimumAccountNumber)
                     {
                         RadMessageBox.Show("MinimumAccountNumber >= LatestAccountNumber <= MaximumAccountNumber", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
                         e.Cancel = true;
@@ -457,8 +459,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             // Only rows that already exist are marked Changed; new rows are saved anyway because
             // their ID is 0. The comparison is made on text, so re-entering the same value does
             // not mark the row.
-            if (_results[e.RowIndex].GrRelID > 0 && e.Value.ToString() != e.OldValue.ToString())
-                _results[e.RowIndex].Changed = true;
+            if (((GrRelRow)e.Row.DataBoundItem).GrRelID > 0 && e.Value.ToString() != e.OldValue?.ToString())
+                ((GrRelRow)e.Row.DataBoundItem).Changed = true;
             
         }
 

@@ -48,7 +48,14 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             };
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                Task.Run(() => ExportXlsx(dialog.FileName));
+                try
+                {
+                    ExportXlsx(dialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    RadMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, RadMessageIcon.Error);
+                }
             }
         }
 

@@ -508,9 +508,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             // element 1, so this line throws.
             var ARAccount = accType.AliasCode + " " + cmbPMCode.SelectedItem.Text.Split('-')[0].Trim() + account + " " + cmbClientCode.SelectedItem.Text.Split('_')[1].Trim() + " " + txtCustodialAccount.Text;
 
-            // New portfolio goes after the highest display order already loaded. Max throws on an
-            // empty _results, and _results is null if no portfolios were loaded.
-            var displayOrder = _results.Max(x => x.DisplayOrder) + 1;
+            // New portfolio goes after the highest display order already loaded. With no loaded
+            // portfolios the first one gets display order 1.
+            var displayOrder = (_results == null || _results.Count == 0 ? 0 : _results.Max(x => x.DisplayOrder)) + 1;
             var returnstr = "";
             using (var proxy = new FormulasService.Service())
             {
@@ -529,7 +529,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     DisplayOrder = displayOrder
                 };
                 newRow.Portfolio_ID = System.Convert.ToInt32(returnstr);
-                _results.Add(newRow);
+                if (_results != null) _results.Add(newRow);
                 // Local counter is advanced only after the service accepts the portfolio, so a
                 // failed add leaves the same account number on offer.
                 _grRel.LatestAccountNumber++;

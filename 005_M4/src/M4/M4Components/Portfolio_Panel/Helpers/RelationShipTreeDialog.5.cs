@@ -909,11 +909,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             private void Btn_Click(object sender, EventArgs e)
             {
-                // Reads the display order from the first cell of the grid's current row, not from
-                // this cell's own row, so the grid's first column must hold DisplayOrder as an
-                // int. The cast throws if that cell is null or holds another type, and the line
-                // throws if no row is current.
-                int displayOrder = (int)grdInstruments.CurrentRow.Cells[0].Value;
+                // Reads the display order from the first cell of this cell's own row, so the
+                // grid's first column must hold DisplayOrder as an int. The cast throws if that
+                // cell is null or holds another type.
+                int displayOrder = (int)this.RowInfo.Cells[0].Value;
                 // Looks up the clicked row in the static _results list by DisplayOrder, so each
                 // DisplayOrder must be unique and present there. If no row matches, FirstOrDefault
                 // returns null and reading Portfolio throws. Every row in _results, whatever its

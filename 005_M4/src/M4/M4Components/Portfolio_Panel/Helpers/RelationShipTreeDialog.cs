@@ -161,10 +161,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 			if (e.CellElement.ColumnInfo.FieldName.Contains("SalesTax"))
 			{
 				// The SalesTax cell stores a SalesTaxID; a value that is not found in _salesTaxes
-				// makes selectRow null and the ColorSelect check throws.
+				// makes selectRow null and the local colour is dropped.
 				int selectSaleTaxID = System.Convert.ToInt32(grdInstruments.Rows[e.RowIndex].Cells[e.Column.Name].Value);
 				SalesTaxSetupRow selectRow = _salesTaxes.Where(x => x.SalesTaxID == selectSaleTaxID).FirstOrDefault();
-				if (selectRow.ColorSelect)
+				if (selectRow != null && selectRow.ColorSelect)
 				{		
 					// Color is either a known colour name or a comma list: three parts give RGB,
 					// four give ARGB in the order A, R, G, B, e.g. "255,0,128,0" is opaque green.
@@ -186,10 +186,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 			else if(e.CellElement.ColumnInfo.FieldName.Contains("Flag") && e.ColumnIndex != _clmnPortfolioFlagExplanations.Index)
 			{
 				// The flag cell stores a Flag_ID; an ID with no entry in _portfolioFlags makes
-				// selectRow null.
+				// selectRow null and the local colour is dropped.
 				int selectFlagID = System.Convert.ToInt32(grdInstruments.Rows[e.RowIndex].Cells[e.Column.Name].Value);
 				PortfolioFlag selectRow = _portfolioFlags.Where(x => x.Flag_ID == selectFlagID).FirstOrDefault();
-				if (selectRow.ColorSelect)
+				if (selectRow != null && selectRow.ColorSelect)
 				{
 					string[] values = selectRow.Color.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 					if (values.Length > 1)
@@ -391,7 +391,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 					}
 					else
 					{
-						row.PercentCustodyFee = null;
+						row.PerfFee = null;
+						row.PerfFeeThreshold = null;
 					}
 					// All four performance fee values are saved in one call, with null sent for an
 					// empty rate or threshold.

@@ -161,8 +161,8 @@ public partial class TradeTicket : RadForm
         cmbSingleType.SelectedItem = cmbSingleType.Items.FirstOrDefault(x => x.Text == _ticket.SingleTradeTypeName);
         cmbComplexType.SelectedItem = cmbComplexType.Items.FirstOrDefault(x => x.Text == _ticket.ComplexTradeTypeName);
         cmbOneRIC.SelectedItem = cmbOneRIC.Items.FirstOrDefault(x => x.Text == _ticket.InstrumentRIC);
-        txtTradeDate.Text = _ticket.TradeDate.ToString("d", CultureInfo.CreateSpecificCulture("en-US"));
-        txtSelttleDate.Text = _ticket.SettleDate.ToString("d", CultureInfo.CreateSpecificCulture("en-US"));
+        txtTradeDate.Text = _ticket.TradeDate.ToString("d");
+        txtSelttleDate.Text = _ticket.SettleDate.ToString("d");
         IsBuyOrder = _ticket.TradeSide == "Buy";
         IsOpenStatus = _ticket.OpLiq_Status == "Open";
         IsLeverage = _ticket.LeverageType == "Leverage";
@@ -684,6 +684,7 @@ public partial class TradeTicket : RadForm
                     else
                     {
                         RadMessageBox.Show(res, "Error message", System.Windows.Forms.MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
+                        return;
                     }
                 }
                 else
@@ -696,6 +697,7 @@ public partial class TradeTicket : RadForm
                     else
                     {
                         RadMessageBox.Show(res, "Error message", System.Windows.Forms.MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
+                        return;
                     }
                 }
                 _isNew = false;

@@ -633,5 +633,15 @@ namespace M4.Tests
             var main = Main();
             Assert.Equal(1, Excel(main, 5).RunPatternRecognition());
         }
+
+        // An alert message whose first ']' comes before its '[' still gets its [buy|sell] choice.
+        [Fact]
+        public void AlertMessageWithAnEarlierClosingBracketIsParsed()
+        {
+            var ea = new ExpertAdvisor { Name = "Cross", BuyAlertMessage = "a] [up|down]", SellAlertMessage = "a] [up|down]" };
+
+            Assert.Equal("a] up", ea.ParseMessage(AlertSide.Buy));
+            Assert.Equal("a] down", ea.ParseMessage(AlertSide.Sell));
+        }
     }
 }

@@ -38,5 +38,13 @@ namespace M4.Tests
             Assert.True(symbol.IsExpression);
             Assert.Throws<System.ArgumentException>(() => symbol.Source = new FileSource());
         }
+
+        [Fact]
+        public void SymbolWithoutANameIsNoExpression()
+        {
+            var symbol = new ManagerSymbol();
+            Assert.False(symbol.IsExpression);
+            Assert.Empty(symbol.ExpressionParams);
+        }
     }
 }

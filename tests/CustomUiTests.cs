@@ -56,5 +56,28 @@ namespace M4.Tests
                 Assert.True(parent.Controls.Contains(component));
             }
         }
+
+        [Fact]
+        public void ZoomToCenterIgnoresASeriesWithNoPointsInRange()
+        {
+            List<DataPoint> Points(DateTime start) => Enumerable.Range(0, 5).Select(i => new DataPoint(start.AddDays(7 * i), 99 + i * 0.5f, 100 - i * 0.3f)).ToList();
+            using (var alone = new RelativeRotationGraph { Size = new Size(400, 300) })
+            using (var both = new RelativeRotationGraph { Size = new Size(400, 300) })
+            {
+                foreach (var graph in new[] { alone, both })
+                {
+                    graph.StartDate = new DateTime(2024, 1, 1);
+                    graph.EndDate = new DateTime(2024, 2, 1);
+                    graph.AddSeries(new[] { new SeriesData("MSFT", Color.Blue, Points(new DateTime(2024, 1, 1))) { IsVisible = true } });
+                }
+                both.AddSeries(new[] { new SeriesData("AAPL", Color.Red, Points(new DateTime(2023, 1, 1))) { IsVisible = true } });
+
+                alone.ZoomToCenter(true);
+                both.ZoomToCenter(true);
+
+                Assert.Equal(alone.XScale, both.XScale);
+                Assert.Equal(alone.YScale, both.YScale);
+            }
+        }
     }
 }

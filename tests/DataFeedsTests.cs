@@ -371,5 +371,39 @@ namespace M4.Tests
             Assert.True(update.isNewBar);
             Assert.Equal(new DateTime(2026, 12, 14), update.Bar.TradeDate);
         }
+
+        // Issue 116: an IB bid or ask after a trade leaves Last at the trade price; a forex quote,
+        // which gets no trade tick, has its bid/ask midpoint as Last.
+        [Fact]
+        public void IBLastFollowsTradesAndForexMidpoint()
+        {
+            var wrapper = new M4.Data_Feed.InteractiveBroker.IBEWrapper();
+            var stock = wrapper.AddSubscription("AAPL");
+            var forex = wrapper.AddSubscription("EUR.USD");
+            var quotes = new Dictionary<int, WrappedQuote>();
+            wrapper.OnNewTick += (id, q) => quotes[id] = q;
+            wrapper.tickPrice(stock, IBApi.TickType.LAST, 100.0, new IBApi.TickAttrib());
+            wrapper.tickPrice(stock, IBApi.TickType.BID, 99.0, new IBApi.TickAttrib());
+            wrapper.tickPrice(stock, IBApi.TickType.ASK, 101.5, new IBApi.TickAttrib());
+            wrapper.tickPrice(forex, IBApi.TickType.BID, 1.10, new IBApi.TickAttrib());
+            wrapper.tickPrice(forex, IBApi.TickType.ASK, 1.12, new IBApi.TickAttrib());
+            Assert.Equal(100.0, quotes[stock].Last);
+            Assert.Equal(1.11, quotes[forex].Last, 10);
+        }
+
+        // Issue 116: history bars merged into a larger interval open at their own first bar, also
+        // after a gap.
+        [Fact]
+        public void CompressedBarsOpenAtTheirOwnFirstBar()
+        {
+            var start = new DateTime(2024, 1, 2, 10, 0, 0);
+            var bars = new List<BarData>
+            {
+                BarFactory.Create(start, 10, 11, 9, 10.5, 100), BarFactory.Create(start.AddMinutes(1), 10.5, 11, 10, 10.8, 100),
+                BarFactory.Create(start.AddMinutes(2), 20, 21, 19, 20.5, 100), BarFactory.Create(start.AddMinutes(3), 20.5, 21, 20, 20.2, 100)
+            };
+            var compressed = HistoricalHelper.CompressBars(bars, 2, ManagerPeriodicity.Minutely);
+            Assert.Equal(new[] { 10.0, 20.0 }, compressed.Select(b => b.OpenPrice));
+        }
     }
 }

@@ -802,14 +802,7 @@ namespace M4.Tests
                 panel.LoadStructure();
                 var benchmark = Node(Tree(panel, "trvPortfolios").Nodes, "FUND IQ Data", "Benchmarks", "Indices", "Equity", "HTHX - 01/02/2019 | 06/28/2019");
                 Tick(benchmark);
-                Field<M4.Trading.Forms.SearchTextBox>(panel, "txtInitialDate").Text = bars[bars.Count - 15].Date.ToShortDateString();
-                Field<M4.Trading.Forms.SearchTextBox>(panel, "txtFinalDate").Text = bars[bars.Count - 5].Date.ToShortDateString();
-                Assert.Empty(Answering(() => Field<RadButton>(panel, "btnDownload").PerformClick(), form =>
-                {
-                    var feeds = Field<RadDropDownList>(form, "cmbFeeds");
-                    feeds.SelectedItem = feeds.Items.First(item => item.Text == "IB");
-                    Field<RadButton>(form, "btnOk").PerformClick();
-                }));
+                DownloadFromIB(panel, bars);
                 Until(() => benchmark.Text == "HTHX - 01/02/2019 | " + bars[bars.Count - 5].Date.ToString("MM/dd/yyyy"));
             }
         }
@@ -993,6 +986,125 @@ namespace M4.Tests
         {
             var at = grid.Controls.OfType<DataGridView>().Single().GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
             Click(grid, new Point(at.Left + at.Width / 2, at.Top + at.Height / 2));
+        }
+
+        // Issue 116: rows of one client code before and after a zero-valued code's row share one
+        // invoice number.
+        [Fact]
+        public void AccountFeeRowsOfOneCodeShareTheirInvoiceNumber()
+        {
+            Behind.MainWindow();
+            Table("OnlyPortfoliosNamesToAccountFeeCalculationDialog", new List<AccountFeeCalculationRow>
+            {
+                new AccountFeeCalculationRow { Index = 1, PortfolioID = 1, Portfolio = "C12-Smith-RRSP-C12-IBR", CustodialAccount = "U7", StatementValue = 100m, MgmtFeeCalcMethod = 365, CustFeeCalcMethod = 365 },
+                new AccountFeeCalculationRow { Index = 2, PortfolioID = 2, Portfolio = "C13-Jones-RRSP-C13-IBR", CustodialAccount = "U8", StatementValue = 0m, MgmtFeeCalcMethod = 365, CustFeeCalcMethod = 365 },
+                new AccountFeeCalculationRow { Index = 3, PortfolioID = 3, Portfolio = "C12-Smith-TFSA-C12-IBR", CustodialAccount = "U9", StatementValue = 50m, MgmtFeeCalcMethod = 365, CustFeeCalcMethod = 365 }
+            });
+            Table("TradersPms", new List<TicketsPms> { new TicketsPms { TraderPMID = 2, TraderPMName = "Bob", AccountantCode = "AC", IsAccountant = true } });
+            var billing = new ctlBilling();
+            billing.CreateControl();
+            billing.LoadStructure();
+            var tree = (CutomUI.CorrectTreeView)Tree(billing);
+            using (var dialog = new AccountFeeCalculationDialog(tree, (ExxNode)tree.Nodes[0], Field<List<DateTime>>(billing, "_dates"),
+                Field<List<AccountFeeCalculation>>(billing, "_accountFeeCalculation"), Field<List<ExxNode>>(billing, "_nodesFile"), Field<List<ExxNode>>(billing, "_nodesCRM2Statements")))
+            {
+                Field<RadSpinEditor>(dialog, "numInvoice").Value = 100;
+                var rows = Field<IEnumerable<AccountFeeCalculationRow>>(dialog, "_results").ToList();
+                Assert.Equal(new[] { 100, 0, 100 }, rows.Select(r => r.InvoiceNumber));
+            }
+        }
+
+        // Issue 116: a saved performance fee row opened by Edit keeps its own QST amount, not its HST.
+        [Fact]
+        public void PerformanceFeeEditKeepsTheSavedQST()
+        {
+            Behind.MainWindow();
+            Table("TradersPms", new List<TicketsPms> { new TicketsPms { TraderPMID = 2, TraderPMName = "Bob", AccountantCode = "AC", IsAccountant = true } });
+            Table("PerfFeeCalculations", new List<PerformanceFeeDialog.PerformanceFeeCalculation> { new PerformanceFeeDialog.PerformanceFeeCalculation { PerformanceFeeCalculationID = 1, Name = "Q2 performance", Date = new DateTime(2024, 6, 28), PostedBy = 2 } });
+            Table("OnlyPortfoliosNamesToPerformanceFeeCalculationDialog", new List<PerformanceFeeDialog.PerformanceFeeRow> { new PerformanceFeeDialog.PerformanceFeeRow { PortfolioID = 1, Portfolio = "C12-Smith-RRSP-C12-IBR", CustodialAccount = "U7" } });
+            Table("PerfFeeCalculationsDefinitions", new List<PerformanceFeeDialog.PerformanceFeeRow> { new PerformanceFeeDialog.PerformanceFeeRow { PortfolioID = 1, PerformanceFeeCalculationID = 1, Portfolio = "C12-Smith-RRSP-C12-IBR", CustodialAccount = "U7", HSTCalculated = 13m, QSTCalculated = 9.98m } });
+            var billing = new ctlBilling();
+            billing.CreateControl();
+            billing.LoadStructure();
+            Tree(billing).SelectedNode = ((ExxNode)Tree(billing).Nodes[1]).Childs.Single().Childs.Single().Childs.Single();
+            Assert.Empty(Answering(() => Handler(billing, "mnuEditPerformanceFee_Click"), dialog =>
+                Assert.Equal(9.98m, Field<IEnumerable<PerformanceFeeDialog.PerformanceFeeRow>>(dialog, "_results").Single().QSTCalculated)));
+        }
+
+        // Job 53: a secondary account added and then deleted in one opening of the dialog is gone
+        // from the service too, so it is not listed when the dialog opens again.
+        [Fact]
+        public void SecondaryAccountAddedAndDeletedAtOnceIsGone()
+        {
+            Behind.MainWindow();
+            Table("CurrenciesWithId", new List<IdWithNameNumber> { new IdWithNameNumber { Id = 3, Name = "USD" } });
+            var portfolios = new List<IdWithNameNumber> { new IdWithNameNumber { Id = 1, Name = "C12-Smith-RRSP" } };
+            using (var dialog = new SecondaryAccountDialog("C12-Smith-RRSP", portfolios))
+                Assert.Equal(new[] { "Do you want to delete seconday accountRN81-811-USD?" }, Answering(() => dialog.ShowDialog(), d =>
+                {
+                    Type(d, ("txtValue", "RN81-811-USD"));
+                    Field<RadButton>(d, "btnAdd").PerformClick();
+                    ClickCell(Field<RadGridView>(d, "grdInstruments"), "clmnDeleteRow", 0);
+                }));
+            using (var dialog = new SecondaryAccountDialog("C12-Smith-RRSP", portfolios))
+                Assert.Empty(dialog._results);
+        }
+
+        // Job 55: a new user with no custodians yet can still open the allocation import templates
+        // dialog; it lists no templates.
+        [Fact]
+        public void AllocationTemplatesDialogOpensWithNoCustodians()
+        {
+            Behind.MainWindow();
+            using (var dialog = new AllocationDataImportTemplateDialog())
+                Assert.Empty(Field<RadListView>(dialog, "lvTemplates").Items);
+        }
+
+        // The typed dates, the 15th to the 5th bar from the end, then Download Data and IB in the feed dialog.
+        private static void DownloadFromIB(ctlDownloadedDataFundIQ panel, List<LocalBarFiles.Bar> bars)
+        {
+            Field<M4.Trading.Forms.SearchTextBox>(panel, "txtInitialDate").Text = bars[bars.Count - 15].Date.ToShortDateString();
+            Field<M4.Trading.Forms.SearchTextBox>(panel, "txtFinalDate").Text = bars[bars.Count - 5].Date.ToShortDateString();
+            Assert.Empty(Answering(() => Field<RadButton>(panel, "btnDownload").PerformClick(), form =>
+            {
+                var feeds = Field<RadDropDownList>(form, "cmbFeeds");
+                feeds.SelectedItem = feeds.Items.First(item => item.Text == "IB");
+                Field<RadButton>(form, "btnOk").PerformClick();
+            }));
+        }
+
+        // Job 51: on the Fund IQ page with the resave box unticked, a benchmark whose stored range
+        // starts inside the typed dates is downloaded only up to that start; the next ticked benchmark
+        // still gets the whole typed range.
+        [Fact]
+        public void FundIQDownloadDataKeepsTheTypedRangeForTheNextBenchmark()
+        {
+            IBFeed();
+            var bars = LocalBarFiles.BarStore.Read("AAPL");
+            Table("BenchMarksAndTypes", new BenchmarksAndTypes
+            {
+                Types = { new BenchmarkType { Id = 1, Name = "Indices" }, new BenchmarkType { Id = 2, ParentId = 1, Name = "Equity" } },
+                Benchmarks = { new Benchmark { BenchmarkId = 7, InstrumentId = 7, CategoryId = 2, Symbol = "HTHX", Name = "Heath index", FromDate = bars[bars.Count - 10].Date, ToDate = bars[bars.Count - 1].Date },
+                    new Benchmark { BenchmarkId = 8, InstrumentId = 8, CategoryId = 2, Symbol = "MOOR", Name = "Moor index", FromDate = new DateTime(2019, 1, 2) } }
+            });
+            Table("RICsByDataFeedSymbols", new List<UploadMissingPricesDialog.RICWithDataFeedName>
+            {
+                new UploadMissingPricesDialog.RICWithDataFeedName { RIC = "HTHX", DataFeedSymbol = "AAPL" },
+                new UploadMissingPricesDialog.RICWithDataFeedName { RIC = "MOOR", DataFeedSymbol = "AAPL" }
+            });
+            using (var panel = new ctlDownloadedDataFundIQ { Dock = DockStyle.Fill })
+            {
+                panel.CreateControl();
+                panel.LoadStructure();
+                var tree = Tree(panel, "trvPortfolios");
+                Tick(Node(tree.Nodes, "FUND IQ Data", "Benchmarks", "Indices", "Equity",
+                    "HTHX - " + bars[bars.Count - 10].Date.ToString("MM/dd/yyyy") + " | " + bars[bars.Count - 1].Date.ToString("MM/dd/yyyy")));
+                var moor = Node(tree.Nodes, "FUND IQ Data", "Benchmarks", "Indices", "Equity", "MOOR 01/02/2019 |");
+                Tick(moor);
+                Field<RadCheckBox>(panel, "chbxAll").CheckState = CheckState.Unchecked;
+                DownloadFromIB(panel, bars);
+                Until(() => moor.Text == "MOOR - 01/02/2019 | " + bars[bars.Count - 5].Date.ToString("MM/dd/yyyy"));
+            }
         }
     }
 }

@@ -477,5 +477,28 @@ namespace M4.Tests
             Until(() => grid.Rows.Select(r => $"{r.Cells["clmnAccountAlias"].Value} {r.Cells["clmnDecimal1"].Value} {r.Cells["clmnAdjSize"].Value}").OrderBy(r => r).SequenceEqual(new[] { "Ann Lee cash 100 225", "Bob Roy cash 50 38" }));
             dialog.Close();
         }
+
+        // Job 33: the brokers refreshed again, as the trading panel does, keep a connected broker connected and listed once.
+        [Fact]
+        public void RefreshingTheBrokersAgainKeepsTheConnectedBroker()
+        {
+            var main = MainWindow("IBBroker");
+            main.TradingManager.RefreshBrokers();
+            var broker = main.TradingManager.Brokers.Single();
+            broker.Connect();
+            Until(() => broker.IsConnected);
+            main.TradingManager.RefreshBrokers();
+            Assert.Same(broker, main.TradingManager.Brokers.Single());
+            Assert.True(broker.IsConnected);
+        }
+
+        // An order update that carries no local id (a new OrderInfo's -1) keeps the order's own id.
+        [Fact]
+        public void OrderUpdateWithoutALocalIdKeepsTheOrdersId()
+        {
+            var order = new OrderInfo { LocalOrderId = 7, Symbol = "AAPL", Status = OrderStatus.Submitted };
+            order.SetOrder(new OrderInfo { Symbol = "AAPL", Status = OrderStatus.Filled });
+            Assert.Equal((7, OrderStatus.Filled), (order.LocalOrderId, order.Status));
+        }
     }
 }

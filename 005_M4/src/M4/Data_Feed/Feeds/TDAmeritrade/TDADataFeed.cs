@@ -432,21 +432,26 @@ if (submit)
                 if (string.IsNullOrWhiteSpace(service))
                     continue;
 
-                var request = new TDABaseWsRequest(new TDARequestItem
-                {
-                    Service = service,
-                    Command = TDACommandType.SUB.ToString(),
-                    RequestId = 2,
-                    Account = accountId,
-                    Source = _streamerInfo.AppId,
-                    Parameters = new Parameters
-                    {
-                        Keys = pair.Key,
-                        Fields = WsQuotesResponse.GetRequestQuoteFields(service)
-                    }
-                });
-                SendToWS(JsonConvert.SerializeObject(request, Converter.Settings));
+                SubscribeSymbol(service, accountId, pair.Key);
             }
+        }
+
+        private void SubscribeSymbol(string service, string accountId, string symbol)
+        {
+            var request = new TDABaseWsRequest(new TDARequestItem
+            {
+                Service = service,
+                Command = TDACommandType.SUB.ToString(),
+                RequestId = 2,
+                Account = accountId,
+                Source = _streamerInfo.AppId,
+                Parameters = new Parameters
+                {
+                    Keys = symbol,
+                    Fields = WsQuotesResponse.GetRequestQuoteFields(service)
+                }
+            });
+            SendToWS(JsonConvert.SerializeObject(request, Converter.Settings));
         }
 
         /// <summary>
@@ -544,20 +549,7 @@ if (submit)
                 if (string.IsNullOrWhiteSpace(service))
                     continue;
 
-                var request = new TDABaseWsRequest(new TDARequestItem
-                {
-                    Service = service,
-                    Command = TDACommandType.SUB.ToString(),
-                    RequestId = 2,
-                    Account = account.Id,
-                    Source = _streamerInfo.AppId,
-                    Parameters = new Parameters
-                    {
-                        Keys = symbol,
-                        Fields = WsQuotesResponse.GetRequestQuoteFields(service)
-                    }
-                });
-                SendToWS(JsonConvert.SerializeObject(request, Converter.Settings));
+                SubscribeSymbol(service, account.Id, symbol);
             }
         }
 

@@ -522,7 +522,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 {
                     var note = item.AllocationDetailID.ToString() + " | " + _ticket.TicketId.ToString() + " | " + cmbAllocationFileSelect.SelectedItem.Text;
 
-                    if (_assetOrders.AsParallel().FirstOrDefault(x => x.Note == note) != null)
+                    if (_assetOrders?.AsParallel().FirstOrDefault(x => x.Note == note) != null)
                     {
                         item.Image = global::M4.Properties.Resources.CHECK;
                         item.ImageText = "CHECK";
@@ -571,11 +571,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 var investor = _investors.FirstOrDefault(x => x.Description == item.Account && x.Code == item.CustodialAccount);
                 var note = item.AllocationDetailID.ToString() + " | " + _ticket.TicketId.ToString() + " | " + cmbAllocationFileSelect.SelectedItem.Text;
-                var currencyId = _currencies.FirstOrDefault(x => x.Description == investor.Currency);
+                var currencyId = _currencies.FirstOrDefault(x => x.Description == investor?.Currency);
 
                 // Quantity, price and amount must equal the Talnetor order exactly. Any rounding
                 // difference leaves the row unchecked.
-                if (matchingOrders.AsParallel().FirstOrDefault(x => x.InvestorId == investor.InvestorId && x.InvestorAccountId == investor.InvestorAccountId && x.Note == note && x.CurrencyId == currencyId.CurrencyId &&
+                if (investor != null && matchingOrders.AsParallel().FirstOrDefault(x => x.InvestorId == investor.InvestorId && x.InvestorAccountId == investor.InvestorAccountId && x.Note == note && x.CurrencyId == currencyId.CurrencyId &&
                                   x.Quantity == item.Quantity && x.Price == item.Price && x.Amount == item.Amount) != null)
                 {
                     item.Image = global::M4.Properties.Resources.CHECK;
@@ -863,7 +863,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
                 // Only the first row's settle date is compared. When it differs from the ticket,
                 // every row takes the ticket settle date.
-                if (_results[0].SettleDate.Date != _ticket.SettleDate.Date)
+                if (_results.Count > 0 && _results[0].SettleDate.Date != _ticket.SettleDate.Date)
                 {
                     foreach (var item in _results)
                     {
@@ -935,10 +935,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 templates = _service.GetTemplates(frmMain.GInstance.UserDataBaseName, custodian.Name, true);
             }
 
-            string templatesXml = Encoding.ASCII.GetString(templates);
-
             if (templates != null)
             {
+                string templatesXml = Encoding.ASCII.GetString(templates);
                 using (MemoryStream stream = new MemoryStream(templates))
                 {
                     stream.Position = 0;
@@ -1000,10 +999,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 definitions = _service.GetTemplateDefinitions(frmMain.GInstance.UserDataBaseName, cmbTemplates.SelectedItem.Value.ToString());
             }
 
-            string xml = Encoding.ASCII.GetString(definitions);
-
             if (definitions != null)
             {
+                string xml = Encoding.ASCII.GetString(definitions);
                 using (MemoryStream stream = new MemoryStream(definitions))
                 {
                     stream.Position = 0;
@@ -1712,10 +1710,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 translations = _service.GetTranslations(frmMain.GInstance.UserDataBaseName, custodianName);
             }
 
-            var translationsXml = Encoding.ASCII.GetString(translations);
-
             if (translations != null)
             {
+                var translationsXml = Encoding.ASCII.GetString(translations);
                 using (MemoryStream stream = new MemoryStream(translations))
                 {
                     stream.Position = 0;

@@ -407,9 +407,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 allocationTemplates = service.GetTemplates(frmMain.GInstance.UserDataBaseName, custodian.Name, true);
             }
-            string str = Encoding.ASCII.GetString(allocationTemplates);
             if (allocationTemplates != null)
             {
+                string str = Encoding.ASCII.GetString(allocationTemplates);
                 using (MemoryStream memoryStream = new MemoryStream(allocationTemplates))
                 {
                     memoryStream.Position = 0;
@@ -497,9 +497,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 templatedefinitions = service.GetTemplateDefinitions(frmMain.GInstance.UserDataBaseName, cmbTemplates.SelectedItem.Value.ToString());
             }
-            string str = Encoding.ASCII.GetString(templatedefinitions);
             if (templatedefinitions != null)
             {
+                string str = Encoding.ASCII.GetString(templatedefinitions);
                 using (MemoryStream memoryStream = new MemoryStream(templatedefinitions))
                 {
                     memoryStream.Position = 0;

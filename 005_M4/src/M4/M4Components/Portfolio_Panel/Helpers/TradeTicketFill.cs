@@ -562,13 +562,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         if (response.All(char.IsDigit))
                         {
                             _trade.TradeId = Convert.ToInt32(response);
+
+                            CreateNode();
                         }
                         else
                         {
                             RadMessageBox.Show(response, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                         }
-
-                        CreateNode();
                     }
                     else
                     {

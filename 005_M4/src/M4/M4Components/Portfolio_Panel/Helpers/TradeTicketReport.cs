@@ -461,7 +461,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 allSingleTypeString += " | <strong>" + b.Key + "</strong>: " + b.Count().ToString();
             }
-            allSingleTypeString = allSingleTypeString.Substring(3);
+            if (allSingleTypeString.Length > 0)
+                allSingleTypeString = allSingleTypeString.Substring(3);
             allSingleTypeString += "<br />";
             foreach (var b in allBrokerCount)
             {

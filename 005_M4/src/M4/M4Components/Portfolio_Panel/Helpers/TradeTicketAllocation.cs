@@ -222,8 +222,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                             XmlSerializer collectionSerializer = new XmlSerializer(typeof(List<TradeTicketAllocationRow>));
                             collectionSerializer.Serialize(serializedData, _results.ToList());
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            RadMessageBox.Show(ex.Message, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                            return;
                         }
 
                         serializedData.Position = 0;
@@ -263,8 +265,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                             XmlSerializer collectionSerializer = new XmlSerializer(typeof(List<TradeTicketAllocationRow>));
                             collectionSerializer.Serialize(serializedData, _results.ToList());
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            RadMessageBox.Show(ex.Message, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                            return;
                         }
 
                         serializedData.Position = 0;

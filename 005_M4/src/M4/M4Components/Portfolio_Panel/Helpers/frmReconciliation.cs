@@ -95,7 +95,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             Changedata();
             grdInstruments.DataSource = _results;
             grdInstruments.EnableFiltering = true;
-            pickerDate.Value = new DateTime(2021, 12, 31);
+            if (_reconciliation == null)
+                pickerDate.Value = new DateTime(2021, 12, 31);
             // The decimals handler is attached after this assignment, so the initial selection
             // does not run VerifyTable before any template is loaded. Index 5 is the item "5".
             cmbDecimals.SelectedIndex = 5;
@@ -504,14 +505,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 {
                     memoryStream.Position = 0;
                     var serializer = new XmlSerializer(typeof(List<TemplateDefinitionResult>));
-                    _templateDefinitions = ((List<TemplateDefinitionResult>)serializer.Deserialize(memoryStream));
+                    var templateDefinitions = ((List<TemplateDefinitionResult>)serializer.Deserialize(memoryStream));
                     // Only templates whose first definition belongs to ReconciliationDialog are
                     // accepted. On rejection the file list is left as it was.
-                    if(_templateDefinitions.Count > 0 && _templateDefinitions[0].talnetorName != "ReconciliationDialog")
+                    if(templateDefinitions.Count > 0 && templateDefinitions[0].talnetorName != "ReconciliationDialog")
                     {
                         RadMessageBox.Show("This template can't work with Reconciliation","ErrorDialog", MessageBoxButtons.OK,RadMessageIcon.Error);
                         return;
                     }
+                    _templateDefinitions = templateDefinitions;
                     cmbFiles.Items.Clear();
                     if (_templateDefinitions.Count > 0)
                     {
@@ -1078,7 +1080,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             _fileList.Clear();
             // Only Position templates build file rows. For other types _fileList stays empty and
             // every row ends NONCHECK.
-            if (_templateDefinitions[0].typeName == "Position")
+            if (_templateDefinitions[0].typeName == "Position" && cmbRIC.SelectedItem != null)
             {
                 string talnetorPropertyForRIC = _templateDefinitions.FirstOrDefault(x => x.talnetorProperty == "RIC").typeProperty;
                 string tempCustodialAccount = "";
@@ -1425,6 +1427,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 }
                 catch (Exception ex)
                 {
+                    RadMessageBox.Show(ex.Message, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                    return;
                 }
                 memoryStream.Position = 0;
                 b = new byte[(int)memoryStream.Length];

@@ -1403,8 +1403,18 @@ namespace M4.M4Components.Portfolio_Panel
 				return;
 
 			mnuCreateStatement.Enabled = false;
-			await Task.Run(() => ExportXlsx(CRM2Statement, path));	
-			mnuCreateStatement.Enabled = true;
+			try
+			{
+				await Task.Run(() => ExportXlsx(CRM2Statement, path));
+			}
+			catch (Exception ex)
+			{
+				frmMain.GInstance.WriteOutput(ex);
+			}
+			finally
+			{
+				mnuCreateStatement.Enabled = true;
+			}
 		}
 
 		/// <summary>
@@ -2028,6 +2038,10 @@ namespace M4.M4Components.Portfolio_Panel
 					node.Parent.Nodes.Remove(treeNodeSelected);
 
 					trvStructure.EndUpdate();
+
+					_CRM2Statements.Remove(feeCalculation);
+					_CRM2StatementRows.RemoveAll(x => x.CRM2StatementID == feeCalculation.CRM2StatementID);
+					_nodesCRM2Statements.RemoveAll(x => (x.data as CRM2StatementRow)?.CRM2StatementID == feeCalculation.CRM2StatementID);
 				}
 
 				_nodesCRM2Statements.Remove(node);
@@ -2050,7 +2064,7 @@ namespace M4.M4Components.Portfolio_Panel
 				AccountFeeCalculation fl = _accountFeeCalculation.FirstOrDefault(x => x.FeeCalculationID == rec.FeeID);
 				// Rebuilds the label set in LoadStructure to find the tree node. If the format
 				// differs, no node is found.
-				string name = fl.Date.ToString("yyyy/MM/dd") + " Management Fees";
+				string name = fl.Date.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " Management Fees";
 				ExxNode nodeTmp = _nodesFile.FirstOrDefault(x => x.Name == name);
 				using (AccountFeeCalculationDialog dlg = new AccountFeeCalculationDialog(trvStructure, nodeTmp, _dates, _accountFeeCalculation, _nodesFile, _nodesCRM2Statements, true, fl, true))
 					dlg.ShowDialog();

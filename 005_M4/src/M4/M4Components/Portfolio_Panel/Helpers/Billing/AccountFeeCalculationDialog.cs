@@ -564,7 +564,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             else {
                 _isUpdate = _isOldUpdate;
 
-                txtName.Text = pickerDate.Value.ToString("yyyy/MM/dd") + " Management Fees";
+                txtName.Text = pickerDate.Value.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " Management Fees";
                 _node = _oldNode;
                 _accountFeeCalculation = _oldAccountFeeCalculation;
 

@@ -292,11 +292,15 @@ namespace M4.M4Components.Portfolio_Panel
                             foreach (var item in childFileType)
                             {
                                 var dateformat = _dateFormats.FirstOrDefault(x => item.FileNameStructure.Contains(x));
+                                if (dateformat == null)
+                                    continue;
                                 var data = Regex.Match(file, @"\d+").Value;
                                 // Only the trailing digits that fit the type's date format are
                                 // kept. For example, a 10-digit run with an 8-character format
                                 // keeps the last 8 digits.
                                 int pos = data.Length - dateformat.Length;
+                                if (pos < 0)
+                                    continue;
                                 data = data.Substring(pos);
                                 // With those digits removed, the text before the first '.', '_' or
                                 // space must equal the type name. For example, "ABC_12345678.csv"

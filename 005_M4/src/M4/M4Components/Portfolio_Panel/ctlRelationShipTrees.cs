@@ -241,8 +241,8 @@ namespace M4.M4Components.Portfolio_Panel
         }
 
         /// <summary>
-        /// Serializes and sends the whole library on every edit, not just the changed node. Only
-        /// errors returned by the service are shown to the user.
+        /// Serializes and sends the whole library on every edit, not just the changed node. Errors
+        /// returned by the service and failures while saving are shown to the user.
         /// </summary>
         public void SaveData()
         {
@@ -265,8 +265,9 @@ namespace M4.M4Components.Portfolio_Panel
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    RadMessageBox.Show(exception.Message, "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
                 }
             }
         }
@@ -381,7 +382,7 @@ namespace M4.M4Components.Portfolio_Panel
                 _checkedNodes.Remove(e.Node);
             }
 
-            bool isFileNode = node.Childs.Count == 0 && node.Tag.ToString() == "file";
+            bool isFileNode = node.Childs.Count == 0 && node.Tag.ToString() == "symbol";
             if (isFileNode && CheckedFilesUpdated != null)
             {
                 CheckedFilesUpdated();
@@ -925,7 +926,9 @@ namespace M4.M4Components.Portfolio_Panel
                     Currency = managerSymbol.Currency.ToString(),
                     ISIN = managerSymbol.ISIN,
                     CUSIP = managerSymbol.CUSIP,
-                    Description = managerSymbol.Description
+                    Description = managerSymbol.Description,
+                    Exchange = managerSymbol.Exchange,
+                    CustodianName = managerSymbol.CustodianName
                 };
                 symbolImport.DataFeedNameList.Add(new DataFeedImport(DataFeedKey, managerSymbol.Name));
                 // The node holds a ManagerSymbol while the model stores a SymbolImport. Only
@@ -1297,10 +1300,7 @@ namespace M4.M4Components.Portfolio_Panel
                     }
                 }
 
-                foreach (FolderImport subFolder in folder.Folders)
-                {
-                    names.AddRange(GetPortfolioNames(subFolder));
-                }
+                names.AddRange(GetPortfolioNames(folder));
             }
             return names;
         }

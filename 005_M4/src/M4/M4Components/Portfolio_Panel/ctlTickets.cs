@@ -54,7 +54,7 @@ namespace M4.M4Components.Portfolio_Panel
         private RICToDataFeedDialog ricToDataFeedDialog;
         private RICToCustodianDialog ricToCustodianDialog;
         private ExxNode _firstCheckedNode = null;
-        private List<Trade> _trades = null;
+        private List<Trade> _trades = new List<Trade>();
         private List<TradeAllocation> _allocations = null;
         private List<ReconciliationTop> _reconciliationData = null;
 
@@ -225,7 +225,7 @@ namespace M4.M4Components.Portfolio_Panel
                     {
                         // Each ticket gets its own new list containing only the files whose
                         // TicketId matches.
-                        ticket.Files = new List<TicketFile>(ticketFiles.Where(x => x.TicketId == ticket.TicketId));
+                        ticket.Files = new List<TicketFile>((ticketFiles ?? new List<TicketFile>()).Where(x => x.TicketId == ticket.TicketId));
                     }
                 }
                 var customTicketNode = new ExxNode("Tickets Library", InstrumentPanelEntityType.Custom)
@@ -329,7 +329,7 @@ namespace M4.M4Components.Portfolio_Panel
                             fillGroupNode.Childs.Add(fillNode);
                         }
 
-                        var allocations = this._allocations.Where(x => x.TicketID == ticket.TicketId);
+                        var allocations = (this._allocations ?? new List<TradeAllocation>()).Where(x => x.TicketID == ticket.TicketId);
 
                         foreach (var allocation in allocations)
                         {
@@ -346,7 +346,7 @@ namespace M4.M4Components.Portfolio_Panel
                             allocationGroupNode.Nodes.Add(nodeFileName2);
                             allocationGroupNode.Childs.Add(nodeFileName2);
                         }
-                        var reconciliations = this._reconciliationData.Where(x => x.TicketId == ticket.TicketId);
+                        var reconciliations = (this._reconciliationData ?? new List<ReconciliationTop>()).Where(x => x.TicketId == ticket.TicketId);
 
                         foreach (var reconciliation in reconciliations)
                         {

@@ -155,9 +155,10 @@ namespace M4.M4Components.Watch.Helpers.Currency_Repoting
         /// </summary>
         private void AllStored(Report report)
         {
-            // A blank symbol disables Save but leaves any stored report for this row in place.
+            // A blank symbol disables Save and drops any stored report for this row.
             if(string.IsNullOrWhiteSpace(report.Symbol))
             {
+                Reports.RemoveAll(x => x.Index == report.Index);
                 this.btnSave.Enabled = false;
                 return;
             }
@@ -242,7 +243,8 @@ namespace M4.M4Components.Watch.Helpers.Currency_Repoting
         {
             var count = (int)numReportsCount.Value;
             AddCurrencyRow(count);
-            // Drops entries from the end of Reports until its count equals the new row count.
+            // Drops the reports of rows that no longer exist, by their 1-based Index.
+            Reports.RemoveAll(x => x.Index > count);
             if (count < Reports.Count)
             {
                 while (count != Reports.Count)

@@ -123,6 +123,10 @@ namespace M4.M4Components.Watch.Helpers.Currency_Repoting
                 components.Dispose();
             }
 
+            // A removed row gives its currency back, so the rows that stay keep theirs.
+            if (disposing)
+                _selectedCurencies?.Remove(_lastSelecteditem);
+
             base.Dispose(disposing);
         }
 

@@ -191,7 +191,10 @@ namespace M4
                 }
                 else
                 {
+                    int removedIndex = mnuRunSystem.Items.IndexOf(item);
                     mnuRunSystem.Items.Remove(item);
+                    if (!stop && removedIndex >= 0 && removedIndex < _selectedLoopSystemIndex)
+                        _selectedLoopSystemIndex--;
                     if (stop)
                     {
                         // Deleting the selected system clears its columns and marks that no system

@@ -64,7 +64,12 @@ namespace M4.M4Components.Watch
                 }
                 else
                 {
+                    int removedIndex = this.mnuRunSystem.Items.IndexOf(item);
                     this.mnuRunSystem.Items.Remove(item);
+                    if (!isSystemRunning && removedIndex >= 0 && removedIndex < this._selectedLoopSystemIndex)
+                    {
+                        this._selectedLoopSystemIndex--;
+                    }
                     if (isSystemRunning)
                     {
                         this.ClearSystems();
@@ -195,6 +200,7 @@ namespace M4.M4Components.Watch
                 }
 
                 this._disposed = true;
+                base.Dispose(disposing);
             }
         }
 
@@ -347,7 +353,7 @@ namespace M4.M4Components.Watch
                 {
                     this._groups.Remove(selected.Item2);
                 }
-                else
+                else if (!isAllGroups)
                 {
                     // i-- after RemoveAt keeps the index on the element that shifted into the
                     // removed slot.

@@ -540,7 +540,13 @@ public partial class ctlPortfolioWatch : M4Component
 
     private void frmCustomIndicators_CustomIndicatorChanged(string oldName, ItemWrapper newItem)
     {
-        foreach (var item in _columnsManager.DataColumnSelections.Where(x => x.Key.Contains(oldName)).ToList())
+        foreach (var item in _columnsManager.DataColumnSelections.Where(x =>
+                 {
+                     var header = _columnsManager.GetColumnHeader(oldName, x.Value.Periodicity, x.Value.Interval);
+                     return x.Key == header || (x.Key.StartsWith(header + "_") &&
+                                                x.Key.Length > header.Length + 1 &&
+                                                x.Key.Substring(header.Length + 1).All(char.IsDigit));
+                 }).ToList())
         {
             var currencySelection = item.Value;
             var newKey = _columnsManager.GetColumnHeader(newItem.Name, currencySelection.Periodicity,

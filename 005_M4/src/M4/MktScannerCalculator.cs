@@ -126,9 +126,9 @@ namespace M4
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                //ignored
+                error = ex.Message;
             }
             finally
             {
@@ -296,6 +296,7 @@ namespace M4
                                 SignalDates = new List<DateTime>()
                             };
                         }
+                        _currentSignalsData.LastCalculatedDate = LastCalculation;
                         SymbolsSignalsData.Add(_currentSignalsData);
 
                         Alert oAlert = new Alert()
@@ -323,7 +324,8 @@ namespace M4
 
         private void OnAlert(object sender, AlertEventArgs alertEventArgs)
         {
-            _currentSignalsData.SignalDates.Add(_signalDate);
+            if (!_currentSignalsData.SignalDates.Contains(_signalDate))
+                _currentSignalsData.SignalDates.Add(_signalDate);
         }
 
         private void oScript_ScriptError(object sender, ScriptErrorEventArgs scriptErrorEventArgs)

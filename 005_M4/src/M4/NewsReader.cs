@@ -37,6 +37,7 @@ namespace M4
         public static NewsReader GInstance;
 
         private List<NewsEvent> _news = new List<NewsEvent>();
+        private readonly object _newsLock = new object();
         private List<NewsEvent> _newsFiltered = new List<NewsEvent>();
         private FilterType _currentFilter = FilterType.Visible;
         private readonly Timer _markAsReadTimer = new Timer();
@@ -330,10 +331,10 @@ namespace M4
                 GInstance.Invoke(new MethodInvoker(() => lblStory.Text = "Loading"));
             }
 
-            ReloadFeeds();
-
-            lock (_feeds)
+            lock (_newsLock)
             {
+                ReloadFeeds();
+
                 foreach (String feed in _feeds)
                 {
                     List<NewsEvent> feeds;
@@ -359,15 +360,15 @@ namespace M4
                             _news.Add(newsEvent);
                     }
                 }
+
+                // With History = 7 the cutoff is seven days before now. Older stories are dropped even
+                // if they are favourites.
+                RemoveOldNews(DateTime.Now.AddDays(-1 * _history));
+
+                // Newest first; the grid shows rows in list order and sorting is switched off in the
+                // grid.
+                _news = _news.OrderByDescending(x => x.DateTime).ToList();
             }
-
-            // With History = 7 the cutoff is seven days before now. Older stories are dropped even
-            // if they are favourites.
-            RemoveOldNews(DateTime.Now.AddDays(-1 * _history));
-
-            // Newest first; the grid shows rows in list order and sorting is switched off in the
-            // grid.
-            _news = _news.OrderByDescending(x => x.DateTime).ToList();
 
             if (this.IsDisposed)
                 return;

@@ -71,7 +71,7 @@ namespace M4
                     script += $"input period=({Period});" + "\r\n";
                     script += $"input price = {{default close, close, open, high, low}};" + "\r\n";
                     script += $"input MAtype = {{default \"EMA\", \"SMA\", \"EMA\", \"DEMA\", \"TEMA\", \"TRIMA\", \"WMA\", \"WEMA\", \"VIDYA\"}};" + "\r\n";
-                    script += $"input Acceleration = {Period} {{Default 0.02; LowerLimit .01; UpperLimit .99}};" + "\r\n";
+                    script += $"input Acceleration = 0.02 {{Default 0.02; LowerLimit .01; UpperLimit .99}};" + "\r\n";
 
                     script += $"vector newarr[100] = {Price.ToLower()};" + "\r\n";
                     script += $"vector MA" + "\r\n";
@@ -126,7 +126,7 @@ namespace M4
 
                     script += $"#input price = {{d close}}, {{itemsL open, high, low, close}};" + "\r\n";
 
-                    script += $"#input Acceleration = {{d 0.02}}, {{l {Period}}}, {{u 0.99}};" + "\r\n";
+                    script += $"#input Acceleration = {{d 0.02}}, {{l 0.01}}, {{u 0.99}};" + "\r\n";
 
                     script += $"#input MAtype={{d EMA}}, {{itemsL SMA, EMA, DEMA, TEMA, TRIMA, WMA, WEMA, VIDYA}}" + "\r\n";
                 }
@@ -163,7 +163,7 @@ namespace M4
 
                         script += $"#property \"chartscale\" \"0\";" + "\r\n";    //Chart min/max will be based on this series: value set to 1 for checkbox checked, 0 for checkbox not checked
 
-                        script += $"#property \"Label\" \"{Alias}}};" + "\r\n";
+                        script += $"#property \"Label\" \"{Alias}\";" + "\r\n";
                         script += $"#property \"Type\" \"open\";" + "\r\n";
                         script += $"#property \"type\" \"{PlotType}\";" + "\r\n";
                         script += $"#property \"dash\" \"{DashStyle}\";" + "\r\n";

@@ -53,6 +53,10 @@ namespace M4
                 Password = Crypto.EncryptText(password, "PLACEHOLDER_PASSWORD_KEY");
                 _encrypted = true;
             }
+            else
+            {
+                Formula = formula;
+            }
         }
 
         public void EncryptValues()

@@ -158,10 +158,10 @@ namespace M4
                     sec = 24 * 60 * 60 * 7;
                     break;
                 case ManagerPeriodicity.Monthly:
-                    sec = 24 * 60 * 60 * 217;
+                    sec = 24 * 60 * 60 * 31;
                     break;
                 case ManagerPeriodicity.Yearly:
-                    sec = 24 * 60 * 60 * 2604;
+                    sec = 24 * 60 * 60 * 372;
                     break;
             }            
             return sec;

@@ -516,9 +516,17 @@ namespace M4.Trading.Base
 
         private void StockChartX1_ClosePosition(object sender, _DStockChartXEvents_ClosePositionEvent e)
         {
-            // Throws if the key has no flag entry; after a close request, clicks are ignored until
+            // A key with no flag entry is ignored; after a close request, clicks are ignored until
             // the next position update.
-            if (!_positionsCloseWithChart[e.positionKey])
+            bool closeSent;
+            lock (_positionLocker)
+            {
+                if (!_positionsCloseWithChart.TryGetValue(e.positionKey, out closeSent))
+                    closeSent = true;
+                else if (!closeSent)
+                    _positionsCloseWithChart[e.positionKey] = true;
+            }
+            if (!closeSent)
             {
                 // Blacks out the close button as feedback that the request was sent.
                 _chart.StockChartX1.set_PositionColor(
@@ -531,7 +539,6 @@ namespace M4.Trading.Base
                 var brokerName = parsedKey.Item1;
                 var symbol = parsedKey.Item2;
                 _tradingManager.ClosePosition(brokerName, symbol);
-                _positionsCloseWithChart[e.positionKey] = true;
             }
         }
 

@@ -268,14 +268,27 @@ namespace M4.Trading.Base
 
             if (oldPegs.Count == 0 && newPegs.Count == 0)
             {
-                Add(@new, newSymbol, old, oldSymbol);
+                Add(@new, old, newSymbol, oldSymbol);
                 return;
+            }
+
+            lock (_pegSymbols)
+            {
+                _pegSymbols[old] = oldPegs;
+                _pegSymbols[@new] = newPegs;
             }
 
             // An unknown oldSymbol is appended so it gets a fresh index to pair with.
             var index = oldPegs.IndexOf(oldSymbol);
             if (index < 0)
             {
+                if (oldPegs.Count == 0)
+                {
+                    while (oldPegs.Count < newPegs.Count)
+                    {
+                        oldPegs.Add(string.Empty);
+                    }
+                }
                 oldPegs.Add(oldSymbol);
                 index = oldPegs.Count - 1;
             }

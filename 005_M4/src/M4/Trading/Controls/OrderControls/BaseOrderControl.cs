@@ -139,7 +139,7 @@ namespace M4.Trading.Controls.OrderControls
                 // store finished, or until Reset is pressed. If no orders are ever put in the
                 // store, only Reset enables it again.
                 btnSubmitOrders.Enabled = false;
-                var orders = await Task.Run(() => SubmitOrders());
+                var orders = SubmitOrders();
                 var frmStatus = new SubmittedOrdersDialog(_manager, orders);
                 frmStatus.Show(this);
             }

@@ -41,7 +41,7 @@ namespace M4.Trading.Controls.OrderEntry
             {
                 (ctrl as IDisposable)?.Dispose();
             }
-            GC.SuppressFinalize(this); 
+            base.Dispose();
         }
     }
 }

@@ -73,6 +73,7 @@ namespace M4.Trading.Controls.OrderEntry
 				_manager.AccountUpdated -= Manager_AccountUpdated;
 				_manager = null;
 			}
+			base.Dispose();
 			GC.SuppressFinalize(this);
 		}
 

@@ -102,6 +102,7 @@ namespace M4.Trading.Controls.OrderEntry
                 _manager.OrderUpdated -= Manager_OrderUpdated;
                 _manager = null;
             }
+            base.Dispose();
             GC.SuppressFinalize(this);
         }
 
@@ -303,7 +304,16 @@ namespace M4.Trading.Controls.OrderEntry
             }
 
             // Invoke blocks the broker's thread until the list change has run on the UI thread.
-            this.grdOrders.Invoke((MethodInvoker)(() => UpdateOrder(brokerName, order)));
+            try
+            {
+                this.grdOrders.Invoke((MethodInvoker)(() => UpdateOrder(brokerName, order)));
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         #endregion //Event Handlers for Incoming Events

@@ -23,6 +23,15 @@ namespace M4.Trading.Controls.OrderEntry
             InitializeComponent();
             _manager = manager;
             InitializeGrid();
+            Disposed += (s, e) =>
+            {
+                if (_manager != null)
+                {
+                    _manager.OrderUpdated -= Manager_OrderUpdated;
+                    _manager.PositionUpdated -= Manager_PositionUpdated;
+                    _manager = null;
+                }
+            };
         }
 
         protected override void OnLoad(EventArgs e)
@@ -142,15 +151,17 @@ namespace M4.Trading.Controls.OrderEntry
                     grdPositions.Columns.Add(key);
                 var val = field.GetValue(position);
 
-                // Cells receive formatted text, e.g. decimal 1234.5 becomes "1,234.50" and int
-                // 1500 becomes "1,500", depending on culture.
+                // Cells receive the raw value; the column format shows e.g. decimal 1234.5 as
+                // "1,234.50" and int 1500 as "1,500", depending on culture.
                 if (val is decimal numValue1)
                 {
-                    grdPositions.Rows[index].Cells[key].Value = numValue1.ToString("N2");
+                    grdPositions.Columns[key].FormatString = "{0:N2}";
+                    grdPositions.Rows[index].Cells[key].Value = numValue1;
                 }
                 else if (val is int numValue2)
                 {
-                    grdPositions.Rows[index].Cells[key].Value = numValue2.ToString("N0");
+                    grdPositions.Columns[key].FormatString = "{0:N0}";
+                    grdPositions.Rows[index].Cells[key].Value = numValue2;
                 }
                 else
                 {
@@ -187,7 +198,16 @@ namespace M4.Trading.Controls.OrderEntry
             {
                 // Queued with BeginInvoke so the lists and cells change only on the grid's UI
                 // thread.
-                grdPositions.BeginInvoke(new MethodInvoker(() => { UpdatePosition(position); }));
+                try
+                {
+                    grdPositions.BeginInvoke(new MethodInvoker(() => { UpdatePosition(position); }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
@@ -199,7 +219,16 @@ namespace M4.Trading.Controls.OrderEntry
             }
             else
             {
-                grdPositions.BeginInvoke(new MethodInvoker(() => { UpdateOrder(order); }));
+                try
+                {
+                    grdPositions.BeginInvoke(new MethodInvoker(() => { UpdateOrder(order); }));
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
@@ -215,6 +244,7 @@ namespace M4.Trading.Controls.OrderEntry
                 _manager.PositionUpdated -= Manager_PositionUpdated;
                 _manager = null;
             }
+            base.Dispose();
             GC.SuppressFinalize(this); 
         }
     }

@@ -593,6 +593,10 @@ namespace M4.Trading.Controls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ((IDisposable)this).Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

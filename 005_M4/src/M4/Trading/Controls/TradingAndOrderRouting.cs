@@ -145,6 +145,9 @@ namespace M4.Trading.Controls
                 cmbDataFeeds.SelectedItem = item;
                 cmbDataFeeds.SelectedIndexChanged +=
                     cmbDataFeeds_SelectedIndexChanged;
+                // The symbol text is kept as it is, but the stored feed name and the subscription
+                // move to the new feed, as when Enter is pressed in the symbol box.
+                ChangeFeedSymbol(item?.Text, txtFeedSymbol.Text);
             }
         }
 
@@ -433,6 +436,7 @@ namespace M4.Trading.Controls
                                 if (cmbGroup.SelectedItem == null || cmbGroup.SelectedIndex == 0)
                                 {
                                     RadMessageBox.Show("Select Account or SubAccount or Profile or Group", "Name", MessageBoxButtons.OK, RadMessageIcon.Info);
+                                    return;
                                 }
                             }
 
@@ -441,19 +445,19 @@ namespace M4.Trading.Controls
                     }
                     // Routing precedence is account, then sub-account, then profile, then group.
                     // Only the first that is enabled and has a selection is used.
-                    if (cmbAccount.Enabled && cmbAccount.SelectedItem != null)
+                    if (cmbAccount.Enabled && cmbAccount.SelectedItem != null && cmbAccount.SelectedIndex > 0)
                     {
                         profitTakingOrder.AccountId = stopLossOrder.AccountId = cmbAccount.SelectedItem.ToString();
                     }
-                    else if (cmbSubAccount.Enabled && cmbSubAccount.SelectedItem != null)
+                    else if (cmbSubAccount.Enabled && cmbSubAccount.SelectedItem != null && cmbSubAccount.SelectedIndex > 0)
                     {
                         profitTakingOrder.AccountId = stopLossOrder.AccountId = cmbSubAccount.SelectedItem.ToString();
                     }
-                    else if (cmbProfile.Enabled && cmbProfile.SelectedItem != null)
+                    else if (cmbProfile.Enabled && cmbProfile.SelectedItem != null && cmbProfile.SelectedIndex > 0)
                     {
                         profitTakingOrder.Profile = stopLossOrder.Profile = cmbProfile.SelectedItem.ToString();
                     }
-                    else if (cmbGroup.Enabled && cmbGroup.SelectedItem != null)
+                    else if (cmbGroup.Enabled && cmbGroup.SelectedItem != null && cmbGroup.SelectedIndex > 0)
                     {
                         profitTakingOrder.Group = stopLossOrder.Group = cmbGroup.SelectedItem.ToString();
                     }
@@ -714,7 +718,7 @@ namespace M4.Trading.Controls
 
             // The mapping is kept per feed, so with no feed name the derived value is returned and
             // nothing is stored.
-            if (!string.IsNullOrWhiteSpace(feedName))
+            if (!string.IsNullOrWhiteSpace(feedName) && symbol != null)
             {
                 lock (_unitsOrAmountsLocker)
                 {

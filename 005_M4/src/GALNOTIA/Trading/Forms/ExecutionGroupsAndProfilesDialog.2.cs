@@ -304,7 +304,7 @@ namespace M4.Trading.Forms
 			grdInstruments.MasterTemplate.Columns.AddRange(_clmnSelect, _clmnAlias, _clmnNumber, _clmnCurrency, _clmnValue, _clmnCash,
 				_clmnOperatorSelect, _clmnOperator, _clmnOperatorPrice, _clmnTranslatedValue, _clmnTranslatedCash,
 				_clmnPositions, _clmnProcent, _clmnRatio, _clmnAmount, _clmnUnits, _clmnCheckbox1, _clmnDecimal1,
-				_clmnAmount1, _clmnUnits1, _clmnSize, _clmnSizeSelect);
+				_clmnAmount1, _clmnUnits1, _clmnSize, _clmnSizeSelect, _clmnBoardLotSelect, _clmnBoardLot);
 		}
 
         private void GrdInstruments_ValueChanged(object sender, EventArgs e)

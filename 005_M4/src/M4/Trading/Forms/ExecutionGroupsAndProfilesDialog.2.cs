@@ -257,6 +257,8 @@ namespace M4.Trading.Forms
             this._SearchclmnUnits1,
             this._SearchclmnSize,
             this._SearchclmnSizeSelect,
+            this._SearchclmnBoardLotSelect,
+            this._SearchclmnBoardLot,
             });
         }
     }

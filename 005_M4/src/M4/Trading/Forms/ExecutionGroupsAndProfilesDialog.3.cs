@@ -415,8 +415,8 @@ namespace M4.Trading.Forms
             }
             else if (index == _clmnSize.Index)
             {
-                // A null value here would throw when ToString is called.
-                string val = e.Value.ToString();
+                // A null value here is taken as an empty size.
+                string val = Convert.ToString(e.Value);
                 if (item.Size != val)
                 {
                     item.Size = val;
@@ -438,7 +438,7 @@ namespace M4.Trading.Forms
             
             else if (index == _clmnBoardLot.Index)
             {
-                string val = e.Value.ToString();
+                string val = Convert.ToString(e.Value);
                 if (item.BoardLot != val)
                 {
                     item.BoardLot = val;

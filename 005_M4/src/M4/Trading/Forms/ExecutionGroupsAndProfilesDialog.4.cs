@@ -158,6 +158,8 @@ namespace M4.Trading.Forms
 
         private void cmbFeeds_SelectedValueChanged(object sender, EventArgs e)
         {
+            if (cmbFeeds.SelectedItem == null)
+                return;
             var selectedFeed = (IDataFeed)cmbFeeds.SelectedItem.Value;
             if (selectedFeed != null)
             {
@@ -236,7 +238,7 @@ namespace M4.Trading.Forms
                 {
                     for (int i = 0; i < _resultsGroup.Count; i++)
                     {
-                        var results = _resultsGroup[i].Where(x => x.Operator.Contains(e.Symbol.Name) && x.OperatorPrice != e.Last).ToList();
+                        var results = _resultsGroup[i].Where(x => x.Operator != null && x.Operator.Contains(e.Symbol.Name) && x.OperatorPrice != e.Last).ToList();
                         if (results.Count > 0)
                         {
                             // Each row is written by one iteration only. The group totals are
@@ -273,9 +275,11 @@ namespace M4.Trading.Forms
                 .ToList();
                 if (_results.Count == grdInstruments.Rows.Count)
                 {
-                    for (int i = 0; i < result.Count; i++)
+                    for (int i = 0; i < _results.Count; i++)
                     {
-                        (result[i]).OperatorPrice = e.Last;
+                        if (!result.Contains(_results[i]))
+                            continue;
+                        (_results[i]).OperatorPrice = e.Last;
                         grdInstruments.Rows[i].InvalidateRow();
                         _indexes.Add(i);
                     }

@@ -203,6 +203,8 @@ namespace M4.Trading.Forms
         {
             // Resize dialog to show all rows
             int lastAdded = tlpPegSymbols.Controls.Count;
+            if (lastAdded == 0)
+                return;
             // Margins of the most recently added textbox are used for every cell in the size sums
             // below.
             Control last = tlpPegSymbols.Controls[lastAdded - 1];

@@ -130,8 +130,13 @@ namespace M4.Trading.Forms
             if (chkPreviewChanges.ToggleState == Telerik.WinControls.Enumerations.ToggleState.Off && prpEditor.SelectedObject != null)
                 Apply();
             var template = prpEditor.SelectedObject as TickerTemplate;
-            UpdateConfirmations(template);
-            _templatesManager.Update(template.Name, template);
+            if (template != null)
+            {
+                UpdateConfirmations(template);
+                _templatesManager.Update(template.Name, template);
+            }
+            // A deleted template leaves the editor empty; the templates are still saved, and
+            // ChangeLastTemplate ignores null.
             _templatesManager.Save();
             _templatesManager.ChangeLastTemplate(template);
 

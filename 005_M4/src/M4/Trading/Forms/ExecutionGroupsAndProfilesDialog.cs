@@ -114,6 +114,7 @@ namespace M4.Trading.Forms
             var groups = await _instance.RequestAliasAsync<ListOfGroups>(enumEGP.Groups);
             if (accounts is ListOfAccountAliases) _accounts = (ListOfAccountAliases)accounts;
             if (profiles is ListOfAllocationProfiles) _profiles = (ListOfAllocationProfiles)profiles;
+            else if (_profiles == null) _profiles = new ListOfAllocationProfiles { AllocationProfile = new List<ListOfAllocationProfilesAllocationProfile>() };
             if (groups is ListOfGroups) _groups = (ListOfGroups)groups;
             XmlSerializer xmlSerializer = null;
             getGroupsandProfilesfromfiles();

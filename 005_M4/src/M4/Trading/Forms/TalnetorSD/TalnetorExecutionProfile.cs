@@ -50,7 +50,7 @@ namespace M4.Trading.Forms.TalnetorSD
         RadSpinEditor _numSymbolLast;
         /// <summary>
         /// These are the profiles active at the broker; they stay null until the feed is connected
-        /// and the request succeeds.
+        /// and the request is made.
         /// </summary>
         ListOfAllocationProfiles _profiles;
         /// <summary>
@@ -520,7 +520,11 @@ namespace M4.Trading.Forms.TalnetorSD
                 return;
             }
 
-            var number = Convert.ToDouble(ModifiedValueHeaderElement.txtOperator.Text.Trim().Substring(1));
+            double number;
+            if (!double.TryParse(ModifiedValueHeaderElement.txtOperator.Text.Trim().Substring(1), out number))
+            {
+                return;
+            }
 
             if (ModifiedValueHeaderElement.txtOperator.Text.StartsWith("*"))
             {
@@ -689,7 +693,7 @@ namespace M4.Trading.Forms.TalnetorSD
         /// <summary>
         /// This is async void, so exceptions raised after the await reach the UI synchronization
         /// context, not the caller. If the reply is not a ListOfAllocationProfiles, _profiles keeps
-        /// its previous value.
+        /// its previous value, or becomes an empty list if it had none.
         /// </summary>
         private async void AddDataToTable()
         {
@@ -699,6 +703,11 @@ namespace M4.Trading.Forms.TalnetorSD
             if (myValues is ListOfAllocationProfiles)
             {
                 _profiles = (ListOfAllocationProfiles)myValues;
+            }
+            else if (_profiles == null)
+            {
+                _profiles = new ListOfAllocationProfiles();
+                _profiles.AllocationProfile = new List<ListOfAllocationProfilesAllocationProfile>();
             }
             XmlSerializer xSer = null;
             getGroupsandProfilesfromfiles();
@@ -954,9 +963,9 @@ namespace M4.Trading.Forms.TalnetorSD
                             // i is raised before the inner loops, so j starts at the profile after
                             // the current one and earlier profiles are never searched again.
                             i++;
-                            sameAccounts.Clear();
                             foreach (var account in item.ListOfAllocations.Allocation)
                             {
+                                sameAccounts.Clear();
                                 for (int j = i; j < allmergeAccounts.Count; j++)
                                 {
                                     var allocation = allmergeAccounts[j].ListOfAllocations.Allocation.FirstOrDefault(x => x.acct == account.acct);
@@ -1030,7 +1039,7 @@ namespace M4.Trading.Forms.TalnetorSD
                     }
                     // An active profile that already has the new name is dropped, so the name
                     // stays unique after the rename.
-                    var itemActive = _profiles.AllocationProfile.FirstOrDefault(t => t.name == txtName.Text);
+                    var itemActive = _profiles.AllocationProfile.FirstOrDefault(t => t.name == txtName.Text && t.name != gpaManagerProfiles.SelectedItem());
                     if (itemActive != null)
                         _profiles.AllocationProfile.Remove(itemActive);
                     _profiles.AllocationProfile.FirstOrDefault(x => x.name == gpaManagerProfiles.SelectedItem()).name = txtName.Text;
@@ -1049,7 +1058,7 @@ namespace M4.Trading.Forms.TalnetorSD
                             RadMessageBox.Show("a profile with this name already exists");
                             return;
                         }
-                        var item = _profilessArchived.AllocationProfile.FirstOrDefault(t => t.name == txtName.Text);
+                        var item = _profilessArchived.AllocationProfile.FirstOrDefault(t => t.name == txtName.Text && t.name != gpaManagerProfiles.SelectedArchivedItem());
                         if (item != null)
                             _profilessArchived.AllocationProfile.Remove(item);
                         _profilessArchived.AllocationProfile.FirstOrDefault(x => x.name == gpaManagerProfiles.SelectedArchivedItem()).name = txtName.Text;

@@ -344,18 +344,18 @@ namespace M4.Trading.Forms.TalnetorSD
 
         void getTranslationSymbols(IDataFeed SelectedItem)
         {
+            _translationSymbols = _translationSymbolsOriginal.DeepCopy();
             MemoryStream compressedStreamW = new MemoryStream();
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(List<TranslationSymbol>));
-                // The list sent is the one from the previous call; it is reset from
-                // _translationSymbolsOriginal only after serialization.
+                // The list sent is a fresh copy of _translationSymbolsOriginal, reset before
+                // serialization.
                 serializer.Serialize(compressedStreamW, _translationSymbols);
             }
             catch (Exception)
             {
             }
-            _translationSymbols = _translationSymbolsOriginal.DeepCopy();
             compressedStreamW.Position = 0;
             byte[] buffer = new byte[compressedStreamW.Length];
             compressedStreamW.Read(buffer, 0, (int)compressedStreamW.Length);
@@ -377,6 +377,7 @@ namespace M4.Trading.Forms.TalnetorSD
             catch (Exception)
             {
                 RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                _translationSymbols = new List<TranslationSymbol>();
                 return;
             }
             // Entries without an Operation are dropped since the symbol and operator are parsed

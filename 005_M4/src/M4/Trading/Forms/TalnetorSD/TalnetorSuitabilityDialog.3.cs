@@ -132,8 +132,10 @@ namespace M4.Trading.Forms.TalnetorSD {
                 if(accounts[i].AccountCCY.StartsWith(accounts[i].PortfolioCCY)) {
                     accounts[i].PortfolioLast = 1;
                 }
-                // AccountValue and AccountCash here are the totals from the previous call, because
-                // they are only recomputed at the end of this method.
+                // AccountValue and AccountCash are totalled here from this pass's converted cash
+                // and holding values; cash is summed first because the account value includes it.
+                accounts[i].AccountCash = accounts[i].Cashes.Sum(x => x.TranslationValue);
+                accounts[i].AccountValue = accounts[i].RICs.Sum(x => x.Acct_Value) + accounts[i].AccountCash;
                 if(accounts[i].PortfolioLast == 1) {
                     accounts[i].PortfolioValue = accounts[i].AccountValue;
                     accounts[i].PortfolioCash = accounts[i].AccountCash;
@@ -247,9 +249,8 @@ namespace M4.Trading.Forms.TalnetorSD {
                     accounts[i].ActualAlloc = accounts[i].TranslatedValue == 0 ? 0 : ( ((accounts[i].AdjSize + accounts[i].ExistingAlloc) * (double)numSymbolLast.Value) / accounts[i].TranslatedValue);
                 }
 
-                // Totals are rebuilt from this pass's converted cash and holding values, so the
-                // next call's portfolio conversion uses them; cash must be summed before the
-                // account value, which includes it.
+                // Totals are rebuilt from this pass's converted cash and holding values; cash
+                // must be summed before the account value, which includes it.
                 accounts[i].isUpdateCash = false;
                 accounts[i].AccountCash = accounts[i].Cashes.Sum(x => x.TranslationValue);
                 accounts[i].isUpdateRIC = false;

@@ -139,7 +139,7 @@ namespace M4.Trading.Forms.TalnetorSD
 
                         bar.CustodialPortfolios[i].Custodial_Account.Trim(),
 
-                        string.IsNullOrWhiteSpace(bar.CustodialPortfolios[i].Custodian.Trim()) ? bar.CustodialPortfolios[i].Custodian.Trim() : bar.CustodialPortfolios[i].Custodian.Trim().Substring(0, 3)
+                        string.IsNullOrWhiteSpace(bar.CustodialPortfolios[i].Custodian.Trim()) ? bar.CustodialPortfolios[i].Custodian.Trim() : bar.CustodialPortfolios[i].Custodian.Trim().Substring(0, Math.Min(3, bar.CustodialPortfolios[i].Custodian.Trim().Length))
                     );
                     act.Cashes = bar.AllData.Where(x => x.Portfolio == act.PortfolioCode && x.Portfolio_Name == act.PortfolioName && x.Account_Alias == act.AccountAlias && x.Custodial_Account == act.CustodialAccount && x.RIC == "CASH").ToList().ConvertAll(CustodialTemplateToCustodialAccountCash);
                     act.RICs = bar.AllData.Where(x => x.Portfolio == act.PortfolioCode && x.Portfolio_Name == act.PortfolioName && x.Account_Alias == act.AccountAlias && x.Custodial_Account == act.CustodialAccount && x.RIC != "CASH").ToList().ConvertAll(CustodialTemplateToCustodialAccountRIC);

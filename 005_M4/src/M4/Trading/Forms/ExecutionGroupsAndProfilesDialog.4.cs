@@ -285,7 +285,7 @@ namespace M4.Trading.Forms
                     }
                 }
             }
-            if (!string.IsNullOrWhiteSpace(OperatorHeaderElement.txtOperator.Text) && OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1) == e.Symbol.Name)
+            if (!string.IsNullOrWhiteSpace(OperatorHeaderElement.txtOperator.Text?.Replace("[", "").Replace("]", "")) && OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1) == e.Symbol.Name)
             {
                 OperatorPriceHeaderElement.txtOperatorPrice.Text = e.Last.ToString();
             }

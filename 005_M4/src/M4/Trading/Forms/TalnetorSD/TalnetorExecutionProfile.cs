@@ -194,7 +194,7 @@ namespace M4.Trading.Forms.TalnetorSD
                 // null and no subscribed symbol is matched below.
                 if (TranslatedCashHeaderElement.txtOperator != null)
                 {
-                    if (!string.IsNullOrWhiteSpace(TranslatedCashHeaderElement.txtOperator.Text))
+                    if (!string.IsNullOrWhiteSpace(TranslatedCashHeaderElement.txtOperator.Text?.Replace("[", "").Replace("]", "")))
                     {
                         // Strips the square brackets and the leading operator character, so
                         // "*[XYZ]" becomes "XYZ". This must match the name that

@@ -165,7 +165,8 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 // Same parsing as the operator entry: the leading sign and brackets are stripped
                 // before the lookup.
-                var symbol = OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1);
+                var symbolText = OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "");
+                var symbol = symbolText.Length > 0 ? symbolText.Substring(1) : symbolText;
                 var result = _SymbolsSubscribed.FirstOrDefault(x => x.Name == symbol);
 
                 if (result != null)

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace com.omnesys.rapi
 {
-    public enum AlertType { ConnectionOpened, LoginComplete, LoginFailed, QuietHeartbeat }
+    public enum AlertType { ConnectionOpened, ConnectionClosed, ConnectionBroken, ForcedLogout, LoginComplete, LoginFailed, QuietHeartbeat }
 
     public class AlertInfo
     {

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Threading.Tasks;
 using Constants = com.omnesys.rapi.Constants;
 using AccountInfo = M4.Trading.Base.Entries.AccountInfo;
 
@@ -252,7 +253,7 @@ namespace M4.Trading.RithmicTrading.Helpers
                         if (!String.IsNullOrEmpty(oInfo.SpecifiedDate))
                         {
                             DateTime.TryParseExact(oInfo.SpecifiedDate, "yyyyMMdd", CultureInfo.InvariantCulture,
-                            DateTimeStyles.AssumeUniversal, out date);
+                            DateTimeStyles.None, out date);
                         }
 
 
@@ -327,16 +328,18 @@ namespace M4.Trading.RithmicTrading.Helpers
 
         public override void Alert(AlertInfo oInfo)
         {
-            // ignore heartbeats and connection-opened alerts
-            if (oInfo.AlertType != AlertType.QuietHeartbeat &&
-                    oInfo.AlertType != AlertType.ConnectionOpened)
+            // report only the login result and loss of the connection
+            if (oInfo.AlertType == AlertType.LoginComplete ||
+                    oInfo.AlertType == AlertType.LoginFailed ||
+                    oInfo.AlertType == AlertType.ConnectionClosed ||
+                    oInfo.AlertType == AlertType.ConnectionBroken ||
+                    oInfo.AlertType == AlertType.ForcedLogout)
             {
                 bool isConnected = oInfo.AlertType == AlertType.LoginComplete;
 
-                // BeginInvoke runs handlers on a thread-pool thread, so the callback thread does
-                // not wait for them. Note that BeginInvoke on a multicast delegate throws if more
-                // than one handler is attached.
-                ConnectionChanged?.BeginInvoke(isConnected, null, null);
+                // Handlers run on a thread-pool thread, so the callback thread does not wait for
+                // them.
+                Task.Run(() => ConnectionChanged?.Invoke(isConnected));
             }
         }
         #endregion Connection events
@@ -480,15 +483,15 @@ namespace M4.Trading.RithmicTrading.Helpers
         public override void BustReport(OrderBustReport oReport)
         {
             var managerOrder = FromOrderReport(oReport);
-            // TradeDate is parsed without a fixed format, unlike the yyyyMMdd ParseExact in
-            // FromFillReport.
-            managerOrder.ClosedTime = DateTime.Parse(oReport.TradeDate, CultureInfo.InvariantCulture);
+            // TradeDate is parsed as yyyyMMdd, as in FromFillReport.
+            managerOrder.ClosedTime = DateTime.ParseExact(oReport.TradeDate, "yyyyMMdd", CultureInfo.InvariantCulture);
             OrderUpdated?.Invoke(managerOrder);
         }
 
         public override void CancelReport(OrderCancelReport oReport)
         {
             var managerOrder = FromOrderReport(oReport);
+            managerOrder.Status = OrderStatus.Cancelled;
             OrderUpdated?.Invoke(managerOrder);
         }
 
@@ -504,7 +507,7 @@ namespace M4.Trading.RithmicTrading.Helpers
         public override void FillReport(OrderFillReport oReport)
         {
             var managerOrder = FromFillReport(oReport);
-            OrderUpdated?.BeginInvoke(managerOrder, null, null);
+            OrderUpdated?.Invoke(managerOrder);
         }
 
         public override void ModifyReport(OrderModifyReport oReport)
@@ -536,6 +539,7 @@ namespace M4.Trading.RithmicTrading.Helpers
         public override void RejectReport(OrderRejectReport oReport)
         {
             var managerOrder = FromOrderReport(oReport);
+            managerOrder.Status = OrderStatus.Rejected;
             OrderUpdated?.Invoke(managerOrder);
         }
 
@@ -548,7 +552,7 @@ namespace M4.Trading.RithmicTrading.Helpers
         public override void TradeCorrectReport(OrderTradeCorrectReport oReport)
         {
             var managerOrder = FromOrderReport(oReport);
-            managerOrder.Open = DateTime.Parse(oReport.TradeDate, CultureInfo.InvariantCulture);
+            managerOrder.Open = DateTime.ParseExact(oReport.TradeDate, "yyyyMMdd", CultureInfo.InvariantCulture);
             OrderUpdated?.Invoke(managerOrder);
         }
 
@@ -724,7 +728,7 @@ namespace M4.Trading.RithmicTrading.Helpers
             {
                 AccountId = oInfo.Account.AccountId,
                 Symbol = oInfo.Symbol,
-                PositionId = oInfo.Account.AccountId + ":" + oInfo.Symbol
+                PositionId = oInfo.Account.AccountId + "." + oInfo.Symbol
             };
 
             // Each PnL field is copied only when its Use flag is set; otherwise the field keeps

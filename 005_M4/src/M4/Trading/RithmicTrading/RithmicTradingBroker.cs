@@ -171,13 +171,13 @@ namespace M4.Trading.RithmicTrading
 
             try
             {
-                Connect();
+                ConnectSync();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 Status = FeedStatus.NotConnected;
                 _skip = false;
-                NotifyConnectionStatus();
+                NotifyConnectionStatus(ex.Message);
             }
         }
 
@@ -1203,9 +1203,12 @@ namespace M4.Trading.RithmicTrading
         private string GetExchangeBySymbol(string symbol)
         {
             string ret = null;
-            if (SymbolExchanges.TryGetValue(symbol, out ret))
+            lock (SymbolExchanges)
             {
-                return ret;
+                if (SymbolExchanges.TryGetValue(symbol, out ret))
+                {
+                    return ret;
+                }
             }
             // Lookup runs in three steps: check the cache, make sure the exchange list is loaded,
             // then search every exchange and wait for a match. Only a match for this exact symbol
@@ -1233,7 +1236,8 @@ namespace M4.Trading.RithmicTrading
                     try
                     {
                         _engine.listExchanges(null);
-                        while (_tradingCallback.Exchanges.Count == 0) { }
+                        for (var i = 0; i < 10 && _tradingCallback.Exchanges.Count == 0; i++)
+                            Thread.Sleep(500);
                     }
                     catch { }
                 }
@@ -1265,7 +1269,10 @@ namespace M4.Trading.RithmicTrading
             // costs up to the full wait each time.
             if (ret != null)
             {
-                SymbolExchanges[symbol] = ret;
+                lock (SymbolExchanges)
+                {
+                    SymbolExchanges[symbol] = ret;
+                }
             }
             return ret;
         }
@@ -1316,9 +1323,10 @@ namespace M4.Trading.RithmicTrading
                         _engine.getAccounts();
                     }
                     catch { }
-                    // Order and PnL subscriptions need the account list, so this blocks until the
-                    // callback has reported at least one account.
-                    while (_tradingCallback.Accounts.Count == 0) { }
+                    // Order and PnL subscriptions need the account list, so this waits up to about
+                    // 5 seconds for the callback to report at least one account.
+                    for (var i = 0; i < 10 && _tradingCallback.Accounts.Count == 0; i++)
+                        Thread.Sleep(500);
                     try
                     {
                         // Each subscribe and replay call has its own try, so one failing call does

@@ -244,6 +244,11 @@ namespace M4
                 this.ctlDisplayRigthTipOnYAxisTextColor.Value = prevSelection.RightTipTextColorOnYAxis.IsEmpty ? Color.White : prevSelection.RightTipTextColorOnYAxis;
             }
 
+            if (cmbFonts.SelectedIndex == -1 && cmbFonts.Items.Count > 0)
+            {
+                cmbFonts.SelectedIndex = 0;
+            }
+
             // This runs after the Show Value flags are restored, so the axis label controls match
             // them.
             UpdateEnable();

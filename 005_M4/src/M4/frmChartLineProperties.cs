@@ -328,8 +328,8 @@ namespace M4
                                 pp.Font = "Arial";
 
 
-                            // If no installed font matches, cmbFonts keeps no selection, and OK
-                            // then returns without accepting until a font is picked.
+                            // If no installed font matches, the first font in the list is
+                            // selected below.
                             foreach (var ds in cmbFonts.Items)
                             {
                                 if (pp.Font == ds.ToString())
@@ -348,6 +348,11 @@ namespace M4
                         {
                             txtText.Text = pre.Text;
                         }
+                    }
+
+                    if (cmbFonts.SelectedIndex == -1 && cmbFonts.Items.Count > 0)
+                    {
+                        cmbFonts.SelectedIndex = 0;
                     }
                     
                     break;

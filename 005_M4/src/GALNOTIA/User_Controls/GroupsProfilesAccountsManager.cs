@@ -457,7 +457,7 @@ namespace M4.User_Controls
             }
             else
             {
-                lvAvailableItemsSelectedIndex = null;
+                lvMergeItemsSelectedIndex = null;
                 _txtName.Text = "";
                 CleanDataGridView();
                 _txtName.Text = string.Empty;

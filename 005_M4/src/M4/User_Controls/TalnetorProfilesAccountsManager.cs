@@ -451,7 +451,7 @@ namespace M4.User_Controls
             }
             else
             {
-                lvAvailableItemsSelectedIndex = null;
+                lvMergeItemsSelectedIndex = null;
                 _txtName.Text = "";
                 CleanDataGridView();
                 _txtName.Text = string.Empty;
@@ -766,7 +766,7 @@ namespace M4.User_Controls
                 lvAvailableItems.Items.Add(item);
                 if (_profiless != null)
                 {
-                    ListOfAllocationProfilesAllocationProfile profile = _profiless.AllocationProfile[lvSelectedItems.Items.IndexOf(lvSelectedItems.SelectedItems[0])].DeepCopy();
+                    ListOfAllocationProfilesAllocationProfile profile = _profiless.AllocationProfile.FirstOrDefault(n => n.name == lvSelectedItems.SelectedItems[0].Text).DeepCopy();
                     profile.name = profile.name + "Copy";
                     _profilessArchived.AllocationProfile.Add(profile);
                     if (_ddlInformation.SelectedIndex == 0)
@@ -785,7 +785,7 @@ namespace M4.User_Controls
                 }
                 else if (_groupss != null)
                 {
-                    ListOfGroupsGroup group = _groupss.Group[lvSelectedItems.Items.IndexOf(lvSelectedItems.SelectedItems[0])].DeepCopy();
+                    ListOfGroupsGroup group = _groupss.Group.FirstOrDefault(n => n.name == lvSelectedItems.SelectedItems[0].Text).DeepCopy();
                     group.name = group.name + "Copy";
                     _groupssArchived.Group.Add(group);
                     if (_ddlInformation.SelectedIndex == 0)

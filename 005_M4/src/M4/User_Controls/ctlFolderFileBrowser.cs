@@ -221,6 +221,7 @@ namespace M4.User_Controls
                 return;
 
             string folderPath = (string)folderNode.Tag;
+            lvFiles.BeginUpdate();
             try
             {
 
@@ -229,7 +230,6 @@ namespace M4.User_Controls
                 // SelectedFolderFiles always holds the files matching the pattern, even in
                 // MetaStock mode, where the list shows MainDir entries instead.
                 _foundFiles = foundFiles;
-                lvFiles.BeginUpdate();
                 lvFiles.Items.Clear();
 
                 if (this.FilesLook == FilesLook.MetaStock)
@@ -300,13 +300,16 @@ namespace M4.User_Controls
 
 
                 }
-                lvFiles.EndUpdate();
             }
             catch (Exception err)
             {
                 // Any failure during the listing is reported to the output window rather than
                 // thrown.
                 frmMain.GInstance.WriteOutput(err);
+            }
+            finally
+            {
+                lvFiles.EndUpdate();
             }
 
         }

@@ -432,6 +432,8 @@ namespace M4.Watch
 					this._quantity = value;
 
 					this.OnPropertyChanged("Quantity");
+					this.OnPropertyChanged("Cost");
+					this.OnPropertyChanged("PL");
 				}
 			}
 		}
@@ -705,6 +707,7 @@ namespace M4.Watch
 			this.AskSize = (long?)0;
 			this.Bid = (double?)0;
 			this.BidSize = (long?)0;
+			this._last = null;
 			this.Last = (double?)0;
 			this.Volume = (long?)0;
 			this.ExtraFields.Clear();

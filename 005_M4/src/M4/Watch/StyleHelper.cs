@@ -319,7 +319,7 @@ namespace M4.Watch
                 {
                     var record = records[index];
 
-                    if (gridStyle?.RowStyles != null && gridStyle.RowStyles.TryGetValue(record.Symbol, out var rowStyle))
+                    if (gridStyle?.RowStyles != null && record.Symbol != null && gridStyle.RowStyles.TryGetValue(record.Symbol, out var rowStyle))
                     {
                         record.RowStyle.SetStyle(rowStyle);
                     }

@@ -708,14 +708,11 @@ namespace M4
                         }
 
 
-                        // QuoteListsContext, SingleInstrumentTSContext and the other tab-group
-                        // tuples are read directly through Item1. If the workspace had no window
-                        // of that kind and the tuple is null, this throws inside the per-window
-                        // try, and the exception is caught by the outer handler, so LoadWorkspace
-                        // returns false.
-                        if (item.QuoteListsContext.Item1 == guid || item.SingleInstrumentTSContext.Item1 == guid)
+                        // The tab-group tuples are read with ?., so a missing tuple does not
+                        // match and the window goes on to the next check.
+                        if (item.QuoteListsContext?.Item1 == guid || item.SingleInstrumentTSContext?.Item1 == guid)
                         {
-                            bool isOe = item.SingleInstrumentTSContext.Item1 == guid;
+                            bool isOe = item.SingleInstrumentTSContext?.Item1 == guid;
                             QuoteListsTabContext quoteListsContext = isOe ? item.SingleInstrumentTSContext.Item2 : item.QuoteListsContext.Item2;
                             RadDock quoteListsHost = new RadDock()
                             {
@@ -790,7 +787,7 @@ namespace M4
                             continue;
                         }
 
-                        if (item.BackTestsTabContext.Item1 == guid)
+                        if (item.BackTestsTabContext?.Item1 == guid)
                         {
                             BackTestsTabContext backTestsContext = item.BackTestsTabContext.Item2;
                             RadDock backTestsHost = new RadDock()
@@ -858,7 +855,7 @@ namespace M4
                         }
 
                         //load market scanners
-                        if (item.MarkerScannersTabContext.Item1 == guid)
+                        if (item.MarkerScannersTabContext?.Item1 == guid)
                         {
                             MarkerScannersTabContext context = item.MarkerScannersTabContext.Item2;
 
@@ -924,7 +921,7 @@ namespace M4
                         }
 
 
-                        if (item.PortfolioTradingSystemsTabContext.Item1 == guid)
+                        if (item.PortfolioTradingSystemsTabContext?.Item1 == guid)
                         {
                             PortfolioTradingSystemsTabContext tabContext = item.PortfolioTradingSystemsTabContext.Item2;
                             RadDock portfolioTradingSystemsHost = new RadDock()
@@ -987,7 +984,7 @@ namespace M4
                             continue;
                         }
 
-                        if (item.WebBrowserTabContext.Item1 == guid)
+                        if (item.WebBrowserTabContext?.Item1 == guid)
                         {
                             WebBrowserTabContext tabContext = item.WebBrowserTabContext.Item2;
                             RadDock tradingHost = new RadDock()
@@ -1189,11 +1186,9 @@ namespace M4
                             portfolioWatch.DocumentButtons = DocumentStripButtons.None;
                         }
 
-                        // watch is assigned once and never cleared, so every later item, including
-                        // a string item, runs this block again. For a string item, watchContext is
-                        // null, and reading FeedKey throws into the outer catch, which stops the
-                        // rest of the load.
-                        if (watch != null)
+                        // This block runs only for the WatchContext item itself, so later string
+                        // items do not run it again.
+                        if (watch != null && context.Items[j] is WatchContext)
                         {
                             // The ctlWatch is created only when a WatchContext item is reached, so
                             // side panels that come after it in Items are not passed to it.
@@ -1333,11 +1328,10 @@ namespace M4
                                 backTestContainer.DocumentButtons = DocumentStripButtons.None;
                             }
 
-                            // This runs on every item once a "BackTest" window has been found, so
-                            // any later item adds another ctlBacktest to the same container.
-                            // detailsContainer is only set if "Instrument" came earlier in the
-                            // saved order.
-                            if (backTestContainer != null)
+                            // This runs only for the "BackTest" item itself, so one ctlBacktest is
+                            // added to the container. detailsContainer is only set if "Instrument"
+                            // came earlier in the saved order.
+                            if (backTestContainer != null && wind == backTestContainer)
                             {
                                 M4.ctlBacktest backTest = new M4.ctlBacktest(context.FeedKey, frmMain.GInstance, dataManager, backTestOwner, detailsContainer, null)
                                 {
@@ -1420,6 +1414,7 @@ namespace M4
                     DockWindow scannerContainer = null;
                     DockWindow scannerSetupContainer = null;
                     DockWindow scanner = null;
+                    bool scannerCreated = false;
                     for (int i = 0; i < scannerOwner.DockWindows.Count; i++)
                     {
                         if (i < context.Items.Count)
@@ -1456,11 +1451,11 @@ namespace M4
                                 wind.DocumentButtons = DocumentStripButtons.None;
                             }
 
-                            // After all three windows are found, every later item runs this block
-                            // again, and the repeated Add on MktScannerWindows with the same
-                            // UniqueName throws into the outer catch.
-                            if (scannerContainer != null && scanner != null && scannerSetupContainer != null)
+                            // After all three windows are found, this block runs once; later items
+                            // do not run it again.
+                            if (!scannerCreated && scannerContainer != null && scanner != null && scannerSetupContainer != null)
                             {
+                                scannerCreated = true;
                                 M4.ctlScanner marketScannerWindow = new M4.ctlScanner(M4.frmMain.GInstance, dataManager, scanner, scannerSetupContainer) { Dock = DockStyle.Fill, UniqueName = context.UniqueName };
                                 frmMain.MktScannerWindows.Add(context.UniqueName, marketScannerWindow);
                                 scannerContainer.Text = "Scripted Alert";

@@ -430,7 +430,7 @@ namespace M4
                 // The default group is never removed; removing all clears every other group.
                 if (removeGroup && symbolName.Item2 != "Default")
                     _groups.Remove(symbolName.Item2);
-                else
+                else if (!removeGroup)
                 {
                     for (int i = 0; i < _groups.Count; ++i)
                         if (_groups[i].Name != "Default")

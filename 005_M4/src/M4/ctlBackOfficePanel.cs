@@ -172,6 +172,7 @@ namespace M4
 
         public async void liveRelationShipTrees_AddData()
         {
+            if (liveRelationShipTrees == null) return;
             liveRelationShipTrees.DataFeedKey = DataProviderName;
             liveRelationShipTrees.AddData();
             // The structure is loaded off the UI thread after the data feed key and data are set.
@@ -198,7 +199,8 @@ namespace M4
                         {
                             // The clearing runs on a background thread, not on the thread that
                             // raised the event.
-                            ThreadManager.Manager.StartNewBackgroundThread(() => _lastUpdated.ClearCheckedExpandedNodes(true, false));
+                            var previous = _lastUpdated;
+                            ThreadManager.Manager.StartNewBackgroundThread(() => previous.ClearCheckedExpandedNodes(true, false));
                         }
                     }
                 }

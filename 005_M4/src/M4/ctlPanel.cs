@@ -228,6 +228,7 @@ namespace M4
         /// </summary>
         public async void liveRelationShipTrees_AddData()
         {
+            if (liveRelationShipTrees == null) return;
             liveRelationShipTrees.DataFeedKey = DataProviderName;
             liveRelationShipTrees.AddData();
 

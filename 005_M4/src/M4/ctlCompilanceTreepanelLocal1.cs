@@ -578,6 +578,8 @@ namespace M4
                 {
                     // The target is deleted completely before the copy. Files added to it by hand,
                     // and renamed files, are lost, and the folder is rebuilt from the source.
+                    if (!sourseDirectory.Exists)
+                        throw new DirectoryNotFoundException(pathFile.Path);
                     ZlpIOHelper.DeleteDirectory(f, true);
                 });
                 await Task.Run(() => RefreshDirectory(sourseDirectory, new ZlpDirectoryInfo(f)));
@@ -619,7 +621,12 @@ namespace M4
                 string f = pathFile.Folder;
                 try
                 {
-                    await Task.Run(() => { ZlpIOHelper.DeleteDirectory(f, true); });
+                    await Task.Run(() =>
+                    {
+                        if (!sourseDirectory.Exists)
+                            throw new DirectoryNotFoundException(pathFile.Path);
+                        ZlpIOHelper.DeleteDirectory(f, true);
+                    });
                     await Task.Run(() => RefreshDirectory(sourseDirectory, new ZlpDirectoryInfo(f)));
                     await Task.Run(() => DeleteEmptyDirectory(f));
                     ZlpIOHelper.CreateDirectory(f + "\\Test1");
@@ -984,8 +991,9 @@ namespace M4
             var fileNames = new List<string>();
             if (fileNode != null)
             {
-                // A single file node returns here before any viewer is opened.
+                // A single file node is opened directly, without looking at the checked nodes.
                 fileNames.Add(fileNode.GetNodeFullPath());
+                new mfPDFViewer(fileNames[0]).ShowDialog();
                 return;
             }
 

@@ -53,6 +53,7 @@ namespace M4
             m_frmMain = main;
             InitializeComponent();
 
+            cmbFeed.Items.Clear();
             foreach (var key in data.GetFeedsKeys())
             {
                 // Each item's value is the feed key (Item1), which GetHistory receives as the
@@ -216,6 +217,7 @@ namespace M4
         {
             if (!VerifyForm() || _dataManager == null)
             {
+                cmdRun.Text = "&Run";
                 return;
             }
 
@@ -239,8 +241,8 @@ namespace M4
             {
                 if (Telerik.WinControls.RadMessageBox.Show("It is recommended to use less than 1,000 records.\r\nWould you like to continue with the current selection?", "Error:", MessageBoxButtons.YesNo, Telerik.WinControls.RadMessageIcon.Exclamation) == DialogResult.No)
                 {
-                    // Both flags are cleared here so the search started by cmdRun_Click halts. ga
-                    // is always assigned before this method is called from there.
+                    // Both flags are set here so the search is not started. ga is always
+                    // assigned before this method is called from cmdRun_Click.
                     Stop = true;
                     ga.Stop = true;
                     cmdRun.Text = "&Run";
@@ -267,6 +269,9 @@ namespace M4
             {
                 dataAppendAble.AppendRecord(record.TradeDate, record.OpenPrice,record.HighPrice,record.LowPrice,record.ClosePrice,(long)record.Volume);
             }
+            // A Stop clicked while the history was loading leaves the search unstarted.
+            if (!ga.Stop)
+                ga.Run();
         }
 
         private void cmdRun_Click(object sender, EventArgs e)
@@ -295,10 +300,9 @@ namespace M4
                     if (ga.Genomes.Count == 0) return;
 
                     oBacktest.ClearRecords();
-                    AppendData(oBacktest);
                     // The caption switches before Run, so a later click takes the stop branch.
                     cmdRun.Text = "&Stop";
-                    ga.Run();
+                    AppendData(oBacktest);
                 }
 
             }

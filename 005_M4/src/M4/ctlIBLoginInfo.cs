@@ -18,7 +18,7 @@ namespace M4
 
             // The image key is the "Logo" setting plus ".png", e.g. "fxcm" gives "fxcm.png". A key
             // not in the list leaves the logo empty.
-            picLogo.Image = imgLstLogos.Images[settings["Logo"]?.ToString()+".png"];
+            picLogo.Image = imgLstLogos.Images[settings?["Logo"]?.ToString()+".png"];
 
             txtIP.GotFocus += (sender, e) => { txtIP.SelectAll(); };
             txtPort.GotFocus += (sender, e) => { txtPort.SelectAll(); };

@@ -250,6 +250,7 @@ namespace M4
             // the update comes from a different tree than the last one, that earlier tree's check
             // mark is cleared. This whole nested if is the body of this if, so nothing else
             // depends on the condition.
+            var lastUpdated = _lastUpdated;
             if (_lastUpdated != null && MaxCheckedSymbols == 1)
 
                 //Only one portfolio can be checked, if the last updated tree is not this one clear the check mark icon.
@@ -257,7 +258,7 @@ namespace M4
                     ThreadManager.Manager.StartNewBackgroundThread(() =>
                     {
                         //Clears the check mark not the symbols.
-                        _lastUpdated.ClearCheckedExpandedNodes(true, false);
+                        lastUpdated.ClearCheckedExpandedNodes(true, false);
                     });
 
             // This is recorded on every update, even when the limit is not one. That way,

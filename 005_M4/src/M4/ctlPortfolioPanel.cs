@@ -254,8 +254,9 @@ namespace M4
         {
             // With MaxCheckedSymbols equal to 1, a check from a tree other than the one last
             // reported starts a background clear of checked nodes. Expanded nodes are left alone.
+            var lastUpdated = _lastUpdated;
             if (_lastUpdated != null && MaxCheckedSymbols != null && MaxCheckedSymbols == 1 && !_lastUpdated.Equals(checkedSymbolsUpdatedArgs.Sender))
-                ThreadManager.Manager.StartNewBackgroundThread(() => _lastUpdated.ClearCheckedExpandedNodes(true, false));
+                ThreadManager.Manager.StartNewBackgroundThread(() => lastUpdated.ClearCheckedExpandedNodes(true, false));
             _lastUpdated = checkedSymbolsUpdatedArgs.Sender;
             // The sender is recorded before listeners are told, whether or not a clear was
             // started.

@@ -153,8 +153,13 @@ namespace M4
 
             // Billing needs the custodial data locations, and those exist only after the custodial
             // LoadStructure finishes. Both loads must complete before they are handed over, so
-            // this assignment has to stay after the wait.
-            await Task.WhenAll(tasks);
+            // this assignment has to stay after the wait. A faulted load is caught, so the
+            // handover still runs.
+            try
+            {
+                await Task.WhenAll(tasks);
+            }
+            catch (Exception) { }
 
             t_billing.CustodialDataPathes = _liveTreeCustodialData.CustodialDataPathes;
             // The performance fee button is enabled only after billing has received the custodial

@@ -222,9 +222,13 @@ namespace M4
                 ctlPanel.AddDataToTab(stockIQDownloadedData, 10);
             }
 
-            // If any loader faults, WhenAll throws and SymbolsData is never assigned. Tickets get
+            // If any loader faults, the exception is caught and SymbolsData is still assigned. Tickets get
             // the symbol data only after every load, including the RIC symbols, has finished.
-            await Task.WhenAll(tasks);
+            try
+            {
+                await Task.WhenAll(tasks);
+            }
+            catch (System.Exception) { }
             liveTickets.SymbolsData = liveTreeSymbolsData.SymbolsData;
         }
 

@@ -938,6 +938,10 @@ namespace M4
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _groupRelationManager.GroupRelationsUpdated -= OnGroupsRelationsUpdated;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

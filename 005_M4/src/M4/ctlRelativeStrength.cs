@@ -811,16 +811,16 @@ namespace M4
 
         private async void dgvResults_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (_gridSelection != null)
+            if (_gridSelection != null && e.RowIndex >= 0)
             {
                 ChartCreateParams param = new ChartCreateParams(_gridSelection.FeedKey, _dockPanel);
                 if (e.ColumnIndex == clmnRS.Index)
                 {
                     StructuredSymbol masterSymbol = _gridSelection.Symbols[e.RowIndex];
                     List<StructuredSymbol> slaveSymbols = _gridSelection.Symbols.Where(s => !Equals(s, masterSymbol)).ToList();
-                    // The output message reads slaveSymbols[0], so the matching here assumes that
+                    // The output message reads slaveSymbols[0], so a chart is only made when
                     // at least one other symbol is in the portfolio.
-                    if (slaveSymbols.Count != 1 || !Equals(masterSymbol, slaveSymbols[0]))
+                    if (slaveSymbols.Count > 0)
                     {
                         _frmMain.WriteOutput("Creating RS chart: " + masterSymbol.Name + " " + slaveSymbols[0].Name, OutputIcon.Info, OutputType.Messages);
                         try
@@ -1126,7 +1126,7 @@ namespace M4
                     byte[] bytes = currentSelection.ProtoSerialize();
                     // Without a new password the existing stored data is passed to encryption
                     // along with the new bytes, so the current protection is kept.
-                    itemWrapper.SerializedData = newPassword == null && _selectedSelection != null ? StoreSecurity.EncryptStoreData(bytes, _selectedSelection.SerializedData) : StoreSecurity.EncryptStoreData(bytes, newPassword);
+                    itemWrapper.SerializedData = newPassword == null && !addNew && _selectedSelection != null ? StoreSecurity.EncryptStoreData(bytes, _selectedSelection.SerializedData) : StoreSecurity.EncryptStoreData(bytes, newPassword);
 
                     if (!addNew && _selectedSelection != null)
                     {
@@ -1541,8 +1541,7 @@ namespace M4
         #endregion
 
         /// <summary>
-        /// Only SelectionsUpdated is unsubscribed here; the GroupsRelationsUpdated handler stays
-        /// attached to the manager.
+        /// SelectionsUpdated and GroupsRelationsUpdated are unsubscribed from the manager here.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -1553,6 +1552,7 @@ namespace M4
                     if (_rsManager != null)
                     {
                         _rsManager.SelectionsUpdated -= _rsManager_SelectionsUpdated;
+                        _rsManager.GroupsRelationsUpdated -= _rsManager_GroupsRelationsUpdated;
                     }
                 }
                 catch (Exception) { }

@@ -13,6 +13,10 @@ namespace M4
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _manager.GroupsRelationsUpdated -= OnGroupsRelationsUpdated;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -402,6 +402,10 @@ namespace M4.JALVANEX.Baskets.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _groupRelationManager.GroupRelationsUpdated -= OnGroupRelationsUpdated;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -272,6 +272,11 @@ namespace M4
                 RadMessageBox.Show("DataFeed error, please check selected data feed!", "Error", MessageBoxButtons.OK, RadMessageIcon.Error);
                 return;
             }
+            if (cmbPeriodicity.SelectedIndex < 0)
+            {
+                RadMessageBox.Show("Please select a periodicity!", "Error", MessageBoxButtons.OK, RadMessageIcon.Error);
+                return;
+            }
             _currentScanner = scanner;
             // The item order of cmbPeriodicity (Tick, Second, Minutely, Hourly, Daily, Weekly) is
             // cast straight to ManagerPeriodicity, so it must match that enum's numbering.
@@ -2593,7 +2598,7 @@ namespace M4
             }
         }
 
-        private void grdResults_CellClick(object sender, GridViewCellEventArgs e)
+        private async void grdResults_CellClick(object sender, GridViewCellEventArgs e)
         {
             if (e.RowIndex == -1)
             {
@@ -2645,7 +2650,7 @@ namespace M4
                     // their scripts. Unchecking sets each one back to its column's script text.
                     foreach (var scan in allAlerts)
                     {
-                        scan.AlertScript = btn.Checked ? string.Empty : _currentScanner.IndicatorColumns[scan.AlertName];
+                        scan.AlertScript = btn.Checked ? string.Empty : await GetScriptFromText(_currentScanner.IndicatorColumns[scan.AlertName]);
                     }
                 }
             }

@@ -146,11 +146,13 @@ namespace M4
             // ReSharper disable once UnusedVariable
             var portfolio = StoreSecurity.GetWrappedObject<MarketScanner>(item);
             string fileName = Path.Combine(folder, item.Name + ".scn");
+            string backupFile = null;
             if (File.Exists(fileName))
             {
                 try
                 {
-                    File.Delete(fileName);
+                    backupFile = fileName + "." + Guid.NewGuid().ToString("N") + ".bak";
+                    File.Move(fileName, backupFile);
                 }
                 catch (Exception)
                 {
@@ -173,7 +175,23 @@ namespace M4
             }
             catch (Exception ex)
             {
+                if (backupFile != null)
+                {
+                    if (File.Exists(fileName))
+                    {
+                        File.Delete(fileName);
+                    }
+
+                    File.Move(backupFile, fileName);
+                    backupFile = null;
+                }
+
                 ExceptionsHelper.Serialization.Show(new[] { ex.Message });
+            }
+
+            if (backupFile != null)
+            {
+                File.Delete(backupFile);
             }
         }
 

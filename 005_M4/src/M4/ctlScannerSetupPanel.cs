@@ -338,13 +338,15 @@ namespace M4
 
             //If the item was saved before under its previous name
             string previousFile = Path.Combine(path, lastName + ".scn");
+            string backupFile = null;
             // This is also true when adding a scanner whose file already exists under the same
             // name. In that case the existing list item is updated rather than a second one added.
             if (File.Exists(previousFile))
             {
                 try
                 {
-                    File.Delete(previousFile);
+                    backupFile = previousFile + "." + Guid.NewGuid().ToString("N") + ".bak";
+                    File.Move(previousFile, backupFile);
                 }
                 catch (Exception ex)
                 {
@@ -402,7 +404,23 @@ namespace M4
             }
             catch (Exception ex)
             {
+                if (backupFile != null)
+                {
+                    if (File.Exists(previousFile))
+                    {
+                        File.Delete(previousFile);
+                    }
+
+                    File.Move(backupFile, previousFile);
+                    backupFile = null;
+                }
+
                 ExceptionsHelper.Serialization.Show(new[] { ex.Message });
+            }
+
+            if (backupFile != null)
+            {
+                File.Delete(backupFile);
             }
         }
 

@@ -33,16 +33,13 @@ namespace M4
             {
                 _logger.Info("Get files");
                 GetFile(path);
-                // Splitting on both '\\' and '.' makes index 5 the name part of the last path,
-                // without its extension. For example, with "C:\a\b\c\d\name.csv" the parts are C:,
-                // a, b, c, d, name, csv. This needs at least six parts, or an
-                // IndexOutOfRangeException is thrown.
-                _fileName = path.Last().Split(new char[] { '\\', '.' }, StringSplitOptions.RemoveEmptyEntries)[5];
+                // The file name of the last path, without its extension. For example, with
+                // "C:\a\b\c\d\name.csv" this is "name".
+                _fileName = Path.GetFileNameWithoutExtension(path.Last());
                 foreach (string x in path)
                 {
-                    // Split only on '\\', so index 5 keeps the extension, for example "name.csv".
-                    // Each path needs at least six segments.
-                    _files.Add(x.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries)[5]);
+                    // The file name keeps the extension, for example "name.csv".
+                    _files.Add(Path.GetFileName(x));
 
                 }
                 // Portfolios are fetched only when some formula refers to PortfolioRetrieve.
@@ -251,10 +248,9 @@ namespace M4
                 }
 
 
-                var buffer = System.Text.Encoding.ASCII.GetString(templateDefinitionsByteArray);
-
                 if (templateDefinitionsByteArray != null)
                 {
+                    var buffer = System.Text.Encoding.ASCII.GetString(templateDefinitionsByteArray);
                     using (var reader = new MemoryStream(templateDefinitionsByteArray))
                     {
                         reader.Position = 0;
@@ -448,7 +444,11 @@ namespace M4
                         string dateString = Regex.Match(file, @"\d+").Value;
                         // Keeps the trailing digits the same length as the format. For example,
                         // "123420240131" with "yyyyMMdd" keeps the last 8 characters, "20240131".
-                        // This needs a format and a digit run at least that long.
+                        // Types without a format, or with a digit run shorter than it, are skipped.
+                        if (format == null || dateString.Length < format.Length)
+                        {
+                            continue;
+                        }
                         int start = dateString.Length - format.Length;
                         dateString = dateString.Substring(start);
                         // The type matches when the file name, with the date removed, starts with

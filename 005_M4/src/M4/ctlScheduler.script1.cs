@@ -393,10 +393,9 @@ namespace M4
 
                     for (var index = 0; index < Symbols.Count; index++)
                     {
-                        // Takes the sixth non-empty segment after splitting the path on
-                        // backslashes and dots. This assumes a fixed directory depth; a shallower
-                        // path throws IndexOutOfRangeException.
-                        worksheet.Cells[index + 1, 1].Value = Symbols[index].FullPath.Split(new char[] { '\\', '.' }, StringSplitOptions.RemoveEmptyEntries)[5];
+                        // The file name without its extension, for example "name" for
+                        // "C:\a\b\c\d\name.csv".
+                        worksheet.Cells[index + 1, 1].Value = Path.GetFileNameWithoutExtension(Symbols[index].FullPath);
                     }
                     
                     package.Save();

@@ -120,9 +120,16 @@ namespace M4
                 }
 
 
-                // Duplicates are removed from _filedata only after allinvestorwithoutMaster was
-                // copied from it. The exported rows below therefore still include duplicates.
+                // Duplicates are removed from _filedata after allinvestorwithoutMaster was
+                // copied from it, so the kept rows are taken again for the export below.
                 IgnoreDuplicates();
+
+                if (_investorAccountFileProperty == null)
+                    allinvestorwithoutMaster =
+                        _filedata.SelectMany(x => x.FileDictionary).ToList();
+                else
+                    allinvestorwithoutMaster =
+                        _filedata.SelectMany(x => x.FileDictionary).Where(x => !_masterAccounts.Any(account => account == x[_investorAccountFileProperty].Value)).ToList();
 
 
                 //get names of properties

@@ -395,10 +395,10 @@ namespace M4
             {
                 leg.ForwardLinks.Add(link.Copy());
             }
-            // Unlike Conditions, these condition objects are shared with the source leg, not
-            // copied.
-            leg.RiskLevel1 = RiskLevel1;
-            leg.RiskLevel2 = RiskLevel2;
+            // Like Conditions, these condition objects are copied, not shared with the source
+            // leg.
+            leg.RiskLevel1 = RiskLevel1?.Copy();
+            leg.RiskLevel2 = RiskLevel2?.Copy();
             return leg;
         }
     }

@@ -203,7 +203,8 @@ namespace M4
 			//UnCheck All the nodes in the last updated 
 			if ( _lastUpdated != null && MaxCheckedSymbols.HasValue && MaxCheckedSymbols == 1 && !_lastUpdated.Equals( checkedSymbolsUpdatedArgs.Sender ) )
 			{
-				ThreadManager.Manager.StartNewBackgroundThread( ( ) => _lastUpdated.ClearCheckedExpandedNodes( true, false ) );
+				ctlSymbolsTreePanel previous = _lastUpdated;
+				ThreadManager.Manager.StartNewBackgroundThread( ( ) => previous.ClearCheckedExpandedNodes( true, false ) );
 			}
 
 			_lastUpdated = checkedSymbolsUpdatedArgs.Sender;

@@ -679,7 +679,15 @@ namespace M4
                                 // Renaming keeps the parent directory and replaces only the last
                                 // segment.
                                 var s2 = Path.Combine(Path.GetDirectoryName(sourceDirectoryName) ?? string.Empty, s);
-                                Directory.Move(sourceDirectoryName, s2);
+                                try
+                                {
+                                    Directory.Move(sourceDirectoryName, s2);
+                                }
+                                catch (IOException exc)
+                                {
+                                    RadMessageBox.Show("Failed to rename folder: \r\n " + exc.Message);
+                                    return;
+                                }
                             }
 
                             s3 = s;

@@ -746,6 +746,7 @@ namespace M4
                     components?.Dispose();
                 }
                 _disposed = true;
+                base.Dispose(disposing);
             }
         }
 

@@ -366,6 +366,10 @@ namespace M4
                 {
                     e.Value = record.IBName;
                 }
+                else if (e.ColumnIndex == _clmnExecutionProfile?.Index)
+                {
+                    e.Value = record.ExecutionProfile;
+                }
                 else if (e.ColumnIndex == _clmnAutoTradeAccount?.Index)
                 {
                     // The broker name is checked and cleared under the record lock, so a
@@ -753,10 +757,10 @@ namespace M4
         {
             // These columns are edited freely. Of all other columns, only the execution symbol can
             // be edited.
-            if (e.ColumnIndex == _clmnExecutionProfile.Index
-                || e.ColumnIndex == _clmnAutoTradeAccount.Index
-                || e.ColumnIndex == _clmnATEPProfile.Index
-                || e.ColumnIndex == _clmnAccounts.Index)
+            if (e.ColumnIndex == _clmnExecutionProfile?.Index
+                || e.ColumnIndex == _clmnAutoTradeAccount?.Index
+                || e.ColumnIndex == _clmnATEPProfile?.Index
+                || e.ColumnIndex == _clmnAccounts?.Index)
             {
                 return;
             }

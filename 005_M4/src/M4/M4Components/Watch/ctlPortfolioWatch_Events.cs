@@ -633,7 +633,7 @@ namespace M4.M4Components.Watch
         void dgvPrices_CellBeginEdit(object sender, GridViewCellCancelEventArgs e)
         {
             // Execution profile and account columns open for editing without confirmation.
-            if (e.ColumnIndex == _clmnExecutionProfile.Index || e.ColumnIndex == _clmnAutoTradeAccount.Index)
+            if (e.ColumnIndex == _clmnExecutionProfile?.Index || e.ColumnIndex == _clmnAutoTradeAccount?.Index)
                 return;
 
             // Apart from those, only the execution symbol column is editable. Any other column

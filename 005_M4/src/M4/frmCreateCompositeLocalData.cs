@@ -65,7 +65,12 @@ namespace M4
                 symbols.Add(cs.Item2);
 
             symbolsTree.LoadSymbols(symbols);
+            int firstRow = gridSymbols.Rows.Count;
             LoadSymbols(symbols);
+
+            int rowIndex = firstRow;
+            foreach (var cs in composite.Symbols)
+                gridSymbols.Rows[rowIndex++].Cells[2].Value = cs.Item1;
 
             txtInstrumentName.Text = composite.Name;
             txtInstrument.Text = composite.Expression;

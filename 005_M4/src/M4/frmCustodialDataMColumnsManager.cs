@@ -53,6 +53,8 @@ namespace M4
                     lvAvailableItems.Items.Add(listViewItem);
                 }
             }
+
+            EnableControls();
         }
 
         private void lvSelectedItems_SelectedIndexChanged(object sender, EventArgs e)

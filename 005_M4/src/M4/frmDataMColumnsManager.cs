@@ -152,6 +152,8 @@ namespace M4
                 else
                     lvAvailableItems.Items.Add(lvi);
             }
+
+            EnableControls();
         }
 
         private void lvSelectedItems_SelectedIndexChanged(object sender, EventArgs e)

@@ -112,6 +112,16 @@ namespace M4
             LoadIndicatorsToListBox();
 
             _frmMain.CustomIndicatorsReloaded += _frmMain_CustomIndicatorsReloaded;
+            FormClosed += (s, e) => UnsubscribeExternalEvents();
+            VisibleChanged += (s, e) =>
+            {
+                if (Visible)
+                {
+                    UnsubscribeExternalEvents();
+                    GroupRelationManager.GroupRelationsUpdated += OnGroupRelationsUpdated;
+                    _frmMain.CustomIndicatorsReloaded += _frmMain_CustomIndicatorsReloaded;
+                }
+            };
 
             mnuCloneStudy.Click += MnuCloneStudy_Click;
             mnuDeleteGroup.Click += mnuDeleteGroup_Click;
@@ -467,6 +477,12 @@ namespace M4
             LoadIndicatorsToListBox();
         }
 
+        private void UnsubscribeExternalEvents()
+        {
+            GroupRelationManager.GroupRelationsUpdated -= OnGroupRelationsUpdated;
+            _frmMain.CustomIndicatorsReloaded -= _frmMain_CustomIndicatorsReloaded;
+        }
+
         private void RefreshGroups()
         {
             if (InvokeRequired)
@@ -505,7 +521,7 @@ namespace M4
                     for (var i = 0; i < lbIndicators.Groups.Count; i++)
                     {
                         var group = lbIndicators.Groups[i];
-                        if (!relations.ContainsKey(group.Text))
+                        if (group != _defaultGroup && !relations.ContainsKey(group.Text))
                         {
                             // Stepping back after RemoveAt keeps the next group from being
                             // skipped.

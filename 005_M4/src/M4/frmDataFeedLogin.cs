@@ -10,6 +10,7 @@ namespace M4
     {
         private readonly IDataFeed _feed;
         private bool _logining;
+        private volatile bool _closed;
         private System.Threading.Thread _thread;
         private IContainer components;
         private TableLayoutPanel tlpMain;
@@ -53,6 +54,7 @@ namespace M4
         /// </summary>
         private void frmDataManagerLogin_FormClosing(object sender, FormClosingEventArgs e)
         {
+            _closed = true;
             if (_thread != null)
             {
                 _thread.Abort();
@@ -78,7 +80,14 @@ namespace M4
                 // created, so closing has nothing to abort.
                 if (_feed.FeedKey == "Eikon")
                 {
-                    await _feed.Login(OnLogined);
+                    try
+                    {
+                        await _feed.Login(OnLogined);
+                    }
+                    catch (Exception ex)
+                    {
+                        OnLogined(ex.ToString());
+                    }
                     return;
                 }
                 _thread = ThreadManager.Manager.StartNewBackgroundThread(new System.Threading.ThreadStart(async () =>
@@ -109,6 +118,10 @@ namespace M4
         /// </summary>
         private void OnLogined(string message)
         {
+            if (_closed || IsDisposed)
+            {
+                return;
+            }
             if (InvokeRequired)
             {
                 try

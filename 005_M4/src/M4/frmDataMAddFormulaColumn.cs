@@ -88,7 +88,12 @@ namespace M4
                     var w = m_selection.Formula.GetWrappedObject<RelativeStrengthFormula>();
                     if (w != null)
                     {
-                        m_selection.MaxBars = Script.GetMaxBars(await w.GetFormula());
+                        var maxBars = Script.GetMaxBars(await w.GetFormula());
+                        if (m_selection == null)
+                        {
+                            return;
+                        }
+                        m_selection.MaxBars = maxBars;
                     }
 
                     m_selection.Periodicity = cboPeriodicity.Text.GetPeriodicityFromComboboxValue();

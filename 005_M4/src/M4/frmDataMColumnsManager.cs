@@ -91,7 +91,7 @@ namespace M4
                         col.Width = columnFromFile.Width;
                     }
                 }
-                else if (!_dataGridView.Columns.Contains(columnFromFile.HeaderText))
+                else if (!_dataGridView.Columns.Contains(columnFromFile.Name))
                 {
                     GridViewTextBoxColumn gridViewTextBoxColumn = new GridViewTextBoxColumn
                     {
@@ -434,6 +434,8 @@ namespace M4
             if (DialogResult != DialogResult.OK)
                 foreach (GridViewDataColumn removingColumn in RecentlyAddedColumns)
                 {
+                    if (_dataGridView.Columns.Contains(removingColumn))
+                        ColumnAddedDeleted?.Invoke(removingColumn.Name, false);
                     _dataGridView.Columns.Remove(removingColumn);
                     DataColumnSelections.Remove(removingColumn.Name);
                 }

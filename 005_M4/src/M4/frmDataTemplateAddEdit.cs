@@ -166,7 +166,7 @@ namespace M4
             }
             // Excludes the template being edited, so saving it under its own name passes the
             // check.
-            if (cmbTemplates.SelectedIndex > 1 && _templates.FirstOrDefault(t => t != cmbTemplates.SelectedItem.Tag && t.Name == txtTemplateName.Text) != null)
+            if (_templates.FirstOrDefault(t => (cmbTemplates.SelectedIndex < 2 || t != cmbTemplates.SelectedItem.Tag) && t.Name == txtTemplateName.Text) != null)
             {
                 RadMessageBox.Show("Template with such name already exist");
                 return;
@@ -423,7 +423,7 @@ namespace M4
                             }
                             break;
                         case FieldRowChange.Defined:
-                            if (definedRow > minRow && definedRow < maxRow)
+                            if (definedRow >= minRow && definedRow <= maxRow)
                             {
                                 newRow = definedRow;
                             }
@@ -453,7 +453,7 @@ namespace M4
                             replaseField.IsUpVisible = false;
                             changingField.IsUpVisible = true;
                         }
-                        else if (newRow == maxRow)
+                        if (newRow == maxRow)
                         {
                             replaseField.IsDownVisible = true;
                             changingField.IsDownVisible = false;

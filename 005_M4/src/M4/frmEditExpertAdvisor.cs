@@ -266,7 +266,15 @@ namespace M4
 			bool toCreateNew = _currentExpertAdvisor != null && _currentExpertAdvisor.Name != EAName;
 			if (toCreateNew)
 			{
-				iprox3.DeleteExpertAdvisor(_currentExpertAdvisor, _mExpertAdvisors);	
+				try
+				{
+					iprox3.DeleteExpertAdvisor(_currentExpertAdvisor, _mExpertAdvisors);	
+				}
+				catch(ExpertAdvisorIOException ie)
+				{
+					RadMessageBox.Show(ie.Message, "Error:", MessageBoxButtons.OK, RadMessageIcon.Error);
+					return;
+				}
 			}
 
 			// Set after DeleteExpertAdvisor, so on a rename that call still sees the wrapper under
@@ -298,6 +306,28 @@ namespace M4
 			catch(ExpertAdvisorIOException ie)
 			{
 				RadMessageBox.Show(ie.Message, "Error:", MessageBoxButtons.OK, RadMessageIcon.Error);
+				return;
+			}
+			catch(IOException ioe)
+			{
+				// A new item is taken out of the list again, so Save can be retried.
+				if (_currentExpertAdvisor == null)
+					_mExpertAdvisors.Remove(iprox4);
+				RadMessageBox.Show(ioe.Message, "Error:", MessageBoxButtons.OK, RadMessageIcon.Error);
+				return;
+			}
+			catch(UnauthorizedAccessException uae)
+			{
+				if (_currentExpertAdvisor == null)
+					_mExpertAdvisors.Remove(iprox4);
+				RadMessageBox.Show(uae.Message, "Error:", MessageBoxButtons.OK, RadMessageIcon.Error);
+				return;
+			}
+			catch(System.Runtime.Serialization.SerializationException se)
+			{
+				if (_currentExpertAdvisor == null)
+					_mExpertAdvisors.Remove(iprox4);
+				RadMessageBox.Show(se.Message, "Error:", MessageBoxButtons.OK, RadMessageIcon.Error);
 				return;
 			}
 			// Pending window messages are processed before the modal message box opens.

@@ -175,6 +175,9 @@ namespace M4
                             {
                                 currentSymbol.CopyParams(portfolioSymbol);
                             }
+
+                            await SaveCustomPortfoliosDirectory();
+
                             break;
                     }
                     break;

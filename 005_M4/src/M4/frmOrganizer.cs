@@ -472,9 +472,9 @@ namespace M4
                                         if (items == null)
                                         {
                                             // The list starts as a copy of every local item, and
-                                            // imported ones are appended to it. The custom-study
-                                            // and expert-adviser branches below write this full
-                                            // list back. The other branches use only actualItems.
+                                            // imported ones are appended to it. The expert-adviser
+                                            // branch below writes this full list back. The other
+                                            // branches use only actualItems.
                                             items = _defaultItems.PackageInfo[list.Text].Items.Values.ToList();
                                             // This is the same dictionary instance that
                                             // _defaultItems holds, so the group additions below
@@ -727,12 +727,22 @@ namespace M4
                         case StoreItemType.CustomStudie:
                         case StoreItemType.CustomWizardStudie:
                             {
-                                // Rewrites the whole indicator file from the local plus imported
-                                // items. The group file below is then replaced, and the indicators
-                                // are reloaded from disk.
+                                // Appends the imported items to those already stored in the
+                                // indicator file. The group file below is then replaced, and the
+                                // indicators are reloaded from disk.
+                                List<ItemWrapper> allItems = new List<ItemWrapper>();
+                                if (File.Exists(PathConstants.CustomIndicatorsFile))
+                                {
+                                    using (FileStream reader = new FileStream(PathConstants.CustomIndicatorsFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                                    {
+                                        allItems = Serializer.Deserialize<List<ItemWrapper>>(reader) ?? new List<ItemWrapper>();
+                                    }
+                                }
+
+                                allItems.AddRange(actualItems);
                                 using (FileStream writer = new FileStream(PathConstants.CustomIndicatorsFile, FileMode.Create, FileAccess.Write, FileShare.None))
                                 {
-                                    Serializer.Serialize(writer, items);
+                                    Serializer.Serialize(writer, allItems);
                                 }
 
                                 BinaryFormatter formatter = new BinaryFormatter();
@@ -781,7 +791,7 @@ namespace M4
                                 foreach (ItemWrapper wrap in actualItems)
                                 {
                                     // TryAdd keeps an existing entry with the same name, but the
-                                    // group relation below is still appended.
+                                    // group relation below is still added if missing.
                                     frmMain.GInstance.RsManager.ComponentsByName.TryAdd(wrap.Name, wrap);
                                     // Every imported name was put into groups during the first
                                     // pass, so a group is found here. If a name sits in several
@@ -792,7 +802,10 @@ namespace M4
                                         frmMain.GInstance.RsManager.GroupsRelations.Add(grpName, new List<string>());
                                     }
 
-                                    frmMain.GInstance.RsManager.GroupsRelations[grpName].Add(wrap.Name);
+                                    if (!frmMain.GInstance.RsManager.GroupsRelations[grpName].Contains(wrap.Name))
+                                    {
+                                        frmMain.GInstance.RsManager.GroupsRelations[grpName].Add(wrap.Name);
+                                    }
                                 }
 
                                 frmMain.GInstance.RsManager.SavePortfolios();
@@ -826,7 +839,10 @@ namespace M4
                                         mgr.GroupsRelations.Add(grpName, new List<string>());
                                     }
 
-                                    mgr.GroupsRelations[grpName].Add(item.Name);
+                                    if (!mgr.GroupsRelations[grpName].Contains(item.Name))
+                                    {
+                                        mgr.GroupsRelations[grpName].Add(item.Name);
+                                    }
                                     mgr.ComponentsByName.TryAdd(item.Name, item);
 
                                     try

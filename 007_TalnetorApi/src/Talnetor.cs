@@ -40,6 +40,7 @@ namespace Talnetor.Api
         private const string TransactionUri = @"api/transaction/get";
         private const string AssetPositionUri = @"api/assetposition/get";
         private const string InvestorUri = @"api/investor/get";
+        private const string InvestorUriCreate = @"api/investor/create";
         private const string transactionUriCreate = @"api/transaction/create";
         private const string transactionUriDelete = @"api/transaction/delete";
         private const string AssetUriCreate = @"api/asset/create";
@@ -487,10 +488,10 @@ namespace Talnetor.Api
 
         public async Task<Investor> CreateInvestorAsync(Investor investor, CancellationToken cancellationToken)
         {
-            using (var request = new HttpRequestMessage(HttpMethod.Post, InvestorUri))
+            using (var request = new HttpRequestMessage(HttpMethod.Post, InvestorUriCreate))
             {
                 var serializedInvestor = JsonConvert.SerializeObject(investor);
-                using (var content = new StringContent(serializedInvestor, Encoding.UTF8, ContentType))
+                using (var content = new StringContent(serializedInvestor, Encoding.UTF8, ContentTypeJson))
                 {
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))

@@ -91,7 +91,11 @@ namespace STOCKCHARTXLib
           // Each sink was advised separately, so each cookie is unadvised before the connection
           // point itself is released.
           foreach (_DStockChartXEvents_SinkHelper sink in m_aEventSinkHelpers)
-            m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+          {
+            // A control that is already gone cannot unadvise; the connection point is still released.
+            try { m_ConnectionPoint.Unadvise(sink.m_dwCookie); }
+            catch (Exception) { }
+          }
         }
         // Drops the runtime callable wrapper's reference now rather than waiting for garbage
         // collection.

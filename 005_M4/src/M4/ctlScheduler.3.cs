@@ -440,7 +440,7 @@ namespace M4
                 {
                     foreach (M4.M4Components.Portfolio_Panel.FileType x in fileTypes)
                     {
-                        string format = _dateFormats.FirstOrDefault(y => x.FileNameStructure.Contains(y));
+                        string format = _dateFormats.FirstOrDefault(y => x.FileNameStructure.ToLower().Contains(y.ToLower()));
                         string dateString = Regex.Match(file, @"\d+").Value;
                         // Keeps the trailing digits the same length as the format. For example,
                         // "123420240131" with "yyyyMMdd" keeps the last 8 characters, "20240131".

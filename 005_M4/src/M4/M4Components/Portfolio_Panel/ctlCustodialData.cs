@@ -306,14 +306,15 @@ namespace M4.M4Components.Portfolio_Panel
               
                     // For a dated file, Level3 is the directory, Level2 the custodian and Level1
                     // the section. In FullPath, [2] is the custodian and [3] the directory.
+                    var dated = item.Item2.data != null;
                     _custodialDataPathesWithLevels.Add(new M4.M4Components.Portfolio_Panel.Helpers.CustodialDataPathWithLevel()
                     {
                         Date = item.Item1,
-                        Path = GetCheckedFilePath(item.Item2),
+                        Path = dated ? GetCheckedFilePath(item.Item2) : GetCheckedFilePathWithLevel(item.Item2),
                         Name = item.Item2.Text.Split('(')[0],
-                        Level3 = item.Item2.ExtendedParent.ExtendedParent.ExtendedParent.Text,
-                        Level2 = item.Item2.ExtendedParent.ExtendedParent.ExtendedParent.ExtendedParent.Text,
-                        Level1 = item.Item2.ExtendedParent.ExtendedParent.ExtendedParent.ExtendedParent.ExtendedParent.Text,
+                        Level3 = dated ? item.Item2.ExtendedParent.ExtendedParent.ExtendedParent.Text : item.Item2.ExtendedParent.Text,
+                        Level2 = dated ? item.Item2.ExtendedParent.ExtendedParent.ExtendedParent.ExtendedParent.Text : item.Item2.ExtendedParent.ExtendedParent.Text,
+                        Level1 = dated ? item.Item2.ExtendedParent.ExtendedParent.ExtendedParent.ExtendedParent.ExtendedParent.Text : item.Item2.ExtendedParent.ExtendedParent.ExtendedParent.Text,
                     });
                 }
               
@@ -584,9 +585,13 @@ namespace M4.M4Components.Portfolio_Panel
                         // selects type ABC.
                         foreach (var item in filtered)
                         {
-                            var firstFormatSp = _dateFormats.FirstOrDefault(x => item.FileNameStructure.Contains(x)); 
+                            var firstFormatSp = _dateFormats.FirstOrDefault(x => item.FileNameStructure.ToLower().Contains(x.ToLower())); 
+                            if (firstFormatSp == null)
+                                continue;
                             var reS = Regex.Match(file, @"\d+").Value;
                             var index = reS.Length - firstFormatSp.Length;
+                            if (index < 0)
+                                continue;
                             reS = reS.Substring(index);
 
                             if (file.Replace(reS, "").Split('.', '_', ' ')[0] == item.Name)
@@ -834,7 +839,7 @@ namespace M4.M4Components.Portfolio_Panel
                             if (item.Text.Contains(_typeName))
                             {
                                 var itemDate = (DateTime)item.data;
-                                if (_fileType.DateFrom >= itemDate && _fileType.DateTo <= itemDate)
+                                if (_fileType.DateFrom <= itemDate && _fileType.DateTo >= itemDate)
                                 {
                                     item.CheckType = CheckType.RadioButton;
                                 }
@@ -900,9 +905,13 @@ namespace M4.M4Components.Portfolio_Panel
                     }
                     foreach (var item1 in names)
                     {
-                        var firstFormatSp = _dateFormats.FirstOrDefault(x => item1.FileNameStructure.Contains(x)); 
+                        var firstFormatSp = _dateFormats.FirstOrDefault(x => item1.FileNameStructure.ToLower().Contains(x.ToLower())); 
+                        if (firstFormatSp == null)
+                            continue;
                         var reS = Regex.Match(file, @"\d+").Value;
                         var index = reS.Length - firstFormatSp.Length;
+                        if (index < 0)
+                            continue;
                         reS = reS.Substring(index);
 
 
@@ -950,9 +959,13 @@ namespace M4.M4Components.Portfolio_Panel
                     }
                     foreach (var item1 in names)
                     {
-                        var firstFormatSp = _dateFormats.FirstOrDefault(x => item1.FileNameStructure.Contains(x)); 
+                        var firstFormatSp = _dateFormats.FirstOrDefault(x => item1.FileNameStructure.ToLower().Contains(x.ToLower())); 
+                        if (firstFormatSp == null)
+                            continue;
                         var reS = Regex.Match(file, @"\d+").Value;
                         var index = reS.Length - firstFormatSp.Length;
+                        if (index < 0)
+                            continue;
                         reS = reS.Substring(index);
 
                         if (file.Replace(reS, "").Split('.', '_', ' ')[0] == item1.Name)

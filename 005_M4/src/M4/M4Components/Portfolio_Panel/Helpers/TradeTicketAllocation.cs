@@ -1081,9 +1081,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // name. The part before the first '.', '_' or space must then equal the type
                     // name. For "ABC_12345678.txt" with "yyyyMMdd", the remainder "ABC_.txt" gives
                     // "ABC".
-                    string format = _dateFormats.FirstOrDefault(x => fileType.FileNameStructure.Contains(x));
+                    string format = _dateFormats.FirstOrDefault(x => fileType.FileNameStructure.ToLower().Contains(x.ToLower()));
+                    if (format == null)
+                        continue;
                     string fileData = Regex.Match(file, @"\d+").Value;
                     int index = fileData.Length - format.Length;
+                    if (index < 0)
+                        continue;
                     fileData = fileData.Substring(index);
                     if (file.Replace(fileData, "").Split('.', '_', ' ')[0] == fileType.Name)
                     {

@@ -600,9 +600,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // run form the date. Example: with format yyyyMMdd, file Pos_20220719.csv
                     // gives 20220719. Removing that leaves Pos_.csv, and the part before the first
                     // '.', '_' or ' ' must equal the type name.
-                    string temp = _dateFormats.FirstOrDefault(x => item.FileNameStructure.Contains(x));
+                    string temp = _dateFormats.FirstOrDefault(x => item.FileNameStructure.ToLower().Contains(x.ToLower()));
+                    if (temp == null)
+                        continue;
                     string stringdate = Regex.Match(file, @"\d+").Value;
                     int start = stringdate.Length - temp.Length;
+                    if (start < 0)
+                        continue;
                     stringdate = stringdate.Substring(start);
                     if (file.Replace(stringdate, "").Split('.','_',' ')[0] == item.Name)
                     {

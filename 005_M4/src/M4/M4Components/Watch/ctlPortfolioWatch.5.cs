@@ -90,8 +90,11 @@ namespace M4.M4Components.Watch
             #region Create symbols from reports
             List<ManagerSymbol>? managerSymbols = new List<ManagerSymbol>();
 
-            // This indexes _reports with the clicked name and throws if no entry exists under it,
-            // for example when the dialog stored the reports under a different main currency.
+            // Nothing is built when _reports has no entry under the clicked name, for example when
+            // Start is clicked for a currency whose reports were never saved.
+            if (!_reports.ContainsKey(name))
+                return;
+
             foreach (var report in _reports[name])
             {
                 managerSymbols.Add(new ManagerSymbol(report.Symbol));
@@ -104,11 +107,11 @@ namespace M4.M4Components.Watch
             {
                 #region Register 0 to make currency column in grid
                 // Every row gets "0" for all three values so the grid builds a column for this
-                // currency before any prices arrive. Add throws if a row already has this
-                // currency.
+                // currency before any prices arrive. A row that already has this currency is
+                // reset to the same values.
                 foreach (var symbolRow in _records)
                 {
-                    symbolRow.CurrencyPrices.Add(name, new Pair<string, string, string>());
+                    symbolRow.CurrencyPrices[name] = new Pair<string, string, string>();
                     symbolRow.CurrencyPrices[name].First = "0";
                     symbolRow.CurrencyPrices[name].Second = "0";
                     symbolRow.CurrencyPrices[name].Third = "0";
@@ -316,7 +319,7 @@ namespace M4.M4Components.Watch
             {
                 foreach (var symbolName in _rowsIndexes)
                 {
-                    var ind = dgvPrices.Rows.FindIndex(x => x.Cells["Symbol"].Value.ToString() == symbolName);
+                    var ind = dgvPrices.Rows.FindIndex(x => x.Cells["Symbol"].Value?.ToString() == symbolName);
                     if (ind != -1)
                     {
                         dgvPrices.Rows[ind].InvalidateRow();
@@ -342,8 +345,8 @@ namespace M4.M4Components.Watch
 
                 var excelWorksheet = excelPackage.Workbook.Worksheets[nameSheet];
 
-                var columns = dgvPrices.Columns.Where(x =>
-                    x.IsVisible && x.HeaderText != "Group" && x.HeaderText != "Currency").ToList();
+                var columns = OnUi(() => dgvPrices.Columns.Where(x =>
+                    x.IsVisible && x.HeaderText != "Group" && x.HeaderText != "Currency").ToList());
 
                 // The first three columns are always Account, Category and Currency. The visible
                 // columns follow from column 4, which is why num starts at 4.
@@ -401,18 +404,18 @@ namespace M4.M4Components.Watch
                     // The grid row is found by matching symbol, currency and the "0.##" text of
                     // Cost, PL and Market Value. Its cells from index 19 onward are the dynamic
                     // currency columns, appended after the fixed ones.
-                    var r = dgvPrices.Rows.FirstOrDefault(Row =>
+                    var r = OnUi(() => dgvPrices.Rows.FirstOrDefault(Row =>
                         Row.Cells["Symbol"].Value.ToString() == records[i].Symbol
                         && Row.Cells["Currency"].Value.ToString() == records[i].Currency.ToString()
                         && Row.Cells["Cost"].Value.ToString() == records[i].Cost.GetValueOrDefault().ToString("0.##")
                         && Row.Cells["PL"].Value.ToString() == records[i].PL.GetValueOrDefault().ToString("0.##")
                         && Row.Cells["Market Value"].Value.ToString() == records[i].MarketValue.GetValueOrDefault().ToString("0.##")
-                    );
+                    ));
                     if (r != null)
                     {
-                        for (int j = 19; j < r.Cells.Count; j++)
+                        for (int j = 19; j < OnUi(() => r.Cells.Count); j++)
                         {
-                            excelWorksheet.Cells[i + 2, num++].Value = r.Cells[j].Value.ToString();
+                            excelWorksheet.Cells[i + 2, num++].Value = OnUi(() => r.Cells[j].Value.ToString());
                         }
                     }
 
@@ -420,6 +423,14 @@ namespace M4.M4Components.Watch
 
                 excelPackage.Save();
             }
+        }
+
+        /// <summary>
+        /// Reads the grid on the UI thread, as the export runs on a worker thread.
+        /// </summary>
+        private T OnUi<T>(Func<T> read)
+        {
+            return InvokeRequired ? (T)Invoke(read) : read();
         }
 
         #endregion

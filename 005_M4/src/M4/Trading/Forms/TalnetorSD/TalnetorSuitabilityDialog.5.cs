@@ -240,11 +240,22 @@ public partial class TalnetorSuitabilityDialog : RadForm
         // batches and falls through to the empty-list branch.
         int numberOfBatches = (int)Math.Ceiling((double)investors.Count / 1000);
         var start = DateTime.Now;
-        for (int i = 0; i < numberOfBatches; i++)
+        try
         {
-            await Task.WhenAll(investors.Skip(i * 1000)
-                .Take(1000)
-                .Select(data => GetPositions(data, fullList, date)));
+            for (int i = 0; i < numberOfBatches; i++)
+            {
+                await Task.WhenAll(investors.Skip(i * 1000)
+                    .Take(1000)
+                    .Select(data => GetPositions(data, fullList, date)));
+            }
+        }
+        catch (Exception)
+        {
+            // A failed position request leaves the holdings incomplete, so nothing is saved.
+            RadMessageBox.Show("Positions could not be loaded",
+                                   "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
+            StartLoading(false);
+            return;
         }
 
         if (fullList.Count > 0)
@@ -353,7 +364,7 @@ public partial class TalnetorSuitabilityDialog : RadForm
         }
         catch (Exception)
         {
-
+            throw;
         }
     }
 
@@ -541,12 +552,15 @@ public partial class TalnetorSuitabilityDialog : RadForm
         if (_resultsGroup != null)
         {
             // For grouped results, the custodian filter is applied to the matching original
-            // account, not to the row. A row with no match still gets a line, with empty account
-            // fields and its size.
+            // account, not to the row. A row with no match is skipped.
             foreach (var row in _results.Where(x => !string.IsNullOrEmpty(x.AccountSettle)))
             {
                 AccountCSV temp = new AccountCSV();
                 var temp1 = _resultsOriginal.AsParallel().FirstOrDefault(x => x.AccountAlias == row.AccountSettle && x.Custodian == custodian);
+                if (temp1 == null)
+                {
+                    continue;
+                }
                 temp.PortfolioName = temp1?.PortfolioName;
                 temp.AccountAlias = temp1?.AccountAlias;
                 temp.CustodialAccount = temp1?.CustodialAccount;

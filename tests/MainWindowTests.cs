@@ -741,6 +741,54 @@ namespace M4.Tests
                 dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<RadButton>().Single(b => b.Text == "OK").PerformClick();
             });
         }
+
+        // Job 47: a study imported through the Organizer, while the local studies hold two of one name
+        // (Clone Study used twice on Plover names both copies "Plover Clone"), is stored beside every local study.
+        [Fact]
+        public void OrganizerImportKeepsTheLocalStudies()
+        {
+            ItemWrapper Study(string name) => new ItemWrapper(name, StoreItemType.CustomStudie)
+            {
+                SerializedData = StoreSecurity.EncryptStoreData(new RelativeStrengthFormula { Name = name, Formula = "CLOSE" }.ProtoSerialize(), "")
+            };
+            var studiesFile = Path.Combine(Documents, "RelativeStrengthFormulaItems.frm");
+            var before = File.Exists(studiesFile) ? File.ReadAllBytes(studiesFile) : null;
+            var folder = TempFolder();
+            var package = new StorePackage();
+            foreach (var key in package.DataKeys)
+                package.PackageInfo.Add(key, new GroupsAndItemsHolder());
+            package.PackageInfo[StorePackage.CustomStudiesKey].Items.Add("Sanderling", Study("Sanderling"));
+            package.PackageInfo[StorePackage.CustomStudiesKey].GroupsRelations.Add("Shorebirds", new List<string> { "Sanderling" });
+            File.WriteAllBytes(Path.Combine(folder, "package.org"), StoreSecurity.EncryptStorePackage(package, ""));
+            string[] names = null;
+            try
+            {
+                Directory.CreateDirectory(Documents);
+                File.WriteAllBytes(studiesFile, new List<ItemWrapper> { Study("Plover"), Study("Plover Clone"), Study("Plover Clone") }.ProtoSerialize());
+                using (var main = Behind.MainWindow())
+                {
+                    main.LoadCustomIndicators(); // as Load reads the studies file
+                    Answer<frmOrganizer>(organizer =>
+                    {
+                        Field<RadRadioButton>(organizer, "radImport").IsChecked = true;
+                        Field<RadTextBox>(organizer, "txtFilePath").Text = folder;
+                        Field<RadTextBox>(organizer, "txtFileName").Text = "package.org";
+                        Call(organizer, "LoadImportData"); // as Browse does with the file picked
+                        Field<RadListView>(organizer, "lstCustomStudies").Items.Single(i => i.Text == "Sanderling").CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
+                        Click(organizer, "btnSave");
+                    });
+                    Call(main, "mnuOrganizer_Click", null, null);
+                    names = main.GetCustomIndicators().Select(s => s.Name).OrderBy(n => n).ToArray();
+                }
+            }
+            finally
+            {
+                if (before != null) File.WriteAllBytes(studiesFile, before);
+                else if (File.Exists(studiesFile)) File.Delete(studiesFile);
+            }
+
+            Assert.Equal(new[] { "Plover", "Plover Clone", "Plover Clone", "Sanderling" }, names);
+        }
     }
 
     // Its own process (test.sh runs one test class a process): each main window registers ISource's subtype again, as

@@ -309,6 +309,47 @@ namespace M4.Tests
             }
         }
 
+        // Job 53: a currency of a Quote List's Portfolio Watch is edited (its Currency Reporting
+        // dialog saved with one row) and then started, as the user sets up a currency report: the
+        // Start registers the currency's prices on the rows again and adds the currency's columns.
+        [Fact]
+        public void PortfolioWatchCurrencyStartsAfterItsEdit()
+        {
+            using (var main = Behind.Loaded())
+            {
+                Call(main, "AddNewWatch", false);
+                main.Visible = true;
+                var watch = ModuleDock(main, "Quote Lists").DockWindows.Select(w => w.Controls[0]).OfType<M4Components.Watch.ctlPortfolioWatch>().Single();
+                var reportsFile = Path.Combine(Field<string>(watch, "_pathReports"), "reports(" + watch.SelectedFeedKey + ").xml");
+                try
+                {
+                    // What the menu's Add does once EUR is picked in its dialog.
+                    Call(watch, "AddCurrencySubmenu", CurrencyType.EUR, true);
+                    var eur = Field<RadMenuItem>(watch, "mnuCurrencyReporting").Items.OfType<RadMenuItem>().Single(i => i.Name == "Currency_EUR");
+                    RadMenuItem Item(string text) => eur.Items.OfType<RadMenuItem>().Single(i => i.Text == text);
+
+                    Answering(() => Item("Edit").PerformClick(), form =>
+                    {
+                        var row = Field<TableLayoutPanel>(form, "tlpOrders").Controls.OfType<M4Components.Watch.Helpers.Currency_Repoting.ReportRow>().Single();
+                        Field<RadDropDownList>(row, "cmbCurrency").SelectedIndex = 1;
+                        Field<RadTextBox>(row, "txtEqual").Text = "EURUSD";
+                        Field<RadButton>(form, "btnSave").PerformClick();
+                    });
+                    Assert.Equal(new[] { "EURUSD" }, Field<Dictionary<CurrencyType, List<M4Components.Watch.Helpers.Currency_Repoting.Report>>>(watch, "_reports")[CurrencyType.EUR].Select(r => r.Symbol));
+
+                    Answering(() => Item("Start").PerformClick());
+
+                    Assert.True(Item("Stop").Enabled);
+                    Assert.Contains(Field<RadGridView>(watch, "dgvPrices").Columns, c => c.Name == "Cost_EUR");
+                }
+                finally
+                {
+                    if (File.Exists(reportsFile))
+                        File.Delete(reportsFile);
+                }
+            }
+        }
+
         // Job 54: a ticket made in the Trading Tickets tab with Create Ticket (its dialog modal over
         // the main window, which is enabled again after the Save) gets an uploaded account file, a
         // fill and an allocation of the fill over the file's accounts; a new tab shows the three

@@ -196,6 +196,41 @@ namespace M4.Tests
                 Trading.Base.TradingLink.Manager.TickerTemplatesManager.GetLastTemplate().OrderPlacingConfirmation.SoundFileName);
         }
 
+        // A template deleted in the trade panel's template setup, then OK: the setup closes and the
+        // templates are saved without it.
+        [Fact]
+        public void TradePanelTemplateDeletedInTheSetupStaysDeletedAfterOk()
+        {
+            PlaceSounds();
+            var main = MainWindow("IBDataFeed");
+            var templates = Trading.Base.TradingLink.Manager.TickerTemplatesManager;
+            var name = "Deleted " + Guid.NewGuid().ToString("N");
+            using (var chart = new M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart(new ChartInitParams(main.DataManager.GetFeeds().Single().FeedKey, main, main.DataManager, false),
+                new CommonObjects.ManagerSymbol("AAPL"), ManagerPeriodicity.Daily, 1, 50, false, null, false))
+            {
+                Handler(chart, "MnuTradingAndOrderRouting_Click");
+                var panel = chart.Controls.Find("tlpChart", true).Single().Controls.OfType<TradingAndOrderRouting>().Single();
+                // A template saved under a new name; OK saves the templates.
+                Answering(() => Handler(panel, "mnuEditTickerProperties_Click"), dialog =>
+                {
+                    Find<RadTextBox>(dialog, "txtTemplateName").Text = name;
+                    Find<RadButton>(dialog, "btnSaveTemplate").PerformClick();
+                    Find<RadButton>(dialog, "btnOk").PerformClick();
+                });
+                templates.Load();
+                Assert.Contains(name, templates.TemplatesKeys);
+                // Opened again on that template: deleted, then OK.
+                Answering(() => Handler(panel, "mnuEditTickerProperties_Click"), dialog =>
+                {
+                    Assert.Equal(name, Find<RadDropDownList>(dialog, "cmbTemplates").SelectedItem?.Text);
+                    Find<RadButton>(dialog, "btnDeleteTemplate").PerformClick();
+                    Find<RadButton>(dialog, "btnOk").PerformClick();
+                });
+            }
+            templates.Load();
+            Assert.DoesNotContain(name, templates.TemplatesKeys);
+        }
+
         // Job 35: two profiles made one after the other in the AutoTrading Execution Profiles dialog are listed when the menu opens it again.
         [Fact]
         public void AutoTradingProfilesAreSavedAndListedAgain()
@@ -499,6 +534,21 @@ namespace M4.Tests
             var order = new OrderInfo { LocalOrderId = 7, Symbol = "AAPL", Status = OrderStatus.Submitted };
             order.SetOrder(new OrderInfo { Symbol = "AAPL", Status = OrderStatus.Filled });
             Assert.Equal((7, OrderStatus.Filled), (order.LocalOrderId, order.Status));
+        }
+
+        // Watch lists' Execution Symbol: the broker's symbol pegged to a watched symbol on one feed, then
+        // another on a second feed; each peg is found again, as the trading panel and the chart's orders
+        // look it up, and the first stays.
+        [Fact]
+        public void PegsChangedOnTwoFeedsAreFoundAgain()
+        {
+            var pegs = new Trading.Base.PegManager(new FileManager(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml")));
+            // As ctlWatch's Execution Symbol cell passes them: broker, feed, watched symbol, broker's symbol.
+            pegs.ChangePegSymbol("IB", "IQ Feed", "AAPL", "AAPL.O");
+            Assert.Equal("AAPL.O", pegs.GetPegSymbol("IB", "IQ Feed", "AAPL"));
+            pegs.ChangePegSymbol("IB", "Rithmic", "MSFT", "MSFT.O");
+            Assert.Equal("MSFT.O", pegs.GetPegSymbol("IB", "Rithmic", "MSFT"));
+            Assert.Equal("AAPL.O", pegs.GetPegSymbol("IB", "IQ Feed", "AAPL"));
         }
     }
 }

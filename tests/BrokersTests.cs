@@ -19,7 +19,7 @@ namespace M4.Tests
 
         public void Dispose() => _thread.Dispose();
 
-        // Jobs 33, 34 and 58 per broker kind: the licensed broker's account added with its login as the
+        // Per broker kind: the licensed broker's account added with its login as the
         // Broker Manager's property grid (or the broker's login screen) takes it, connected, and a
         // market order placed through the trading manager reported filled at the latest close, with
         // its confirmation pop-up.

@@ -16,7 +16,7 @@ using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
-    // The LightningChart chart types of Create Live Data Chart (issue 13), opened as frmSelectChart's
+    // The LightningChart chart types of Create Live Data Chart, opened as frmSelectChart's
     // OK hands them on, on the IB feed the data manager logs in to at start.
     public class ChartTypesTests : IDisposable
     {

@@ -17,7 +17,7 @@ using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
-    // The chart jobs (issue 13) run from the main window as it is after a passed licence check
+    // The chart jobs run from the main window as it is after a passed licence check
     // (Behind), over the IB feed stand-in and the bar files, or over Excel sheets the tests write.
     public class ChartsTests : IDisposable
     {
@@ -118,7 +118,7 @@ namespace M4.Tests
 
         private static double[] FileCloses(int bars, string symbol = "AAPL") => BarStore.Read(symbol).Select(b => b.Close).Reverse().Take(bars).Reverse().ToArray();
 
-        // Job 11: a live chart of a symbol of the bar files opens with its bars; a chart of an
+        // A live chart of a symbol of the bar files opens with its bars; a chart of an
         // expression of two opens with its values, in a tab named by it; one of a symbol the feed
         // does not know opens none and says why. In Create Live Data Chart, Symbol, Interval and Bars each
         // clicked in their text and typed there, key by key, give the chart's symbol, interval and bars.
@@ -157,7 +157,7 @@ namespace M4.Tests
             Assert.Equal("Failed to load NOSUCHX Daily. No security definition has been found for the request (200)", Field<Telerik.WinControls.UI.RadStatusStrip>(main, "statusBar1").Items[0].Text);
         }
 
-        // Job 11: a live chart at 3 Tick counts its quotes into bars, a new bar at each third. It takes
+        // A live chart at 3 Tick counts its quotes into bars, a new bar at each third. It takes
         // them on its window's thread, here not the test's, so that a quote it never ends fails the test.
         [Fact]
         public void LiveTickChartCountsQuotesIntoBars()
@@ -186,7 +186,7 @@ namespace M4.Tests
             Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "The Tick chart hung at a quote");
         }
 
-        // Job 12: Create Local Data Charts lists the files of a CSV folder registered in My Local
+        // Create Local Data Charts lists the files of a CSV folder registered in My Local
         // Data; a chart opens for each file ticked in it, and File > Save Chart is on for it.
         [Fact]
         public void LocalDataChartsOpenForTheTickedFiles()
@@ -212,7 +212,7 @@ namespace M4.Tests
             Assert.True(main.mnuFileSaveChart.Enabled);
         }
 
-        // Job 10: an Excel sheet opens as a local-data chart; one with fewer than 3 records is refused.
+        // An Excel sheet opens as a local-data chart; one with fewer than 3 records is refused.
         [Fact]
         public void ExcelSheetOpensAsAChart()
         {
@@ -264,7 +264,7 @@ namespace M4.Tests
             Assert.Equal(new Control[] { chart }, tab.Controls.Cast<Control>());
         }
 
-        // Job 23: with a chart and the Quote List on one link colour, a click on another symbol's row, in
+        // With a chart and the Quote List on one link colour, a click on another symbol's row, in
         // its Bid cell, moves the chart to that symbol.
         [Fact]
         public void QuoteListRowClickMovesTheLinkedChart()
@@ -288,7 +288,7 @@ namespace M4.Tests
             Until(() => Chart()?.Symbol.Name == "MSFT");
         }
 
-        // Job 9: a chart saved as a snapshot, closed and loaded from disk again has the same bars; it is
+        // A chart saved as a snapshot, closed and loaded from disk again has the same bars; it is
         // the active chart again once another chart's tab is closed.
         [Fact]
         public void SavedChartLoadsAgainWithItsBars()
@@ -322,7 +322,7 @@ namespace M4.Tests
             Assert.True(File.Exists(png));
         }
 
-        // Jobs 9-13, 58 (issues 54, 57, 60): a changed chart closed by its strip's button asks to save; Cancel,
+        // A changed chart closed by its strip's button asks to save; Cancel,
         // or Yes and Cancel in the Save dialog, keep it open, File > Save Chart enabled, and No closes it; its symbol leaves the feed, and its
         // trade panel's handlers go with it.
         [Fact]
@@ -382,7 +382,7 @@ namespace M4.Tests
             Assert.DoesNotContain(chart, Hooked());
         }
 
-        // Jobs 11 and 13: Insert Study lists its studies folded in their groups, a click on a group
+        // Insert Study lists its studies folded in their groups, a click on a group
         // unfolding it; a study's settings show their Source and MA Type drop-downs beside their labels,
         // and the source, MA type and Periods (one key typed over the number shown) picked there are
         // drawn: Bollinger Bands of the highs weighted over 8 (the highs rise by a constant step, where a
@@ -428,7 +428,7 @@ namespace M4.Tests
             Assert.Equal(Enumerable.Range(0, 8).Sum(j => x.GetValue("QRX.high", 30 - j) * (8 - j)) / 36, x.GetValue(median, 30), 6);
         }
 
-        // Job 13: the active chart is saved for the Saved Charts panel, which previews it; it is
+        // The active chart is saved for the Saved Charts panel, which previews it; it is
         // exported to Excel and printed.
         [Fact]
         public void ActiveChartIsSavedExportedAndPrinted()
@@ -480,7 +480,7 @@ namespace M4.Tests
             return chart;
         }
 
-        // Job 17: a study of the Quant Script Studies list, its script changed through Edit Study (the study
+        // A study of the Quant Script Studies list, its script changed through Edit Study (the study
         // kept in its group), inserted in the active chart, plots the new script's result.
         [Fact]
         public void QuantScriptStudyAppliesToTheActiveChart()
@@ -504,7 +504,7 @@ namespace M4.Tests
             Assert.Equal(Opens.Zip(Closes, (o, c) => (c - Math.Min(o, c) + 1) * 3).Take(5), Enumerable.Range(1, 5).Select(r => chart.StockChartX1.GetValue("Span_#0_RESULT", r)));
         }
 
-        // Job 17: a wizard study of Default, edited, is filed in Shorebirds picked with the keys (Down, then
+        // A wizard study of Default, edited, is filed in Shorebirds picked with the keys (Down, then
         // Return) on the wizard's group box; its first and only variable, added in the wizard, is renamed through
         // Edit Selected Variable after a click on its row. Saved with Add To New Panel unticked, it stays unticked
         // in the main window's studies. A right click on a study group's line opens the group menu with
@@ -583,7 +583,7 @@ namespace M4.Tests
         // An expert advisor as its editor saves it, the alert messages left empty.
         private static ExpertAdvisor Advisor() => new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11", BuyAlertMessage = "", SellAlertMessage = "" };
 
-        // Job 18: an expert advisor ticked in the Expert Advisors dialog applies to the active chart.
+        // An expert advisor ticked in the Expert Advisors dialog applies to the active chart.
         [Fact]
         public void ExpertAdvisorAppliesToTheActiveChart()
         {
@@ -602,7 +602,7 @@ namespace M4.Tests
             Assert.Equal(new[] { "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Sell" }, alerts.OrderBy(t => t));
         }
 
-        // Job 19: Show Consensus Report shows the report panel of the active chart; Go there reports
+        // Show Consensus Report shows the report panel of the active chart; Go there reports
         // the signals of the expert advisor picked over the chart's last bars.
         [Fact]
         public void ConsensusReportShowsTheAdvisorsSignals()
@@ -626,7 +626,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 20: pattern recognition marks the engulfing bar.
+        // Pattern recognition marks the engulfing bar.
         [Fact]
         public void PatternRecognitionMarksTheEngulfingBar()
         {

@@ -16,7 +16,7 @@ using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
-    // The data manager's jobs behind the licence check (issue 12), over the feed stand-ins and the
+    // The data manager's jobs behind the licence check, over the feed stand-ins and the
     // bar files of Behind (AAPL, MSFT, news.txt).
     public class DataFeedsTests : IDisposable
     {
@@ -84,7 +84,7 @@ namespace M4.Tests
             Field<OutputWindow>(main, "_outputControl").Controls[0].Controls.Cast<TabPage>()
                 .SelectMany(p => ((ListView)p.Controls[0]).Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text);
 
-        // Job 2: the login dialog logs in; the status bar counts the symbols watched on the feed.
+        // The login dialog logs in; the status bar counts the symbols watched on the feed.
         [Fact]
         public void LoginThenStatusBarCountsWatchedSymbols()
         {
@@ -100,7 +100,7 @@ namespace M4.Tests
             finally { main.DataManager.StopData(); }
         }
 
-        // Job 16: Data Managment > IB Symbol Search lists the contracts that match.
+        // Data Managment > IB Symbol Search lists the contracts that match.
         [Fact]
         public void IBSymbolSearchListsMatchingSymbols()
         {
@@ -120,7 +120,7 @@ namespace M4.Tests
             finally { main.DataManager.StopData(); }
         }
 
-        // Job 45: Utilities > Premium News shows the headlines of a filter.
+        // Utilities > Premium News shows the headlines of a filter.
         [Fact]
         public void PremiumNewsShowsTheHeadlines()
         {
@@ -140,7 +140,7 @@ namespace M4.Tests
             finally { main.DataManager.StopData(); }
         }
 
-        // Job 51: history of two symbols is downloaded into the local store; an unknown symbol
+        // History of two symbols is downloaded into the local store; an unknown symbol
         // gets its message in the Status Panel.
         [Fact]
         public void HistoryDownloadsIntoTheLocalStore()
@@ -361,7 +361,7 @@ namespace M4.Tests
             finally { main.DataManager.StopData(); }
         }
 
-        // Jobs 2 and 11: a live quote stamped at a bar's start opens that bar (daily bars, the
+        // A live quote stamped at a bar's start opens that bar (daily bars, the
         // last a Friday: a quote at Monday 00:00 opens Monday's bar, not Sunday's).
         [Fact]
         public void QuoteAtABarsStartOpensThatBar()
@@ -372,7 +372,7 @@ namespace M4.Tests
             Assert.Equal(new DateTime(2026, 12, 14), update.Bar.TradeDate);
         }
 
-        // Issue 116: an IB bid or ask after a trade leaves Last at the trade price; a forex quote,
+        // An IB bid or ask after a trade leaves Last at the trade price; a forex quote,
         // which gets no trade tick, has its bid/ask midpoint as Last.
         [Fact]
         public void IBLastFollowsTradesAndForexMidpoint()
@@ -391,7 +391,7 @@ namespace M4.Tests
             Assert.Equal(1.11, quotes[forex].Last, 10);
         }
 
-        // Issue 116: history bars merged into a larger interval open at their own first bar, also
+        // History bars merged into a larger interval open at their own first bar, also
         // after a gap.
         [Fact]
         public void CompressedBarsOpenAtTheirOwnFirstBar()

@@ -18,14 +18,14 @@ using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
-    // Jobs of issues 15 and 25 run as the user runs them: the start with a chart file, the Quote Panel, My Local
+    // Jobs that run as the user runs them: the start with a chart file, the Quote Panel, My Local
     // Data, Scripted Alert and the RSS reader, from the main window as it is after a passed licence check.
     public class MainWindowJobsTests
     {
 
         private static void Click(object form, string button) => Field<RadButton>(form, button).PerformClick();
 
-        // Job 24: the Quote Panel lists its currency pairs, once each, and watches them on the first
+        // The Quote Panel lists its currency pairs, once each, and watches them on the first
         // feed logged in; a pair with a bar file shows its last price.
         [Fact]
         public void QuotePanelWatchesItsPairsOnTheFeed()
@@ -48,7 +48,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 44: the RSS reader logs a feed it could not read, searches its stories and opens its settings,
+        // The RSS reader logs a feed it could not read, searches its stories and opens its settings,
         // which show that log.
         [Fact]
         public void NewsReaderLogsAFailedFeedSearchesAndOpensItsSettings()
@@ -82,7 +82,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 7: the program started with a saved chart file as its argument opens it at the end of Load.
+        // The program started with a saved chart file as its argument opens it at the end of Load.
         [Fact]
         public void ChartFileOnTheCommandLineOpensAtTheStart()
         {
@@ -117,7 +117,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 15: My Local Data registers a folder of CSV files, with a template the user adds, as a
+        // My Local Data registers a folder of CSV files, with a template the user adds, as a
         // daily series; its files are listed as the series' instruments.
         [Fact]
         public void MyLocalDataRegistersAFolderOfCsvFiles()
@@ -166,7 +166,7 @@ namespace M4.Tests
             Assert.Equal((folder, LocalDataType.CSV, "Bars"), (series.FolderPath, series.DataType, series.Template.Name));
         }
 
-        // Job 15: the composite local data dialog (Add new Composite, on a time frame of the Control panel's
+        // The composite local data dialog (Add new Composite, on a time frame of the Control panel's
         // local composite data) lists a local symbol ticked in its tree; a name typed in the grid's Name
         // column is upper-cased as typed, as the expression box is, so the composite of it is made.
         [Fact]
@@ -204,7 +204,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 26: Scripted Alert opens a module on the feed picked in its dialog; Run puts the
+        // Scripted Alert opens a module on the feed picked in its dialog; Run puts the
         // script on each symbol's history from the feed, then on its live quotes, and lists an
         // alert for each bar on which it holds.
         [Fact]

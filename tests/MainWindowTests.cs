@@ -21,7 +21,7 @@ using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
-    // Jobs of the main window's modules and tools (issue 15), run through 005's own classes as
+    // Jobs of the main window's modules and tools, run through 005's own classes as
     // frmMain creates them after a passed licence check.
     public class MainWindowTests
     {
@@ -35,7 +35,7 @@ namespace M4.Tests
         private static System.Configuration.ApplicationSettingsBase Settings =>
             (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
 
-        // Job 5: closing asks whether to save the workspace; Cancel keeps the window, No stops the
+        // Closing asks whether to save the workspace; Cancel keeps the window, No stops the
         // feeds and saves the settings and the scheduler items.
         [Fact]
         public void ClosingAsksThenStopsTheFeedsOrStaysOpen()
@@ -99,7 +99,7 @@ namespace M4.Tests
 
         private static string Module(frmMain main, string tab) => ((RadDock)main.DockingManager.DockWindows.Single(w => w.Text == tab).Controls[0]).DockWindows.Single().Text;
 
-        // Job 4: Load lays out the default tabs, each with its module, and none fails.
+        // Load lays out the default tabs, each with its module, and none fails.
         [Fact]
         public void LoadLaysOutTheDefaultTabs()
         {
@@ -123,7 +123,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 8: a workspace saved from one window is laid out again in another, symbols and all, and
+        // A workspace saved from one window is laid out again in another, symbols and all, and
         // again in that same window while its quotes come.
         [Fact]
         public void WorkspaceSavedIsLoadedBack()
@@ -167,7 +167,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 23: symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
+        // Symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
         // A double-click on the blank row's Symbol cell shows the edit box over that cell. A clicked
         // row stays selected through a quote that changes more than three of its fields.
         [Fact]
@@ -212,7 +212,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 31: a Scheduler task runs when the timer finds its time has come, and not before; its row's Manage
+        // A Scheduler task runs when the timer finds its time has come, and not before; its row's Manage
         // cell clicked at Run's place runs it, at Delete's place removes it.
         [Fact]
         public void ScheduledTaskRunsAtItsTime()
@@ -252,7 +252,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 46: a line typed in Chat & Media reaches the other people on the chat server.
+        // A line typed in Chat & Media reaches the other people on the chat server.
         [Fact]
         public void ChatSendsATypedLineToTheOthers()
         {
@@ -270,7 +270,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 50: a module tab's right-click menu adds a module (named in its dialog), renames it and deletes it.
+        // A module tab's right-click menu adds a module (named in its dialog), renames it and deletes it.
         [Fact]
         public void ModuleTabMenuAddsRenamesAndDeletesAModule()
         {
@@ -305,7 +305,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 29: a Portfolio Trading System set up in its Add New dialog, the bar files' symbols ticked in a list of the
+        // A Portfolio Trading System set up in its Add New dialog, the bar files' symbols ticked in a list of the
         // user's in its symbols tree, ranks them by relative strength.
         [Fact]
         public void PortfolioTradingSystemRanksTheSymbolsByRelativeStrength()
@@ -333,7 +333,7 @@ namespace M4.Tests
             }
         }
 
-        // Issue 106: a system picked in the Setup Panel's list shows its saved Fill Gaps and Seek Common Dates in the
+        // A system picked in the Setup Panel's list shows its saved Fill Gaps and Seek Common Dates in the
         // Portfolio Structure view, whose boxes are read-only to the user.
         [Fact]
         public void PortfolioStructureShowsThePickedSystemsSettings()
@@ -365,7 +365,7 @@ namespace M4.Tests
             return list;
         }
 
-        // Job 30: a basket (benchmark MSFT, constituent AAPL) set up in the RRGs tab is plotted on a new RRG.
+        // A basket (benchmark MSFT, constituent AAPL) set up in the RRGs tab is plotted on a new RRG.
         [Fact]
         public void RrgPlotsABasket()
         {
@@ -392,7 +392,7 @@ namespace M4.Tests
             }
         }
 
-        // Jobs 22, 40 and 41: the menus that open a tool tab (Genetic Algorithm, a partner page in the
+        // The menus that open a tool tab (Genetic Algorithm, a partner page in the
         // Web Browser tab, Newsletter Store), and the About box.
         [Fact]
         public void ToolMenusOpenTheirTabs()
@@ -405,7 +405,7 @@ namespace M4.Tests
                 Call(main, "mnuGlobalMarketOutlook_Click", null, null);
                 string about = null;
                 Answer<frmHelp>(d => { about = d.Controls.Find("lblVersion", true).Single().Text; Click(d, "btnOk"); });
-                Call(main, "mnuAbout_Click", null, null); // job 43
+                Call(main, "mnuAbout_Click", null, null);
                 Assert.StartsWith("Version ", about);
 
                 Assert.Equal(new[] { "ctlGeneticProgramming", "ctlNewsLetterStore", "RadDock" },
@@ -415,12 +415,12 @@ namespace M4.Tests
                 var store = main.DockingManager.ActiveWindow.Controls[0];
                 var panel = Field<Control>(store, "_webHost");
                 var show = store.Controls.Find("btnShowPdf", true).Single();
-                Assert.InRange(panel.RectangleToClient(show.RectangleToScreen(show.ClientRectangle)).Right, 0, panel.ClientSize.Width); // job 41: Show lies inside the Browse Panel
+                Assert.InRange(panel.RectangleToClient(show.RectangleToScreen(show.ClientRectangle)).Right, 0, panel.ClientSize.Width); // Show lies inside the Browse Panel
                 Assert.Equal("Harborview Market Outlook", Module(main, "Web Browser"));
             }
         }
 
-        // Job 47: the Organizer exports a workspace ticked in its opened list to a package and imports it
+        // The Organizer exports a workspace ticked in its opened list to a package and imports it
         // back, ticked by item and by a header's Select All; Save with no package name warns and keeps it open.
         [Fact]
         public void OrganizerExportsAWorkspaceAndImportsItBack()
@@ -472,7 +472,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 14: My Custom Lists builds the symbol lists of a workbook into a folder.
+        // My Custom Lists builds the symbol lists of a workbook into a folder.
         [Fact]
         public void MyCustomListsBuildsSymbolListsFromAWorkbook()
         {
@@ -505,7 +505,7 @@ namespace M4.Tests
                 Assert.Equal("EURUSD", XDocument.Load(stream).Descendants("PortfolioSymbol").Single().Element("Name").Value);
         }
 
-        // Jobs 48 and 49: a backup saved from Platform Tools is restored into the documents folder, folders
+        // A backup saved from Platform Tools is restored into the documents folder, folders
         // deleted since the backup included.
         [Fact]
         public void BackupSavedIsRestored()
@@ -538,7 +538,7 @@ namespace M4.Tests
 
         private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
-        // Jobs 5, 9-13, 40-46: a window set to have no close button (a Quote List's Control panel)
+        // A window set to have no close button (a Quote List's Control panel)
         // shows none on its strip (the chart's, which asks for one, is closed by it in ChartsTests).
         [Fact]
         public void WindowWithoutCloseShowsNoCloseButton()
@@ -555,7 +555,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 28: a signal a loop system posts shows in the Trade Panel, with side and size from its fulfilled leg.
+        // A signal a loop system posts shows in the Trade Panel, with side and size from its fulfilled leg.
         [Fact]
         public void TradePanelShowsAPostedSignal()
         {
@@ -611,7 +611,7 @@ namespace M4.Tests
             Assert.Equal(Enumerable.Repeat(true, 8), widthsShowWhole);
         }
 
-        // Jobs 33 and 36: the Broker Manager and the Portfolio Master Account Link list each account
+        // The Broker Manager and the Portfolio Master Account Link list each account
         // set up on a row of its own, whose Connect button is wide enough to show its text.
         [Fact]
         public void AccountDialogsListEachAccountOnARowOfItsOwn()
@@ -649,7 +649,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 35: the AutoTrading Execution Profiles dialog's buttons are large enough to show their text.
+        // The AutoTrading Execution Profiles dialog's buttons are large enough to show their text.
         [Fact]
         public void AutoTradingProfilesButtonsShowTheirText()
         {
@@ -666,7 +666,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 6: what the program reports goes to the one Status Panel, whose tab counts the lines.
+        // What the program reports goes to the one Status Panel, whose tab counts the lines.
         [Fact]
         public void StatusPanelListsAndCountsWhatIsReported()
         {
@@ -694,7 +694,7 @@ namespace M4.Tests
             Assert.Equal(new DateTime(2024, 1, 2, 10, 0, 0), feed.Items.Single().PublishDate.UtcDateTime);
         }
 
-        // Job 21: Run Neural Network trains on a symbol's history from the feed and tells the next day.
+        // Run Neural Network trains on a symbol's history from the feed and tells the next day.
         [Fact]
         public void NeuralNetworkLearnsARisingSeries()
         {
@@ -742,7 +742,7 @@ namespace M4.Tests
             });
         }
 
-        // Job 47: a study imported through the Organizer, while the local studies hold two of one name
+        // A study imported through the Organizer, while the local studies hold two of one name
         // (Clone Study used twice on Plover names both copies "Plover Clone"), is stored beside every local study.
         [Fact]
         public void OrganizerImportKeepsTheLocalStudies()
@@ -795,7 +795,7 @@ namespace M4.Tests
     // the program builds one main window a process, and a saved local source fixes ISource's serializer.
     public class PortfolioTradingSystemTests
     {
-        // Issue 95: a Portfolio Trading System whose symbols are a local data series' files, ticked in the Local Data
+        // A Portfolio Trading System whose symbols are a local data series' files, ticked in the Local Data
         // tree of its Add New dialog, is saved: its symbols' sources, local data files, are stored with it.
         [Fact]
         public void LocalDataFilesTickedInAddNewAreSaved()

@@ -25,7 +25,7 @@ using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
-    // Portfolio panel classes (jobs 53-57) as frmMain builds them after a passed licence check.
+    // Portfolio panel classes as frmMain builds them after a passed licence check.
     public class PortfolioPanelTests : IDisposable
     {
         // Each test is a new user of the FormulasService stand-in: its own data folder, so the
@@ -63,7 +63,7 @@ namespace M4.Tests
                 Task.FromResult(new List<Trading.Base.Entries.PositionInfo> { new Trading.Base.Entries.PositionInfo { Symbol = "AAPL" }, new Trading.Base.Entries.PositionInfo { Symbol = "MSFT" } });
         }
 
-        // Job 53: the Portfolios tree shows a manager's accounts and positions; a symbol is found and
+        // The Portfolios tree shows a manager's accounts and positions; a symbol is found and
         // checked; a symbol of the default lists is found in the instrument database.
         [Fact]
         public void PortfolioTreeFindsAndChecksAPositionOfAnAccount()
@@ -86,7 +86,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 55: a template link is the checked field of the chosen type, with their ids.
+        // A template link is the checked field of the chosen type, with their ids.
         [Fact]
         public void TemplateFieldListGivesTheLinkOfTheCheckedField()
         {
@@ -114,7 +114,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 55: custodial rows are duplicates when the template's columns are equal, whatever the others hold.
+        // Custodial rows are duplicates when the template's columns are equal, whatever the others hold.
         [Fact]
         public void CustodialRowsAreDuplicatesOnlyOnTheTemplateColumns()
         {
@@ -132,7 +132,7 @@ namespace M4.Tests
             Assert.Equal(3, rows.Distinct(new FileDictionaryComparer()).Count());
         }
     
-        // Job 53: a folder made in the Relationship Trees tab takes the client's portfolios and is
+        // A folder made in the Relationship Trees tab takes the client's portfolios and is
         // kept by the service, so a new tab shows it again with the feed symbol of its RIC.
         [Fact]
         public void RelationshipTreeIsSavedAndShownAgain()
@@ -172,7 +172,7 @@ namespace M4.Tests
             Assert.Equal(new[] { "AAPL", "MSFT" }, subAsset.Childs.Select(n => ((ManagerSymbol)n.data).Name));
         }
 
-        // Job 53: in the relationship tree dialog, check boxes clicked as the user clicks them are saved
+        // In the relationship tree dialog, check boxes clicked as the user clicks them are saved
         // and shown again: a tick in the PM column adds the portfolio to the PM chosen, an untick of
         // Closed clears the date (an open portfolio's date can't be edited), a RelReg tick sets the fee
         // that the fee table gives (WREN_FAM's registered fee for a WREN portfolio); a fee typed in a
@@ -236,7 +236,7 @@ namespace M4.Tests
             Assert.Equal(new[] { "", "USD RN81-811-USD,USD RN82-811-USD", "USD RN81-811-USD" }, listed);
         }
 
-        // Job 53: a RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the
+        // A RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the
         // dialogs list both links again, and the same custodian twice is refused.
         [Fact]
         public void RicIsMappedToACustodianAndAFeedSymbol()
@@ -273,7 +273,7 @@ namespace M4.Tests
                 Assert.Equal("IQ Feed MSFT", Field<IEnumerable<RICToDataFeed>>(dialog, "_symbols").Select(l => l.DataFeed + " " + l.Symbol).Single());
         }
 
-        // Job 53: a Quote List's Portfolio Watch shows its group rows by the group's name (its
+        // A Quote List's Portfolio Watch shows its group rows by the group's name (its
         // GroupSummaryEvaluate handler parses the "id|name" key) and the currency sub-group's format,
         // without the Group column it is grouped by; a right click on a group row makes it current and
         // leaves it open; a right click on the grid below the rows then opens the grid's menu, with the
@@ -309,7 +309,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 53: a currency of a Quote List's Portfolio Watch is edited (its Currency Reporting
+        // A currency of a Quote List's Portfolio Watch is edited (its Currency Reporting
         // dialog saved with one row) and then started, as the user sets up a currency report: the
         // Start registers the currency's prices on the rows again and adds the currency's columns.
         [Fact]
@@ -350,7 +350,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 54: a ticket made in the Trading Tickets tab with Create Ticket (its dialog modal over
+        // A ticket made in the Trading Tickets tab with Create Ticket (its dialog modal over
         // the main window, which is enabled again after the Save) gets an uploaded account file, a
         // fill and an allocation of the fill over the file's accounts; a new tab shows the three
         // again, and its menus delete the fill, the allocation and the ticket.
@@ -428,7 +428,7 @@ namespace M4.Tests
             Assert.DoesNotContain(Field<List<TradeAllocation>>(Tickets(), "_allocations"), a => a.TicketID == ticket.Ticket.TicketId);
         }
 
-        // Job 54: Tickets Library > View Trade Blotter lists the tickets of the PM and trade dates
+        // Tickets Library > View Trade Blotter lists the tickets of the PM and trade dates
         // chosen: of three saved (PM1's in the range, PM2's in it, PM1's after it) PM1's first alone.
         [Fact]
         public void TradeBlotterListsTheTicketsOfThePMAndDatesChosen()
@@ -459,7 +459,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 56: month-end values uploaded in the Billing tab for two dates give an account its
+        // Month-end values uploaded in the Billing tab for two dates give an account its
         // statement value of each date, and the account fee calculation computes the month's
         // management fee, tax and total. May's saved,
         // it goes with a performance fee into CRM2 statements of two months of one year; the second
@@ -534,7 +534,7 @@ namespace M4.Tests
                 Assert.Equal(new[] { "Management Fee Report 31/05/2024", "Performance Fee Report 28/06/2024" }, All(statements).Single(n => n.Text == name).Childs.Select(r => r.Text + " " + string.Join(", ", r.Childs.Select(f => f.Text))));
         }
 
-        // Job 56: the Performance Fee Dialog refuses a calculation without a name and saves it once one
+        // The Performance Fee Dialog refuses a calculation without a name and saves it once one
         // is typed; opened again by Edit, it shows the calculation's own date.
         [Fact]
         public void PerformanceFeeIsSavedOnceNamedAndEditedOnItsDate()
@@ -559,7 +559,7 @@ namespace M4.Tests
                 Assert.Equal(new DateTime(2026, 10, 16), Field<RadDateTimePicker>(dialog, "pickerDate").Value)));
         }
 
-        // Job 55: a custodian's trade file, ticked in the Custodial Data tab, is read by its file
+        // A custodian's trade file, ticked in the Custodial Data tab, is read by its file
         // type; its row double-clicked shows its trades, and the one ticked in its CheckBox cell is
         // imported through a template into Talnetor, its symbol mapped to the RIC, the other not.
         [Fact]
@@ -612,7 +612,7 @@ namespace M4.Tests
                 form.Dispose();
         }
 
-        // Job 55: in the Custodial Data tab's Templates dialog a verification ticked in the grid is
+        // In the Custodial Data tab's Templates dialog a verification ticked in the grid is
         // kept (the template shows it again when reopened); in its Filters dialog, with a group chosen,
         // a tick puts a filter in the group and an untick takes it out, and a value typed in a filter's
         // cell is saved (the dialog reopened shows both).
@@ -664,7 +664,7 @@ namespace M4.Tests
             templates.Close();
         }
 
-        // Job 52: Upload missing prices lists the prices Talnetor misses with the IB feed's closes;
+        // Upload missing prices lists the prices Talnetor misses with the IB feed's closes;
         // of the rows ticked, those not yet on Talnetor are uploaded.
         [Fact]
         public void UploadMissingPricesUploadsTheTickedPricesNotYetOnTalnetor()
@@ -695,7 +695,7 @@ namespace M4.Tests
                 prices.OrderBy(p => p.Date).Select(p => p.Price.Value));
         }
 
-        // Job 52: Download Data, two symbols of a Downloaded Data list ticked, posts their closes on
+        // Download Data, two symbols of a Downloaded Data list ticked, posts their closes on
         // the days of the range that have a bar, over a weekend, under their STrader names; Delete
         // data on Talnetor deletes them on the days of its range, from a first day with none.
         [Fact]
@@ -761,7 +761,7 @@ namespace M4.Tests
                 Assert.Equal(monday.AddDays(-3), Prices(name).Single().Date);
         }
 
-        // Job 23: in a Downloaded symbols tree, Show Full Names ticked by a click on its box shows
+        // In a Downloaded symbols tree, Show Full Names ticked by a click on its box shows
         // a symbol's full name, also in a category opened after the click; unticked, its short name.
         [Fact]
         public void ShowFullNamesTickedShowsTheSymbolsFullNames()
@@ -810,7 +810,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 51: Stock IQ's Download Data with Prices ticked hands the typed dates to the Fund IQ
+        // Stock IQ's Download Data with Prices ticked hands the typed dates to the Fund IQ
         // download client without a word.
         [Fact]
         public void StockIQDownloadDataWithPricesTickedRuns()
@@ -823,7 +823,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 51: on the Fund IQ page, a benchmark mapped to a feed symbol, its category opened as the
+        // On the Fund IQ page, a benchmark mapped to a feed symbol, its category opened as the
         // user opens it, ticked and downloaded from the IB feed over the typed dates, shows its new range.
         [Fact]
         public void FundIQDownloadDataShowsTheBenchmarksNewRange()
@@ -867,7 +867,7 @@ namespace M4.Tests
             return talnetor;
         }
 
-        // Job 57: the compliance panel of a Quote List lists the PDF documents kept in the
+        // The compliance panel of a Quote List lists the PDF documents kept in the
         // program's Compilance folder.
         [Fact]
         public void QuoteListCompliancePanelListsTheComplianceDocuments()
@@ -962,7 +962,7 @@ namespace M4.Tests
                 new XmlSerializer(typeof(T)).Serialize(file, rows);
         }
 
-        // Job 53: in the relationship tree dialog's account numbers (its Open button), the latest number
+        // In the relationship tree dialog's account numbers (its Open button), the latest number
         // takes no edit until its row is ticked; a minimum above the maximum, a maximum below the minimum
         // and a latest number outside them, typed as the user types them, are refused with their messages;
         // a latest number within them is saved.
@@ -998,7 +998,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 56: in the Billing tab's fee splits report, a row's select box clicked applies at once the
+        // In the Billing tab's fee splits report, a row's select box clicked applies at once the
         // management fee % and the operator set above the grid.
         [Fact]
         public void FeeSplitsSelectBoxClickedAppliesTheValueSetAboveTheGrid()
@@ -1029,7 +1029,7 @@ namespace M4.Tests
             Click(grid, new Point(at.Left + at.Width / 2, at.Top + at.Height / 2));
         }
 
-        // Issue 116: rows of one client code before and after a zero-valued code's row share one
+        // Rows of one client code before and after a zero-valued code's row share one
         // invoice number.
         [Fact]
         public void AccountFeeRowsOfOneCodeShareTheirInvoiceNumber()
@@ -1055,7 +1055,7 @@ namespace M4.Tests
             }
         }
 
-        // Issue 116: a saved performance fee row opened by Edit keeps its own QST amount, not its HST.
+        // A saved performance fee row opened by Edit keeps its own QST amount, not its HST.
         [Fact]
         public void PerformanceFeeEditKeepsTheSavedQST()
         {
@@ -1072,7 +1072,7 @@ namespace M4.Tests
                 Assert.Equal(9.98m, Field<IEnumerable<PerformanceFeeDialog.PerformanceFeeRow>>(dialog, "_results").Single().QSTCalculated)));
         }
 
-        // Job 53: a secondary account added and then deleted in one opening of the dialog is gone
+        // A secondary account added and then deleted in one opening of the dialog is gone
         // from the service too, so it is not listed when the dialog opens again.
         [Fact]
         public void SecondaryAccountAddedAndDeletedAtOnceIsGone()
@@ -1091,7 +1091,7 @@ namespace M4.Tests
                 Assert.Empty(dialog._results);
         }
 
-        // Job 55: a new user with no custodians yet can still open the allocation import templates
+        // A new user with no custodians yet can still open the allocation import templates
         // dialog; it lists no templates.
         [Fact]
         public void AllocationTemplatesDialogOpensWithNoCustodians()
@@ -1114,7 +1114,7 @@ namespace M4.Tests
             }));
         }
 
-        // Job 51: on the Fund IQ page with the resave box unticked, a benchmark whose stored range
+        // On the Fund IQ page with the resave box unticked, a benchmark whose stored range
         // starts inside the typed dates is downloaded only up to that start; the next ticked benchmark
         // still gets the whole typed range.
         [Fact]

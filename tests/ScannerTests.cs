@@ -15,7 +15,7 @@ using static M4.Tests.Behind;
 
 namespace M4.Tests
 {
-    // Job 32: the Market Scanner runs a scanner of the Setup Panel over the IB feed's history and
+    // The Market Scanner runs a scanner of the Setup Panel over the IB feed's history and
     // marks, in the scanner's column, the symbols for which the column's script holds on the newest bar.
     public class ScannerTests
     {
@@ -142,7 +142,7 @@ namespace M4.Tests
             }
         }
 
-        // Issue 88: the Setup Panel's Task To Scheduler for the saved scan, its dialog answered with a name and OK,
+        // The Setup Panel's Task To Scheduler for the saved scan, its dialog answered with a name and OK,
         // puts a MarketScanner event of that scan under that name in the Scheduler.
         [Fact]
         public void TaskToSchedulerAddsTheScansEvent()

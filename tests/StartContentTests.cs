@@ -9,7 +9,7 @@ using Xunit;
 
 namespace M4.Tests
 {
-    /// <summary>Job 3: the default content Load syncs at start, behind the licence check.</summary>
+    /// <summary>The default content Load syncs at start, behind the licence check.</summary>
     public class StartContentTests
     {
         // Content the service publishes: files in its data folder.
@@ -67,7 +67,7 @@ namespace M4.Tests
             }
         }
 
-        // Jobs 41 and 42: Help Contents lists the documents the service publishes; the one checked is
+        // Help Contents lists the documents the service publishes; the one checked is
         // downloaded and shown.
         [Fact]
         public void HelpContentsListsThePublishedDocumentsAndShowsTheOneChecked()

@@ -9,7 +9,7 @@ using static M4.Tests.ThisThread;
 
 namespace M4.Tests
 {
-    // Job 67: the StockChartX engine, 001's AxStockChartX over 008's interface, as 005's chart uses it.
+    // The StockChartX engine, 001's AxStockChartX over 008's interface, as 005's chart uses it.
     public class StockChartXTests
     {
         // The colours of one chart's engine go with its template onto another chart's engine.

@@ -14,7 +14,7 @@ using static M4.Tests.Behind;
 namespace M4.Tests
 {
     // The Talnetor client (007) as TalnetorFactory gives it to the program, one test a job group
-    // (jobs 60-64), against the stand-in the program reaches (stubs/TalnetorServer, which Behind
+    //, against the stand-in the program reaches (stubs/TalnetorServer, which Behind
     // starts at the address of the program's settings; its user is m4 / m4).
     public class TalnetorTests
     {
@@ -29,7 +29,7 @@ namespace M4.Tests
             return talnetor;
         }
 
-        // Job 60: a wrong password is refused with the service's answer; the right one logs in, and
+        // A wrong password is refused with the service's answer; the right one logs in, and
         // after Disconnect the calls go out without it.
         [Fact]
         public async Task SessionLogsInWithBasicAuthAndDisconnectDropsIt()
@@ -46,7 +46,7 @@ namespace M4.Tests
             await Assert.ThrowsAsync<TalnetorException>(() => talnetor.GetAdvisorsAsync(None));
         }
 
-        // Job 61: the country and calendar-code lists shipped beside 007, read in the program's
+        // The country and calendar-code lists shipped beside 007, read in the program's
         // folder, where it runs; a list the back office holds comes whole, page after page.
         [Fact]
         public async Task ReferenceListsComeFromTheShippedFilesAndEveryPage()
@@ -66,7 +66,7 @@ namespace M4.Tests
             Assert.Equal(51, (await talnetor.GetContactsAsync(None)).Count);
         }
 
-        // Job 62: an asset created gets its id and is found by its symbol; its prices are read for a
+        // An asset created gets its id and is found by its symbol; its prices are read for a
         // date range and one is deleted by the asset's id and its date; an order is kept and read
         // for its trade date.
         [Fact]
@@ -86,7 +86,7 @@ namespace M4.Tests
             Assert.Equal(order.AssetOrderId, (await talnetor.GetAssetOrdersAsync(new DateTime(2024, 1, 1), new DateTime(2024, 1, 31), None)).Single().AssetOrderId);
         }
 
-        // Job 63: a transaction booked gets its id, is listed for its date and deleted by the id; a
+        // A transaction booked gets its id, is listed for its date and deleted by the id; a
         // spreadsheet is sent for import.
         [Fact]
         public async Task TransactionIsBookedListedAndDeleted()
@@ -102,7 +102,7 @@ namespace M4.Tests
             Assert.True((await talnetor.SendFileAsync(sheet, "Holdings", None)).Success);
         }
 
-        // Job 64: an investor created gets its id and is found by it, with the accounts the back
+        // An investor created gets its id and is found by it, with the accounts the back
         // office holds for it.
         [Fact]
         public async Task InvestorIsFoundByItsIdWithItsAccounts()

@@ -42,7 +42,7 @@ namespace M4.Tests
         private static void Handler(object target, string name) =>
             target.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
 
-        // Job 33: an account added for a broker typed in the Broker Manager, then connected.
+        // An account added for a broker typed in the Broker Manager, then connected.
         [Fact]
         public void BrokerManagerAddsAnAccountAndConnectsIt()
         {
@@ -67,7 +67,7 @@ namespace M4.Tests
             Assert.Equal(new[] { "Main" }, main.TradingManager.GetLocalAccounts());
         }
 
-        // Jobs 34 and 58: an order placed from the order dialog shows in My Blotter as filled; a limit
+        // An order placed from the order dialog shows in My Blotter as filled; a limit
         // order under the market stays working, and the blotter's Modify changes its price and quantity.
         [Fact]
         public void OrderFromTheOrderDialogShowsInMyBlotterAsFilled()
@@ -126,7 +126,7 @@ namespace M4.Tests
             Until(() => orders.Rows.Where(working).Select(r => (Trading.Base.Helpers.ParentOrder)r.DataBoundItem).Any(o => o.LimitPrice == 95.5m && o.Quantity == 35));
         }
     
-        // Job 58: an order without an account is refused with the order dialog's message.
+        // An order without an account is refused with the order dialog's message.
         [Fact]
         public void OrderWithoutAccountGetsItsMessage()
         {
@@ -144,7 +144,7 @@ namespace M4.Tests
             }
         }
 
-        // Job 58: an IB advisor's order dialog, opened from the trading chart, lists the workstation's account aliases.
+        // An IB advisor's order dialog, opened from the trading chart, lists the workstation's account aliases.
         [Fact]
         public void AdvisorsOrderDialogListsTheAccountAliases()
         {
@@ -163,7 +163,7 @@ namespace M4.Tests
             dialog.Close();
         }
 
-        // Job 58: the trade panel's template setup lists the shipped sounds; an order placing sound picked there is the template's after OK, and is shown and kept when the setup is opened again.
+        // The trade panel's template setup lists the shipped sounds; an order placing sound picked there is the template's after OK, and is shown and kept when the setup is opened again.
         [Fact]
         public void TradePanelTemplateSetupTakesAConfirmationSound()
         {
@@ -231,7 +231,7 @@ namespace M4.Tests
             Assert.DoesNotContain(name, templates.TemplatesKeys);
         }
 
-        // Job 35: two profiles made one after the other in the AutoTrading Execution Profiles dialog are listed when the menu opens it again.
+        // Two profiles made one after the other in the AutoTrading Execution Profiles dialog are listed when the menu opens it again.
         [Fact]
         public void AutoTradingProfilesAreSavedAndListedAgain()
         {
@@ -263,7 +263,7 @@ namespace M4.Tests
             Field<RadButton>(dialog, "btnSave").PerformClick();
         }
 
-        // Job 27: a loop system's entry signal sends the orders of its ATEP profile to the broker, sized by unit and trade size.
+        // A loop system's entry signal sends the orders of its ATEP profile to the broker, sized by unit and trade size.
         [Fact]
         public void LoopSystemEntrySendsItsProfilesOrders()
         {
@@ -290,7 +290,7 @@ namespace M4.Tests
             Assert.All(broker.Orders.Skip(sent), o => Assert.Equal(10, o.Quantity));
         }
 
-        // Job 27: Run System in the Loop Trading System window, on a symbol typed into its grid and started
+        // Run System in the Loop Trading System window, on a symbol typed into its grid and started
         // from the row: the buy loop's condition is worked out bar by bar on the feed's history, and its
         // entry is posted to the Trade Panel at the first close over 50.
         [Fact]
@@ -338,7 +338,7 @@ namespace M4.Tests
                 new object[] { entry.SystemName, entry.Symbol, entry.FulFillmentPrice, entry.DateTime.Date, entry.Side, entry.TradeSize });
         }
 
-        // Job 36: a Talnetor account added in the Portfolio Master Account Link dialog, then connected, and
+        // A Talnetor account added in the Portfolio Master Account Link dialog, then connected, and
         // an IB account added; both are listed when the menu opens the dialog again.
         [Fact]
         public void PortfolioManagerAddsAccountsAndListsThemAgain()
@@ -368,7 +368,7 @@ namespace M4.Tests
             Assert.Equal(new[] { "Advisor", "Office" }, listed);
         }
 
-        // Job 39: the Account Import Utility lists the accounts of the connected IB stand-in.
+        // The Account Import Utility lists the accounts of the connected IB stand-in.
         [Fact]
         public void AccountImportUtilityListsTheBrokersAccounts()
         {
@@ -386,7 +386,7 @@ namespace M4.Tests
             Assert.Equal(new object[] { "DU0000001" }, numbers);
         }
     
-        // Job 37: an execution group and a ratio profile saved at the broker are listed when the dialog opens again.
+        // An execution group and a ratio profile saved at the broker are listed when the dialog opens again.
         // Closed, as the user closes it, the dialog takes no more quotes: the next one reaches the handlers after it.
         [Fact]
         public void ExecutionGroupAndProfileAreSavedAndListedAgain()
@@ -450,7 +450,7 @@ namespace M4.Tests
             return dialog;
         }
     
-        // Job 38: Refresh Holdings in the Suitability and Trade Sizes dialog saves the positions of the
+        // Refresh Holdings in the Suitability and Trade Sizes dialog saves the positions of the
         // Talnetor user's investors for its date, Run On lists their custodial accounts of that date, and
         // the trade sizes set in the grid's headers are worked out for each account.
         [Fact]
@@ -513,7 +513,7 @@ namespace M4.Tests
             dialog.Close();
         }
 
-        // Job 33: the brokers refreshed again, as the trading panel does, keep a connected broker connected and listed once.
+        // The brokers refreshed again, as the trading panel does, keep a connected broker connected and listed once.
         [Fact]
         public void RefreshingTheBrokersAgainKeepsTheConnectedBroker()
         {

@@ -161,56 +161,56 @@ namespace AxSTOCKCHARTXLib {
         /// dropped without an error. Every RaiseOn method below follows this same pattern.
         /// </summary>
         internal void RaiseOnBarMove(object sender, _DStockChartXEvents_BarMoveEvent e) {
-            if ((this.a != null)) {
-                this.a(sender, e);
+            if ((this.barMoveHandler != null)) {
+                this.barMoveHandler(sender, e);
             }
         }
         
         internal void RaiseOnCloseOrder(object sender, _DStockChartXEvents_CloseOrderEvent e) {
-            if ((this.b != null)) {
-                this.b(sender, e);
+            if ((this.closeOrderHandler != null)) {
+                this.closeOrderHandler(sender, e);
             }
         }
         
         internal void RaiseOnChangeOrderPrice(object sender, _DStockChartXEvents_ChangeOrderPriceEvent e) {
-            if ((this.c != null)) {
-                this.c(sender, e);
+            if ((this.changeOrderPriceHandler != null)) {
+                this.changeOrderPriceHandler(sender, e);
             }
         }
         
         internal void RaiseOnClosePosition(object sender, _DStockChartXEvents_ClosePositionEvent e) {
-            if ((this.d != null)) {
-                this.d(sender, e);
+            if ((this.closePositionHandler != null)) {
+                this.closePositionHandler(sender, e);
             }
         }
         
         internal void RaiseOnReversePosition(object sender, _DStockChartXEvents_ReversePositionEvent e) {
-            if ((this.f != null)) {
-                this.f(sender, e);
+            if ((this.reversePositionHandler != null)) {
+                this.reversePositionHandler(sender, e);
             }
         }
         
         internal void RaiseOnSelectSeries(object sender, _DStockChartXEvents_SelectSeriesEvent e) {
-            if ((this.g != null)) {
-                this.g(sender, e);
+            if ((this.selectSeriesHandler != null)) {
+                this.selectSeriesHandler(sender, e);
             }
         }
         
         internal void RaiseOnDeleteSeries(object sender, _DStockChartXEvents_DeleteSeriesEvent e) {
-            if ((this.h != null)) {
-                this.h(sender, e);
+            if ((this.deleteSeriesHandler != null)) {
+                this.deleteSeriesHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseMoveEvent(object sender, _DStockChartXEvents_MouseMoveEvent e) {
-            if ((this.i != null)) {
-                this.i(sender, e);
+            if ((this.mouseMoveHandler != null)) {
+                this.mouseMoveHandler(sender, e);
             }
         }
         
         internal void RaiseOnPaintEvent(object sender, _DStockChartXEvents_PaintEvent e) {
-            if ((this.j != null)) {
-                this.j(sender, e);
+            if ((this.paintHandler != null)) {
+                this.paintHandler(sender, e);
             }
         }
         
@@ -219,170 +219,170 @@ namespace AxSTOCKCHARTXLib {
         /// sender.
         /// </summary>
         internal void RaiseOnScroll(object sender, System.EventArgs e) {
-            if ((this.k != null)) {
-                this.k(sender, e);
+            if ((this.scrollHandler != null)) {
+                this.scrollHandler(sender, e);
             }
         }
         
         internal void RaiseOnItemRightClick(object sender, _DStockChartXEvents_ItemRightClickEvent e) {
-            if ((this.l != null)) {
-                this.l(sender, e);
+            if ((this.itemRightClickHandler != null)) {
+                this.itemRightClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnItemLeftClick(object sender, _DStockChartXEvents_ItemLeftClickEvent e) {
-            if ((this.m != null)) {
-                this.m(sender, e);
+            if ((this.itemLeftClickHandler != null)) {
+                this.itemLeftClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnItemDoubleClick(object sender, _DStockChartXEvents_ItemDoubleClickEvent e) {
-            if ((this.n != null)) {
-                this.n(sender, e);
+            if ((this.itemDoubleClickHandler != null)) {
+                this.itemDoubleClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnItemMouseMove(object sender, _DStockChartXEvents_ItemMouseMoveEvent e) {
-            if ((this.o != null)) {
-                this.o(sender, e);
+            if ((this.itemMouseMoveHandler != null)) {
+                this.itemMouseMoveHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnError(object sender, _DStockChartXEvents_OnErrorEvent e) {
-            if ((this.p != null)) {
-                this.p(sender, e);
+            if ((this.onErrorHandler != null)) {
+                this.onErrorHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseEnterEvent(object sender, System.EventArgs e) {
-            if ((this.q != null)) {
-                this.q(sender, e);
+            if ((this.mouseEnterHandler != null)) {
+                this.mouseEnterHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseExit(object sender, System.EventArgs e) {
-            if ((this.r != null)) {
-                this.r(sender, e);
+            if ((this.mouseExitHandler != null)) {
+                this.mouseExitHandler(sender, e);
             }
         }
         
         internal void RaiseOnShowInfoPanel(object sender, System.EventArgs e) {
-            if ((this.s != null)) {
-                this.s(sender, e);
+            if ((this.showInfoPanelHandler != null)) {
+                this.showInfoPanelHandler(sender, e);
             }
         }
         
         internal void RaiseOnZoom(object sender, System.EventArgs e) {
-            if ((this.t != null)) {
-                this.t(sender, e);
+            if ((this.zoomHandler != null)) {
+                this.zoomHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnLButtonDown(object sender, System.EventArgs e) {
-            if ((this.u != null)) {
-                this.u(sender, e);
+            if ((this.onLButtonDownHandler != null)) {
+                this.onLButtonDownHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnLButtonUp(object sender, System.EventArgs e) {
-            if ((this.v != null)) {
-                this.v(sender, e);
+            if ((this.onLButtonUpHandler != null)) {
+                this.onLButtonUpHandler(sender, e);
             }
         }
         
         internal void RaiseOnShowDialog(object sender, System.EventArgs e) {
-            if ((this.w != null)) {
-                this.w(sender, e);
+            if ((this.showDialogHandler != null)) {
+                this.showDialogHandler(sender, e);
             }
         }
         
         internal void RaiseOnHideDialog(object sender, System.EventArgs e) {
-            if ((this.z != null)) {
-                this.z(sender, e);
+            if ((this.hideDialogHandler != null)) {
+                this.hideDialogHandler(sender, e);
             }
         }
         
         internal void RaiseOnEnumIndicator(object sender, _DStockChartXEvents_EnumIndicatorEvent e) {
-            if ((this.aa != null)) {
-                this.aa(sender, e);
+            if ((this.enumIndicatorHandler != null)) {
+                this.enumIndicatorHandler(sender, e);
             }
         }
         
         internal void RaiseOnEnumPriceStyle(object sender, _DStockChartXEvents_EnumPriceStyleEvent e) {
-            if ((this.ab != null)) {
-                this.ab(sender, e);
+            if ((this.enumPriceStyleHandler != null)) {
+                this.enumPriceStyleHandler(sender, e);
             }
         }
         
         internal void RaiseOnClickEvent(object sender, System.EventArgs e) {
-            if ((this.ac != null)) {
-                this.ac(sender, e);
+            if ((this.clickHandler != null)) {
+                this.clickHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnRButtonDown(object sender, System.EventArgs e) {
-            if ((this.ad != null)) {
-                this.ad(sender, e);
+            if ((this.onRButtonDownHandler != null)) {
+                this.onRButtonDownHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnRButtonUp(object sender, System.EventArgs e) {
-            if ((this.ae != null)) {
-                this.ae(sender, e);
+            if ((this.onRButtonUpHandler != null)) {
+                this.onRButtonUpHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnChar(object sender, _DStockChartXEvents_OnCharEvent e) {
-            if ((this.af != null)) {
-                this.af(sender, e);
+            if ((this.onCharHandler != null)) {
+                this.onCharHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnKeyUp(object sender, _DStockChartXEvents_OnKeyUpEvent e) {
-            if ((this.ag != null)) {
-                this.ag(sender, e);
+            if ((this.onKeyUpHandler != null)) {
+                this.onKeyUpHandler(sender, e);
             }
         }
         
         internal void RaiseOnEnumSeriesEvent(object sender, _DStockChartXEvents_EnumSeriesEvent e) {
-            if ((this.ah != null)) {
-                this.ah(sender, e);
+            if ((this.enumSeriesHandler != null)) {
+                this.enumSeriesHandler(sender, e);
             }
         }
         
         internal void RaiseOnDialogCancel(object sender, System.EventArgs e) {
-            if ((this.ai != null)) {
-                this.ai(sender, e);
+            if ((this.dialogCancelHandler != null)) {
+                this.dialogCancelHandler(sender, e);
             }
         }
         
         internal void RaiseOnSeriesMoved(object sender, _DStockChartXEvents_SeriesMovedEvent e) {
-            if ((this.aj != null)) {
-                this.aj(sender, e);
+            if ((this.seriesMovedHandler != null)) {
+                this.seriesMovedHandler(sender, e);
             }
         }
         
         internal void RaiseOnDoubleClickEvent(object sender, System.EventArgs e) {
-            if ((this.ak != null)) {
-                this.ak(sender, e);
+            if ((this.doubleClickHandler != null)) {
+                this.doubleClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnUserDrawingComplete(object sender, _DStockChartXEvents_UserDrawingCompleteEvent e) {
-            if ((this.al != null)) {
-                this.al(sender, e);
+            if ((this.userDrawingCompleteHandler != null)) {
+                this.userDrawingCompleteHandler(sender, e);
             }
         }
         
         internal void RaiseOnCustomIndicatorNeedData(object sender, _DStockChartXEvents_CustomIndicatorNeedDataEvent e) {
-            if ((this.am != null)) {
-                this.am(sender, e);
+            if ((this.customIndicatorNeedDataHandler != null)) {
+                this.customIndicatorNeedDataHandler(sender, e);
             }
         }
         
         internal void RaiseOnTrendLinePenetration(object sender, _DStockChartXEvents_TrendLinePenetrationEvent e) {
-            if ((this.an != null)) {
-                this.an(sender, e);
+            if ((this.trendLinePenetrationHandler != null)) {
+                this.trendLinePenetrationHandler(sender, e);
             }
         }
     }

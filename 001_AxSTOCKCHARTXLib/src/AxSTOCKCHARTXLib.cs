@@ -20,22 +20,19 @@ namespace AxSTOCKCHARTXLib {
                 // that a failure points at the right call.
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelFontItalic", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.GetObjectLevelFontItalic(key, index);
-            return retVal;
+            return this.ocx.GetObjectLevelFontItalic(key, index);
         }
         public virtual bool GetObjectLevelFontUnderline(string key, short index) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelFontUnderline", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.GetObjectLevelFontUnderline(key, index);
-            return retVal;
+            return this.ocx.GetObjectLevelFontUnderline(key, index);
         }
         public virtual bool get_ObjectHighlight(string name) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectHighlight", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.get_ObjectHighlight(name);
-            return retVal;
+            return this.ocx.get_ObjectHighlight(name);
         }
         /// <summary>
         /// The indexed property is exposed as a get_ and set_ pair because C# properties cannot
@@ -52,8 +49,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectDecimalsCount", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.get_ObjectDecimalsCount(name);
-            return retVal;
+            return this.ocx.get_ObjectDecimalsCount(name);
         }
         public virtual void set_ObjectDecimalsCount(string name, int param0) {
             if ((ocx == null)) {
@@ -71,8 +67,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SeriesPlotType", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.get_SeriesPlotType(name);
-            return retVal;
+            return this.ocx.get_SeriesPlotType(name);
         }
         public virtual void set_SeriesPlotType(string name, int param0) {
             if ((ocx == null)) {
@@ -124,8 +119,7 @@ namespace AxSTOCKCHARTXLib {
             }
             // The control returns the color as a uint in OLE form. GetColorFromOleColor maps it to
             // a managed Color, including system-color values.
-            uint retVal = this.ocx.get_SeriesPriceColor(name);
-            return GetColorFromOleColor(((System.UInt32) (retVal)));
+            return GetColorFromOleColor(this.ocx.get_SeriesPriceColor(name));
         }
         /// <summary>
         /// param0 is passed through as a raw OLE color and is not converted here. Use
@@ -141,8 +135,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectZOrder", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            STOCKCHARTXLib.ZOrder retVal = this.ocx.get_ObjectZOrder(key, objectType);
-            return retVal;
+            return this.ocx.get_ObjectZOrder(key, objectType);
         }
         public virtual void set_ObjectZOrder(string key, STOCKCHARTXLib.ObjectType objectType, STOCKCHARTXLib.ZOrder param0) {
             if ((ocx == null)) {
@@ -154,8 +147,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectFillStyle", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            STOCKCHARTXLib.FillStyle retVal = this.ocx.get_ObjectFillStyle(key, objectType);
-            return retVal;
+            return this.ocx.get_ObjectFillStyle(key, objectType);
         }
         public virtual void set_ObjectFillStyle(string key, STOCKCHARTXLib.ObjectType objectType, STOCKCHARTXLib.FillStyle param0) {
             if ((ocx == null)) {
@@ -167,17 +159,13 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetVisibleMaxValue", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            // The cast to double leaves the value as the control returned it. It does not round
-            // the value or check its range.
-            double retVal = ((double)(this.ocx.GetVisibleMaxValue(series)));
-            return retVal;
+            return this.ocx.GetVisibleMaxValue(series);
         }
         public virtual double GetVisibleMinValue(string series) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetVisibleMinValue", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetVisibleMinValue(series)));
-            return retVal;
+            return this.ocx.GetVisibleMinValue(series);
         }
         public virtual void AddTrendLineWatch(string trendLineName, string seriesName) {
             if ((ocx == null)) {
@@ -195,8 +183,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetIndicatorType", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            STOCKCHARTXLib.Indicator retVal = this.ocx.GetIndicatorType(seriesName);
-            return retVal;
+            return this.ocx.GetIndicatorType(seriesName);
         }
         /// <summary>
         /// jDate is passed straight through as a double in the control's Julian-date form.
@@ -216,8 +203,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ToJulianDateEx", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.ToJulianDateEx(nYear, nMonth, nDay, nUHour, nUMinute, nUSecond, nUMilliSecond)));
-            return retVal;
+            return this.ocx.ToJulianDateEx(nYear, nMonth, nDay, nUHour, nUMinute, nUSecond, nUMilliSecond);
         }
         /// <summary>
         /// textColor is a raw OLE color here. By contrast, GetObjectFontColor returns a converted
@@ -233,8 +219,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectLevelCount", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_ObjectLevelCount(key);
-            return retVal;
+            return this.ocx.get_ObjectLevelCount(key);
         }
         /// <summary>
         /// The level count should be set before SetObjectLevel or SetObjectLevelFont is called with
@@ -318,57 +303,49 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectFontColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint retVal = this.ocx.GetObjectFontColor(type, key);
-            return GetColorFromOleColor(((System.UInt32) (retVal)));
+            return GetColorFromOleColor(this.ocx.GetObjectFontColor(type, key));
         }
         public virtual string GetObjectFontName(STOCKCHARTXLib.ObjectType type, string key) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectFontName", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.GetObjectFontName(type, key);
-            return retVal;
+            return this.ocx.GetObjectFontName(type, key);
         }
         public virtual int GetObjectFontSize(STOCKCHARTXLib.ObjectType type, string key) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectFontSize", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetObjectFontSize(type, key);
-            return retVal;
+            return this.ocx.GetObjectFontSize(type, key);
         }
         public virtual bool GetObjectFontBold(STOCKCHARTXLib.ObjectType type, string key) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectFontBold", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.GetObjectFontBold(type, key);
-            return retVal;
+            return this.ocx.GetObjectFontBold(type, key);
         }
         public virtual bool GetObjectFontItalic(STOCKCHARTXLib.ObjectType type, string key) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectFontItalic", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.GetObjectFontItalic(type, key);
-            return retVal;
+            return this.ocx.GetObjectFontItalic(type, key);
         }
         public virtual bool GetObjectFontUnderline(STOCKCHARTXLib.ObjectType type, string key) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectFontUnderline", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.GetObjectFontUnderline(type, key);
-            return retVal;
+            return this.ocx.GetObjectFontUnderline(type, key);
         }
         public virtual bool GetObjectLevelDisplay(string key, short index) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelDisplay", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.GetObjectLevelDisplay(key, index);
-            return retVal;
+            return this.ocx.GetObjectLevelDisplay(key, index);
         }
         public virtual double GetObjectLevelValue(string key, short index) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelValue", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetObjectLevelValue(key, index)));
-            return retVal;
+            return this.ocx.GetObjectLevelValue(key, index);
         }
         /// <summary>
         /// The level getters are keyed by object key and level index, matching the arguments to
@@ -378,22 +355,19 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelLineColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint retVal = this.ocx.GetObjectLevelLineColor(key, index);
-            return GetColorFromOleColor(((System.UInt32) (retVal)));
+            return GetColorFromOleColor(this.ocx.GetObjectLevelLineColor(key, index));
         }
         public virtual int GetObjectLevelLineStyle(string key, short index) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelLineStyle", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetObjectLevelLineStyle(key, index);
-            return retVal;
+            return this.ocx.GetObjectLevelLineStyle(key, index);
         }
         public virtual bool get_SeriesVisible(string name) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SeriesVisible", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.get_SeriesVisible(name);
-            return retVal;
+            return this.ocx.get_SeriesVisible(name);
         }
         public virtual void set_SeriesVisible(string name, bool param0) {
             if ((ocx == null)) {
@@ -409,8 +383,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetYValueByPixel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetYValueByPixel(pixel)));
-            return retVal;
+            return this.ocx.GetYValueByPixel(pixel);
         }
         /// <summary>
         /// index is a position in the control's series list. The wrapper does not check it against
@@ -420,15 +393,13 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SeriesName", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.get_SeriesName(index);
-            return retVal;
+            return this.ocx.get_SeriesName(index);
         }
         public virtual int GetIndicatorCountByType(STOCKCHARTXLib.Indicator indicatorType) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetIndicatorCountByType", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetIndicatorCountByType(indicatorType);
-            return retVal;
+            return this.ocx.GetIndicatorCountByType(indicatorType);
         }
         public virtual void ResetBarColors() {
             if ((ocx == null)) {
@@ -444,43 +415,37 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPriceStyleValueByJDate2", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetPriceStyleValueByJDate2(jDate)));
-            return retVal;
+            return this.ocx.GetPriceStyleValueByJDate2(jDate);
         }
         public virtual double GetPriceStyleValue1(int record) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPriceStyleValue1", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetPriceStyleValue1(record)));
-            return retVal;
+            return this.ocx.GetPriceStyleValue1(record);
         }
         public virtual double GetPriceStyleValue2(int record) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPriceStyleValue2", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetPriceStyleValue2(record)));
-            return retVal;
+            return this.ocx.GetPriceStyleValue2(record);
         }
         public virtual double GetPriceStyleValueByJDate1(double jDate) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPriceStyleValueByJDate1", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetPriceStyleValueByJDate1(jDate)));
-            return retVal;
+            return this.ocx.GetPriceStyleValueByJDate1(jDate);
         }
         public virtual double GetPriceStyleValueByJDate3(double jDate) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPriceStyleValueByJDate3", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetPriceStyleValueByJDate3(jDate)));
-            return retVal;
+            return this.ocx.GetPriceStyleValueByJDate3(jDate);
         }
         public virtual double GetPriceStyleValue3(int record) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetPriceStyleValue3", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.GetPriceStyleValue3(record)));
-            return retVal;
+            return this.ocx.GetPriceStyleValue3(record);
         }
         /// <summary>
         /// This returns nothing. Any results come back through the control rather than through this
@@ -525,15 +490,13 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CrossOverRecord", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.CrossOverRecord(record, series1, series2);
-            return retVal;
+            return this.ocx.CrossOverRecord(record, series1, series2);
         }
         public virtual double CrossOverValue(int record, string series1, string series2) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CrossOverValue", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.CrossOverValue(record, series1, series2)));
-            return retVal;
+            return this.ocx.CrossOverValue(record, series1, series2);
         }
         /// <summary>
         /// Line-study parameters are addressed by key and by a LineStudyCustomParameterType
@@ -544,8 +507,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_LineStudyParam", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double retVal = ((double)(this.ocx.get_LineStudyParam(key, paramNum)));
-            return retVal;
+            return this.ocx.get_LineStudyParam(key, paramNum);
         }
         public virtual void set_LineStudyParam(string key, STOCKCHARTXLib.LineStudyCustomParameterType paramNum, double param0) {
             if ((ocx == null)) {
@@ -557,8 +519,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("IsSelected", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.IsSelected(key);
-            return retVal;
+            return this.ocx.IsSelected(key);
         }
         /// <summary>
         /// The int result comes from the control and is returned unchanged. This wrapper does not
@@ -569,8 +530,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SaveGeneralTemplate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SaveGeneralTemplate(fileName);
-            return retVal;
+            return this.ocx.SaveGeneralTemplate(fileName);
         }
         /// <summary>
         /// fileName is handed to the control unchanged. Resolving relative paths and file access
@@ -580,29 +540,25 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadGeneralTemplate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.LoadGeneralTemplate(fileName);
-            return retVal;
+            return this.ocx.LoadGeneralTemplate(fileName);
         }
         public virtual int SaveObjectTemplate(string fileName) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SaveObjectTemplate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SaveObjectTemplate(fileName);
-            return retVal;
+            return this.ocx.SaveObjectTemplate(fileName);
         }
         public virtual int LoadObjectTemplate(string fileName) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadObjectTemplate", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.LoadObjectTemplate(fileName);
-            return retVal;
+            return this.ocx.LoadObjectTemplate(fileName);
         }
         public virtual int GetObjectCount(STOCKCHARTXLib.ObjectType type) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectCount", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.GetObjectCount(type);
-            return retVal;
+            return this.ocx.GetObjectCount(type);
         }
         public virtual void ClearAllSeries() {
             if ((ocx == null)) {
@@ -618,22 +574,19 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddCustomIndDlgIndPropStr", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.AddCustomIndDlgIndPropStr(indicatorName, paramType, defValue);
-            return retVal;
+            return this.ocx.AddCustomIndDlgIndPropStr(indicatorName, paramType, defValue);
         }
         public virtual short AddCustomIndDlgIndPropInt(string indicatorName, STOCKCHARTXLib.ParamType paramType, int defValue) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddCustomIndDlgIndPropInt", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.AddCustomIndDlgIndPropInt(indicatorName, paramType, defValue);
-            return retVal;
+            return this.ocx.AddCustomIndDlgIndPropInt(indicatorName, paramType, defValue);
         }
         public virtual short AddCustomIndDlgIndPropDbl(string indicatorName, STOCKCHARTXLib.ParamType paramType, double defValue) {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddCustomIndDlgIndPropDbl", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.AddCustomIndDlgIndPropDbl(indicatorName, paramType, defValue);
-            return retVal;
+            return this.ocx.AddCustomIndDlgIndPropDbl(indicatorName, paramType, defValue);
         }
         /// <summary>
         /// data is passed as a plain object, so the control decides what shape it accepts. append
@@ -643,8 +596,7 @@ namespace AxSTOCKCHARTXLib {
             if ((ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SetCustomIndicatorData", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.SetCustomIndicatorData(indicatorName, data, append);
-            return retVal;
+            return this.ocx.SetCustomIndicatorData(indicatorName, data, append);
         }
     }
 }

@@ -20,8 +20,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetYPixel", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.GetYPixel(panel, value);
-            return num;
+            return this.ocx.GetYPixel(panel, value);
         }
 
         /// <summary>
@@ -35,8 +34,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_BarColor", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_BarColor(record, name);
-            return num;
+            return this.ocx.get_BarColor(record, name);
         }
 
         public virtual void set_BarColor(int record, string name, int param0)
@@ -71,8 +69,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("AddIndicatorSeries", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.AddIndicatorSeries(indicatorType, key, panel, userParams);
-            return flag;
+            return this.ocx.AddIndicatorSeries(indicatorType, key, panel, userParams);
         }
 
         /// <summary>
@@ -86,8 +83,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_IndPropStr", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string str = this.ocx.get_IndPropStr(key, paramNum);
-            return str;
+            return this.ocx.get_IndPropStr(key, paramNum);
         }
 
         public virtual void set_IndPropStr(string key, short paramNum, string param0)
@@ -105,8 +101,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_IndPropDbl", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.get_IndPropDbl(key, paramNum);
-            return num;
+            return this.ocx.get_IndPropDbl(key, paramNum);
         }
 
         public virtual void set_IndPropDbl(string key, short paramNum, double param0)
@@ -127,8 +122,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_IndPropInt", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short num = (short)this.ocx.get_IndPropInt(key, paramNum);
-            return num;
+            return this.ocx.get_IndPropInt(key, paramNum);
         }
 
         public virtual void set_IndPropInt(string key, short paramNum, short param0)
@@ -189,8 +183,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_PriceStyleParam", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.get_PriceStyleParam(index);
-            return num;
+            return this.ocx.get_PriceStyleParam(index);
         }
 
         public virtual void set_PriceStyleParam(int index, double param0)
@@ -258,8 +251,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetMaxValue", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.GetMaxValue(series);
-            return num;
+            return this.ocx.GetMaxValue(series);
         }
 
         /// <summary>
@@ -281,8 +273,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetMinValue", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.GetMinValue(series);
-            return num;
+            return this.ocx.GetMinValue(series);
         }
 
         /// <summary>
@@ -295,8 +286,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetObjectStartRecord", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.GetObjectStartRecord(objectType, key);
-            return num;
+            return this.ocx.GetObjectStartRecord(objectType, key);
         }
 
         public virtual int GetObjectEndRecord(STOCKCHARTXLib.ObjectType objectType, string key)
@@ -305,8 +295,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetObjectEndRecord", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.GetObjectEndRecord(objectType, key);
-            return num;
+            return this.ocx.GetObjectEndRecord(objectType, key);
         }
 
         public virtual double GetObjectStartValue(STOCKCHARTXLib.ObjectType objectType, string key)
@@ -315,8 +304,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetObjectStartValue", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.GetObjectStartValue(objectType, key);
-            return num;
+            return this.ocx.GetObjectStartValue(objectType, key);
         }
 
         public virtual double GetObjectEndValue(STOCKCHARTXLib.ObjectType objectType, string key)
@@ -325,8 +313,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetObjectEndValue", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.GetObjectEndValue(objectType, key);
-            return num;
+            return this.ocx.GetObjectEndValue(objectType, key);
         }
 
         /// <summary>
@@ -352,8 +339,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetRecordByJDate", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.GetRecordByJDate(jDate);
-            return num;
+            return this.ocx.GetRecordByJDate(jDate);
         }
 
         /// <summary>
@@ -442,8 +428,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetJDate", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.GetJDate(name, record);
-            return num;
+            return this.ocx.GetJDate(name, record);
         }
 
         public virtual void ForcePaint()
@@ -461,8 +446,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetXPixel", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.GetXPixel(record);
-            return num;
+            return this.ocx.GetXPixel(record);
         }
 
         /// <summary>
@@ -475,8 +459,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_SeriesWeight", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_SeriesWeight(name);
-            return num;
+            return this.ocx.get_SeriesWeight(name);
         }
 
         public virtual void set_SeriesWeight(string name, int param0)
@@ -498,8 +481,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_PanelY1", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_PanelY1(panel);
-            return num;
+            return this.ocx.get_PanelY1(panel);
         }
 
         public virtual void set_PanelY1(int panel, int param0)
@@ -517,8 +499,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_PanelY2", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_PanelY2(panel);
-            return num;
+            return this.ocx.get_PanelY2(panel);
         }
 
         public virtual void set_PanelY2(int panel, int param0)
@@ -539,8 +520,7 @@ namespace AxSTOCKCHARTXLib
             // The control hands back a raw OLE colour as a uint. AxHost.GetColorFromOleColor turns
             // it into a System.Drawing.Color, which makes this the only colour getter in this
             // wrapper that does not return the raw number.
-            uint num = this.ocx.get_ObjectColor(objectType, key);
-            return GetColorFromOleColor(num);
+            return GetColorFromOleColor(this.ocx.get_ObjectColor(objectType, key));
         }
 
         /// <summary>
@@ -563,8 +543,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_ObjectSelectable", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.get_ObjectSelectable(objectType, key);
-            return flag;
+            return this.ocx.get_ObjectSelectable(objectType, key);
         }
 
         public virtual void set_ObjectSelectable(STOCKCHARTXLib.ObjectType objectType, string key, bool param0)
@@ -605,8 +584,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_SeriesStyle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_SeriesStyle(name);
-            return num;
+            return this.ocx.get_SeriesStyle(name);
         }
 
         public virtual void set_SeriesStyle(string name, int param0)
@@ -628,8 +606,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_ObjectText", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string str = this.ocx.get_ObjectText(objectType, name);
-            return str;
+            return this.ocx.get_ObjectText(objectType, name);
         }
 
         public virtual void set_ObjectText(STOCKCHARTXLib.ObjectType objectType, string name, string param0)
@@ -647,8 +624,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_ObjectWeight", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_ObjectWeight(objectType, name);
-            return num;
+            return this.ocx.get_ObjectWeight(objectType, name);
         }
 
         public virtual void set_ObjectWeight(STOCKCHARTXLib.ObjectType objectType, string name, int param0)
@@ -666,8 +642,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_ObjectStyle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_ObjectStyle(objectType, name);
-            return num;
+            return this.ocx.get_ObjectStyle(objectType, name);
         }
 
         public virtual void set_ObjectStyle(STOCKCHARTXLib.ObjectType objectType, string name, int param0)
@@ -685,8 +660,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_ShareScale", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool flag = this.ocx.get_ShareScale(series);
-            return flag;
+            return this.ocx.get_ShareScale(series);
         }
 
         public virtual void set_ShareScale(string series, bool param0)
@@ -704,8 +678,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("get_SeriesColor", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.get_SeriesColor(name);
-            return num;
+            return this.ocx.get_SeriesColor(name);
         }
 
         public virtual void set_SeriesColor(string name, int param0)
@@ -818,8 +791,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetValue", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.GetValue(name, record);
-            return num;
+            return this.ocx.GetValue(name, record);
         }
 
         /// <summary>
@@ -832,8 +804,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetValueByJDate", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.GetValueByJDate(name, jDate);
-            return num;
+            return this.ocx.GetValueByJDate(name, jDate);
         }
 
         /// <summary>
@@ -846,8 +817,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("ToJulianDate", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double num = (double)this.ocx.ToJulianDate(nYear, nMonth, nDay, nUHour, nUMinute, nUSecond);
-            return num;
+            return this.ocx.ToJulianDate(nYear, nMonth, nDay, nUHour, nUMinute, nUSecond);
         }
 
         /// <summary>
@@ -860,8 +830,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("FromJulianDate", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string str = this.ocx.FromJulianDate(julianDate);
-            return str;
+            return this.ocx.FromJulianDate(julianDate);
         }
 
         /// <summary>
@@ -873,8 +842,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("AddSeries", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.AddSeries(name, type, panel);
-            return num;
+            return this.ocx.AddSeries(name, type, panel);
         }
 
         /// <summary>
@@ -887,8 +855,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("AddChartPanel", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.AddChartPanel();
-            return num;
+            return this.ocx.AddChartPanel();
         }
 
         public virtual void ResetZoom()
@@ -928,8 +895,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("SaveFile", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.SaveFile(fileName);
-            return num;
+            return this.ocx.SaveFile(fileName);
         }
 
         /// <summary>
@@ -942,8 +908,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("LoadFile", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.LoadFile(fileName);
-            return num;
+            return this.ocx.LoadFile(fileName);
         }
 
         public virtual void ClearDrawings()
@@ -983,8 +948,7 @@ namespace AxSTOCKCHARTXLib
             {
                 throw new AxHost.InvalidActiveXStateException("GetPanelBySeriesName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int num = (int)this.ocx.GetPanelBySeriesName(series);
-            return num;
+            return this.ocx.GetPanelBySeriesName(series);
         }
     }
 }

@@ -13,13 +13,11 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ForeColorVerticalLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_ForeColorVerticalLabel(key);
             // The control returns an OLE_COLOR, laid out as 0x00BBGGRR. GetColorFromOleColor turns
             // it into a System.Drawing.Color. For example, 0x000000FF becomes red and 0x00FF0000
             // becomes blue. The byte order is the reverse of Color.ToArgb, so a raw value must
             // never be passed to Color.FromArgb.
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_ForeColorVerticalLabel(key));
         }
         
         /// <summary>
@@ -39,9 +37,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_BackgroundColorVerticalLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_BackgroundColorVerticalLabel(key);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_BackgroundColorVerticalLabel(key));
         }
         
         /// <summary>
@@ -59,9 +55,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_DisplayYAxisHorizontalLineLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_DisplayYAxisHorizontalLineLabel(key);
-            return p;
+            return this.ocx.get_DisplayYAxisHorizontalLineLabel(key);
         }
         
         public virtual void set_DisplayYAxisHorizontalLineLabel(string key, bool param0) {
@@ -75,9 +69,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ForeColorHorizontalLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_ForeColorHorizontalLabel(key);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_ForeColorHorizontalLabel(key));
         }
         
         /// <summary>
@@ -99,9 +91,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectLevelDisplayYAxisLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_ObjectLevelDisplayYAxisLabel(key, index);
-            return p;
+            return this.ocx.get_ObjectLevelDisplayYAxisLabel(key, index);
         }
         
         public virtual void set_ObjectLevelDisplayYAxisLabel(string key, short index, bool param0) {
@@ -115,9 +105,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectLevelForeColorLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_ObjectLevelForeColorLabel(key, index);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_ObjectLevelForeColorLabel(key, index));
         }
         
         /// <summary>
@@ -135,9 +123,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ObjectLevelBackgroundColorLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_ObjectLevelBackgroundColorLabel(key, index);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_ObjectLevelBackgroundColorLabel(key, index));
         }
         
         /// <summary>
@@ -159,9 +145,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_TrendLineDisplayYAxisTipLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_TrendLineDisplayYAxisTipLabel(key, leftOrRightTextPositionParamNum);
-            return p;
+            return this.ocx.get_TrendLineDisplayYAxisTipLabel(key, leftOrRightTextPositionParamNum);
         }
         
         public virtual void set_TrendLineDisplayYAxisTipLabel(string key, STOCKCHARTXLib.LineStudyCustomParameterType leftOrRightTextPositionParamNum, bool param0) {
@@ -175,9 +159,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_TrendLineForeColorTipLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_TrendLineForeColorTipLabel(key, leftOrRightTextPositionParamNum);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_TrendLineForeColorTipLabel(key, leftOrRightTextPositionParamNum));
         }
         
         /// <summary>
@@ -195,9 +177,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_TrendChannelDisplayYAxisLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_TrendChannelDisplayYAxisLabel(key, index, leftOrRightTextPositionParamNum);
-            return p;
+            return this.ocx.get_TrendChannelDisplayYAxisLabel(key, index, leftOrRightTextPositionParamNum);
         }
         
         /// <summary>
@@ -215,9 +195,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_TrendChannelForeColorLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_TrendChannelForeColorLabel(key, index, leftOrRightTextPositionParamNum);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_TrendChannelForeColorLabel(key, index, leftOrRightTextPositionParamNum));
         }
         
         /// <summary>
@@ -238,9 +216,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_BarBorderColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_BarBorderColor(record, key);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_BarBorderColor(record, key));
         }
         
         /// <summary>
@@ -259,9 +235,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_BarWickColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_BarWickColor(record, key);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_BarWickColor(record, key));
         }
         
         /// <summary>
@@ -282,9 +256,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_InvertScale", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_InvertScale(index);
-            return p;
+            return this.ocx.get_InvertScale(index);
         }
         
         public virtual void set_InvertScale(short index, bool param0) {
@@ -298,9 +270,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_VerticalLineToAllPanels", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_VerticalLineToAllPanels(key);
-            return p;
+            return this.ocx.get_VerticalLineToAllPanels(key);
         }
         
         public virtual void set_VerticalLineToAllPanels(string key, bool param0) {
@@ -314,9 +284,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ShowVerticalLabel", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_ShowVerticalLabel(key);
-            return p;
+            return this.ocx.get_ShowVerticalLabel(key);
         }
         
         public virtual void set_ShowVerticalLabel(string key, bool param0) {
@@ -334,9 +302,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_VerticalValue", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.get_VerticalValue(key);
-            return p;
+            return this.ocx.get_VerticalValue(key);
         }
         
         public virtual void set_VerticalValue(string key, int param0) {
@@ -376,9 +342,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_PositionColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.get_PositionColor(key, parameter);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.get_PositionColor(key, parameter));
         }
         
         /// <summary>
@@ -395,9 +359,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_PositionQuantity", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.get_PositionQuantity(key);
-            return p;
+            return this.ocx.get_PositionQuantity(key);
         }
         
         public virtual void set_PositionQuantity(string key, int param0) {
@@ -460,9 +422,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ShowPLPosition", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_ShowPLPosition(key);
-            return p;
+            return this.ocx.get_ShowPLPosition(key);
         }
         
         public virtual void set_ShowPLPosition(string key, bool param0) {
@@ -476,9 +436,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_ShowGroupOrders", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.get_ShowGroupOrders(key);
-            return p;
+            return this.ocx.get_ShowGroupOrders(key);
         }
         
         public virtual void set_ShowGroupOrders(string key, bool param0) {
@@ -514,9 +472,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SerieCandlesDownOutlineColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.get_SerieCandlesDownOutlineColor(name);
-            return p;
+            return this.ocx.get_SerieCandlesDownOutlineColor(name);
         }
         
         /// <summary>
@@ -537,9 +493,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SerieCandlesUpOutlineColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.get_SerieCandlesUpOutlineColor(name);
-            return p;
+            return this.ocx.get_SerieCandlesUpOutlineColor(name);
         }
         
         /// <summary>
@@ -560,9 +514,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetSerieCandlesDownColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.GetSerieCandlesDownColor(name);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.GetSerieCandlesDownColor(name));
         }
 
         /// <summary>
@@ -573,18 +525,14 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetSerieCandlesUpColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.GetSerieCandlesUpColor(name);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.GetSerieCandlesUpColor(name));
         }
 
         public virtual STOCKCHARTXLib.LabelType get_SeriesLabelType(string name) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SeriesLabelType", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            STOCKCHARTXLib.LabelType p;
-            p = this.ocx.get_SeriesLabelType(name);
-            return p;
+            return this.ocx.get_SeriesLabelType(name);
         }
         
         public virtual void set_SeriesLabelType(string name, STOCKCHARTXLib.LabelType param0) {
@@ -598,9 +546,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SeriesNumeralsType", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            STOCKCHARTXLib.NumeralsType p;
-            p = this.ocx.get_SeriesNumeralsType(name);
-            return p;
+            return this.ocx.get_SeriesNumeralsType(name);
         }
         
         public virtual void set_SeriesNumeralsType(string name, STOCKCHARTXLib.NumeralsType param0) {
@@ -614,9 +560,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_SeriesLabelsCase", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            STOCKCHARTXLib.Case p;
-            p = this.ocx.get_SeriesLabelsCase(name);
-            return p;
+            return this.ocx.get_SeriesLabelsCase(name);
         }
         
         public virtual void set_SeriesLabelsCase(string name, STOCKCHARTXLib.Case param0) {
@@ -635,20 +579,14 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AdditionalPointCount", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.AdditionalPointCount(key);
-            return p;
+            return this.ocx.AdditionalPointCount(key);
         }
 
         public virtual double get_AdditionalValue(string key, int index) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_AdditionalValue", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            double p;
-            // The explicit double cast leaves the value unchanged when the interface already
-            // returns a double. No scaling or rounding is applied.
-            p = ((double)(this.ocx.get_AdditionalValue(key, index)));
-            return p;
+            return this.ocx.get_AdditionalValue(key, index);
         }
         
         /// <summary>
@@ -666,9 +604,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("get_AdditionalRecord", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.get_AdditionalRecord(key, index);
-            return p;
+            return this.ocx.get_AdditionalRecord(key, index);
         }
         
         /// <summary>
@@ -696,9 +632,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelLineWeight", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.GetObjectLevelLineWeight(key, index);
-            return p;
+            return this.ocx.GetObjectLevelLineWeight(key, index);
         }
 
         /// <summary>
@@ -709,9 +643,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelText", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string p;
-            p = this.ocx.GetObjectLevelText(key, index);
-            return p;
+            return this.ocx.GetObjectLevelText(key, index);
         }
 
         /// <summary>
@@ -721,9 +653,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelFontColor", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            uint p;
-            p = this.ocx.GetObjectLevelFontColor(key, index);
-            return GetColorFromOleColor(p);
+            return GetColorFromOleColor(this.ocx.GetObjectLevelFontColor(key, index));
         }
 
         /// <summary>
@@ -734,9 +664,7 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelFontName", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string p;
-            p = this.ocx.GetObjectLevelFontName(key, index);
-            return p;
+            return this.ocx.GetObjectLevelFontName(key, index);
         }
 
         /// <summary>
@@ -746,18 +674,14 @@ namespace AxSTOCKCHARTXLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelFontSize", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int p;
-            p = this.ocx.GetObjectLevelFontSize(key, index);
-            return p;
+            return this.ocx.GetObjectLevelFontSize(key, index);
         }
 
         public virtual bool GetObjectLevelFontBold(string key, short index) {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetObjectLevelFontBold", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p;
-            p = this.ocx.GetObjectLevelFontBold(key, index);
-            return p;
+            return this.ocx.GetObjectLevelFontBold(key, index);
         }
     }
 }

@@ -157,8 +157,8 @@ namespace SYNEVEL.api
                 }
 
                 FirstLogon = false;
-                SecurityListRequest _m = new SecurityListRequest(new SecurityReqID(Id.ToString()), new SecurityListRequestType(SecurityListRequestType.ALL_SECURITIES));
-                _sessionMD.Send(_m);
+                SecurityListRequest securityListRequest = new SecurityListRequest(new SecurityReqID(Id.ToString()), new SecurityListRequestType(SecurityListRequestType.ALL_SECURITIES));
+                _sessionMD.Send(securityListRequest);
             }
         }
 
@@ -308,8 +308,6 @@ namespace SYNEVEL.api
 
             _marketDataRequest.AddGroup(marketDataRequestGroup);
             _marketDataRequest.SetField(new StringField(Field.Account, AccountId));
-
-            string beginString = _marketDataRequest.Header.GetString(Field.BeginString);
 
             _sessionMD.Send(_marketDataRequest);
         }

@@ -38,7 +38,7 @@ namespace SYNEVEL.api
             _application.Password = password;
             _application.AccountId = accountId;
 
-            var ret = new TaskCompletionSource<bool>();
+            var logonResult = new TaskCompletionSource<bool>();
 
             lock (_initiatorLocker)
             {
@@ -58,7 +58,7 @@ namespace SYNEVEL.api
             {
                 // TrySetResult ignores any later logon reports, since the task completes only
                 // once.
-                ret.TrySetResult(response);
+                logonResult.TrySetResult(response);
             };
 
             _application.FirstSession = true;
@@ -67,7 +67,7 @@ namespace SYNEVEL.api
 
             _initiator?.Start();
 
-            var connected = await ret.Task;
+            var connected = await logonResult.Task;
             if (!connected)
             {
                 // A failed logon drops the initiator, so the next Connect builds a fresh one.
@@ -85,9 +85,9 @@ namespace SYNEVEL.api
             return connected && !string.IsNullOrWhiteSpace(_application.AccountId);
         }
 
-        private void _application_NewTick(Tick obj)
+        private void _application_NewTick(Tick tick)
         {
-            NewTick?.Invoke(obj);
+            NewTick?.Invoke(tick);
         }
 
         public event Action<Tick> NewTick;

@@ -46,8 +46,7 @@ namespace CommonObjects
         /// </summary> 
         public static List<string> GetExpressionParameters(string expression)
         {
-            var e = new Expression(expression);
-            return GetExpressionParameters(e);
+            return GetExpressionParameters(new Expression(expression));
         }
 
         /// <summary>
@@ -72,9 +71,8 @@ namespace CommonObjects
                 expression.EvaluateParameter += delegate (string name, ParameterArgs args)
                 {
                     // ParameterArgs: name of parameter, vriable args to set the value
-                    var cleanParamName = name;
-                    if (!parameters.Contains(cleanParamName))
-                        parameters.Add(cleanParamName);
+                    if (!parameters.Contains(name))
+                        parameters.Add(name);
 
                     args.Result = 1;
                 };

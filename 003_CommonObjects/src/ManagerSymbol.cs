@@ -93,15 +93,15 @@ namespace CommonObjects
             set
             {
                 // Null is stored as an empty string, so the setter never stores null.
-                var temp = string.Empty;
+                var newName = string.Empty;
                 if (value != null)
                 {
-                    temp = value;
+                    newName = value;
                 }
                 // Resets the formula cache only when the trimmed text changes.
-                if (_name == null || _name.Trim() != temp.Trim())
+                if (_name == null || _name.Trim() != newName.Trim())
                 {
-                    _name = temp;
+                    _name = newName;
                     _isExpressionChecked = false;
                 }
             }
@@ -220,7 +220,7 @@ namespace CommonObjects
             _isExpressionChecked = true;
             // A name counts as a formula only when no source is set.
             bool isExpression = _source == null && _name != null && CommonUtils.IsTextIsExpression(_name);
-            Expression = isExpression ? this.Expression = new Expression(Name) : null;
+            Expression = isExpression ? new Expression(Name) : null;
             ExpressionParams = isExpression ? CommonUtils.GetExpressionParameters(Expression) : new List<string>();
         }
 

@@ -65,10 +65,10 @@ namespace CommonObjects
                 var baseEquals = base.Equals(symbol);
                 if (baseEquals)
                 {
-                    var s = symbol as StructuredSymbol;
-                    if (s != null)
+                    var structured = symbol as StructuredSymbol;
+                    if (structured != null)
                     {
-                        return Structure == s.Structure && FullPath == s.FullPath && FullName == s.FullName;
+                        return Structure == structured.Structure && FullPath == structured.FullPath && FullName == structured.FullName;
                     }
                 }
 

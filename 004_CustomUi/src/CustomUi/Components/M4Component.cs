@@ -28,13 +28,13 @@ namespace CustomUi.Components
         private void StartLoadData()
         {
             if (_futureParent == null) return;
-            Control c = _futureParent;
-            c.SuspendLayout();
-            foreach (Control cc in c.Controls) cc.Visible = false;
+            Control parent = _futureParent;
+            parent.SuspendLayout();
+            foreach (Control child in parent.Controls) child.Visible = false;
             RadWaitingBar bar = new RadWaitingBar { Dock = DockStyle.Fill, WaitingStyle = Telerik.WinControls.Enumerations.WaitingBarStyles.SegmentedRing };
-            c.Controls.Add(bar);
+            parent.Controls.Add(bar);
             bar.StartWaiting();
-            c.ResumeLayout(true);
+            parent.ResumeLayout(true);
         }
 
         public void OnComponentLoaded()
@@ -50,30 +50,30 @@ namespace CustomUi.Components
         {
             // Clearing the parent first makes a second call a no-op.
             if (_futureParent == null) return;
-            Control c = _futureParent;
+            Control parent = _futureParent;
             _futureParent = null;
-            c.SuspendLayout();
-            for (int i = 0; i < c.Controls.Count; i++)
+            parent.SuspendLayout();
+            for (int i = 0; i < parent.Controls.Count; i++)
             {
-                Control cc = c.Controls[i];
-                RadWaitingBar bar = cc as RadWaitingBar;
+                Control child = parent.Controls[i];
+                RadWaitingBar bar = child as RadWaitingBar;
                 if (bar != null)
                 {
                     bar.StopWaiting();
                     // Stepping the index back after removal keeps the control that shifted into
                     // this slot from being skipped.
-                    c.Controls.RemoveAt(i);
+                    parent.Controls.RemoveAt(i);
                     bar.Dispose();
                     i--;
                     continue;
                 }
                 // Every other child of the parent is made visible.
-                cc.Visible = true;
+                child.Visible = true;
             }
-            c.Controls.Add(this);
+            parent.Controls.Add(this);
             // Layout runs once after all changes instead of on each removal and add.
-            c.ResumeLayout(false);
-            c.PerformLayout();
+            parent.ResumeLayout(false);
+            parent.PerformLayout();
         }
     }
 }

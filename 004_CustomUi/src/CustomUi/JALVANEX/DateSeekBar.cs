@@ -742,12 +742,12 @@ namespace CustomUi.JALVANEX
             SizeF fsize = g.MeasureString(displayDateFormat, this.Font);
 
             int minSpace = (int)(fsize.Width * 2);
-            int old = 0;
+            int nextLabelX = 0;
 
             for (int i = 0; i < _items.Count; i++)
             {
                 int xAxis = (int)((i / (float)(_items.Count) * _fillWidth));
-                if (xAxis >= old && xAxis < _fillWidth - fsize.Width)
+                if (xAxis >= nextLabelX && xAxis < _fillWidth - fsize.Width)
                 {
                     g.DrawString(
                         _items[i].Date.ToString(displayDateFormat),
@@ -757,7 +757,7 @@ namespace CustomUi.JALVANEX
                     );
                     // Each later label must start at least two label widths after the previous
                     // one. Labels that would run past the right edge are skipped.
-                    old = xAxis + minSpace;
+                    nextLabelX = xAxis + minSpace;
                 }
             }
 

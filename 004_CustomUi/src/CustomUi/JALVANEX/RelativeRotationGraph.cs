@@ -591,19 +591,19 @@ namespace CustomUi.JALVANEX
                 // the offset is then solved so that the same ratio stays under the cursor. With
                 // _xOffset 200, XScale 100 and e.X 300, that ratio is 101. After one notch XScale
                 // is 112 and _xOffset becomes 300 - 112 = 188.
-                float tempx = (e.X - _xOffset) / XScale;
+                float cursorUnitsX = (e.X - _xOffset) / XScale;
                 XScale *= 1 + step;
                 // This is the lower bound on pixels per unit for wheel zoom only. ZoomToPoints and
                 // ZoomToCenter can still set smaller scales.
                 if (XScale < minScale) XScale = minScale;
-                _xOffset = (int)(-(tempx * XScale) + e.X);
+                _xOffset = (int)(-(cursorUnitsX * XScale) + e.X);
             }
             if (_useY)
             {
-                float tempy = (e.Y - _yOffset) / YScale;
+                float cursorUnitsY = (e.Y - _yOffset) / YScale;
                 YScale *= 1 + step;
                 if (YScale < minScale) YScale = minScale;
-                _yOffset = (int)(-(tempy * YScale) + e.Y);
+                _yOffset = (int)(-(cursorUnitsY * YScale) + e.Y);
             }
             if (_useX || _useY)
             {

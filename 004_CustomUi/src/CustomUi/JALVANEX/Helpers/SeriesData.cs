@@ -25,10 +25,10 @@ namespace CustomUi.JALVANEX.Helpers
         {
             // Points are cloned one by one, so changes to the copy leave this series' points
             // untouched.
-            var l = Data.Select(x => x.Clone()).ToList();
+            var dataCopy = Data.Select(x => x.Clone()).ToList();
             // Visibility is set after construction because the constructor would reset it from the
             // point count.
-            return new SeriesData(Name, LineColor, l) { IsVisible = IsVisible };
+            return new SeriesData(Name, LineColor, dataCopy) { IsVisible = IsVisible };
         }
     }
 }

@@ -122,8 +122,8 @@ namespace Talnetor.Api
                 fileToUpload.Headers.ContentType = new MediaTypeHeaderValue("application/vnd.openxmlformats-officedocument.spreadsheetml.sheet");
                 using (var response = await _client.PostAsync(FileImportUri, multipartFormContent, cancellationToken))
                 {
-                    var s = await response.Content.ReadAsStringAsync();
-                    Console.WriteLine(s);
+                    var responseText = await response.Content.ReadAsStringAsync();
+                    Console.WriteLine(responseText);
                     var stream = await response.Content.ReadAsStreamAsync();
                     if (response.IsSuccessStatusCode)
                     {
@@ -183,8 +183,8 @@ namespace Talnetor.Api
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
-                        var s = await response.Content.ReadAsStringAsync();
-                        Console.WriteLine(s);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        Console.WriteLine(responseText);
                         var stream = await response.Content.ReadAsStreamAsync();
                         if (response.IsSuccessStatusCode)
                         {
@@ -233,8 +233,8 @@ namespace Talnetor.Api
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
-                        var s = await response.Content.ReadAsStringAsync();
-                        Console.WriteLine(s);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        Console.WriteLine(responseText);
                         var stream = await response.Content.ReadAsStreamAsync();
                         if (response.IsSuccessStatusCode)
                         {
@@ -269,8 +269,8 @@ namespace Talnetor.Api
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
-                        var s = await response.Content.ReadAsStringAsync();
-                        Console.WriteLine(s);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        Console.WriteLine(responseText);
                         var stream = await response.Content.ReadAsStreamAsync();
                         if (response.IsSuccessStatusCode)
                         {
@@ -302,8 +302,8 @@ namespace Talnetor.Api
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
-                        var s = await response.Content.ReadAsStringAsync();
-                        Console.WriteLine(s);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        Console.WriteLine(responseText);
                         var stream = await response.Content.ReadAsStreamAsync();
                         if (response.IsSuccessStatusCode)
                         {
@@ -356,8 +356,8 @@ namespace Talnetor.Api
                 ServicePointManager.SecurityProtocol =  SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                 {
-                    var s = await response.Content.ReadAsStringAsync();
-                    Console.WriteLine(s);
+                    var responseText = await response.Content.ReadAsStringAsync();
+                    Console.WriteLine(responseText);
                     var stream = await response.Content.ReadAsStreamAsync();
                     if (response.IsSuccessStatusCode)
                     {
@@ -388,8 +388,8 @@ namespace Talnetor.Api
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
-                        var s = await response.Content.ReadAsStringAsync();
-                        Console.WriteLine(s);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        Console.WriteLine(responseText);
                         var stream = await response.Content.ReadAsStreamAsync();
                         if (response.IsSuccessStatusCode)
                         {
@@ -435,8 +435,8 @@ namespace Talnetor.Api
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
-                        var s = await response.Content.ReadAsStringAsync();
-                        Console.WriteLine(s);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        Console.WriteLine(responseText);
                         var stream = await response.Content.ReadAsStreamAsync();
                         if (response.IsSuccessStatusCode)
                         {
@@ -496,8 +496,8 @@ namespace Talnetor.Api
                     request.Content = content;
                     using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken))
                     {
-                        var s = await response.Content.ReadAsStringAsync();
-                        Console.WriteLine(s);
+                        var responseText = await response.Content.ReadAsStringAsync();
+                        Console.WriteLine(responseText);
                         var stream = await response.Content.ReadAsStreamAsync();
                         if (response.IsSuccessStatusCode)
                         {
@@ -649,14 +649,14 @@ namespace Talnetor.Api
                 using (var response = await _client.SendAsync(request, HttpCompletionOption.ResponseHeadersRead,
                     cancellationToken))
                 {
-                    var s = await response.Content.ReadAsStringAsync();
-                    Console.WriteLine(s);
+                    var responseText = await response.Content.ReadAsStringAsync();
+                    Console.WriteLine(responseText);
                     var stream = await response.Content.ReadAsStreamAsync();
                     if (response.IsSuccessStatusCode)
                     {
                         return DeserializeJsonFromStream<PageResult<T>>(stream);
                     }
-                    else if (s.Contains(@"Sequence contains no elements"))
+                    else if (responseText.Contains(@"Sequence contains no elements"))
                     {
                         return new PageResult<T>()
                         {

@@ -77,7 +77,7 @@ namespace Talnetor.Api.Interfaces
         /// Must succeed before the other service calls are made; the result reports whether login
         /// worked.
         /// </summary>
-        Task<bool> Connect(string username, string url, CancellationToken cancellationToken);
+        Task<bool> Connect(string username, string password, CancellationToken cancellationToken);
 
         void Disconnect();
 

@@ -27,7 +27,7 @@ namespace XMLFileGenerator
                 #region Worksheet
                 string curFolder = workSheet.Name;  
                 int row = 1;
-                bool condition = false;
+                bool endOfData = false;
                 XmlDocument doc = null;
                 bool folderCreated = false;
  
@@ -50,7 +50,7 @@ namespace XMLFileGenerator
                 #region 
                 // Walks down rows until one has columns 1 to 4 all empty. Columns 5 to 8 alone
                 // never keep the scan going.
-                while (!condition && folderCreated)
+                while (!endOfData && folderCreated)
                 {
                     //new Portfolio created (Excel)
                     if (!string.IsNullOrEmpty(workSheet.Cells[row, 1].Text))
@@ -149,15 +149,15 @@ namespace XMLFileGenerator
                         #endregion
                     }
 
-                    //check if condition is true
-                    condition = string.IsNullOrEmpty(workSheet.Cells[row, 1].Text) &&
+                    //check if endOfData is true
+                    endOfData = string.IsNullOrEmpty(workSheet.Cells[row, 1].Text) &&
                         string.IsNullOrEmpty(workSheet.Cells[row, 2].Text) &&
                         string.IsNullOrEmpty(workSheet.Cells[row, 3].Text) &&
                         string.IsNullOrEmpty(workSheet.Cells[row, 4].Text);                   
 
                     // row only advances on a non-empty row, so after the terminating blank row the
                     // checks below look at that same blank row again.
-                    if (!condition)
+                    if (!endOfData)
                     {
                         row++;
                     }

@@ -84,7 +84,7 @@ namespace XMLFileGenerator
                 string curFolder = workSheet.Name;
                 // Row 1 is skipped as the header, and reading starts at row 2.
                 int row = 2; //header line = 1
-                bool condition = false;
+                bool endOfData = false;
                 XmlDocument doc = null;
 
                 bool dataExist = true; // data exist
@@ -97,7 +97,7 @@ namespace XMLFileGenerator
                 #region 
                 // dataExist is never cleared, so the scan ends only at the first row whose symbol
                 // and symbol-name cells are both empty.
-                while (!condition && dataExist)
+                while (!endOfData && dataExist)
                 {
                     //new Portfolio created (Excel)
                     if (!string.IsNullOrEmpty(workSheet.Cells[row, COL_SYMBOL].Text) && !string.IsNullOrEmpty(workSheet.Cells[row, COL_SYMBOL_NAME].Text))
@@ -193,8 +193,8 @@ namespace XMLFileGenerator
                         #endregion
                     }
 
-                    //check if condition is true
-                    condition = string.IsNullOrEmpty(workSheet.Cells[row, COL_SYMBOL].Text) && string.IsNullOrEmpty(workSheet.Cells[row, COL_SYMBOL_NAME].Text);
+                    //check if endOfData is true
+                    endOfData = string.IsNullOrEmpty(workSheet.Cells[row, COL_SYMBOL].Text) && string.IsNullOrEmpty(workSheet.Cells[row, COL_SYMBOL_NAME].Text);
 
                     row++;
                 }
@@ -345,10 +345,10 @@ namespace XMLFileGenerator
             // "1-3" yields "1","2","3". A non-numeric side makes int.Parse throw.
             if (continuationDefinition.Contains("-"))
             {
-                string d1 = continuationDefinition.Substring(0, continuationDefinition.IndexOf('-'));
-                string d2 = continuationDefinition.Substring(continuationDefinition.IndexOf('-') + 1);
+                string rangeStart = continuationDefinition.Substring(0, continuationDefinition.IndexOf('-'));
+                string rangeEnd = continuationDefinition.Substring(continuationDefinition.IndexOf('-') + 1);
                 List<string> cts = new List<string>();
-                for (int i = int.Parse(d1); i <= int.Parse(d2); i++)
+                for (int i = int.Parse(rangeStart); i <= int.Parse(rangeEnd); i++)
                 {
                     cts.Add(i.ToString());
                 }
@@ -368,7 +368,7 @@ namespace XMLFileGenerator
                 foreach (string ct in continuations)
                 {
                     string symbolNameContinuous = string.Format("{0} {1}", symbolName, ct);
-                    string symbolNameTwsBuild = expressionBuild.Replace("{CONT}", ct.ToString());
+                    string symbolNameTwsBuild = expressionBuild.Replace("{CONT}", ct);
                     symbolNameTwsBuild = string.Format(symbolNameTwsBuild, symbol, exchange);
 
                     XmlElement portfolioSymbol = doc.CreateElement(string.Empty, "PortfolioSymbol", string.Empty);

@@ -112,7 +112,7 @@ namespace STOCKCHARTXLib
 		/// LastIndicator follows the final entry, so its value equals the number of indicators
 		/// before it and can bound loops over them. Flag 0x40 hides it in the type library.
 		/// </summary>
-		[TypeLibVar((short)0x40)]
+		[TypeLibVar((short)TypeLibVarFlags.FHidden)]
 		LastIndicator
 	}
 }

@@ -52,7 +52,7 @@ namespace DordaDor
 				235
 			});
 			m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-			m_ConnectionPoint = (IConnectionPoint)(object)ppCP;
+			m_ConnectionPoint = ppCP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -93,7 +93,7 @@ namespace DordaDor
 						_IHistoryLookup3Events_SinkHelper sinkHelper = (_IHistoryLookup3Events_SinkHelper)m_aEventSinkHelpers[i];
 						// A null value or a handler never added matches nothing and leaves all
 						// state unchanged. Only the first matching helper is removed per call.
-						if (sinkHelper.m_Fire_OnTickMsgDelegate != null && ((object)sinkHelper.m_Fire_OnTickMsgDelegate).Equals(value))
+						if (sinkHelper.m_Fire_OnTickMsgDelegate != null && sinkHelper.m_Fire_OnTickMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -145,7 +145,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup3Events_SinkHelper sinkHelper = (_IHistoryLookup3Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_Fire_OnIntervalMsgDelegate != null && ((object)sinkHelper.m_Fire_OnIntervalMsgDelegate).Equals(value))
+						if (sinkHelper.m_Fire_OnIntervalMsgDelegate != null && sinkHelper.m_Fire_OnIntervalMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -192,7 +192,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup3Events_SinkHelper sinkHelper = (_IHistoryLookup3Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_Fire_OnDWMMsgDelegate != null && ((object)sinkHelper.m_Fire_OnDWMMsgDelegate).Equals(value))
+						if (sinkHelper.m_Fire_OnDWMMsgDelegate != null && sinkHelper.m_Fire_OnDWMMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -239,7 +239,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup3Events_SinkHelper sinkHelper = (_IHistoryLookup3Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_Fire_OnOtherMsgDelegate != null && ((object)sinkHelper.m_Fire_OnOtherMsgDelegate).Equals(value))
+						if (sinkHelper.m_Fire_OnOtherMsgDelegate != null && sinkHelper.m_Fire_OnOtherMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -286,7 +286,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup3Events_SinkHelper sinkHelper = (_IHistoryLookup3Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_Fire_OnErrorMsgDelegate != null && ((object)sinkHelper.m_Fire_OnErrorMsgDelegate).Equals(value))
+						if (sinkHelper.m_Fire_OnErrorMsgDelegate != null && sinkHelper.m_Fire_OnErrorMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -355,7 +355,7 @@ namespace DordaDor
 				244
 			});
 			m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-			m_ConnectionPoint = (IConnectionPoint)(object)ppCP;
+			m_ConnectionPoint = ppCP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
@@ -394,7 +394,7 @@ namespace DordaDor
 						_IHistoryLookup4Events_SinkHelper sinkHelper = (_IHistoryLookup4Events_SinkHelper)m_aEventSinkHelpers[i];
 						// Compares only the tick delegate field. A null value or an unknown
 						// handler matches nothing.
-						if (sinkHelper.m_OnTickMsgDelegate != null && ((object)sinkHelper.m_OnTickMsgDelegate).Equals(value))
+						if (sinkHelper.m_OnTickMsgDelegate != null && sinkHelper.m_OnTickMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -445,7 +445,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup4Events_SinkHelper sinkHelper = (_IHistoryLookup4Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_OnIntervalMsgDelegate != null && ((object)sinkHelper.m_OnIntervalMsgDelegate).Equals(value))
+						if (sinkHelper.m_OnIntervalMsgDelegate != null && sinkHelper.m_OnIntervalMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -492,7 +492,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup4Events_SinkHelper sinkHelper = (_IHistoryLookup4Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_OnDWMMsgDelegate != null && ((object)sinkHelper.m_OnDWMMsgDelegate).Equals(value))
+						if (sinkHelper.m_OnDWMMsgDelegate != null && sinkHelper.m_OnDWMMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -539,7 +539,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup4Events_SinkHelper sinkHelper = (_IHistoryLookup4Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_OnOtherMsgDelegate != null && ((object)sinkHelper.m_OnOtherMsgDelegate).Equals(value))
+						if (sinkHelper.m_OnOtherMsgDelegate != null && sinkHelper.m_OnOtherMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -586,7 +586,7 @@ namespace DordaDor
 					for (int i = 0; i < count; i++)
 					{
 						_IHistoryLookup4Events_SinkHelper sinkHelper = (_IHistoryLookup4Events_SinkHelper)m_aEventSinkHelpers[i];
-						if (sinkHelper.m_OnErrorMsgDelegate != null && ((object)sinkHelper.m_OnErrorMsgDelegate).Equals(value))
+						if (sinkHelper.m_OnErrorMsgDelegate != null && sinkHelper.m_OnErrorMsgDelegate.Equals(value))
 						{
 							m_aEventSinkHelpers.RemoveAt(i);
 							m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);

@@ -37,7 +37,7 @@ namespace DordaDor
                     (byte)81,
                     (byte)76});
             m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out pIConnectionPoint);
-            m_ConnectionPoint = ((IConnectionPoint)(pIConnectionPoint));
+            m_ConnectionPoint = pIConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -38,7 +38,7 @@ namespace DordaDor
                     (byte)211,
                     (byte)123});
             m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out pIConnectionPoint);
-            m_ConnectionPoint = ((IConnectionPoint)(pIConnectionPoint));
+            m_ConnectionPoint = pIConnectionPoint;
             // One list holds the sink helpers of all six events, so its count spans every event.
             m_aEventSinkHelpers = new ArrayList();
         }

@@ -40,7 +40,7 @@ namespace DordaDor
             // Every Advise and Unadvise for all five events goes through the connection point
             // returned here.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out pIConnectionPoint);
-            m_ConnectionPoint = ((IConnectionPoint)(pIConnectionPoint));
+            m_ConnectionPoint = pIConnectionPoint;
             // One list holds the sink helpers of all five events, so its count spans every event,
             // not just one.
             m_aEventSinkHelpers = new ArrayList();

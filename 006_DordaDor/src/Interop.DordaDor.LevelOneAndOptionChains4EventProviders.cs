@@ -44,7 +44,7 @@ namespace DordaDor
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            System.Guid g = new System.Guid(new byte[] {
+            System.Guid eventInterfaceId = new System.Guid(new byte[] {
                         107,
                         214,
                         180,
@@ -61,7 +61,7 @@ namespace DordaDor
                         68,
                         187,
                         198});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pCP);
             this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }
@@ -692,7 +692,7 @@ namespace DordaDor
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            System.Guid g = new System.Guid(new byte[] {
+            System.Guid eventInterfaceId = new System.Guid(new byte[] {
                         67,
                         254,
                         78,
@@ -709,7 +709,7 @@ namespace DordaDor
                         72,
                         189,
                         13});
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pCP);
             this.m_ConnectionPoint = pCP;
             this.m_aEventSinkHelpers = new ArrayList();
         }

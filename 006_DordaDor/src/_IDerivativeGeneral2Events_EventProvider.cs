@@ -13,7 +13,7 @@ namespace DordaDor
 		private void Init()
 		{
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-			System.Guid g = new System.Guid(new byte[]
+			System.Guid eventInterfaceId = new System.Guid(new byte[]
 			{
 				0xdd,
 				0x54,
@@ -32,7 +32,7 @@ namespace DordaDor
 				0x0e,
 				0xaf
 			});
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pCP);
 			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}

@@ -35,14 +35,14 @@ namespace DordaDor
         /// </summary>
         private void Init()
         {
-            IConnectionPoint tmp = null;
+            IConnectionPoint connectionPoint = null;
             // IID of the outgoing event interface; if the object has no connection point for it,
             // FindConnectionPoint fails and interop raises a COMException.
-            Guid tmp_guid = new Guid(new byte[] { 7, 32, 174, 0, 39, 15, 118, 75, 169, 71, 46, 51, 246, 64, 19, 25 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp);
+            Guid eventInterfaceId = new Guid(new byte[] { 7, 32, 174, 0, 39, 15, 118, 75, 169, 71, 46, 51, 246, 64, 19, 25 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
             // Set only after the lookup succeeds, so a failed lookup leaves m_ConnectionPoint null
             // and the next add retries Init.
-            m_ConnectionPoint = tmp;
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -24,12 +24,12 @@ namespace DordaDor
 
         private void Init()
         {
-            IConnectionPoint tmp = null;
+            IConnectionPoint connectionPoint = null;
             // IID of the outgoing interface; a missing connection point for it surfaces as a
             // COMException.
-            Guid tmp_guid = new Guid(new byte[] { 186, 100, 42, 75, 195, 23, 135, 74, 157, 171, 197, 44, 140, 204, 11, 139 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp);
-            m_ConnectionPoint = tmp;
+            Guid eventInterfaceId = new Guid(new byte[] { 186, 100, 42, 75, 195, 23, 135, 74, 157, 171, 197, 44, 140, 204, 11, 139 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 

@@ -24,12 +24,12 @@ namespace DordaDor
 
         private void Init()
         {
-            IConnectionPoint tmp = null;
+            IConnectionPoint connectionPoint = null;
             // IID of the outgoing interface; interop raises a COMException if the object has no
             // connection point for it.
-            Guid tmp_guid = new Guid(new byte[] { 80, 254, 254, 189, 73, 77, 63, 72, 164, 215, 49, 154, 237, 217, 216, 78 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp);
-            m_ConnectionPoint = tmp;
+            Guid eventInterfaceId = new Guid(new byte[] { 80, 254, 254, 189, 73, 77, 63, 72, 164, 215, 49, 154, 237, 217, 216, 78 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 

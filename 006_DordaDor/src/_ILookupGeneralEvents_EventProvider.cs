@@ -19,7 +19,7 @@ namespace DordaDor
             IConnectionPoint pIConnectionPoint = null;
             // Guid(byte[]) reads the first three fields little-endian, so this 16-byte array is
             // not in the textual order of the id.
-            Guid tmp0 = new Guid(new byte[] {
+            Guid eventInterfaceId = new Guid(new byte[] {
                     (byte)52,
                     (byte)202,
                     (byte)204,
@@ -36,7 +36,7 @@ namespace DordaDor
                     (byte)53,
                     (byte)81,
                     (byte)76});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out pIConnectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pIConnectionPoint);
             m_ConnectionPoint = pIConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }

@@ -13,9 +13,9 @@ namespace DordaDor
 		private void Init()
 		{
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-			// g names the outgoing interface whose connection point the container is asked for.
+			// eventInterfaceId names the outgoing interface whose connection point the container is asked for.
 			// Init runs lazily on the first add, and again after a full teardown.
-			System.Guid g = new System.Guid(new byte[]
+			System.Guid eventInterfaceId = new System.Guid(new byte[]
 			{
 				0xaf,
 				0x45,
@@ -34,7 +34,7 @@ namespace DordaDor
 				0xb2,
 				0x93
 			});
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pCP);
 			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}

@@ -17,8 +17,8 @@ namespace DordaDor
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-            System.Guid g = new System.Guid(new byte[] { 0x8B, 0x4E, 0x0E, 0xED, 0x90, 0xC6, 0xBA, 0x41, 0x9C, 0xF6, 0x21, 0xF8, 0x46, 0x45, 0xF4, 0x3E });
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+            System.Guid eventInterfaceId = new System.Guid(new byte[] { 0x8B, 0x4E, 0x0E, 0xED, 0x90, 0xC6, 0xBA, 0x41, 0x9C, 0xF6, 0x21, 0xF8, 0x46, 0x45, 0xF4, 0x3E });
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pCP);
             m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }

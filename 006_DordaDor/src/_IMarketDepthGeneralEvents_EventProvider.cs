@@ -13,8 +13,8 @@ namespace DordaDor
 		private void Init()
 		{
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-			// g names the outgoing interface that is looked up on the container.
-			System.Guid g = new System.Guid(new byte[]
+			// eventInterfaceId names the outgoing interface that is looked up on the container.
+			System.Guid eventInterfaceId = new System.Guid(new byte[]
 			{
 				0x1d,
 				0xda,
@@ -33,7 +33,7 @@ namespace DordaDor
 				0x7f,
 				0x1c
 			});
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pCP);
 			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}

@@ -20,7 +20,7 @@ namespace DordaDor
             IConnectionPoint pIConnectionPoint = null;
             // Guid(byte[]) needs exactly 16 bytes and reads its first three fields little-endian,
             // so this array is not in the textual order of the interface id.
-            Guid tmp0 = new Guid(new byte[] {
+            Guid eventInterfaceId = new Guid(new byte[] {
                     (byte)56,
                     (byte)48,
                     (byte)82,
@@ -37,7 +37,7 @@ namespace DordaDor
                     (byte)41,
                     (byte)211,
                     (byte)123});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out pIConnectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pIConnectionPoint);
             m_ConnectionPoint = pIConnectionPoint;
             // One list holds the sink helpers of all six events, so its count spans every event.
             m_aEventSinkHelpers = new ArrayList();

@@ -20,7 +20,7 @@ namespace DordaDor
             IConnectionPoint pIConnectionPoint = null;
             // Guid(byte[]) needs exactly 16 bytes and reads its first three fields little-endian,
             // so this array is not in the textual order of the interface id.
-            Guid tmp0 = new Guid(new byte[] {
+            Guid eventInterfaceId = new Guid(new byte[] {
                     (byte)26,
                     (byte)217,
                     (byte)95,
@@ -39,7 +39,7 @@ namespace DordaDor
                     (byte)252});
             // Every Advise and Unadvise for all five events goes through the connection point
             // returned here.
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out pIConnectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pIConnectionPoint);
             m_ConnectionPoint = pIConnectionPoint;
             // One list holds the sink helpers of all five events, so its count spans every event,
             // not just one.

@@ -11,8 +11,8 @@ namespace DordaDor {
         /// </summary>
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint pConnectionPoint = null;
-            System.Guid __MIDL_itf_IQLookup_0000_0001_0005 = new System.Guid(new byte[] { 123, 158, 176, 98, 8, 193, 34, 66, 177, 159, 126, 189, 14, 116, 113, 75 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref __MIDL_itf_IQLookup_0000_0001_0005, out pConnectionPoint);
+            System.Guid eventInterfaceId = new System.Guid(new byte[] { 123, 158, 176, 98, 8, 193, 34, 66, 177, 159, 126, 189, 14, 116, 113, 75 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pConnectionPoint);
             m_ConnectionPoint = pConnectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }

@@ -9,9 +9,9 @@ namespace DordaDor
 		private void Init()
 		{
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-			// g names the outgoing interface that is looked up on the container. The point and an
+			// eventInterfaceId names the outgoing interface that is looked up on the container. The point and an
 			// empty helper list are set together.
-			System.Guid g = new System.Guid(new byte[]
+			System.Guid eventInterfaceId = new System.Guid(new byte[]
 			{
 				0x16,
 				0x30,
@@ -30,7 +30,7 @@ namespace DordaDor
 				0x2e,
 				0xf6
 			});
-			m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pCP);
 			m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}

@@ -20,22 +20,22 @@ namespace DordaDor
             // Guid(byte[]) reads the first three fields little-endian, so this 16-byte array is
             // not in the textual order of the id.
             Guid eventInterfaceId = new Guid(new byte[] {
-                    (byte)52,
-                    (byte)202,
-                    (byte)204,
-                    (byte)59,
-                    (byte)176,
-                    (byte)143,
-                    (byte)236,
-                    (byte)75,
-                    (byte)146,
-                    (byte)74,
-                    (byte)29,
-                    (byte)80,
-                    (byte)111,
-                    (byte)53,
-                    (byte)81,
-                    (byte)76});
+                    52,
+                    202,
+                    204,
+                    59,
+                    176,
+                    143,
+                    236,
+                    75,
+                    146,
+                    74,
+                    29,
+                    80,
+                    111,
+                    53,
+                    81,
+                    76});
             m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pIConnectionPoint);
             m_ConnectionPoint = pIConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();

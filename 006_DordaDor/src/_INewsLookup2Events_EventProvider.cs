@@ -21,22 +21,22 @@ namespace DordaDor
             // Guid(byte[]) needs exactly 16 bytes and reads its first three fields little-endian,
             // so this array is not in the textual order of the interface id.
             Guid eventInterfaceId = new Guid(new byte[] {
-                    (byte)56,
-                    (byte)48,
-                    (byte)82,
-                    (byte)218,
-                    (byte)22,
-                    (byte)89,
-                    (byte)171,
-                    (byte)64,
-                    (byte)182,
-                    (byte)245,
-                    (byte)207,
-                    (byte)198,
-                    (byte)178,
-                    (byte)41,
-                    (byte)211,
-                    (byte)123});
+                    56,
+                    48,
+                    82,
+                    218,
+                    22,
+                    89,
+                    171,
+                    64,
+                    182,
+                    245,
+                    207,
+                    198,
+                    178,
+                    41,
+                    211,
+                    123});
             m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pIConnectionPoint);
             m_ConnectionPoint = pIConnectionPoint;
             // One list holds the sink helpers of all six events, so its count spans every event.

@@ -21,22 +21,22 @@ namespace DordaDor
             // Guid(byte[]) needs exactly 16 bytes and reads its first three fields little-endian,
             // so this array is not in the textual order of the interface id.
             Guid eventInterfaceId = new Guid(new byte[] {
-                    (byte)26,
-                    (byte)217,
-                    (byte)95,
-                    (byte)44,
-                    (byte)189,
-                    (byte)204,
-                    (byte)147,
-                    (byte)74,
-                    (byte)154,
-                    (byte)83,
-                    (byte)159,
-                    (byte)145,
-                    (byte)185,
-                    (byte)16,
-                    (byte)194,
-                    (byte)252});
+                    26,
+                    217,
+                    95,
+                    44,
+                    189,
+                    204,
+                    147,
+                    74,
+                    154,
+                    83,
+                    159,
+                    145,
+                    185,
+                    16,
+                    194,
+                    252});
             // Every Advise and Unadvise for all five events goes through the connection point
             // returned here.
             m_ConnectionPointContainer.FindConnectionPoint(ref eventInterfaceId, out pIConnectionPoint);

@@ -111,9 +111,9 @@ namespace DordaDor
         #endregion
 
         #region Constructor
-        public _ILookupGeneralEvents_EventProvider(object pIConnectionPoint)
+        public _ILookupGeneralEvents_EventProvider(object container)
         {
-            m_ConnectionPointContainer = ((IConnectionPointContainer)(pIConnectionPoint));
+            m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         #endregion
 

@@ -424,9 +424,9 @@ namespace DordaDor
         /// The argument must implement IConnectionPointContainer, or the cast throws and no
         /// provider is built. Nothing is advised until the first add.
         /// </summary>
-        public _INewsLookup2Events_EventProvider(object pIConnectionPoint)
+        public _INewsLookup2Events_EventProvider(object container)
         {
-            m_ConnectionPointContainer = ((IConnectionPointContainer)(pIConnectionPoint));
+            m_ConnectionPointContainer = ((IConnectionPointContainer)(container));
         }
         #endregion
 

@@ -76,7 +76,7 @@ namespace M4
         /// </summary>
         private async void AddDownloadedCategoryDeleteEditPortfolio(object sender, Operations operation)
         {
-            var s1 = string.Empty;
+            var title = string.Empty;
 
             if (sender is RadMenuItem tsi)
             {
@@ -108,22 +108,22 @@ namespace M4
                     var portfolio = GetPortfolioByPath(path2, InstrumentPanelEntityType.Downloaded);
 
                     var name = node.Text;
-                    var s2 = string.Empty;
+                    var newName = string.Empty;
 
                     switch (operation)
                     {
                         case Operations.Add:
-                            s1 = "Category";
-                            s2 = new frmInputText().GetText(name, s1, "Name:");
+                            title = "Category";
+                            newName = new frmInputText().GetText(name, title, "Name:");
 
-                            if (string.IsNullOrWhiteSpace(s2))
+                            if (string.IsNullOrWhiteSpace(newName))
                             {
                                 break;
                             }
 
                             var category = new PortfolioCategory
                             {
-                                Name = s2,
+                                Name = newName,
                                 Symbols = new List<PortfolioSymbol>()
                             };
                             frmMain.GInstance.OnDownloadedPortfoliosChanged(category, Operations.Add, path2,
@@ -146,19 +146,19 @@ namespace M4
                             DeleteDownloadedData(node);
                             break;
                         case Operations.Edit:
-                            s1 = "List";
-                            s2 = new frmInputText().GetText(name, s1, "Name:");
+                            title = "List";
+                            newName = new frmInputText().GetText(name, title, "Name:");
 
                             // An unchanged name returns early, so File.Move is never asked to move
                             // a file onto itself.
-                            if (string.IsNullOrWhiteSpace(s2) || name == s2)
+                            if (string.IsNullOrWhiteSpace(newName) || name == newName)
                             {
                                 return;
                             }
 
-                            frmMain.GInstance.OnDownloadedPortfoliosChanged(s2, Operations.Edit, path2,
+                            frmMain.GInstance.OnDownloadedPortfoliosChanged(newName, Operations.Edit, path2,
                                 InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Portfolio);
-                            await DelRenameDownloadedPortfolio(path, name, s2);
+                            await DelRenameDownloadedPortfolio(path, name, newName);
                             break;
                     }
                 }
@@ -634,7 +634,7 @@ namespace M4
             {
                 if (tsi.Tag is ExNode node)
                 {
-                    var s3 = node.Text;
+                    var folderName = node.Text;
                     var path = DownloadedListsDirectoryPath;
 
                     var parents = new List<string>();
@@ -657,7 +657,7 @@ namespace M4
 
                         if (operation == Operations.Edit)
                         {
-                            name = s3;
+                            name = folderName;
                         }
 
                         var s = new frmInputText().GetText(name, "Folder", "Name:");
@@ -668,9 +668,9 @@ namespace M4
                             {
                                 // The new folder is created inside the selected one.
                                 parents.Add(s);
-                                var s2 = path;
-                                s2 = parents.Aggregate(s2, Path.Combine);
-                                Directory.CreateDirectory(s2);
+                                var folderPath = path;
+                                folderPath = parents.Aggregate(folderPath, Path.Combine);
+                                Directory.CreateDirectory(folderPath);
                             }
                             else // Edit
                             {
@@ -678,10 +678,10 @@ namespace M4
                                 sourceDirectoryName = parents.Aggregate(sourceDirectoryName, Path.Combine);
                                 // Renaming keeps the parent directory and replaces only the last
                                 // segment.
-                                var s2 = Path.Combine(Path.GetDirectoryName(sourceDirectoryName) ?? string.Empty, s);
+                                var folderPath = Path.Combine(Path.GetDirectoryName(sourceDirectoryName) ?? string.Empty, s);
                                 try
                                 {
-                                    Directory.Move(sourceDirectoryName, s2);
+                                    Directory.Move(sourceDirectoryName, folderPath);
                                 }
                                 catch (IOException exc)
                                 {
@@ -690,7 +690,7 @@ namespace M4
                                 }
                             }
 
-                            s3 = s;
+                            folderName = s;
                         }
                         else
                         {
@@ -704,16 +704,16 @@ namespace M4
                             return;
                         }
 
-                        var s2 = path;
-                        s2 = parents.Aggregate(s2, Path.Combine);
+                        var folderPath = path;
+                        folderPath = parents.Aggregate(folderPath, Path.Combine);
                         // Deleting the folder also deletes every list file under it. The
                         // downloaded data files live elsewhere and are removed separately.
-                        Directory.Delete(s2, true);
+                        Directory.Delete(folderPath, true);
                         DeleteDownloadedData(node);
                     }
 
-                    // s3 carries the new name for Add and Edit, and the original text for Delete.
-                    frmMain.GInstance.OnDownloadedPortfoliosChanged(s3, operation, path2,
+                    // folderName carries the new name for Add and Edit, and the original text for Delete.
+                    frmMain.GInstance.OnDownloadedPortfoliosChanged(folderName, operation, path2,
                         InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Directory);
                 }
             }

@@ -515,7 +515,7 @@ namespace M4
             // Nothing happens when either date text fails to parse.
             if (!DateTime.TryParse(txtInitialDate.Text, out initialDate) || !DateTime.TryParse(txtFinalDate.Text, out finalDate))
                 return;
-            var time1 = DateTime.Now.ToString();
+            var startTime = DateTime.Now.ToString();
             var talnetor = frmMain.GInstance.TalnetorApi;
             if (talnetor != null && talnetor.IsConnected)
             {
@@ -587,8 +587,8 @@ namespace M4
                     // Elapsed time comes from a round trip through DateTime.ToString and Parse,
                     // which drops sub-second precision. The integer division then truncates to
                     // whole seconds before the double conversion, e.g. 2,500 ms gives 2.
-                    double second1 = (DateTime.Now.Ticks - DateTime.Parse(time1).Ticks) / TimeSpan.TicksPerMillisecond / 1000;
-                    rtfOutput.Text = second1.ToString();
+                    double elapsedSeconds = (DateTime.Now.Ticks - DateTime.Parse(startTime).Ticks) / TimeSpan.TicksPerMillisecond / 1000;
+                    rtfOutput.Text = elapsedSeconds.ToString();
                 };
                 worker.RunWorkerAsync();
             }
@@ -766,7 +766,7 @@ namespace M4
                 != DialogResult.Yes
             )
                 return;
-            var time1 = DateTime.Now.ToString();
+            var startTime = DateTime.Now.ToString();
             var talnetor = frmMain.GInstance.TalnetorApi;
             // The confirmation comes before the connection check, so on a missing connection the
             // user's Yes does nothing.
@@ -816,8 +816,8 @@ namespace M4
                         }
                         await Task.WhenAll(tasks);
                     }
-                    double second1 = (DateTime.Now.Ticks - DateTime.Parse(time1).Ticks) / TimeSpan.TicksPerMillisecond / 1000;
-                    rtfOutput.Text = second1.ToString();
+                    double elapsedSeconds = (DateTime.Now.Ticks - DateTime.Parse(startTime).Ticks) / TimeSpan.TicksPerMillisecond / 1000;
+                    rtfOutput.Text = elapsedSeconds.ToString();
                 };
                 worker.RunWorkerAsync();
             }

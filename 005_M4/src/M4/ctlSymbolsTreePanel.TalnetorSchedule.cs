@@ -19,7 +19,7 @@ namespace M4
         // The state of a Talnetor upload or delete run (Schedule_DoWork, Schedule_DoWorkDeleteFromTalnetor).
         private List<StructuredSymbol> symbols = new List<StructuredSymbol>();
         private string symbolsText = "";
-        private string time1;
+        private string startTime;
         private DateTime initialDate, finalDate;
         private Data_Feed.Talnetor.TalnetorApi talnetor;
 
@@ -129,7 +129,7 @@ namespace M4
                 // Substring(1) expects at least one character here. It relies on symbolsText
                 // holding text when the loop ends.
                 this.symbolsText= this.symbolsText.Substring(1).Trim();
-                RadMessageBox.Show(time1 + " - " + DateTime.Now.ToString("g",CultureInfo.GetCultureInfo("en-US")) + ". Symbols " + symbolsText + " were  import to Talnetor", "Quote List", MessageBoxButtons.OK, RadMessageIcon.Error);
+                RadMessageBox.Show(startTime + " - " + DateTime.Now.ToString("g",CultureInfo.GetCultureInfo("en-US")) + ". Symbols " + symbolsText + " were  import to Talnetor", "Quote List", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
 
@@ -175,8 +175,8 @@ namespace M4
                         // Dividing by int.MaxValue yields one batch for any non-empty list, so
                         // every deletion of a symbol runs at the same time. An empty list yields
                         // zero batches.
-                        var steps2 = (int) Math.Ceiling(pricesToDelete.Count() / (double)int.MaxValue);
-                        for (int i = 0; i < steps2; i++)
+                        var steps = (int) Math.Ceiling(pricesToDelete.Count() / (double)int.MaxValue);
+                        for (int i = 0; i < steps; i++)
                         {
                             await Task.WhenAll(pricesToDelete.Skip(i * int.MaxValue).Take(int.MaxValue).Select(async data =>
                             {
@@ -201,7 +201,7 @@ namespace M4
                 this.ctlProgressBar2.Reset();
                 this.symbolsText = this.symbolsText.Substring(1).Trim();
 
-                RadMessageBox.Show(time1 + " - " + DateTime.Now.ToString("g", CultureInfo.GetCultureInfo("en-US")) + ". Symbols " + symbolsText + " were  delete from Talnetor", "Quote List", MessageBoxButtons.OK, RadMessageIcon.Info);
+                RadMessageBox.Show(startTime + " - " + DateTime.Now.ToString("g", CultureInfo.GetCultureInfo("en-US")) + ". Symbols " + symbolsText + " were  delete from Talnetor", "Quote List", MessageBoxButtons.OK, RadMessageIcon.Info);
             }
         }
     }

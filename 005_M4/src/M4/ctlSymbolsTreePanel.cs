@@ -354,23 +354,23 @@ namespace M4
                                     // A node with no parent is accepted whatever the category.
                                     // Otherwise the parent text must equal the category, but only
                                     // when a category was given.
-                                    bool check1 = match.Parent == null;
-                                    if (category != null && !check1)
+                                    bool categoryMatches = match.Parent == null;
+                                    if (category != null && !categoryMatches)
                                     {
-                                        check1 = match.Parent.NotFormattedText == category;
+                                        categoryMatches = match.Parent.NotFormattedText == category;
                                     }
-                                    if (check1)
+                                    if (categoryMatches)
                                     {
-                                        // If the symbol node has no parent, check1 is true only
+                                        // If the symbol node has no parent, categoryMatches is true only
                                         // through the null case above, and match.Parent.Parent
                                         // would then throw. This line relies on symbol nodes
                                         // always sitting under a parent.
-                                        bool check2 = match.Parent.Parent == null;
-                                        if (portfolio != null && !check2)
+                                        bool portfolioMatches = match.Parent.Parent == null;
+                                        if (portfolio != null && !portfolioMatches)
                                         {
-                                            check2 = match.Parent.Parent != null && match.Parent.Parent.NotFormattedText == portfolio;
+                                            portfolioMatches = match.Parent.Parent != null && match.Parent.Parent.NotFormattedText == portfolio;
                                         }
-                                        if (check2)
+                                        if (portfolioMatches)
                                         {
                                             foundMatchNode = match;
                                             break;

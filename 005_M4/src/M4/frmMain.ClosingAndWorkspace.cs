@@ -451,37 +451,37 @@ namespace M4
 			string last = "";
 			foreach (string l in list)
 			{
-				string l2 = l;
+				string soundName = l;
 
 				// Custom sounds
-				if (l2.IndexOf("[") != -1)
+				if (soundName.IndexOf("[") != -1)
 				{
 					// A bracketed item such as "[AB]" has its first and last characters stripped,
 					// giving "AB".
-					l2 = l2.Substring(1, l2.Length - 2);
+					soundName = soundName.Substring(1, soundName.Length - 2);
 
 					// After "symbol", "news alert" or "trade alert", each character plays as its
 					// own file, "A.wav" then "B.wav". Any other multi-character item plays
 					// "multiple.wav" instead.
-					if (l2.Length > 1 && last != "symbol" && last != "news alert" && last != "trade alert")
+					if (soundName.Length > 1 && last != "symbol" && last != "news alert" && last != "trade alert")
 					{
 						UnmanagedMethods.PlaySound(Path.Combine(PathConstants.DefaultSoundsPath, "multiple.wav"), 0, WS_MINIMIZEBOX);
 					}
 					else
 					{
-						for (int i = 0; i < l2.Length; i++)
+						for (int i = 0; i < soundName.Length; i++)
 						{
-							UnmanagedMethods.PlaySound(Path.Combine(PathConstants.DefaultSoundsPath, l2[i] + ".wav"), 0, WS_MINIMIZEBOX);
+							UnmanagedMethods.PlaySound(Path.Combine(PathConstants.DefaultSoundsPath, soundName[i] + ".wav"), 0, WS_MINIMIZEBOX);
 						}
 					}
 				}
 				else
 				{// Default Sounds
-					UnmanagedMethods.PlaySound(Path.Combine(PathConstants.DefaultSoundsPath, l2 + ".wav"), 0, WS_MINIMIZEBOX);
+					UnmanagedMethods.PlaySound(Path.Combine(PathConstants.DefaultSoundsPath, soundName + ".wav"), 0, WS_MINIMIZEBOX);
 				}
 
 				// The previous item decides how the next bracketed item is voiced.
-				last = l2;
+				last = soundName;
 			}
 		}
 

@@ -224,13 +224,13 @@ namespace M4
                 {
                     //open a window to rename the web browser
                     var from = new frmInputText();
-                    var name2 = from.GetText(title, "Web Browser", "Name", false, CharacterCasing.Normal);
+                    var newTitle = from.GetText(title, "Web Browser", "Name", false, CharacterCasing.Normal);
 
                     // A null result means the user cancelled the rename, and in that case no page
                     // is opened.
-                    if (name2 == null) return; //user pressed cancel
+                    if (newTitle == null) return; //user pressed cancel
 
-                    title = name2;
+                    title = newTitle;
 
                     var customBrowser = new CustomBrowser(url, this) { Dock = DockStyle.Fill };
                     var window = new DocumentWindow(title);
@@ -328,10 +328,10 @@ namespace M4
 
             var forex = new ctlForex();
             forex.InitializePairs(Currencies);
-            var window2 = new DocumentWindow("Forex");
-            window2.Controls.Add(forex);
+            var forexWindow = new DocumentWindow("Forex");
+            forexWindow.Controls.Add(forex);
             forex.Dock = DockStyle.Fill;
-            DockingManager.AddDocument(window2);
+            DockingManager.AddDocument(forexWindow);
         }
 
         /// <summary>
@@ -500,13 +500,13 @@ namespace M4
                             // unlike Symbols below.
                             foreach (var cat in portfolio.Categories)
                             {
-                                var entity1 = new InstrumentPanelEntity()
+                                var categoryEntity = new InstrumentPanelEntity()
                                 {
                                     Name = cat.Name,
                                     Type = InstrumentPanelEntityType.Category | InstrumentPanelEntityType.ServerSide,
                                     Parent = entity
                                 };
-                                localTree.Add(entity1);
+                                localTree.Add(categoryEntity);
 
                                 if (cat.Symbols != null && cat.Symbols.Count > 0)
                                     foreach (var symbol in cat.Symbols)
@@ -514,16 +514,16 @@ namespace M4
                                         // The full symbol settings are stored as JSON in Data.
                                         // FindSymbol deserializes them from there.
                                         var managerSymbol = symbol.ToManagerSymbol();
-                                        var entity2 = new InstrumentPanelEntity()
+                                        var symbolEntity = new InstrumentPanelEntity()
                                         {
                                             Name = symbol.Name,
                                             Type = InstrumentPanelEntityType.Symbol |
                                                    InstrumentPanelEntityType.ServerSide,
-                                            Parent = entity1,
+                                            Parent = categoryEntity,
                                             ToolTip = symbol.Description,
                                             Data = Newtonsoft.Json.JsonConvert.SerializeObject(managerSymbol)
                                         };
-                                        localTree.Add(entity2);
+                                        localTree.Add(symbolEntity);
                                     }
                             }
                         }

@@ -448,11 +448,10 @@ namespace M4
         public T GetDefaultChartLineSelection<T>()
         {
             var type = typeof(T);
-            _chartLinesDefaultSelections.TryGetValue(type, out var object_);
-            if (object_ is T)
+            _chartLinesDefaultSelections.TryGetValue(type, out var selection);
+            if (selection is T)
             {
-                var result = (T)object_;
-                return result;
+                return (T)selection;
             }
             return default(T);
         }

@@ -137,7 +137,7 @@ namespace M4
 
         private void _loopsTradePanel_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyValue == 46)
+            if (e.KeyValue == (int)Keys.Delete)
             {
                 var grid = sender as RadGridView;
                 if (grid != null)

@@ -604,8 +604,7 @@ namespace M4
 
         private int GetRecordIndex(GridViewRowInfo rowInfo)
         {
-            var index = dgvPrices.Rows.IndexOf(rowInfo);
-            return index;
+            return dgvPrices.Rows.IndexOf(rowInfo);
         }
 
         private DataGridRecord GetRecord(GridViewRowInfo rowInfo)

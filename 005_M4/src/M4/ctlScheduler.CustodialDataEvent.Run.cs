@@ -193,10 +193,10 @@ namespace M4
                 portfolioStream.Position = 0;
                 try
                 {
-                    var xmlSerializer2 = new XmlSerializer(typeof(List<PortfolioWithAccountAndCurrencyId>));
+                    var xmlSerializer = new XmlSerializer(typeof(List<PortfolioWithAccountAndCurrencyId>));
                     // If the reply cannot be deserialized, the list becomes empty instead of the
                     // exception being raised. Later lookups then find no portfolios.
-                    _portfolios = xmlSerializer2.Deserialize(portfolioStream) as List<PortfolioWithAccountAndCurrencyId>;
+                    _portfolios = xmlSerializer.Deserialize(portfolioStream) as List<PortfolioWithAccountAndCurrencyId>;
                 }
                 catch (Exception)
                 { 
@@ -254,8 +254,8 @@ namespace M4
                     using (var reader = new MemoryStream(templateDefinitionsByteArray))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<TemplateDefinitionResult>));
-                        _templateDefinitionsFull = (List<TemplateDefinitionResult>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer = new XmlSerializer(typeof(List<TemplateDefinitionResult>));
+                        _templateDefinitionsFull = (List<TemplateDefinitionResult>)xmlSerializer.Deserialize(reader);
                         // "Constant" definitions are kept apart, so symbol and transaction-type
                         // lookups only search file columns.
                         _constants = _templateDefinitionsFull.Where(x => x.typeName == "Constant").ToList();
@@ -268,8 +268,8 @@ namespace M4
                     using (var reader = new MemoryStream(ArrayOfInstrumentsToCustodiansToTradeTicket))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<M4Components.ImportDialog.AccountPositions.SymbolData>));
-                        _RICToCustodians = (List<M4Components.ImportDialog.AccountPositions.SymbolData>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer = new XmlSerializer(typeof(List<M4Components.ImportDialog.AccountPositions.SymbolData>));
+                        _RICToCustodians = (List<M4Components.ImportDialog.AccountPositions.SymbolData>)xmlSerializer.Deserialize(reader);
                     }
                 }
                 if (ArrayOfCustodians != null)
@@ -277,8 +277,8 @@ namespace M4
                     using (var reader = new MemoryStream(ArrayOfCustodians))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<Custodians>));
-                        _custodians = (List<Custodians>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer = new XmlSerializer(typeof(List<Custodians>));
+                        _custodians = (List<Custodians>)xmlSerializer.Deserialize(reader);
                     }
                 }
                 if (portfolioByteArray != null)
@@ -286,8 +286,8 @@ namespace M4
                     using (var reader = new MemoryStream(portfolioByteArray))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<Translation>));
-                        var translations = (List<Translation>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer = new XmlSerializer(typeof(List<Translation>));
+                        var translations = (List<Translation>)xmlSerializer.Deserialize(reader);
                         foreach (string x in translations.Select(x => x.TalnetorProperty).Distinct())
                         {
                             // Translations are grouped by TalnetorProperty. If a key already exists,
@@ -304,8 +304,8 @@ namespace M4
                     using (var reader = new MemoryStream(ArrayOfCustodialFilters))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<CustodialFilter>));
-                        var filters = (List<CustodialFilter>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer = new XmlSerializer(typeof(List<CustodialFilter>));
+                        var filters = (List<CustodialFilter>)xmlSerializer.Deserialize(reader);
                         foreach (string x in filters.Select(x => x.Property).Distinct())
                         {
                             // Filters are grouped by Property in the same way. An existing key is
@@ -322,8 +322,8 @@ namespace M4
                     using (var reader = new MemoryStream(currenciesByteArray))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<IdWithName>));
-                        _currenciesOfTable = xmlSerializer2.Deserialize(reader) as List<IdWithName>;
+                        var xmlSerializer = new XmlSerializer(typeof(List<IdWithName>));
+                        _currenciesOfTable = xmlSerializer.Deserialize(reader) as List<IdWithName>;
                     }
                 }
                 if (formulasByteArray != null)
@@ -331,8 +331,8 @@ namespace M4
                     using (var reader = new MemoryStream(formulasByteArray))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<FormulaForTemplate>));
-                        _formulas = (List<FormulaForTemplate>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer = new XmlSerializer(typeof(List<FormulaForTemplate>));
+                        _formulas = (List<FormulaForTemplate>)xmlSerializer.Deserialize(reader);
                         // Formulas without a formula text or a destination column only raise a
                         // warning box. They stay in _formulas.
                         if (_formulas.Any(x => string.IsNullOrWhiteSpace(x.Formula) || string.IsNullOrWhiteSpace(x.DestinationColumn)))
@@ -346,8 +346,8 @@ namespace M4
                     using (var reader = new MemoryStream(talnetorProperiesValueStream))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<TalnetorPropertyValue>));
-                        var properiesValue = (List<TalnetorPropertyValue>)xmlSerializer2.Deserialize(reader);
+                        var xmlSerializer = new XmlSerializer(typeof(List<TalnetorPropertyValue>));
+                        var properiesValue = (List<TalnetorPropertyValue>)xmlSerializer.Deserialize(reader);
                         foreach (TalnetorPropertyValue x in properiesValue)
                         {
                             // Collects every allowed value per property. Duplicate values are
@@ -411,8 +411,8 @@ namespace M4
                     using (var reader = new MemoryStream(currenciesWithIdByteArray))
                     {
                         reader.Position = 0;
-                        var xmlSerializer2 = new XmlSerializer(typeof(List<IdWithNameNumber>));
-                        _currenciesWithID = xmlSerializer2.Deserialize(reader) as List<IdWithNameNumber>;
+                        var xmlSerializer = new XmlSerializer(typeof(List<IdWithNameNumber>));
+                        _currenciesWithID = xmlSerializer.Deserialize(reader) as List<IdWithNameNumber>;
                     }
                 }
             }

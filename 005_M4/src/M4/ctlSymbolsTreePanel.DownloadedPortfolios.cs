@@ -39,7 +39,7 @@ namespace M4
                 var path = DownloadedListsDirectoryPath;
 
                 var parents = new List<string>();
-                var path2 = new List<Tuple<int, InstrumentPanelEntityType>>();
+                var splittedPath = new List<Tuple<int, InstrumentPanelEntityType>>();
 
                 // The walk runs from the clicked node up through its parents and stops at the
                 // first one that fails the flag test. Names and indexes are collected leaf first,
@@ -48,11 +48,11 @@ namespace M4
                      m.IPNType.HasBitFlag(InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Directory); m = m.Parent)
                 {
                     parents.Add(m.NotFormattedText);
-                    path2.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
+                    splittedPath.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
                 }
 
                 parents.Reverse();
-                path2.Reverse();
+                splittedPath.Reverse();
 
                 // Path.Combine is applied in turn from the root, e.g. root + "A" + "B" gives
                 // root\A\B.
@@ -64,7 +64,7 @@ namespace M4
                     Categories = new List<PortfolioCategory>()
                 };
 
-                frmMain.GInstance.OnDownloadedPortfoliosChanged(portfolio, Operations.Add, path2,
+                frmMain.GInstance.OnDownloadedPortfoliosChanged(portfolio, Operations.Add, splittedPath,
                     InstrumentPanelEntityType.Portfolio | InstrumentPanelEntityType.Downloaded);
                 await SaveDownloadedPortfolio(path, portfolio);
             }
@@ -85,10 +85,10 @@ namespace M4
                     var path = DownloadedListsDirectoryPath;
 
                     var parents = new List<string>();
-                    var path2 = new List<Tuple<int, InstrumentPanelEntityType>>();
+                    var splittedPath = new List<Tuple<int, InstrumentPanelEntityType>>();
 
                     // Only Directory levels become path segments, so the file path stops at the
-                    // folder holding the list. path2 keeps every level, including the list and
+                    // folder holding the list. splittedPath keeps every level, including the list and
                     // category, so the tree model can be walked back down by index.
                     for (var m = node.MetaData; m != null && m.IPNType.HasBitFlag(InstrumentPanelEntityType.Downloaded); m = m.Parent)
                     {
@@ -97,15 +97,15 @@ namespace M4
                             parents.Add(m.NotFormattedText);
                         }
 
-                        path2.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
+                        splittedPath.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
                     }
 
                     parents.Reverse();
-                    path2.Reverse();
+                    splittedPath.Reverse();
 
                     path = parents.Aggregate(path, Path.Combine);
 
-                    var portfolio = GetPortfolioByPath(path2, InstrumentPanelEntityType.Downloaded);
+                    var portfolio = GetPortfolioByPath(splittedPath, InstrumentPanelEntityType.Downloaded);
 
                     var name = node.Text;
                     var newName = string.Empty;
@@ -126,7 +126,7 @@ namespace M4
                                 Name = newName,
                                 Symbols = new List<PortfolioSymbol>()
                             };
-                            frmMain.GInstance.OnDownloadedPortfoliosChanged(category, Operations.Add, path2,
+                            frmMain.GInstance.OnDownloadedPortfoliosChanged(category, Operations.Add, splittedPath,
                                 InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Category);
                             await SaveDownloadedPortfolio(path, portfolio);
                             break;
@@ -137,7 +137,7 @@ namespace M4
                         case Operations.Delete when !DialogExtensions.IsOk(RadMessageBox.Show("Delete this list?", "", MessageBoxButtons.OKCancel)):
                             break;
                         case Operations.Delete:
-                            frmMain.GInstance.OnDownloadedPortfoliosChanged(null, Operations.Delete, path2,
+                            frmMain.GInstance.OnDownloadedPortfoliosChanged(null, Operations.Delete, splittedPath,
                                 InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Portfolio);
                             // The tree entry is removed first, then the list file. Data files are
                             // found through the node's children afterwards, which works because
@@ -156,7 +156,7 @@ namespace M4
                                 return;
                             }
 
-                            frmMain.GInstance.OnDownloadedPortfoliosChanged(newName, Operations.Edit, path2,
+                            frmMain.GInstance.OnDownloadedPortfoliosChanged(newName, Operations.Edit, splittedPath,
                                 InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Portfolio);
                             await DelRenameDownloadedPortfolio(path, name, newName);
                             break;
@@ -178,7 +178,7 @@ namespace M4
                     var path = DownloadedListsDirectoryPath;
 
                     var parents = new List<string>();
-                    var path2 = new List<Tuple<int, InstrumentPanelEntityType>>();
+                    var splittedPath = new List<Tuple<int, InstrumentPanelEntityType>>();
 
                     for (var m = node.MetaData; m != null && m.IPNType.HasBitFlag(InstrumentPanelEntityType.Downloaded); m = m.Parent)
                     {
@@ -187,15 +187,15 @@ namespace M4
                             parents.Add(m.NotFormattedText);
                         }
 
-                        path2.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
+                        splittedPath.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
                     }
 
                     parents.Reverse();
-                    path2.Reverse();
+                    splittedPath.Reverse();
 
                     path = parents.Aggregate(path, Path.Combine);
 
-                    var portfolio = GetPortfolioByPath(path2, InstrumentPanelEntityType.Downloaded);
+                    var portfolio = GetPortfolioByPath(splittedPath, InstrumentPanelEntityType.Downloaded);
 
                     if (operation == Operations.Add)
                     {
@@ -237,7 +237,7 @@ namespace M4
                                 symbol.ProviderName = parents[0];
 
                                 var nodeType = InstrumentPanelEntityType.Symbol | InstrumentPanelEntityType.Downloaded;
-                                frmMain.GInstance.OnDownloadedPortfoliosChanged(symbol, Operations.Add, path2, nodeType);
+                                frmMain.GInstance.OnDownloadedPortfoliosChanged(symbol, Operations.Add, splittedPath, nodeType);
                                 await SaveDownloadedPortfolio(path, portfolio);
                             }
                             else
@@ -253,7 +253,7 @@ namespace M4
                         {
                             if (s != node.Text)
                             {
-                                frmMain.GInstance.OnDownloadedPortfoliosChanged(s, Operations.Edit, path2,
+                                frmMain.GInstance.OnDownloadedPortfoliosChanged(s, Operations.Edit, splittedPath,
                                     InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Category);
                                 await SaveDownloadedPortfolio(path, portfolio);
                             }
@@ -264,7 +264,7 @@ namespace M4
                         if (DialogExtensions.IsOk(RadMessageBox.Show("Delete this Category?", "", MessageBoxButtons.OKCancel)))
                         {
                             var type = InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Category;
-                            frmMain.GInstance.OnDownloadedPortfoliosChanged(null, Operations.Delete, path2, type);
+                            frmMain.GInstance.OnDownloadedPortfoliosChanged(null, Operations.Delete, splittedPath, type);
                             await SaveDownloadedPortfolio(path, portfolio);
                             DeleteDownloadedData(node);
                         }
@@ -285,7 +285,7 @@ namespace M4
                     var path = DownloadedListsDirectoryPath;
 
                     var parents = new List<string>();
-                    var path2 = new List<Tuple<int, InstrumentPanelEntityType>>();
+                    var splittedPath = new List<Tuple<int, InstrumentPanelEntityType>>();
 
                     var m = node.MetaData;
                     var cc = -1;
@@ -308,15 +308,15 @@ namespace M4
                             si = m.Index;
                         }
 
-                        path2.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
+                        splittedPath.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
                     }
 
                     parents.Reverse();
-                    path2.Reverse();
+                    splittedPath.Reverse();
 
                     path = parents.Aggregate(path, Path.Combine);
 
-                    var portfolio = GetPortfolioByPath(path2, InstrumentPanelEntityType.Downloaded);
+                    var portfolio = GetPortfolioByPath(splittedPath, InstrumentPanelEntityType.Downloaded);
                     PortfolioSymbol symbol = null;
 
                     // cc and si are the category's and the symbol's indexes within their parents.
@@ -391,7 +391,7 @@ namespace M4
                             if (edited)
                             {
                                 frmMain.GInstance.OnDownloadedPortfoliosChanged(
-                                    newSymbol, Operations.Edit, path2,
+                                    newSymbol, Operations.Edit, splittedPath,
                                     InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Symbol);
                                 await SaveDownloadedPortfolio(path, portfolio);
                             }
@@ -402,7 +402,7 @@ namespace M4
                         if (DialogExtensions.IsOk(RadMessageBox.Show("Delete this Symbol?", "", MessageBoxButtons.OKCancel)))
                         {
                             frmMain.GInstance.OnDownloadedPortfoliosChanged(null, Operations.Delete,
-                                path2, InstrumentPanelEntityType.Symbol | InstrumentPanelEntityType.Downloaded);
+                                splittedPath, InstrumentPanelEntityType.Symbol | InstrumentPanelEntityType.Downloaded);
                             await SaveDownloadedPortfolio(path, portfolio);
                         }
                     }
@@ -610,8 +610,8 @@ namespace M4
                 // folder.
                 if (newName != null)
                 {
-                    var file2 = Path.Combine(path, newName + ".xml");
-                    File.Move(file, file2);
+                    var newPath = Path.Combine(path, newName + ".xml");
+                    File.Move(file, newPath);
                 }
                 else
                 {
@@ -638,18 +638,18 @@ namespace M4
                     var path = DownloadedListsDirectoryPath;
 
                     var parents = new List<string>();
-                    var path2 = new List<Tuple<int, InstrumentPanelEntityType>>();
+                    var splittedPath = new List<Tuple<int, InstrumentPanelEntityType>>();
 
                     // The folder walk includes the clicked folder itself, so the path points at
                     // that folder, not at its parent.
                     for (var m = node.MetaData; m != null && m.IPNType.HasBitFlag(InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Directory); m = m.Parent)
                     {
                         parents.Add(m.NotFormattedText);
-                        path2.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
+                        splittedPath.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
                     }
 
                     parents.Reverse();
-                    path2.Reverse();
+                    splittedPath.Reverse();
 
                     if (operation == Operations.Add || operation == Operations.Edit)
                     {
@@ -713,7 +713,7 @@ namespace M4
                     }
 
                     // folderName carries the new name for Add and Edit, and the original text for Delete.
-                    frmMain.GInstance.OnDownloadedPortfoliosChanged(folderName, operation, path2,
+                    frmMain.GInstance.OnDownloadedPortfoliosChanged(folderName, operation, splittedPath,
                         InstrumentPanelEntityType.Downloaded | InstrumentPanelEntityType.Directory);
                 }
             }
@@ -842,16 +842,16 @@ namespace M4
                 var path = CustomPortfoliosDirectoryPath;
 
                 var parents = new List<string>();
-                var path2 = new List<Tuple<int, InstrumentPanelEntityType>>();
+                var splittedPath = new List<Tuple<int, InstrumentPanelEntityType>>();
 
                 for (var m = node.MetaData; m != null && m.IPNType.HasBitFlag(InstrumentPanelEntityType.Directory | InstrumentPanelEntityType.Custom); m = m.Parent)
                 {
                     parents.Add(m.NotFormattedText);
-                    path2.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
+                    splittedPath.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
                 }
 
                 parents.Reverse();
-                path2.Reverse();
+                splittedPath.Reverse();
 
                 path = parents.Aggregate(path, Path.Combine);
 
@@ -861,7 +861,7 @@ namespace M4
                     Categories = new List<PortfolioCategory>()
                 };
 
-                frmMain.GInstance.OnCustomPortfoliosChanged(portfolio, Operations.Add, path2,
+                frmMain.GInstance.OnCustomPortfoliosChanged(portfolio, Operations.Add, splittedPath,
                     InstrumentPanelEntityType.Custom | InstrumentPanelEntityType.Portfolio);
                 await SaveCustomPortfolio(path, portfolio);
             }
@@ -879,7 +879,7 @@ namespace M4
                     var path = CustomPortfoliosDirectoryPath;
 
                     var parents = new List<string>();
-                    var path2 = new List<Tuple<int, InstrumentPanelEntityType>>();
+                    var splittedPath = new List<Tuple<int, InstrumentPanelEntityType>>();
 
                     for (var m = node.MetaData; m != null &&
                          m.IPNType.HasBitFlag(InstrumentPanelEntityType.Custom); m = m.Parent)
@@ -889,15 +889,15 @@ namespace M4
                             parents.Add(m.NotFormattedText);
                         }
 
-                        path2.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
+                        splittedPath.Add(new Tuple<int, InstrumentPanelEntityType>(m.Index, m.IPNType));
                     }
 
                     parents.Reverse();
-                    path2.Reverse();
+                    splittedPath.Reverse();
 
                     path = parents.Aggregate(path, Path.Combine);
 
-                    var portfolio = GetPortfolioByPath(path2, InstrumentPanelEntityType.Custom);
+                    var portfolio = GetPortfolioByPath(splittedPath, InstrumentPanelEntityType.Custom);
 
                     if (operation == Operations.Add || operation == Operations.Edit)
                     {
@@ -920,7 +920,7 @@ namespace M4
                                     Name = name,
                                     Symbols = new List<PortfolioSymbol>()
                                 };
-                                frmMain.GInstance.OnCustomPortfoliosChanged(category, Operations.Add, path2,
+                                frmMain.GInstance.OnCustomPortfoliosChanged(category, Operations.Add, splittedPath,
                                     InstrumentPanelEntityType.Custom | InstrumentPanelEntityType.Category);
                                 await SaveCustomPortfolio(path, portfolio);
                             }
@@ -933,7 +933,7 @@ namespace M4
                                     return;
                                 }
 
-                                frmMain.GInstance.OnCustomPortfoliosChanged(name, Operations.Edit, path2,
+                                frmMain.GInstance.OnCustomPortfoliosChanged(name, Operations.Edit, splittedPath,
                                     InstrumentPanelEntityType.Custom | InstrumentPanelEntityType.Portfolio);
                             }
 
@@ -947,7 +947,7 @@ namespace M4
                     {
                         if (DialogExtensions.IsOk(RadMessageBox.Show("Delete this list?", "", MessageBoxButtons.OKCancel)))
                         {
-                            frmMain.GInstance.OnCustomPortfoliosChanged(null, Operations.Delete, path2,
+                            frmMain.GInstance.OnCustomPortfoliosChanged(null, Operations.Delete, splittedPath,
                                 InstrumentPanelEntityType.Custom | InstrumentPanelEntityType.Portfolio);
                             // The file name comes from the node's unformatted text.
                             await DelRenameCustomPortfolio(path, node.MetaData.NotFormattedText, null);

@@ -804,12 +804,12 @@ namespace M4
                     Directory.Delete(path, true);
                     continue;
                 }
-                foreach (var path2 in Directory.GetDirectories(path))
+                foreach (var timeFramePath in Directory.GetDirectories(path))
                 {
-                    di = new DirectoryInfo(path2);
+                    di = new DirectoryInfo(timeFramePath);
                     if (!frmLocalData.TimeFrames.Contains(di.Name))
                     {
-                        Directory.Delete(path2, true);
+                        Directory.Delete(timeFramePath, true);
                         continue;
                     }
                 }

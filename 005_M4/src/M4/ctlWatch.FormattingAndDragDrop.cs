@@ -293,10 +293,10 @@ namespace M4
 
 		private void FormatTableHeaders(GridCellElement cellElement, int border = 1)
 		{
-			var border2 = WatchStyleHelper.DefaultCellStyle.BorderStyle;
+			var defaultBorderStyle = WatchStyleHelper.DefaultCellStyle.BorderStyle;
 			cellElement.Font = HeaderFont;
 			cellElement.ForeColor = WatchStyleHelper.DefaultHeaderForeColor;
-			cellElement.DrawBorder = border2.DrawBorder;
+			cellElement.DrawBorder = defaultBorderStyle.DrawBorder;
 			cellElement.GradientStyle = GradientStyles.Solid;
 			cellElement.BorderBoxStyle = BorderBoxStyle.FourBorders;
 			cellElement.BorderDrawMode = BorderDrawModes.HorizontalOverVertical;

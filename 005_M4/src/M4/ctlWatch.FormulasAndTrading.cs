@@ -714,18 +714,18 @@ namespace M4
             {
                 var selection = item.Value;
                 var columnKey = _columnsManager.GetColumnHeader(newItem.Name, selection.Periodicity, selection.Interval);
-                var b = true;
-                var num = 0;
-                while (b)
+                var keyTaken = true;
+                var suffix = 0;
+                while (keyTaken)
                 {
                     if (DataColumnSelections.ContainsKey(columnKey))
                     {
-                        columnKey = _columnsManager.GetColumnHeader(newItem.Name, selection.Periodicity, selection.Interval) + "_" + num;
-                        num++;
+                        columnKey = _columnsManager.GetColumnHeader(newItem.Name, selection.Periodicity, selection.Interval) + "_" + suffix;
+                        suffix++;
                     }
                     else
                     {
-                        b = false;
+                        keyTaken = false;
                     }
                 }
 

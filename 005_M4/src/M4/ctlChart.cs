@@ -712,7 +712,7 @@ namespace M4
                 SymbolsManager.AddSymbol(symbol);
                 int count = SymbolsManager.RecordsCount;
                 firstDate = SymbolsManager[decimal.Zero].DateTime;
-                DateTime endDate = SymbolsManager[(decimal)count - decimal.One].DateTime.AddTimeFrame(Periodicity, BarInterval);
+                DateTime endDate = SymbolsManager[count - decimal.One].DateTime.AddTimeFrame(Periodicity, BarInterval);
 
                 _dataManager.GetHistoryAsync(SelectedFeedKey, symbol, Periodicity, BarInterval, 0,
                     answer => BeginInvoke(new Action(() => Done(answer))), firstDate, endDate);

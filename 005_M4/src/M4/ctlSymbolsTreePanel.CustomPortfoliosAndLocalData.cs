@@ -818,8 +818,7 @@ namespace M4
 
             // The checked state is captured before LoadLocalData clears the nodes.
             var checkedSymbols = GetCheckedStructuredSymbolsSymbols();
-            // This cast assumes every checked item is a ManagerSymbol. Any other type throws.
-            var hasLocalDataSymbols = checkedSymbols.FirstOrDefault(s => ((ManagerSymbol)s).Source is LocalDataFile) != null;
+            var hasLocalDataSymbols = checkedSymbols.FirstOrDefault(s => s.Source is LocalDataFile) != null;
 
             await LoadLocalData(localData);
 

@@ -515,7 +515,7 @@ namespace M4
                     }
                 }
 
-                if (((RadElement) (cellElement.RowElement)).ControlBoundingRectangle.Contains(mea.Location))
+                if (cellElement.RowElement.ControlBoundingRectangle.Contains(mea.Location))
                 {
                     var clickedCellColumnIndex = GetActualColumnIndex(cellElement, mea.Location);
                     if( clickedCellColumnIndex >= 0)

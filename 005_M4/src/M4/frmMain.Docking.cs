@@ -367,7 +367,7 @@ namespace M4
             // TabStripItem_Click.
             if (cntMModulesCUD.DropDown.Tag is DockWindow instance)
             {
-                UIObject? uiObject = instance.Tag is UIObject ? (UIObject)instance.Tag : (UIObject?)null;
+                UIObject? uiObject = instance.Tag is UIObject ? (UIObject)instance.Tag : null;
                 if (uiObject.HasValue)
                 {
                     window = instance;

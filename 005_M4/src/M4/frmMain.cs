@@ -411,11 +411,11 @@ namespace M4
 
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("en-US");
 
-            (FormElement.TitleBar as RadTitleBarElement).IconPrimitive.Image = Properties.Resources.STraderDesktop;
-            (FormElement.TitleBar as RadTitleBarElement).IconPrimitive.ImageScaling = ImageScaling.SizeToFit;
-            (FormElement.TitleBar as RadTitleBarElement).IconPrimitive.ScaleSize = new Size(32, 32);
-            (FormElement.TitleBar as RadTitleBarElement).IconPrimitive.DoubleClick += (s, e) => cntMainMenu.DropDown.ClosePopup(RadPopupCloseReason.Mouse);
-            (FormElement.TitleBar as RadTitleBarElement).IconPrimitive.Click += (object sender, EventArgs e) => OnTitlebarClick();
+            FormElement.TitleBar.IconPrimitive.Image = Properties.Resources.STraderDesktop;
+            FormElement.TitleBar.IconPrimitive.ImageScaling = ImageScaling.SizeToFit;
+            FormElement.TitleBar.IconPrimitive.ScaleSize = new Size(32, 32);
+            FormElement.TitleBar.IconPrimitive.DoubleClick += (s, e) => cntMainMenu.DropDown.ClosePopup(RadPopupCloseReason.Mouse);
+            FormElement.TitleBar.IconPrimitive.Click += (object sender, EventArgs e) => OnTitlebarClick();
 
 
             _asyncOperation = AsyncHelper.CreateOperation();

@@ -106,13 +106,13 @@ namespace M4
 		/// thread and the handler returns at once after that; an exception raised by Invoke, for
 		/// example once the control is gone, is written to the output and not thrown again.
 		/// </summary>
-		private void OnLoopSystemValuesUpdated(LoopSystemManager obj, LoopSystemUpdateKind updateType)
+		private void OnLoopSystemValuesUpdated(LoopSystemManager loopSystem, LoopSystemUpdateKind updateType)
 		{
 			if (InvokeRequired)
 			{
 				try
 				{
-					Invoke(new Action<LoopSystemManager, LoopSystemUpdateKind>(OnLoopSystemValuesUpdated), obj, updateType);
+					Invoke(new Action<LoopSystemManager, LoopSystemUpdateKind>(OnLoopSystemValuesUpdated), loopSystem, updateType);
 				}
 				catch (Exception e)
 				{
@@ -127,7 +127,7 @@ namespace M4
 			// the UI thread does not hold _records while drawing.
 			lock (_records)
 			{
-				var record = _records.FirstOrDefault(row => row.LoopSystemData.Equals(obj));
+				var record = _records.FirstOrDefault(row => row.LoopSystemData.Equals(loopSystem));
 
 				if (record != null)
 				{

@@ -383,10 +383,10 @@ namespace M4
             return false;
         }
 
-        private void OutputWindow_ActiveItemsChanged(long obj)
+        private void OutputWindow_ActiveItemsChanged(long activeItemsCount)
         {
             if (_outputWindow != null)
-                _outputWindow.Text = string.Format("{0} ({1})", StatusPanelName, obj);
+                _outputWindow.Text = string.Format("{0} ({1})", StatusPanelName, activeItemsCount);
         }
 
         private void RadDockEvents_TabStripItemCreating(

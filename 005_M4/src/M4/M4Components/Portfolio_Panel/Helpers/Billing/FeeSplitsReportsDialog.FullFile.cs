@@ -25,60 +25,61 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
       List<StakeholderOrSettleSCV> list,
       List<string> columnsHeaders)
     {
-      List<string> stringList = new List<string>();
-      string str1 = "";
+      List<string> blockPortfolios = new List<string>();
+      string currency = "";
       string stakeholder = "";
-      int num1 = 1;
+      int groupLevel = 1;
       // Group keys start as the first row's stakeholder and level 1, so the first row does not
       // open a new stakeholder group unless its level differs from 1.
-      string item = list[0].Stakeholder;
-      // num2..num13 are the running stakeholder/level subtotals, and num14..num25 are the currency
-      // subtotals. Each set covers the same twelve money columns in the same order.
-      Decimal num2 = new Decimal();
-      Decimal num3 = new Decimal();
-      Decimal num4 = new Decimal();
-      Decimal num5 = new Decimal();
-      Decimal num6 = new Decimal();
-      Decimal num7 = new Decimal();
-      Decimal num8 = new Decimal();
-      Decimal num9 = new Decimal();
-      Decimal num10 = new Decimal();
-      Decimal num11 = new Decimal();
-      Decimal num12 = new Decimal();
-      Decimal num13 = new Decimal();
-      Decimal num14 = new Decimal();
-      Decimal num15 = new Decimal();
-      Decimal num16 = new Decimal();
-      Decimal num17 = new Decimal();
-      Decimal num18 = new Decimal();
-      Decimal num19 = new Decimal();
-      Decimal num20 = new Decimal();
-      Decimal num21 = new Decimal();
-      Decimal num22 = new Decimal();
-      Decimal num23 = new Decimal();
-      Decimal num24 = new Decimal();
-      Decimal num25 = new Decimal();
-      int index1 = 1;
+      string groupStakeholder = list[0].Stakeholder;
+      // groupStatementValueCalculated..groupTotal are the running stakeholder/level subtotals,
+      // and currencyStatementValueCalculated..currencyTotal are the currency subtotals. Each set
+      // covers the same twelve money columns in the same order.
+      Decimal groupStatementValueCalculated = new Decimal();
+      Decimal groupManagementFeeValue = new Decimal();
+      Decimal groupManagementFeeValueCalculated = new Decimal();
+      Decimal groupStatementValueCalculatedCust = new Decimal();
+      Decimal groupCustodyFeeValue = new Decimal();
+      Decimal groupCustodyFeeValueCalculated = new Decimal();
+      Decimal groupChargedFee = new Decimal();
+      Decimal groupFee = new Decimal();
+      Decimal groupGST = new Decimal();
+      Decimal groupHST = new Decimal();
+      Decimal groupQST = new Decimal();
+      Decimal groupTotal = new Decimal();
+      Decimal currencyStatementValueCalculated = new Decimal();
+      Decimal currencyManagementFeeValue = new Decimal();
+      Decimal currencyManagementFeeValueCalculated = new Decimal();
+      Decimal currencyStatementValueCalculatedCust = new Decimal();
+      Decimal currencyCustodyFeeValue = new Decimal();
+      Decimal currencyCustodyFeeValueCalculated = new Decimal();
+      Decimal currencyChargedFee = new Decimal();
+      Decimal currencyFee = new Decimal();
+      Decimal currencyGST = new Decimal();
+      Decimal currencyHST = new Decimal();
+      Decimal currencyQST = new Decimal();
+      Decimal currencyTotal = new Decimal();
+      int rowIndex = 1;
       Color lightGray = Color.FromArgb(217, 217, 217);
-      Color color1 = Color.FromArgb(0, 0, 0);
+      Color black = Color.FromArgb(0, 0, 0);
       Color blue = Color.FromArgb(0, 112, 192);
       // The sheet name depends only on the current day, so reports run twice on one day land on
       // the same sheet.
       string listName = "report_" + DateTime.Now.ToString("ddMMMyyyy", (IFormatProvider) CultureInfo.InvariantCulture);
       // Excel sheet names may not contain ':', and this replace keeps the name valid if the date
       // format ever gains a time part.
-      string upper = listName.Replace(":", "-");
+      string sheetName = listName.Replace(":", "-");
 
       // The workbook file is named path\key_ddMMMyyyy.xlsx from the picker date, not today's date.
       // An existing file is opened and updated rather than overwritten.
       using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(string.Empty + path + "\\" + key + "_" + pickerDate.Value.ToString("ddMMMyyyy", (IFormatProvider) CultureInfo.InvariantCulture) + ".xlsx"))){
         // Removing the same-named sheet first lets a rerun replace that day's sheet, because Add
         // throws on a duplicate name.
-        if (excelPackage.Workbook.Worksheets.Any(x => x.Name == upper)){
-          excelPackage.Workbook.Worksheets.Delete(upper);
+        if (excelPackage.Workbook.Worksheets.Any(x => x.Name == sheetName)){
+          excelPackage.Workbook.Worksheets.Delete(sheetName);
         }
-        excelPackage.Workbook.Worksheets.Add(upper);
-        ExcelWorksheet worksheet = excelPackage.Workbook.Worksheets[upper];
+        excelPackage.Workbook.Worksheets.Add(sheetName);
+        ExcelWorksheet worksheet = excelPackage.Workbook.Worksheets[sheetName];
         // Only the money columns get the currency format. The percentage, day and method columns
         // keep the default format.
         worksheet.Column(4).Style.Numberformat.Format = "\"$\"# ##0.00";
@@ -101,250 +102,250 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
           // A change of stakeholder or level closes the previous group. Its totals go on a black
           // row at the current position, before any currency header the same row might also
           // trigger, so the subtotal stays above the next block.
-          if (!(item == stakeholderOrSettleScv.Stakeholder) || num1 != stakeholderOrSettleScv.Level || (index1 > 1 && !string.Equals(str1, stakeholderOrSettleScv.Currency)))
+          if (!(groupStakeholder == stakeholderOrSettleScv.Stakeholder) || groupLevel != stakeholderOrSettleScv.Level || (rowIndex > 1 && !string.Equals(currency, stakeholderOrSettleScv.Currency)))
           {
-            num1 = stakeholderOrSettleScv.Level;
-            item = stakeholderOrSettleScv.Stakeholder;
-            worksheet.Row(index1).Style.Fill.PatternType = ExcelFillStyle.Solid;
-            worksheet.Row(index1).Style.Fill.BackgroundColor.SetColor(color1);
-            worksheet.Row(index1).Style.Font.Color.SetColor(Color.White);
-            worksheet.Cells[index1, 7].Value = (object) num2;
-            worksheet.Cells[index1, 11].Value = (object) num3;
-            worksheet.Cells[index1, 12].Value = (object) num4;
-            worksheet.Cells[index1, 13].Value = (object) num5;
-            worksheet.Cells[index1, 17].Value = (object) num6;
-            worksheet.Cells[index1, 18].Value = (object) num7;
-            worksheet.Cells[index1, 22].Value = (object) num8;
-            worksheet.Cells[index1, 24].Value = (object) num9;
-            worksheet.Cells[index1, 25].Value = (object) num10;
-            worksheet.Cells[index1, 26].Value = (object) num11;
-            worksheet.Cells[index1, 27].Value = (object) num12;
-            worksheet.Cells[index1, 28].Value = (object) num13;
+            groupLevel = stakeholderOrSettleScv.Level;
+            groupStakeholder = stakeholderOrSettleScv.Stakeholder;
+            worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
+            worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(black);
+            worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
+            worksheet.Cells[rowIndex, 7].Value = (object) groupStatementValueCalculated;
+            worksheet.Cells[rowIndex, 11].Value = (object) groupManagementFeeValue;
+            worksheet.Cells[rowIndex, 12].Value = (object) groupManagementFeeValueCalculated;
+            worksheet.Cells[rowIndex, 13].Value = (object) groupStatementValueCalculatedCust;
+            worksheet.Cells[rowIndex, 17].Value = (object) groupCustodyFeeValue;
+            worksheet.Cells[rowIndex, 18].Value = (object) groupCustodyFeeValueCalculated;
+            worksheet.Cells[rowIndex, 22].Value = (object) groupChargedFee;
+            worksheet.Cells[rowIndex, 24].Value = (object) groupFee;
+            worksheet.Cells[rowIndex, 25].Value = (object) groupGST;
+            worksheet.Cells[rowIndex, 26].Value = (object) groupHST;
+            worksheet.Cells[rowIndex, 27].Value = (object) groupQST;
+            worksheet.Cells[rowIndex, 28].Value = (object) groupTotal;
             // The group totals are reset only after they have been written, so the closing row
             // holds the finished group's sums.
-            num2 = new Decimal();
-            num3 = new Decimal();
-            num4 = new Decimal();
-            num5 = new Decimal();
-            num6 = new Decimal();
-            num7 = new Decimal();
-            num8 = new Decimal();
-            num9 = new Decimal();
-            num10 = new Decimal();
-            num11 = new Decimal();
-            num12 = new Decimal();
-            num13 = new Decimal();
-            ++index1;
+            groupStatementValueCalculated = new Decimal();
+            groupManagementFeeValue = new Decimal();
+            groupManagementFeeValueCalculated = new Decimal();
+            groupStatementValueCalculatedCust = new Decimal();
+            groupCustodyFeeValue = new Decimal();
+            groupCustodyFeeValueCalculated = new Decimal();
+            groupChargedFee = new Decimal();
+            groupFee = new Decimal();
+            groupGST = new Decimal();
+            groupHST = new Decimal();
+            groupQST = new Decimal();
+            groupTotal = new Decimal();
+            ++rowIndex;
           }
           // A currency change starts a new block. This check runs after the stakeholder check, so
           // a row that changes both gets the black subtotal first, then the blue one, then the
           // headers.
-          if (!string.Equals(str1, stakeholderOrSettleScv.Currency))
+          if (!string.Equals(currency, stakeholderOrSettleScv.Currency))
           {
             // The first currency block has no earlier block to total, so no blue row is written at
             // the top of the sheet.
-            if (index1 > 1)
+            if (rowIndex > 1)
             {
-              worksheet.Row(index1).Style.Fill.PatternType = ExcelFillStyle.Solid;
-              worksheet.Row(index1).Style.Fill.BackgroundColor.SetColor(blue);
-              worksheet.Row(index1).Style.Font.Color.SetColor(Color.White);
-              worksheet.Cells[index1, 7].Value = (object) num14;
-              worksheet.Cells[index1, 11].Value = (object) num15;
-              worksheet.Cells[index1, 12].Value = (object) num16;
-              worksheet.Cells[index1, 13].Value = (object) num17;
-              worksheet.Cells[index1, 17].Value = (object) num18;
-              worksheet.Cells[index1, 18].Value = (object) num19;
-              worksheet.Cells[index1, 22].Value = (object) num20;
-              worksheet.Cells[index1, 24].Value = (object) num21;
-              worksheet.Cells[index1, 25].Value = (object) num22;
-              worksheet.Cells[index1, 26].Value = (object) num23;
-              worksheet.Cells[index1, 27].Value = (object) num24;
-              worksheet.Cells[index1, 28].Value = (object) num25;
+              worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
+              worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(blue);
+              worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
+              worksheet.Cells[rowIndex, 7].Value = (object) currencyStatementValueCalculated;
+              worksheet.Cells[rowIndex, 11].Value = (object) currencyManagementFeeValue;
+              worksheet.Cells[rowIndex, 12].Value = (object) currencyManagementFeeValueCalculated;
+              worksheet.Cells[rowIndex, 13].Value = (object) currencyStatementValueCalculatedCust;
+              worksheet.Cells[rowIndex, 17].Value = (object) currencyCustodyFeeValue;
+              worksheet.Cells[rowIndex, 18].Value = (object) currencyCustodyFeeValueCalculated;
+              worksheet.Cells[rowIndex, 22].Value = (object) currencyChargedFee;
+              worksheet.Cells[rowIndex, 24].Value = (object) currencyFee;
+              worksheet.Cells[rowIndex, 25].Value = (object) currencyGST;
+              worksheet.Cells[rowIndex, 26].Value = (object) currencyHST;
+              worksheet.Cells[rowIndex, 27].Value = (object) currencyQST;
+              worksheet.Cells[rowIndex, 28].Value = (object) currencyTotal;
               // Clearing the portfolio list restarts de-duplication, so a portfolio is counted
               // once per currency block, not once per sheet.
-              stringList.Clear();
-              num14 = new Decimal();
-              num15 = new Decimal();
-              num16 = new Decimal();
-              num17 = new Decimal();
-              num18 = new Decimal();
-              num19 = new Decimal();
-              num20 = new Decimal();
-              num20 = new Decimal();
-              num21 = new Decimal();
-              num22 = new Decimal();
-              num23 = new Decimal();
-              num24 = new Decimal();
-              num25 = new Decimal();
-              ++index1;
+              blockPortfolios.Clear();
+              currencyStatementValueCalculated = new Decimal();
+              currencyManagementFeeValue = new Decimal();
+              currencyManagementFeeValueCalculated = new Decimal();
+              currencyStatementValueCalculatedCust = new Decimal();
+              currencyCustodyFeeValue = new Decimal();
+              currencyCustodyFeeValueCalculated = new Decimal();
+              currencyChargedFee = new Decimal();
+              currencyChargedFee = new Decimal();
+              currencyFee = new Decimal();
+              currencyGST = new Decimal();
+              currencyHST = new Decimal();
+              currencyQST = new Decimal();
+              currencyTotal = new Decimal();
+              ++rowIndex;
             }
-            str1 = stakeholderOrSettleScv.Currency;
+            currency = stakeholderOrSettleScv.Currency;
             // This overwrites the caller's first header with the currency code, so the list passed
             // in is changed for later calls too.
             columnsHeaders[0] = stakeholderOrSettleScv.Currency;
-            for (int index2 = 0; index2 < columnsHeaders.Count<string>(); ++index2)
+            for (int columnIndex = 0; columnIndex < columnsHeaders.Count<string>(); ++columnIndex)
             {
-              worksheet.Cells[index1, index2 + 1].Value = (object) columnsHeaders[index2];
-              worksheet.Cells[index1, index2 + 1].Style.Fill.PatternType = ExcelFillStyle.Solid;
-              worksheet.Cells[index1, index2 + 1].Style.Fill.BackgroundColor.SetColor(lightGray);
+              worksheet.Cells[rowIndex, columnIndex + 1].Value = (object) columnsHeaders[columnIndex];
+              worksheet.Cells[rowIndex, columnIndex + 1].Style.Fill.PatternType = ExcelFillStyle.Solid;
+              worksheet.Cells[rowIndex, columnIndex + 1].Style.Fill.BackgroundColor.SetColor(lightGray);
             }
-            ++index1;
+            ++rowIndex;
             // Clearing the remembered stakeholder after a header forces the stakeholder to be read
             // again for the first row under the new header.
             stakeholder = "";
           }
-          // The level label uses num1, which already holds this row's level after the group check
+          // The level label uses groupLevel, which already holds this row's level after the group check
           // above.
-          worksheet.Cells[index1, 3].Value = (object) ("Level" + (object) num1);
+          worksheet.Cells[rowIndex, 3].Value = (object) ("Level" + (object) groupLevel);
           if (!string.Equals(stakeholder, stakeholderOrSettleScv.Stakeholder))
             stakeholder = stakeholderOrSettleScv.Stakeholder;
-          worksheet.Cells[index1, 2].Value = (object) stakeholder;
+          worksheet.Cells[rowIndex, 2].Value = (object) stakeholder;
           // The stakeholder must exist in _stakeholderSetup, because the result is used without a
           // null check.
           StakeholderSalesTax matchingStakeholder = _stakeholderSetup.FirstOrDefault<StakeholderSalesTax>(x => x.Code == stakeholder);
-          Color color9 = Color.White;
+          Color stakeholderColor = Color.White;
           if (matchingStakeholder.ColorSelect)
           {
             // A comma list is read as colour numbers: three parts are R,G,B and four parts are
             // A,R,G,B. For example, "0,112,192" gives the same blue as the currency subtotal rows,
             // and "128,0,112,192" adds alpha 128. A single part is taken as a known colour name
             // such as "Red". Non-numeric parts make Convert throw.
-            string[] strArray = matchingStakeholder.Color.Split(new char[1]
+            string[] colorParts = matchingStakeholder.Color.Split(new char[1]
             {
               ','
             }, StringSplitOptions.RemoveEmptyEntries);
-            if (strArray.Length > 1)
+            if (colorParts.Length > 1)
             {
-              if (strArray.Length == 3)
-                color9 = Color.FromArgb(Convert.ToInt32(strArray[0]), Convert.ToInt32(strArray[1]), Convert.ToInt32(strArray[2]));
+              if (colorParts.Length == 3)
+                stakeholderColor = Color.FromArgb(Convert.ToInt32(colorParts[0]), Convert.ToInt32(colorParts[1]), Convert.ToInt32(colorParts[2]));
               else
-                color9 = Color.FromArgb(Convert.ToInt32(strArray[0]), Convert.ToInt32(strArray[1]), Convert.ToInt32(strArray[2]), Convert.ToInt32(strArray[3]));
+                stakeholderColor = Color.FromArgb(Convert.ToInt32(colorParts[0]), Convert.ToInt32(colorParts[1]), Convert.ToInt32(colorParts[2]), Convert.ToInt32(colorParts[3]));
             }
             else
-              color9 = Color.FromName(matchingStakeholder.Color);
+              stakeholderColor = Color.FromName(matchingStakeholder.Color);
             // Only the stakeholder cell is tinted, with white text, so the row's other cells keep
             // their zero/non-zero font colouring.
-            worksheet.Cells[index1, 2].Style.Fill.PatternType = ExcelFillStyle.Solid;
-            worksheet.Cells[index1, 2].Style.Fill.BackgroundColor.SetColor(color9);
-            worksheet.Cells[index1, 2].Style.Font.Color.SetColor(Color.White);
+            worksheet.Cells[rowIndex, 2].Style.Fill.PatternType = ExcelFillStyle.Solid;
+            worksheet.Cells[rowIndex, 2].Style.Fill.BackgroundColor.SetColor(stakeholderColor);
+            worksheet.Cells[rowIndex, 2].Style.Font.Color.SetColor(Color.White);
           }
-          worksheet.Cells[index1, 4].Value = (object) stakeholderOrSettleScv.Portfolio;
-          worksheet.Cells[index1, 5].Value = (object) stakeholderOrSettleScv.Alias;
-          worksheet.Cells[index1, 6].Value = (object) stakeholderOrSettleScv.CustodialAccount;
-          worksheet.Cells[index1, 7].Value = (object) stakeholderOrSettleScv.StatementValueCalculated;
-          worksheet.Cells[index1, 8].Value = (object) stakeholderOrSettleScv.Days;
-          worksheet.Cells[index1, 9].Value = (object) stakeholderOrSettleScv.MgmtFeeCalcMethod;
-          worksheet.Cells[index1, 10].Value = (object) stakeholderOrSettleScv.ManagementFee;
-          worksheet.Cells[index1, 11].Value = (object) stakeholderOrSettleScv.ManagementFeeValue;
-          worksheet.Cells[index1, 12].Value = (object) stakeholderOrSettleScv.ManagementFeeValueCalculated;
-          worksheet.Cells[index1, 13].Value = (object) stakeholderOrSettleScv.StatementValueCalculatedCust;
-          worksheet.Cells[index1, 14].Value = (object) stakeholderOrSettleScv.Days;
-          worksheet.Cells[index1, 15].Value = (object) stakeholderOrSettleScv.CustFeeCalcMethod;
-          worksheet.Cells[index1, 16].Value = (object) stakeholderOrSettleScv.CustFee;
-          worksheet.Cells[index1, 17].Value = (object) stakeholderOrSettleScv.CustodyFeeValue;
-          worksheet.Cells[index1, 18].Value = (object) stakeholderOrSettleScv.CustodyFeeValueCalculated;
-          worksheet.Cells[index1, 19].Value = (object) stakeholderOrSettleScv.ProcentMGMTFEE;
-          worksheet.Cells[index1, 20].Value = (object) stakeholderOrSettleScv.Operation;
-          worksheet.Cells[index1, 21].Value = (object) stakeholderOrSettleScv.ProcentCustodyFEE;
-          worksheet.Cells[index1, 22].Value = (object) stakeholderOrSettleScv.ChargedFee;
-          worksheet.Cells[index1, 23].Value = (object) stakeholderOrSettleScv.STKPct;
-          worksheet.Cells[index1, 24].Value = (object) stakeholderOrSettleScv.Fee;
-          worksheet.Cells[index1, 25].Value = (object) stakeholderOrSettleScv.GST;
-          worksheet.Cells[index1, 26].Value = (object) stakeholderOrSettleScv.HST;
-          worksheet.Cells[index1, 27].Value = (object) stakeholderOrSettleScv.QST;
-          worksheet.Cells[index1, 28].Value = (object) stakeholderOrSettleScv.Total;
+          worksheet.Cells[rowIndex, 4].Value = (object) stakeholderOrSettleScv.Portfolio;
+          worksheet.Cells[rowIndex, 5].Value = (object) stakeholderOrSettleScv.Alias;
+          worksheet.Cells[rowIndex, 6].Value = (object) stakeholderOrSettleScv.CustodialAccount;
+          worksheet.Cells[rowIndex, 7].Value = (object) stakeholderOrSettleScv.StatementValueCalculated;
+          worksheet.Cells[rowIndex, 8].Value = (object) stakeholderOrSettleScv.Days;
+          worksheet.Cells[rowIndex, 9].Value = (object) stakeholderOrSettleScv.MgmtFeeCalcMethod;
+          worksheet.Cells[rowIndex, 10].Value = (object) stakeholderOrSettleScv.ManagementFee;
+          worksheet.Cells[rowIndex, 11].Value = (object) stakeholderOrSettleScv.ManagementFeeValue;
+          worksheet.Cells[rowIndex, 12].Value = (object) stakeholderOrSettleScv.ManagementFeeValueCalculated;
+          worksheet.Cells[rowIndex, 13].Value = (object) stakeholderOrSettleScv.StatementValueCalculatedCust;
+          worksheet.Cells[rowIndex, 14].Value = (object) stakeholderOrSettleScv.Days;
+          worksheet.Cells[rowIndex, 15].Value = (object) stakeholderOrSettleScv.CustFeeCalcMethod;
+          worksheet.Cells[rowIndex, 16].Value = (object) stakeholderOrSettleScv.CustFee;
+          worksheet.Cells[rowIndex, 17].Value = (object) stakeholderOrSettleScv.CustodyFeeValue;
+          worksheet.Cells[rowIndex, 18].Value = (object) stakeholderOrSettleScv.CustodyFeeValueCalculated;
+          worksheet.Cells[rowIndex, 19].Value = (object) stakeholderOrSettleScv.ProcentMGMTFEE;
+          worksheet.Cells[rowIndex, 20].Value = (object) stakeholderOrSettleScv.Operation;
+          worksheet.Cells[rowIndex, 21].Value = (object) stakeholderOrSettleScv.ProcentCustodyFEE;
+          worksheet.Cells[rowIndex, 22].Value = (object) stakeholderOrSettleScv.ChargedFee;
+          worksheet.Cells[rowIndex, 23].Value = (object) stakeholderOrSettleScv.STKPct;
+          worksheet.Cells[rowIndex, 24].Value = (object) stakeholderOrSettleScv.Fee;
+          worksheet.Cells[rowIndex, 25].Value = (object) stakeholderOrSettleScv.GST;
+          worksheet.Cells[rowIndex, 26].Value = (object) stakeholderOrSettleScv.HST;
+          worksheet.Cells[rowIndex, 27].Value = (object) stakeholderOrSettleScv.QST;
+          worksheet.Cells[rowIndex, 28].Value = (object) stakeholderOrSettleScv.Total;
           // Zero values are greyed rather than hidden, so the cell still shows 0 but stands back
           // from real amounts.
-          worksheet.Cells[index1, 7].Style.Font.Color.SetColor(stakeholderOrSettleScv.StatementValueCalculated == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 8].Style.Font.Color.SetColor(stakeholderOrSettleScv.Days == 0 ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 9].Style.Font.Color.SetColor(stakeholderOrSettleScv.MgmtFeeCalcMethod == 0 ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 10].Style.Font.Color.SetColor(stakeholderOrSettleScv.ManagementFee == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 7].Style.Font.Color.SetColor(stakeholderOrSettleScv.StatementValueCalculated == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 8].Style.Font.Color.SetColor(stakeholderOrSettleScv.Days == 0 ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 9].Style.Font.Color.SetColor(stakeholderOrSettleScv.MgmtFeeCalcMethod == 0 ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 10].Style.Font.Color.SetColor(stakeholderOrSettleScv.ManagementFee == 0M ? Color.LightGray : Color.Black);
           
-          worksheet.Cells[index1, 11].Style.Font.Color.SetColor(stakeholderOrSettleScv.ManagementFeeValue == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 12].Style.Font.Color.SetColor(stakeholderOrSettleScv.ManagementFeeValueCalculated == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 13].Style.Font.Color.SetColor(stakeholderOrSettleScv.StatementValueCalculatedCust == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 14].Style.Font.Color.SetColor(stakeholderOrSettleScv.Days == 0 ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 15].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustFeeCalcMethod == 0 ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 16].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustFee == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 17].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustodyFeeValue == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 18].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustodyFeeValueCalculated == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 19].Style.Font.Color.SetColor(stakeholderOrSettleScv.ProcentMGMTFEE == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 21].Style.Font.Color.SetColor(stakeholderOrSettleScv.ProcentCustodyFEE == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 22].Style.Font.Color.SetColor(stakeholderOrSettleScv.ChargedFee == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 23].Style.Font.Color.SetColor(stakeholderOrSettleScv.STKPct == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 24].Style.Font.Color.SetColor(stakeholderOrSettleScv.Fee == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 25].Style.Font.Color.SetColor(stakeholderOrSettleScv.GST == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 26].Style.Font.Color.SetColor(stakeholderOrSettleScv.HST == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 27].Style.Font.Color.SetColor(stakeholderOrSettleScv.QST == 0M ? Color.LightGray : Color.Black);
-          worksheet.Cells[index1, 28].Style.Font.Color.SetColor(stakeholderOrSettleScv.Total == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 11].Style.Font.Color.SetColor(stakeholderOrSettleScv.ManagementFeeValue == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 12].Style.Font.Color.SetColor(stakeholderOrSettleScv.ManagementFeeValueCalculated == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 13].Style.Font.Color.SetColor(stakeholderOrSettleScv.StatementValueCalculatedCust == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 14].Style.Font.Color.SetColor(stakeholderOrSettleScv.Days == 0 ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 15].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustFeeCalcMethod == 0 ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 16].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustFee == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 17].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustodyFeeValue == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 18].Style.Font.Color.SetColor(stakeholderOrSettleScv.CustodyFeeValueCalculated == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 19].Style.Font.Color.SetColor(stakeholderOrSettleScv.ProcentMGMTFEE == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 21].Style.Font.Color.SetColor(stakeholderOrSettleScv.ProcentCustodyFEE == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 22].Style.Font.Color.SetColor(stakeholderOrSettleScv.ChargedFee == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 23].Style.Font.Color.SetColor(stakeholderOrSettleScv.STKPct == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 24].Style.Font.Color.SetColor(stakeholderOrSettleScv.Fee == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 25].Style.Font.Color.SetColor(stakeholderOrSettleScv.GST == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 26].Style.Font.Color.SetColor(stakeholderOrSettleScv.HST == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 27].Style.Font.Color.SetColor(stakeholderOrSettleScv.QST == 0M ? Color.LightGray : Color.Black);
+          worksheet.Cells[rowIndex, 28].Style.Font.Color.SetColor(stakeholderOrSettleScv.Total == 0M ? Color.LightGray : Color.Black);
           // Every row adds to the stakeholder/level totals, even when its portfolio has already
           // appeared in the block.
-          num2 += stakeholderOrSettleScv.StatementValueCalculated;
-          num3 += stakeholderOrSettleScv.ManagementFeeValue;
-          num4 += stakeholderOrSettleScv.ManagementFeeValueCalculated;
-          num5 += stakeholderOrSettleScv.StatementValueCalculatedCust;
-          num6 += stakeholderOrSettleScv.CustodyFeeValue;
-          num7 += stakeholderOrSettleScv.CustodyFeeValueCalculated;
-          num8 += stakeholderOrSettleScv.ChargedFee;
-          num9 += stakeholderOrSettleScv.Fee;
-          num10 += stakeholderOrSettleScv.GST;
-          num11 += stakeholderOrSettleScv.HST;
-          num12 += stakeholderOrSettleScv.QST;
-          num13 += stakeholderOrSettleScv.Total;
-          ++index1;
+          groupStatementValueCalculated += stakeholderOrSettleScv.StatementValueCalculated;
+          groupManagementFeeValue += stakeholderOrSettleScv.ManagementFeeValue;
+          groupManagementFeeValueCalculated += stakeholderOrSettleScv.ManagementFeeValueCalculated;
+          groupStatementValueCalculatedCust += stakeholderOrSettleScv.StatementValueCalculatedCust;
+          groupCustodyFeeValue += stakeholderOrSettleScv.CustodyFeeValue;
+          groupCustodyFeeValueCalculated += stakeholderOrSettleScv.CustodyFeeValueCalculated;
+          groupChargedFee += stakeholderOrSettleScv.ChargedFee;
+          groupFee += stakeholderOrSettleScv.Fee;
+          groupGST += stakeholderOrSettleScv.GST;
+          groupHST += stakeholderOrSettleScv.HST;
+          groupQST += stakeholderOrSettleScv.QST;
+          groupTotal += stakeholderOrSettleScv.Total;
+          ++rowIndex;
           // Currency totals take each portfolio only once per block. For example, portfolio P
           // split 60/40 between two stakeholders adds its full statement value once to the blue
           // row, but adds it to both black rows.
-          if (!stringList.Any<string>(x => string.Equals(x, stakeholderOrSettleScv.Portfolio)))
+          if (!blockPortfolios.Any<string>(x => string.Equals(x, stakeholderOrSettleScv.Portfolio)))
           {
-            stringList.Add(stakeholderOrSettleScv.Portfolio);
-            num14 += stakeholderOrSettleScv.StatementValueCalculated;
-            num15 += stakeholderOrSettleScv.ManagementFeeValue;
-            num16 += stakeholderOrSettleScv.ManagementFeeValueCalculated;
-            num17 += stakeholderOrSettleScv.StatementValueCalculatedCust;
-            num18 += stakeholderOrSettleScv.CustodyFeeValue;
-            num19 += stakeholderOrSettleScv.CustodyFeeValueCalculated;
-            num20 += stakeholderOrSettleScv.ChargedFee;
-            num21 += stakeholderOrSettleScv.Fee;
-            num22 += stakeholderOrSettleScv.GST;
-            num23 += stakeholderOrSettleScv.HST;
-            num24 += stakeholderOrSettleScv.QST;
-            num25 += stakeholderOrSettleScv.Total;
+            blockPortfolios.Add(stakeholderOrSettleScv.Portfolio);
+            currencyStatementValueCalculated += stakeholderOrSettleScv.StatementValueCalculated;
+            currencyManagementFeeValue += stakeholderOrSettleScv.ManagementFeeValue;
+            currencyManagementFeeValueCalculated += stakeholderOrSettleScv.ManagementFeeValueCalculated;
+            currencyStatementValueCalculatedCust += stakeholderOrSettleScv.StatementValueCalculatedCust;
+            currencyCustodyFeeValue += stakeholderOrSettleScv.CustodyFeeValue;
+            currencyCustodyFeeValueCalculated += stakeholderOrSettleScv.CustodyFeeValueCalculated;
+            currencyChargedFee += stakeholderOrSettleScv.ChargedFee;
+            currencyFee += stakeholderOrSettleScv.Fee;
+            currencyGST += stakeholderOrSettleScv.GST;
+            currencyHST += stakeholderOrSettleScv.HST;
+            currencyQST += stakeholderOrSettleScv.QST;
+            currencyTotal += stakeholderOrSettleScv.Total;
           }
         }
         // The loop closes a group only when the next one starts, so the last group's black row and
         // the last currency's blue row are written here, in that order.
-        worksheet.Row(index1).Style.Fill.PatternType = ExcelFillStyle.Solid;
-        worksheet.Row(index1).Style.Fill.BackgroundColor.SetColor(color1);
-        worksheet.Row(index1).Style.Font.Color.SetColor(Color.White);
-        worksheet.Cells[index1, 7].Value = (object) num2;
-        worksheet.Cells[index1, 11].Value = (object) num3;
-        worksheet.Cells[index1, 12].Value = (object) num4;
-        worksheet.Cells[index1, 13].Value = (object) num5;
-        worksheet.Cells[index1, 17].Value = (object) num6;
-        worksheet.Cells[index1, 18].Value = (object) num7;
-        worksheet.Cells[index1, 22].Value = (object) num8;
-        worksheet.Cells[index1, 24].Value = (object) num9;
-        worksheet.Cells[index1, 25].Value = (object) num10;
-        worksheet.Cells[index1, 26].Value = (object) num11;
-        worksheet.Cells[index1, 27].Value = (object) num12;
-        worksheet.Cells[index1, 28].Value = (object) num13;
-        ++index1;
-        worksheet.Row(index1).Style.Fill.PatternType = ExcelFillStyle.Solid;
-        worksheet.Row(index1).Style.Fill.BackgroundColor.SetColor(blue);
-        worksheet.Row(index1).Style.Font.Color.SetColor(Color.White);
-        worksheet.Cells[index1, 7].Value = (object) num14;
-        worksheet.Cells[index1, 11].Value = (object) num15;
-        worksheet.Cells[index1, 12].Value = (object) num16;
-        worksheet.Cells[index1, 13].Value = (object) num17;
-        worksheet.Cells[index1, 17].Value = (object) num18;
-        worksheet.Cells[index1, 18].Value = (object) num19;
-        worksheet.Cells[index1, 22].Value = (object) num20;
-        worksheet.Cells[index1, 24].Value = (object) num21;
-        worksheet.Cells[index1, 25].Value = (object) num22;
-        worksheet.Cells[index1, 26].Value = (object) num23;
-        worksheet.Cells[index1, 27].Value = (object) num24;
-        worksheet.Cells[index1, 28].Value = (object) num25;
+        worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
+        worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(black);
+        worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
+        worksheet.Cells[rowIndex, 7].Value = (object) groupStatementValueCalculated;
+        worksheet.Cells[rowIndex, 11].Value = (object) groupManagementFeeValue;
+        worksheet.Cells[rowIndex, 12].Value = (object) groupManagementFeeValueCalculated;
+        worksheet.Cells[rowIndex, 13].Value = (object) groupStatementValueCalculatedCust;
+        worksheet.Cells[rowIndex, 17].Value = (object) groupCustodyFeeValue;
+        worksheet.Cells[rowIndex, 18].Value = (object) groupCustodyFeeValueCalculated;
+        worksheet.Cells[rowIndex, 22].Value = (object) groupChargedFee;
+        worksheet.Cells[rowIndex, 24].Value = (object) groupFee;
+        worksheet.Cells[rowIndex, 25].Value = (object) groupGST;
+        worksheet.Cells[rowIndex, 26].Value = (object) groupHST;
+        worksheet.Cells[rowIndex, 27].Value = (object) groupQST;
+        worksheet.Cells[rowIndex, 28].Value = (object) groupTotal;
+        ++rowIndex;
+        worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
+        worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(blue);
+        worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
+        worksheet.Cells[rowIndex, 7].Value = (object) currencyStatementValueCalculated;
+        worksheet.Cells[rowIndex, 11].Value = (object) currencyManagementFeeValue;
+        worksheet.Cells[rowIndex, 12].Value = (object) currencyManagementFeeValueCalculated;
+        worksheet.Cells[rowIndex, 13].Value = (object) currencyStatementValueCalculatedCust;
+        worksheet.Cells[rowIndex, 17].Value = (object) currencyCustodyFeeValue;
+        worksheet.Cells[rowIndex, 18].Value = (object) currencyCustodyFeeValueCalculated;
+        worksheet.Cells[rowIndex, 22].Value = (object) currencyChargedFee;
+        worksheet.Cells[rowIndex, 24].Value = (object) currencyFee;
+        worksheet.Cells[rowIndex, 25].Value = (object) currencyGST;
+        worksheet.Cells[rowIndex, 26].Value = (object) currencyHST;
+        worksheet.Cells[rowIndex, 27].Value = (object) currencyQST;
+        worksheet.Cells[rowIndex, 28].Value = (object) currencyTotal;
         // AutoFit runs after all values are in place, so column widths match the final contents of
         // columns 1 to 28.
         for (int columnNum = 1; columnNum < 29; ++columnNum)
@@ -378,7 +379,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
       Dictionary<string, List<StakeholderOrSettleSCV>> dictionarySettles,
       Dictionary<string, List<StakeholderOrSettleSCV>> dictionaryProvinces)
     {
-      StakeholderOrSettleSCV settleSCV1 = new StakeholderOrSettleSCV()
+      StakeholderOrSettleSCV stakeholderEntry = new StakeholderOrSettleSCV()
       {
         Level = Level,
         Portfolio = row.Portfolio,
@@ -410,8 +411,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         ProcentCustodyFEE = row.CustodyFeeProcent
       };
       // The settler copy differs only in its taxes and total, which use the settler amounts. It is
-      // built from settleSCV1, so the portfolio and fee fields match.
-      StakeholderOrSettleSCV settleSCV2 = new StakeholderOrSettleSCV(settleSCV1)
+      // built from stakeholderEntry, so the portfolio and fee fields match.
+      StakeholderOrSettleSCV settlerEntry = new StakeholderOrSettleSCV(stakeholderEntry)
       {
         GST = GSTSettle,
         HST = HSTSettle,
@@ -420,15 +421,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
       };
       if (!dictionaryStakeholders.ContainsKey(stakeholder))
         dictionaryStakeholders.Add(stakeholder, new List<StakeholderOrSettleSCV>());
-      // The stakeholder and province lists hold the same instance, settleSCV1, so a later change
+      // The stakeholder and province lists hold the same instance, stakeholderEntry, so a later change
       // to an entry in one list shows in the other.
-      dictionaryStakeholders[stakeholder].Add(settleSCV1);
+      dictionaryStakeholders[stakeholder].Add(stakeholderEntry);
       if (!dictionarySettles.ContainsKey(settle))
         dictionarySettles.Add(settle, new List<StakeholderOrSettleSCV>());
-      dictionarySettles[settle].Add(settleSCV2);
+      dictionarySettles[settle].Add(settlerEntry);
       if (!dictionaryProvinces.ContainsKey(salesTaxStakeholderName))
         dictionaryProvinces.Add(salesTaxStakeholderName, new List<StakeholderOrSettleSCV>());
-      dictionaryProvinces[salesTaxStakeholderName].Add(settleSCV1);
+      dictionaryProvinces[salesTaxStakeholderName].Add(stakeholderEntry);
     }
 
     private void btnAccounting_Click(object sender, EventArgs e)

@@ -65,14 +65,14 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
       Color blue = Color.FromArgb(0, 112, 192);
       // The sheet name depends only on the current day, so reports run twice on one day land on
       // the same sheet.
-      string listName = "report_" + DateTime.Now.ToString("ddMMMyyyy", (IFormatProvider) CultureInfo.InvariantCulture);
+      string listName = "report_" + DateTime.Now.ToString("ddMMMyyyy", CultureInfo.InvariantCulture);
       // Excel sheet names may not contain ':', and this replace keeps the name valid if the date
       // format ever gains a time part.
       string sheetName = listName.Replace(":", "-");
 
       // The workbook file is named path\key_ddMMMyyyy.xlsx from the picker date, not today's date.
       // An existing file is opened and updated rather than overwritten.
-      using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(string.Empty + path + "\\" + key + "_" + pickerDate.Value.ToString("ddMMMyyyy", (IFormatProvider) CultureInfo.InvariantCulture) + ".xlsx"))){
+      using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(string.Empty + path + "\\" + key + "_" + pickerDate.Value.ToString("ddMMMyyyy", CultureInfo.InvariantCulture) + ".xlsx"))){
         // Removing the same-named sheet first lets a rerun replace that day's sheet, because Add
         // throws on a duplicate name.
         if (excelPackage.Workbook.Worksheets.Any(x => x.Name == sheetName)){
@@ -109,18 +109,18 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
             worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(black);
             worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
-            worksheet.Cells[rowIndex, 7].Value = (object) groupStatementValueCalculated;
-            worksheet.Cells[rowIndex, 11].Value = (object) groupManagementFeeValue;
-            worksheet.Cells[rowIndex, 12].Value = (object) groupManagementFeeValueCalculated;
-            worksheet.Cells[rowIndex, 13].Value = (object) groupStatementValueCalculatedCust;
-            worksheet.Cells[rowIndex, 17].Value = (object) groupCustodyFeeValue;
-            worksheet.Cells[rowIndex, 18].Value = (object) groupCustodyFeeValueCalculated;
-            worksheet.Cells[rowIndex, 22].Value = (object) groupChargedFee;
-            worksheet.Cells[rowIndex, 24].Value = (object) groupFee;
-            worksheet.Cells[rowIndex, 25].Value = (object) groupGST;
-            worksheet.Cells[rowIndex, 26].Value = (object) groupHST;
-            worksheet.Cells[rowIndex, 27].Value = (object) groupQST;
-            worksheet.Cells[rowIndex, 28].Value = (object) groupTotal;
+            worksheet.Cells[rowIndex, 7].Value = groupStatementValueCalculated;
+            worksheet.Cells[rowIndex, 11].Value = groupManagementFeeValue;
+            worksheet.Cells[rowIndex, 12].Value = groupManagementFeeValueCalculated;
+            worksheet.Cells[rowIndex, 13].Value = groupStatementValueCalculatedCust;
+            worksheet.Cells[rowIndex, 17].Value = groupCustodyFeeValue;
+            worksheet.Cells[rowIndex, 18].Value = groupCustodyFeeValueCalculated;
+            worksheet.Cells[rowIndex, 22].Value = groupChargedFee;
+            worksheet.Cells[rowIndex, 24].Value = groupFee;
+            worksheet.Cells[rowIndex, 25].Value = groupGST;
+            worksheet.Cells[rowIndex, 26].Value = groupHST;
+            worksheet.Cells[rowIndex, 27].Value = groupQST;
+            worksheet.Cells[rowIndex, 28].Value = groupTotal;
             // The group totals are reset only after they have been written, so the closing row
             // holds the finished group's sums.
             groupStatementValueCalculated = new Decimal();
@@ -149,18 +149,18 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
               worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
               worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(blue);
               worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
-              worksheet.Cells[rowIndex, 7].Value = (object) currencyStatementValueCalculated;
-              worksheet.Cells[rowIndex, 11].Value = (object) currencyManagementFeeValue;
-              worksheet.Cells[rowIndex, 12].Value = (object) currencyManagementFeeValueCalculated;
-              worksheet.Cells[rowIndex, 13].Value = (object) currencyStatementValueCalculatedCust;
-              worksheet.Cells[rowIndex, 17].Value = (object) currencyCustodyFeeValue;
-              worksheet.Cells[rowIndex, 18].Value = (object) currencyCustodyFeeValueCalculated;
-              worksheet.Cells[rowIndex, 22].Value = (object) currencyChargedFee;
-              worksheet.Cells[rowIndex, 24].Value = (object) currencyFee;
-              worksheet.Cells[rowIndex, 25].Value = (object) currencyGST;
-              worksheet.Cells[rowIndex, 26].Value = (object) currencyHST;
-              worksheet.Cells[rowIndex, 27].Value = (object) currencyQST;
-              worksheet.Cells[rowIndex, 28].Value = (object) currencyTotal;
+              worksheet.Cells[rowIndex, 7].Value = currencyStatementValueCalculated;
+              worksheet.Cells[rowIndex, 11].Value = currencyManagementFeeValue;
+              worksheet.Cells[rowIndex, 12].Value = currencyManagementFeeValueCalculated;
+              worksheet.Cells[rowIndex, 13].Value = currencyStatementValueCalculatedCust;
+              worksheet.Cells[rowIndex, 17].Value = currencyCustodyFeeValue;
+              worksheet.Cells[rowIndex, 18].Value = currencyCustodyFeeValueCalculated;
+              worksheet.Cells[rowIndex, 22].Value = currencyChargedFee;
+              worksheet.Cells[rowIndex, 24].Value = currencyFee;
+              worksheet.Cells[rowIndex, 25].Value = currencyGST;
+              worksheet.Cells[rowIndex, 26].Value = currencyHST;
+              worksheet.Cells[rowIndex, 27].Value = currencyQST;
+              worksheet.Cells[rowIndex, 28].Value = currencyTotal;
               // Clearing the portfolio list restarts de-duplication, so a portfolio is counted
               // once per currency block, not once per sheet.
               blockPortfolios.Clear();
@@ -185,7 +185,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             columnsHeaders[0] = stakeholderOrSettleScv.Currency;
             for (int columnIndex = 0; columnIndex < columnsHeaders.Count<string>(); ++columnIndex)
             {
-              worksheet.Cells[rowIndex, columnIndex + 1].Value = (object) columnsHeaders[columnIndex];
+              worksheet.Cells[rowIndex, columnIndex + 1].Value = columnsHeaders[columnIndex];
               worksheet.Cells[rowIndex, columnIndex + 1].Style.Fill.PatternType = ExcelFillStyle.Solid;
               worksheet.Cells[rowIndex, columnIndex + 1].Style.Fill.BackgroundColor.SetColor(lightGray);
             }
@@ -196,10 +196,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
           }
           // The level label uses groupLevel, which already holds this row's level after the group check
           // above.
-          worksheet.Cells[rowIndex, 3].Value = (object) ("Level" + (object) groupLevel);
+          worksheet.Cells[rowIndex, 3].Value = "Level" + groupLevel;
           if (!string.Equals(stakeholder, stakeholderOrSettleScv.Stakeholder))
             stakeholder = stakeholderOrSettleScv.Stakeholder;
-          worksheet.Cells[rowIndex, 2].Value = (object) stakeholder;
+          worksheet.Cells[rowIndex, 2].Value = stakeholder;
           // The stakeholder must exist in _stakeholderSetup, because the result is used without a
           // null check.
           StakeholderSalesTax matchingStakeholder = _stakeholderSetup.FirstOrDefault<StakeholderSalesTax>(x => x.Code == stakeholder);
@@ -229,31 +229,31 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             worksheet.Cells[rowIndex, 2].Style.Fill.BackgroundColor.SetColor(stakeholderColor);
             worksheet.Cells[rowIndex, 2].Style.Font.Color.SetColor(Color.White);
           }
-          worksheet.Cells[rowIndex, 4].Value = (object) stakeholderOrSettleScv.Portfolio;
-          worksheet.Cells[rowIndex, 5].Value = (object) stakeholderOrSettleScv.Alias;
-          worksheet.Cells[rowIndex, 6].Value = (object) stakeholderOrSettleScv.CustodialAccount;
-          worksheet.Cells[rowIndex, 7].Value = (object) stakeholderOrSettleScv.StatementValueCalculated;
-          worksheet.Cells[rowIndex, 8].Value = (object) stakeholderOrSettleScv.Days;
-          worksheet.Cells[rowIndex, 9].Value = (object) stakeholderOrSettleScv.MgmtFeeCalcMethod;
-          worksheet.Cells[rowIndex, 10].Value = (object) stakeholderOrSettleScv.ManagementFee;
-          worksheet.Cells[rowIndex, 11].Value = (object) stakeholderOrSettleScv.ManagementFeeValue;
-          worksheet.Cells[rowIndex, 12].Value = (object) stakeholderOrSettleScv.ManagementFeeValueCalculated;
-          worksheet.Cells[rowIndex, 13].Value = (object) stakeholderOrSettleScv.StatementValueCalculatedCust;
-          worksheet.Cells[rowIndex, 14].Value = (object) stakeholderOrSettleScv.Days;
-          worksheet.Cells[rowIndex, 15].Value = (object) stakeholderOrSettleScv.CustFeeCalcMethod;
-          worksheet.Cells[rowIndex, 16].Value = (object) stakeholderOrSettleScv.CustFee;
-          worksheet.Cells[rowIndex, 17].Value = (object) stakeholderOrSettleScv.CustodyFeeValue;
-          worksheet.Cells[rowIndex, 18].Value = (object) stakeholderOrSettleScv.CustodyFeeValueCalculated;
-          worksheet.Cells[rowIndex, 19].Value = (object) stakeholderOrSettleScv.ProcentMGMTFEE;
-          worksheet.Cells[rowIndex, 20].Value = (object) stakeholderOrSettleScv.Operation;
-          worksheet.Cells[rowIndex, 21].Value = (object) stakeholderOrSettleScv.ProcentCustodyFEE;
-          worksheet.Cells[rowIndex, 22].Value = (object) stakeholderOrSettleScv.ChargedFee;
-          worksheet.Cells[rowIndex, 23].Value = (object) stakeholderOrSettleScv.STKPct;
-          worksheet.Cells[rowIndex, 24].Value = (object) stakeholderOrSettleScv.Fee;
-          worksheet.Cells[rowIndex, 25].Value = (object) stakeholderOrSettleScv.GST;
-          worksheet.Cells[rowIndex, 26].Value = (object) stakeholderOrSettleScv.HST;
-          worksheet.Cells[rowIndex, 27].Value = (object) stakeholderOrSettleScv.QST;
-          worksheet.Cells[rowIndex, 28].Value = (object) stakeholderOrSettleScv.Total;
+          worksheet.Cells[rowIndex, 4].Value = stakeholderOrSettleScv.Portfolio;
+          worksheet.Cells[rowIndex, 5].Value = stakeholderOrSettleScv.Alias;
+          worksheet.Cells[rowIndex, 6].Value = stakeholderOrSettleScv.CustodialAccount;
+          worksheet.Cells[rowIndex, 7].Value = stakeholderOrSettleScv.StatementValueCalculated;
+          worksheet.Cells[rowIndex, 8].Value = stakeholderOrSettleScv.Days;
+          worksheet.Cells[rowIndex, 9].Value = stakeholderOrSettleScv.MgmtFeeCalcMethod;
+          worksheet.Cells[rowIndex, 10].Value = stakeholderOrSettleScv.ManagementFee;
+          worksheet.Cells[rowIndex, 11].Value = stakeholderOrSettleScv.ManagementFeeValue;
+          worksheet.Cells[rowIndex, 12].Value = stakeholderOrSettleScv.ManagementFeeValueCalculated;
+          worksheet.Cells[rowIndex, 13].Value = stakeholderOrSettleScv.StatementValueCalculatedCust;
+          worksheet.Cells[rowIndex, 14].Value = stakeholderOrSettleScv.Days;
+          worksheet.Cells[rowIndex, 15].Value = stakeholderOrSettleScv.CustFeeCalcMethod;
+          worksheet.Cells[rowIndex, 16].Value = stakeholderOrSettleScv.CustFee;
+          worksheet.Cells[rowIndex, 17].Value = stakeholderOrSettleScv.CustodyFeeValue;
+          worksheet.Cells[rowIndex, 18].Value = stakeholderOrSettleScv.CustodyFeeValueCalculated;
+          worksheet.Cells[rowIndex, 19].Value = stakeholderOrSettleScv.ProcentMGMTFEE;
+          worksheet.Cells[rowIndex, 20].Value = stakeholderOrSettleScv.Operation;
+          worksheet.Cells[rowIndex, 21].Value = stakeholderOrSettleScv.ProcentCustodyFEE;
+          worksheet.Cells[rowIndex, 22].Value = stakeholderOrSettleScv.ChargedFee;
+          worksheet.Cells[rowIndex, 23].Value = stakeholderOrSettleScv.STKPct;
+          worksheet.Cells[rowIndex, 24].Value = stakeholderOrSettleScv.Fee;
+          worksheet.Cells[rowIndex, 25].Value = stakeholderOrSettleScv.GST;
+          worksheet.Cells[rowIndex, 26].Value = stakeholderOrSettleScv.HST;
+          worksheet.Cells[rowIndex, 27].Value = stakeholderOrSettleScv.QST;
+          worksheet.Cells[rowIndex, 28].Value = stakeholderOrSettleScv.Total;
           // Zero values are greyed rather than hidden, so the cell still shows 0 but stands back
           // from real amounts.
           worksheet.Cells[rowIndex, 7].Style.Font.Color.SetColor(stakeholderOrSettleScv.StatementValueCalculated == 0M ? Color.LightGray : Color.Black);
@@ -318,34 +318,34 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
         worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(black);
         worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
-        worksheet.Cells[rowIndex, 7].Value = (object) groupStatementValueCalculated;
-        worksheet.Cells[rowIndex, 11].Value = (object) groupManagementFeeValue;
-        worksheet.Cells[rowIndex, 12].Value = (object) groupManagementFeeValueCalculated;
-        worksheet.Cells[rowIndex, 13].Value = (object) groupStatementValueCalculatedCust;
-        worksheet.Cells[rowIndex, 17].Value = (object) groupCustodyFeeValue;
-        worksheet.Cells[rowIndex, 18].Value = (object) groupCustodyFeeValueCalculated;
-        worksheet.Cells[rowIndex, 22].Value = (object) groupChargedFee;
-        worksheet.Cells[rowIndex, 24].Value = (object) groupFee;
-        worksheet.Cells[rowIndex, 25].Value = (object) groupGST;
-        worksheet.Cells[rowIndex, 26].Value = (object) groupHST;
-        worksheet.Cells[rowIndex, 27].Value = (object) groupQST;
-        worksheet.Cells[rowIndex, 28].Value = (object) groupTotal;
+        worksheet.Cells[rowIndex, 7].Value = groupStatementValueCalculated;
+        worksheet.Cells[rowIndex, 11].Value = groupManagementFeeValue;
+        worksheet.Cells[rowIndex, 12].Value = groupManagementFeeValueCalculated;
+        worksheet.Cells[rowIndex, 13].Value = groupStatementValueCalculatedCust;
+        worksheet.Cells[rowIndex, 17].Value = groupCustodyFeeValue;
+        worksheet.Cells[rowIndex, 18].Value = groupCustodyFeeValueCalculated;
+        worksheet.Cells[rowIndex, 22].Value = groupChargedFee;
+        worksheet.Cells[rowIndex, 24].Value = groupFee;
+        worksheet.Cells[rowIndex, 25].Value = groupGST;
+        worksheet.Cells[rowIndex, 26].Value = groupHST;
+        worksheet.Cells[rowIndex, 27].Value = groupQST;
+        worksheet.Cells[rowIndex, 28].Value = groupTotal;
         ++rowIndex;
         worksheet.Row(rowIndex).Style.Fill.PatternType = ExcelFillStyle.Solid;
         worksheet.Row(rowIndex).Style.Fill.BackgroundColor.SetColor(blue);
         worksheet.Row(rowIndex).Style.Font.Color.SetColor(Color.White);
-        worksheet.Cells[rowIndex, 7].Value = (object) currencyStatementValueCalculated;
-        worksheet.Cells[rowIndex, 11].Value = (object) currencyManagementFeeValue;
-        worksheet.Cells[rowIndex, 12].Value = (object) currencyManagementFeeValueCalculated;
-        worksheet.Cells[rowIndex, 13].Value = (object) currencyStatementValueCalculatedCust;
-        worksheet.Cells[rowIndex, 17].Value = (object) currencyCustodyFeeValue;
-        worksheet.Cells[rowIndex, 18].Value = (object) currencyCustodyFeeValueCalculated;
-        worksheet.Cells[rowIndex, 22].Value = (object) currencyChargedFee;
-        worksheet.Cells[rowIndex, 24].Value = (object) currencyFee;
-        worksheet.Cells[rowIndex, 25].Value = (object) currencyGST;
-        worksheet.Cells[rowIndex, 26].Value = (object) currencyHST;
-        worksheet.Cells[rowIndex, 27].Value = (object) currencyQST;
-        worksheet.Cells[rowIndex, 28].Value = (object) currencyTotal;
+        worksheet.Cells[rowIndex, 7].Value = currencyStatementValueCalculated;
+        worksheet.Cells[rowIndex, 11].Value = currencyManagementFeeValue;
+        worksheet.Cells[rowIndex, 12].Value = currencyManagementFeeValueCalculated;
+        worksheet.Cells[rowIndex, 13].Value = currencyStatementValueCalculatedCust;
+        worksheet.Cells[rowIndex, 17].Value = currencyCustodyFeeValue;
+        worksheet.Cells[rowIndex, 18].Value = currencyCustodyFeeValueCalculated;
+        worksheet.Cells[rowIndex, 22].Value = currencyChargedFee;
+        worksheet.Cells[rowIndex, 24].Value = currencyFee;
+        worksheet.Cells[rowIndex, 25].Value = currencyGST;
+        worksheet.Cells[rowIndex, 26].Value = currencyHST;
+        worksheet.Cells[rowIndex, 27].Value = currencyQST;
+        worksheet.Cells[rowIndex, 28].Value = currencyTotal;
         // AutoFit runs after all values are in place, so column widths match the final contents of
         // columns 1 to 28.
         for (int columnNum = 1; columnNum < 29; ++columnNum)

@@ -199,10 +199,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                     salesTaxStakeholdersSetup = ws.GetStakeholderSalesTaxes(frmMain.GInstance.UserDataBaseName);
                 }
 
-                var xmlString = portfoliosNamesByteArray == null ? null : System.Text.Encoding.ASCII.GetString(portfoliosNamesByteArray);
-                var xmlString1 = stakeHolders == null ? null : System.Text.Encoding.ASCII.GetString(stakeHolders);
-                var xmlString2 = salesTaxStakeholdersSetup == null ? null : System.Text.Encoding.ASCII.GetString(salesTaxStakeholdersSetup);
-
                 // The portfolio list must be built first, because the stakeholder merge below
                 // looks up rows in _results by PortfolioID.
                 if (portfoliosNamesByteArray != null)

@@ -334,7 +334,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                     rowIndex++;
                 }
 
-                var lastStakholder = dictionaryStakeholders.Count > 0 ? dictionaryStakeholders[dictionaryStakeholders.Keys.Last()] : null;
                 worksheet.Column(1).AutoFit();
                 worksheet.Column(2).AutoFit();
                 worksheet.Column(3).AutoFit();

@@ -363,7 +363,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         private void grdInstruments_CellValueChanged(object sender, GridViewCellEventArgs e)
         {
             var row = _results[grdInstruments.CurrentCell.RowIndex];
-            var value = grdInstruments.CurrentCell.Value;
 
 
             if (grdInstruments.CurrentCell.ColumnIndex == _clmnOperatorSelect.Index && row.OperatorSelect)

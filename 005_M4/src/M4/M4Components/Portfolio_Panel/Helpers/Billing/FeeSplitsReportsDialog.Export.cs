@@ -151,10 +151,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             if (isAccounting)
             {
                 // Each of these calls opens the same file in its own package and saves it.
-                // CreateAccounting must save before CreateProvinces1 reopens the file, or the
+                // CreateAccounting must save before CreateProvinceRevenueSheet reopens the file, or the
                 // second save would not include the report sheet.
                 CreateAccounting(path, dictionarySettles);
-                CreateProvinces1(path);
+                CreateProvinceRevenueSheet(path);
             }
             else
             {
@@ -376,7 +376,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         /// This adds a province revenue sheet for the picked date to the workbook that
         /// CreateAccounting has already saved.
         /// </summary>
-        private void CreateProvinces1(string path)
+        private void CreateProvinceRevenueSheet(string path)
         {
             const int row = 1;
             var list = getPortfolioCalculatingProvinces();

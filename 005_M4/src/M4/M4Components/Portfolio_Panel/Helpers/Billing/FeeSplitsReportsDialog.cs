@@ -285,28 +285,28 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
                     foreach (var row in rows)
                     {
-                        var row1 = _results.Where(x => x.PortfolioID == row.PortfolioID).FirstOrDefault();
+                        var resultRow = _results.Where(x => x.PortfolioID == row.PortfolioID).FirstOrDefault();
 
-                        if (row1 != null)
+                        if (resultRow != null)
                         {
                             //Managemnet Fee
-                            row1.StatementValueCalculated = row.StatementValueCalculated;
-                            row1.Days = row.Days;
-                            row1.MgmtFeeCalcMethod = row.MgmtFeeCalcMethod;
+                            resultRow.StatementValueCalculated = row.StatementValueCalculated;
+                            resultRow.Days = row.Days;
+                            resultRow.MgmtFeeCalcMethod = row.MgmtFeeCalcMethod;
 
-                            row1.ManagementFeeTrue = row.ManagementFee;
-                            row1.ManagementFeeValue  = row.ManagementFeeValue ;
-                            row1.ManagementFeeValueCalculated = row.ManagementFeeValueCalculated;
+                            resultRow.ManagementFeeTrue = row.ManagementFee;
+                            resultRow.ManagementFeeValue  = row.ManagementFeeValue ;
+                            resultRow.ManagementFeeValueCalculated = row.ManagementFeeValueCalculated;
 
                             //Custody Fee
-                            row1.StatementValueCalculatedCust = row.StatementValueCalculatedCust;
-                            row1.CustFeeCalcMethod = row.CustFeeCalcMethod;
+                            resultRow.StatementValueCalculatedCust = row.StatementValueCalculatedCust;
+                            resultRow.CustFeeCalcMethod = row.CustFeeCalcMethod;
 
-                            row1.CustFee = row.CustFee;
-                            row1.CustodyFeeValue  = row.CustodyFeeValue ;
-                            row1.CustodyFeeValueCalculated = row.CustodyFeeValueCalculated;
+                            resultRow.CustFee = row.CustFee;
+                            resultRow.CustodyFeeValue  = row.CustodyFeeValue ;
+                            resultRow.CustodyFeeValueCalculated = row.CustodyFeeValueCalculated;
 
-                            CalculateRow(row1);
+                            CalculateRow(resultRow);
 
                         }
                     }

@@ -17,7 +17,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             {
                 // Measures cash-flow dates as days from the statement start, so durations are in
                 // days and not years.
-                var durationTicks = row.Dates.Select(x => (double)(x - PickerStatementFrom.Value).TotalDays).ToArray();
+                var durationTicks = row.Dates.Select(x => (x - PickerStatementFrom.Value).TotalDays).ToArray();
                 // Guess 0.1, then the remaining numeric arguments passed to xirr.
                 double retorno = M4.Common.FinancialFunctions.xirr(row.Cashflows, row.Cashflows.Length, durationTicks, durationTicks.Length, 0.1, 1, 0.000001);
                 double ip = System.Math.Round(retorno, 4);

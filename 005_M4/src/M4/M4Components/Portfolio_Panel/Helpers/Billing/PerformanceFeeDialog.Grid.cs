@@ -22,7 +22,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             byte[] ser;
             using (M4.FormulasService.Service service = new M4.FormulasService.Service())
                 ser = service.GetPerfFeeCalculationsDefinitions(frmMain.GInstance.UserDataBaseName, _performanceFeeCalculation.PerformanceFeeCalculationID);
-            var result = ser == null ? null : Encoding.ASCII.GetString(ser);
             if (ser != null)
             {
                 using (var memStream = new MemoryStream(ser))
@@ -200,7 +199,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         }
         private void GrdInstruments_CellValueChanged(object sender, GridViewCellEventArgs e)
         {
-            var activeElement = e.ActiveEditor;
         }
         private void GrdInstruments_HeaderCellToggleStateChanged(object sender, GridViewHeaderCellEventArgs e)
         {

@@ -670,7 +670,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                     row.Dates = row.Activities.Where(x => x.TransactionType == "Deposit" || x.TransactionType == "Withdrawal")
                         .Select(x => x.TransactionDate.Value).ToArray();
                     row.Cashflows = row.Activities.Where(x => x.TransactionType == "Deposit" || x.TransactionType == "Withdrawal")
-                        .Select(x => (double)x.Amount.Value).ToArray();
+                        .Select(x => x.Amount.Value).ToArray();
 
                     row.Deposit = (decimal)row.Activities.Where(x => x.TransactionType == "Deposit").Sum(x => x.Amount.Value);
                     row.Withdrawal = (decimal)row.Activities.Where(x => x.TransactionType == "Withdrawal").Sum(x => x.Amount.Value);

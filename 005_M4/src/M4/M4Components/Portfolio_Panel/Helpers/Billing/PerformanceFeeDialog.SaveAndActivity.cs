@@ -277,7 +277,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
             DateTime date = _performanceFeeCalculation.Date;
 
-            var monthNode2 = new  ExxNode(((Month)date.Month).ToString(),
+            var newMonthNode = new  ExxNode(((Month)date.Month).ToString(),
                 InstrumentPanelEntityType.ConstNode)
             {
                 CheckType = CheckType.None,
@@ -287,39 +287,39 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
             // An existing year or month node is looked up by its text, so a calculation joins a
             // group that is already there instead of creating a duplicate.
-            var yearNode2 = root.Childs.FirstOrDefault(x => x.Name == date.Year.ToString());
-            if (yearNode2 != null)
+            var existingYearNode = root.Childs.FirstOrDefault(x => x.Name == date.Year.ToString());
+            if (existingYearNode != null)
             {
-                var monthNode3 = yearNode2.Childs.FirstOrDefault(x => x.Name == ((Month)date.Month).ToString());
-                if (monthNode3 != null)
+                var existingMonthNode = existingYearNode.Childs.FirstOrDefault(x => x.Name == ((Month)date.Month).ToString());
+                if (existingMonthNode != null)
                 {
-                    monthNode3.Childs.Add(node);
-                    monthNode3.Nodes.Add(node);
+                    existingMonthNode.Childs.Add(node);
+                    existingMonthNode.Nodes.Add(node);
                 }
                 else
                 {
-                    yearNode2.Childs.Add(monthNode2);
-                    monthNode2.Childs.Add(node);
+                    existingYearNode.Childs.Add(newMonthNode);
+                    newMonthNode.Childs.Add(node);
 
-                    yearNode2.Nodes.Add(monthNode2);
-                    monthNode2.Nodes.Add(node);
+                    existingYearNode.Nodes.Add(newMonthNode);
+                    newMonthNode.Nodes.Add(node);
                 }
             }
             else
             {
-                var yearNode3 = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
+                var newYearNode = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
                 {
                     CheckType = CheckType.None,
                     Tag = "year"
                 };
 
-                root.Childs.Add(yearNode3);
-                yearNode3.Childs.Add(monthNode2);
-                monthNode2.Childs.Add(node);
+                root.Childs.Add(newYearNode);
+                newYearNode.Childs.Add(newMonthNode);
+                newMonthNode.Childs.Add(node);
 
-                root.Nodes.Add(yearNode3);
-                yearNode3.Nodes.Add(monthNode2);
-                monthNode2.Nodes.Add(node);
+                root.Nodes.Add(newYearNode);
+                newYearNode.Nodes.Add(newMonthNode);
+                newMonthNode.Nodes.Add(node);
             }
 
             _trvStructure.EndUpdate();
@@ -343,15 +343,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             string showPathError = "";
 
             // choise: 0 overwrite all, 1 rename all, 2 skip all, 3 ask for each file.
-            using (var c = new frmSelectFromComboBox(new[] { "Overwrite All", "Create new file All", "Ignore all", "Ask for each" }, "File with the same name"))
+            using (var choiceDialog = new frmSelectFromComboBox(new[] { "Overwrite All", "Create new file All", "Ignore all", "Ask for each" }, "File with the same name"))
             {
-                choise = c.GetSelectedIndex();
+                choise = choiceDialog.GetSelectedIndex();
             }
 
             if (cmbFeeesheets.SelectedIndex > 0)
             {
-                var a = (int)cmbFeeesheets.SelectedItem.Value;
-                var CSVtemplates = GetTemplateDefinitions(a, true);
+                var templateId = (int)cmbFeeesheets.SelectedItem.Value;
+                var CSVtemplates = GetTemplateDefinitions(templateId, true);
                 foreach (var template in CSVtemplates)
                 {
                     if (!Directory.Exists(template.Path))
@@ -373,10 +373,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         {
                             if (choise == 3)
                             {
-                                using (var d = new frmSelectFromComboBox(new[] { "Overwrite", "Create new file", "Ignore", "Overwrite All", "Create new file All", "Ignore All" }, rows.First().Portfolio))
+                                using (var fileChoiceDialog = new frmSelectFromComboBox(new[] { "Overwrite", "Create new file", "Ignore", "Overwrite All", "Create new file All", "Ignore All" }, rows.First().Portfolio))
                                 {
-                                    d.Width += 300;
-                                    secondaryChoise = d.GetSelectedIndex();
+                                    fileChoiceDialog.Width += 300;
+                                    secondaryChoise = fileChoiceDialog.GetSelectedIndex();
                                 }
                                 if (secondaryChoise == 1)
                                 {
@@ -419,9 +419,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             
             if (cmbInvoices.SelectedIndex > 0)
             {
-                var a = (int)cmbInvoices.SelectedItem.Value;
+                var templateId = (int)cmbInvoices.SelectedItem.Value;
 
-                foreach (var template in GetTemplateDefinitions(a, false))
+                foreach (var template in GetTemplateDefinitions(templateId, false))
                 {
                     if (!Directory.Exists(template.Path))
                     {
@@ -441,9 +441,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                         {
                             if (choise == 3)
                             {
-                                using (var d = new frmSelectFromComboBox(new[] { "Overwrite", "Create new file", "Ignore", "Overwrite All", "Create new file All", "Ignore All" }, template.Name))
+                                using (var fileChoiceDialog = new frmSelectFromComboBox(new[] { "Overwrite", "Create new file", "Ignore", "Overwrite All", "Create new file All", "Ignore All" }, template.Name))
                                 {
-                                    secondaryChoise = d.GetSelectedIndex();
+                                    secondaryChoise = fileChoiceDialog.GetSelectedIndex();
                                 }
                                 if (secondaryChoise == 1)
                                 {
@@ -661,10 +661,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             {
                 // Rows are matched to transactions by custodial account; a row with no
                 // transactions keeps its previous activity and flow values.
-                var temp = transactions.Where(x => x.InvestorAccount == row.CustodialAccount).ToList();
-                if (temp.Count > 0)
+                var accountActivities = transactions.Where(x => x.InvestorAccount == row.CustodialAccount).ToList();
+                if (accountActivities.Count > 0)
                 {
-                    row.Activities = new BindingList<ViewActivity>(temp);
+                    row.Activities = new BindingList<ViewActivity>(accountActivities);
                     // Dates and Cashflows are built from the same filtered sequence in the same
                     // order, so their entries stay paired index by index.
                     row.Dates = row.Activities.Where(x => x.TransactionType == "Deposit" || x.TransactionType == "Withdrawal")

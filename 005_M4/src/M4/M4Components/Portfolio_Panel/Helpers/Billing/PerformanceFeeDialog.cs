@@ -398,7 +398,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
         private void AddData()
         {
-            byte[] previous = null;
+            byte[] receivedPortfolios = null;
             byte[] receivedTraderPMs = null;
             byte[] receivedTemplates = null;
             byte[] receivedFEDatesData = null;
@@ -414,7 +414,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             {
                 // All five downloads share one service instance and run one after another before
                 // any payload is parsed.
-                previous = dataService.GetOnlyPortfoliosNamesToPerformanceFeeCalculationDialog(frmMain.GInstance.UserDataBaseName);
+                receivedPortfolios = dataService.GetOnlyPortfoliosNamesToPerformanceFeeCalculationDialog(frmMain.GInstance.UserDataBaseName);
                 receivedTraderPMs = dataService.GetTradersPms(frmMain.GInstance.UserDataBaseName);
                 receivedTemplates = dataService.GetFeeSheetOrInvoiceTemplate(frmMain.GInstance.UserDataBaseName, true, true);
                 receivedFEDatesData = dataService.GetPortfolioEomValuesDates(frmMain.GInstance.UserDataBaseName);
@@ -423,9 +423,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
             // A null payload leaves the matching field null. Later code that reads that field must
             // cope with it.
-            if (previous != null)
+            if (receivedPortfolios != null)
             {
-                using (System.IO.MemoryStream stream = new System.IO.MemoryStream(previous))
+                using (System.IO.MemoryStream stream = new System.IO.MemoryStream(receivedPortfolios))
                 {
                     stream.Position = 0;
 

@@ -122,7 +122,6 @@ public partial class ctlPortfolioWatch : M4Component
         try
         {
             if(_columnsManager.DataColumnSelections.Count == 0) return;
-            var symbol = record.ManagerSymbol;
             foreach (var selection in _columnsManager.DataColumnSelections)
             {
                 if (!record.FormulasData.TryGetValue(selection.Value, out var data)) continue;
@@ -132,7 +131,6 @@ public partial class ctlPortfolioWatch : M4Component
         
                 try
                 {
-                    var formula = selection.Value.Formula;
                     var c = data.CustomIndicator;
                     // The indicator is recalculated on every call, so the cell text always
                     // reflects the latest bar.

@@ -190,13 +190,12 @@ namespace M4.M4Components.Watch {
         if (_colorLinkImage.BackColor == value) return;
 
         _colorLinkImage.BackColor = value;
-        var c = value;
         // The swatch is a solid 6x18 bitmap filled pixel by pixel with the link colour and shown
         // in the Color Link menu item. A new bitmap is created on each change.
         var customBmp = new Bitmap(6, 18);
         for (int i = 0; i < customBmp.Width; i++)
           for (int j = 0; j < customBmp.Height; j++)
-            customBmp.SetPixel(i, j, c);
+            customBmp.SetPixel(i, j, value);
         _colorLinkImage.Image = customBmp;
       }
     }

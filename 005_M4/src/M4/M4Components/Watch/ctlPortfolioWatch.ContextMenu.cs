@@ -319,10 +319,10 @@ namespace M4.M4Components.Watch
             {
                 foreach (var symbolName in _rowsIndexes)
                 {
-                    var ind = dgvPrices.Rows.FindIndex(x => x.Cells["Symbol"].Value?.ToString() == symbolName);
-                    if (ind != -1)
+                    var rowIndex = dgvPrices.Rows.FindIndex(x => x.Cells["Symbol"].Value?.ToString() == symbolName);
+                    if (rowIndex != -1)
                     {
-                        dgvPrices.Rows[ind].InvalidateRow();
+                        dgvPrices.Rows[rowIndex].InvalidateRow();
                     }
                 }
                 _rowsIndexes.Clear();
@@ -349,7 +349,7 @@ namespace M4.M4Components.Watch
                     x.IsVisible && x.HeaderText != "Group" && x.HeaderText != "Currency").ToList());
 
                 // The first three columns are always Account, Category and Currency. The visible
-                // columns follow from column 4, which is why num starts at 4.
+                // columns follow from column 4, which is why columnNumber starts at 4.
                 excelWorksheet.Cells[1, 1].Value = "Account";
                 excelWorksheet.Cells[1, 2].Value = "Category";
                 excelWorksheet.Cells[1, 3].Value = "Currency";
@@ -367,7 +367,7 @@ namespace M4.M4Components.Watch
                 }
                 for (var i = 0; i < records.Count; i++)
                 {
-                    var num = 4;
+                    var columnNumber = 4;
 
                     excelWorksheet.Cells[i + 2, 1].Value = records[i].Account;
                     excelWorksheet.Cells[i + 2, 2].Value = records[i].Category;
@@ -376,46 +376,46 @@ namespace M4.M4Components.Watch
                     // Values must be written in the same order as the header loop, so this order
                     // has to match the grid's column order for the headers to line up.
                     if (columns.FirstOrDefault(x => x.HeaderText == "Symbol") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Symbol;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Symbol;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Last") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Last;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Last;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Quantity") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Quantity;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Quantity;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Entry") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Entry;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Entry;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Cost") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Cost;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Cost;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Running P&L") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].PL;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].PL;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Market Value") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].MarketValue;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].MarketValue;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Bid") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Bid;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Bid;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Ask") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Ask;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Ask;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Volume") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Volume;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Volume;
                     if (columns.FirstOrDefault(x => x.HeaderText == "Time") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].Time;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].Time;
                     if (columns.FirstOrDefault(x => x.HeaderText == "BidSize") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].BidSize;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].BidSize;
                     if (columns.FirstOrDefault(x => x.HeaderText == "AskSize") != null)
-                        excelWorksheet.Cells[i + 2, num++].Value = records[i].AskSize;
+                        excelWorksheet.Cells[i + 2, columnNumber++].Value = records[i].AskSize;
                     // The grid row is found by matching symbol, currency and the "0.##" text of
                     // Cost, PL and Market Value. Its cells from index 19 onward are the dynamic
                     // currency columns, appended after the fixed ones.
-                    var r = OnUi(() => dgvPrices.Rows.FirstOrDefault(Row =>
+                    var gridRow = OnUi(() => dgvPrices.Rows.FirstOrDefault(Row =>
                         Row.Cells["Symbol"].Value.ToString() == records[i].Symbol
                         && Row.Cells["Currency"].Value.ToString() == records[i].Currency.ToString()
                         && Row.Cells["Cost"].Value.ToString() == records[i].Cost.GetValueOrDefault().ToString("0.##")
                         && Row.Cells["PL"].Value.ToString() == records[i].PL.GetValueOrDefault().ToString("0.##")
                         && Row.Cells["Market Value"].Value.ToString() == records[i].MarketValue.GetValueOrDefault().ToString("0.##")
                     ));
-                    if (r != null)
+                    if (gridRow != null)
                     {
-                        for (int j = 19; j < OnUi(() => r.Cells.Count); j++)
+                        for (int j = 19; j < OnUi(() => gridRow.Cells.Count); j++)
                         {
-                            excelWorksheet.Cells[i + 2, num++].Value = OnUi(() => r.Cells[j].Value.ToString());
+                            excelWorksheet.Cells[i + 2, columnNumber++].Value = OnUi(() => gridRow.Cells[j].Value.ToString());
                         }
                     }
 
@@ -537,9 +537,9 @@ namespace M4.M4Components.Watch
                 record.ManagerSymbol = newSymbol;
 
                 //propagate the current loop system on the new symbol
-                var ls = mnuRunSystem.Tag as ItemWrapper;
-                if (ls != null)
-                    record.LoopSystemData.SetSystem(ls);
+                var loopSystem = mnuRunSystem.Tag as ItemWrapper;
+                if (loopSystem != null)
+                    record.LoopSystemData.SetSystem(loopSystem);
 
                 record.Reset();
                 record.Description = description;

@@ -82,10 +82,10 @@ public partial class ctlPortfolioWatch : M4Component
                         // Selections that already have data are skipped, so history is fetched and
                         // the indicator built only once per selection and record.
                         if (record.FormulasData.TryGetValue(formulaSelection, out var recordData)) continue;
-                        var hr = await _dataManager.GetHistory(SelectedFeedKey, symbol, formulaSelection.Periodicity,
+                        var history = await _dataManager.GetHistory(SelectedFeedKey, symbol, formulaSelection.Periodicity,
                             formulaSelection.Interval, DateTime.Now, formulaSelection.MaxBars);
                     
-                        var bars = hr.Data;
+                        var bars = history.Data;
 
                         recordData = new FormulaRecordData
                         {
@@ -131,46 +131,46 @@ public partial class ctlPortfolioWatch : M4Component
         
                 try
                 {
-                    var c = data.CustomIndicator;
+                    var indicator = data.CustomIndicator;
                     // The indicator is recalculated on every call, so the cell text always
                     // reflects the latest bar.
-                    c.Calculate();
-                    var val = string.Empty;
+                    indicator.Calculate();
+                    var cellText = string.Empty;
                     // With both flags set the cell reads as "R:x RR:y". With only one flag set it
                     // shows just the bare value. With neither set the cell is cleared to an empty
                     // string.
                     if (selection.Value.ShowResult)
                     {
-                        var result = c.GetResultSeries();
+                        var result = indicator.GetResultSeries();
                         if (selection.Value.ShowResult && result == null)
-                            throw new Exception($"Your script \"{c.Name}\" does not generated result series.");
-                        var v = result.LastOrDefault();
+                            throw new Exception($"Your script \"{indicator.Name}\" does not generated result series.");
+                        var lastResult = result.LastOrDefault();
                         if (selection.Value.ShowReverseResult)
                         {
-                            val += $"R:{record.FormatValue(v)}";
+                            cellText += $"R:{record.FormatValue(lastResult)}";
                         }
                         else
                         {
-                            val = record.FormatValue(v);    
+                            cellText = record.FormatValue(lastResult);    
                         }
                     }
                     
                     if (selection.Value.ShowReverseResult)
                     {
-                        var reverseResult = c.GetReverseResultSeries();
+                        var reverseResult = indicator.GetReverseResultSeries();
                         if(reverseResult == null)
-                            throw new Exception($"Your script \"{c.Name}\" does not generated reverse result series.");
-                        var v = reverseResult.LastOrDefault();
+                            throw new Exception($"Your script \"{indicator.Name}\" does not generated reverse result series.");
+                        var lastReverseResult = reverseResult.LastOrDefault();
                         if (selection.Value.ShowResult)
                         {
-                            val += $" RR:{record.FormatValue(v)}";
+                            cellText += $" RR:{record.FormatValue(lastReverseResult)}";
                         }
                         else
                         {
-                            val = record.FormatValue(v);    
+                            cellText = record.FormatValue(lastReverseResult);    
                         }
                     }
-                    record.UpdateExtraField(selection.Key, val, true);
+                    record.UpdateExtraField(selection.Key, cellText, true);
                 }
                 catch (Exception e)
                 {
@@ -231,7 +231,7 @@ public partial class ctlPortfolioWatch : M4Component
     private void CreateChart(RadDock dock = null, ManagerSymbol customSymbol = null, 
         DockWindow container = null, bool loadDecimals = true, ChartSelection selection = null)
     {
-        var p = new ChartCreateParams(SelectedFeedKey, dock)
+        var chartParams = new ChartCreateParams(SelectedFeedKey, dock)
         {
             Container = container,
             LoadDecimals = loadDecimals,
@@ -241,10 +241,10 @@ public partial class ctlPortfolioWatch : M4Component
         {
             // A floating watch window opens the chart at the window's location with half its width
             // and the same height.
-            p.SetFloat(_watchWindow.FloatingParent.Location,
+            chartParams.SetFloat(_watchWindow.FloatingParent.Location,
                 new System.Drawing.Size(_watchWindow.FloatingParent.Size.Width / 2, _watchWindow.FloatingParent.Height));
         }
-        _frmMain.CreateNewChart(p, selection);
+        _frmMain.CreateNewChart(chartParams, selection);
     }
 
     #endregion UI Integration

@@ -395,8 +395,8 @@ namespace M4.M4Components.Watch {
             // While the submenu is built, any cached prices for this currency are cleared from
             // every record, under the _records lock.
             lock (_records) {
-              foreach (var q in _records)
-                q.CurrencyPrices.Remove(currency);
+              foreach (var record in _records)
+                record.CurrencyPrices.Remove(currency);
             }
             radMenuItem.Items.Add(stop);
             break;

@@ -262,7 +262,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 return;
             }
 
-            var y = cmbPMCode.SelectedItem.Value;
             EnabledAddButton();
         }
 

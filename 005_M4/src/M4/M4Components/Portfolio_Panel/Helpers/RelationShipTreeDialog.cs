@@ -229,8 +229,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
 		private void GrdInstruments_CellValidating(object sender, CellValidatingEventArgs e)
         {
-			var cell = e.Value;
-			var oldvalue = e.OldValue;
         }
 
 		private void GrdInstruments_RowsChanging(object sender, GridViewCollectionChangingEventArgs e)

@@ -413,10 +413,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                             RadMessageBox.Show(result, "Error text", MessageBoxButtons.OK, RadMessageIcon.Error);
                         }
 
-                        foreach (var fee in _results)
+                        foreach (var row in _results)
                         {
-                            fee.ReviewOverRide = newVal;
-                            getStatus(fee);
+                            row.ReviewOverRide = newVal;
+                            getStatus(row);
                         }
                     }
                 }

@@ -416,9 +416,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         grdInstruments.ValueChanged -= GrdInstruments_ValueChanged;
                         // All marks are cleared first so only the chosen manager's portfolios stay
                         // checked.
-                        foreach (var r in _results)
+                        foreach (var row in _results)
                         {
-                            r.CheckBox = false;
+                            row.CheckBox = false;
                         }
                         // Join matches loaded rows by Portfolio_ID against the ids returned for
                         // the manager. Ids not present in _results are ignored.

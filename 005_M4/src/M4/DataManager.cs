@@ -318,21 +318,21 @@ namespace M4
 
         private void CheckFeeds(IDataFeed feed)
         {
-            var l1 = feed as ILevel1Provider;
-            if (l1 != null)
+            var level1Provider = feed as ILevel1Provider;
+            if (level1Provider != null)
             {
-                Level1Feeds.Add(feed.FeedKey, l1);
+                Level1Feeds.Add(feed.FeedKey, level1Provider);
             }
-            var h1 = feed as IHistoryProvider;
-            if (h1 != null)
+            var historyProvider = feed as IHistoryProvider;
+            if (historyProvider != null)
             {
-                HistoricalDataFeeds.Add(feed.FeedKey, h1);
+                HistoricalDataFeeds.Add(feed.FeedKey, historyProvider);
             }
             
-            var n1 = feed as INewsSupported;
-            if (n1 != null)
+            var newsProvider = feed as INewsSupported;
+            if (newsProvider != null)
             {
-                NewsFeeds.Add(feed.FeedKey, n1);   
+                NewsFeeds.Add(feed.FeedKey, newsProvider);   
             }
         }
 
@@ -678,7 +678,6 @@ namespace M4
             _frmMain.ShowStatus("Requesting " + title + "...");
 
             string error = null;
-            DateTime? date = null;
             // ChartControl selects the chart style: 0 is ctlChart, 1 is the trading chart, 2 to 5
             // are LightningChart 2D, 3D, multi-2D and multi-3D, and anything else is the spider
             // chart.
@@ -939,50 +938,50 @@ namespace M4
         }
 
         /// <summary>
-        /// Propagates a change from the chart with id arg1 to other charts of the same kind that
+        /// Propagates a change from the chart with id chartId to other charts of the same kind that
         /// share that link color. Each property has its own link color.
         /// </summary>
-        private async void Chart_UpdateValue(int arg1, Color arg2, LightningChartSingleSymbolEnum arg3, Chart2D3D arg4)
+        private async void Chart_UpdateValue(int chartId, Color linkColor, LightningChartSingleSymbolEnum setting, Chart2D3D chart2D3D)
         {
-            var firstChart = listCharts.FirstOrDefault(x => x.Id == arg1);
-            foreach (var secondChart in listCharts.Where(x => x.Id != arg1 && x.Chart2D3D == arg4))
+            var firstChart = listCharts.FirstOrDefault(x => x.Id == chartId);
+            foreach (var secondChart in listCharts.Where(x => x.Id != chartId && x.Chart2D3D == chart2D3D))
             {
-                if (arg3 == LightningChartSingleSymbolEnum.ColorScheme && secondChart.ColorSchemeLinkColor == arg2)
+                if (setting == LightningChartSingleSymbolEnum.ColorScheme && secondChart.ColorSchemeLinkColor == linkColor)
                 {
                     if (secondChart.ColorScheme != firstChart.ColorScheme)
                     {
                         secondChart.ColorScheme = firstChart.ColorScheme;
                     }
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.Interval && secondChart.IntervalLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.Interval && secondChart.IntervalLinkColor == linkColor)
                 {
                     if (secondChart.IntervalIndex != firstChart.IntervalIndex)
                     {
                         secondChart.IntervalIndex = firstChart.IntervalIndex;
                     }
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.ScatterPlote && secondChart.ScatterPloteLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.ScatterPlote && secondChart.ScatterPloteLinkColor == linkColor)
                 {
                     if (secondChart.ScatterPlotIndex != firstChart.ScatterPlotIndex)
                     {
                         secondChart.ScatterPlotIndex = firstChart.ScatterPlotIndex;
                     }
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.Symbol && secondChart.SymbolLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.Symbol && secondChart.SymbolLinkColor == linkColor)
                 {
                     if (!string.Equals(secondChart.SymbolText, firstChart.SymbolText))
                     {
                         secondChart.SymbolText = firstChart.SymbolText;
                     }
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.Template && secondChart.TemplateLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.Template && secondChart.TemplateLinkColor == linkColor)
                 {
                     if (secondChart.TemplateIndex != firstChart.TemplateIndex)
                     {
                         secondChart.TemplateIndex = firstChart.TemplateIndex;
                     }
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.ZoomBar && secondChart.ZoomBarLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.ZoomBar && secondChart.ZoomBarLinkColor == linkColor)
                 {
                     secondChart.MinimumDate = firstChart.MinimumDate;
                     secondChart.MaximumDate = firstChart.MaximumDate;
@@ -991,25 +990,25 @@ namespace M4
                         secondChart.DefaultMinMaxMult();
                     }
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.DatabaseList && secondChart.DatabaseListLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.DatabaseList && secondChart.DatabaseListLinkColor == linkColor)
                 {
                     // The list actions are collected and applied after the loop, which then uses
                     // the sender's checked and unchecked item changes.
                     _secondlist.Add(secondChart);
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.XMLList && secondChart.XMLListLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.XMLList && secondChart.XMLListLinkColor == linkColor)
                 {
                     _secondlist.Add(secondChart);
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.DatabaseListSync && secondChart.DatabaseListLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.DatabaseListSync && secondChart.DatabaseListLinkColor == linkColor)
                 {
                     _secondlist.Add(secondChart);
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.XMLListSync && secondChart.XMLListLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.XMLListSync && secondChart.XMLListLinkColor == linkColor)
                 {
                     _secondlist.Add(secondChart);
                 }
-                else if(arg3 ==LightningChartSingleSymbolEnum.Cursor && secondChart.ZoomBarLinkColor == arg2)
+                else if(setting ==LightningChartSingleSymbolEnum.Cursor && secondChart.ZoomBarLinkColor == linkColor)
                 {
                     secondChart._isFree = false;
                     if(secondChart.MouseMove == null || 
@@ -1021,7 +1020,7 @@ namespace M4
 
                     
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.ChangeToZoombar && secondChart.ZoomBarLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.ChangeToZoombar && secondChart.ZoomBarLinkColor == linkColor)
                 {
                     secondChart._isFree = false;
                     // Lock marks the command as relayed so the receiving chart does not broadcast
@@ -1030,14 +1029,14 @@ namespace M4
                     secondChart.ZoombarCommand_Click(null, null);
                     secondChart.Lock = false;
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.ChangeToCursor && secondChart.ZoomBarLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.ChangeToCursor && secondChart.ZoomBarLinkColor == linkColor)
                 {
                     secondChart._isFree = false;
                     secondChart.Lock =true;// Lock is added as a filter which we can ignore this function in the secondChart
                     secondChart.CursorCommand_Click(null, null);
                     secondChart.Lock = false;
                 }
-                else if (arg3 == LightningChartSingleSymbolEnum.MovingCursor && secondChart.ZoomBarLinkColor == arg2)
+                else if (setting == LightningChartSingleSymbolEnum.MovingCursor && secondChart.ZoomBarLinkColor == linkColor)
                 {
                     secondChart._isFree = false;
                     secondChart.ChangeCursorCommand_Click(null, null);
@@ -1048,7 +1047,7 @@ namespace M4
             {
                 foreach (var secondChart in _secondlist)
                 {
-                    if (arg3 == LightningChartSingleSymbolEnum.DatabaseList && secondChart.DatabaseListLinkColor == arg2)
+                    if (setting == LightningChartSingleSymbolEnum.DatabaseList && secondChart.DatabaseListLinkColor == linkColor)
                     {
                         //Pick out the items to check and uncheck if the user checked/unchecked them
                         secondChart.CheckLists.Clear();
@@ -1062,7 +1061,7 @@ namespace M4
                         secondChart._isFree = false;
                         secondChart.ChangeDatabaseSyncOrXMLSync(true);
                     }
-                    else if (arg3 == LightningChartSingleSymbolEnum.XMLList && secondChart.XMLListLinkColor == arg2)
+                    else if (setting == LightningChartSingleSymbolEnum.XMLList && secondChart.XMLListLinkColor == linkColor)
                     {
                         //Pick out the items to check and uncheck if the user checked/unchecked them
                         secondChart.CheckLists.Clear();
@@ -1076,12 +1075,12 @@ namespace M4
                         secondChart._isFree = false;
                         secondChart.ChangeDatabaseSyncOrXMLSync(false);
                     }
-                    else if (arg3 == LightningChartSingleSymbolEnum.DatabaseListSync && secondChart.DatabaseListLinkColor == arg2)
+                    else if (setting == LightningChartSingleSymbolEnum.DatabaseListSync && secondChart.DatabaseListLinkColor == linkColor)
                     {
                         secondChart._isFree = false;
                         secondChart.btnDatabaseSync_Click(null, null);
                     }
-                    else if (arg3 == LightningChartSingleSymbolEnum.XMLListSync && secondChart.XMLListLinkColor == arg2)
+                    else if (setting == LightningChartSingleSymbolEnum.XMLListSync && secondChart.XMLListLinkColor == linkColor)
                     {
                         secondChart._isFree = false;
                         secondChart.btnXMLSync_Click(null, null);
@@ -1089,7 +1088,7 @@ namespace M4
                 }
                 _secondlist.Clear();
             }
-            // This throws if no chart has id arg1, since firstChart is dereferenced.
+            // This throws if no chart has id chartId, since firstChart is dereferenced.
             firstChart.IsDefaultDateTime = false;
         }
 
@@ -1877,8 +1876,8 @@ namespace M4
                             FeedsExpressionSymbols[fs]--;
                             if (FeedsExpressionSymbols[fs] == 0)
                             {
-                                int temp;
-                                FeedsExpressionSymbols.TryRemove(fs, out temp);
+                                int removedCount;
+                                FeedsExpressionSymbols.TryRemove(fs, out removedCount);
                             }
                         }
                         // The expression's parameters are unsubscribed even when other subscribed
@@ -2079,16 +2078,16 @@ namespace M4
                                 {
                                     if (rawData[i].Count == rawData[0].Count)
                                     {
-                                        var f = false;
-                                        var k = 0;
-                                        // k indexes file columns and advances only for checked
+                                        var badRow = false;
+                                        var column = 0;
+                                        // column indexes file columns and advances only for checked
                                         // template fields, so the file's column order must match
                                         // the checked fields in order.
                                         foreach (var field in source.Template.DataStructure)
                                         {
                                             if (!field.Checked) continue;
 
-                                            var val = rawData[i][k];
+                                            var val = rawData[i][column];
                                             double dVal;
                                             // Unparsable numbers become 0 with no error. Only date
                                             // and time failures reject a row.
@@ -2115,7 +2114,7 @@ namespace M4
                                                     {
                                                         bar.TradeDate = date;
                                                     }
-                                                    else f = true;
+                                                    else badRow = true;
                                                     break;
                                                 case DataFieldType.Time:
                                                     DateTime time;
@@ -2129,7 +2128,7 @@ namespace M4
                                                             bar.TradeDate.Month, bar.TradeDate.Day, time.Hour,
                                                             time.Minute, time.Second, time.Millisecond);
                                                     }
-                                                    else f = true;
+                                                    else badRow = true;
                                                     break;
                                                 case DataFieldType.Open:
                                                     bar.OpenPrice = dVal;
@@ -2150,9 +2149,9 @@ namespace M4
                                                     bar.AdditionalFields.Add("OpenInterest", (decimal)dVal);
                                                     break;
                                             }
-                                            k++;
+                                            column++;
                                         }
-                                        if (!f)
+                                        if (!badRow)
                                         {
                                             result.Add(bar);
                                             errCount = 0;

@@ -1008,14 +1008,14 @@ namespace M4.M4Components.Portfolio_Panel
                         // Larger replies are decompressed and written out.
                         if (returnData.Length <= 10000)
                         {
-                            string s;
+                            string errorText;
                             using (StreamReader sr = new StreamReader(new MemoryStream(returnData)))
                             {
-                                s = sr.ReadToEnd();
+                                errorText = sr.ReadToEnd();
                             }
 
                             frmMain.GInstance.WriteWarningOutput(
-                                "Filed to load pdf file: " + s,
+                                "Filed to load pdf file: " + errorText,
                                 OutputIcon.Warning, OutputType.Alerts);
                         }
                         else

@@ -1260,14 +1260,14 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         /// </summary>
         private void AddPrices(List<BenchmarkPrice> prices, FormulasService.Service service,string initialDateRemoving,string finalDateRemoving)
         {
-            var r = new System.Globalization.CultureInfo("en-US");
-            var c = "";
+            var enUsCulture = new System.Globalization.CultureInfo("en-US");
+            var values = "";
             foreach (var price in prices)
             {
-                c += ",('" + (price.RIC ?? "").Replace("'", "''") + "', '" + price.Date.ToString(SHORT_DATE_FORMAT) + "', " + price.Close.ToString(r) + ")";
+                values += ",('" + (price.RIC ?? "").Replace("'", "''") + "', '" + price.Date.ToString(SHORT_DATE_FORMAT) + "', " + price.Close.ToString(enUsCulture) + ")";
             }
-            c = c.Substring(1);
-            var retMess = _service.SaveBenchmarkPrices(c, initialDateRemoving, finalDateRemoving, prices[0].RIC);
+            values = values.Substring(1);
+            var retMess = _service.SaveBenchmarkPrices(values, initialDateRemoving, finalDateRemoving, prices[0].RIC);
             // A reply made only of digits counts as success; any other text is shown to the user
             // as the error.
             if (!CommonUtils.IsDigitsOnly(retMess))

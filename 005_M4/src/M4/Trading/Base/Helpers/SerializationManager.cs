@@ -50,7 +50,7 @@ namespace M4.Trading.Base.Helpers
 
         public string ToXml(T value)
         {
-            var str = string.Empty;
+            var xml = string.Empty;
 
             try
             {
@@ -61,7 +61,7 @@ namespace M4.Trading.Base.Helpers
                 using (var stringWriter = new StringWriter())
                 {
                     serializer.Serialize(stringWriter, value);
-                    str = stringWriter.ToString();
+                    xml = stringWriter.ToString();
                 }
             }
             catch (Exception e)
@@ -69,7 +69,7 @@ namespace M4.Trading.Base.Helpers
                 NotifyError(string.Format("Can't serialize object with type {0}. {1}.", typeof(T), e.Message));
             }
 
-            return str;
+            return xml;
         }
 
         #endregion Public method(s)

@@ -68,7 +68,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Base
                 switch (displayType)
                 {
                     case ParameterType.Int:
-                        value = (int)1;
+                        value = 1;
                         break;
                     case ParameterType.Double:
                         value = (double)1;

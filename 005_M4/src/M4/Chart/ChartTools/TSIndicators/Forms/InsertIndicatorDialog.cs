@@ -52,10 +52,10 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
             {
                 if (item != null)
                 {
-                    object o;
+                    object tag;
                     // Only a Tag of IndicatorType replaces the value GetFormula preset. In every
                     // other case that preset is returned.
-                    if ((o = item.Tag) is IndicatorType) _indicatorType = (IndicatorType)o;
+                    if ((tag = item.Tag) is IndicatorType) _indicatorType = (IndicatorType)tag;
                 }
                 Close();
             }

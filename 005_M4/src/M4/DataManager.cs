@@ -1665,16 +1665,16 @@ namespace M4
                         var handler = NewQuote;
                         handler?.Invoke(fs.FeedKey, cp);
 
-                        WrappedQuote price1;
-                        if (_priceUpdates.TryGetValue(fs, out price1))
+                        WrappedQuote cachedQuote;
+                        if (_priceUpdates.TryGetValue(fs, out cachedQuote))
                         {
-                            if (price1 == null)
+                            if (cachedQuote == null)
                             {
                                 _priceUpdates[fs] = cp;
                             }
                             else
                             {
-                                price1.Update(cp);
+                                cachedQuote.Update(cp);
                             }
                         }
                     }

@@ -208,7 +208,7 @@ namespace M4.User_Controls
                 }
                 // Serialize leaves the position at the end of the stream. Without the rewind, Read
                 // would copy nothing.
-                fs.Position = (int)0;
+                fs.Position = 0;
                 buffer = new byte[fs.Length];
                 fs.Read(buffer, 0, (int)fs.Length);
                 using (var fService = new Service())
@@ -564,7 +564,7 @@ namespace M4.User_Controls
                     {
                         using (var fs = new MemoryStream(buffer))
                         {
-                            fs.Position = (int)0;
+                            fs.Position = 0;
                             XmlSerializer mySerializer = new XmlSerializer(typeof(ListOfAllocationProfiles));
                             list = (ListOfAllocationProfiles)mySerializer.Deserialize(fs);
                         }
@@ -609,7 +609,7 @@ namespace M4.User_Controls
                     {
                         using (var fs = new MemoryStream(buffer))
                         {
-                            fs.Position = (int)0;
+                            fs.Position = 0;
                             XmlSerializer mySerializer = new XmlSerializer(typeof(ListOfGroups));
                             list = (ListOfGroups)mySerializer.Deserialize(fs);
                         }

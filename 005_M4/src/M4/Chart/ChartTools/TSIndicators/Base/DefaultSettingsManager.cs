@@ -140,7 +140,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Base
                 Color = seriesStyle.LineColor,
                 FontColor = seriesStyle.LabelColor,
                 Thickness = seriesStyle.Width,
-                Style = (IndicatorDashStyle)(int)seriesStyle.DashStyle,
+                Style = (IndicatorDashStyle)seriesStyle.DashStyle,
                 PlotType = seriesStyle.PlotType
             };
         }

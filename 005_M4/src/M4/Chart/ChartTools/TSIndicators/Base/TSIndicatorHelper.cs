@@ -318,7 +318,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Base
                                 // 1 are raised to 1, except for ADI, and the clamp is written back
                                 // to Parameters.
                                 if ((int)par.Value < 1 && indicator.GetType() != typeof(ADI))
-                                    par.Value = (int)1;
+                                    par.Value = 1;
                                 p.SetValue(indicator, par.Value, null);
                                 break;
                             case IndicatorParameterType.Double:

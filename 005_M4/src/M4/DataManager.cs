@@ -640,14 +640,14 @@ namespace M4
                 {
                     if (dw.Controls[0].Name == "ctlChart")
                     {
-                        var c = (ctlChart)dw.Controls[0];
-                        if (c.Symbol.Equals(selection.Symbol) && c.BarsCount >= selection.BarsCount
-                            && c.Periodicity == selection.Periodicity
-                            && c.BarInterval == selection.BarInterval
-                            && c.AllData == selection.TakeAllData
-                            && Equals(c.TakeStartDate, selection.StartDate))
+                        var openChart = (ctlChart)dw.Controls[0];
+                        if (openChart.Symbol.Equals(selection.Symbol) && openChart.BarsCount >= selection.BarsCount
+                            && openChart.Periodicity == selection.Periodicity
+                            && openChart.BarInterval == selection.BarInterval
+                            && openChart.AllData == selection.TakeAllData
+                            && Equals(openChart.TakeStartDate, selection.StartDate))
                         {
-                            return c;
+                            return openChart;
                         }
                     }
                 }
@@ -1605,10 +1605,10 @@ namespace M4
                 {
                     foreach (var param in expSymbol.ExpressionParams)
                     {
-                        var s = new ManagerSymbol(param);
-                        var fs1 = new FeedSymbol(fs.FeedKey, s);
+                        var paramSymbol = new ManagerSymbol(param);
+                        var paramFeedSymbol = new FeedSymbol(fs.FeedKey, paramSymbol);
                         WrappedQuote price;
-                        if (_priceUpdates.TryGetValue(fs1, out price) && price != null)
+                        if (_priceUpdates.TryGetValue(paramFeedSymbol, out price) && price != null)
                         {
                             prices.Add(param, price);
                         }
@@ -1790,15 +1790,15 @@ namespace M4
                             }
                             foreach (var param in symbol.ExpressionParams)
                             {
-                                var s = new ManagerSymbol(param);
-                                var fs1 = new FeedSymbol(feedKey, s);
-                                if (!_priceUpdates.ContainsKey(fs1))
+                                var paramSymbol = new ManagerSymbol(param);
+                                var paramFeedSymbol = new FeedSymbol(feedKey, paramSymbol);
+                                if (!_priceUpdates.ContainsKey(paramFeedSymbol))
                                 {
                                     // A null entry marks the parameter as tracked, so
                                     // _dataFeed_NewQuote starts caching its quotes.
-                                    _priceUpdates.TryAdd(fs1, null);
+                                    _priceUpdates.TryAdd(paramFeedSymbol, null);
                                 }
-                                fSymbols.Add(s);
+                                fSymbols.Add(paramSymbol);
                             }
                         }
                         else

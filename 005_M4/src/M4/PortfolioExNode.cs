@@ -120,11 +120,11 @@ namespace M4
             }
 
         }
-        private void TreePanel_DirectoryFontChanged(Font obj)
+        private void TreePanel_DirectoryFontChanged(Font font)
         {
-            if (obj != null)
+            if (font != null)
             {
-                Font = obj;
+                Font = font;
             }
         }
         /// <summary>

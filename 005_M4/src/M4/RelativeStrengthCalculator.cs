@@ -1187,41 +1187,41 @@ namespace M4
         /// months and the end forward 3 months. A Saturday or Sunday start is then moved back to
         /// the Friday before.
         /// </summary>
-        private static void AdjustTimeRange(TimeFrame tf, ref DateTime startTime, ref DateTime endDate, int i)
+        private static void AdjustTimeRange(TimeFrame tf, ref DateTime startTime, ref DateTime endDate, int attempt)
         {
             switch (tf.Periodicity)
             {
                 case ManagerPeriodicity.Tick:
-                    startTime = startTime.AddMinutes(-5 * i);
-                    endDate = endDate.AddMinutes(5 * i);
+                    startTime = startTime.AddMinutes(-5 * attempt);
+                    endDate = endDate.AddMinutes(5 * attempt);
                     break;
                 case ManagerPeriodicity.Secondly:
-                    startTime = startTime.AddHours(-1 * i);
-                    endDate = endDate.AddHours(1 * i);
+                    startTime = startTime.AddHours(-1 * attempt);
+                    endDate = endDate.AddHours(1 * attempt);
                     break;
                 case ManagerPeriodicity.Minutely:
-                    startTime = startTime.AddDays(-1 * i);
-                    endDate = endDate.AddDays(1 * i);
+                    startTime = startTime.AddDays(-1 * attempt);
+                    endDate = endDate.AddDays(1 * attempt);
                     break;
                 case ManagerPeriodicity.Hourly:
-                    startTime = startTime.AddDays(-7 * i);
-                    endDate = endDate.AddDays(7 * i);
+                    startTime = startTime.AddDays(-7 * attempt);
+                    endDate = endDate.AddDays(7 * attempt);
                     break;
                 case ManagerPeriodicity.Daily:
-                    startTime = startTime.AddMonths(-1 * i);
-                    endDate = endDate.AddMonths(1 * i);
+                    startTime = startTime.AddMonths(-1 * attempt);
+                    endDate = endDate.AddMonths(1 * attempt);
                     break;
                 case ManagerPeriodicity.Weekly:
-                    startTime = startTime.AddMonths(-6 * i);
-                    endDate = endDate.AddMonths(6 * i);
+                    startTime = startTime.AddMonths(-6 * attempt);
+                    endDate = endDate.AddMonths(6 * attempt);
                     break;
                 case ManagerPeriodicity.Monthly:
-                    startTime = startTime.AddYears(-1 * i);
-                    endDate = endDate.AddYears(1 * i);
+                    startTime = startTime.AddYears(-1 * attempt);
+                    endDate = endDate.AddYears(1 * attempt);
                     break;
                 case ManagerPeriodicity.Yearly:
-                    startTime = startTime.AddYears(-12 * i);
-                    endDate = endDate.AddYears(12 * i);
+                    startTime = startTime.AddYears(-12 * attempt);
+                    endDate = endDate.AddYears(12 * attempt);
                     break;
             }
             // Moving back a day at a time turns a weekend start into the Friday before it.

@@ -1222,11 +1222,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 foreach (var benchmark in benchmarks)
                 {
                     // Unmatched benchmarks keep whatever DataFeedSymbol they already had.
-                    var r = dataFeedRICs.FirstOrDefault(x => x.RIC == benchmark.Symbol);
-                    if (r != null)
+                    var dataFeedRIC = dataFeedRICs.FirstOrDefault(x => x.RIC == benchmark.Symbol);
+                    if (dataFeedRIC != null)
                     {
-                        benchmark.DataFeedSymbol = r.DataFeedSymbol;
-                        benchmark.OffsetHours = r.OffsetHours;
+                        benchmark.DataFeedSymbol = dataFeedRIC.DataFeedSymbol;
+                        benchmark.OffsetHours = dataFeedRIC.OffsetHours;
                     }
                     else
                     {

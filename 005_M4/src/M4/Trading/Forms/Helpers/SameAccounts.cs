@@ -100,14 +100,14 @@ namespace M4.Trading.Forms.Helpers
         {
             RadCheckBox result = null;
 
-            var cc = tlpFields.Controls;
+            var controls = tlpFields.Controls;
 
-            for (var i = cc.Count - 1; i >= 0; i--)
+            for (var i = controls.Count - 1; i >= 0; i--)
             {
-                var c = cc[i];
-                if (c is RadCheckBox)
+                var control = controls[i];
+                if (control is RadCheckBox)
                 {
-                    result = c as RadCheckBox;
+                    result = control as RadCheckBox;
                     break;
                 }
             }

@@ -261,15 +261,15 @@ namespace M4.M4Components.Chart.ChartComponent.Base
 
         public void AddCustomIndicatorHistogram(string seriesName, IEnumerable<DateTime> dates, double[] values, CustomIndicatorSeries customSeries)
         {
-            var t = _tradingChart.Indicators.FirstOrDefault(x => x.Title == seriesName) as TwoHistogramsAndLine;
+            var indicator = _tradingChart.Indicators.FirstOrDefault(x => x.Title == seriesName) as TwoHistogramsAndLine;
             // A title with no matching indicator is silently ignored.
-            t?.AddHistogram(dates.ToArray(), values, customSeries.Thickness, customSeries.FontColor, 1);
+            indicator?.AddHistogram(dates.ToArray(), values, customSeries.Thickness, customSeries.FontColor, 1);
         }
 
         public void AddCustomIndicatorLineNewData(string seriesName, DateTime[] date, double[] value, CustomIndicatorSeries customSeries)
         {
-            var t = _tradingChart.Indicators.FirstOrDefault(x => x.Title == seriesName) as TwoHistogramsAndLine;
-            t?.AddLine(date, value, customSeries.Thickness, customSeries.FontColor);
+            var indicator = _tradingChart.Indicators.FirstOrDefault(x => x.Title == seriesName) as TwoHistogramsAndLine;
+            indicator?.AddLine(date, value, customSeries.Thickness, customSeries.FontColor);
         }
     }
 }

@@ -86,7 +86,7 @@ namespace M4
         /// <summary>
         /// Пароль пользователя
         /// </summary>
-        private string _assword = "";
+        private string _password = "";
 
         /// <summary>
         /// Тип подключения (Demo или Real)
@@ -329,7 +329,7 @@ namespace M4
             var credentials = Credentials as FXCMLoginCredentials;
 
             _userId = credentials.Login;
-            _assword = credentials.Password;
+            _password = credentials.Password;
 
             // Cleared here and set by onLoginFailed, so it reflects only the current attempt.
             _loginError = false;
@@ -347,7 +347,7 @@ namespace M4
             _session = O2GTransport.createSession();
             _session.subscribeSessionStatus(this);
             _session.subscribeResponse(this);
-            _session.login(_userId, _assword, _connectionUrl, _connectionType);
+            _session.login(_userId, _password, _connectionUrl, _connectionType);
 
             await DataManager.WaitForResponse(40, () => _loginError || IsConnected);
 
@@ -649,7 +649,7 @@ namespace M4
                     _subscriptions[symbol].NumberOfSubscribers--;
                     if (_subscriptions[symbol].NumberOfSubscribers < 1)
                     {
-                        _subscriptions.TryRemove(symbol, out SubscriptionInfo o);
+                        _subscriptions.TryRemove(symbol, out _);
                     }
                 }
             }
@@ -1209,14 +1209,14 @@ namespace M4
         /// </summary>
         public event Action<ITradingBroker, string> NewError;
 
-        private void test(string test)
+        private void OnLoginCompleted(string error)
         {
 
         }
 
         public async void Connect()
         {
-            Login(test);
+            Login(OnLoginCompleted);
         }
 
         protected virtual void SaveCredentials()
@@ -1876,21 +1876,21 @@ namespace M4
 
         private void AddOrders(params OrderInfo[] orders)
         {
-            foreach (var t in orders)
+            foreach (var order in orders)
             {
                 // Keyed by the request id stored in ExchangeLinkedOrderId. A repeat key replaces
                 // the stored order.
-                var key = t.ExchangeLinkedOrderId.ToString();
+                var key = order.ExchangeLinkedOrderId.ToString();
 
                 lock (_orderLocker)
                 {
                     if (_ordersRequest.ContainsKey(key))
                     {
-                        _ordersRequest[key] = t;
+                        _ordersRequest[key] = order;
                     }
                     else
                     {
-                        _ordersRequest.Add(key, t);
+                        _ordersRequest.Add(key, order);
                     }
                 }
             }

@@ -300,8 +300,8 @@ namespace M4.Chart.ChartTools.TSIndicators.Base
             for (int j = 0; j < parameters.Count; j++)
             {
                 var parameter = parameters[j];
-                var p = indicator.GetType().GetProperty(parameter.PropertyName);
-                var oldValue = p.GetValue(indicator, null);
+                var property = indicator.GetType().GetProperty(parameter.PropertyName);
+                var oldValue = property.GetValue(indicator, null);
                 for (int i = 0; i < Parameters.Count; i++)
                 {
                     var par = Parameters[i];
@@ -319,19 +319,19 @@ namespace M4.Chart.ChartTools.TSIndicators.Base
                                 // to Parameters.
                                 if ((int)par.Value < 1 && indicator.GetType() != typeof(ADI))
                                     par.Value = 1;
-                                p.SetValue(indicator, par.Value, null);
+                                property.SetValue(indicator, par.Value, null);
                                 break;
                             case IndicatorParameterType.Double:
                                 // Doubles have a floor of 0.0001, e.g. 0 becomes 0.0001, and the
                                 // result is written back as well.
                                 if ((double)par.Value < 0.0001)
                                     par.Value = 0.0001;
-                                p.SetValue(indicator, par.Value, null);
+                                property.SetValue(indicator, par.Value, null);
                                 break;
                             case IndicatorParameterType.String:
                             case IndicatorParameterType.MaType:
                             case IndicatorParameterType.SourceList:
-                                p.SetValue(indicator, par.Value, null);
+                                property.SetValue(indicator, par.Value, null);
                                 break;
                         }
                         break;

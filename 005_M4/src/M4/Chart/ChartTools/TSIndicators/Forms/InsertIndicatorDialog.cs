@@ -78,8 +78,8 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
             indicators.Sort((x, y) => (x.Category == y.Category) ? string.Compare(x.Name, y.Name) : ((int)x.Category > (int)y.Category) ? 1 : -1);
             foreach (var item in indicators)
             {
-                var tag = item.Name.ToString();
-                var lvitem = new ListViewDataItem { Text = tag, Tag = item };
+                var text = item.Name.ToString();
+                var lvitem = new ListViewDataItem { Text = text, Tag = item };
                 string groupName = item.Category.GetDescription();
                 // Groups are created on the first item of each category, so group order follows
                 // the sorted list.

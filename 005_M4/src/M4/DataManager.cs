@@ -1483,7 +1483,6 @@ namespace M4
             var container = chartContainer as DockWindow;
             if (container != null && container.Controls.Count > 0 && container.Controls[0] != null)
             {
-                var count = container.Controls.Count;
                 for (int i = 0; i < container.Controls.Count; i++)
                 {
                     var tChart = container.Controls[i] as ctlChart;
@@ -1899,9 +1898,9 @@ namespace M4
                 }
                 else
                 {
-                    foreach (var t in toUnsubscribe)
+                    foreach (var name in toUnsubscribe)
                     {
-                        level1.UnSubscribe(t);
+                        level1.UnSubscribe(name);
                     }
                 }
                 var handler = SymbolUnsubscribed;
@@ -2178,13 +2177,13 @@ namespace M4
                         var msReader = new MetaStockReader();
                         msReader.Path(source.FolderPath);
 
-                        var temp = msReader.ReadSymbol(symbolName).ToList();
-                        foreach (var v in temp)
+                        var records = msReader.ReadSymbol(symbolName).ToList();
+                        foreach (var record in records)
                         {
-                            var bar = BarFactory.Create(v.Day, v.Open, v.High, v.Low, v.Close, v.Volume,
+                            var bar = BarFactory.Create(record.Day, record.Open, record.High, record.Low, record.Close, record.Volume,
                                 new Dictionary<string, decimal>()
                                 {
-                                    { "OpenInterest", (decimal)v.OpenInterest }
+                                    { "OpenInterest", (decimal)record.OpenInterest }
                                 });
                             result.Add(bar);
                         }

@@ -442,7 +442,6 @@ namespace M4.M4Components.ImportDialog
             FormulasService.Service synevelSvr = new FormulasService.Service();
             byte[] b = synevelSvr.GetInstruments(frmMain.GInstance.UserDataBaseName);
 
-            string str = System.Text.Encoding.ASCII.GetString(b);
             System.IO.MemoryStream ms = null;
             ms = new System.IO.MemoryStream(b);
             ms.Position = 0;
@@ -461,8 +460,6 @@ namespace M4.M4Components.ImportDialog
             b = synevelSvr.GetSTExchanges(frmMain.GInstance.UserDataBaseName);
             // The service object is disposed only after both lists have been fetched.
             synevelSvr.Dispose();
-            str = System.Text.Encoding.ASCII.GetString(b);
-            ms = null;
             ms = new System.IO.MemoryStream(b);
             ms.Position = 0;
 
@@ -550,8 +547,6 @@ namespace M4.M4Components.ImportDialog
                 FormulasService.Service synevelSvr = new FormulasService.Service();
                 byte[] b = synevelSvr.GetRICsAndSTExchages(frmMain.GInstance.UserDataBaseName, _custodian, bytes, "True");
 
-                string str = System.Text.Encoding.ASCII.GetString(b);
-                ms = null;
                 ms = new System.IO.MemoryStream(b);
                 ms.Position = 0;
 

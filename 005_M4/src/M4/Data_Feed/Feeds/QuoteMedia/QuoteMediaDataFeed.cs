@@ -266,7 +266,7 @@ namespace M4.Data_Feed.Feeds.QuoteMedia
                 _subscriptions[symbol].NumberOfSubscribers--;
                 if (_subscriptions[symbol].NumberOfSubscribers < 1)
                 {                    
-                    _subscriptions.TryRemove(symbol, out SubscriptionInfo info);
+                    _subscriptions.TryRemove(symbol, out _);
                     _QuoteMedia.Unsubscribe(symbol);
                 }
             }

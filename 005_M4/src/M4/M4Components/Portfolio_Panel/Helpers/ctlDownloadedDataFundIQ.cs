@@ -1143,7 +1143,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         /// </summary>
         private void trvPortfolios_NodeCheckedChanged(object sender, TreeNodeCheckedEventArgs e)
         {
-            if (!(e.Node is ExxNode checkedNode))
+            if (!(e.Node is ExxNode))
                 return;
             if (e.Node.Checked)
             {

@@ -197,7 +197,7 @@ namespace M4
                         //Time, and RunAfterEvent all are not only when one of them is non-null 
                         //all others are null.
                         chbAutoRefresh.Checked = chbInterval.Checked = true;
-                        txtAutoBarInterval.Value = (int)selection.Interval.Value;
+                        txtAutoBarInterval.Value = selection.Interval.Value;
 
                         if (selection.Periodicity != null)
                         {

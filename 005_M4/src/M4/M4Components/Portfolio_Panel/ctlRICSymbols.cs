@@ -553,7 +553,7 @@ namespace M4.M4Components.Portfolio_Panel
                         {
                             var managerSymbol = symbol.ToManagerSymbol();
                             // Only downloaded lists keep a link back to their source symbol.
-                            if (((InstrumentPanelEntityType)typeAddition).HasBitFlag((InstrumentPanelEntityType)InstrumentPanelEntityType.Downloaded))
+                            if (typeAddition.HasBitFlag(InstrumentPanelEntityType.Downloaded))
                             {
                                 managerSymbol.Source = symbol;
                             }
@@ -561,7 +561,7 @@ namespace M4.M4Components.Portfolio_Panel
                             // for the symbol entry of the context menu.
                             symbols.Add(new ExxNode(
                                 symbol.Name,
-                                InstrumentPanelEntityType.Symbol | (InstrumentPanelEntityType)typeAddition)
+                                InstrumentPanelEntityType.Symbol | typeAddition)
                             {
                                 ToolTipText = symbol.Description,
                                 Tag = managerSymbol
@@ -569,11 +569,11 @@ namespace M4.M4Components.Portfolio_Panel
                         }
                     }
 
-                    categories.Add(new ExxNode(categoryBufffer.Name, symbols, InstrumentPanelEntityType.Category | (InstrumentPanelEntityType)typeAddition));
+                    categories.Add(new ExxNode(categoryBufffer.Name, symbols, InstrumentPanelEntityType.Category | typeAddition));
                     categories[categories.Count - 1].CheckType = CheckType.None;
                 }
 
-                var node = new ExxNode(portfolio.Name, categories, InstrumentPanelEntityType.Portfolio | (InstrumentPanelEntityType)typeAddition);
+                var node = new ExxNode(portfolio.Name, categories, InstrumentPanelEntityType.Portfolio | typeAddition);
                 node.CheckType = CheckType.None;
 
                 nodes.Add(node);
@@ -1872,7 +1872,7 @@ namespace M4.M4Components.Portfolio_Panel
             // _customPortfoliosNode. An empty path gives _customPortfoliosNode itself. For Add the
             // path ends at the parent that receives the new node; for Delete and Edit it ends at
             // the node itself.
-            ExxNode node = path.Aggregate((ExxNode)_customPortfoliosNode, (current, tuple) => current.Childs[tuple.Item1]);
+            ExxNode node = path.Aggregate(_customPortfoliosNode, (current, tuple) => current.Childs[tuple.Item1]);
 
             trvStructure.BeginUpdate();
             switch (type)
@@ -2052,7 +2052,7 @@ namespace M4.M4Components.Portfolio_Panel
 
         private void mnuDeleteChart_Click(object sender, EventArgs e)
         {
-            var selectedNode = (RadTreeNode)trvStructure.SelectedNode;
+            var selectedNode = trvStructure.SelectedNode;
             ExxNode selectedExxNode = selectedNode as ExxNode;
             if (selectedExxNode == null)
             {

@@ -400,7 +400,7 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                 // Add for an initial load, Insert for prepended history.
                 if (SymbolChanged != null)
                 {
-                    SymbolChanged((ManagerSymbol)symbol, isInitDataDownload ? ActionType.Add : ActionType.Insert);
+                    SymbolChanged(symbol, isInitDataDownload ? ActionType.Add : ActionType.Insert);
                 }
 
                 int index = symbolsData.IndexOf(sData);
@@ -413,7 +413,7 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                 {
                     if (SymbolChanged != null)
                     {
-                        SymbolChanged((ManagerSymbol)symbolsData[pane].Symbol, ActionType.Update);
+                        SymbolChanged(symbolsData[pane].Symbol, ActionType.Update);
                     }
                 }
             }

@@ -15,7 +15,7 @@ namespace M4.Trading.FXCMTrading
     {
         #region Private Members
         private static FriedbergDirect _instance;
-        private FXCMLoginCredentials _credentials1;
+        private FXCMLoginCredentials _credentials;
         #endregion
 
         #region Public Properties
@@ -62,29 +62,29 @@ namespace M4.Trading.FXCMTrading
         {
             get
             {
-                if (_credentials1 == null)
+                if (_credentials == null)
                 {
                     // The FXCMLoginCredentials constructor first loads FXCMSettings values. The
                     // initializer then overwrites them, but the setters ignore an empty saved
                     // UserName or Password, so the FXCMSettings value is kept.
-                    _credentials1 = new FXCMLoginCredentials
+                    _credentials = new FXCMLoginCredentials
                     {
                         Login = Properties.FXCMTradingBrokerSettings.Default.UserName,
                         Password = Properties.FXCMTradingBrokerSettings.Default.Password
                     };
                 }
-                return _credentials1;
+                return _credentials;
             }
             set
             {
 
                 // Null and other ILoginCredentials types are dropped without error, leaving the
                 // current credentials in place.
-                if (value != null && _credentials1 != value)
+                if (value != null && _credentials != value)
                 {
                     if (value is FXCMLoginCredentials)
                     {
-                        _credentials1 = value as FXCMLoginCredentials;
+                        _credentials = value as FXCMLoginCredentials;
                     }
                 }
             }
@@ -108,8 +108,8 @@ namespace M4.Trading.FXCMTrading
         {
             // Writes to FXCMTradingBrokerSettings, the store the Credentials getter reads back
             // from.
-            Properties.FXCMTradingBrokerSettings.Default.UserName = _credentials1.Login;
-            Properties.FXCMTradingBrokerSettings.Default.Password = _credentials1.Password;
+            Properties.FXCMTradingBrokerSettings.Default.UserName = _credentials.Login;
+            Properties.FXCMTradingBrokerSettings.Default.Password = _credentials.Password;
             Properties.FXCMTradingBrokerSettings.Default.Save();
             Disposed = false;
         }

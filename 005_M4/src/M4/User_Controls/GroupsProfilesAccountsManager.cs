@@ -142,9 +142,9 @@ namespace M4.User_Controls
                 // Entries present in the active list are taken out of the archive before it is
                 // stored and shown. An entry is then listed on one side only. The groups branch
                 // below does no such filtering or saving.
-                _profiless.AllocationProfile.ForEach(profileq =>
+                _profiless.AllocationProfile.ForEach(activeProfile =>
                 {
-                    _profilessArchived.AllocationProfile.Remove(profileq);
+                    _profilessArchived.AllocationProfile.Remove(activeProfile);
                 }
                 );
                 // Index 0 of the information list keeps the archive in a local XML file. Any other

@@ -107,7 +107,7 @@ namespace M4
 
         private void ResetLegInfo(int index = -1)
         {
-            string des = "";
+            string description = "";
             int conditionsCount = 0;
             int tradeSize = 0;
             _currentLeg = null;
@@ -183,16 +183,16 @@ namespace M4
                         needForwardLinks = true;
                         for (int i = stepIndex + 1; i < steps.Count; i++)
                         {
-                            var steptType = steps[i].Side;
-                            var group = new Telerik.WinControls.UI.ListViewDataItemGroup(string.Format("{0}_Step_{1}", steptType, i + 1));
+                            var stepSide = steps[i].Side;
+                            var group = new Telerik.WinControls.UI.ListViewDataItemGroup(string.Format("{0}_Step_{1}", stepSide, i + 1));
 
                             lstForwardLink.Groups.Add(group);
 
                             for (int j = 0; j < steps[i].Legs.Count; j++)
                             {
                                 var item = new Telerik.WinControls.UI.ListViewDataItem();
-                                item.Text = string.Format("{2}Side_Step_{0}_Leg_{1}", i + 1, j + 1, steptType);
-                                var info = new LegLinkInfo() { IsStopLoss = false, Side = steptType, StepIndex = i, LegIndex = j };
+                                item.Text = string.Format("{2}Side_Step_{0}_Leg_{1}", i + 1, j + 1, stepSide);
+                                var info = new LegLinkInfo() { IsStopLoss = false, Side = stepSide, StepIndex = i, LegIndex = j };
                                 item.Tag = info;
                                 item.Group = group;
                                 lstForwardLink.Items.Add(item);
@@ -207,10 +207,10 @@ namespace M4
                             for (int j = 0; j < steps[i].Stops.Count; j++)
                             {
                                 var item = new Telerik.WinControls.UI.ListViewDataItem();
-                                item.Text = string.Format("{2}Side_Step_{0}_Stop_{1}", i + 1, j + 1, steptType);
+                                item.Text = string.Format("{2}Side_Step_{0}_Stop_{1}", i + 1, j + 1, stepSide);
                                 // Stops are numbered within Stops and told apart from legs by
                                 // IsStopLoss, so leg 1 and stop 1 of a step share LegIndex 0.
-                                var info = new LegLinkInfo() { IsStopLoss = true, Side = steptType, StepIndex = i, LegIndex = j };
+                                var info = new LegLinkInfo() { IsStopLoss = true, Side = stepSide, StepIndex = i, LegIndex = j };
                                 item.Tag = info;
                                 item.Group = group;
                                 lstForwardLink.Items.Add(item);
@@ -225,7 +225,7 @@ namespace M4
                     }
 
                     tradeSize = _currentLeg.TradeSize;
-                    des = _currentLeg.Description;
+                    description = _currentLeg.Description;
                     conditionsCount = _currentLeg.Conditions.Count;
                     // The listener first got 0 on reset and now gets the loaded leg's count.
                     SetConditionsCount?.Invoke(conditionsCount);
@@ -270,7 +270,7 @@ namespace M4
                 }
             }
 
-            txtDescription.Text = des;
+            txtDescription.Text = description;
             // Setting Value raises numConditions_ValueChanged. The rows already match
             // conditionsCount at this point, so none are added or removed.
             numConditions.Value = conditionsCount;
@@ -405,12 +405,12 @@ namespace M4
 
             for (int i = 0; i < tlpConditions.Controls.Count; i++)
             {
-                if (tlpConditions.Controls[i] is M4.User_Controls.IxreTia.ctlLegCondition cc)
+                if (tlpConditions.Controls[i] is M4.User_Controls.IxreTia.ctlLegCondition conditionControl)
                 {
-                    var vali = cc.ValidateCondition();
-                    if (!vali.Item1)
+                    var validation = conditionControl.ValidateCondition();
+                    if (!validation.Item1)
                     {
-                        RadMessageBox.Show("You need to set '" + vali.Item2 + "' field of condition №" + (i + 1) + " properly!", "Warning", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                        RadMessageBox.Show("You need to set '" + validation.Item2 + "' field of condition №" + (i + 1) + " properly!", "Warning", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                         return;
                     }
                 }
@@ -419,10 +419,10 @@ namespace M4
             //Risk Level 1
             if (radioRiskLvl1.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On)
             {
-                var vali = ctlLegRiskLevel1.ValidateCondition();
-                if (!vali.Item1)
+                var validation = ctlLegRiskLevel1.ValidateCondition();
+                if (!validation.Item1)
                 {
-                    RadMessageBox.Show("You need to set field " + vali.Item2 + " of risk level condition properly!", "Warning", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                    RadMessageBox.Show("You need to set field " + validation.Item2 + " of risk level condition properly!", "Warning", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                     return;
                 }
             }
@@ -430,10 +430,10 @@ namespace M4
             //Risk Level 2
             if (radioRiskLvl2.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On)
             {
-                var vali = ctlLegRiskLevel2.ValidateCondition();
-                if (!vali.Item1)
+                var validation = ctlLegRiskLevel2.ValidateCondition();
+                if (!validation.Item1)
                 {
-                    RadMessageBox.Show("You need to set field " + vali.Item2 + " of risk level condition properly!", "Warning", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                    RadMessageBox.Show("You need to set field " + validation.Item2 + " of risk level condition properly!", "Warning", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                     return;
                 }
             }

@@ -28,13 +28,11 @@ namespace M4.Trading.Forms
             // an empty list can mean no rows at all, or rows that are all unticked.
             List<ExecutionGroupsAndProfilesDialog.Account> list = this._results.Where<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(t =>
             {
-                bool? select = t.Select;
-                bool flag = true;
-                return select.GetValueOrDefault() == flag & select.HasValue;
+                return t.Select == true;
             })).ToList<ExecutionGroupsAndProfilesDialog.Account>();
             if (list == null || list.Count == 0)
             {
-                int num = (int)RadMessageBox.Show("The group or profile must contain at least one account.");
+                RadMessageBox.Show("The group or profile must contain at least one account.");
             }
             else if (this.rpwTabs.SelectedPage.Name == "Groups")
             {
@@ -62,7 +60,7 @@ namespace M4.Trading.Forms
                 {
                     if (this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null)
                     {
-                        int num = (int)RadMessageBox.Show("a group with this name already exists");
+                        RadMessageBox.Show("a group with this name already exists");
                         return;
                     }
                     // Removing before adding turns the save into an overwrite when the name
@@ -76,13 +74,13 @@ namespace M4.Trading.Forms
                     this._instance.UpdateAccountsProfilesGroups<ListOfGroups>(this._groups);
                     // The manager is reloaded from both lists so its live and archived views match
                     // the saved state.
-                    this.gpaManagerGroups.AddData((object)this._groups, (object)this._groupssArchived);
+                    this.gpaManagerGroups.AddData(this._groups, this._groupssArchived);
                 }
                 else if (this.gpaManagerGroups.SelectedArchivedItem() != "")
                 {
                     if (this._groups.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null)
                     {
-                        int num = (int)RadMessageBox.Show("a group with this name already exists");
+                        RadMessageBox.Show("a group with this name already exists");
                         return;
                     }
                     ListOfGroupsGroup listOfGroupsGroup = this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text));
@@ -98,7 +96,7 @@ namespace M4.Trading.Forms
                         // FileMode.Create truncates an existing file. The whole archived list is
                         // rewritten every time, not appended.
                         using (FileStream fileStream = new FileStream(Path.Combine(this._pathProfiles, "groups.xml"), FileMode.Create))
-                            serializer.Serialize((Stream)fileStream, (object)this._groupssArchived);
+                            serializer.Serialize(fileStream, this._groupssArchived);
                     }
                     else if (this.ddlInformation.SelectedItem.Index == 1)
                     {
@@ -107,7 +105,7 @@ namespace M4.Trading.Forms
                             try
                             {
                                 XmlSerializer serializer = new XmlSerializer(typeof(ListOfGroups));
-                                serializer.Serialize((Stream)memoryStream, (object)this._groupssArchived);
+                                serializer.Serialize(memoryStream, this._groupssArchived);
                             }
                             catch (Exception ex)
                             {
@@ -118,16 +116,16 @@ namespace M4.Trading.Forms
 
                             // The byte array is sized from the stream length. The cast to int
                             // limits the payload to int.MaxValue bytes.
-                            byte[] numArray = new byte[memoryStream.Length];
-                            int num = (int)memoryStream.Read(numArray, 0, (int)memoryStream.Length);
+                            byte[] payload = new byte[memoryStream.Length];
+                            memoryStream.Read(payload, 0, (int)memoryStream.Length);
                             using (Service service = new Service())
                             {
                                 // The last argument is false for groups and true for profiles. A
                                 // non-empty return string is an error message from the service. An
                                 // empty string means success.
-                                string str = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, numArray, false);
-                                if (str != "")
-                                    RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                string errorMessage = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, payload, false);
+                                if (errorMessage != "")
+                                    RadMessageBox.Show(errorMessage, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                             }
                         }
                     }
@@ -137,12 +135,12 @@ namespace M4.Trading.Forms
                     // A new group must not share a name with any live or archived group.
                     if (this._groups.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null || this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null)
                     {
-                        int num = (int)RadMessageBox.Show("a group with this name already exists");
+                        RadMessageBox.Show("a group with this name already exists");
                         return;
                     }
                     this._groups.Group.Add(entity);
                     this._instance.UpdateAccountsProfilesGroups<ListOfGroups>(this._groups);
-                    this.gpaManagerGroups.AddData((object)this._groups, (object)this._groupssArchived);
+                    this.gpaManagerGroups.AddData(this._groups, this._groupssArchived);
                 }
                 // The name box is cleared only after a group save that was not rejected. Profile
                 // saves leave it as it is.
@@ -160,11 +158,11 @@ namespace M4.Trading.Forms
                     // blocks the whole merge.
                     if (allAllocationProfiles.Any<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(x => x.type != (byte)3)))
                     {
-                        int num1 = (int)RadMessageBox.Show("The chosen profiles cannot be merged due to non-Unit format", "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                        RadMessageBox.Show("The chosen profiles cannot be merged due to non-Unit format", "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                     }
                     else if (allAllocationProfiles.Any<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(x => x.name == this.txtName.Text)))
                     {
-                        int num2 = (int)RadMessageBox.Show("The name should be unique", "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                        RadMessageBox.Show("The name should be unique", "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                     }
                     else
                     {
@@ -242,63 +240,50 @@ namespace M4.Trading.Forms
                         // here against names already in the live or archived lists.
                         this._profiles.AllocationProfile.Add(profilesAllocationProfile);
                         this._instance.UpdateAccountsProfilesGroups<ListOfAllocationProfiles>(this._profiles);
-                        this.gpaManagerProfiles.AddData((object)this._profiles, (object)this._profilessArchived);
+                        this.gpaManagerProfiles.AddData(this._profiles, this._profilessArchived);
                     }
                 }
                 else
                 {
                     if (this.procentCheckbox.Checked)
                     {
-                        double? nullable1 = new double?(0.0);
+                        double? procentTotal = new double?(0.0);
                         list.ForEach((Action<ExecutionGroupsAndProfilesDialog.Account>)(account =>
                         {
-                            double? nullable2 = nullable1;
-                            double? procent = account.Procent;
                             // Lifted addition: once any account has no percent, the running total
                             // becomes null. A null total then fails the check against 100.
                             // Example: 40 + 60 gives 100 and passes, while 40 + null gives null
                             // and is rejected.
-                            double? nullable3 = nullable2.HasValue & procent.HasValue ? new double?(nullable2.GetValueOrDefault() + procent.GetValueOrDefault()) : new double?();
-                            nullable1 = nullable3;
+                            procentTotal = procentTotal + account.Procent;
                         }));
-                        double? nullable4 = nullable1;
-                        double num = 100.0;
-                        if (!(nullable4.GetValueOrDefault() == num & nullable4.HasValue))
+                        if (procentTotal != 100.0)
                         {
-                            int num3 = (int)RadMessageBox.Show("The Allocation total must be equal to %100");
+                            RadMessageBox.Show("The Allocation total must be equal to %100");
                             return;
                         }
                         // Only an exact 0 is rejected here. A null percent would already have
                         // failed the total check above.
                         if (list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
                         {
-                            double? procent = account.Procent;
-                            double num4 = 0.0;
-                            return procent.GetValueOrDefault() == num4 & procent.HasValue;
+                            return account.Procent == 0.0;
                         })) != null)
                         {
-                            int num2 = (int)RadMessageBox.Show("account value must be greater than 0");
+                            RadMessageBox.Show("account value must be greater than 0");
                             return;
                         }
                     }
                     else if (this.radioCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
                    {
-                       double? ratio = account.Ratio;
-                       double num = 0.0;
-                       return ratio.GetValueOrDefault() == num & ratio.HasValue;
+                       return account.Ratio == 0.0;
                    })) != null || this.amountCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
                    {
-                       double? amount = account.Amount;
-                       double num = 0.0;
-                       return amount.GetValueOrDefault() == num & amount.HasValue;
+                       return account.Amount == 0.0;
                    })) != null || this.unitsCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
                    {
-                       double? units = account.Units;
-                       double num = 0.0;
-                       return units.GetValueOrDefault() == num & units.HasValue;
+                       return account.Units == 0.0;
                    })) != null)
                     {
-                        int num2 = (int)RadMessageBox.Show("account value must be greater than 0");
+                        RadMessageBox.Show("account value must be greater than 0");
                         return;
                     }
                     // The live profile list may be null in the same way, and is created empty
@@ -327,15 +312,15 @@ namespace M4.Trading.Forms
                         // number from 0 to 255, and values outside that range throw
                         // OverflowException. Amount and units keep their decimals through
                         // Convert.ToDecimal. A null value converts to 0.
-                        decimal num = this.procentCheckbox.Checked ? (decimal)Convert.ToByte((object)account.Procent) : (!this.radioCheckbox.Checked ? (!this.amountCheckbox.Checked ? Convert.ToDecimal((object)account.Units) : Convert.ToDecimal((object)account.Amount)) : (decimal)Convert.ToByte((object)account.Ratio));
-                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation allocationProfileListOfAllocationsAllocation = new ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation(number, num);
+                        decimal allocationAmount = this.procentCheckbox.Checked ? (decimal)Convert.ToByte((object)account.Procent) : (!this.radioCheckbox.Checked ? (!this.amountCheckbox.Checked ? Convert.ToDecimal((object)account.Units) : Convert.ToDecimal((object)account.Amount)) : (decimal)Convert.ToByte((object)account.Ratio));
+                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation allocationProfileListOfAllocationsAllocation = new ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation(number, allocationAmount);
                         allocation.Add(allocationProfileListOfAllocationsAllocation);
                     }
                     if (this.gpaManagerProfiles.SelectedItem() != "")
                     {
                         if (this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null)
                         {
-                            int num = (int)RadMessageBox.Show("a profile with this name already exists");
+                            RadMessageBox.Show("a profile with this name already exists");
                             return;
                         }
                         ListOfAllocationProfilesAllocationProfile allocationProfile = this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text));
@@ -343,7 +328,7 @@ namespace M4.Trading.Forms
                             this._profiles.AllocationProfile.Remove(allocationProfile);
                         this._profiles.AllocationProfile.Add(entity);
                         this._instance.UpdateAccountsProfilesGroups<ListOfAllocationProfiles>(this._profiles);
-                        this.gpaManagerProfiles.AddData((object)this._profiles, (object)this._profilessArchived);
+                        this.gpaManagerProfiles.AddData(this._profiles, this._profilessArchived);
                     }
                     else
                     {
@@ -351,7 +336,7 @@ namespace M4.Trading.Forms
                         {
                             if (this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null)
                             {
-                                int num = (int)RadMessageBox.Show("a profile with this name already exists");
+                                RadMessageBox.Show("a profile with this name already exists");
                                 return;
                             }
                             ListOfAllocationProfilesAllocationProfile allocationProfile = this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text));
@@ -362,7 +347,7 @@ namespace M4.Trading.Forms
                             {
                                 XmlSerializer serializer = new XmlSerializer(typeof(ListOfAllocationProfiles));
                                 using (FileStream fileStream = new FileStream(Path.Combine(this._pathProfiles, "profiles.xml"), FileMode.Create))
-                                    serializer.Serialize((Stream)fileStream, (object)this._profilessArchived);
+                                    serializer.Serialize(fileStream, this._profilessArchived);
                             }
                             else if (this.ddlInformation.SelectedItem.Index == 1)
                             {
@@ -371,22 +356,22 @@ namespace M4.Trading.Forms
                                     try
                                     {
                                         XmlSerializer serializer = new XmlSerializer(typeof(ListOfAllocationProfiles));
-                                        serializer.Serialize((Stream)memoryStream, (object)this._profilessArchived);
+                                        serializer.Serialize(memoryStream, this._profilessArchived);
                                     }
                                     catch (Exception ex)
                                     {
                                     }
                                     memoryStream.Position = 0L;
                                  
-                                    byte[] numArray = new byte[memoryStream.Length];
-                                    int num = (int)memoryStream.Read(numArray, 0, (int)memoryStream.Length);
+                                    byte[] payload = new byte[memoryStream.Length];
+                                    memoryStream.Read(payload, 0, (int)memoryStream.Length);
                                     using (Service service = new Service())
                                     {
                                         // true marks the payload as profiles. The groups paths
                                         // pass false.
-                                        string str = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, numArray, true);
-                                        if (str != "")
-                                            RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                        string errorMessage = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, payload, true);
+                                        if (errorMessage != "")
+                                            RadMessageBox.Show(errorMessage, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                                     }
                                 }
                             }
@@ -397,12 +382,12 @@ namespace M4.Trading.Forms
                             // lists.
                             if (this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null || this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null)
                             {
-                                int num = (int)RadMessageBox.Show("a profile with this name already exists");
+                                RadMessageBox.Show("a profile with this name already exists");
                                 return;
                             }
                             this._profiles.AllocationProfile.Add(entity);
                             this._instance.UpdateAccountsProfilesGroups<ListOfAllocationProfiles>(this._profiles);
-                            this.gpaManagerProfiles.AddData((object)this._profiles, (object)this._profilessArchived);
+                            this.gpaManagerProfiles.AddData(this._profiles, this._profilessArchived);
                         }
                     }
                 }
@@ -428,7 +413,7 @@ namespace M4.Trading.Forms
                     // nothing. The list is still pushed to the broker and the view is reloaded.
                     this._groups.Group.Remove(this._groups.Group.Find((Predicate<ListOfGroupsGroup>)(n => n.name == this.gpaManagerGroups.SelectedItem())));
                     this._instance.UpdateAccountsProfilesGroups<ListOfGroups>(this._groups);
-                    this.gpaManagerGroups.AddData((object)this._groups, (object)this._groupssArchived);
+                    this.gpaManagerGroups.AddData(this._groups, this._groupssArchived);
                 }
                 else
                 {
@@ -441,7 +426,7 @@ namespace M4.Trading.Forms
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(ListOfGroups));
                         using (FileStream fileStream = new FileStream(Path.Combine(this._pathProfiles, "groups.xml"), FileMode.Create))
-                            serializer.Serialize((Stream)fileStream, (object)this._groupssArchived);
+                            serializer.Serialize(fileStream, this._groupssArchived);
                     }
                     else if (this.ddlInformation.SelectedItem.Index == 1)
                     {
@@ -450,24 +435,24 @@ namespace M4.Trading.Forms
                             try
                             {
                                 XmlSerializer serializer = new XmlSerializer(typeof(ListOfGroups));
-                                serializer.Serialize((Stream)memoryStream, (object)this._groupssArchived);
+                                serializer.Serialize(memoryStream, this._groupssArchived);
                             }
                             catch (Exception ex)
                             {
                             }
                             memoryStream.Position = 0L;
                             
-                            byte[] numArray = new byte[memoryStream.Length];
-                            int num = (int)memoryStream.Read(numArray, 0, (int)memoryStream.Length);
+                            byte[] payload = new byte[memoryStream.Length];
+                            memoryStream.Read(payload, 0, (int)memoryStream.Length);
                             using (Service service = new Service())
                             {
-                                string str = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, numArray, false);
-                                if (str != "")
-                                    RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                string errorMessage = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, payload, false);
+                                if (errorMessage != "")
+                                    RadMessageBox.Show(errorMessage, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                             }
                         }
                     }
-                    this.gpaManagerGroups.AddData((object)this._groups, (object)this._groupssArchived);
+                    this.gpaManagerGroups.AddData(this._groups, this._groupssArchived);
                 }
             }
             else
@@ -479,7 +464,7 @@ namespace M4.Trading.Forms
                 {
                     this._profiles.AllocationProfile.Remove(this._profiles.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedItem())));
                     this._instance.UpdateAccountsProfilesGroups<ListOfAllocationProfiles>(this._profiles);
-                    this.gpaManagerProfiles.AddData((object)this._profiles, (object)this._profilessArchived);
+                    this.gpaManagerProfiles.AddData(this._profiles, this._profilessArchived);
                 }
                 else
                 {
@@ -490,7 +475,7 @@ namespace M4.Trading.Forms
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(ListOfAllocationProfiles));
                         using (FileStream fileStream = new FileStream(Path.Combine(this._pathProfiles, "profiles.xml"), FileMode.Create))
-                            serializer.Serialize((Stream)fileStream, (object)this._profilessArchived);
+                            serializer.Serialize(fileStream, this._profilessArchived);
                     }
                     else if (this.ddlInformation.SelectedItem.Index == 1)
                     {
@@ -499,24 +484,24 @@ namespace M4.Trading.Forms
                             try
                             {
                                 XmlSerializer serializer = new XmlSerializer(typeof(ListOfAllocationProfiles));
-                                serializer.Serialize((Stream)memoryStream, (object)this._profilessArchived);
+                                serializer.Serialize(memoryStream, this._profilessArchived);
                             }
                             catch (Exception ex)
                             {
                             }
                             memoryStream.Position = 0L;
                           
-                            byte[] numArray = new byte[memoryStream.Length];
-                            int num = (int)memoryStream.Read(numArray, 0, (int)memoryStream.Length);
+                            byte[] payload = new byte[memoryStream.Length];
+                            memoryStream.Read(payload, 0, (int)memoryStream.Length);
                             using (Service service = new Service())
                             {
-                                string str = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, numArray, true);
-                                if (str != "")
-                                    RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                string errorMessage = service.SaveIBGroupsOrProfiles(frmMain.GInstance.UserDataBaseName, payload, true);
+                                if (errorMessage != "")
+                                    RadMessageBox.Show(errorMessage, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                             }
                         }
                     }
-                    this.gpaManagerProfiles.AddData((object)this._profiles, (object)this._profilessArchived);
+                    this.gpaManagerProfiles.AddData(this._profiles, this._profilessArchived);
                 }
             }
         }
@@ -541,7 +526,7 @@ namespace M4.Trading.Forms
                         GridViewRowInfo row = enumerator.Current;
                         ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profiles.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value));
                         if (found != null)
-                            row.Cells[index].Value = (object)found.amount;
+                            row.Cells[index].Value = found.amount;
                     }
                 }
                 // The pending flag is cleared so the amounts are written once per profile
@@ -561,7 +546,7 @@ namespace M4.Trading.Forms
                         GridViewRowInfo row = enumerator.Current;
                         ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profilessArchived.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedArchivedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value));
                         if (found != null)
-                            row.Cells[index].Value = (object)found.amount;
+                            row.Cells[index].Value = found.amount;
                     }
                 }
                 this._selectProfile.Select = false;

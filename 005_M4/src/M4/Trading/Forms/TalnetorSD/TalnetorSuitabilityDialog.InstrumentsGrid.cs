@@ -36,24 +36,19 @@ namespace M4.Trading.Forms.TalnetorSD
 
 			Account account = _results[i];
 			bool isTrue;
-			bool? orgValue;
-			bool varBol4;
 
 			if (ColumnIndex == this._clmnOperatorSelect.Index)
 			{
 				// Equals(e.Value, true) turns null or any non-boolean value into false, so an
 				// unset check box clears the flag.
 				isTrue = Equals(e.Value, true);
-				orgValue = account.OperatorSelect;
-				varBol4 = isTrue;
 				// The value is rewritten only when it differs or was still null, so re-pushing the
 				// same state does not overwrite the operator or subscribe again.
-				if (!(orgValue.GetValueOrDefault() == varBol4 && orgValue.HasValue))
+				if (account.OperatorSelect != isTrue)
 				{
 					account.OperatorSelect = isTrue;
 
-					orgValue = account.OperatorSelect;
-					if (orgValue.GetValueOrDefault() == true && orgValue.HasValue)
+					if (account.OperatorSelect == true)
 					{
 						// Checking the row copies the operator and price from the header editors;
 						// the price is kept only if the header text parses as a double.
@@ -125,9 +120,7 @@ namespace M4.Trading.Forms.TalnetorSD
 			else if (ColumnIndex == this._clmnCheckbox1.Index)
 			{
 				isTrue = Equals(e.Value, true);
-				orgValue = account.CheckBox1;
-				varBol4 = isTrue;
-				if (!(orgValue.GetValueOrDefault() == varBol4 && orgValue.HasValue))
+				if (account.CheckBox1 != isTrue)
 				{
 					account.CheckBox1 = isTrue;
 
@@ -139,9 +132,7 @@ namespace M4.Trading.Forms.TalnetorSD
 			{
 				double newValue = Convert.ToDouble(e.Value);
 
-				var dblVar = account.Decimal1;
-				double doudblVar = newValue;
-				if (!(dblVar.GetValueOrDefault() == doudblVar && dblVar.HasValue))
+				if (account.Decimal1 != newValue)
 				{
 					account.Decimal1 = newValue;
 
@@ -168,9 +159,7 @@ namespace M4.Trading.Forms.TalnetorSD
 			else if (ColumnIndex == this._clmnExistingAllocSelect.Index)
 			{
 				isTrue = Equals(e.Value, true);
-				orgValue = account.ExistingAllocSelect;
-				varBol4 = isTrue;
-				if (!(orgValue.GetValueOrDefault() == varBol4 && orgValue.HasValue))
+				if (account.ExistingAllocSelect != isTrue)
 				{
 					account.ExistingAllocSelect = isTrue;
 
@@ -212,9 +201,7 @@ namespace M4.Trading.Forms.TalnetorSD
 			else if (ColumnIndex == this._clmnSizeSelect.Index)
 			{
 				isTrue = Equals(e.Value, true);
-				orgValue = account.SizeSelect;
-				varBol4 = isTrue;
-				if (!(orgValue.GetValueOrDefault() == varBol4 && orgValue.HasValue))
+				if (account.SizeSelect != isTrue)
 				{
 					account.SizeSelect = isTrue;
 					// Selecting the size copies the header combo box's SelectedText, which is the

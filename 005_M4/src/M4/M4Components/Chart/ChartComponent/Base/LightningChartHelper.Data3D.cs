@@ -227,7 +227,7 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     _maxMinusMin = _maxI - _minI;
 
                     // A surface needs at least two columns, so a window of zero or one point is
-                    // widened to 2. This is why cn can step back above.
+                    // widened to 2. This is why columnOffset can step back above.
                     if (_maxMinusMin <= 1) _maxMinusMin = 2;
                     _mesh.SetSize(_maxMinusMin, 100);
                     _mesh.Title.Text = symbol;
@@ -265,25 +265,25 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     _lineSeries3DLine.InvalidateData();
                     _lineSeries3DPoints.InvalidateData();
 
-                    var cn = _minI;
+                    var columnOffset = _minI;
                     // When the window starts at the last point, the mesh still has two columns, so
-                    // cn steps back one to keep j + cn inside the lists. For example, with 10
-                    // points, _minI is 9 and the size is forced to 2, so cn is 8 and columns read
+                    // columnOffset steps back one to keep j + columnOffset inside the lists. For example, with 10
+                    // points, _minI is 9 and the size is forced to 2, so columnOffset is 8 and columns read
                     // indices 8 and 9.
-                    if (_minI == ListX.Count - 1) cn--;
+                    if (_minI == ListX.Count - 1) columnOffset--;
                     try
                     {
                         for (int i = 0; i < _mesh.SizeZ; i++)
                             for (int j = 0; j < _mesh.SizeX; j++)
                             {
-                                // Each mesh column j takes list index j + cn. X and Z come from
+                                // Each mesh column j takes list index j + columnOffset. X and Z come from
                                 // the hidden grid. Y and the palette Value both take whichever
                                 // list ColorScheme.ColorObject names, and any name other than "X",
                                 // "Y" or "Z" falls back to the dot sizes.
                                 _mesh.Data[j, i].X = _grid.Data[j, i].X;
                                 _mesh.Data[j, i].Z = _grid.Data[j, i].Z;
-                                _mesh.Data[j, i].Y = _grid.Data[j, i].Y = ColorScheme.ColorObject == "X" ? ListX[j + cn] : (ColorScheme.ColorObject == "Y" ? ListY[j + cn] : (ColorScheme.ColorObject == "Z" ? ListZ[j + cn] : ListDotSize[j + cn]));
-                                _mesh.Data[j, i].Value = ColorScheme.ColorObject == "X" ? ListX[j + cn] : (ColorScheme.ColorObject == "Y" ? ListY[j + cn] : (ColorScheme.ColorObject == "Z" ? ListZ[j + cn] : ListDotSize[j + cn]));
+                                _mesh.Data[j, i].Y = _grid.Data[j, i].Y = ColorScheme.ColorObject == "X" ? ListX[j + columnOffset] : (ColorScheme.ColorObject == "Y" ? ListY[j + columnOffset] : (ColorScheme.ColorObject == "Z" ? ListZ[j + columnOffset] : ListDotSize[j + columnOffset]));
+                                _mesh.Data[j, i].Value = ColorScheme.ColorObject == "X" ? ListX[j + columnOffset] : (ColorScheme.ColorObject == "Y" ? ListY[j + columnOffset] : (ColorScheme.ColorObject == "Z" ? ListZ[j + columnOffset] : ListDotSize[j + columnOffset]));
                             }
 
                         _mesh.InvalidateData();

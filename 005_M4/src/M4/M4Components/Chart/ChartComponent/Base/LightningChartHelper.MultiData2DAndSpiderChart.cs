@@ -90,12 +90,12 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                                     marker = new SeriesEventMarker(_lineSeries2D);
                                     marker.AllowDragging = false;
                                     color = GetTrueColor(j, true);
-                                    _points.Add(new SeriesPoint(ListX[j], ListY[j], (object)color));
+                                    _points.Add(new SeriesPoint(ListX[j], ListY[j], color));
                                     _lineSeries2D.AddPoints(new SeriesPoint[] { new SeriesPoint(ListX[j], ListY[j], color.Item1) }, true);
                                     marker.Symbol.Color1 = color.Item2;
                                     marker.Visible = ShowPoints2D;
-                                    marker.HorizontalPosition = (SeriesEventMarkerHorizontalPosition)1;
-                                    marker.VerticalPosition = (SeriesEventMarkerVerticalPosition)1;
+                                    marker.HorizontalPosition = SeriesEventMarkerHorizontalPosition.SnapToPoints;
+                                    marker.VerticalPosition = SeriesEventMarkerVerticalPosition.TrackSeries;
                                     marker.XValue = ListX[j];
                                     marker.YValue = ListY[j];
                                     marker.Symbol.Shape = (SeriesMarkerPointShape)9;
@@ -105,9 +105,9 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                                 "\n X = " + ListX[j].ToString("0.#####") +
                                 " \n Y = " + ListY[j].ToString("0.#####") +
                                 " \n Size = " + ListDotSize[j].ToString("0.#####");
-                                    marker.Label.HorizontalAlign = (AlignmentHorizontal)2;
+                                    marker.Label.HorizontalAlign = AlignmentHorizontal.Right;
                                     marker.Label.Font = new System.Drawing.Font("Segoe UI", 11f, FontStyle.Bold);
-                                    marker.Label.Shadow.Style = (TextShadowStyle)2;
+                                    marker.Label.Shadow.Style = TextShadowStyle.HighContrast;
                                     marker.Label.Shadow.ContrastColor = Color.Black;
                                     marker.Label.VerticalAlign = (AlignmentVertical)3;
                                     marker.Label.Visible = false;
@@ -160,11 +160,11 @@ namespace M4.M4Components.Chart.ChartComponent.Base
 
 
             _lightningChart.BeginUpdate();
-            _lightningChart.ActiveView = (ActiveView)2;
+            _lightningChart.ActiveView = ActiveView.ViewPolar;
             _lightningChart.Name = "SpiderRadarChart";
             ViewPolar viewPolar = _lightningChart.ViewPolar;
-            viewPolar.GraphBackground.Style = (RectFillStyle)0;
-            _lightningChart.Background.GradientFill = (GradientFill)2;
+            viewPolar.GraphBackground.Style = RectFillStyle.None;
+            _lightningChart.Background.GradientFill = GradientFill.Radial;
             if (viewPolar.Axes.Count == 1 | isUpdate)
             {
                 viewPolar.Axes.Clear();
@@ -206,7 +206,7 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     axisPolar.Units.Angle = 270 - angle * i;
                     axisPolar.Units.RadialOffsetPercentage = 100;
                     axisPolar.Units.RadialOffsetPixels = 80;
-                    axisPolar.MajorDivTickStyle.Alignment = (Alignment)2;
+                    axisPolar.MajorDivTickStyle.Alignment = Alignment.Far;
                     axisPolar.AngularTicksVisible = false;
                     // Amplitude labels follow the same angle as the units text so values line up
                     // along their own spoke.
@@ -215,7 +215,7 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                 }
 
                 viewPolar.ZoomScale = 0.800000011920929;
-                int n = 0;
+                int colorIndex = 0;
                 AxisPolar masterAxis = viewPolar.Axes[0];
                 viewPolar.AreaSeries.Clear();
                 // Asset order in the first key decides series order. The other keys are assumed to
@@ -224,9 +224,9 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                 {
                     // Wraps around the color scheme so more assets than rows reuse colors from the
                     // start instead of indexing past the end.
-                    if (n == ColorScheme.Rows.Count)
+                    if (colorIndex == ColorScheme.Rows.Count)
                     {
-                        n = 0;
+                        colorIndex = 0;
                     }
                     // All area series bind to axis 0. Values from the other axes must be scaled to
                     // it before plotting.
@@ -234,17 +234,17 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     item.PointsVisible = true;
                     item.Title.Text = asset;
                     item.ClipInsideGraph = false;
-                    item.LineStyle.Color = ColorScheme.Rows[n].ColorPoint;
-                    item.PointStyle.Color1 = ColorScheme.Rows[n].ColorPoint;
+                    item.LineStyle.Color = ColorScheme.Rows[colorIndex].ColorPoint;
+                    item.PointStyle.Color1 = ColorScheme.Rows[colorIndex].ColorPoint;
                     item.PointStyle.Height = item.PointStyle.Width = 15d;
-                    item.FillColor = Color.FromArgb(50, ColorScheme.Rows[n].ColorPoint);
+                    item.FillColor = Color.FromArgb(50, ColorScheme.Rows[colorIndex].ColorPoint);
                     viewPolar.AreaSeries.Add(item);
-                    n++;
+                    colorIndex++;
                 }
 
             }
 
-            int a = 0;
+            int axisIndex = 0;
             // With no date selected, each axis range spans the latest value of every asset.
             // Otherwise it spans the value at the index chosen by ChangeMinMaxI for each asset's
             // dates.
@@ -264,8 +264,8 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     // Pads the range by 0.1 on each side so the extreme assets don't sit exactly
                     // on the centre or rim. If a key has no assets, the range stays at MaxValue
                     // and MinValue plus padding.
-                    viewPolar.Axes[a].SetRange(minY - 0.1, maxY + 0.1);
-                    a++;
+                    viewPolar.Axes[axisIndex].SetRange(minY - 0.1, maxY + 0.1);
+                    axisIndex++;
                 }
             }
             else
@@ -296,8 +296,8 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                         }
 
                     }
-                    viewPolar.Axes[a].SetRange(minY - 0.1, maxY + 0.1);
-                    a++;
+                    viewPolar.Axes[axisIndex].SetRange(minY - 0.1, maxY + 0.1);
+                    axisIndex++;
                 }
             }
 

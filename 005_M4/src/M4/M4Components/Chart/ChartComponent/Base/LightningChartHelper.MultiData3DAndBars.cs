@@ -225,8 +225,8 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     annotation3D.TargetAxisValues.SetValues(point.X, point.Y, point.Z);
                     if (point.Tag != null)
                     {
-                        string[] valueX = point.Tag.ToString().Split(';');
-                        annotation3D.Text = valueX[0] + "\n" + valueX[1] + "\nX = " + point.X.ToString("0.#####") + " \n Y = " + point.Y.ToString("0.#####") + " \n Z = " + point.Z.ToString("0.#####") + " \n  Size = " + DictionaryDotSize[valueX[0]].List[pointIndex].ToString("0.#####");
+                        string[] tagParts = point.Tag.ToString().Split(';');
+                        annotation3D.Text = tagParts[0] + "\n" + tagParts[1] + "\nX = " + point.X.ToString("0.#####") + " \n Y = " + point.Y.ToString("0.#####") + " \n Z = " + point.Z.ToString("0.#####") + " \n  Size = " + DictionaryDotSize[tagParts[0]].List[pointIndex].ToString("0.#####");
                     }
                     else
                     {

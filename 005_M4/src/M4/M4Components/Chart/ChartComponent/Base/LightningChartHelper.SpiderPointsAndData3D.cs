@@ -43,15 +43,15 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     var axisIndex = 0;
                     foreach (var symbol in DictionarySpiderChart.Keys)
                     {
-                        var db = DictionarySpiderChart[symbol][attribute].List.Last();
-                        var point = ScaleToMasterAxis(viewPolar.Axes[axisIndex], masterAxis, db);
+                        var attributeValue = DictionarySpiderChart[symbol][attribute].List.Last();
+                        var point = ScaleToMasterAxis(viewPolar.Axes[axisIndex], masterAxis, attributeValue);
                         points[axisIndex].Amplitude = point.Amplitude;
                         points[axisIndex].Angle = point.Angle;
                         // The grid has one row per symbol, in dictionary order. Column 0 is
                         // skipped, so the attribute at seriesIndex goes into column seriesIndex +
                         // 1.
                         if (_grdInstruments.MasterTemplate.Rows.Count > 0)
-                            _grdInstruments.MasterTemplate.Rows[axisIndex].Cells[seriesIndex + 1].Value = Math.Round(db, 5);
+                            _grdInstruments.MasterTemplate.Rows[axisIndex].Cells[seriesIndex + 1].Value = Math.Round(attributeValue, 5);
 
                         axisIndex++;
                     }
@@ -75,18 +75,18 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                         var axisIndex = 0;
                         foreach (var symbol in DictionarySpiderChart.Keys)
                         {
-                            var db = 0.0;
+                            var attributeValue = 0.0;
                             var listDateTime = SymbolsManager.GetDate(attribute);
                             ChangeMinMaxI(listDateTime);
                             if (_minI != -1)
                             {
-                                db = DictionarySpiderChart[symbol][attribute].List[_minI];
+                                attributeValue = DictionarySpiderChart[symbol][attribute].List[_minI];
                             }
-                            var point = ScaleToMasterAxis(viewPolar.Axes[axisIndex], masterAxis, db);
+                            var point = ScaleToMasterAxis(viewPolar.Axes[axisIndex], masterAxis, attributeValue);
                             points[axisIndex].Amplitude = point.Amplitude;
                             points[axisIndex].Angle = point.Angle;
                             if (_grdInstruments.MasterTemplate.Rows.Count > 0)
-                                _grdInstruments.MasterTemplate.Rows[axisIndex].Cells[seriesIndex + 1].Value = Math.Round(db, 5);
+                                _grdInstruments.MasterTemplate.Rows[axisIndex].Cells[seriesIndex + 1].Value = Math.Round(attributeValue, 5);
 
                             axisIndex++;
                         }
@@ -174,14 +174,14 @@ namespace M4.M4Components.Chart.ChartComponent.Base
             list.CopyTo(index, ArrayCopy, 0, Math.Min(max, list.Count - index));
             ((AxisBase)(_lightningChart.View3D.XAxisPrimary3D)).SetRange(0, max);
             ((AxisBase)(_lightningChart.View3D.ZAxisPrimary3D)).SetRange(0, 100);
-            int temp;
+            int leadingZeroCount;
 
             // The Y padding is 0.5 scaled down once per leading zero of the data range. For
             // example, a range of 0.0025 gives 2 zeros and a padding of 0.5 × 0.01 = 0.005, so the
             // padding follows the magnitude of the data.
-            temp = DigitCount((ArrayCopy.Max() - ArrayCopy.Min()).ToString() + ";");
+            leadingZeroCount = DigitCount((ArrayCopy.Max() - ArrayCopy.Min()).ToString() + ";");
             var additionalDigit = 0.5;
-            for (int i = 0; i < temp; i++)
+            for (int i = 0; i < leadingZeroCount; i++)
             {
                 additionalDigit *= 0.1;
             }
@@ -218,13 +218,13 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                 ((AxisBase)(_lightningChart.View3D.XAxisPrimary3D)).SetRange(0, max);
             }
             ((AxisBase)(_lightningChart.View3D.ZAxisPrimary3D)).SetRange(0, 100);
-            int temp;
+            int leadingZeroCount;
 
             // Same padding rule as the single surface: 0.5 times 0.1 for each leading zero of the
             // range.
-            temp = DigitCount((ArrayCopy.Max() - ArrayCopy.Min()).ToString() + ";");
+            leadingZeroCount = DigitCount((ArrayCopy.Max() - ArrayCopy.Min()).ToString() + ";");
             var additionalDigit = 0.5;
-            for (int i = 0; i < temp; i++)
+            for (int i = 0; i < leadingZeroCount; i++)
             {
                 additionalDigit *= 0.1;
             }

@@ -177,22 +177,22 @@ namespace M4.M4Components.Chart.ChartComponent.Base
                     {
                         for (int i = 0; i < _lineSeries3DLine.PointCount; i++)
                         {
-                            float s = 0;
+                            float sizeFactor = 0;
                             // If the conversion fails, the size factor stays 0.
                             try
                             {
-                                s = Convert.ToSingle(((((ListDotSize[i + _minI] + pluscolor) / rangecolor) * 100) + 10) / 100 / _numericDigit);
+                                sizeFactor = Convert.ToSingle(((((ListDotSize[i + _minI] + pluscolor) / rangecolor) * 100) + 10) / 100 / _numericDigit);
 
-                                if (s == 0.1)
-                                    s *= 10;
+                                if (sizeFactor == 0.1)
+                                    sizeFactor *= 10;
                             }
                             catch (Exception) { }
 
                             var color = GetTrueColor(i, false);
-                            _lineSeries3DLine.Points[i].SizeFactor = s;
+                            _lineSeries3DLine.Points[i].SizeFactor = sizeFactor;
                             _lineSeries3DLine.Points[i].Color = color.Item1;
 
-                            _lineSeries3DPoints.Points[i].SizeFactor = s;
+                            _lineSeries3DPoints.Points[i].SizeFactor = sizeFactor;
                             _lineSeries3DPoints.Points[i].Color = color.Item2;
                         }
                     }

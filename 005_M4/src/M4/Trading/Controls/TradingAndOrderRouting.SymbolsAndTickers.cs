@@ -329,12 +329,12 @@ namespace M4.Trading.Controls
 
             if (_loopSystemManager is not null && wrapper is not null)
             {
-                var obj = StoreSecurity.GetWrappedObject<LoopSystem>(wrapper);
-                if (obj is not null)
+                var loopSystem = StoreSecurity.GetWrappedObject<LoopSystem>(wrapper);
+                if (loopSystem is not null)
                 {
                     List<IxreTiatep> systemSteps = null;
                     if (_loopSystemManager.LoopSide is { } loopSide)
-                        systemSteps = loopSide == LoopSide.Buy ? obj.BuySteps : obj.SellSteps;
+                        systemSteps = loopSide == LoopSide.Buy ? loopSystem.BuySteps : loopSystem.SellSteps;
 
                     // A negative running index (nothing running yet) is clamped to 0 below, so the
                     // first step is shown. The panels' Tag keeps the raw value.
@@ -380,8 +380,8 @@ namespace M4.Trading.Controls
                                 // Values is indexed [step][leg-or-stop column][condition]. It must
                                 // be at least as large as the selected system's step layout, or
                                 // this throws.
-                                var res = _loopSystemManager.Values[runningStepIndexValue][col][row];
-                                FormatConditions(conditionControl, res);
+                                var conditionResult = _loopSystemManager.Values[runningStepIndexValue][col][row];
+                                FormatConditions(conditionControl, conditionResult);
                             }
 
                             tlpLoopSystemOutput.Controls.Add(conditionContainer, col, 0);
@@ -409,8 +409,8 @@ namespace M4.Trading.Controls
             if (_loopSystemManager is not null && _loopSystemManager.LoopSide is { } loopSide)
             {
                 // SelectedItem is dereferenced without a null check, unlike in UpdateLoopSystem.
-                var obj = StoreSecurity.GetWrappedObject<LoopSystem>(cmbLoopSystem.SelectedItem.Value as ItemWrapper);
-                if (obj is not null)
+                var loopSystem = StoreSecurity.GetWrappedObject<LoopSystem>(cmbLoopSystem.SelectedItem.Value as ItemWrapper);
+                if (loopSystem is not null)
                 {
                     // This value is overwritten below whenever steps exist, so the side check only
                     // decides the outcome when the step list is empty.
@@ -418,7 +418,7 @@ namespace M4.Trading.Controls
 
                     List<IxreTiatep> systemSteps = null;
                     if (_loopSystemManager.LoopSide is { } loopSide1)
-                        systemSteps = loopSide1 == LoopSide.Buy ? obj.BuySteps : obj.SellSteps;
+                        systemSteps = loopSide1 == LoopSide.Buy ? loopSystem.BuySteps : loopSystem.SellSteps;
 
                     var runningStepIndex = _loopSystemManager.RunnigStepIndex;
                     if (systemSteps is { Count: > 0 })
@@ -440,8 +440,8 @@ namespace M4.Trading.Controls
                                 for (int row = 0; row < rowCount; row++)
                                 {
                                     var conditionControl = conditionContainer.Controls[row];
-                                    var res = _loopSystemManager.Values[runningStepIndexValue][col][row];
-                                    FormatConditions(conditionControl, res);
+                                    var conditionResult = _loopSystemManager.Values[runningStepIndexValue][col][row];
+                                    FormatConditions(conditionControl, conditionResult);
                                 }
                             }
                         }

@@ -336,8 +336,7 @@ namespace M4.Trading.Forms
                 // checked rows.
                 _results.ToList().ForEach((row) =>
                 {
-                    int x = 0;
-                    row.Amount1 = x;
+                    row.Amount1 = 0;
                     row.Units1 = 0;
                 });
             }

@@ -269,29 +269,29 @@ namespace M4.Trading.Forms
                     {
                         foreach (var item in records)
                         {
-                            FAGroupsListOfGroupsGroupListOfAcctsAccount _NAccount = new FAGroupsListOfGroupsGroupListOfAcctsAccount();
-                            _NAccount.acct = item.Number;
-                            _NAccount.amount = procentCheckbox.Checked ? (decimal)item.Procent : radioCheckbox.Checked ? (decimal)item.Ratio : amountCheckbox.Checked ? (decimal)item.Amount : (decimal)item.Unit;
-                            _NAccount.amountSpecified = true;
-                            element.ListOfAccts.Account.Add(_NAccount);
+                            FAGroupsListOfGroupsGroupListOfAcctsAccount account = new FAGroupsListOfGroupsGroupListOfAcctsAccount();
+                            account.acct = item.Number;
+                            account.amount = procentCheckbox.Checked ? (decimal)item.Procent : radioCheckbox.Checked ? (decimal)item.Ratio : amountCheckbox.Checked ? (decimal)item.Amount : (decimal)item.Unit;
+                            account.amountSpecified = true;
+                            element.ListOfAccts.Account.Add(account);
                         }
                     }
                     else
                     {
                         foreach (var item in records)
                         {
-                            FAGroupsListOfGroupsGroupListOfAcctsAccount _NAccount = new FAGroupsListOfGroupsGroupListOfAcctsAccount();
-                            _NAccount.acct = item.Number;
-                            _NAccount.amountSpecified = false;
-                            element.ListOfAccts.Account.Add(_NAccount);
+                            FAGroupsListOfGroupsGroupListOfAcctsAccount account = new FAGroupsListOfGroupsGroupListOfAcctsAccount();
+                            account.acct = item.Number;
+                            account.amountSpecified = false;
+                            element.ListOfAccts.Account.Add(account);
                         }
                     }
                     
-                    XmlSerializer _xsx = new XmlSerializer(typeof(FAGroups));
-                    using (var writer = new FileStream(xmlpath, FileMode.Create))
-                    using (var _writer = new StreamWriter(writer, System.Text.Encoding.UTF8))
+                    XmlSerializer serializer = new XmlSerializer(typeof(FAGroups));
+                    using (var fileStream = new FileStream(xmlpath, FileMode.Create))
+                    using (var streamWriter = new StreamWriter(fileStream, System.Text.Encoding.UTF8))
                     {
-                        _xsx.Serialize(_writer, _portfolios);
+                        serializer.Serialize(streamWriter, _portfolios);
                     }
                 }
 

@@ -166,14 +166,14 @@ namespace M4.Trading.Forms
             grdInstruments.TableElement.BeginUpdate();
             grdInstruments.MasterTemplate.AutoExpandGroups = true;
             grdInstruments.EnableGrouping = true;
-            var behaviour2 = (grdInstruments.GridBehavior as BaseGridBehavior);
+            var gridBehavior = (grdInstruments.GridBehavior as BaseGridBehavior);
             // The default row and group-row behaviours are swapped for custom ones. This is done
             // inside BeginUpdate/EndUpdate so the grid does not redraw between the unregister and
             // register steps.
-            behaviour2.UnregisterBehavior(typeof(GridViewDataRowInfo));
-            behaviour2.RegisterBehavior(typeof(GridViewDataRowInfo), new WatchRowSelectionGridBehavior());
-            behaviour2.UnregisterBehavior(typeof(GridViewGroupRowInfo));
-            behaviour2.RegisterBehavior(typeof(GridViewGroupRowInfo), new WatchGridGroupRowBehavior());
+            gridBehavior.UnregisterBehavior(typeof(GridViewDataRowInfo));
+            gridBehavior.RegisterBehavior(typeof(GridViewDataRowInfo), new WatchRowSelectionGridBehavior());
+            gridBehavior.UnregisterBehavior(typeof(GridViewGroupRowInfo));
+            gridBehavior.RegisterBehavior(typeof(GridViewGroupRowInfo), new WatchGridGroupRowBehavior());
             grdInstruments.TableElement.EndUpdate();
             grdInstruments.EnableHotTracking = true;
             grdInstruments.EnablePaging = false;
@@ -303,7 +303,7 @@ namespace M4.Trading.Forms
                 // order.
                 dates[i] = (tmpDates[i] - basis).TotalDays;
             }
-            double answer = FinancialFunctions.xirr(values, values.Length, dates, dates.Length, 0.1, 1, (double)0.000001);
+            FinancialFunctions.xirr(values, values.Length, dates, dates.Length, 0.1, 1, 0.000001);
         }
 
 
@@ -426,23 +426,23 @@ namespace M4.Trading.Forms
                 {
                     if (OperatorHeaderElement.txtOperator.Text.StartsWith("*") || OperatorHeaderElement.txtOperator.Text.StartsWith("/"))
                     {
-                        string Text = OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1);
+                        string symbolName = OperatorHeaderElement.txtOperator.Text.Replace("[", "").Replace("]", "").Substring(1);
                         // A symbol is subscribed once per dialog. On later entries of the same
                         // symbol, the price shown is taken from an account already using it, or
                         // from the symbol label.
-                        if (!_SymbolsSubscribed.Contains(Text))
+                        if (!_SymbolsSubscribed.Contains(symbolName))
                         {
-                            _dataManager.Subscribe(cmbFeeds.SelectedItem.Text, new ManagerSymbol(Text));
-                            _SymbolsSubscribed.Add(Text);
+                            _dataManager.Subscribe(cmbFeeds.SelectedItem.Text, new ManagerSymbol(symbolName));
+                            _SymbolsSubscribed.Add(symbolName);
                         }
                         else
                         {
-                            Account account = _results.FirstOrDefault(x => x.Operator == Text);
+                            Account account = _results.FirstOrDefault(x => x.Operator == symbolName);
                             if (account != null)
                             {
                                 OperatorPriceHeaderElement.txtOperatorPrice.Text = account.OperatorPrice.ToString();
                             }
-                            else if (_symbol != null && _symbol.Name == Text)
+                            else if (_symbol != null && _symbol.Name == symbolName)
                             {
                                 OperatorPriceHeaderElement.txtOperatorPrice.Text = lblSymbol.Text;
                             }

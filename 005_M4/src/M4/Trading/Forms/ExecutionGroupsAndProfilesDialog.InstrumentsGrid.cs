@@ -316,7 +316,7 @@ namespace M4.Trading.Forms
                 string val = "";
                 if (e.Value != null)
                 {
-                    val = (string)e.Value.ToString();
+                    val = e.Value.ToString();
                 }
                 if (e.Value != null)
                 {
@@ -502,11 +502,11 @@ namespace M4.Trading.Forms
         /// </summary>
         private void grdInstruments_CommandCellClick(object sender, EventArgs e)
         {
-            var res = e as GridViewCellEventArgs;
+            var cellArgs = e as GridViewCellEventArgs;
 
-            M4.M4Components.ImportDialog.AccountPositions ap = 
-                new M4.M4Components.ImportDialog.AccountPositions(res.Row.Cells[2].Value.ToString(), _dataFeed as IPortfolioManager, _manager.CustodianName);
-            ap.ShowDialog();
+            M4.M4Components.ImportDialog.AccountPositions positionsDialog = 
+                new M4.M4Components.ImportDialog.AccountPositions(cellArgs.Row.Cells[2].Value.ToString(), _dataFeed as IPortfolioManager, _manager.CustodianName);
+            positionsDialog.ShowDialog();
         }
 
         private int GetRecordIndex(GridViewRowInfo rowInfo)

@@ -452,9 +452,9 @@ namespace M4.Trading.Forms.TalnetorSD
                 _resultsOriginal.AddRange(_resultsOriginalCopy.Join(filter, r => r.PortfolioCode, f => f.Name, (r, f) => r).ToList());
             }
             
-            var temp = ddlGroup.SelectedIndex;
+            var selectedIndex = ddlGroup.SelectedIndex;
             ddlGroup.SelectedIndex = -1;
-            ddlGroup.SelectedIndex = temp;
+            ddlGroup.SelectedIndex = selectedIndex;
         }
     }
 }

@@ -319,14 +319,14 @@ namespace M4.Trading.Forms.TalnetorSD
             // FeedKey.
             var feedName = SelectedItem is InteractiveBrokerDataFeed ? "Interactive Brokers" : SelectedItem is IQDataFeed ? "IQ Feed" : SelectedItem is FriedbergDirect ? "Freedberg Direct" : SelectedItem.FeedKey;
             Service service = new Service();
-            var res = service.GetDataFeedSymbolsByRICSymbols(frmMain.GInstance.UserDataBaseName, feedName, buffer);
+            var response = service.GetDataFeedSymbolsByRICSymbols(frmMain.GInstance.UserDataBaseName, feedName, buffer);
 
             // The reply is also kept as text because, when it is not a valid list, it is shown as
             // the error message.
-            var str = Encoding.ASCII.GetString(res);
+            var responseText = Encoding.ASCII.GetString(response);
 
             compressedStreamW = null;
-            compressedStreamW = new MemoryStream(res);
+            compressedStreamW = new MemoryStream(response);
             compressedStreamW.Position = 0;
             try
             {
@@ -336,7 +336,7 @@ namespace M4.Trading.Forms.TalnetorSD
             }
             catch (Exception)
             {
-                RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                RadMessageBox.Show(responseText, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
 
 
@@ -362,12 +362,12 @@ namespace M4.Trading.Forms.TalnetorSD
 
             var feedName = SelectedItem is InteractiveBrokerDataFeed ? "Interactive Brokers" : SelectedItem is IQDataFeed ? "IQ Feed" : SelectedItem is FriedbergDirect ? "Freedberg Direct" : SelectedItem.FeedKey;
             Service service = new Service();
-            var res = service.GetTransaltionSymbolsByCurrencies(frmMain.GInstance.UserDataBaseName, feedName, buffer);
+            var response = service.GetTransaltionSymbolsByCurrencies(frmMain.GInstance.UserDataBaseName, feedName, buffer);
 
-            var str = Encoding.ASCII.GetString(res);
+            var responseText = Encoding.ASCII.GetString(response);
 
             compressedStreamW = null;
-            compressedStreamW = new MemoryStream(res);
+            compressedStreamW = new MemoryStream(response);
             compressedStreamW.Position = 0;
             try
             {
@@ -376,7 +376,7 @@ namespace M4.Trading.Forms.TalnetorSD
             }
             catch (Exception)
             {
-                RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                RadMessageBox.Show(responseText, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                 _translationSymbols = new List<TranslationSymbol>();
                 return;
             }
@@ -398,9 +398,9 @@ namespace M4.Trading.Forms.TalnetorSD
             Service service = new Service();
             // A null RIC buffer asks for every symbol of the feed, which fills the RIC dropdown
             // rather than the account mapping.
-            var res = service.GetDataFeedSymbolsByRICSymbols(frmMain.GInstance.UserDataBaseName, feedName, null);
-            var str = Encoding.ASCII.GetString(res);
-            MemoryStream compressedStreamW = new MemoryStream(res);
+            var response = service.GetDataFeedSymbolsByRICSymbols(frmMain.GInstance.UserDataBaseName, feedName, null);
+            var responseText = Encoding.ASCII.GetString(response);
+            MemoryStream compressedStreamW = new MemoryStream(response);
             compressedStreamW.Position = 0;
             try
             {
@@ -409,7 +409,7 @@ namespace M4.Trading.Forms.TalnetorSD
             }
             catch (Exception)
             {
-                RadMessageBox.Show(str, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
+                RadMessageBox.Show(responseText, "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                 return;
             }
 

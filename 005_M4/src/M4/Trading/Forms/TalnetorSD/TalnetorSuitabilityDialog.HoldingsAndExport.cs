@@ -43,11 +43,11 @@ public partial class TalnetorSuitabilityDialog : RadForm
             {
                 if (!string.IsNullOrWhiteSpace(_results[i].AccountSettle))
                 {
-                    var temp1 = _resultsGroup[i].FirstOrDefault(x => x.AccountAlias == _results[i].AccountSettle);
+                    var settledAccount = _resultsGroup[i].FirstOrDefault(x => x.AccountAlias == _results[i].AccountSettle);
                     // CoreProfile is set to the adjusted size of the settled row before the
                     // account is passed to the execution profile.
-                    temp1.CoreProfile = _results[i].AdjSize;
-                    result.Add(temp1);
+                    settledAccount.CoreProfile = _results[i].AdjSize;
+                    result.Add(settledAccount);
                 }
             }
         }
@@ -308,50 +308,50 @@ public partial class TalnetorSuitabilityDialog : RadForm
         try
         {
             // The start date of 1900-01-01 asks for every position up to the chosen end date.
-            var result1 = await _talnetor.GetPortfolioPositionsAsync(new DateTime(1900, 01, 01),
+            var positions = await _talnetor.GetPortfolioPositionsAsync(new DateTime(1900, 01, 01),
                                                     endDate,
                                                     data.Id.ToString());
-            if (result1.Count > 0)
+            if (positions.Count > 0)
             {
                 List<CustodialTemplate> inner = new List<CustodialTemplate>();
-                foreach (var info in result1)
+                foreach (var info in positions)
                 {
-                    var temp = new CustodialTemplate();
-                    temp.Portfolio = info.InvestorCode;
-                    temp.Portfolio_Name = info.InvestorName.Replace("'", "");
+                    var template = new CustodialTemplate();
+                    template.Portfolio = info.InvestorCode;
+                    template.Portfolio_Name = info.InvestorName.Replace("'", "");
                     // The investor's currency name is mapped to its currency Id when a match
                     // exists; otherwise the name itself is stored as the portfolio currency.
-                    var temp1 = _currencies.FirstOrDefault(x => x.Name == data.Currency);
-                    if (temp1 != null)
+                    var currency = _currencies.FirstOrDefault(x => x.Name == data.Currency);
+                    if (currency != null)
                     {
-                        temp.Portfolio_CCY = temp1.Id;
+                        template.Portfolio_CCY = currency.Id;
                     }
                     else
                     {
-                        temp.Portfolio_CCY = data.Currency;
+                        template.Portfolio_CCY = data.Currency;
                     }
 
-                    temp.Account_Alias = info.InvestorAccountDescription;
-                    temp.Account_CCY = info.CurrencySymbol;
-                    temp.Custodial_Account = info.InvestorAccountCode;
-                    temp.Custodian = info.CustodianName;
-                    temp.RIC = info.Symbol;
+                    template.Account_Alias = info.InvestorAccountDescription;
+                    template.Account_CCY = info.CurrencySymbol;
+                    template.Custodial_Account = info.InvestorAccountCode;
+                    template.Custodian = info.CustodianName;
+                    template.RIC = info.Symbol;
                     // A position whose symbol equals its account code is treated as the account's
                     // cash line: its RIC becomes CASH and its size is the market value rather than
                     // a quantity.
                     if (info.Symbol == info.InvestorAccountCode)
                     {
-                        temp.RIC = $"CASH";
-                        temp.Position_Size = info.MarketValue;
+                        template.RIC = $"CASH";
+                        template.Position_Size = info.MarketValue;
                     }
                     else
                     {
-                        temp.Position_Size = info.Quantity;
+                        template.Position_Size = info.Quantity;
                     }
-                    temp.Position_CCY = info.CurrencySymbol;
-                    temp.Date = endDate;
-                    temp.Position_Cost = info.NetCostPrice;
-                    inner.Add(temp);
+                    template.Position_CCY = info.CurrencySymbol;
+                    template.Date = endDate;
+                    template.Position_Cost = info.NetCostPrice;
+                    inner.Add(template);
                 }
 
                 // GetPositions runs concurrently for every investor in a batch, so the shared list
@@ -555,18 +555,18 @@ public partial class TalnetorSuitabilityDialog : RadForm
             // account, not to the row. A row with no match is skipped.
             foreach (var row in _results.Where(x => !string.IsNullOrEmpty(x.AccountSettle)))
             {
-                AccountCSV temp = new AccountCSV();
-                var temp1 = _resultsOriginal.AsParallel().FirstOrDefault(x => x.AccountAlias == row.AccountSettle && x.Custodian == custodian);
-                if (temp1 == null)
+                AccountCSV csvRow = new AccountCSV();
+                var originalAccount = _resultsOriginal.AsParallel().FirstOrDefault(x => x.AccountAlias == row.AccountSettle && x.Custodian == custodian);
+                if (originalAccount == null)
                 {
                     continue;
                 }
-                temp.PortfolioName = temp1?.PortfolioName;
-                temp.AccountAlias = temp1?.AccountAlias;
-                temp.CustodialAccount = temp1?.CustodialAccount;
-                temp.CCY = temp1?.AccountCCY;
-                temp.Size = row.AdjSize.Value;
-                result.Add(temp);
+                csvRow.PortfolioName = originalAccount?.PortfolioName;
+                csvRow.AccountAlias = originalAccount?.AccountAlias;
+                csvRow.CustodialAccount = originalAccount?.CustodialAccount;
+                csvRow.CCY = originalAccount?.AccountCCY;
+                csvRow.Size = row.AdjSize.Value;
+                result.Add(csvRow);
             }
         }
         else

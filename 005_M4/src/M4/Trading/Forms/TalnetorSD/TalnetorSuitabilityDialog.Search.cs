@@ -223,7 +223,7 @@ namespace M4.Trading.Forms.TalnetorSD
                 return;
             }
 
-            AccountSearch c = _resultsSearch[row];
+            AccountSearch searchRow = _resultsSearch[row];
 
             #region Columns
             if (col == _SearchclmnPortfolioCode.Index)
@@ -232,9 +232,9 @@ namespace M4.Trading.Forms.TalnetorSD
 
                 // Filtering runs only on a real change, so pushing the same value again does not
                 // re-filter.
-                if (c.PortfolioCode != newVal)
+                if (searchRow.PortfolioCode != newVal)
                 {
-                    c.PortfolioCode = newVal;
+                    searchRow.PortfolioCode = newVal;
                     Search(_SearchclmnPortfolioCode.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -244,9 +244,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.PortfolioName != newVal)
+                if (searchRow.PortfolioName != newVal)
                 {
-                    c.PortfolioName = newVal;
+                    searchRow.PortfolioName = newVal;
                     Search(_SearchclmnName.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -256,9 +256,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.PortfolioCCY != newVal)
+                if (searchRow.PortfolioCCY != newVal)
                 {
-                    c.PortfolioCCY = newVal;
+                    searchRow.PortfolioCCY = newVal;
                     Search(_SearchclmnPortfolioCCY.Name,newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -268,9 +268,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.AccountAlias != newVal)
+                if (searchRow.AccountAlias != newVal)
                 {
-                    c.AccountAlias = newVal;
+                    searchRow.AccountAlias = newVal;
                     Search(_SearchclmnAccountAlias.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -280,9 +280,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.AccountCCY != newVal)
+                if (searchRow.AccountCCY != newVal)
                 {
-                    c.AccountCCY = newVal;
+                    searchRow.AccountCCY = newVal;
                     Search(_SearchclmnAccountCCY.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -292,9 +292,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.CustodialAccount != newVal)
+                if (searchRow.CustodialAccount != newVal)
                 {
-                    c.CustodialAccount = newVal;
+                    searchRow.CustodialAccount = newVal;
                     Search(_SearchclmnCustodialAccount.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -304,9 +304,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Custodian != newVal)
+                if (searchRow.Custodian != newVal)
                 {
-                    c.Custodian = newVal;
+                    searchRow.Custodian = newVal;
                     Search(_SearchclmnCustodian.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -316,9 +316,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Position != newVal)
+                if (searchRow.Position != newVal)
                 {
-                    c.Position = newVal;
+                    searchRow.Position = newVal;
                     Search(_SearchclmnPositions.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -328,9 +328,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.AccountValue != newVal)
+                if (searchRow.AccountValue != newVal)
                 {
-                    c.AccountValue = newVal;
+                    searchRow.AccountValue = newVal;
                     Search(_SearchclmnAccountValue.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -340,9 +340,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.AccountCash != newVal)
+                if (searchRow.AccountCash != newVal)
                 {
-                    c.AccountCash = newVal;
+                    searchRow.AccountCash = newVal;
                     Search(_SearchclmnAccountCash.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -352,9 +352,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.PortfolioValue != newVal)
+                if (searchRow.PortfolioValue != newVal)
                 {
-                    c.PortfolioValue = newVal;
+                    searchRow.PortfolioValue = newVal;
                     Search(_SearchclmnPortfolioValue.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -364,9 +364,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.PortfolioCash != newVal)
+                if (searchRow.PortfolioCash != newVal)
                 {
-                    c.PortfolioCash = newVal;
+                    searchRow.PortfolioCash = newVal;
                     Search(_SearchclmnPortfolioCash.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -380,7 +380,7 @@ namespace M4.Trading.Forms.TalnetorSD
                 // pass for that column.
                 if (e.Value == null)
                 {
-                    c.OperatorSelect = null;
+                    searchRow.OperatorSelect = null;
                     Search(_SearchclmnOperatorSelect.Name, null);
                     e.RowInfo.InvalidateRow();
                     return;
@@ -392,12 +392,12 @@ namespace M4.Trading.Forms.TalnetorSD
 
                 // OperatorSelect can be null, so going from cleared to unticked (null to false)
                 // still counts as a change and re-filters.
-                if (c.OperatorSelect != newVal)
+                if (searchRow.OperatorSelect != newVal)
                 {
-                    c.OperatorSelect = newVal;
+                    searchRow.OperatorSelect = newVal;
                     // A bool? with a value prints "True" or "False", the exact text Search tests
                     // for.
-                    Search(_SearchclmnOperatorSelect.Name, c.OperatorSelect.ToString());
+                    Search(_SearchclmnOperatorSelect.Name, searchRow.OperatorSelect.ToString());
                     e.RowInfo.InvalidateRow();
                 }
             }
@@ -405,9 +405,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Operator != newVal)
+                if (searchRow.Operator != newVal)
                 {
-                    c.Operator = newVal;
+                    searchRow.Operator = newVal;
                     Search(_SearchclmnOperator.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -417,9 +417,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.OperatorPrice != newVal)
+                if (searchRow.OperatorPrice != newVal)
                 {
-                    c.OperatorPrice = newVal;
+                    searchRow.OperatorPrice = newVal;
                     Search(_SearchclmnOperatorPrice.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -429,9 +429,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.TranslatedValue != newVal)
+                if (searchRow.TranslatedValue != newVal)
                 {
-                    c.TranslatedValue = newVal;
+                    searchRow.TranslatedValue = newVal;
                     Search(_SearchclmnTranslatedValue.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -441,9 +441,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.TranslatedCash != newVal)
+                if (searchRow.TranslatedCash != newVal)
                 {
-                    c.TranslatedCash = newVal;
+                    searchRow.TranslatedCash = newVal;
                     Search(_SearchclmnTranslatedCash.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -454,7 +454,7 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 if (e.Value == null)
                 {
-                    c.CheckBox1 = null;
+                    searchRow.CheckBox1 = null;
                     Search(_SearchclmnCheckbox1.Name, null);
                     e.RowInfo.InvalidateRow();
                     return;
@@ -462,10 +462,10 @@ namespace M4.Trading.Forms.TalnetorSD
 
                 bool newVal = object.Equals(e.Value, true);
 
-                if (c.CheckBox1 != newVal)
+                if (searchRow.CheckBox1 != newVal)
                 {
-                    c.CheckBox1 = newVal;
-                    Search(_SearchclmnCheckbox1.Name, c.CheckBox1.ToString());
+                    searchRow.CheckBox1 = newVal;
+                    Search(_SearchclmnCheckbox1.Name, searchRow.CheckBox1.ToString());
                     e.RowInfo.InvalidateRow();
                 }
             }
@@ -474,9 +474,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Decimal1 != newVal)
+                if (searchRow.Decimal1 != newVal)
                 {
-                    c.Decimal1 = newVal;
+                    searchRow.Decimal1 = newVal;
                     Search(_SearchclmnDecimal1.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -486,9 +486,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Amount1 != newVal)
+                if (searchRow.Amount1 != newVal)
                 {
-                    c.Amount1 = newVal;
+                    searchRow.Amount1 = newVal;
                     Search(_SearchclmnAmount1.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -498,9 +498,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Units1 != newVal)
+                if (searchRow.Units1 != newVal)
                 {
-                    c.Units1 = newVal;
+                    searchRow.Units1 = newVal;
                     Search(_SearchclmnUnits1.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -511,7 +511,7 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 if (e.Value == null)
                 {
-                    c.ExistingAllocSelect = null;
+                    searchRow.ExistingAllocSelect = null;
                     Search(_SearchclmnExistingAllocSelect.Name, null);
                     e.RowInfo.InvalidateRow();
                     return;
@@ -519,10 +519,10 @@ namespace M4.Trading.Forms.TalnetorSD
 
                 bool newVal = object.Equals(e.Value, true);
 
-                if (c.ExistingAllocSelect != newVal)
+                if (searchRow.ExistingAllocSelect != newVal)
                 {
-                    c.ExistingAllocSelect = newVal;
-                    Search(_SearchclmnExistingAllocSelect.Name, c.ExistingAllocSelect.ToString());
+                    searchRow.ExistingAllocSelect = newVal;
+                    Search(_SearchclmnExistingAllocSelect.Name, searchRow.ExistingAllocSelect.ToString());
                     e.RowInfo.InvalidateRow();
                 }
             }
@@ -532,9 +532,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.ExistingAlloc != newVal)
+                if (searchRow.ExistingAlloc != newVal)
                 {
-                    c.ExistingAlloc = newVal;
+                    searchRow.ExistingAlloc = newVal;
                     Search(_SearchclmnExistingAlloc.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -545,9 +545,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Needed != newVal)
+                if (searchRow.Needed != newVal)
                 {
-                    c.Needed = newVal;
+                    searchRow.Needed = newVal;
                     Search(_SearchclmnNeeded.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -557,7 +557,7 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 if (e.Value == null)
                 {
-                    c.SizeSelect = null;
+                    searchRow.SizeSelect = null;
                     Search(_SearchclmnSizeSelect.Name, null);
                     e.RowInfo.InvalidateRow();
                     return;
@@ -565,10 +565,10 @@ namespace M4.Trading.Forms.TalnetorSD
 
                 bool newVal = object.Equals(e.Value, true);
 
-                if (c.SizeSelect != newVal)
+                if (searchRow.SizeSelect != newVal)
                 {
-                    c.SizeSelect = newVal;
-                    Search(_SearchclmnSizeSelect.Name, c.SizeSelect.ToString());
+                    searchRow.SizeSelect = newVal;
+                    Search(_SearchclmnSizeSelect.Name, searchRow.SizeSelect.ToString());
                     e.RowInfo.InvalidateRow();
                 }
             }
@@ -577,9 +577,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.Size != newVal)
+                if (searchRow.Size != newVal)
                 {
-                    c.Size = newVal;
+                    searchRow.Size = newVal;
                     Search(_SearchclmnSize.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -589,9 +589,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.AdjSize != newVal)
+                if (searchRow.AdjSize != newVal)
                 {
-                    c.AdjSize = newVal;
+                    searchRow.AdjSize = newVal;
                     Search(_SearchclmnAdjSize.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -601,9 +601,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.ActualAlloc != newVal)
+                if (searchRow.ActualAlloc != newVal)
                 {
-                    c.ActualAlloc = newVal;
+                    searchRow.ActualAlloc = newVal;
                     Search(_SearchclmnActualAlloc.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }
@@ -613,9 +613,9 @@ namespace M4.Trading.Forms.TalnetorSD
             {
                 string newVal = e.Value?.ToString();
 
-                if (c.AccountSettle != newVal)
+                if (searchRow.AccountSettle != newVal)
                 {
-                    c.AccountSettle = newVal;
+                    searchRow.AccountSettle = newVal;
                     Search(_SearchclmnAccountSettle.Name, newVal);
                     e.RowInfo.InvalidateRow();
                 }

@@ -120,18 +120,18 @@ namespace M4.Trading.Forms
                             // turn, so the time grows with the row count.
                             foreach (GridViewRowInfo row in grdInstruments.Rows)
                             {
-                                var leaf = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
+                                var positions = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
                                 // A null result from the lookup counts as having no positions, so
                                 // such a row is hidden under "Yes" and shown under "No".
-                                FilterResult(row, columnName, (leaf != null && leaf.Any(x => x.Symbol.Contains(SearchText.Replace(" Yes", "")))));
+                                FilterResult(row, columnName, (positions != null && positions.Any(x => x.Symbol.Contains(SearchText.Replace(" Yes", "")))));
                             }
                         }
                         else if (SearchText.Contains("No"))
                         {
                             foreach (GridViewRowInfo row in grdInstruments.Rows)
                             {
-                                var leaf = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
-                                FilterResult(row, columnName, (leaf == null || !leaf.Any(x => x.Symbol.Contains(SearchText.Replace(" No", "")))));
+                                var positions = await _manager.GetPositionInfoAsync(row.Cells[_clmnNumber.Name].Value.ToString());
+                                FilterResult(row, columnName, (positions == null || !positions.Any(x => x.Symbol.Contains(SearchText.Replace(" No", "")))));
                             }
                         }
                     }
@@ -757,8 +757,8 @@ namespace M4.Trading.Forms
             }
             foreach (var record in _recordsFile)
             {
-                var recordNum = grdInstruments.Rows.FirstOrDefault(x => x.Cells["clmnNumber"].Value.ToString() == record.Number);
-                if (recordNum != null)
+                var matchingRow = grdInstruments.Rows.FirstOrDefault(x => x.Cells["clmnNumber"].Value.ToString() == record.Number);
+                if (matchingRow != null)
                 {
                     // With radCheckBox1 checked, a row is selected only when its imported value is
                     // above zero. Otherwise, every matched row is selected whatever its value is.
@@ -769,50 +769,50 @@ namespace M4.Trading.Forms
                         // value goes to units.
                         if (procentCheckbox.Checked)
                         {
-                            recordNum.Cells["clmnProcent"].Value = record.Procent;
+                            matchingRow.Cells["clmnProcent"].Value = record.Procent;
                             if (record.Procent > 0)
-                                recordNum.Cells["clmnSelect"].Value = true;
+                                matchingRow.Cells["clmnSelect"].Value = true;
                         }
                         else if (radioCheckbox.Checked)
                         {
-                            recordNum.Cells["clmnRatio"].Value = record.Ratio;
+                            matchingRow.Cells["clmnRatio"].Value = record.Ratio;
                             if (record.Ratio > 0)
-                                recordNum.Cells["clmnSelect"].Value = true;
+                                matchingRow.Cells["clmnSelect"].Value = true;
                         }
                         else if (amountCheckbox.Checked)
                         {
-                            recordNum.Cells["clmnAmount"].Value = record.Amount;
+                            matchingRow.Cells["clmnAmount"].Value = record.Amount;
                             if (record.Amount > 0)
-                                recordNum.Cells["clmnSelect"].Value = true;
+                                matchingRow.Cells["clmnSelect"].Value = true;
                         }
                         else
                         {
                             // This cell name must match the grid's units column name exactly as it
                             // is spelled.
-                            recordNum.Cells["clmnUntits"].Value = record.Unit;
+                            matchingRow.Cells["clmnUntits"].Value = record.Unit;
                             if (record.Unit > 0)
-                                recordNum.Cells["clmnSelect"].Value = true;
+                                matchingRow.Cells["clmnSelect"].Value = true;
                         }
                     }
                     else
                     {
                         if (procentCheckbox.Checked)
                         {
-                            recordNum.Cells["clmnProcent"].Value = record.Procent;
+                            matchingRow.Cells["clmnProcent"].Value = record.Procent;
                         }
                         else if (radioCheckbox.Checked)
                         {
-                            recordNum.Cells["clmnRatio"].Value = record.Ratio;
+                            matchingRow.Cells["clmnRatio"].Value = record.Ratio;
                         }
                         else if (amountCheckbox.Checked)
                         {
-                            recordNum.Cells["clmnAmount"].Value = record.Amount;
+                            matchingRow.Cells["clmnAmount"].Value = record.Amount;
                         }
                         else
                         {
-                            recordNum.Cells["clmnUntits"].Value = record.Unit;
+                            matchingRow.Cells["clmnUntits"].Value = record.Unit;
                         }
-                        recordNum.Cells["clmnSelect"].Value = true;
+                        matchingRow.Cells["clmnSelect"].Value = true;
                     }
                 }
             }

@@ -27,60 +27,60 @@ namespace M4.Trading.Forms.TalnetorSD {
                 // Each worker thread gets en-US culture so any number formatting or parsing on
                 // that thread does not depend on the machine's locale.
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
-                Symbol symbol, symbol1, symbol2;
-                foreach(CustodialAccountRIC symbol4 in accounts[i].RICs) {
-                    symbol1 = _SymbolsSubscribed.FirstOrDefault(x => x.Name == symbol4.DataFeedSymbol);
-                    if(symbol1 != null) {
-                        symbol4.Last = symbol1.Last;
-                        symbol1.IsUpdate = false;
+                Symbol symbol, feedSymbol, translationSymbol;
+                foreach(CustodialAccountRIC ric in accounts[i].RICs) {
+                    feedSymbol = _SymbolsSubscribed.FirstOrDefault(x => x.Name == ric.DataFeedSymbol);
+                    if(feedSymbol != null) {
+                        ric.Last = feedSymbol.Last;
+                        feedSymbol.IsUpdate = false;
                     }
 
-                    symbol2 = _SymbolsSubscribed.FirstOrDefault(x => x.Name == symbol4.TranslationSymbol);
-                    if(symbol2 != null) {
-                        symbol4.FX = symbol2.Last;
-                        symbol2.IsUpdate = false;
+                    translationSymbol = _SymbolsSubscribed.FirstOrDefault(x => x.Name == ric.TranslationSymbol);
+                    if(translationSymbol != null) {
+                        ric.FX = translationSymbol.Last;
+                        translationSymbol.IsUpdate = false;
                     }
                     // A holding already in its account currency needs no conversion, so a quoted
                     // FX rate is overridden with 1.
-                    if(symbol4.CCY == symbol4.Acct_CCY) {
-                        symbol4.FX = 1;
+                    if(ric.CCY == ric.Acct_CCY) {
+                        ric.FX = 1;
                     }
                     // Holdings with neither a price nor an FX symbol subscribed count as zero in
                     // the account value rather than keeping a stale figure.
-                    if(symbol1 != null || symbol2 != null) {
+                    if(feedSymbol != null || translationSymbol != null) {
                         lock(accounts[i]) {
                             accounts[i].isUpdateRIC = true;
                         }
                         // Example: 200 units, multiplier 10, last 5.5 gives a position value of
                         // 11000 in the instrument currency.
-                        symbol4.Posy_Value = symbol4.Quantity * symbol4.Multiplier *  symbol4.Last;
-                        if(symbol4.FX == 1) {
-                            symbol4.Acct_Value = symbol4.Posy_Value;
+                        ric.Posy_Value = ric.Quantity * ric.Multiplier *  ric.Last;
+                        if(ric.FX == 1) {
+                            ric.Acct_Value = ric.Posy_Value;
                         } else {
-                            switch(symbol4.MathOperator) {
+                            switch(ric.MathOperator) {
                                 case "*":
-                                symbol4.Acct_Value = symbol4.Posy_Value * symbol4.FX;
+                                ric.Acct_Value = ric.Posy_Value * ric.FX;
                                 break;
                                 case "/":
                                 // A zero divide rate yields a zero value instead of dividing by
                                 // zero.
-                                if(symbol4.FX == 0) {
-                                    symbol4.Acct_Value = 0;
+                                if(ric.FX == 0) {
+                                    ric.Acct_Value = 0;
                                     break;
                                 }
 
-                                symbol4.Acct_Value = symbol4.Posy_Value / symbol4.FX;
+                                ric.Acct_Value = ric.Posy_Value / ric.FX;
                                 break;
                                 case "+":
-                                symbol4.Acct_Value = symbol4.Posy_Value + symbol4.FX;
+                                ric.Acct_Value = ric.Posy_Value + ric.FX;
                                 break;
                                 case "-":
-                                symbol4.Acct_Value = symbol4.Posy_Value - symbol4.FX;
+                                ric.Acct_Value = ric.Posy_Value - ric.FX;
                                 break;
                             }
                         }
                     } else {
-                        symbol4.Acct_Value = 0;
+                        ric.Acct_Value = 0;
                         accounts[i].isUpdateRIC = true;
                     }
 
@@ -170,17 +170,17 @@ namespace M4.Trading.Forms.TalnetorSD {
                     // removed and the first character (the sign) is dropped to get the symbol
                     // name.
                     string symbolHeader = accounts[i].Operator.Replace("[", "").Replace("]", "").Substring(1);
-                    Symbol _symbol = _SymbolsSubscribed.FirstOrDefault(x => x.Name == symbolHeader);
-                    if(_symbol != null) {
+                    Symbol operatorSymbol = _SymbolsSubscribed.FirstOrDefault(x => x.Name == symbolHeader);
+                    if(operatorSymbol != null) {
                         // Lime when the stored price is at or above the new price, red when the
                         // new price is higher; the stored price is then replaced.
-                        if(accounts[i].OperatorPrice >= _symbol.Last) {
+                        if(accounts[i].OperatorPrice >= operatorSymbol.Last) {
                             accounts[i].OperatorColor = Color.Lime;
                         } else {
                             accounts[i].OperatorColor = Color.Red;
                         }
 
-                        accounts[i].OperatorPrice = _symbol.Last;
+                        accounts[i].OperatorPrice = operatorSymbol.Last;
                     }
                 }
                 // Operator is not null-checked here; a set OperatorPrice is relied on to imply a
@@ -202,7 +202,7 @@ namespace M4.Trading.Forms.TalnetorSD {
                 if(accounts[i].TranslatedValue != null && accounts[i].Decimal1 != null) {
                     // Decimal1 is a percentage: a translated value of 500000 at 4 gives an amount
                     // of 20000.
-                    accounts[i].Amount1 = (accounts[i].TranslatedValue * (double?)accounts[i].Decimal1 ) / 100;
+                    accounts[i].Amount1 = (accounts[i].TranslatedValue * accounts[i].Decimal1 ) / 100;
                 }
 
                 // Units are the amount divided by the entered symbol price; a zero price leaves

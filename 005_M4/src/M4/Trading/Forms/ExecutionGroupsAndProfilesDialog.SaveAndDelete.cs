@@ -26,10 +26,10 @@ namespace M4.Trading.Forms
         {
             // An account is counted only when Select is true; false and null both leave it out. So
             // an empty list can mean no rows at all, or rows that are all unticked.
-            List<ExecutionGroupsAndProfilesDialog.Account> list = this._results.Where<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(t =>
+            List<ExecutionGroupsAndProfilesDialog.Account> list = this._results.Where<ExecutionGroupsAndProfilesDialog.Account>(t =>
             {
                 return t.Select == true;
-            })).ToList<ExecutionGroupsAndProfilesDialog.Account>();
+            }).ToList<ExecutionGroupsAndProfilesDialog.Account>();
             if (list == null || list.Count == 0)
             {
                 RadMessageBox.Show("The group or profile must contain at least one account.");
@@ -58,14 +58,14 @@ namespace M4.Trading.Forms
                 // already used in the other list, so a name lives in only one list.
                 if (this.gpaManagerGroups.SelectedItem() != "")
                 {
-                    if (this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null)
+                    if (this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>(t => t.name == this.txtName.Text) != null)
                     {
                         RadMessageBox.Show("a group with this name already exists");
                         return;
                     }
                     // Removing before adding turns the save into an overwrite when the name
                     // matches the selected list. A new name simply adds a further entry.
-                    ListOfGroupsGroup listOfGroupsGroup = this._groups.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text));
+                    ListOfGroupsGroup listOfGroupsGroup = this._groups.Group.FirstOrDefault<ListOfGroupsGroup>(t => t.name == this.txtName.Text);
                     if (listOfGroupsGroup != null)
                         this._groups.Group.Remove(listOfGroupsGroup);
                     this._groups.Group.Add(entity);
@@ -78,12 +78,12 @@ namespace M4.Trading.Forms
                 }
                 else if (this.gpaManagerGroups.SelectedArchivedItem() != "")
                 {
-                    if (this._groups.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null)
+                    if (this._groups.Group.FirstOrDefault<ListOfGroupsGroup>(t => t.name == this.txtName.Text) != null)
                     {
                         RadMessageBox.Show("a group with this name already exists");
                         return;
                     }
-                    ListOfGroupsGroup listOfGroupsGroup = this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text));
+                    ListOfGroupsGroup listOfGroupsGroup = this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>(t => t.name == this.txtName.Text);
                     if (listOfGroupsGroup != null)
                         this._groupssArchived.Group.Remove(listOfGroupsGroup);
                     this._groupssArchived.Group.Add(entity);
@@ -133,7 +133,7 @@ namespace M4.Trading.Forms
                 else
                 {
                     // A new group must not share a name with any live or archived group.
-                    if (this._groups.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null || this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>((Func<ListOfGroupsGroup, bool>)(t => t.name == this.txtName.Text)) != null)
+                    if (this._groups.Group.FirstOrDefault<ListOfGroupsGroup>(t => t.name == this.txtName.Text) != null || this._groupssArchived.Group.FirstOrDefault<ListOfGroupsGroup>(t => t.name == this.txtName.Text) != null)
                     {
                         RadMessageBox.Show("a group with this name already exists");
                         return;
@@ -156,11 +156,11 @@ namespace M4.Trading.Forms
                 {
                     // Only Units profiles (type 3) can be merged. One profile of any other type
                     // blocks the whole merge.
-                    if (allAllocationProfiles.Any<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(x => x.type != (byte)3)))
+                    if (allAllocationProfiles.Any<ListOfAllocationProfilesAllocationProfile>(x => x.type != (byte)3))
                     {
                         RadMessageBox.Show("The chosen profiles cannot be merged due to non-Unit format", "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                     }
-                    else if (allAllocationProfiles.Any<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(x => x.name == this.txtName.Text)))
+                    else if (allAllocationProfiles.Any<ListOfAllocationProfilesAllocationProfile>(x => x.name == this.txtName.Text))
                     {
                         RadMessageBox.Show("The name should be unique", "Error message", MessageBoxButtons.OK, RadMessageIcon.Error);
                     }
@@ -195,7 +195,7 @@ namespace M4.Trading.Forms
                                     // has nothing left to add.
                                     for (int i = index; i < allAllocationProfiles.Count; ++i)
                                     {
-                                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation same = allAllocationProfiles[i].ListOfAllocations.Allocation.FirstOrDefault<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>((Func<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation, bool>)(x => x.acct == account.acct));
+                                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation same = allAllocationProfiles[i].ListOfAllocations.Allocation.FirstOrDefault<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>(x => x.acct == account.acct);
                                         if (same != null)
                                         {
                                             sameAccountList.Add(new SameAccount()
@@ -248,14 +248,14 @@ namespace M4.Trading.Forms
                     if (this.procentCheckbox.Checked)
                     {
                         double? procentTotal = new double?(0.0);
-                        list.ForEach((Action<ExecutionGroupsAndProfilesDialog.Account>)(account =>
+                        list.ForEach(account =>
                         {
                             // Lifted addition: once any account has no percent, the running total
                             // becomes null. A null total then fails the check against 100.
                             // Example: 40 + 60 gives 100 and passes, while 40 + null gives null
                             // and is rejected.
                             procentTotal = procentTotal + account.Procent;
-                        }));
+                        });
                         if (procentTotal != 100.0)
                         {
                             RadMessageBox.Show("The Allocation total must be equal to %100");
@@ -263,25 +263,25 @@ namespace M4.Trading.Forms
                         }
                         // Only an exact 0 is rejected here. A null percent would already have
                         // failed the total check above.
-                        if (list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
+                        if (list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>(account =>
                         {
                             return account.Procent == 0.0;
-                        })) != null)
+                        }) != null)
                         {
                             RadMessageBox.Show("account value must be greater than 0");
                             return;
                         }
                     }
-                    else if (this.radioCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
+                    else if (this.radioCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>(account =>
                    {
                        return account.Ratio == 0.0;
-                   })) != null || this.amountCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
+                   }) != null || this.amountCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>(account =>
                    {
                        return account.Amount == 0.0;
-                   })) != null || this.unitsCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>((Func<ExecutionGroupsAndProfilesDialog.Account, bool>)(account =>
+                   }) != null || this.unitsCheckbox.Checked && list.FirstOrDefault<ExecutionGroupsAndProfilesDialog.Account>(account =>
                    {
                        return account.Units == 0.0;
-                   })) != null)
+                   }) != null)
                     {
                         RadMessageBox.Show("account value must be greater than 0");
                         return;
@@ -318,12 +318,12 @@ namespace M4.Trading.Forms
                     }
                     if (this.gpaManagerProfiles.SelectedItem() != "")
                     {
-                        if (this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null)
+                        if (this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>(t => t.name == this.txtName.Text) != null)
                         {
                             RadMessageBox.Show("a profile with this name already exists");
                             return;
                         }
-                        ListOfAllocationProfilesAllocationProfile allocationProfile = this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text));
+                        ListOfAllocationProfilesAllocationProfile allocationProfile = this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>(t => t.name == this.txtName.Text);
                         if (allocationProfile != null)
                             this._profiles.AllocationProfile.Remove(allocationProfile);
                         this._profiles.AllocationProfile.Add(entity);
@@ -334,12 +334,12 @@ namespace M4.Trading.Forms
                     {
                         if (this.gpaManagerProfiles.SelectedArchivedItem() != "")
                         {
-                            if (this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null)
+                            if (this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>(t => t.name == this.txtName.Text) != null)
                             {
                                 RadMessageBox.Show("a profile with this name already exists");
                                 return;
                             }
-                            ListOfAllocationProfilesAllocationProfile allocationProfile = this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text));
+                            ListOfAllocationProfilesAllocationProfile allocationProfile = this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>(t => t.name == this.txtName.Text);
                             if (allocationProfile != null)
                                 this._profilessArchived.AllocationProfile.Remove(allocationProfile);
                             this._profilessArchived.AllocationProfile.Add(entity);
@@ -380,7 +380,7 @@ namespace M4.Trading.Forms
                         {
                             // A new profile must be unique across both the live and archived
                             // lists.
-                            if (this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null || this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>((Func<ListOfAllocationProfilesAllocationProfile, bool>)(t => t.name == this.txtName.Text)) != null)
+                            if (this._profiles.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>(t => t.name == this.txtName.Text) != null || this._profilessArchived.AllocationProfile.FirstOrDefault<ListOfAllocationProfilesAllocationProfile>(t => t.name == this.txtName.Text) != null)
                             {
                                 RadMessageBox.Show("a profile with this name already exists");
                                 return;
@@ -411,7 +411,7 @@ namespace M4.Trading.Forms
                 {
                     // If no entry has the selected name, Find returns null and Remove does
                     // nothing. The list is still pushed to the broker and the view is reloaded.
-                    this._groups.Group.Remove(this._groups.Group.Find((Predicate<ListOfGroupsGroup>)(n => n.name == this.gpaManagerGroups.SelectedItem())));
+                    this._groups.Group.Remove(this._groups.Group.Find(n => n.name == this.gpaManagerGroups.SelectedItem()));
                     this._instance.UpdateAccountsProfilesGroups<ListOfGroups>(this._groups);
                     this.gpaManagerGroups.AddData(this._groups, this._groupssArchived);
                 }
@@ -421,7 +421,7 @@ namespace M4.Trading.Forms
                         return;
                     // The archive is rewritten in full after removal, with the same file-or-server
                     // choice used when saving.
-                    this._groupssArchived.Group.Remove(this._groupssArchived.Group.Find((Predicate<ListOfGroupsGroup>)(n => n.name == this.gpaManagerGroups.SelectedArchivedItem())));
+                    this._groupssArchived.Group.Remove(this._groupssArchived.Group.Find(n => n.name == this.gpaManagerGroups.SelectedArchivedItem()));
                     if (this.ddlInformation.SelectedItem.Index == 0)
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(ListOfGroups));
@@ -462,7 +462,7 @@ namespace M4.Trading.Forms
                     return;
                 if (this.gpaManagerProfiles.SelectedItem() != "")
                 {
-                    this._profiles.AllocationProfile.Remove(this._profiles.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedItem())));
+                    this._profiles.AllocationProfile.Remove(this._profiles.AllocationProfile.Find(n => n.name == this.gpaManagerProfiles.SelectedItem()));
                     this._instance.UpdateAccountsProfilesGroups<ListOfAllocationProfiles>(this._profiles);
                     this.gpaManagerProfiles.AddData(this._profiles, this._profilessArchived);
                 }
@@ -470,7 +470,7 @@ namespace M4.Trading.Forms
                 {
                     if (!(this.gpaManagerProfiles.SelectedArchivedItem() != ""))
                         return;
-                    this._profilessArchived.AllocationProfile.Remove(this._profilessArchived.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedArchivedItem())));
+                    this._profilessArchived.AllocationProfile.Remove(this._profilessArchived.AllocationProfile.Find(n => n.name == this.gpaManagerProfiles.SelectedArchivedItem()));
                     if (this.ddlInformation.SelectedItem.Index == 0)
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(ListOfAllocationProfiles));
@@ -519,12 +519,12 @@ namespace M4.Trading.Forms
             {
                 // Casting Cells[0].Value to bool requires every row's tick cell to hold a bool. A
                 // null value throws here.
-                using (IEnumerator<GridViewRowInfo> enumerator = this.grdInstruments.Rows.Where<GridViewRowInfo>((Func<GridViewRowInfo, bool>)(t => (bool)t.Cells[0].Value)).GetEnumerator())
+                using (IEnumerator<GridViewRowInfo> enumerator = this.grdInstruments.Rows.Where<GridViewRowInfo>(t => (bool)t.Cells[0].Value).GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
                         GridViewRowInfo row = enumerator.Current;
-                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profiles.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value));
+                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profiles.AllocationProfile.Find(n => n.name == this.gpaManagerProfiles.SelectedItem()).ListOfAllocations.Allocation.Find(n => n.acct == (string)row.Cells[2].Value);
                         if (found != null)
                             row.Cells[index].Value = found.amount;
                     }
@@ -539,12 +539,12 @@ namespace M4.Trading.Forms
                 // is still pending.
                 if (!(this.gpaManagerProfiles.SelectedArchivedItem() != "") || !this._selectProfile.Select)
                     return;
-                using (IEnumerator<GridViewRowInfo> enumerator = this.grdInstruments.Rows.Where<GridViewRowInfo>((Func<GridViewRowInfo, bool>)(t => (bool)t.Cells[0].Value)).GetEnumerator())
+                using (IEnumerator<GridViewRowInfo> enumerator = this.grdInstruments.Rows.Where<GridViewRowInfo>(t => (bool)t.Cells[0].Value).GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
                         GridViewRowInfo row = enumerator.Current;
-                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profilessArchived.AllocationProfile.Find((Predicate<ListOfAllocationProfilesAllocationProfile>)(n => n.name == this.gpaManagerProfiles.SelectedArchivedItem())).ListOfAllocations.Allocation.Find((Predicate<ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation>)(n => n.acct == (string)row.Cells[2].Value));
+                        ListOfAllocationProfilesAllocationProfileListOfAllocationsAllocation found = this._profilessArchived.AllocationProfile.Find(n => n.name == this.gpaManagerProfiles.SelectedArchivedItem()).ListOfAllocations.Allocation.Find(n => n.acct == (string)row.Cells[2].Value);
                         if (found != null)
                             row.Cells[index].Value = found.amount;
                     }

@@ -318,7 +318,7 @@ namespace M4.JALVANEX.Baskets.Forms
                 // Elapsed runs on a thread-pool thread because no SynchronizingObject is set, so
                 // actions are posted to the UI thread.
                 if (this.InvokeRequired)
-                    this.BeginInvoke((Delegate)action);
+                    this.BeginInvoke(action);
             }
 
             // A request made since the last start earns one more tick, so late arrivals are still

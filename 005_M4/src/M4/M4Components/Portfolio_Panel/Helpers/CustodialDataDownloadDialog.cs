@@ -83,19 +83,19 @@ public class CustodialDataDownloadDialog : RadForm
         // Subscribed once here. Every GetZipFileAsync call from BtnExport_Click finishes in this
         // handler.
         _service.GetZipFileCompleted += _service_GetZipFileCompleted;
-        ((RadButtonItem)(object)txtInitialDate.searchButton).Image = M4.Properties.Resources._4_Calendar;
-        ((RadButtonItem)(object)txtFinalDate.searchButton).Image = M4.Properties.Resources._4_Calendar;
-        ((Control)(object)txtInitialDate).Text = new DateTime(1950, 1, 1).ToShortDateString();
-        ((Control)(object)txtFinalDate).Text = DateTime.Now.ToShortDateString();
-        ((RadControl)(object)trvStructure).ImageList = new ImageList
+        ((RadButtonItem)txtInitialDate.searchButton).Image = M4.Properties.Resources._4_Calendar;
+        ((RadButtonItem)txtFinalDate.searchButton).Image = M4.Properties.Resources._4_Calendar;
+        ((Control)txtInitialDate).Text = new DateTime(1950, 1, 1).ToShortDateString();
+        ((Control)txtFinalDate).Text = DateTime.Now.ToShortDateString();
+        ((RadControl)trvStructure).ImageList = new ImageList
         {
             ColorDepth = ColorDepth.Depth32Bit
         };
-        ((RadControl)(object)trvStructure).ImageList.Images.Add(IconHelper.GetFolderIcon(IconHelper.IconSize.Small, IconHelper.FolderType.Closed, "C:\\Windows"));
-        ((RadTreeView)(object)trvStructure).NodeExpandedChanged += TrvStructure_NodeExpandedChanged;
+        ((RadControl)trvStructure).ImageList.Images.Add(IconHelper.GetFolderIcon(IconHelper.IconSize.Small, IconHelper.FolderType.Closed, "C:\\Windows"));
+        ((RadTreeView)trvStructure).NodeExpandedChanged += TrvStructure_NodeExpandedChanged;
         if (DirectoryFont == null)
         {
-            DirectoryFont = new Font(((Control)(object)trvStructure).Font, FontStyle.Bold);
+            DirectoryFont = new Font(((Control)trvStructure).Font, FontStyle.Bold);
         }
 
         _custodialData = CustodialData;
@@ -105,8 +105,8 @@ public class CustodialDataDownloadDialog : RadForm
         _fileTypes = FileTypes;
         txtInitialDate.Search += TxtInitialDate_Search;
         txtFinalDate.Search += TxtFinalDate_Search;
-        ((RadTreeView)(object)trvStructure).AutoCheckChildNodes = false;
-        ((Control)(object)btnExport).Click += BtnExport_Click;
+        ((RadTreeView)trvStructure).AutoCheckChildNodes = false;
+        ((Control)btnExport).Click += BtnExport_Click;
     }
 
     /// <summary>
@@ -143,7 +143,7 @@ public class CustodialDataDownloadDialog : RadForm
         {
             try
             {
-                ((Control)(object)this).Invoke((Delegate)new Action<bool>(StartLoading), startEnd);
+                ((Control)this).Invoke(new Action<bool>(StartLoading), startEnd);
             }
             catch (Exception)
             {
@@ -154,18 +154,18 @@ public class CustodialDataDownloadDialog : RadForm
             if (startEnd)
             {
                 radWaitingBar1.StartWaiting();
-                ((Control)(object)radWaitingBar1).Visible = true;
+                ((Control)radWaitingBar1).Visible = true;
             }
             else
             {
                 radWaitingBar1.StopWaiting();
-                ((Control)(object)radWaitingBar1).Visible = false;
+                ((Control)radWaitingBar1).Visible = false;
             }
 
-            ((Control)(object)btnExport).Enabled = !startEnd;
-            ((Control)(object)trvStructure).Enabled = !startEnd;
-            ((Control)(object)txtInitialDate).Enabled = !startEnd;
-            ((Control)(object)txtFinalDate).Enabled = !startEnd;
+            ((Control)btnExport).Enabled = !startEnd;
+            ((Control)trvStructure).Enabled = !startEnd;
+            ((Control)txtInitialDate).Enabled = !startEnd;
+            ((Control)txtFinalDate).Enabled = !startEnd;
         }
     }
 
@@ -175,7 +175,7 @@ public class CustodialDataDownloadDialog : RadForm
     /// </summary>
     private void BtnExport_Click(object sender, EventArgs e)
     {
-        if (((RadTreeView)(object)trvStructure).CheckedNodes.Count == 0)
+        if (((RadTreeView)trvStructure).CheckedNodes.Count == 0)
         {
             RadMessageBox.Show("You should select minimum 1 folder before export", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
             return;
@@ -183,7 +183,7 @@ public class CustodialDataDownloadDialog : RadForm
 
         // Both fields are parsed with the current culture, the same one ToShortDateString used to
         // fill them. Unparsable text ends the export without a message.
-        if (!DateTime.TryParse(((Control)(object)txtInitialDate).Text, out initialDate) || !DateTime.TryParse(((Control)(object)txtFinalDate).Text, out finalDate))
+        if (!DateTime.TryParse(((Control)txtInitialDate).Text, out initialDate) || !DateTime.TryParse(((Control)txtFinalDate).Text, out finalDate))
         {
             return;
         }
@@ -203,18 +203,18 @@ public class CustodialDataDownloadDialog : RadForm
         }
 
         StartLoading(startEnd: true);
-        ((Control)(object)btnExport).Enabled = false;
+        ((Control)btnExport).Enabled = false;
         List<string> list = new List<string>();
         // Each checked node maps to one column. "Current custodial data" maps to Level1, a node
         // with children to Level2, and a childless node to Level3. Both date bounds are inclusive,
         // and a date-only final text parses to midnight of that day.
-        foreach (RadTreeNode checkedNode in ((RadTreeView)(object)trvStructure).CheckedNodes)
+        foreach (RadTreeNode checkedNode in ((RadTreeView)trvStructure).CheckedNodes)
         {
             if (checkedNode.Text == "Current custodial data")
             {
                 list.AddRange(_custodialDataPathesWithLevels.Where((CustodialDataPathWithLevel x) => x.Level1 == checkedNode.Text && x.Date >= initialDate && x.Date <= finalDate).Select((CustodialDataPathWithLevel x) => x.Path));
             }
-            else if (((Collection<RadTreeNode>)(object)checkedNode.Nodes).Count > 0)
+            else if (((Collection<RadTreeNode>)checkedNode.Nodes).Count > 0)
             {
                 list.AddRange(_custodialDataPathesWithLevels.Where((CustodialDataPathWithLevel x) => x.Level2 == checkedNode.Text && x.Date >= initialDate && x.Date <= finalDate).Select((CustodialDataPathWithLevel x) => x.Path));
             }
@@ -229,7 +229,7 @@ public class CustodialDataDownloadDialog : RadForm
         {
             // The service receives the path list as XmlSerializer bytes of List<string>, so both
             // sides must agree on that type.
-            new XmlSerializer(typeof(List<string>)).Serialize((Stream)memoryStream, (object)list);
+            new XmlSerializer(typeof(List<string>)).Serialize(memoryStream, list);
         }
         catch (Exception)
         {
@@ -271,7 +271,7 @@ public class CustodialDataDownloadDialog : RadForm
     private void TxtFinalDate_Search(object sender, SearchTextBox.SearchBoxEventArgs e)
     {
         using frmCalendar frmCalendar = new frmCalendar();
-        if (DateTime.TryParse(((Control)(object)txtFinalDate).Text, out DateTime selectDay))
+        if (DateTime.TryParse(((Control)txtFinalDate).Text, out DateTime selectDay))
         {
             frmCalendar.SelectDay = selectDay;
         }
@@ -284,7 +284,7 @@ public class CustodialDataDownloadDialog : RadForm
         // text.
         if (frmCalendar.SelectDay != new DateTime(1900, 1, 1))
         {
-            ((Control)(object)txtFinalDate).Text = frmCalendar.SelectDay.Date.ToShortDateString();
+            ((Control)txtFinalDate).Text = frmCalendar.SelectDay.Date.ToShortDateString();
         }
         else
         {
@@ -295,7 +295,7 @@ public class CustodialDataDownloadDialog : RadForm
     private void TxtInitialDate_Search(object sender, SearchTextBox.SearchBoxEventArgs e)
     {
         using frmCalendar frmCalendar = new frmCalendar();
-        if (DateTime.TryParse(((Control)(object)txtInitialDate).Text, out DateTime selectDay))
+        if (DateTime.TryParse(((Control)txtInitialDate).Text, out DateTime selectDay))
         {
             frmCalendar.SelectDay = selectDay;
         }
@@ -307,7 +307,7 @@ public class CustodialDataDownloadDialog : RadForm
         // Same rule as for the final date.
         if (frmCalendar.SelectDay != new DateTime(1900, 1, 1))
         {
-            ((Control)(object)txtInitialDate).Text = frmCalendar.SelectDay.Date.ToShortDateString();
+            ((Control)txtInitialDate).Text = frmCalendar.SelectDay.Date.ToShortDateString();
         }
         else
         {
@@ -321,9 +321,9 @@ public class CustodialDataDownloadDialog : RadForm
     public void LoadStructure(object state)
     {
         StartLoading(startEnd: true);
-        ((RadTreeView)(object)trvStructure).BeginUpdate();
-        ((Collection<RadTreeNode>)(object)((RadTreeView)(object)trvStructure).Nodes).Clear();
-        ((RadTreeView)(object)trvStructure).ShowNodeToolTips = true;
+        ((RadTreeView)trvStructure).BeginUpdate();
+        ((Collection<RadTreeNode>)((RadTreeView)trvStructure).Nodes).Clear();
+        ((RadTreeView)trvStructure).ShowNodeToolTips = true;
         directoryNodes.Clear();
         _expandedNodes.Clear();
         _checkedNodes.Clear();
@@ -349,7 +349,7 @@ public class CustodialDataDownloadDialog : RadForm
                 CheckType = CheckType.CheckBox
             };
             exxNode.Childs.Add(exxNode2);
-            ((Collection<RadTreeNode>)(object)exxNode.Nodes).Add((RadTreeNode)(object)exxNode2);
+            ((Collection<RadTreeNode>)exxNode.Nodes).Add((RadTreeNode)exxNode2);
             // With no data the page-removal event fires, yet the root and "Current custodial data"
             // are still added below.
             if (_custodialData != null && _custodialData.ShowNames.Count > 0)
@@ -361,7 +361,7 @@ public class CustodialDataDownloadDialog : RadForm
                 this.DeletePage?.Invoke();
             }
 
-            ((Collection<RadTreeNode>)(object)((RadTreeView)(object)trvStructure).Nodes).Add((RadTreeNode)(object)exxNode);
+            ((Collection<RadTreeNode>)((RadTreeView)trvStructure).Nodes).Add((RadTreeNode)exxNode);
             ShowNodes(exxNode);
             // Each file node becomes a CustodialDataPathWithLevel and is then removed, so the tree
             // shows folders only. A file node needs three ancestors; a shorter chain throws and is
@@ -380,7 +380,7 @@ public class CustodialDataDownloadDialog : RadForm
                 });
                 // ExxNode keeps its own Childs list beside Nodes, and both must lose the node.
                 item3.Item2.ExtendedParent.Childs.Remove(item3.Item2);
-                ((Collection<RadTreeNode>)(object)item3.Item2.ExtendedParent.Nodes).Remove((RadTreeNode)(object)item3.Item2);
+                ((Collection<RadTreeNode>)item3.Item2.ExtendedParent.Nodes).Remove((RadTreeNode)item3.Item2);
             }
         }
         catch (Exception exc)
@@ -392,9 +392,9 @@ public class CustodialDataDownloadDialog : RadForm
         // EndUpdate runs on the tree's thread to pair with BeginUpdate.
         try
         {
-            ((Control)(object)trvStructure).Invoke((Delegate)(Action)delegate
+            ((Control)trvStructure).Invoke((Action)delegate
             {
-                ((RadTreeView)(object)trvStructure).EndUpdate();
+                ((RadTreeView)trvStructure).EndUpdate();
             });
             StartLoading(startEnd: false);
         }

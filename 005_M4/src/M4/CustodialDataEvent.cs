@@ -27,12 +27,11 @@ namespace M4
         {
             FileTypeDefinitionWithSeparator GetFileTypeDefinitionWithSeparator(Service service, int fileTypeId)
             {
-                byte[] bytes2 = service.GetFileTypeDefinitions((frmMain.GInstance as frmMain).UserDataBaseName, fileTypeId);
-                string str1 = Encoding.ASCII.GetString(bytes2);
-                MemoryStream input1 = new MemoryStream(bytes2);
-                input1.Position = 0L;
+                byte[] definitionBytes = service.GetFileTypeDefinitions((frmMain.GInstance as frmMain).UserDataBaseName, fileTypeId);
+                MemoryStream input = new MemoryStream(definitionBytes);
+                input.Position = 0L;
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));
-                return (FileTypeDefinitionWithSeparator)xmlSerializer.Deserialize((Stream)input1);
+                return (FileTypeDefinitionWithSeparator)xmlSerializer.Deserialize(input);
             }
             internal static string InsertImpliedPoint(string value, int index)
             {
@@ -69,13 +68,12 @@ namespace M4
                         ms.Position = 0;
                         byte[] bytes = new byte[ms.Length];
                         ms.Read(bytes, 0, (int)ms.Length);
-                        byte[] bytes2 = Fservice.GetInformationOfFiles(bytes);
-                        string str1 = Encoding.ASCII.GetString(bytes2);
+                        byte[] fileInfoBytes = Fservice.GetInformationOfFiles(bytes);
                         MemoryStream input;
-                        input = new MemoryStream(bytes2);
+                        input = new MemoryStream(fileInfoBytes);
                         input.Position = 0L;
                         XmlSerializer xmlSerializer = new XmlSerializer(typeof(List<FileInformation>));
-                        XMLout = (List<FileInformation>)xmlSerializer.Deserialize((Stream)input);
+                        XMLout = (List<FileInformation>)xmlSerializer.Deserialize(input);
                     }
 
 

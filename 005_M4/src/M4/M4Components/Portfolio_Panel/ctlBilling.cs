@@ -818,13 +818,13 @@ namespace M4.M4Components.Portfolio_Panel
 
 				if (parent != null && !parent.Checked)
 				{
-					bool flag = true;
+					bool allChildrenChecked = true;
 					for (int i = 0; i < parent.Childs.Count; i++)
 					{
 						if (!parent.Childs[i].Checked)
-							flag = false;
+							allChildrenChecked = false;
 					}
-					if (flag)
+					if (allChildrenChecked)
 						parent.Checked = true;
 				}
 			}

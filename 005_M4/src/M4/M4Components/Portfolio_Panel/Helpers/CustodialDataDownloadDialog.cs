@@ -341,20 +341,20 @@ public class CustodialDataDownloadDialog : RadForm
             // AllowArbitraryItemHeight lets this node be taller: image height plus 6 px, e.g. a 16
             // px image gives 22.
             exxNode.ItemHeight = exxNode.Image.Height + 6;
-            ExxNode exxNode2 = new ExxNode("Current custodial data", InstrumentPanelEntityType.Directory)
+            ExxNode currentDataNode = new ExxNode("Current custodial data", InstrumentPanelEntityType.Directory)
             {
                 Font = DirectoryFont,
                 ImageIndex = 0,
                 Tag = "d",
                 CheckType = CheckType.CheckBox
             };
-            exxNode.Childs.Add(exxNode2);
-            ((Collection<RadTreeNode>)exxNode.Nodes).Add((RadTreeNode)exxNode2);
+            exxNode.Childs.Add(currentDataNode);
+            ((Collection<RadTreeNode>)exxNode.Nodes).Add((RadTreeNode)currentDataNode);
             // With no data the page-removal event fires, yet the root and "Current custodial data"
             // are still added below.
             if (_custodialData != null && _custodialData.ShowNames.Count > 0)
             {
-                DirectoryToNodes(_custodialData.Data, exxNode2.Childs, exxNode2.Nodes);
+                DirectoryToNodes(_custodialData.Data, currentDataNode.Childs, currentDataNode.Nodes);
             }
             else
             {
@@ -367,20 +367,20 @@ public class CustodialDataDownloadDialog : RadForm
             // shows folders only. A file node needs three ancestors; a shorter chain throws and is
             // logged below. Name keeps the text before the first '(', so "f.csv (3)" gives "f.csv
             // " with the space.
-            foreach (var item3 in _filenodeList)
+            foreach (var fileEntry in _filenodeList)
             {
                 _custodialDataPathesWithLevels.Add(new CustodialDataPathWithLevel
                 {
-                    Date = item3.Item1,
-                    Path = GetCheckedFilePath(item3.Item2),
-                    Name = item3.Item2.Text.Split('(')[0],
-                    Level3 = item3.Item2.ExtendedParent.Text,
-                    Level2 = item3.Item2.ExtendedParent.ExtendedParent.Text,
-                    Level1 = item3.Item2.ExtendedParent.ExtendedParent.ExtendedParent.Text
+                    Date = fileEntry.Item1,
+                    Path = GetCheckedFilePath(fileEntry.Item2),
+                    Name = fileEntry.Item2.Text.Split('(')[0],
+                    Level3 = fileEntry.Item2.ExtendedParent.Text,
+                    Level2 = fileEntry.Item2.ExtendedParent.ExtendedParent.Text,
+                    Level1 = fileEntry.Item2.ExtendedParent.ExtendedParent.ExtendedParent.Text
                 });
                 // ExxNode keeps its own Childs list beside Nodes, and both must lose the node.
-                item3.Item2.ExtendedParent.Childs.Remove(item3.Item2);
-                ((Collection<RadTreeNode>)item3.Item2.ExtendedParent.Nodes).Remove((RadTreeNode)item3.Item2);
+                fileEntry.Item2.ExtendedParent.Childs.Remove(fileEntry.Item2);
+                ((Collection<RadTreeNode>)fileEntry.Item2.ExtendedParent.Nodes).Remove((RadTreeNode)fileEntry.Item2);
             }
         }
         catch (Exception exc)
@@ -449,22 +449,22 @@ public class CustodialDataDownloadDialog : RadForm
                 DirectoryToNodes(childDirectory, exxNode.Childs, exxNode.Nodes);
                 if (!string.IsNullOrEmpty(childDirectory.Custodian))
                 {
-                    ExxNode exxNode2 = nodes.FirstOrDefault((ExxNode x) => x.Text == childDirectory.Custodian);
-                    if (exxNode2 != null)
+                    ExxNode custodianNode = nodes.FirstOrDefault((ExxNode x) => x.Text == childDirectory.Custodian);
+                    if (custodianNode != null)
                     {
-                        exxNode2.Childs.Add(exxNode);
+                        custodianNode.Childs.Add(exxNode);
                     }
                     else
                     {
-                        ExxNode exxNode3 = new ExxNode(childDirectory.Custodian, InstrumentPanelEntityType.Directory)
+                        ExxNode newCustodianNode = new ExxNode(childDirectory.Custodian, InstrumentPanelEntityType.Directory)
                         {
                             Font = DirectoryFont,
                             ImageIndex = 0,
                             Tag = "d",
                             CheckType = CheckType.CheckBox
                         };
-                        nodes.Add(exxNode3);
-                        exxNode3.Childs.Add(exxNode);
+                        nodes.Add(newCustodianNode);
+                        newCustodianNode.Childs.Add(exxNode);
                     }
                 }
                 else

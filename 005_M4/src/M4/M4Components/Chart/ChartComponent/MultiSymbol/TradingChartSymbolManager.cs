@@ -242,31 +242,31 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                     // volume, the same value InsertSymbolData gives filler bars.
                     foreach (KeyValuePair<ManagerSymbol, SymbolData> kvp in SymbolsData)
                     {
-                        string instrumentName2 = kvp.Key.Name;
+                        string seriesName = kvp.Key.Name;
                         double priceClose = -987654321;
                         double volume = -987654321;
                         Dictionary<string, decimal> additionalFields = new Dictionary<string, decimal>();
-                        bool flag = instrumentName2 == instrumentName;
-                        if (flag)
+                        bool isQuotingSymbol = seriesName == instrumentName;
+                        if (isQuotingSymbol)
                         {
                             priceClose = e.Last;
                             volume = e.Volume;
                             additionalFields = e.AdditionalFields;
                         }
                         BarData newbar = BarFactory.Create(newBarTime, priceClose, volume, additionalFields);
-                        BarData barData2 = kvp.Value.Data.LastOrDefault();
-                        if (barData2 != null)
+                        BarData lastBar = kvp.Value.Data.LastOrDefault();
+                        if (lastBar != null)
                         {
                             // Each new bar opens at its own series' previous close.
-                            newbar.OpenPrice = barData2.ClosePrice;
+                            newbar.OpenPrice = lastBar.ClosePrice;
                         }
-                        if (flag)
+                        if (isQuotingSymbol)
                         {
                             quoteUpdate.Bar = newbar;
                         }
                         // The main flag is passed only for the quoting symbol, and only when it is
                         // the chart's symbol.
-                        this._chartUiHelper.AddBar(instrumentName2, newbar, flag && isMain);
+                        this._chartUiHelper.AddBar(seriesName, newbar, isQuotingSymbol && isMain);
                         kvp.Value.Data.Add(newbar);
                     }
                 }
@@ -427,9 +427,9 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                     // every series is pushed.
                     if(updatedSymbolIndices.Contains(j) || !isInit)
                     {
-                        SymbolData symbolData2 = values[j];
-                        var symbolDataList = isInit ? symbolData2.Data : symbolData2.Cache;
-                        string instrumentName = M4.Chart.StockChartXHelper.GetChartSymbol(symbolData2.Symbol.Name);
+                        SymbolData seriesData = values[j];
+                        var symbolDataList = isInit ? seriesData.Data : seriesData.Cache;
+                        string instrumentName = M4.Chart.StockChartXHelper.GetChartSymbol(seriesData.Symbol.Name);
                         if (isInit)
                         {
                             ClearOhlc(instrumentName);
@@ -457,12 +457,12 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
 
                 if (!isInit)
                 {
-                    foreach (SymbolData symbolData3 in values)
+                    foreach (SymbolData seriesData in values)
                     {
                         // The cache is moved in front of Data only after the chart has received
                         // it.
-                        symbolData3.Data.InsertRange(0, symbolData3.Cache);
-                        symbolData3.Cache.Clear();
+                        seriesData.Data.InsertRange(0, seriesData.Cache);
+                        seriesData.Cache.Clear();
                     }
                 }
                 if (isInit) symbolData.Inited = true;
@@ -491,8 +491,8 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                 LoadingBars = false;
                 if (barsQueue.Count > 0)
                 {
-                    var data2 = barsQueue.Dequeue();
-                    InsertSymbolData(data2.Item1, data2.Item2);
+                    var queued = barsQueue.Dequeue();
+                    InsertSymbolData(queued.Item1, queued.Item2);
                 }
             }       
         }

@@ -33,7 +33,7 @@ namespace M4.User_Controls
             return _templatesManager.Get(key);
         }
 
-        private void _templatesManager_TemplateChanged(string arg1, GridElementStyle arg2)
+        private void _templatesManager_TemplateChanged(string templateName, GridElementStyle style)
         {
             UpdateTemplates();
         }

@@ -15,13 +15,13 @@ namespace M4.Chart.ChartTools.SVAIndicators
 
         public override bool Equals(object other)
         {
-            bool flag = false;
+            bool isEqual = false;
             if (other is SVARequest)
             {
                 SVARequest r = (other as SVARequest);
-                flag = (Symbol == r.Symbol && DataFeed == r.DataFeed);
+                isEqual = (Symbol == r.Symbol && DataFeed == r.DataFeed);
             }
-            return flag;
+            return isEqual;
         }
 
         /// <summary>

@@ -344,7 +344,7 @@ namespace M4.Data_Feed.Basics.Forms
         /// Reacts only to removal of symbol entities; a matching row is unticked so the grid stays
         /// in step with the portfolio.
         /// </summary>
-        private void OnCustomPortfoliosChanged(object arg1, Operations operation, List<Tuple<int, InstrumentPanelEntityType>> paths, InstrumentPanelEntityType type)
+        private void OnCustomPortfoliosChanged(object portfolioObject, Operations operation, List<Tuple<int, InstrumentPanelEntityType>> paths, InstrumentPanelEntityType type)
         {
             if (!type.HasBitFlag(InstrumentPanelEntityType.Symbol) || operation != Operations.Remove)
             {
@@ -354,7 +354,7 @@ namespace M4.Data_Feed.Basics.Forms
             for (int i = 0; i < _results.Count; i++)
             {
                 var row = _results[i];
-                if (row.PortfolioSymbol.Equals(arg1))
+                if (row.PortfolioSymbol.Equals(portfolioObject))
                 {
                     row.IsSelected = false;
                 }

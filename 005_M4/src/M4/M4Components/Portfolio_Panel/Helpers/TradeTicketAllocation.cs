@@ -941,7 +941,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             if (templates != null)
             {
-                string templatesXml = Encoding.ASCII.GetString(templates);
                 using (MemoryStream stream = new MemoryStream(templates))
                 {
                     stream.Position = 0;
@@ -1005,7 +1004,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             if (definitions != null)
             {
-                string xml = Encoding.ASCII.GetString(definitions);
                 using (MemoryStream stream = new MemoryStream(definitions))
                 {
                     stream.Position = 0;
@@ -1173,7 +1171,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     serializedData.Read(dataDefinition, 0, (int)serializedData.Length);
 
                     var filesInformation = _service.GetInformationOfFiles(dataDefinition);
-                    var xml2 = Encoding.ASCII.GetString(filesInformation);
                     MemoryStream stream = new MemoryStream(filesInformation);
                     stream.Position = 0;
                     XmlSerializer formatter2 = new XmlSerializer(typeof(List<FileInformation>));
@@ -1181,7 +1178,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 }
 
                 var fileTypeDefinitionsData = _service.GetFileTypeDefinitions(frmMain.GInstance.UserDataBaseName, fileTypeId);
-                var xml = Encoding.ASCII.GetString(fileTypeDefinitionsData);
                 MemoryStream stream2 = new MemoryStream(fileTypeDefinitionsData);
                 stream2.Position = 0;
                 XmlSerializer formatter3 = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));
@@ -1678,7 +1674,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 MemoryStream stream = null;
                 var result = _service.GetCurrencies(frmMain.GInstance.UserDataBaseName);
-                var xml = Encoding.ASCII.GetString(result);
 
                 stream = new MemoryStream(result);
                 stream.Position = 0;
@@ -1720,7 +1715,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             if (translations != null)
             {
-                var translationsXml = Encoding.ASCII.GetString(translations);
                 using (MemoryStream stream = new MemoryStream(translations))
                 {
                     stream.Position = 0;

@@ -410,7 +410,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             }
             if (allocationTemplates != null)
             {
-                string str = Encoding.ASCII.GetString(allocationTemplates);
                 using (MemoryStream memoryStream = new MemoryStream(allocationTemplates))
                 {
                     memoryStream.Position = 0;
@@ -500,7 +499,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             }
             if (templatedefinitions != null)
             {
-                string str = Encoding.ASCII.GetString(templatedefinitions);
                 using (MemoryStream memoryStream = new MemoryStream(templatedefinitions))
                 {
                     memoryStream.Position = 0;
@@ -551,7 +549,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 MemoryStream ms = null;
                 var b = service.GetCurrencies(frmMain.GInstance.UserDataBaseName);
-                var h1 = Encoding.ASCII.GetString(b);
                 ms = new MemoryStream(b);
                 ms.Position = 0;
                 try
@@ -686,7 +683,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 byte[] dataBinary = new byte[stream.Length];
                 stream.Read(dataBinary, 0, (int)stream.Length);
                 byte[] fileInformationBytes = service.GetInformationOfFiles(dataBinary);
-                var h1 = Encoding.ASCII.GetString(fileInformationBytes);
 
                 using (MemoryStream st = new MemoryStream(fileInformationBytes))
                 {
@@ -696,7 +692,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 }
 
                 var fileTypesBytes = service.GetFileTypeDefinitions(frmMain.GInstance.UserDataBaseName, fileTypeId);
-                var h3 = Encoding.ASCII.GetString(fileTypesBytes);
                 MemoryStream newStream;
                 newStream = new MemoryStream(fileTypesBytes);
                 newStream.Position = 0;

@@ -57,7 +57,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
 
                 if (serializedBindingList != null)
                 {
-                    string responseEncoded = Encoding.ASCII.GetString(serializedBindingList);
                     using (MemoryStream stream = new MemoryStream(serializedBindingList))
                     {
                         stream.Position = 0;

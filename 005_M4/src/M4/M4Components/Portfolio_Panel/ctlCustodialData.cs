@@ -1524,7 +1524,6 @@ namespace M4.M4Components.Portfolio_Panel
                     byte[] dataBytes = new byte[memoryStream.Length];
                     memoryStream.Read(dataBytes, 0, (int)memoryStream.Length);
                     var dataInformationBytes = svc.GetInformationOfFiles(dataBytes);
-                    var xmltest = System.Text.Encoding.ASCII.GetString(dataInformationBytes);
                     MemoryStream stream = new MemoryStream(dataInformationBytes);
                     stream.Position = 0;
                     XmlSerializer xss = new XmlSerializer(typeof(List<FileInformation>));
@@ -1535,7 +1534,6 @@ namespace M4.M4Components.Portfolio_Panel
                 // file was checked. Every checked file is parsed with this one definition.
                 var typeDefinitionsByte = svc.GetFileTypeDefinitions(frmMain.GInstance.UserDataBaseName, _fileType.Id);
 
-                var xmldef = System.Text.Encoding.ASCII.GetString(typeDefinitionsByte);
                 var definitionStream = new MemoryStream(typeDefinitionsByte);
                 definitionStream.Position = 0;
                 XmlSerializer definitionSerializer = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));

@@ -935,7 +935,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 			{
 				Portfolios = sv.GetPortfoliosByAccountsAndCurrencyIds(frmMain.GInstance.UserDataBaseName, accounts, currencyIds);
 			}
-			string xmlString = System.Text.Encoding.ASCII.GetString(Portfolios);
 
 			custodialDataStream = new MemoryStream(Portfolios);
 			custodialDataStream.Position = 0;

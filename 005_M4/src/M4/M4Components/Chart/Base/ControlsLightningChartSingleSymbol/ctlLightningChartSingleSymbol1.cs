@@ -813,7 +813,6 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             }
             if (symbols == null)
                 return;
-            var s = ASCIIEncoding.ASCII.GetString(symbols);
             using (MemoryStream mem = new MemoryStream(symbols))
             {
                 mem.Position = 0;

@@ -241,7 +241,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
                 List<RICToDataFeed> RICsymbols = null;
                 var ID = (int)ddlRIC.SelectedValue;
                 var res = svc.GetDataFeedSymbolsByRICID(frmMain.GInstance.UserDataBaseName, ID);
-                var resString = System.Text.Encoding.ASCII.GetString(res);
                 MemoryStream ms;
                 ms = new MemoryStream(res);
                 ms.Position = 0;

@@ -610,9 +610,9 @@ namespace M4.M4Components.Portfolio_Panel
                   
                     // Each known format is tried as an exact en-US parse, and the first format
                     // that fits wins.
-                    foreach (var format1 in _dateFormats)
+                    foreach (var format in _dateFormats)
                     {
-                        if (DateTime.TryParseExact(relativepos, format1, new CultureInfo("en-US"), DateTimeStyles.None, out fileDate))
+                        if (DateTime.TryParseExact(relativepos, format, new CultureInfo("en-US"), DateTimeStyles.None, out fileDate))
                         {
                             IsValid = true;
                             break;
@@ -625,9 +625,9 @@ namespace M4.M4Components.Portfolio_Panel
                         var Sp = file.Split('_', '.');
                         foreach (var spStr in Sp)
                         {
-                            foreach (var format1 in _dateFormats)
+                            foreach (var format in _dateFormats)
                             {
-                                if (DateTime.TryParseExact(spStr, format1, new CultureInfo("en-US"), DateTimeStyles.None, out fileDate))
+                                if (DateTime.TryParseExact(spStr, format, new CultureInfo("en-US"), DateTimeStyles.None, out fileDate))
                                 {
                                     IsValid = true;
                                     break;
@@ -903,9 +903,9 @@ namespace M4.M4Components.Portfolio_Panel
                         _typeName = names[0].Name;
                         return;
                     }
-                    foreach (var item1 in names)
+                    foreach (var candidate in names)
                     {
-                        var firstFormatSp = _dateFormats.FirstOrDefault(x => item1.FileNameStructure.ToLower().Contains(x.ToLower())); 
+                        var firstFormatSp = _dateFormats.FirstOrDefault(x => candidate.FileNameStructure.ToLower().Contains(x.ToLower())); 
                         if (firstFormatSp == null)
                             continue;
                         var reS = Regex.Match(file, @"\d+").Value;
@@ -915,9 +915,9 @@ namespace M4.M4Components.Portfolio_Panel
                         reS = reS.Substring(index);
 
 
-                        if (file.Replace(reS, "").Split('.', '_', ' ')[0] == item1.Name)
+                        if (file.Replace(reS, "").Split('.', '_', ' ')[0] == candidate.Name)
                         {
-                            _typeName = item1.Name;
+                            _typeName = candidate.Name;
                             return;
                         }
                     }
@@ -957,9 +957,9 @@ namespace M4.M4Components.Portfolio_Panel
                         typeName = names[0].Name;
                         return typeName;
                     }
-                    foreach (var item1 in names)
+                    foreach (var candidate in names)
                     {
-                        var firstFormatSp = _dateFormats.FirstOrDefault(x => item1.FileNameStructure.ToLower().Contains(x.ToLower())); 
+                        var firstFormatSp = _dateFormats.FirstOrDefault(x => candidate.FileNameStructure.ToLower().Contains(x.ToLower())); 
                         if (firstFormatSp == null)
                             continue;
                         var reS = Regex.Match(file, @"\d+").Value;
@@ -968,9 +968,9 @@ namespace M4.M4Components.Portfolio_Panel
                             continue;
                         reS = reS.Substring(index);
 
-                        if (file.Replace(reS, "").Split('.', '_', ' ')[0] == item1.Name)
+                        if (file.Replace(reS, "").Split('.', '_', ' ')[0] == candidate.Name)
                         {
-                            typeName = item1.Name;
+                            typeName = candidate.Name;
                             return typeName;
                         }
                     }

@@ -817,16 +817,16 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 }
                     
 
-                var result1 = service.SaveFilterGroupToTemplate(frmMain.GInstance.UserDataBaseName, cmbGroupFilters.SelectedItem.Value.ToString(),
+                var saveResult = service.SaveFilterGroupToTemplate(frmMain.GInstance.UserDataBaseName, cmbGroupFilters.SelectedItem.Value.ToString(),
                     TemplateId);
-                if (result1 != "1")
+                if (saveResult != "1")
                 {
-                    RadMessageBox.Show(result1, "Error Dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
+                    RadMessageBox.Show(saveResult, "Error Dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
                 }
-                var template1 = _templates.FirstOrDefault(x => x.Name == lvTemplates.SelectedItem.Text);
+                var cachedTemplate = _templates.FirstOrDefault(x => x.Name == lvTemplates.SelectedItem.Text);
                 // The item value is the group id as text and is stored as an int in the cached
                 // template.
-                template1.FilterGroup_ID = Convert.ToInt32(cmbGroupFilters.SelectedItem.Value);
+                cachedTemplate.FilterGroup_ID = Convert.ToInt32(cmbGroupFilters.SelectedItem.Value);
             }
         }
 

@@ -1173,15 +1173,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     var filesInformation = _service.GetInformationOfFiles(dataDefinition);
                     MemoryStream stream = new MemoryStream(filesInformation);
                     stream.Position = 0;
-                    XmlSerializer formatter2 = new XmlSerializer(typeof(List<FileInformation>));
-                    fileInformations = (List<FileInformation>)formatter2.Deserialize(stream);
+                    XmlSerializer filesSerializer = new XmlSerializer(typeof(List<FileInformation>));
+                    fileInformations = (List<FileInformation>)filesSerializer.Deserialize(stream);
                 }
 
                 var fileTypeDefinitionsData = _service.GetFileTypeDefinitions(frmMain.GInstance.UserDataBaseName, fileTypeId);
-                MemoryStream stream2 = new MemoryStream(fileTypeDefinitionsData);
-                stream2.Position = 0;
-                XmlSerializer formatter3 = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));
-                FileTypeDefinitionWithSeparator fileTypeDefinitions = (FileTypeDefinitionWithSeparator)formatter3.Deserialize(stream2);
+                MemoryStream definitionStream = new MemoryStream(fileTypeDefinitionsData);
+                definitionStream.Position = 0;
+                XmlSerializer definitionSerializer = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));
+                FileTypeDefinitionWithSeparator fileTypeDefinitions = (FileTypeDefinitionWithSeparator)definitionSerializer.Deserialize(definitionStream);
 
                 char separator = '\0';
 
@@ -1580,37 +1580,37 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             {
                 TradeTicketAllocationRow fileRow = new TradeTicketAllocationRow();
 
-                foreach (var property1 in _templateDefinitions)
+                foreach (var definition in _templateDefinitions)
                 {
-                    switch (property1.talnetorProperty)
+                    switch (definition.talnetorProperty)
                     {
                         case "CustodialAccount":
-                            fileRow.CustodialAccount = row[property1.typeProperty].Value;
+                            fileRow.CustodialAccount = row[definition.typeProperty].Value;
                             break;
                         case "RIC":
-                            fileRow.RIC = row[property1.typeProperty].Value;
+                            fileRow.RIC = row[definition.typeProperty].Value;
                             break;
                         case "TradeType":
-                            fileRow.TradeType = row[property1.typeProperty].Value;
+                            fileRow.TradeType = row[definition.typeProperty].Value;
                             break;
                         case "TradeDate":
                             // The template's date format is TypeDateTemplate with the "DateTime -
                             // " prefix removed. An empty cell gives DateTime.MinValue.
-                            fileRow.TradeDate = string.IsNullOrEmpty(row[property1.typeProperty].Value) == true ? DateTime.MinValue : DateTime.ParseExact(row[property1.typeProperty].Value, property1.TypeDateTemplate.Replace("DateTime - ", ""), provider);
+                            fileRow.TradeDate = string.IsNullOrEmpty(row[definition.typeProperty].Value) == true ? DateTime.MinValue : DateTime.ParseExact(row[definition.typeProperty].Value, definition.TypeDateTemplate.Replace("DateTime - ", ""), provider);
                             break;
                         case "SettleDate":
-                            fileRow.SettleDate = string.IsNullOrEmpty(row[property1.typeProperty].Value) == true ? DateTime.MinValue : DateTime.ParseExact(row[property1.typeProperty].Value, property1.TypeDateTemplate.Replace("DateTime - ", ""), provider);
+                            fileRow.SettleDate = string.IsNullOrEmpty(row[definition.typeProperty].Value) == true ? DateTime.MinValue : DateTime.ParseExact(row[definition.typeProperty].Value, definition.TypeDateTemplate.Replace("DateTime - ", ""), provider);
                             break;
                         case "Quantity":
                             // These values are parsed with the current culture, unlike the dates,
                             // which use the invariant culture. An empty cell gives 0.
-                            fileRow.Quantity = string.IsNullOrEmpty(row[property1.typeProperty].Value) == true ? 0 : Convert.ToDecimal(row[property1.typeProperty].Value);
+                            fileRow.Quantity = string.IsNullOrEmpty(row[definition.typeProperty].Value) == true ? 0 : Convert.ToDecimal(row[definition.typeProperty].Value);
                             break;
                         case "Price":
-                            fileRow.Price = string.IsNullOrEmpty(row[property1.typeProperty].Value) == true ? 0 : Convert.ToDecimal(row[property1.typeProperty].Value);
+                            fileRow.Price = string.IsNullOrEmpty(row[definition.typeProperty].Value) == true ? 0 : Convert.ToDecimal(row[definition.typeProperty].Value);
                             break;
                         case "Commission":
-                            fileRow.Comission = string.IsNullOrEmpty(row[property1.typeProperty].Value) == true ? 0 : Convert.ToDecimal(row[property1.typeProperty].Value);
+                            fileRow.Comission = string.IsNullOrEmpty(row[definition.typeProperty].Value) == true ? 0 : Convert.ToDecimal(row[definition.typeProperty].Value);
                             break;
                     }
                 }
@@ -1628,9 +1628,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 // template does not map places no restriction on the match. Every allocation row
                 // starts from its own copy of the file rows.
                 IEnumerable<TradeTicketAllocationRow> rows = fileData.DeepCopy();
-                foreach (var property1 in _templateDefinitions)
+                foreach (var definition in _templateDefinitions)
                 {
-                    switch (property1.talnetorProperty)
+                    switch (definition.talnetorProperty)
                     {
                         case "CustodialAccount":
                             rows = rows.Where(x => x.CustodialAccount.Trim() == item.CustodialAccount.Trim());

@@ -298,11 +298,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         // Collects one date format per file type from the {}-delimited parts of
                         // FileNameStructure. It takes the first part containing yy, mm and dd,
                         // lowercased and without duplicates.
-                        foreach (var row1 in row.FileNameStructure.Split(new char[]{'{', '}'}))
+                        foreach (var part in row.FileNameStructure.Split(new char[]{'{', '}'}))
                         {
-                            if (!_dateFormats.Contains(row1.ToLower()) && row1.ToLower().Contains("yy") && row1.ToLower().Contains("mm") && row1.ToLower().Contains("dd"))
+                            if (!_dateFormats.Contains(part.ToLower()) && part.ToLower().Contains("yy") && part.ToLower().Contains("mm") && part.ToLower().Contains("dd"))
                             {
-                                _dateFormats.Add(row1.ToLower());
+                                _dateFormats.Add(part.ToLower());
                                 
                                 break;
                             }
@@ -630,11 +630,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             // of the name is tried against every known format, and the first success wins.
             if(!isParced)
             {
-                foreach (var row1 in file.Split('_','.'))
+                foreach (var piece in file.Split('_','.'))
                 {
-                    foreach (var row2 in _dateFormats)
+                    foreach (var format in _dateFormats)
                     {
-                        if (DateTime.TryParseExact(row1, row2, new CultureInfo("en-US"), DateTimeStyles.None, out date))
+                        if (DateTime.TryParseExact(piece, format, new CultureInfo("en-US"), DateTimeStyles.None, out date))
                         {
                             isParced = true;
                             break;
@@ -695,8 +695,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 MemoryStream newStream;
                 newStream = new MemoryStream(fileTypesBytes);
                 newStream.Position = 0;
-                var itemsSerializer1 = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));
-                var fileTypeDefinitions = (FileTypeDefinitionWithSeparator)itemsSerializer1.Deserialize(newStream);
+                var definitionSerializer = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));
+                var fileTypeDefinitions = (FileTypeDefinitionWithSeparator)definitionSerializer.Deserialize(newStream);
                 char separator = '\0';
                 // Delimited types carry the separator between double quotes, and the quoted text
                 // must be exactly one character for Convert.ToChar. FlatFile means fixed width,
@@ -717,11 +717,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // lookups by property name find a key.
                     if (rows.Count == 0)
                     {
-                        var row1 = new Dictionary<string, ValueAndTalnetorProperty>();
-                        groupFilename.FileDictionary.Add(row1);
+                        var rowValues = new Dictionary<string, ValueAndTalnetorProperty>();
+                        groupFilename.FileDictionary.Add(rowValues);
                         foreach (var item in fileTypeDefinitions.Property)
                         {
-                            row1.Add(item.Property, new ValueAndTalnetorProperty(""));
+                            rowValues.Add(item.Property, new ValueAndTalnetorProperty(""));
                         }
                         continue;
                     }
@@ -732,13 +732,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         rows.RemoveRange(0, fileTypeDefinitions.FirstData - 1);
                         foreach (var row in rows)
                         {
-                            var row1 = new Dictionary<string, ValueAndTalnetorProperty>();
-                            groupFilename.FileDictionary.Add(row1);
+                            var rowValues = new Dictionary<string, ValueAndTalnetorProperty>();
+                            groupFilename.FileDictionary.Add(rowValues);
                             var arr = row.TrimEnd('\r').Split(separator);
                             for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                             {
                                 // Missing trailing columns become empty strings.
-                                row1.Add(fileTypeDefinitions.Property[i].Property, arr.Length > i ? new ValueAndTalnetorProperty(arr[i]) : new ValueAndTalnetorProperty(""));
+                                rowValues.Add(fileTypeDefinitions.Property[i].Property, arr.Length > i ? new ValueAndTalnetorProperty(arr[i]) : new ValueAndTalnetorProperty(""));
                             }
                         }
                     }
@@ -748,10 +748,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         // file order. The shared list is guarded by the lock, while each row
                         // dictionary belongs to its own iteration.
                         Parallel.ForEach(rows,(row, state) => {
-                            var row1 = new Dictionary<string, ValueAndTalnetorProperty>();
+                            var rowValues = new Dictionary<string, ValueAndTalnetorProperty>();
                             lock (groupFilename)
                             {
-                                groupFilename.FileDictionary.Add(row1);
+                                groupFilename.FileDictionary.Add(rowValues);
                             }
                             for (int i = 0; i < fileTypeDefinitions.Property.Count; i++)
                             {
@@ -763,24 +763,24 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 {
                                     // A repeated property name is stored with one trailing space
                                     // appended, so both values are kept.
-                                    if (row1.ContainsKey(fileTypeDefinitions.Property[i].Property))
+                                    if (rowValues.ContainsKey(fileTypeDefinitions.Property[i].Property))
                                     {
-                                        row1.Add(fileTypeDefinitions.Property[i].Property+" ", new ValueAndTalnetorProperty(""));
+                                        rowValues.Add(fileTypeDefinitions.Property[i].Property+" ", new ValueAndTalnetorProperty(""));
                                     }
                                     else
                                     {
-                                        row1.Add(fileTypeDefinitions.Property[i].Property, new ValueAndTalnetorProperty(""));
+                                        rowValues.Add(fileTypeDefinitions.Property[i].Property, new ValueAndTalnetorProperty(""));
                                     }
                                 }
                                 else if (fileTypeDefinitions.Property[i].Offset - 1 + fileTypeDefinitions.Property[i].Length > row.Length && !fileTypeDefinitions.Property[i].Type.ToLower().Contains("decimal"))
                                 {
-                                    if (row1.ContainsKey(fileTypeDefinitions.Property[i].Property))
+                                    if (rowValues.ContainsKey(fileTypeDefinitions.Property[i].Property))
                                     {
-                                        row1.Add(fileTypeDefinitions.Property[i].Property + " ", new ValueAndTalnetorProperty(row.Substring(fileTypeDefinitions.Property[i].Offset - 1).Trim()));
+                                        rowValues.Add(fileTypeDefinitions.Property[i].Property + " ", new ValueAndTalnetorProperty(row.Substring(fileTypeDefinitions.Property[i].Offset - 1).Trim()));
                                     }
                                     else
                                     {
-                                        row1.Add(fileTypeDefinitions.Property[i].Property, new ValueAndTalnetorProperty(row.Substring(fileTypeDefinitions.Property[i].Offset - 1).Trim()));
+                                        rowValues.Add(fileTypeDefinitions.Property[i].Property, new ValueAndTalnetorProperty(row.Substring(fileTypeDefinitions.Property[i].Offset - 1).Trim()));
                                     }
                                 }
                                 else
@@ -837,13 +837,13 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                             val = "0";
                                         }
                                     }
-                                    if (row1.ContainsKey(fileTypeDefinitions.Property[i].Property))
+                                    if (rowValues.ContainsKey(fileTypeDefinitions.Property[i].Property))
                                     {
-                                        row1.Add(fileTypeDefinitions.Property[i].Property+" ", new ValueAndTalnetorProperty(val));
+                                        rowValues.Add(fileTypeDefinitions.Property[i].Property+" ", new ValueAndTalnetorProperty(val));
                                     }
                                     else
                                     {
-                                        row1.Add(fileTypeDefinitions.Property[i].Property, new ValueAndTalnetorProperty(val));
+                                        rowValues.Add(fileTypeDefinitions.Property[i].Property, new ValueAndTalnetorProperty(val));
                                     }
                                 }
                             }
@@ -1087,35 +1087,35 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
                 // Only the first file is read, and only rows whose mapped RIC equals the selected
                 // one.
-                foreach (var row1 in _filedata[0].FileDictionary.Where(x => x[talnetorPropertyForRIC].Value == cmbRIC.SelectedItem.Text))
+                foreach (var fileRow in _filedata[0].FileDictionary.Where(x => x[talnetorPropertyForRIC].Value == cmbRIC.SelectedItem.Text))
                 {
                     // Consecutive rows with the same custodial account give one row, taken from
                     // the first of them. The same account appearing again after a different one
                     // gives another row.
-                    if (!(tempCustodialAccount == row1[custodialAccountPropertyName].Value))
+                    if (!(tempCustodialAccount == fileRow[custodialAccountPropertyName].Value))
                     {
-                        tempCustodialAccount = row1[custodialAccountPropertyName].Value;
+                        tempCustodialAccount = fileRow[custodialAccountPropertyName].Value;
                         var row = new ReconciliationRow();
-                        foreach (var item1 in _templateDefinitions)
+                        foreach (var definition in _templateDefinitions)
                         {
-                            switch (item1.talnetorProperty)
+                            switch (definition.talnetorProperty)
                             {
                                 case "Portfolio":
-                                    row.Portfolio = row1[item1.typeProperty].Value;
+                                    row.Portfolio = fileRow[definition.typeProperty].Value;
                                     break;
                                 case "Account":
-                                    row.Account = row1[item1.typeProperty].Value;
+                                    row.Account = fileRow[definition.typeProperty].Value;
                                     break;
                                 case "CustodialAccount":
-                                    row.CustodialAccount = row1[item1.typeProperty].Value;
+                                    row.CustodialAccount = fileRow[definition.typeProperty].Value;
                                     break;
                                 case "Quantity":
                                     // Converted with the current culture, matching how implied
                                     // decimals were written back.
-                                    row.QuantityFile = Convert.ToDecimal(row1[item1.typeProperty].Value);
+                                    row.QuantityFile = Convert.ToDecimal(fileRow[definition.typeProperty].Value);
                                     break;
                                 case "Cost":
-                                    row.CostFile = Convert.ToDecimal(row1[item1.typeProperty].Value);
+                                    row.CostFile = Convert.ToDecimal(fileRow[definition.typeProperty].Value);
                                     break;
                                 default:
                                     break;

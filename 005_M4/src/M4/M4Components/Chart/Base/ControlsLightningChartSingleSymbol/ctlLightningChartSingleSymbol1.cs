@@ -817,8 +817,8 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             {
                 mem.Position = 0;
                 var serializer = new XmlSerializer(typeof(List<string>));
-                var s1 = (List<string>)serializer.Deserialize(mem);
-                foreach (var item in s1)
+                var symbolNames = (List<string>)serializer.Deserialize(mem);
+                foreach (var item in symbolNames)
                 {
                     cmbDatabaseList.Items.Add(new RadCheckedListDataItem(item));
                 }
@@ -1484,7 +1484,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 _chartUiHelper.DictionarySpiderChart.Clear();
             }
 
-            var list1 = frmMain.GInstance.GetCustomIndicators();
+            var customIndicators = frmMain.GInstance.GetCustomIndicators();
 
             // Indicators are added per symbol. The axis titles are rewritten on every pass with
             // the same template values.
@@ -1498,7 +1498,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                     {
                         if (row.CustomIndicator != null)
                         {
-                            await _customIndicatorsManager.Add(list1.FirstOrDefault(x => x.Name == row.CustomIndicator.Name).DeepCopy(), Parameter3D.X, symbol);
+                            await _customIndicatorsManager.Add(customIndicators.FirstOrDefault(x => x.Name == row.CustomIndicator.Name).DeepCopy(), Parameter3D.X, symbol);
                         }
                         else
                         {
@@ -1513,7 +1513,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 }
                 if (template.CustomIndicatorX != null)
                 {
-                    await _customIndicatorsManager.Add(list1.FirstOrDefault(x => x.Name == template.CustomIndicatorX.Name).DeepCopy(), Parameter3D.X, symbol);
+                    await _customIndicatorsManager.Add(customIndicators.FirstOrDefault(x => x.Name == template.CustomIndicatorX.Name).DeepCopy(), Parameter3D.X, symbol);
                     lightningChart1.ViewXY.XAxes[0].Title.Text = template.CustomIndicatorX.Name;
                     lightningChart1.View3D.XAxisPrimary3D.Title.Text = template.CustomIndicatorX.Name;
                 }
@@ -1526,7 +1526,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 }
                 if (template.CustomIndicatorY != null)
                 {
-                    await _customIndicatorsManager.Add(list1.FirstOrDefault(x => x.Name == template.CustomIndicatorY.Name).DeepCopy(), Parameter3D.Y, symbol);
+                    await _customIndicatorsManager.Add(customIndicators.FirstOrDefault(x => x.Name == template.CustomIndicatorY.Name).DeepCopy(), Parameter3D.Y, symbol);
                     lightningChart1.ViewXY.YAxes[0].Title.Text = template.CustomIndicatorY.Name;
                     lightningChart1.View3D.YAxisPrimary3D.Title.Text = template.CustomIndicatorY.Name;
                 }
@@ -1539,7 +1539,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 }
                 if (template.CustomIndicatorDotSize != null)
                 {
-                    await _customIndicatorsManager.Add(list1.FirstOrDefault(x => x.Name == template.CustomIndicatorDotSize.Name).DeepCopy(), Parameter3D.DotSize, symbol);
+                    await _customIndicatorsManager.Add(customIndicators.FirstOrDefault(x => x.Name == template.CustomIndicatorDotSize.Name).DeepCopy(), Parameter3D.DotSize, symbol);
                 }
                 else
                 {
@@ -1551,7 +1551,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 {
                     if (template.CustomIndicatorZ != null)
                     {
-                        await _customIndicatorsManager.Add(list1.FirstOrDefault(x => x.Name == template.CustomIndicatorZ.Name).DeepCopy(), Parameter3D.Z, symbol);
+                        await _customIndicatorsManager.Add(customIndicators.FirstOrDefault(x => x.Name == template.CustomIndicatorZ.Name).DeepCopy(), Parameter3D.Z, symbol);
                         lightningChart1.View3D.ZAxisPrimary3D.Title.Text = template.CustomIndicatorZ.Name;
                     }
                     else

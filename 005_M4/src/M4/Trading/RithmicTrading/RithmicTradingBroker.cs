@@ -473,19 +473,18 @@ namespace M4.Trading.RithmicTrading
 
             set
             {
-                var value2 = value;
-                if (value2 != null && (_currentAccount != value2))
+                if (value != null && (_currentAccount != value))
                 {
                     // The stored instance with the same Id becomes current, never the caller's
                     // object. An unknown id raises NewError and leaves the current account
                     // unchanged. Null is ignored.
-                    if (_accounts.ContainsKey(value2.Id))
+                    if (_accounts.ContainsKey(value.Id))
                     {
-                        _currentAccount = _accounts[value2.Id];
+                        _currentAccount = _accounts[value.Id];
                         PrimaryAccountChanged?.Invoke(this, _currentAccount);
                     }
                     else
-                        NewError?.Invoke(this, "Account \"" + value2.Id + "\" not found.");
+                        NewError?.Invoke(this, "Account \"" + value.Id + "\" not found.");
                 }
             }
         }

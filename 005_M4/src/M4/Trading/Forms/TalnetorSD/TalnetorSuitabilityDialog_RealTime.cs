@@ -150,13 +150,13 @@ namespace M4.Trading.Forms.TalnetorSD
             }
             if (_RICName != null)
             {
-                var res22 = _SymbolsSubscribed.FirstOrDefault(x => x.Name == _RICName.DataFeedSymbol);
-                if (res22 != null && res22.Last != _previousPrice)
+                var subscribedSymbol = _SymbolsSubscribed.FirstOrDefault(x => x.Name == _RICName.DataFeedSymbol);
+                if (subscribedSymbol != null && subscribedSymbol.Last != _previousPrice)
                 {
-                    lblSymbol.Text = res22.Last.ToString();
+                    lblSymbol.Text = subscribedSymbol.Last.ToString();
                     // A zero or positive change from the previous price shows green, a drop shows
                     // red.
-                    lblSymbol.ForeColor = (res22.Last - _previousPrice >= 0) ? System.Drawing.Color.Lime : System.Drawing.Color.Red;
+                    lblSymbol.ForeColor = (subscribedSymbol.Last - _previousPrice >= 0) ? System.Drawing.Color.Lime : System.Drawing.Color.Red;
                     SymbolLastChange();
                 }
             }

@@ -711,10 +711,10 @@ namespace M4
 				var price = tick.Price;
 				if (price > 0)
 				{
-					var tick1 = new WrappedQuote(tick.Symbol.Symbol, price, (int)deltaVolume.Value, GetCorrectDate(tick.Date), tick.Ask, (int)tick.AskSize, tick.Bid, (int)tick.BidSize, tick.AdditionalFields);
+					var wrappedQuote = new WrappedQuote(tick.Symbol.Symbol, price, (int)deltaVolume.Value, GetCorrectDate(tick.Date), tick.Ask, (int)tick.AskSize, tick.Bid, (int)tick.BidSize, tick.AdditionalFields);
 
 					if (NewQuote != null)
-						NewQuote(FeedKey + " " + tick.Symbol.DataFeed, tick1);
+						NewQuote(FeedKey + " " + tick.Symbol.DataFeed, wrappedQuote);
 				}
 			}
 			catch (Exception ex)

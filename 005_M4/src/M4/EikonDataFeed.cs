@@ -692,10 +692,10 @@ namespace M4
                     }
                     else
                     {
-                        var last2 = quote.Ask ?? quote.Bid;
-                        if (last2 != null)
+                        var askOrBid = quote.Ask ?? quote.Bid;
+                        if (askOrBid != null)
                         {
-                            quote.Last = last2.Value;
+                            quote.Last = askOrBid.Value;
                         }
                         else
                         {

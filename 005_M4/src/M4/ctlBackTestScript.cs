@@ -96,8 +96,8 @@ namespace M4
                 }
             });
 
-            var item2 = cmbIndicator.Items.FirstOrDefault(i => i.Text == selectedText);
-            cmbIndicator.SelectedIndex = (item2 != null) ? item2.Index : 0;
+            var selectedItem = cmbIndicator.Items.FirstOrDefault(i => i.Text == selectedText);
+            cmbIndicator.SelectedIndex = (selectedItem != null) ? selectedItem.Index : 0;
         }
 
         private async void AddFormulaToText(RadDropDownList list, RadTextBoxControl textBox)

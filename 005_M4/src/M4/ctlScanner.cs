@@ -1213,9 +1213,9 @@ namespace M4
             Stream zippedStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("M4.Images.gradient_green.bmp");
             if (zippedStream != null)
             {
-                var bmpOut1 = ResizeImage(new Bitmap(zippedStream), Width, Height);
-                Bitmap bmp = new Bitmap(bmpOut1.Width, bmpOut1.Height);
-                Graphics.FromImage(bmp).DrawImage(bmpOut1, 0, 0, bmpOut1.Width, bmpOut1.Height);
+                var resized = ResizeImage(new Bitmap(zippedStream), Width, Height);
+                Bitmap bmp = new Bitmap(resized.Width, resized.Height);
+                Graphics.FromImage(bmp).DrawImage(resized, 0, 0, resized.Width, resized.Height);
                 return bmp;
             }
             else
@@ -1653,7 +1653,7 @@ namespace M4
                         decimal newId = parsedTaqrgetId;
                         lock (_groups)
                         {
-                            var sourceInfo2 = _groups[intSourceId];
+                            var sourceGroup = _groups[intSourceId];
                             _groups.Remove(intSourceId); //temporarely removing it to avoid collision
                             // Dropping onto a group with a larger id: the source gets the midpoint
                             // between the target and the next larger id, or target + 100 when the
@@ -1689,8 +1689,8 @@ namespace M4
                                     newId = newId - 100;
                                 }
                             }
-                            sourceInfo2.Id = newId;
-                            _groups.Add(sourceInfo2);
+                            sourceGroup.Id = newId;
+                            _groups.Add(sourceGroup);
                         }
 
                         var sourceNewGroupName = newId + WatchGroupComparer.GroupIdSplitChar + sourceValues[1];

@@ -583,7 +583,7 @@ namespace M4.M4Components.Portfolio_Panel
 
 			foreach (CRM2StatementRow CRM2StatementRow in CRM2StatementRows.Where(x => x.CRM2StatementID == CRM2Statement.CRM2StatementID))
 			{
-				ExxNode node1 = new ExxNode(CRM2StatementRow.Name, InstrumentPanelEntityType.Symbol)
+				ExxNode rowNode = new ExxNode(CRM2StatementRow.Name, InstrumentPanelEntityType.Symbol)
 				{
 					Tag = "CRM2StatementRow",
 					data = CRM2StatementRow
@@ -593,16 +593,16 @@ namespace M4.M4Components.Portfolio_Panel
 				// performance report.
 				if (CRM2StatementRow.Type == 1)
 				{
-					nodeReport.Childs.Add(node1);
-					nodeReport.Nodes.Add(node1);
+					nodeReport.Childs.Add(rowNode);
+					nodeReport.Nodes.Add(rowNode);
 				}	
 				else
                 {
-					nodePerf.Childs.Add(node1);
-					nodePerf.Nodes.Add(node1);
+					nodePerf.Childs.Add(rowNode);
+					nodePerf.Nodes.Add(rowNode);
                 }
 
-				_nodesCRM2Statements.Add(node1);
+				_nodesCRM2Statements.Add(rowNode);
 			}
 		}
 
@@ -2073,8 +2073,8 @@ namespace M4.M4Components.Portfolio_Panel
             {
 				var fee = _performanceFeeCalculationList.FirstOrDefault(x => x.PerformanceFeeCalculationID == rec.FeeID);
 				// Performance fee nodes are labelled by fee name, so the node is found by name.
-				var node1 = _nodesFilePerf.FirstOrDefault(x => x.Name == fee.Name);
-				using (PerformanceFeeDialog dlg = new PerformanceFeeDialog(trvStructure, node1, _datesPerf, _performanceFeeCalculationList, _nodesFilePerf, CustodialDataPathes, _nodesCRM2Statements, _isPerformanceFeeDataEnabled, fee, true, true))
+				var feeNode = _nodesFilePerf.FirstOrDefault(x => x.Name == fee.Name);
+				using (PerformanceFeeDialog dlg = new PerformanceFeeDialog(trvStructure, feeNode, _datesPerf, _performanceFeeCalculationList, _nodesFilePerf, CustodialDataPathes, _nodesCRM2Statements, _isPerformanceFeeDataEnabled, fee, true, true))
 					dlg.ShowDialog();
 			}
 		}

@@ -336,15 +336,15 @@ namespace M4.M4Components.Portfolio_Panel
                             // Allocation and reconciliation leaves keep their own record in data
                             // and the owning ticket in data1. The edit handlers read the ticket
                             // from data1.
-                            var nodeFileName2 = new ExxNode(allocation.RIC + " - " + allocation.NumberOfAccounts.ToString() + " accounts " + allocation.AllocationFileSelect, InstrumentPanelEntityType.Symbol)
+                            var allocationNode = new ExxNode(allocation.RIC + " - " + allocation.NumberOfAccounts.ToString() + " accounts " + allocation.AllocationFileSelect, InstrumentPanelEntityType.Symbol)
                             {
                                 Tag = "allocation",
                                 CheckType = CheckType.CheckBox,
                                 data = allocation,
                                 data1 = ticket
                             };
-                            allocationGroupNode.Nodes.Add(nodeFileName2);
-                            allocationGroupNode.Childs.Add(nodeFileName2);
+                            allocationGroupNode.Nodes.Add(allocationNode);
+                            allocationGroupNode.Childs.Add(allocationNode);
                         }
                         var reconciliations = (this._reconciliationData ?? new List<ReconciliationTop>()).Where(x => x.TicketId == ticket.TicketId);
 

@@ -132,24 +132,22 @@ namespace M4.JALVANEX
                     for (var i = 1; i < path.Length; i++)
                     {
                         text = path[i];
-                        var node2 = trvBasketConstituents.GetNodeByName(text, node);
-                        if (node2 == null)
+                        var childNode = trvBasketConstituents.GetNodeByName(text, node);
+                        if (childNode == null)
                         {
-                            node2 = new RadTreeNode()
+                            childNode = new RadTreeNode()
                             {
                                 Name = text,
                                 Text = text,
                             };
-                            node.Nodes.Add(node2);
+                            node.Nodes.Add(childNode);
                         }
-                        if (!list.Contains(node2))
+                        if (!list.Contains(childNode))
                         {
-                            list.Add(node2);
+                            list.Add(childNode);
                         }
-                        node = node2;
+                        node = childNode;
                     }
-
-                    var node3 = node;
 
                     // A new leaf is created on every call. Leaves from the previous call are not
                     // in the list, so RemoveNodes drops them and only the fresh ones remain.
@@ -160,7 +158,7 @@ namespace M4.JALVANEX
                         Tag = item,
                     };
 
-                    node3.Nodes.Add(finalNode);
+                    node.Nodes.Add(finalNode);
                     if (!list.Contains(finalNode))
                     {
                         list.Add(finalNode);

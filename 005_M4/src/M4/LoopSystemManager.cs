@@ -435,7 +435,7 @@ namespace M4
                     }
 
                     // Points at the forward link to evaluate next.
-                    var index2 = 0;
+                    var linkIndex = 0;
 
                     var restart = false;
                     while (restart == false)
@@ -448,7 +448,7 @@ namespace M4
                             return;
                         }
 
-                        var link = forwardLinks[index2];
+                        var link = forwardLinks[linkIndex];
 
                         var currentStep = currentSteps[link.StepIndex];
 
@@ -511,7 +511,7 @@ namespace M4
                                 // Any other fill moves to the filled leg's forward links and
                                 // starts from the first one.
                                 forwardLinks = leg.ForwardLinks;
-                                index2 = 0;
+                                linkIndex = 0;
 
                                 if (forwardLinks.Count > 0)
                                 {
@@ -528,10 +528,10 @@ namespace M4
                         {
                             // An unfilled link passes the turn to the next candidate, wrapping
                             // round, so each pass evaluates one link.
-                            index2++;
-                            if (index2 >= forwardLinks.Count)
+                            linkIndex++;
+                            if (linkIndex >= forwardLinks.Count)
                             {
-                                index2 = 0;
+                                linkIndex = 0;
                             }
                         }
 
@@ -675,17 +675,17 @@ namespace M4
 
                 if (bars == null || bars.Count == 0) continue;
 
-                var keys2 = bars.Keys.ToList();
+                var intervals = bars.Keys.ToList();
                 for (var j = 0; j < bars.Keys.Count; j++)
                 {
-                    var interval = keys2[j];
-                    var bars2 = bars[interval];
+                    var interval = intervals[j];
+                    var intervalBars = bars[interval];
 
-                    lock (bars2)
+                    lock (intervalBars)
                     {
                         // The bar list is never empty here because loading stops the system when
                         // any series comes back empty.
-                        var bar = bars2.Last();
+                        var bar = intervalBars.Last();
 
                         // A quote extends the last bar while that bar is still open or has the
                         // same timestamp. Otherwise it starts a new bar, with its time rounded
@@ -714,7 +714,7 @@ namespace M4
 
                             var b = BarFactory.Create(pu);
                             b.TradeDate = HistoricalHelper.RoundTime(b.TradeDate, periodicity);
-                            bars2.Add(b);
+                            intervalBars.Add(b);
                         }
                     }
                 }

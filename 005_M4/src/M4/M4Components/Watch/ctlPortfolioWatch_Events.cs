@@ -588,8 +588,6 @@ namespace M4.M4Components.Watch
         {
             if (e.RowElement.IsSelected)
             {
-                var highlightColor = _selectionHighlightColor;
-
                 e.RowElement.BackColor = _selectionHighlightColor;
             }
             else

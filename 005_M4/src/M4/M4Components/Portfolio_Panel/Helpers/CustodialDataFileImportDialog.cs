@@ -450,7 +450,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 // culture reads it back. Typed text that is not a date is left out.
                 if (DateTime.TryParse(txtFinalDate.Text, out DateTime selectDay))
                     window.SelectDay = selectDay;
-                var asd = window.SelectDay;
                 if (window.ShowDialog().IsOk())
                 {
                     // 1900-01-01 counts as no day chosen, and the user is asked to pick again.

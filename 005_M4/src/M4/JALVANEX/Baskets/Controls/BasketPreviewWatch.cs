@@ -695,7 +695,6 @@ namespace M4.JALVANEX.Baskets.Controls
         {
             if (e.RowElement.IsSelected)
             {
-                var color = _selectionHighlightColor;
                 e.RowElement.BackColor = _selectionHighlightColor;
             }
             else

@@ -839,13 +839,11 @@ namespace M4.Trading.Forms.TalnetorSD
         {
             if (ddlInformation.SelectedIndex == 1)
             {
-                var serverstring = "";
                 byte[] FormulasService_data = null;
                 using (Service srv = new Service())
                 {
                     FormulasService_data = srv.GetIBPortfolios(frmMain.GInstance.UserDataBaseName);
                 }
-                serverstring = FormulasService_data != null ? Encoding.ASCII.GetString(FormulasService_data) : "";
                 if (FormulasService_data != null)
                 {
                     using (MemoryStream ms = new MemoryStream(FormulasService_data))

@@ -28,7 +28,6 @@ namespace M4
             InitializeComponent();
 
             this.radLblTextMessage.Text = message;
-            int messageWidth = radLblTextMessage.Width;
 
             base.FormElement.TitleBar.TitlePrimitive.ForeColor = Color.White;
 

@@ -562,7 +562,6 @@ namespace M4
 		{
 			bool isBanner =  chkBuyBannerColor.IsChecked;
 			bool isBar = chkBuyBarColor.IsChecked;
-			bool isSymbol = chkBuySymbol.IsChecked;
 
 			// Banner takes priority over bar. When neither is checked, the type falls back to
 			// Symbol.
@@ -595,7 +594,6 @@ namespace M4
 		{
 			bool isBanner =  chkSellBannerColor.IsChecked;
 			bool isBar = chkSellBarColor.IsChecked;
-			bool isSymbol = chkSellSymbol.IsChecked;
 
 			EADisplayProperties props = new EADisplayProperties { Type = isBanner ? EADisplayType.BannerColor : isBar ? EADisplayType.BarColor : EADisplayType.Symbol};
 

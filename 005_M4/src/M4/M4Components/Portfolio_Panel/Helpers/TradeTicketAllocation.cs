@@ -365,7 +365,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // upload. No local file remains, whether or not PutFile succeeds.
                     System.IO.BinaryReader B = new System.IO.BinaryReader(File.Open(path, System.IO.FileMode.Open, System.IO.FileAccess.Read));
                     B.BaseStream.Position = 0;
-                    byte[] AttachFile = (byte[])B.ReadBytes(Convert.ToInt32(B.BaseStream.Length));
+                    byte[] AttachFile = B.ReadBytes(Convert.ToInt32(B.BaseStream.Length));
                     B.Close();
                     File.Delete(path);
 

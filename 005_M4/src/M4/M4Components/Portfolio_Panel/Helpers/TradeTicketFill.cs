@@ -78,11 +78,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             // trade, so trade must be non-null whenever isUpdate is true.
             if (!isUpdate)
             {
-                id = (int)(_node.data as Ticket).TicketId;
+                id = (_node.data as Ticket).TicketId;
             }
             else
             {
-                id = (int)trade.TicketId;
+                id = trade.TicketId;
             }
 
             // The only item in the list, so the ticket id cannot be changed in this dialog.

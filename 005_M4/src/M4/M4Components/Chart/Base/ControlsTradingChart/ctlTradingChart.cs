@@ -1336,7 +1336,7 @@ namespace M4.M4Components.Chart.Base.ControlsTradingChart
                 firstDate = SymbolsManager[decimal.Zero].DateTime;
                 // The request runs from the main symbol's first record to its last record, moved
                 // forward by AddTimeFrame with the chart's periodicity and interval.
-                DateTime endDate = SymbolsManager[(decimal)count - decimal.One].DateTime.AddTimeFrame(Periodicity, BarInterval);
+                DateTime endDate = SymbolsManager[count - decimal.One].DateTime.AddTimeFrame(Periodicity, BarInterval);
 
                 _dataManager.GetHistoryAsync(
                     SelectedFeedKey,

@@ -555,7 +555,7 @@ namespace M4.JALVANEX.Baskets.Controls
                         e.Row.IsSelected = true;
                         // The record's decimal setting is copied onto the symbol before the chart
                         // is created, so the chart shows the same precision.
-                        symbol.Decimals = (int)record.Decimals;
+                        symbol.Decimals = record.Decimals;
                         M4.Properties.Settings.Default.Symbol = symbol.Name;
                         CreateChart(_dataManagerRadDock, symbol);
                         dgvPrices.Cursor = Cursors.Arrow;

@@ -703,13 +703,13 @@ namespace M4.Watch
 		/// </summary>
 		public void Reset()
 		{
-			this.Ask = (double?)0;
-			this.AskSize = (long?)0;
-			this.Bid = (double?)0;
-			this.BidSize = (long?)0;
+			this.Ask = 0;
+			this.AskSize = 0;
+			this.Bid = 0;
+			this.BidSize = 0;
 			this._last = null;
-			this.Last = (double?)0;
-			this.Volume = (long?)0;
+			this.Last = 0;
+			this.Volume = 0;
 			this.ExtraFields.Clear();
 		}
 

@@ -85,7 +85,7 @@ namespace M4.AsyncOperations.Controls
         {
             if (workerParams.Location != Point.Empty)
                 return workerParams.Location;
-            var anchor = workerParams.ControlAnchor ?? (Control)workerParams.Parent;
+            var anchor = workerParams.ControlAnchor ?? workerParams.Parent;
             if (anchor == null)
                 return new Point((Screen.PrimaryScreen.WorkingArea.Width - Width) / 2, (Screen.PrimaryScreen.WorkingArea.Height - Height) / 2);
             var bounds = anchor.RectangleToScreen(anchor.ClientRectangle);

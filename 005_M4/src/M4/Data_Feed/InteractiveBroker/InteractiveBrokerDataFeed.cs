@@ -681,7 +681,7 @@ namespace M4.Data_Feed.InteractiveBroker
                     }
                     else
                     {
-                        result = Math.Min((int)count, MAX_WEEKS);
+                        result = Math.Min(count, MAX_WEEKS);
                         durationUnits = "W";
                     }
                     break;

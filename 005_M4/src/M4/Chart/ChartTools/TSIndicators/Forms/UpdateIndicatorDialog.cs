@@ -271,7 +271,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
                 {
                     RadSpinEditor ed = GetUpDown(p);
                     ed.Minimum = 0;
-                    ed.Value = (decimal)Math.Max(0, (int)p.Value);
+                    ed.Value = Math.Max(0, (int)p.Value);
                     tableLayoutPanel.Controls.Add(GetLabel(p.Name), 0, i);
                     tableLayoutPanel.Controls.Add(ed, 1, i);
                 }
@@ -455,7 +455,7 @@ namespace M4.Chart.ChartTools.TSIndicators.Forms
         {
             if (isDouble)
                 return GetUpDown(parameter.Name, (decimal)(double)parameter.Value, true);
-            return GetUpDown(parameter.Name, (decimal)(int)parameter.Value);
+            return GetUpDown(parameter.Name, (int)parameter.Value);
         }
         private RadSpinEditor GetUpDown(string name, decimal value, bool isDouble = false)
         {

@@ -282,7 +282,7 @@ namespace M4
                 // After alignment, the first symbol's times are valid for every symbol.
                 var dates = (!initing
                     ? symbols.First().Cache.Select(b => b.TradeDate)
-                    : (IEnumerable<DateTime>) Dates);
+                    : Dates);
                 var jDates = initing ? JDates.ToList() : symbols.First().Cache.Select(b => b.JDate).ToList();
                 StockChartX1.MaxDisplayRecords = Properties.Settings.Default.MaxVisiableBarFromChart;
                 for (int index = 0; index < symbols.Count; index++)

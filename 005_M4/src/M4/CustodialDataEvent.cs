@@ -27,7 +27,7 @@ namespace M4
         {
             FileTypeDefinitionWithSeparator GetFileTypeDefinitionWithSeparator(Service service, int fileTypeId)
             {
-                byte[] definitionBytes = service.GetFileTypeDefinitions((frmMain.GInstance as frmMain).UserDataBaseName, fileTypeId);
+                byte[] definitionBytes = service.GetFileTypeDefinitions(frmMain.GInstance.UserDataBaseName, fileTypeId);
                 MemoryStream input = new MemoryStream(definitionBytes);
                 input.Position = 0L;
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(FileTypeDefinitionWithSeparator));

@@ -42,7 +42,7 @@ namespace M4
 				if (maxValue != 0)
 					value = (int)((value / (float)maxValue) * width);
 
-				Image gradBmp = ctlScanner.GradientBar((int)value, BoundingRectangle.Height - 3);
+				Image gradBmp = ctlScanner.GradientBar(value, BoundingRectangle.Height - 3);
 				graphics.DrawImage(new Rectangle(BoundingRectangle.X + 1, BoundingRectangle.Y + 1, gradBmp.Width, gradBmp.Height), gradBmp, ContentAlignment.MiddleCenter, true);
 
 				string text = (this.Value != null) ? this.Value.ToString() : "";

@@ -606,7 +606,7 @@ namespace M4
 
             e.Item.SubItems.Add(newsEvent_.Title);
             if (newsEvent_.DateTime != null)
-                e.Item.SubItems.Add(((DateTime)newsEvent_.DateTime).ToString("dd MMM HH:mm"));
+                e.Item.SubItems.Add(newsEvent_.DateTime.ToString("dd MMM HH:mm"));
             else
                 e.Item.SubItems.Add(DateTime.MinValue.ToString("dd MMM HH:mm"));
 

@@ -509,9 +509,9 @@ namespace M4
                                     }
 
                                     M4.User_Controls.ctlNewsLetterStore releaseNotes = new M4.User_Controls.ctlNewsLetterStore(releaseNotesHost, webHost, pdfHost);
-                                    releaseNotes.InitComponent((Control)dw);
+                                    releaseNotes.InitComponent(dw);
                                     dw.Text = "Help Contents";
-                                    dw.Controls.Add((Control)releaseNotes);
+                                    dw.Controls.Add(releaseNotes);
                                     releaseNotes.Dock = DockStyle.Fill;
                                 }
                                 catch (Exception ex)

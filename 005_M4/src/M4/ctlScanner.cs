@@ -556,14 +556,14 @@ namespace M4
                         selectedFeedKey, 
                         symbol, 
                         _currentScanner.TimeFrame.Periodicity, 
-                        (int)_currentScanner.TimeFrame.Interval, 
+                        _currentScanner.TimeFrame.Interval, 
                         historyCount) 
                     : 
                     await _dataManager.GetHistory(
                         selectedFeedKey,
                         symbol, 
                         _currentScanner.TimeFrame.Periodicity, 
-                        (int)_currentScanner.TimeFrame.Interval,
+                        _currentScanner.TimeFrame.Interval,
                         _historicalEndDate.Value,
                         historyCount);
 
@@ -1173,7 +1173,7 @@ namespace M4
                     if (isNewRecord)
                     {
                         // A new bar opens flat at the last price and takes the quote's volume.
-                        alert.AppendRecord(currentTime, e.Last, e.Last, e.Last, e.Last, (long)e.Volume);
+                        alert.AppendRecord(currentTime, e.Last, e.Last, e.Last, e.Last, e.Volume);
                     }
                     else
                     {
@@ -1189,7 +1189,7 @@ namespace M4
                         // An edit keeps the open, widens high and low to the quote, sets the close
                         // to the quote and replaces the volume with the quote's volume instead of
                         // adding to it.
-                        alert.EditRecord(recordDate, open, high, low, e.Last, (long)e.Volume);
+                        alert.EditRecord(recordDate, open, high, low, e.Last, e.Volume);
                     }
                 }
                 // _records is indexed by grid row position. Rows without a record yet are skipped.

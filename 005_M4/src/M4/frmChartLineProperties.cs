@@ -338,7 +338,7 @@ namespace M4
                                 }
                             }
 
-                            this.txtTextSize.Value = (decimal)pp.FontSize;
+                            this.txtTextSize.Value = pp.FontSize;
                             this.chbBold.Checked = pp.Bold;
                             this.chbItalic.Checked = pp.Italic;
                             this.chbUnderline.Checked = pp.Underline;

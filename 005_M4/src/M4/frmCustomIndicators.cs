@@ -107,8 +107,8 @@ namespace M4
             _serverFormulas = _frmMain.DefaultFormulas.OrderBy(x => x.Name).ToList();
             // Only user-made study types go into the user list. Server studies come from
             // DefaultFormulas as given.
-            _userFormulas = _frmMain.GetCustomIndicators().Where(f => ((StoreItemType)f.Type) == StoreItemType.CustomStudie ||
-                                                   (StoreItemType)f.Type == StoreItemType.CustomWizardStudie).ToList();
+            _userFormulas = _frmMain.GetCustomIndicators().Where(f => f.Type == StoreItemType.CustomStudie ||
+                                                   f.Type == StoreItemType.CustomWizardStudie).ToList();
             LoadIndicatorsToListBox();
 
             _frmMain.CustomIndicatorsReloaded += _frmMain_CustomIndicatorsReloaded;
@@ -306,10 +306,10 @@ namespace M4
 
         private void _frmMain_CustomIndicatorsReloaded(List<ItemWrapper> obj)
         {
-            _serverFormulas = obj.Where(f => ((StoreItemType)f.Type) == StoreItemType.CustomServerStudie).OrderBy(x => x.Name).ToList();
+            _serverFormulas = obj.Where(f => f.Type == StoreItemType.CustomServerStudie).OrderBy(x => x.Name).ToList();
             // On reload, server studies are picked by type from the same list the user studies
             // come from.
-            _userFormulas = obj.Where(f => ((StoreItemType)f.Type) == StoreItemType.CustomStudie || f.Type == StoreItemType.CustomWizardStudie).ToList();
+            _userFormulas = obj.Where(f => f.Type == StoreItemType.CustomStudie || f.Type == StoreItemType.CustomWizardStudie).ToList();
             LoadIndicatorsToListBox();
         }
 
@@ -346,7 +346,7 @@ namespace M4
                         Text = formula.Name,
                         Tag = formula
                     };
-                    switch ((StoreItemType)formula.Type)
+                    switch (formula.Type)
                     {
                         case StoreItemType.CustomStudie:
                             if (formula.HasPassword)
@@ -834,7 +834,7 @@ namespace M4
                         {
                             // Server studies stay in the list. Their names are gathered for one
                             // error message.
-                            if ((StoreItemType)wrapper.Type != StoreItemType.CustomServerStudie)
+                            if (wrapper.Type != StoreItemType.CustomServerStudie)
                             {
                                 _userFormulas.Remove(wrapper);
                                 GroupRelationManager.Delete(listItem.Group.Text, wrapper.Name, false);

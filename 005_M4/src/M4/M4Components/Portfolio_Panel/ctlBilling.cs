@@ -266,8 +266,8 @@ namespace M4.M4Components.Portfolio_Panel
 						using (MemoryStream stream = new MemoryStream(dataFeeCalculation))
 						{
 							stream.Position = 0;
-							XmlSerializer serializer2 = new XmlSerializer(typeof(List<AccountFeeCalculation>));
-							_accountFeeCalculation = (List<AccountFeeCalculation>)serializer2.Deserialize(stream);
+							XmlSerializer serializer = new XmlSerializer(typeof(List<AccountFeeCalculation>));
+							_accountFeeCalculation = (List<AccountFeeCalculation>)serializer.Deserialize(stream);
 						}
 					}
 					else
@@ -280,8 +280,8 @@ namespace M4.M4Components.Portfolio_Panel
 						using (MemoryStream stream = new MemoryStream(dataPerfFeeCalculation))
 						{
 							stream.Position = 0;
-							XmlSerializer serializer2 = new XmlSerializer(typeof(List<PerformanceFeeDialog.PerformanceFeeCalculation>));
-							_performanceFeeCalculationList = (List<PerformanceFeeDialog.PerformanceFeeCalculation>)serializer2.Deserialize(stream);
+							XmlSerializer serializer = new XmlSerializer(typeof(List<PerformanceFeeDialog.PerformanceFeeCalculation>));
+							_performanceFeeCalculationList = (List<PerformanceFeeDialog.PerformanceFeeCalculation>)serializer.Deserialize(stream);
 						}
 					}
 					else
@@ -294,8 +294,8 @@ namespace M4.M4Components.Portfolio_Panel
 						using (MemoryStream stream = new MemoryStream(dataCRM2StatementsCalculation))
 						{
 							stream.Position = 0;
-							XmlSerializer serializer2 = new XmlSerializer(typeof(List<CRM2Statement>));
-							_CRM2Statements = (List<CRM2Statement>)serializer2.Deserialize(stream);
+							XmlSerializer serializer = new XmlSerializer(typeof(List<CRM2Statement>));
+							_CRM2Statements = (List<CRM2Statement>)serializer.Deserialize(stream);
 						}
 					}
 
@@ -304,8 +304,8 @@ namespace M4.M4Components.Portfolio_Panel
 						using (MemoryStream stream = new MemoryStream(dataCRM2StatementDefinitionsCalculation))
 						{
 							stream.Position = 0;
-							XmlSerializer serializer2 = new XmlSerializer(typeof(List<CRM2StatementRow>));
-							_CRM2StatementRows = (List<CRM2StatementRow>)serializer2.Deserialize(stream);
+							XmlSerializer serializer = new XmlSerializer(typeof(List<CRM2StatementRow>));
+							_CRM2StatementRows = (List<CRM2StatementRow>)serializer.Deserialize(stream);
 						}
 					}
 				}
@@ -1455,8 +1455,8 @@ namespace M4.M4Components.Portfolio_Panel
 				using (MemoryStream stream = new MemoryStream(data))
 				{
 					stream.Position = 0;
-					XmlSerializer serializer2 = new XmlSerializer(typeof(List<AccountFeeCalculationStatementRow>));
-					var tmpAccountFeeCalculationStatementRows = (List<AccountFeeCalculationStatementRow>)serializer2.Deserialize(stream);
+					XmlSerializer serializer = new XmlSerializer(typeof(List<AccountFeeCalculationStatementRow>));
+					var tmpAccountFeeCalculationStatementRows = (List<AccountFeeCalculationStatementRow>)serializer.Deserialize(stream);
 					// Rows are grouped twice: first by the fourth '-'-separated part of Portfolio,
 					// which picks the workbook, then by the full Portfolio, which picks the sheet.
 					// For "A-B-C-D" the workbook key is "D". A Portfolio with fewer than four
@@ -1471,8 +1471,8 @@ namespace M4.M4Components.Portfolio_Panel
 				using (MemoryStream stream = new MemoryStream(data))
 				{
 					stream.Position = 0;
-					XmlSerializer serializer2 = new XmlSerializer(typeof(List<PerformanceFeeStatementRow>));
-					var tmpPerformanceFeeStatementRows = (List<PerformanceFeeStatementRow>)serializer2.Deserialize(stream);
+					XmlSerializer serializer = new XmlSerializer(typeof(List<PerformanceFeeStatementRow>));
+					var tmpPerformanceFeeStatementRows = (List<PerformanceFeeStatementRow>)serializer.Deserialize(stream);
                     // Same workbook key as the account-fee rows. Each portfolio may have only one
                     // performance row here, because ToDictionary throws on a duplicate Portfolio.
                     deserializePerformanceFeeStatementRows = tmpPerformanceFeeStatementRows.GroupBy(x => x.Portfolio.Split('-')[3]).ToDictionary(x => x.Key, x => x.ToDictionary(y => y.Portfolio, y => y));
@@ -1484,8 +1484,8 @@ namespace M4.M4Components.Portfolio_Panel
 				List<PerformanceFeeDialog.ViewActivity> deserializeViewActivity;
 				using (MemoryStream stream = new MemoryStream(data))
 				{
-					XmlSerializer serializer2 = new XmlSerializer(typeof(List<PerformanceFeeDialog.ViewActivity>));
-					deserializeViewActivity = (List<PerformanceFeeDialog.ViewActivity>)serializer2.Deserialize(stream);
+					XmlSerializer serializer = new XmlSerializer(typeof(List<PerformanceFeeDialog.ViewActivity>));
+					deserializeViewActivity = (List<PerformanceFeeDialog.ViewActivity>)serializer.Deserialize(stream);
 				}
 
 				// Groups that appear only in the performance data come first, followed by every

@@ -105,11 +105,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             }
             if (custodiansbyte != null)
             {
-                using (MemoryStream stream2 = new MemoryStream(custodiansbyte))
+                using (MemoryStream stream = new MemoryStream(custodiansbyte))
                 {
-                    stream2.Position = 0;
-                    XmlSerializer s2 = new XmlSerializer(typeof(List<Custodians>));
-                    var datacustodiansbyte = (List<Custodians>)s2.Deserialize(stream2);
+                    stream.Position = 0;
+                    XmlSerializer serializer = new XmlSerializer(typeof(List<Custodians>));
+                    var datacustodiansbyte = (List<Custodians>)serializer.Deserialize(stream);
 
                     foreach (var item in datacustodiansbyte)
                     {
@@ -181,11 +181,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             if (templatesbyte != null)
             {
-                using (MemoryStream stream2 = new MemoryStream(templatesbyte))
+                using (MemoryStream stream = new MemoryStream(templatesbyte))
                 {
-                    stream2.Position = 0;
-                    XmlSerializer s2 = new XmlSerializer(typeof(List<Template>));
-                    var datatemplatesbyte = (List<Template>)s2.Deserialize(stream2);
+                    stream.Position = 0;
+                    XmlSerializer serializer = new XmlSerializer(typeof(List<Template>));
+                    var datatemplatesbyte = (List<Template>)serializer.Deserialize(stream);
 
                     _templates = datatemplatesbyte;
                     foreach (var item in datatemplatesbyte)
@@ -287,11 +287,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             if (fileTypesbytes != null)
             {
-                using (MemoryStream stream2 = new MemoryStream(fileTypesbytes))
+                using (MemoryStream stream = new MemoryStream(fileTypesbytes))
                 {
-                    stream2.Position = 0;
-                    XmlSerializer s2 = new XmlSerializer(typeof(List<FileTypeDefinition>));
-                    var datafileTypesByte = (List<FileTypeDefinition>)s2.Deserialize(stream2);
+                    stream.Position = 0;
+                    XmlSerializer serializer = new XmlSerializer(typeof(List<FileTypeDefinition>));
+                    var datafileTypesByte = (List<FileTypeDefinition>)serializer.Deserialize(stream);
 
                     foreach (var type in datafileTypesByte)
                     {
@@ -326,11 +326,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
             if (talnetorTypesbytes != null)
             {
-                using (MemoryStream stream2 = new MemoryStream(talnetorTypesbytes))
+                using (MemoryStream stream = new MemoryStream(talnetorTypesbytes))
                 {
-                    stream2.Position = 0;
-                    XmlSerializer s2 = new XmlSerializer(typeof(List<FileTypeDefinition>));
-                    var datapivoltTypesByte = (List<FileTypeDefinition>)s2.Deserialize(stream2);
+                    stream.Position = 0;
+                    XmlSerializer serializer = new XmlSerializer(typeof(List<FileTypeDefinition>));
+                    var datapivoltTypesByte = (List<FileTypeDefinition>)serializer.Deserialize(stream);
 
                     foreach (var type in datapivoltTypesByte)
                     {
@@ -575,11 +575,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 
                     if (templateDefinitionsbytes != null)
                     {
-                        using (MemoryStream stream2 = new MemoryStream(templateDefinitionsbytes))
+                        using (MemoryStream stream = new MemoryStream(templateDefinitionsbytes))
                         {
-                            stream2.Position = 0;
-                            XmlSerializer s2 = new XmlSerializer(typeof(List<TemplateDefinitionResult>));
-                            var datatemplatesByte = (List<TemplateDefinitionResult>)s2.Deserialize(stream2);
+                            stream.Position = 0;
+                            XmlSerializer serializer = new XmlSerializer(typeof(List<TemplateDefinitionResult>));
+                            var datatemplatesByte = (List<TemplateDefinitionResult>)serializer.Deserialize(stream);
                             _results.Clear();
                             if (datatemplatesByte.Count > 0)
                             {

@@ -123,19 +123,19 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         }
         private void AddData()
         {
-            byte[] bytes2 = null;
+            byte[] custodiansBytes = null;
             using (var service = new M4.FormulasService.Service())
             {
-                bytes2 = service.GetCustodiansWithAllProperties(frmMain.GInstance.UserDataBaseName);
+                custodiansBytes = service.GetCustodiansWithAllProperties(frmMain.GInstance.UserDataBaseName);
             }
 
-            if (bytes2 != null)
+            if (custodiansBytes != null)
             {
-                using (var stream2 = new MemoryStream(bytes2))
+                using (var stream = new MemoryStream(custodiansBytes))
                 { 
-                    stream2.Position = 0;
-                    XmlSerializer x = new XmlSerializer(typeof(List<Custodians>));
-                    var result = (List<Custodians>)x.Deserialize(stream2);
+                    stream.Position = 0;
+                    XmlSerializer serializer = new XmlSerializer(typeof(List<Custodians>));
+                    var result = (List<Custodians>)serializer.Deserialize(stream);
                     foreach (var custodian in result)
                     {
                         _custodians.Add(custodian.Name);

@@ -1032,11 +1032,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             if (data != null)
             {
                 List<RICWithDataFeedName> list;
-                using (MemoryStream stream2 = new MemoryStream(data))
+                using (MemoryStream dataStream = new MemoryStream(data))
                 {
-                    stream2.Position = 0;
+                    dataStream.Position = 0;
                     XmlSerializer serializer = new XmlSerializer(typeof(List<RICWithDataFeedName>));
-                    list = (List<RICWithDataFeedName>)serializer.Deserialize(stream2);
+                    list = (List<RICWithDataFeedName>)serializer.Deserialize(dataStream);
                 }
                 foreach (var benchmark in benchmarks)
                 {

@@ -284,67 +284,67 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 				frmMain.GInstance.WriteOutput(ex2);
 				this._information = new InformationToRICInstrumentDialog();
 			}
-			foreach (IdWithName current in this._information.InstrumentTypes)
+			foreach (IdWithName instrumentType in this._information.InstrumentTypes)
 			{
-				this.ddlInstrumentType.Items.Add(new RadListDataItem(current.Name, current.Id));
+				this.ddlInstrumentType.Items.Add(new RadListDataItem(instrumentType.Name, instrumentType.Id));
 			}
-			foreach (Country current2 in this._information.Countries)
+			foreach (Country country in this._information.Countries)
 			{
 				// The country value is the ISO3 code string, which btnImport stores unchanged.
-				this.ddlCountry.Items.Add(new RadListDataItem(current2.Name, current2.ISO3Code));
+				this.ddlCountry.Items.Add(new RadListDataItem(country.Name, country.ISO3Code));
 			}
-			foreach (IdWithName current3 in this._information.GICSSectors)
+			foreach (IdWithName sector in this._information.GICSSectors)
 			{
 				// The text is "Id - Name" so FillDialog can find an item by its code. The value is
 				// the Id string that btnImport casts back.
-				this.ddlGICSSector.Items.Add(new RadListDataItem(current3.Id + " - " + current3.Name, current3.Id));
+				this.ddlGICSSector.Items.Add(new RadListDataItem(sector.Id + " - " + sector.Name, sector.Id));
 			}
-			foreach (IdWithName current4 in this._information.GICSIndGroups)
+			foreach (IdWithName industryGroup in this._information.GICSIndGroups)
 			{
-				this.ddlGICSindGroup.Items.Add(new RadListDataItem(current4.Id + " - " + current4.Name, current4.Id));
+				this.ddlGICSindGroup.Items.Add(new RadListDataItem(industryGroup.Id + " - " + industryGroup.Name, industryGroup.Id));
 			}
-			foreach (IdWithName current5 in this._information.GICSIndustries)
+			foreach (IdWithName industry in this._information.GICSIndustries)
 			{
-				this.ddlGICSIndustry.Items.Add(new RadListDataItem(current5.Id + " - " + current5.Name, current5.Id));
+				this.ddlGICSIndustry.Items.Add(new RadListDataItem(industry.Id + " - " + industry.Name, industry.Id));
 			}
-			foreach (IdWithName current6 in this._information.GICSSubindustries)
+			foreach (IdWithName subIndustry in this._information.GICSSubindustries)
 			{
-				this.ddlGICSSubInd.Items.Add(new RadListDataItem(current6.Id + " - " + current6.Name, current6.Id));
+				this.ddlGICSSubInd.Items.Add(new RadListDataItem(subIndustry.Id + " - " + subIndustry.Name, subIndustry.Id));
 			}
-			foreach (IdWithName current7 in this._information.ICBIndustries)
+			foreach (IdWithName icbIndustry in this._information.ICBIndustries)
 			{
-				this.ddlICBIndustry.Items.Add(new RadListDataItem(current7.Id + " - " + current7.Name, current7.Id));
+				this.ddlICBIndustry.Items.Add(new RadListDataItem(icbIndustry.Id + " - " + icbIndustry.Name, icbIndustry.Id));
 			}
-			foreach (IdWithName current8 in this._information.ICBSuperSectories)
+			foreach (IdWithName superSector in this._information.ICBSuperSectories)
 			{
-				this.ddlICBSuperSector.Items.Add(new RadListDataItem(current8.Id + " - " + current8.Name, current8.Id));
+				this.ddlICBSuperSector.Items.Add(new RadListDataItem(superSector.Id + " - " + superSector.Name, superSector.Id));
 			}
-			foreach (IdWithName current9 in this._information.ICBSectories)
+			foreach (IdWithName icbSector in this._information.ICBSectories)
 			{
-				this.ddlICBSector.Items.Add(new RadListDataItem(current9.Id + " - " + current9.Name, current9.Id));
+				this.ddlICBSector.Items.Add(new RadListDataItem(icbSector.Id + " - " + icbSector.Name, icbSector.Id));
 			}
-			foreach (IdWithName current10 in this._information.ICBSubSectories)
+			foreach (IdWithName subSector in this._information.ICBSubSectories)
 			{
-				this.ddlICBSubSctor.Items.Add(new RadListDataItem(current10.Id + " - " + current10.Name, current10.Id));
+				this.ddlICBSubSctor.Items.Add(new RadListDataItem(subSector.Id + " - " + subSector.Name, subSector.Id));
 			}
-			foreach (Creditcrade current11 in this._information.CreditGrade)
+			foreach (Creditcrade creditGrade in this._information.CreditGrade)
 			{
 				// FillDialog rebuilds this same "Grade - RiskLevel" text to select the stored
 				// grade, so both places must format it identically.
-				this.ddlCreditGrade.Items.Add(new RadListDataItem(current11.Grade + " - " + current11.RiskLevel, current11.Id));
+				this.ddlCreditGrade.Items.Add(new RadListDataItem(creditGrade.Grade + " - " + creditGrade.RiskLevel, creditGrade.Id));
 			}
-			foreach (IdWithName current12 in this._information.SizeID)
+			foreach (IdWithName size in this._information.SizeID)
 			{
-				this.ddlSizeID.Items.Add(new RadListDataItem(current12.Name, current12.Id));
+				this.ddlSizeID.Items.Add(new RadListDataItem(size.Name, size.Id));
 			}
 			// Every style drop-down gets its own item instances built from the same StyleID list.
-			foreach (IdWithName current13 in this._information.StyleID)
+			foreach (IdWithName style in this._information.StyleID)
 			{
-				this.ddlStyleID1.Items.Add(new RadListDataItem(current13.Name, current13.Id));
-				this.ddlStyleID2.Items.Add(new RadListDataItem(current13.Name, current13.Id));
-				this.ddlStyleID3.Items.Add(new RadListDataItem(current13.Name, current13.Id));
-				this.ddlStyleID4.Items.Add(new RadListDataItem(current13.Name, current13.Id));
-				this.ddlStyleID5.Items.Add(new RadListDataItem(current13.Name, current13.Id));
+				this.ddlStyleID1.Items.Add(new RadListDataItem(style.Name, style.Id));
+				this.ddlStyleID2.Items.Add(new RadListDataItem(style.Name, style.Id));
+				this.ddlStyleID3.Items.Add(new RadListDataItem(style.Name, style.Id));
+				this.ddlStyleID4.Items.Add(new RadListDataItem(style.Name, style.Id));
+				this.ddlStyleID5.Items.Add(new RadListDataItem(style.Name, style.Id));
 			}
 		}
 

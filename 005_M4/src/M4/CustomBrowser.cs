@@ -163,7 +163,7 @@ namespace M4
 
         private void txtUrl_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 Chromium.Load(txtUrl.Text);
             }

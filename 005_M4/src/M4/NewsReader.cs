@@ -897,7 +897,7 @@ namespace M4
 
         private void txtSearch_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 int count = DoSearch(txtSearch.Text);
                 lblStory.Text = count.ToString() + " " + _locRm.GetString("SearchResultsFound");

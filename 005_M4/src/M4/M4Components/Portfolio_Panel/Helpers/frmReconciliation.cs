@@ -1165,9 +1165,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // banker's rounding. Example at 2 places: 1.005 becomes 1.00 and 1.015 becomes
                     // 1.02, so 1.005 and 1.004 match while 1.015 and 1.014 do not.
                     int rounding = Convert.ToInt32(cmbDecimals.SelectedItem.Text);
-                    decimal r1 = Math.Round(row.QuantityServer.Value, rounding, MidpointRounding.ToEven), r2 = Math.Round(row.QuantityFile.Value, rounding, MidpointRounding.ToEven), r3 = Math.Round(row.CostServer.Value, rounding, MidpointRounding.ToEven), r4 = Math.Round(row.CostFile.Value, rounding, MidpointRounding.ToEven);
+                    decimal quantityServer = Math.Round(row.QuantityServer.Value, rounding, MidpointRounding.ToEven), quantityFile = Math.Round(row.QuantityFile.Value, rounding, MidpointRounding.ToEven), costServer = Math.Round(row.CostServer.Value, rounding, MidpointRounding.ToEven), costFile = Math.Round(row.CostFile.Value, rounding, MidpointRounding.ToEven);
 
-                    if (r1 ==r2 && r3 == r4)
+                    if (quantityServer ==quantityFile && costServer == costFile)
                     {
                         row.Image = Resources.CHECK;
                         row.ImageText = "CHECK";

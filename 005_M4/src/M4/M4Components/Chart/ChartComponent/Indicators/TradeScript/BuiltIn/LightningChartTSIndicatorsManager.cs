@@ -1088,8 +1088,7 @@ namespace M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.BuiltIn
 		{
 			// A clone is returned so each indicator gets its own item. The result is null for an
 			// unknown name.
-			var item = TASDKHelper.Indicators.Find(item0 => item0.Name == name)?.Clone();
-			return item;
+			return TASDKHelper.Indicators.Find(indicator => indicator.Name == name)?.Clone();
 		}
 
 		/// <summary>

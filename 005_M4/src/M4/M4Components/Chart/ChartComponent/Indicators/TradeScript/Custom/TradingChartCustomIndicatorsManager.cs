@@ -74,7 +74,7 @@ namespace M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom
                 {
                     throw new ArgumentException("Can't create custom indicator.", nameof(formula));
                 }
-                List<SeriesData> data2;
+                List<SeriesData> seriesData;
                 CustomIndicator indicator;
                 // _indicators is read and written under its own lock because Update copies it from
                 // the quote path.
@@ -106,13 +106,13 @@ namespace M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom
                 // The first calculation always covers the whole history, from index 0 to
                 // data.Count.
                 indicator.Calculate(0, data.Count);
-                data2 = indicator.GetSeriesData();
-                if (data2 == null || data2.Count == 0)
+                seriesData = indicator.GetSeriesData();
+                if (seriesData == null || seriesData.Count == 0)
                 {
                     throw new InvalidOperationException(indicator.Name + " calculation failed! Script generated no series." +
                         Environment.NewLine + "Probably not enough data for calculation.");
                 }
-                plottedSeries = PlotIndicatorSeries(data2, indicator.CustomSeries);
+                plottedSeries = PlotIndicatorSeries(seriesData, indicator.CustomSeries);
                 if (plottedSeries == null || plottedSeries.Count == 0)
                 {
                     throw new InvalidOperationException(indicator.Name + " calculation failed! Plotting error.");
@@ -153,24 +153,24 @@ namespace M4.M4Components.Chart.ChartComponent.Indicators.TradeScript.Custom
         private ChartFormula GetChartFormula(string symbol, ItemWrapper formulaItem, ChartFormula chartFormula, 
                                              bool addToNewPanel, int indicatorId)
         {
-            ChartFormula chartFormula2 = chartFormula ?? null;
+            ChartFormula formula = chartFormula;
             // The series names include the id, so two instances of the same script plot into
             // separate series.
             string resultSeria = FormatSeries(formulaItem.Name, RESULT_SERIES, indicatorId);
             string reverseResultSeria = FormatSeries(formulaItem.Name, REVERSE_RESULT_SERIES, indicatorId);
-            if (chartFormula2 == null)
+            if (formula == null)
             {
-                chartFormula2 = new ChartFormula(symbol, formulaItem, resultSeria, reverseResultSeria,
+                formula = new ChartFormula(symbol, formulaItem, resultSeria, reverseResultSeria,
                                                 1, 1, 0);
             }
-            chartFormula2.ResultSeria = resultSeria;
-            chartFormula2.ReverseResultSeria = reverseResultSeria;
+            formula.ResultSeria = resultSeria;
+            formula.ReverseResultSeria = reverseResultSeria;
 
-            chartFormula2.Symbol = symbol;
+            formula.Symbol = symbol;
             // SeriesCount restarts at 0 for every new or reused formula until the first full
             // calculation sets it.
-            chartFormula2.SeriesCount = 0;
-            return chartFormula2;
+            formula.SeriesCount = 0;
+            return formula;
         }
         /// <summary>
         /// Method plots custom indicator series.

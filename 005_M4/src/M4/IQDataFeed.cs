@@ -1266,15 +1266,15 @@ namespace M4
 
                                 System.Xml.XmlNode parentNode = minorNode.ParentNode;
 
-                                string majorNode2 = parentNode.Attributes.GetNamedItem(nameKey).Value;
+                                string parentName = parentNode.Attributes.GetNamedItem(nameKey).Value;
 
-                                if (majorNode2.Equals(majorName))
+                                if (parentName.Equals(majorName))
                                 {
                                     string minorName = minorNode.Attributes.GetNamedItem(nameKey).Value;
-                                    string type2 = minorNode.Attributes.GetNamedItem(typeKey).Value;
+                                    string minorType = minorNode.Attributes.GetNamedItem(typeKey).Value;
 
                                     NodeStructure nodeMinor = new NodeStructure(minorName);
-                                    nodeMinor.Tag = type2;
+                                    nodeMinor.Tag = minorType;
 
                                     nodeMajor.Childs.Add(nodeMinor);
                                 }

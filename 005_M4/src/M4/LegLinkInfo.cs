@@ -24,11 +24,11 @@ namespace M4
         public override bool Equals(object obj)
         {
             if (!(obj is LegLinkInfo)) return false;
-            LegLinkInfo o2 = (LegLinkInfo)obj;
-            return Object.Equals(this.Side, o2.Side) &&
-                Object.Equals(this.StepIndex, o2.StepIndex) &&
-                Object.Equals(this.LegIndex, o2.LegIndex) &&
-                Object.Equals(this.IsStopLoss, o2.IsStopLoss);
+            LegLinkInfo other = (LegLinkInfo)obj;
+            return Object.Equals(this.Side, other.Side) &&
+                Object.Equals(this.StepIndex, other.StepIndex) &&
+                Object.Equals(this.LegIndex, other.LegIndex) &&
+                Object.Equals(this.IsStopLoss, other.IsStopLoss);
         }
 
         public LegLinkInfo Copy()

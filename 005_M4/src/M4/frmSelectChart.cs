@@ -229,8 +229,8 @@ namespace M4
         {
             string symval = txtSymbol.Text;
             string intval = numInterval.Value.ToString();
-            string val2   = cboPeriodicity.Text;
-            txtChartName.NullText = symval + " " + intval + " " + val2;
+            string periodval   = cboPeriodicity.Text;
+            txtChartName.NullText = symval + " " + intval + " " + periodval;
         }
 
         private void frmSelectChart_FormClosing(object sender, FormClosingEventArgs e)

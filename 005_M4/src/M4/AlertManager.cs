@@ -28,7 +28,7 @@ namespace M4
                 frmMain.GInstance.BeginInvoke((MethodInvoker)(() => ShowPopup(title, message, autoClose,font, fontSize, fontColor))); 
             else
             {
-                RadDesktopAlert alert1;
+                RadDesktopAlert alert;
                 if (!String.IsNullOrEmpty(message))
                 {
                     int messageLength = message.Length;
@@ -52,40 +52,40 @@ namespace M4
                 // The lookup uses the prefixed title, so it matches captions stored by earlier
                 // calls.
                 title = "<html>" + title;
-                alert1 = ExistAlert(title);
+                alert = ExistAlert(title);
                 var exist = true;
                 // These settings apply only to a new alert. An existing one only gets new content
                 // and size.
-                if (alert1 == null)
+                if (alert == null)
                 {
                     exist = false;
-                    alert1 = new RadDesktopAlert();
-                    alert1.AutoSize = true;
-                    alert1.CaptionText = title;
-                    alert1.ScreenPosition = AlertScreenPosition.TopLeft;
-                    alert1.AutoClose = autoClose;
+                    alert = new RadDesktopAlert();
+                    alert.AutoSize = true;
+                    alert.CaptionText = title;
+                    alert.ScreenPosition = AlertScreenPosition.TopLeft;
+                    alert.AutoClose = autoClose;
                     if (autoClose)
-                        alert1.AutoCloseDelay =2;
-                    alert1.FadeAnimationSpeed = 10;
-                    alert1.FadeAnimationFrames = 20;
+                        alert.AutoCloseDelay =2;
+                    alert.FadeAnimationSpeed = 10;
+                    alert.FadeAnimationFrames = 20;
                 }
-                alert1.ContentText = String.Format("<html><font={0}><size={1}><color={2}>{3}", font,fontSize,fontColor,message);
-                alert1.Popup.LoadElementTree();
+                alert.ContentText = String.Format("<html><font={0}><size={1}><color={2}>{3}", font,fontSize,fontColor,message);
+                alert.Popup.LoadElementTree();
                 // The content is measured at 350 px wide so the popup height fits the text, plus
                 // 50.
-                var radDesktopAlertElement = alert1.Popup.RootElement.Children[0] as RadDesktopAlertElement;
+                var radDesktopAlertElement = alert.Popup.RootElement.Children[0] as RadDesktopAlertElement;
                 if (radDesktopAlertElement != null)
                 {
                     radDesktopAlertElement.ContentElement.Measure(new System.Drawing.SizeF(350f,
                         float.PositiveInfinity));
-                    alert1.FixedSize = new System.Drawing.Size(350,
+                    alert.FixedSize = new System.Drawing.Size(350,
                         (int) radDesktopAlertElement.ContentElement.DesiredSize.Height + 50);
                 }
 
-                alert1.Show();
+                alert.Show();
                 // Only new alerts are registered, so the manager holds one alert per caption.
                 if (!exist)
-                    DesktopAlertManager.AddAlert(alert1);
+                    DesktopAlertManager.AddAlert(alert);
             }
         }
         private static void Alert_Closing(object sender, RadPopupClosingEventArgs args)

@@ -91,22 +91,22 @@ namespace M4
 
         while (true)
         {
-            int index1 = msg.IndexOf("[");
-            if (index1 < 0) break;
-            int index2 = msg.IndexOf("]", index1);
-            if (index2 < 0) break;
-            string replaceValue = msg.Substring(index1+1, index2 - index1-1);
-            int index3 = replaceValue.IndexOf("|");
-            if (index3 > 0)
+            int openIndex = msg.IndexOf("[");
+            if (openIndex < 0) break;
+            int closeIndex = msg.IndexOf("]", openIndex);
+            if (closeIndex < 0) break;
+            string replaceValue = msg.Substring(openIndex+1, closeIndex - openIndex-1);
+            int separatorIndex = replaceValue.IndexOf("|");
+            if (separatorIndex > 0)
             {
                 if (buySell == AlertSide.Buy) 
-                    replaceValue = replaceValue.Substring(0,index3);
+                    replaceValue = replaceValue.Substring(0,separatorIndex);
                 else if (buySell == AlertSide.Sell)
-                    replaceValue = replaceValue.Substring(index3 + 1);
+                    replaceValue = replaceValue.Substring(separatorIndex + 1);
             }
 
-            msg = msg.Substring(0, index1) + replaceValue
-                + msg.Substring(index2 + 1);
+            msg = msg.Substring(0, openIndex) + replaceValue
+                + msg.Substring(closeIndex + 1);
         }
 
         return msg;

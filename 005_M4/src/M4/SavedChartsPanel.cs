@@ -368,11 +368,11 @@ namespace M4
             if (string.Equals(oldName, newName, StringComparison.OrdinalIgnoreCase))
                 return;
 
-            string path1 = directoryNode.GetNodeFullPath();
+            string oldPath = directoryNode.GetNodeFullPath();
             // The new name stays in the same parent folder.
-            string path2 = Path.Combine(directoryNode.Parent.GetNodeFullPath(), newName);
+            string newPath = Path.Combine(directoryNode.Parent.GetNodeFullPath(), newName);
 
-            if (Directory.Exists(path2))
+            if (Directory.Exists(newPath))
             {
                 RadMessageBox.Show(this, "Such folder already exists.", "Edit Folder Name", MessageBoxButtons.OK, RadMessageIcon.Error);
                 return;
@@ -380,7 +380,7 @@ namespace M4
 
             try
             {
-                Directory.Move(path1, path2);
+                Directory.Move(oldPath, newPath);
             }
             catch (Exception ex)
             {
@@ -448,11 +448,11 @@ namespace M4
             if (string.Equals(oldName, newName, StringComparison.OrdinalIgnoreCase))
                 return;
 
-            string path1 = fileNode.GetNodeFullPath();
+            string oldPath = fileNode.GetNodeFullPath();
             // The extension is added back, since the user edits the name without it.
-            string path2 = Path.Combine(fileNode.Parent.GetNodeFullPath(), newName + FileExtension);
+            string newPath = Path.Combine(fileNode.Parent.GetNodeFullPath(), newName + FileExtension);
 
-            if (File.Exists(path2))
+            if (File.Exists(newPath))
             {
                 RadMessageBox.Show(this, "Such file already exists.", "Edit Chart Name", MessageBoxButtons.OK, RadMessageIcon.Error);
                 return;
@@ -460,7 +460,7 @@ namespace M4
 
             try
             {
-                File.Move(path1, path2);
+                File.Move(oldPath, newPath);
             }
             catch (Exception ex)
             {

@@ -1097,17 +1097,16 @@ namespace M4
                     DragDropMode = DragDropMode.Preview,
                 };
 
-                RadDock watchOwner1 = watchHost;
-                host.Controls.Add(watchOwner1);
-                watchOwner1.DockStateChanged += new DockWindowEventHandler(frmMain.OnDockStateChangedAutoHide);
-                watchOwner1.AutoHideWindowDisplayed += autoHideWindowDisplayed;
-                watchOwner1.MainDocumentContainerVisible = false;
-                watchOwner1.ActiveWindowChanged += chartContainingDockPanelActiveContentChanged;
-                watchOwner1.DockWindowClosing += onDocumentClosing;
-                watchOwner1.TransactionCommitted += transactionCommitted;
-                watchOwner1.FloatingWindowCreated += floatingWindowCreated;
+                host.Controls.Add(watchHost);
+                watchHost.DockStateChanged += new DockWindowEventHandler(frmMain.OnDockStateChangedAutoHide);
+                watchHost.AutoHideWindowDisplayed += autoHideWindowDisplayed;
+                watchHost.MainDocumentContainerVisible = false;
+                watchHost.ActiveWindowChanged += chartContainingDockPanelActiveContentChanged;
+                watchHost.DockWindowClosing += onDocumentClosing;
+                watchHost.TransactionCommitted += transactionCommitted;
+                watchHost.FloatingWindowCreated += floatingWindowCreated;
 
-                ContextMenuService cms = watchOwner1.GetService<ContextMenuService>();
+                ContextMenuService cms = watchHost.GetService<ContextMenuService>();
                 cms.AllowDocumentContextMenu = false;
                 cms.AllowToolContextMenu = false;
 
@@ -1115,13 +1114,13 @@ namespace M4
 
                 // These are the same serialization flags the save sets, so the saved dock
                 // structure, including empty windows, loads in its saved shape.
-                watchOwner1.XmlSerializationInfo.SerializeDefaultValues = true;
-                watchOwner1.XmlSerializationInfo.SerializationMetadata[0].ShouldSerializeProperty = true;
-                watchOwner1.XmlSerializationInfo.SerializationMetadata[1].ShouldSerializeProperty = true;
-                watchOwner1.XmlSerializationInfo.SerializationMetadata[2].ShouldSerializeProperty = true;
+                watchHost.XmlSerializationInfo.SerializeDefaultValues = true;
+                watchHost.XmlSerializationInfo.SerializationMetadata[0].ShouldSerializeProperty = true;
+                watchHost.XmlSerializationInfo.SerializationMetadata[1].ShouldSerializeProperty = true;
+                watchHost.XmlSerializationInfo.SerializationMetadata[2].ShouldSerializeProperty = true;
 
-                watchOwner1.LoadFromXml(context.Stream);
-                watchOwner1.BeginTransactionBlock();
+                watchHost.LoadFromXml(context.Stream);
+                watchHost.BeginTransactionBlock();
 
                 DockWindow watch = null;
                 DockWindow symbols = null;
@@ -1132,9 +1131,9 @@ namespace M4
                 // i walks the restored windows and j walks the saved items. When a chart item does
                 // not match the window title, i-- keeps the same window for the next item, so that
                 // chart is skipped without using up a window.
-                for (int i = 0, j = 0; i < watchOwner1.DockWindows.Count && j < context.Items.Count; i++, j++)
+                for (int i = 0, j = 0; i < watchHost.DockWindows.Count && j < context.Items.Count; i++, j++)
                 {
-                    DockWindow wind = watchOwner1.DockWindows[i];
+                    DockWindow wind = watchHost.DockWindows[i];
                     if (context.Items[j] is ChartContext)
                     {
                         try
@@ -1199,7 +1198,7 @@ namespace M4
                             {
                                 FeedKey = watchContext.FeedKey,
                                 DataManager = dataManager,
-                                DataManagerRadDock = watchOwner1,
+                                DataManagerRadDock = watchHost,
                                 IsIxreTia = watchContext.IsIxreTia,
                                 WatchWindow = host,
                                 SymbolsWindow = symbols,
@@ -1235,7 +1234,7 @@ namespace M4
                     System.Windows.Forms.Application.DoEvents();
                 }
 
-                watchOwner1.EndTransactionBlock();
+                watchHost.EndTransactionBlock();
             }
             catch (Exception exc)
             {

@@ -32,11 +32,11 @@ namespace M4
                 _trueParent.Disposed += (s, e) => Close();
                 
                 var doc = frmMain.GInstance.DockingManager.DocumentManager.ActiveDocument as DocumentWindow;
-                DocumentWindow doc2 = null;
+                DocumentWindow innerDoc = null;
                 if (doc != null && doc.Controls.Count > 0)
                 {
                     if (doc.Controls[0] is RadDock d)
-                        doc2 = d.DocumentManager.ActiveDocument as DocumentWindow;
+                        innerDoc = d.DocumentManager.ActiveDocument as DocumentWindow;
                 }
 
                 // The title name is read from Controls[0], so the chart must be added before
@@ -48,7 +48,7 @@ namespace M4
 
                 var lbl = new RadLabelElement
                 {
-                    Text = $"  {name} | {doc2?.Text} ",
+                    Text = $"  {name} | {innerDoc?.Text} ",
                     Image = doc?.Image == null ? null : new Bitmap(doc.Image),
                     TextImageRelation = TextImageRelation.ImageBeforeText,
                     ImageAlignment = ContentAlignment.MiddleLeft,
@@ -61,13 +61,13 @@ namespace M4
                 FormElement.TitleBar.Children[2].Children[0].Children.Insert(0, lbl);
 
                 // Update the text based on custom changes in the inner floating chart.
-                if (doc2 != null)
+                if (innerDoc != null)
                 {
                     // The handler uses the name captured when TrueParent was set, so later feed
                     // key changes do not reach the title.
-                    doc2.TextChanged += (s, e) =>
+                    innerDoc.TextChanged += (s, e) =>
                     {
-                        lbl.Text = $"{name} | {doc2.Text}";
+                        lbl.Text = $"{name} | {innerDoc.Text}";
                     };
                 }
             }

@@ -375,13 +375,13 @@ namespace M4.M4Components.Portfolio_Panel
 						ExxNode nodeY = nodeP.Childs.FirstOrDefault(x => x.Name == date.Year.ToString());
 						if (nodeY != null)
 						{
-							ExxNode nodeM1 = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
-							if (nodeM1 != null)
+							ExxNode existingMonthNode = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
+							if (existingMonthNode != null)
 							{
 								// Childs and Nodes are always updated together, so both stay in
 								// step.
-								nodeM1.Childs.Add(node);
-								nodeM1.Nodes.Add(node);
+								existingMonthNode.Childs.Add(node);
+								existingMonthNode.Nodes.Add(node);
 							}
 	                        else
 	                        {
@@ -394,18 +394,18 @@ namespace M4.M4Components.Portfolio_Panel
 						}
 						else
 						{
-							ExxNode nodeY1 = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
+							ExxNode newYearNode = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
 							{
 								CheckType = CheckType.CheckBox,
 								Tag = "year"
 							};
 
-							nodeP.Childs.Add(nodeY1);
-							nodeY1.Childs.Add(nodeM);
+							nodeP.Childs.Add(newYearNode);
+							newYearNode.Childs.Add(nodeM);
 							nodeM.Childs.Add(node);
 
-							nodeP.Nodes.Add(nodeY1);
-							nodeY1.Nodes.Add(nodeM);
+							nodeP.Nodes.Add(newYearNode);
+							newYearNode.Nodes.Add(nodeM);
 							nodeM.Nodes.Add(node);
 	                    }
 	                }
@@ -438,11 +438,11 @@ namespace M4.M4Components.Portfolio_Panel
 						ExxNode nodeY = nodePerf.Childs.FirstOrDefault(x => x.Name == date.Year.ToString());
 						if (nodeY != null)
 						{
-							ExxNode nodeM1 = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
-							if (nodeM1 != null)
+							ExxNode existingMonthNode = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
+							if (existingMonthNode != null)
 							{
-								nodeM1.Childs.Add(node);
-								nodeM1.Nodes.Add(node);
+								existingMonthNode.Childs.Add(node);
+								existingMonthNode.Nodes.Add(node);
 							}
 							else
 							{
@@ -455,18 +455,18 @@ namespace M4.M4Components.Portfolio_Panel
 						}
 						else
 						{
-							ExxNode nodeY1 = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
+							ExxNode newYearNode = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
 							{
 								CheckType = CheckType.CheckBox,
 								Tag = "year"
 							};
 
-							nodePerf.Childs.Add(nodeY1);
-							nodeY1.Childs.Add(nodeM);
+							nodePerf.Childs.Add(newYearNode);
+							newYearNode.Childs.Add(nodeM);
 							nodeM.Childs.Add(node);
 
-							nodePerf.Nodes.Add(nodeY1);
-							nodeY1.Nodes.Add(nodeM);
+							nodePerf.Nodes.Add(newYearNode);
+							newYearNode.Nodes.Add(nodeM);
 							nodeM.Nodes.Add(node);
 						}
 					}
@@ -532,11 +532,11 @@ namespace M4.M4Components.Portfolio_Panel
 			ExxNode nodeY = _tempNodeCRM2Statements.Childs.FirstOrDefault(x => x.Name == date.Year.ToString());
 			if (nodeY != null)
 			{
-				ExxNode nodeM1 = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
-				if (nodeM1 != null)
+				ExxNode existingMonthNode = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
+				if (existingMonthNode != null)
 				{
-					nodeM1.Childs.Add(node);
-					nodeM1.Nodes.Add(node);
+					existingMonthNode.Childs.Add(node);
+					existingMonthNode.Nodes.Add(node);
 				}
 				else
 				{
@@ -549,18 +549,18 @@ namespace M4.M4Components.Portfolio_Panel
 			}
 			else
 			{
-				ExxNode nodeY1 = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
+				ExxNode newYearNode = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
 				{
 					CheckType = CheckType.CheckBox,
 					Tag = "year"
 				};
 
-				_tempNodeCRM2Statements.Childs.Add(nodeY1);
-				nodeY1.Childs.Add(nodeM);
+				_tempNodeCRM2Statements.Childs.Add(newYearNode);
+				newYearNode.Childs.Add(nodeM);
 				nodeM.Childs.Add(node);
 
-				_tempNodeCRM2Statements.Nodes.Add(nodeY1);
-				nodeY1.Nodes.Add(nodeM);
+				_tempNodeCRM2Statements.Nodes.Add(newYearNode);
+				newYearNode.Nodes.Add(nodeM);
 				nodeM.Nodes.Add(node);
 			}
 
@@ -720,10 +720,10 @@ namespace M4.M4Components.Portfolio_Panel
 						ExxNode nodeY = nodes.FirstOrDefault(x => x.NotFormattedText == fileDate.Year.ToString());
 						if (nodeY != null)
                         {
-							ExxNode nodeM1 = nodeY.Childs.FirstOrDefault(x => x.NotFormattedText == "" + ((Month)fileDate.Month));
-							if (nodeM1 != null)
+							ExxNode existingMonthNode = nodeY.Childs.FirstOrDefault(x => x.NotFormattedText == "" + ((Month)fileDate.Month));
+							if (existingMonthNode != null)
 							{
-								nodeM1.Childs.Add(node);
+								existingMonthNode.Childs.Add(node);
 							}
 							else
 							{
@@ -733,14 +733,14 @@ namespace M4.M4Components.Portfolio_Panel
 						}
 						else
                         {					
-							ExxNode nodeY1 = new ExxNode($"{fileDate.Year}", InstrumentPanelEntityType.ConstNode)
+							ExxNode newYearNode = new ExxNode($"{fileDate.Year}", InstrumentPanelEntityType.ConstNode)
 							{
 								CheckType = CheckType.CheckBox,
 								Tag = "year"
 							};
 
-							nodes.Add(nodeY1);
-							nodeY1.Childs.Add(nodeM);
+							nodes.Add(newYearNode);
+							newYearNode.Childs.Add(nodeM);
 							nodeM.Childs.Add(node);
 						}
 					}	
@@ -1824,23 +1824,23 @@ namespace M4.M4Components.Portfolio_Panel
 			}
 			// The CRM2 root is the third top-level node, in the order LoadStructure adds them.
 			ExxNode nodePF = trvStructure.Nodes[2] as ExxNode;
-			ExxNode nodeM2 = node.Parent as ExxNode;
-			ExxNode nodeY2 = node.Parent.Parent as ExxNode;
-			nodeM2.Nodes.Remove(node);
-			nodeM2.Childs.Remove(node);
+			ExxNode monthNode = node.Parent as ExxNode;
+			ExxNode yearNode = node.Parent.Parent as ExxNode;
+			monthNode.Nodes.Remove(node);
+			monthNode.Childs.Remove(node);
 			// A month or year left empty by the move is removed, so no empty branches remain in
 			// the tree.
-			if(nodeM2.Nodes.Count == 0)
+			if(monthNode.Nodes.Count == 0)
             {
-				nodeY2.Nodes.Remove(nodeM2);
-				nodeY2.Childs.Remove(nodeM2);
+				yearNode.Nodes.Remove(monthNode);
+				yearNode.Childs.Remove(monthNode);
 			}
 			// Checked only after the month removal, so a year whose last month just went is
 			// removed too.
-			if(nodeY2.Nodes.Count == 0)
+			if(yearNode.Nodes.Count == 0)
             {
-				nodePF.Nodes.Remove(nodeY2);
-				nodePF.Childs.Remove(nodeY2);
+				nodePF.Nodes.Remove(yearNode);
+				nodePF.Childs.Remove(yearNode);
 			}
 
 			date = CRM2Statement.Date;
@@ -1854,11 +1854,11 @@ namespace M4.M4Components.Portfolio_Panel
 			ExxNode nodeY = nodePF.Childs.FirstOrDefault(x => x.Name == date.Year.ToString());
 			if (nodeY != null)
 			{
-				ExxNode nodeM1 = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
-				if (nodeM1 != null)
+				ExxNode existingMonthNode = nodeY.Childs.FirstOrDefault(x => x.Name == "" + ((Month)date.Month));
+				if (existingMonthNode != null)
 				{
-					nodeM1.Childs.Add(node);
-					nodeM1.Nodes.Add(node);
+					existingMonthNode.Childs.Add(node);
+					existingMonthNode.Nodes.Add(node);
 				}
 				else
 				{
@@ -1871,18 +1871,18 @@ namespace M4.M4Components.Portfolio_Panel
 			}
 			else
 			{
-				ExxNode nodeY1 = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
+				ExxNode newYearNode = new ExxNode(date.Year.ToString(), InstrumentPanelEntityType.ConstNode)
 				{
 					CheckType = CheckType.CheckBox,
 					Tag = "year"
 				};
 
-				nodePF.Childs.Add(nodeY1);
-				nodeY1.Childs.Add(nodeM);
+				nodePF.Childs.Add(newYearNode);
+				newYearNode.Childs.Add(nodeM);
 				nodeM.Childs.Add(node);
 
-				nodePF.Nodes.Add(nodeY1);
-				nodeY1.Nodes.Add(nodeM);
+				nodePF.Nodes.Add(newYearNode);
+				newYearNode.Nodes.Add(nodeM);
 				nodeM.Nodes.Add(node);
 			}
 			trvStructure.EndUpdate();

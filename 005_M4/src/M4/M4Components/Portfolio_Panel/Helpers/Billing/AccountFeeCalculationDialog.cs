@@ -514,20 +514,20 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             }
 
             if (isCust) {
-                decimal value2 = Math.Round((row.StatementValueCalculatedCust * row.CustFee * row.Days) / row.CustFeeCalcMethod / 100, 2);
-                row.CustodyFeeValue = value2;
+                decimal custodyValue = Math.Round((row.StatementValueCalculatedCust * row.CustFee * row.Days) / row.CustFeeCalcMethod / 100, 2);
+                row.CustodyFeeValue = custodyValue;
 
                 if (row.TargetMgmtFeeCust != null) {
                     row.CustodyFeeValueCalculated = (decimal)row.TargetMgmtFeeCust;
                 }
-                else if ((row.MinimumMgmtFeeCust != null) && (value2 < row.MinimumMgmtFeeCust)) {
+                else if ((row.MinimumMgmtFeeCust != null) && (custodyValue < row.MinimumMgmtFeeCust)) {
                     row.CustodyFeeValueCalculated = (decimal)row.MinimumMgmtFeeCust;
                 }
-                else if ((row.MaximumMgmtFeeCust != null) && (value2 > row.MaximumMgmtFeeCust)) {
+                else if ((row.MaximumMgmtFeeCust != null) && (custodyValue > row.MaximumMgmtFeeCust)) {
                     row.CustodyFeeValueCalculated = (decimal)row.MaximumMgmtFeeCust;
                 }
                 else {
-                    row.CustodyFeeValueCalculated = value2;
+                    row.CustodyFeeValueCalculated = custodyValue;
                 }
 
                 row.CustFeeGSTCalculated = Math.Round(row.CustodyFeeValueCalculated * row.CustFeeGST / 100, 2);

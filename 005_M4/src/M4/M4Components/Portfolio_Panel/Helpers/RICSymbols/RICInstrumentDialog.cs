@@ -260,18 +260,18 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 			try
 			{
 				byte[] informationFromTablesToRICInstrumentDialog;
-				using (Service service2 = new Service())
+				using (Service service = new Service())
 				{
-					informationFromTablesToRICInstrumentDialog = service2.GetInformationFromTablesToRICInstrumentDialog(frmMain.GInstance.UserDataBaseName);
+					informationFromTablesToRICInstrumentDialog = service.GetInformationFromTablesToRICInstrumentDialog(frmMain.GInstance.UserDataBaseName);
 				}
 				ASCIIEncoding.ASCII.GetString(informationFromTablesToRICInstrumentDialog);
 				if (informationFromTablesToRICInstrumentDialog != null)
 				{
-					using (MemoryStream memoryStream2 = new MemoryStream(informationFromTablesToRICInstrumentDialog))
+					using (MemoryStream memoryStream = new MemoryStream(informationFromTablesToRICInstrumentDialog))
 					{
-						memoryStream2.Position = 0;
-						XmlSerializer xmlSerializer2 = new XmlSerializer(typeof(InformationToRICInstrumentDialog));
-						this._information = (InformationToRICInstrumentDialog)xmlSerializer2.Deserialize(memoryStream2);
+						memoryStream.Position = 0;
+						XmlSerializer xmlSerializer = new XmlSerializer(typeof(InformationToRICInstrumentDialog));
+						this._information = (InformationToRICInstrumentDialog)xmlSerializer.Deserialize(memoryStream);
 					}
 				}
 				else
@@ -279,9 +279,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.RICSymbols
 					this._information = new InformationToRICInstrumentDialog();
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				frmMain.GInstance.WriteOutput(ex2);
+				frmMain.GInstance.WriteOutput(ex);
 				this._information = new InformationToRICInstrumentDialog();
 			}
 			foreach (IdWithName instrumentType in this._information.InstrumentTypes)

@@ -381,8 +381,8 @@ namespace M4.JALVANEX.Base.Helpers
                 symbol.Data.Clear();
                 foreach (var kvp in data) // clone
                 {
-                    DateTime date1 = datesCombo[kvp.Key];
-                    symbol.Data.Add(date1, kvp.Value);
+                    DateTime mappedDate = datesCombo[kvp.Key];
+                    symbol.Data.Add(mappedDate, kvp.Value);
                 }
             }
         }

@@ -1253,10 +1253,10 @@ namespace M4.JALVANEX.Baskets.Controls
         private void FormatTableHeaders(GridCellElement cellElement, int border)
         {
             var style = WatchStyleHelper.DefaultCellStyle;
-            var border1 = style.BorderStyle;
+            var borderStyle = style.BorderStyle;
             cellElement.Font = HeaderFont;
             cellElement.ForeColor = WatchStyleHelper.DefaultHeaderForeColor;
-            cellElement.DrawBorder = border1.DrawBorder;
+            cellElement.DrawBorder = borderStyle.DrawBorder;
             cellElement.GradientStyle = GradientStyles.Solid;
             cellElement.BorderBoxStyle = BorderBoxStyle.FourBorders;
             cellElement.BorderDrawMode = Telerik.WinControls.BorderDrawModes.Default;

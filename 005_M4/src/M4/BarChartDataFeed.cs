@@ -767,10 +767,10 @@ namespace M4
                 if (index > 2)
                 {
                     // when 3 consequent are equal - remove actual rows
-                    BarData f1 = data[data.Count - 1];
-                    BarData f2 = data[data.Count - 2];
+                    BarData lastBar = data[data.Count - 1];
+                    BarData previousBar = data[data.Count - 2];
 
-                    if (bar.HighPrice == bar.LowPrice && f1.HighPrice == f1.LowPrice && f2.HighPrice == f2.LowPrice)
+                    if (bar.HighPrice == bar.LowPrice && lastBar.HighPrice == lastBar.LowPrice && previousBar.HighPrice == previousBar.LowPrice)
                     {
                         addActual = periodicity <= ManagerPeriodicity.Tick && barInterval <= 1;
                     }

@@ -83,19 +83,19 @@ public class CustodialDataDownloadDialog : RadForm
         // Subscribed once here. Every GetZipFileAsync call from BtnExport_Click finishes in this
         // handler.
         _service.GetZipFileCompleted += _service_GetZipFileCompleted;
-        ((RadButtonItem)txtInitialDate.searchButton).Image = M4.Properties.Resources._4_Calendar;
-        ((RadButtonItem)txtFinalDate.searchButton).Image = M4.Properties.Resources._4_Calendar;
-        ((Control)txtInitialDate).Text = new DateTime(1950, 1, 1).ToShortDateString();
-        ((Control)txtFinalDate).Text = DateTime.Now.ToShortDateString();
+        txtInitialDate.searchButton.Image = M4.Properties.Resources._4_Calendar;
+        txtFinalDate.searchButton.Image = M4.Properties.Resources._4_Calendar;
+        txtInitialDate.Text = new DateTime(1950, 1, 1).ToShortDateString();
+        txtFinalDate.Text = DateTime.Now.ToShortDateString();
         ((RadControl)trvStructure).ImageList = new ImageList
         {
             ColorDepth = ColorDepth.Depth32Bit
         };
         ((RadControl)trvStructure).ImageList.Images.Add(IconHelper.GetFolderIcon(IconHelper.IconSize.Small, IconHelper.FolderType.Closed, "C:\\Windows"));
-        ((RadTreeView)trvStructure).NodeExpandedChanged += TrvStructure_NodeExpandedChanged;
+        trvStructure.NodeExpandedChanged += TrvStructure_NodeExpandedChanged;
         if (DirectoryFont == null)
         {
-            DirectoryFont = new Font(((Control)trvStructure).Font, FontStyle.Bold);
+            DirectoryFont = new Font(trvStructure.Font, FontStyle.Bold);
         }
 
         _custodialData = CustodialData;
@@ -105,8 +105,8 @@ public class CustodialDataDownloadDialog : RadForm
         _fileTypes = FileTypes;
         txtInitialDate.Search += TxtInitialDate_Search;
         txtFinalDate.Search += TxtFinalDate_Search;
-        ((RadTreeView)trvStructure).AutoCheckChildNodes = false;
-        ((Control)btnExport).Click += BtnExport_Click;
+        trvStructure.AutoCheckChildNodes = false;
+        btnExport.Click += BtnExport_Click;
     }
 
     /// <summary>
@@ -139,11 +139,11 @@ public class CustodialDataDownloadDialog : RadForm
     {
         // Called from the service callback and from LoadStructure, so calls are marshalled onto
         // the UI thread. Invoke fails once the form's handle is gone, and that failure is ignored.
-        if (((Control)this).InvokeRequired)
+        if (this.InvokeRequired)
         {
             try
             {
-                ((Control)this).Invoke(new Action<bool>(StartLoading), startEnd);
+                this.Invoke(new Action<bool>(StartLoading), startEnd);
             }
             catch (Exception)
             {
@@ -154,18 +154,18 @@ public class CustodialDataDownloadDialog : RadForm
             if (startEnd)
             {
                 radWaitingBar1.StartWaiting();
-                ((Control)radWaitingBar1).Visible = true;
+                radWaitingBar1.Visible = true;
             }
             else
             {
                 radWaitingBar1.StopWaiting();
-                ((Control)radWaitingBar1).Visible = false;
+                radWaitingBar1.Visible = false;
             }
 
-            ((Control)btnExport).Enabled = !startEnd;
-            ((Control)trvStructure).Enabled = !startEnd;
-            ((Control)txtInitialDate).Enabled = !startEnd;
-            ((Control)txtFinalDate).Enabled = !startEnd;
+            btnExport.Enabled = !startEnd;
+            trvStructure.Enabled = !startEnd;
+            txtInitialDate.Enabled = !startEnd;
+            txtFinalDate.Enabled = !startEnd;
         }
     }
 
@@ -175,7 +175,7 @@ public class CustodialDataDownloadDialog : RadForm
     /// </summary>
     private void BtnExport_Click(object sender, EventArgs e)
     {
-        if (((RadTreeView)trvStructure).CheckedNodes.Count == 0)
+        if (trvStructure.CheckedNodes.Count == 0)
         {
             RadMessageBox.Show("You should select minimum 1 folder before export", "Error dialog", MessageBoxButtons.OK, RadMessageIcon.Error);
             return;
@@ -183,7 +183,7 @@ public class CustodialDataDownloadDialog : RadForm
 
         // Both fields are parsed with the current culture, the same one ToShortDateString used to
         // fill them. Unparsable text ends the export without a message.
-        if (!DateTime.TryParse(((Control)txtInitialDate).Text, out initialDate) || !DateTime.TryParse(((Control)txtFinalDate).Text, out finalDate))
+        if (!DateTime.TryParse(txtInitialDate.Text, out initialDate) || !DateTime.TryParse(txtFinalDate.Text, out finalDate))
         {
             return;
         }
@@ -203,18 +203,18 @@ public class CustodialDataDownloadDialog : RadForm
         }
 
         StartLoading(startEnd: true);
-        ((Control)btnExport).Enabled = false;
+        btnExport.Enabled = false;
         List<string> list = new List<string>();
         // Each checked node maps to one column. "Current custodial data" maps to Level1, a node
         // with children to Level2, and a childless node to Level3. Both date bounds are inclusive,
         // and a date-only final text parses to midnight of that day.
-        foreach (RadTreeNode checkedNode in ((RadTreeView)trvStructure).CheckedNodes)
+        foreach (RadTreeNode checkedNode in trvStructure.CheckedNodes)
         {
             if (checkedNode.Text == "Current custodial data")
             {
                 list.AddRange(_custodialDataPathesWithLevels.Where((CustodialDataPathWithLevel x) => x.Level1 == checkedNode.Text && x.Date >= initialDate && x.Date <= finalDate).Select((CustodialDataPathWithLevel x) => x.Path));
             }
-            else if (((Collection<RadTreeNode>)checkedNode.Nodes).Count > 0)
+            else if (checkedNode.Nodes.Count > 0)
             {
                 list.AddRange(_custodialDataPathesWithLevels.Where((CustodialDataPathWithLevel x) => x.Level2 == checkedNode.Text && x.Date >= initialDate && x.Date <= finalDate).Select((CustodialDataPathWithLevel x) => x.Path));
             }
@@ -271,7 +271,7 @@ public class CustodialDataDownloadDialog : RadForm
     private void TxtFinalDate_Search(object sender, SearchTextBox.SearchBoxEventArgs e)
     {
         using frmCalendar frmCalendar = new frmCalendar();
-        if (DateTime.TryParse(((Control)txtFinalDate).Text, out DateTime selectDay))
+        if (DateTime.TryParse(txtFinalDate.Text, out DateTime selectDay))
         {
             frmCalendar.SelectDay = selectDay;
         }
@@ -284,7 +284,7 @@ public class CustodialDataDownloadDialog : RadForm
         // text.
         if (frmCalendar.SelectDay != new DateTime(1900, 1, 1))
         {
-            ((Control)txtFinalDate).Text = frmCalendar.SelectDay.Date.ToShortDateString();
+            txtFinalDate.Text = frmCalendar.SelectDay.Date.ToShortDateString();
         }
         else
         {
@@ -295,7 +295,7 @@ public class CustodialDataDownloadDialog : RadForm
     private void TxtInitialDate_Search(object sender, SearchTextBox.SearchBoxEventArgs e)
     {
         using frmCalendar frmCalendar = new frmCalendar();
-        if (DateTime.TryParse(((Control)txtInitialDate).Text, out DateTime selectDay))
+        if (DateTime.TryParse(txtInitialDate.Text, out DateTime selectDay))
         {
             frmCalendar.SelectDay = selectDay;
         }
@@ -307,7 +307,7 @@ public class CustodialDataDownloadDialog : RadForm
         // Same rule as for the final date.
         if (frmCalendar.SelectDay != new DateTime(1900, 1, 1))
         {
-            ((Control)txtInitialDate).Text = frmCalendar.SelectDay.Date.ToShortDateString();
+            txtInitialDate.Text = frmCalendar.SelectDay.Date.ToShortDateString();
         }
         else
         {
@@ -321,9 +321,9 @@ public class CustodialDataDownloadDialog : RadForm
     public void LoadStructure(object state)
     {
         StartLoading(startEnd: true);
-        ((RadTreeView)trvStructure).BeginUpdate();
-        ((Collection<RadTreeNode>)((RadTreeView)trvStructure).Nodes).Clear();
-        ((RadTreeView)trvStructure).ShowNodeToolTips = true;
+        trvStructure.BeginUpdate();
+        trvStructure.Nodes.Clear();
+        trvStructure.ShowNodeToolTips = true;
         directoryNodes.Clear();
         _expandedNodes.Clear();
         _checkedNodes.Clear();
@@ -349,7 +349,7 @@ public class CustodialDataDownloadDialog : RadForm
                 CheckType = CheckType.CheckBox
             };
             exxNode.Childs.Add(currentDataNode);
-            ((Collection<RadTreeNode>)exxNode.Nodes).Add((RadTreeNode)currentDataNode);
+            exxNode.Nodes.Add(currentDataNode);
             // With no data the page-removal event fires, yet the root and "Current custodial data"
             // are still added below.
             if (_custodialData != null && _custodialData.ShowNames.Count > 0)
@@ -361,7 +361,7 @@ public class CustodialDataDownloadDialog : RadForm
                 this.DeletePage?.Invoke();
             }
 
-            ((Collection<RadTreeNode>)((RadTreeView)trvStructure).Nodes).Add((RadTreeNode)exxNode);
+            trvStructure.Nodes.Add(exxNode);
             ShowNodes(exxNode);
             // Each file node becomes a CustodialDataPathWithLevel and is then removed, so the tree
             // shows folders only. A file node needs three ancestors; a shorter chain throws and is
@@ -380,7 +380,7 @@ public class CustodialDataDownloadDialog : RadForm
                 });
                 // ExxNode keeps its own Childs list beside Nodes, and both must lose the node.
                 fileEntry.Item2.ExtendedParent.Childs.Remove(fileEntry.Item2);
-                ((Collection<RadTreeNode>)fileEntry.Item2.ExtendedParent.Nodes).Remove((RadTreeNode)fileEntry.Item2);
+                fileEntry.Item2.ExtendedParent.Nodes.Remove(fileEntry.Item2);
             }
         }
         catch (Exception exc)
@@ -392,9 +392,9 @@ public class CustodialDataDownloadDialog : RadForm
         // EndUpdate runs on the tree's thread to pair with BeginUpdate.
         try
         {
-            ((Control)trvStructure).Invoke((Action)delegate
+            trvStructure.Invoke((Action)delegate
             {
-                ((RadTreeView)trvStructure).EndUpdate();
+                trvStructure.EndUpdate();
             });
             StartLoading(startEnd: false);
         }

@@ -123,7 +123,7 @@ namespace M4
             if (Value != null)
             {
                 // If the text does not parse, the picker gets DateTime.MinValue.
-                DateTime.TryParse((Value as Object).ToString(), out DateTime date);
+                DateTime.TryParse(Value.ToString(), out DateTime date);
                 dtpVerticalValue.Value = date;
             }
 

@@ -523,13 +523,13 @@ namespace M4
                                 decimal kSplitDecimal = (decimal)kSplit;
                                 for (int j = 0; j < tmpData.Count; j++)
                                 {
-                                    BarData BD2 = tmpData[j];
-                                    BD2.OpenPrice = BD2.OpenPrice / kSplit; ;
-                                    BD2.HighPrice = BD2.HighPrice / kSplit;
-                                    BD2.LowPrice = BD2.LowPrice / kSplit;
-                                    BD2.ClosePrice = BD2.ClosePrice / kSplit;
-                                    BD2.AdditionalFields[strAdjClose] = BD2.AdditionalFields[strAdjClose] / kSplitDecimal;
-                                    BD2.Volume = BD2.Volume * kSplit;
+                                    BarData earlierBar = tmpData[j];
+                                    earlierBar.OpenPrice = earlierBar.OpenPrice / kSplit; ;
+                                    earlierBar.HighPrice = earlierBar.HighPrice / kSplit;
+                                    earlierBar.LowPrice = earlierBar.LowPrice / kSplit;
+                                    earlierBar.ClosePrice = earlierBar.ClosePrice / kSplit;
+                                    earlierBar.AdditionalFields[strAdjClose] = earlierBar.AdditionalFields[strAdjClose] / kSplitDecimal;
+                                    earlierBar.Volume = earlierBar.Volume * kSplit;
                                 }
                             }
                         }

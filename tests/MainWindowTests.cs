@@ -563,7 +563,7 @@ namespace M4.Tests
             {
                 var leg = new LoopSystemLeg { TradeSize = 3 };
                 main.PostTradePanelData(new TradePanelData("System 1", new ManagerSymbol("MSFT"), null, 101.5, 0, 0, 0.5, DateTime.Now,
-                    LoopSide.Buy, new IxreTiatep(LoopSide.Buy), false, 0, leg, true) { SystemSource = "Loop Trading System 1" });
+                    LoopSide.Buy, new IxreTiaStep(LoopSide.Buy), false, 0, leg, true) { SystemSource = "Loop Trading System 1" });
 
                 var row = ((RadGridView)main.DockingManager.DockWindows.Single(w => w.Text == "Trade Panel").Controls[0]).Rows.Single();
                 Assert.Equal(("MSFT", TradeSide.EXEC_BUY, 3), ((string)row.Cells["Symbol"].Value, (TradeSide)row.Cells["Side"].Value, Convert.ToInt32(row.Cells["TradeSize"].Value)));

@@ -283,7 +283,7 @@ namespace M4.Tests
             var sent = broker.Orders.Count();
 
             var entry = new TradePanelData("System 1", new CommonObjects.ManagerSymbol("AAPL"), null, 101.5, 0, 0, 0.5, DateTime.Now,
-                LoopSide.Buy, new IxreTiatep(LoopSide.Buy), false, 0, new LoopSystemLeg { TradeSize = 2 }, true);
+                LoopSide.Buy, new IxreTiaStep(LoopSide.Buy), false, 0, new LoopSystemLeg { TradeSize = 2 }, true);
             loops.GetType().GetMethod("PostData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(loops, new object[] { entry });
 
             Until(() => broker.Orders.Skip(sent).Count(o => o.Status == OrderStatus.Filled) == 3);
@@ -316,8 +316,8 @@ namespace M4.Tests
             leg.Conditions.Add(new LoopSystemLegCondition { Periodicity = ManagerPeriodicity.Daily, Interval = 1, PriceField = PriceField.Close, ValidationBasis = ConditionValidationBasis.Close,
                 Formula = new ItemWrapper(formula.Name, StoreItemType.CustomStudie) { SerializedData = StoreSecurity.EncryptStoreData(formula.ProtoSerialize(), "") } });
             var system = new LoopSystem { Name = name, IsBuyLoop = true };
-            system.BuySteps.Add(new IxreTiatep(LoopSide.Buy) { Legs = { leg } });
-            typeof(ctlIxreTiaetupPanel).GetMethod("SaveLoopSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { null,
+            system.BuySteps.Add(new IxreTiaStep(LoopSide.Buy) { Legs = { leg } });
+            typeof(ctlIxreTiaSetupPanel).GetMethod("SaveLoopSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { null,
                 new ItemWrapper(name, StoreItemType.LoopSystem, system) { SerializedData = StoreSecurity.EncryptStoreData(system.ProtoSerialize(), "") }, name });
 
             // KRNL typed into the blank row and entered.

@@ -1,6 +1,6 @@
 namespace M4
 {
-    partial class frmIxreTiaetup
+    partial class frmIxreTiaSetup
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -343,7 +343,7 @@ namespace M4
             this.legScrollPanel.TabIndex = 1;
             this.legScrollPanel.Text = "radScrollablePanel1";
             // 
-            // frmIxreTiaetup
+            // frmIxreTiaSetup
             // 
             this.AcceptButton = this.btnSave;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -355,13 +355,13 @@ namespace M4
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "frmIxreTiaetup";
+            this.Name = "frmIxreTiaSetup";
             this.RootElement.ApplyShapeToControl = true;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Loop System Setup";
             this.ThemeName = "VisualStudio2012Dark";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmIxreTiaetup_FormClosing);
-            this.Load += new System.EventHandler(this.frmIxreTiaetup_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmIxreTiaSetup_FormClosing);
+            this.Load += new System.EventHandler(this.frmIxreTiaSetup_Load);
             this.tlpCheckLoopType.ResumeLayout(false);
             this.tlpCheckLoopType.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.chbBuyLoop)).EndInit();

@@ -10,7 +10,7 @@ using Telerik.WinControls.UI;
 
 namespace M4
 {
-    public partial class frmIxreTiaetup : RadForm
+    public partial class frmIxreTiaSetup : RadForm
     {
         private ItemWrapper _originalSystem;
         public List<ItemWrapper> IxreTia { get; private set; }
@@ -28,7 +28,7 @@ namespace M4
         /// </summary>
         private string filledPasswordText = "******";
 
-        public frmIxreTiaetup(List<ItemWrapper> systems, ItemWrapper system = null)
+        public frmIxreTiaSetup(List<ItemWrapper> systems, ItemWrapper system = null)
         {
             InitializeComponent();
 
@@ -444,7 +444,7 @@ namespace M4
                     {
                         if (numSteps.Value > i)
                         {
-                            _currentSystem.BuySteps.Add(new IxreTiatep(LoopSide.Buy));
+                            _currentSystem.BuySteps.Add(new IxreTiaStep(LoopSide.Buy));
                             UpdateTreeView(Operations.Add, LoopSide.Buy, -1, -1, -1, $"Step {i + 1}");
                             i++;
                         }
@@ -472,7 +472,7 @@ namespace M4
                     {
                         if (numSteps.Value > i)
                         {
-                            _currentSystem.SellSteps.Add(new IxreTiatep(LoopSide.Sell));
+                            _currentSystem.SellSteps.Add(new IxreTiaStep(LoopSide.Sell));
                             UpdateTreeView(Operations.Add, LoopSide.Sell, -1, -1, -1, $"Step {i + 1}");
                             i++;
                         }
@@ -548,7 +548,7 @@ namespace M4
 
         }
 
-        private void frmIxreTiaetup_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmIxreTiaSetup_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A close that has no result is turned into Cancel.
             if (DialogResult == DialogResult.None)
@@ -569,7 +569,7 @@ namespace M4
             }
         }
 
-        private void frmIxreTiaetup_Load(object sender, EventArgs e)
+        private void frmIxreTiaSetup_Load(object sender, EventArgs e)
         {
 
         }

@@ -722,13 +722,13 @@ namespace M4
 
         }
 
-        private List<IxreTiatep> GetCurrentSteps(LoopSide side)
+        private List<IxreTiaStep> GetCurrentSteps(LoopSide side)
         {
             var currentSteps = side == M4.LoopSide.Buy ? _system.BuySteps : _system.SellSteps;
             return currentSteps;
         }
 
-        private TradePanelData GetTradePanelData(LoopSide side, LegCalculationResult legResult, IxreTiatep step, bool isStopLoss, int legIndex, LoopSystemLeg leg, bool firstStep = false)
+        private TradePanelData GetTradePanelData(LoopSide side, LegCalculationResult legResult, IxreTiaStep step, bool isStopLoss, int legIndex, LoopSystemLeg leg, bool firstStep = false)
         {
             return new TradePanelData(_system.Name, _symbol,
                 GetImageByStepName(leg.LegImage),

@@ -19,7 +19,7 @@ namespace M4
         public bool isLocalData;
 
         public TradePanelData(string systemName, ManagerSymbol symbol, Image image, double fulFillmentPrice, double drawDown,
-            double drawUp, double riskLevel, DateTime dateTime, LoopSide side, IxreTiatep step, bool isStopLoss, int legIndex,
+            double drawUp, double riskLevel, DateTime dateTime, LoopSide side, IxreTiaStep step, bool isStopLoss, int legIndex,
             LoopSystemLeg leg, bool firstStep)
         {
             _symbol = symbol;

@@ -11,7 +11,7 @@ using Telerik.WinControls.UI;
 
 namespace M4
 {
-    public class ctlIxreTiaetupPanel : UserControl
+    public class ctlIxreTiaSetupPanel : UserControl
     {
         #region Members
 
@@ -27,7 +27,7 @@ namespace M4
         private bool _isLoading = false;
         #endregion
         #region Ctor
-        public ctlIxreTiaetupPanel()
+        public ctlIxreTiaSetupPanel()
         {
             this.InitializeComponent();
 
@@ -198,7 +198,7 @@ namespace M4
 
         private void btnAddNewSystem_Click(object sender, EventArgs e)
         {
-            var wnd = new frmIxreTiaetup(IxreTia);
+            var wnd = new frmIxreTiaSetup(IxreTia);
             var res = wnd.ShowDialog();
             string error = "";
             bool hasChanged = false;
@@ -257,7 +257,7 @@ namespace M4
             }
             string error = "";
             bool hasChanged = false;
-            var wnd = new frmIxreTiaetup(IxreTia, this.SelectedSystem);
+            var wnd = new frmIxreTiaSetup(IxreTia, this.SelectedSystem);
             if (wnd.ShowDialog().IsOk())
             {
                 try
@@ -785,7 +785,7 @@ namespace M4
                 side = LoopSide.Buy;
                 for (int stepIndex = 0; stepIndex < lSystem.BuySteps.Count; stepIndex++)
                 {
-                    IxreTiatep step = lSystem.BuySteps[stepIndex];
+                    IxreTiaStep step = lSystem.BuySteps[stepIndex];
                     // parent node
                     AddNode("Step " + (stepIndex + 1), -1, -1, -1);
                     // add legs
@@ -825,7 +825,7 @@ namespace M4
                 side = LoopSide.Sell;
                 for (int stepIndex = 0; stepIndex < lSystem.SellSteps.Count; stepIndex++)
                 {
-                    IxreTiatep step = lSystem.SellSteps[stepIndex];
+                    IxreTiaStep step = lSystem.SellSteps[stepIndex];
                     // parent node
                     AddNode("Step " + (stepIndex + 1), -1, -1, -1);
                     // add legs
@@ -958,7 +958,7 @@ namespace M4
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlIxreTiaetupPanel));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctlIxreTiaSetupPanel));
             Telerik.WinControls.UI.RadTreeNode radTreeNode1 = new Telerik.WinControls.UI.RadTreeNode();
             Telerik.WinControls.UI.RadTreeNode radTreeNode2 = new Telerik.WinControls.UI.RadTreeNode();
             this.visualStudio2012DarkTheme1 = new Telerik.WinControls.Themes.VisualStudio2012DarkTheme();
@@ -1224,13 +1224,13 @@ namespace M4
             this.mnuDeleteGroup.Name = "mnuDeleteGroup";
             this.mnuDeleteGroup.Text = "Delete Group";
             // 
-            // ctlIxreTiaetupPanel
+            // ctlIxreTiaSetupPanel
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.scrollablePanel);
             this.DoubleBuffered = true;
-            this.Name = "ctlIxreTiaetupPanel";
+            this.Name = "ctlIxreTiaSetupPanel";
             this.Size = new System.Drawing.Size(508, 728);
             this.scrollablePanel.PanelContainer.ResumeLayout(false);
             this.scrollablePanel.PanelContainer.PerformLayout();

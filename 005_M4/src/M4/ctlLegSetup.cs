@@ -14,7 +14,7 @@ namespace M4
     public partial class ctlLegSetup : UserControl
     {
         LoopSystem _system;
-        IxreTiatep _currentStep;
+        IxreTiaStep _currentStep;
         LoopSystemLeg _currentLeg;
         public event Action<SaveSystemMessage> SaveSystem;
         public event Action<Operations, LoopSide, int, int, int, string> UpdateTreeView;
@@ -140,7 +140,7 @@ namespace M4
                 var steps = _system.BuySteps;
                 if (cmbLoopType.SelectedItem.Text == "Sell") steps = _system.SellSteps;
 
-                IxreTiatep step = steps[stepIndex];
+                IxreTiaStep step = steps[stepIndex];
                 if (index + 1 > step.Legs.Count)
                 {
                     // cmbLeg lists all legs first, then all stops, so an index past the legs

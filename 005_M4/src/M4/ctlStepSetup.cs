@@ -16,8 +16,8 @@ namespace M4
         }
 
         LoopSystem _system;
-        IxreTiatep _currentStep;
-        IxreTiatep _oppositeSideStep;
+        IxreTiaStep _currentStep;
+        IxreTiaStep _oppositeSideStep;
         public void SetSystem(LoopSystem system)
         {
             _system = system;
@@ -89,7 +89,7 @@ namespace M4
             _oppositeSideStep = null;
             if (index >= 0 && cmbLoopType.SelectedItem != null)
             {
-                List<IxreTiatep> steps = _system.BuySteps;
+                List<IxreTiaStep> steps = _system.BuySteps;
                 if (cmbLoopType.SelectedItem.Text == "Sell")
                 {
                     steps = _system.SellSteps;
@@ -168,7 +168,7 @@ namespace M4
         /// list end. It raises one tree update per item, so the tree matches the lists. Returns
         /// StepCount if anything changed, otherwise Step.
         /// </summary>
-        private SaveSystemMessage SaveStep(IxreTiatep step)
+        private SaveSystemMessage SaveStep(IxreTiaStep step)
         {
             SaveSystemMessage message = SaveSystemMessage.Step;
             // Legs are settled before stops because stop node positions depend on the final leg
@@ -237,9 +237,9 @@ namespace M4
         [ProtoBuf.ProtoMember(3)]
         public bool IsSellLoop;
         [ProtoBuf.ProtoMember(4)]
-        public List<IxreTiatep> BuySteps = new List<IxreTiatep>();
+        public List<IxreTiaStep> BuySteps = new List<IxreTiaStep>();
         [ProtoBuf.ProtoMember(5)]
-        public List<IxreTiatep> SellSteps = new List<IxreTiatep>();
+        public List<IxreTiaStep> SellSteps = new List<IxreTiaStep>();
 
         /// <summary>
         /// Steps, legs and their conditions are copied, so editing the copy leaves this system
@@ -251,11 +251,11 @@ namespace M4
             system.Name = Name;
             system.IsBuyLoop = IsBuyLoop;
             system.IsSellLoop = IsSellLoop;
-            foreach (IxreTiatep step in BuySteps)
+            foreach (IxreTiaStep step in BuySteps)
             {
                 system.BuySteps.Add(step.Copy());
             }
-            foreach (IxreTiatep step in SellSteps)
+            foreach (IxreTiaStep step in SellSteps)
             {
                 system.SellSteps.Add(step.Copy());
             }
@@ -267,7 +267,7 @@ namespace M4
 
     [Serializable]
     [ProtoBuf.ProtoContract]
-    public class IxreTiatep
+    public class IxreTiaStep
     {
         [ProtoBuf.ProtoMember(1)]
         public string FulfillmentMessage;
@@ -278,17 +278,17 @@ namespace M4
         [ProtoBuf.ProtoMember(6)]
         public LoopSide Side;
 
-        public IxreTiatep()
+        public IxreTiaStep()
         {
         }
-        public IxreTiatep(LoopSide side)
+        public IxreTiaStep(LoopSide side)
         {
             Side = side;
         }
 
-        public IxreTiatep Copy()
+        public IxreTiaStep Copy()
         {
-            IxreTiatep step = new IxreTiatep();
+            IxreTiaStep step = new IxreTiaStep();
             step.FulfillmentMessage = FulfillmentMessage;
             step.Side = Side;
             foreach (var leg in Legs)

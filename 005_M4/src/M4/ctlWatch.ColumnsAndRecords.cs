@@ -724,7 +724,7 @@ namespace M4
                     // Static event handlers are removed so the static events do not keep this
                     // control alive.
                     LoopSystemManager.LoopSystemUpdated -= OnLoopSystemValuesUpdated;
-                    ctlIxreTiaetupPanel.SystemsChanged -= OnSystemsChanged;
+                    ctlIxreTiaSetupPanel.SystemsChanged -= OnSystemsChanged;
                     if (_records != null)
                     {
                         var symbols = new List<ManagerSymbol>();

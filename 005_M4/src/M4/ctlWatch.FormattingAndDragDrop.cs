@@ -72,9 +72,9 @@ namespace M4
 				CloseAction = DockWindowCloseAction.CloseAndDispose
 			};
 
-			_loopsSystemSetup = new ctlIxreTiaetupPanel();
-			LoadSystems(ctlIxreTiaetupPanel.IxreTia);
-			ctlIxreTiaetupPanel.SystemsChanged += OnSystemsChanged;
+			_loopsSystemSetup = new ctlIxreTiaSetupPanel();
+			LoadSystems(ctlIxreTiaSetupPanel.IxreTia);
+			ctlIxreTiaSetupPanel.SystemsChanged += OnSystemsChanged;
 
             _ctlPanel.Dock = DockStyle.Fill;
 

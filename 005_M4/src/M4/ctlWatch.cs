@@ -74,7 +74,7 @@ namespace M4
         private ctlPortfolioPanel _ctlPortfolioPanel;
         private M4Components.Watch.ctlPortfolioWatch _ctlPortfolioWatchPanel;
         private M4Components.Compilance_Panel.ctlCompilancePanel _ctlCompilancePanel;
-        private ctlIxreTiaetupPanel _loopsSystemSetup;
+        private ctlIxreTiaSetupPanel _loopsSystemSetup;
         private ScriptManager _scriptManager;
         private WatchStyleHelper _styleHelper;
         private PegManager _pegManager;

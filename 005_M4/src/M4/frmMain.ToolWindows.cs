@@ -181,7 +181,7 @@ namespace M4
             doc.Image = Resources.Trade_Panel;
         }
 
-        public List<ManagerSymbol> GetIxreTiaymbols(string loopSystemName)
+        public List<ManagerSymbol> GetIxreTiaSymbols(string loopSystemName)
         {
             var result = new List<ManagerSymbol>();
             if (!string.IsNullOrWhiteSpace(loopSystemName))

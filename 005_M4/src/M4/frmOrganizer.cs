@@ -143,8 +143,8 @@ namespace M4
             {
                 name = "IxreTia";
                 package.PackageInfo.Add(name, new GroupsAndItemsHolder());
-                List<ItemWrapper> studies = ctlIxreTiaetupPanel.GetIxreTia() ?? new List<ItemWrapper>();
-                Dictionary<string, List<string>> groups = ctlIxreTiaetupPanel.LoadGroupsRelations();
+                List<ItemWrapper> studies = ctlIxreTiaSetupPanel.GetIxreTia() ?? new List<ItemWrapper>();
+                Dictionary<string, List<string>> groups = ctlIxreTiaSetupPanel.LoadGroupsRelations();
                 package.PackageInfo[name].GroupsRelations = groups ?? new Dictionary<string, List<string>>();
                 package.PackageInfo[name].Items = studies.ToDictionary(studie => studie.Name);
             }
@@ -783,7 +783,7 @@ namespace M4
                             break;
                         case StoreItemType.LoopSystem:
                             // Ixretia get only the imported items and the merged groups.
-                            ctlIxreTiaetupPanel.Import(actualItems, groups);
+                            ctlIxreTiaSetupPanel.Import(actualItems, groups);
                             break;
                         case StoreItemType.PortfolioSystem:
                             try

@@ -646,13 +646,13 @@ namespace M4.M4Components.Watch
 
                 // Only one side's steps get columns: the buy steps for a buy loop, otherwise the
                 // sell steps.
-                List<IxreTiatep> steps = system.BuySteps;
+                List<IxreTiaStep> steps = system.BuySteps;
                 if (!system.IsBuyLoop) steps = system.SellSteps;
                 if (steps != null)
                 {
                     for (int i= 0; i < steps.Count; i++)
                     {
-                        IxreTiatep step = steps[i];
+                        IxreTiaStep step = steps[i];
                         // Legs
                         for (int j = 0; j < step.Legs.Count; j++)
                         {

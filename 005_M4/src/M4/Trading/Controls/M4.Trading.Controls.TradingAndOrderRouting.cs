@@ -58,7 +58,7 @@ namespace M4.Trading.Controls
             this.tlpLoopSystemOutput = new CutomUI.DBuffTableLayoutPanel();
             this.pnlGroupLinkColor = new CutomUI.ctlColorSelector();
             this.pnlProfileLinkColor = new CutomUI.ctlColorSelector();
-            this.cmbIxreTiaymbol = new Telerik.WinControls.UI.RadDropDownList();
+            this.cmbIxreTiaSymbol = new Telerik.WinControls.UI.RadDropDownList();
             this.cmbLoopSystem = new Telerik.WinControls.UI.RadDropDownList();
             this.cmbAccount = new Telerik.WinControls.UI.RadDropDownList();
             this.cmbSubAccount = new Telerik.WinControls.UI.RadDropDownList();
@@ -106,7 +106,7 @@ namespace M4.Trading.Controls
             ((System.ComponentModel.ISupportInitialize)(this.radLabel3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbProfile)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbGroup)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cmbIxreTiaymbol)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cmbIxreTiaSymbol)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbLoopSystem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbAccount)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbSubAccount)).BeginInit();
@@ -192,7 +192,7 @@ namespace M4.Trading.Controls
             this.tlpTradingAndOrderRouting.Controls.Add(this.tlpLoopSystemOutput, 0, 9);
             this.tlpTradingAndOrderRouting.Controls.Add(this.pnlGroupLinkColor, 2, 18);
             this.tlpTradingAndOrderRouting.Controls.Add(this.pnlProfileLinkColor, 0, 18);
-            this.tlpTradingAndOrderRouting.Controls.Add(this.cmbIxreTiaymbol, 0, 19);
+            this.tlpTradingAndOrderRouting.Controls.Add(this.cmbIxreTiaSymbol, 0, 19);
             this.tlpTradingAndOrderRouting.Controls.Add(this.cmbLoopSystem, 2, 19);
             this.tlpTradingAndOrderRouting.Controls.Add(this.cmbAccount, 0, 12);
             this.tlpTradingAndOrderRouting.Controls.Add(this.cmbSubAccount, 2, 12);
@@ -1029,20 +1029,20 @@ namespace M4.Trading.Controls
             this.pnlProfileLinkColor.TabIndex = 69;
             this.pnlProfileLinkColor.Value = System.Drawing.Color.White;
             // 
-            // cmbIxreTiaymbol
+            // cmbIxreTiaSymbol
             // 
-            this.tlpTradingAndOrderRouting.SetColumnSpan(this.cmbIxreTiaymbol, 2);
-            this.cmbIxreTiaymbol.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.cmbIxreTiaymbol.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
-            this.cmbIxreTiaymbol.Font = new System.Drawing.Font("Segoe UI", 8F);
-            this.cmbIxreTiaymbol.Location = new System.Drawing.Point(3, 528);
-            this.cmbIxreTiaymbol.Margin = new System.Windows.Forms.Padding(3, 13, 3, 3);
-            this.cmbIxreTiaymbol.Name = "cmbIxreTiaymbol";
-            this.cmbIxreTiaymbol.NullText = "Select Symbol";
-            this.cmbIxreTiaymbol.Size = new System.Drawing.Size(172, 24);
-            this.cmbIxreTiaymbol.TabIndex = 27;
-            this.cmbIxreTiaymbol.ThemeName = "VisualStudio2012Dark";
-            this.cmbIxreTiaymbol.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.cmbIxreTiaymbols_SelectedIndexChanged);
+            this.tlpTradingAndOrderRouting.SetColumnSpan(this.cmbIxreTiaSymbol, 2);
+            this.cmbIxreTiaSymbol.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.cmbIxreTiaSymbol.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
+            this.cmbIxreTiaSymbol.Font = new System.Drawing.Font("Segoe UI", 8F);
+            this.cmbIxreTiaSymbol.Location = new System.Drawing.Point(3, 528);
+            this.cmbIxreTiaSymbol.Margin = new System.Windows.Forms.Padding(3, 13, 3, 3);
+            this.cmbIxreTiaSymbol.Name = "cmbIxreTiaSymbol";
+            this.cmbIxreTiaSymbol.NullText = "Select Symbol";
+            this.cmbIxreTiaSymbol.Size = new System.Drawing.Size(172, 24);
+            this.cmbIxreTiaSymbol.TabIndex = 27;
+            this.cmbIxreTiaSymbol.ThemeName = "VisualStudio2012Dark";
+            this.cmbIxreTiaSymbol.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.cmbIxreTiaSymbols_SelectedIndexChanged);
             // 
             // cmbLoopSystem
             // 
@@ -1220,7 +1220,7 @@ namespace M4.Trading.Controls
             ((System.ComponentModel.ISupportInitialize)(this.radLabel3)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbProfile)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbGroup)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cmbIxreTiaymbol)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cmbIxreTiaSymbol)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbLoopSystem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbAccount)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbSubAccount)).EndInit();

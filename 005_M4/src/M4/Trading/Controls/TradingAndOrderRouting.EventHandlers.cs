@@ -131,10 +131,10 @@ namespace M4.Trading.Controls
             }
         }
 
-        private void cmbIxreTiaymbols_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
+        private void cmbIxreTiaSymbols_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
         {
             RadListDataItem system = cmbLoopSystem.SelectedItem;
-            RadListDataItem symbol = cmbIxreTiaymbol.SelectedItem;
+            RadListDataItem symbol = cmbIxreTiaSymbol.SelectedItem;
 
             if (symbol != null && system != null && !String.IsNullOrEmpty(_currentDataFeedName))
             {
@@ -168,7 +168,7 @@ namespace M4.Trading.Controls
             }
             // Reached when no feed is selected, the system or symbol is missing, or the value is
             // not a ManagerSymbol. The selection and manager are cleared in each of these cases.
-            cmbIxreTiaymbol.Text = String.Empty;
+            cmbIxreTiaSymbol.Text = String.Empty;
             _loopSystemManager = null;
             SetSystem(null);
         }
@@ -177,14 +177,14 @@ namespace M4.Trading.Controls
         {
             if (cmbLoopSystem.SelectedItem != null)
             {
-                UpdateIxreTiaymbols();
+                UpdateIxreTiaSymbols();
             }
             else
             {
                 cmbLoopSystem.Text = String.Empty;
                 _loopSystemManager = null;
 
-                cmbIxreTiaymbol.Items.Clear();
+                cmbIxreTiaSymbol.Items.Clear();
             }
         }
 
@@ -478,7 +478,7 @@ namespace M4.Trading.Controls
 
                     if (item.Selected)
                     {
-                        UpdateIxreTiaymbols();
+                        UpdateIxreTiaSymbols();
                     }
                 }
             }
@@ -487,7 +487,7 @@ namespace M4.Trading.Controls
         }
         private void OnLoopSymbolsChanged(ctlWatch sender)
         {
-            UpdateIxreTiaymbols();
+            UpdateIxreTiaSymbols();
         }
         private void OnLoopSystemUpdated(LoopSystemManager sender, LoopSystemUpdateKind updateType)
         {
@@ -559,7 +559,7 @@ namespace M4.Trading.Controls
             // into it.
             ctlWatch.SymbolsChanged -= OnLoopSymbolsChanged;
             LoopSystemManager.LoopSystemUpdated -= OnLoopSystemUpdated;
-            ctlIxreTiaetupPanel.SystemsChanged -= OnIxreTiaChanged;
+            ctlIxreTiaSetupPanel.SystemsChanged -= OnIxreTiaChanged;
 
             // Saved while the data manager is still available.
             SaveUnitsOrAmountsMapping();

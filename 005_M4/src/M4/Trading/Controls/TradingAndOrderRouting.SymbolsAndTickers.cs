@@ -294,7 +294,7 @@ namespace M4.Trading.Controls
 
         private void LoadIxreTia()
         {
-            var ixreTia = ctlIxreTiaetupPanel.IxreTia;
+            var ixreTia = ctlIxreTiaSetupPanel.IxreTia;
             // An empty or null list leaves the combo's existing items in place instead of clearing
             // them.
             if (ixreTia is { Count: > 0 })
@@ -332,7 +332,7 @@ namespace M4.Trading.Controls
                 var loopSystem = StoreSecurity.GetWrappedObject<LoopSystem>(wrapper);
                 if (loopSystem is not null)
                 {
-                    List<IxreTiatep> systemSteps = null;
+                    List<IxreTiaStep> systemSteps = null;
                     if (_loopSystemManager.LoopSide is { } loopSide)
                         systemSteps = loopSide == LoopSide.Buy ? loopSystem.BuySteps : loopSystem.SellSteps;
 
@@ -342,16 +342,16 @@ namespace M4.Trading.Controls
                     if (systemSteps is { Count: > 0 })
                     {
                         var runningStepIndexValue = Math.Max(runningStepIndex, 0);
-                        var ixreTiatep = systemSteps[runningStepIndexValue];
+                        var ixreTiaStep = systemSteps[runningStepIndexValue];
                         // Columns are the step's legs followed by its stops. This order must match
                         // the column index used into Values.
-                        var ixreTiateps = new List<LoopSystemLeg>(ixreTiatep.Legs);
-                        ixreTiateps.AddRange(ixreTiatep.Stops);
+                        var legsAndStops = new List<LoopSystemLeg>(ixreTiaStep.Legs);
+                        legsAndStops.AddRange(ixreTiaStep.Stops);
 
-                        var colCount = ixreTiateps.Count;
+                        var colCount = legsAndStops.Count;
                         for (int col = 0; col < colCount; col++)
                         {
-                            var loopStep = ixreTiateps[col];
+                            var loopStep = legsAndStops[col];
                             var rowCount = loopStep.Conditions.Count;
                             var conditionContainer = new DBuffTableLayoutPanel
                             {
@@ -416,7 +416,7 @@ namespace M4.Trading.Controls
                     // decides the outcome when the step list is empty.
                     result = !Equals(_loopSystemManager.LoopSide, tlpLoopSystemOutput.Tag as LoopSide?);
 
-                    List<IxreTiatep> systemSteps = null;
+                    List<IxreTiaStep> systemSteps = null;
                     if (_loopSystemManager.LoopSide is { } loopSide1)
                         systemSteps = loopSide1 == LoopSide.Buy ? loopSystem.BuySteps : loopSystem.SellSteps;
 
@@ -424,14 +424,14 @@ namespace M4.Trading.Controls
                     if (systemSteps is { Count: > 0 })
                     {
                         var runningStepIndexValue = Math.Max(runningStepIndex, 0);
-                        var ixreTiatep = systemSteps[runningStepIndexValue];
-                        var ixreTiateps = new List<LoopSystemLeg>(ixreTiatep.Legs);
-                        ixreTiateps.AddRange(ixreTiatep.Stops);
-                        var colCount = ixreTiateps.Count;
+                        var ixreTiaStep = systemSteps[runningStepIndexValue];
+                        var legsAndStops = new List<LoopSystemLeg>(ixreTiaStep.Legs);
+                        legsAndStops.AddRange(ixreTiaStep.Stops);
+                        var colCount = legsAndStops.Count;
                         result = !(colCount == tlpLoopSystemOutput.Controls.Count);
                         for (int col = 0; col < colCount && !result; col++)
                         {
-                            var loopStep = ixreTiateps[col];
+                            var loopStep = legsAndStops[col];
                             var rowCount = loopStep.Conditions.Count;
                             var conditionContainer = tlpLoopSystemOutput.Controls[col];
                             result = !(conditionContainer.Controls.Count == rowCount);
@@ -452,38 +452,38 @@ namespace M4.Trading.Controls
             return !result;
         }
 
-        private void UpdateIxreTiaymbols()
+        private void UpdateIxreTiaSymbols()
         {
             var loopSystem = cmbLoopSystem.SelectedItem;
             if (loopSystem is not null)
             {
                 var comps = loopSystem.Text;
                 var file = loopSystem.Value;
-                var symbols = _frmMain.GetIxreTiaymbols(comps);
+                var symbols = _frmMain.GetIxreTiaSymbols(comps);
 
                 foreach (var symbol in symbols)
                 {
                     if (!string.IsNullOrEmpty(symbol.Name))
                     {
-                        var item = cmbIxreTiaymbol.FindItemExact(symbol.Name, true);
+                        var item = cmbIxreTiaSymbol.FindItemExact(symbol.Name, true);
                         if (item is not null)
                             item.Value = symbol;
                         else
-                            cmbIxreTiaymbol.Items.Add(new RadListDataItem(symbol.Name, symbol));
+                            cmbIxreTiaSymbol.Items.Add(new RadListDataItem(symbol.Name, symbol));
                     }
                 }
 
                 // Removes items whose symbol is gone. Decrementing i keeps the index on the
                 // element that shifts into the removed slot.
-                for (int i = 0; i < cmbIxreTiaymbol.Items.Count; i++)
+                for (int i = 0; i < cmbIxreTiaSymbol.Items.Count; i++)
                 {
-                    var item = cmbIxreTiaymbol.Items[i];
+                    var item = cmbIxreTiaSymbol.Items[i];
                     // Matches by the stored value object. Items refreshed in the loop above hold
                     // the new symbol instances, so they are kept.
                     var target = symbols.Find(x => object.Equals(x, item.Value));
                     if (target is null)
                     {
-                        cmbIxreTiaymbol.Items.RemoveAt(i);
+                        cmbIxreTiaSymbol.Items.RemoveAt(i);
                         i--;
                     }
                 }

@@ -74,7 +74,7 @@ namespace M4.Trading.Controls
         private CutomUI.Ticker BidTicker;
         private RadTextBox txtTradeSymbol;
         internal RadTextBox txtFeedSymbol;
-        private RadDropDownList cmbIxreTiaymbol;
+        private RadDropDownList cmbIxreTiaSymbol;
         private RadDropDownList cmbLoopSystem;
         private CutomUI.DBuffTableLayoutPanel tlpLoopSystemOutput;
         private RadContextMenu mnuTicker;
@@ -305,7 +305,7 @@ namespace M4.Trading.Controls
 
             ctlWatch.SymbolsChanged += OnLoopSymbolsChanged;
             LoopSystemManager.LoopSystemUpdated += OnLoopSystemUpdated;
-            ctlIxreTiaetupPanel.SystemsChanged += OnIxreTiaChanged;
+            ctlIxreTiaSetupPanel.SystemsChanged += OnIxreTiaChanged;
 
             LoadLastTickerTemplate();
             RefreshTickerTemplates();

@@ -46,7 +46,7 @@ namespace M4.Data_Feed.SynevelMarkets
         // login data
         private SYNEVELLoginCredentials _credentials;
         private string _userId = "";
-        private string _assword = "";
+        private string _password = "";
         private string _accountId = "";
 
         public string SignUpUrl { get; set; } = "";
@@ -116,7 +116,7 @@ namespace M4.Data_Feed.SynevelMarkets
 
             // The values are copied now, so later edits to Credentials do not affect this attempt.
             _userId = credentials.Login;
-            _assword = credentials.Password;
+            _password = credentials.Password;
             _accountId = credentials.AccountId;
 
             // The status stays Connecting, and LoggedIn stays false, until LoginInternal finishes.
@@ -133,7 +133,7 @@ namespace M4.Data_Feed.SynevelMarkets
                 SYNEVELFix.Disconnect();
             }
 
-            bool isSuccesfulLogin = await SYNEVELFix.Connect(_userId, _assword, _accountId);
+            bool isSuccesfulLogin = await SYNEVELFix.Connect(_userId, _password, _accountId);
 
             if (isSuccesfulLogin)
             {

@@ -124,7 +124,7 @@ namespace M4.Trading.Forms
         private SearchTextBox txtSearch;
         private RadDropDownList cmbSearch;
         private RadGridView grdSearch;
-        private RadButton btnImportExcel;
+        private RadButton btnExportExcel;
         private RadButton btnRefresh;
         private RadTextBox txtpath;
         private RadButton btnSelectPath;

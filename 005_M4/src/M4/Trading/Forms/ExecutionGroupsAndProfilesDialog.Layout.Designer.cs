@@ -47,7 +47,7 @@ namespace M4.Trading.Forms
             cmbSearch = NewDropDown(130);
             txtSearch = new SearchTextBox { Width = 120 };
             btnRefresh = new RadButton { Text = "Refresh", Width = 70 };
-            btnImportExcel = new RadButton { Text = "Export", Width = 70 };
+            btnExportExcel = new RadButton { Text = "Export", Width = 70 };
             label1 = new RadLabel { Text = "File:" };
             txtpath = new RadTextBox { Width = 160 };
             btnSelectPath = new RadButton { Text = "...", Width = 30 };
@@ -61,7 +61,7 @@ namespace M4.Trading.Forms
             var tools = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             tools.Controls.AddRange(new Control[] { btnConnect, picLogo, txtName, cmbGroupOrProfile, cmbMethod, procentCheckbox, radioCheckbox, amountCheckbox, unitsCheckbox, syncCheckbox, cmbFeeds, txtSymbol, picLogoSymbol, lblSymbol, radDropDownList1, radDropDownList2, ddlInformation, btnSave, btnSaveProfiles, btnImport });
             var files = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            files.Controls.AddRange(new Control[] { cmbSearch, txtSearch, btnRefresh, btnImportExcel, label1, txtpath, btnSelectPath, btnDeletePath, radCheckBox1, radLabel1, ddlSeparator, chkbxMerge, radLabel2 });
+            files.Controls.AddRange(new Control[] { cmbSearch, txtSearch, btnRefresh, btnExportExcel, label1, txtpath, btnSelectPath, btnDeletePath, radCheckBox1, radLabel1, ddlSeparator, chkbxMerge, radLabel2 });
             Controls.AddRange(new Control[] { grdInstruments, grdSearch, files, tools });
             Profiles.Controls.Add(gpaManagerProfiles);
             Groups.Controls.Add(gpaManagerGroups);
@@ -72,7 +72,7 @@ namespace M4.Trading.Forms
             btnSaveProfiles.Click += btnSaveProfiles_Click;
             btnImport.Click += btnImport_Click;
             btnRefresh.Click += btnRefresh_Click;
-            btnImportExcel.Click += btnImportExcel_Click;
+            btnExportExcel.Click += btnExportExcel_Click;
             btnSelectPath.Click += btnSelectPath_Click;
             btnDeletePath.Click += btnDeletePath_Click;
             txtName.TextChanged += txtName_TextChanged;

@@ -612,10 +612,10 @@ namespace M4.Trading.Forms
         }
 
         /// <summary>
-        /// Despite its name, this handler exports to xlsx. OverwritePrompt is off, so choosing an
+        /// This handler exports to xlsx. OverwritePrompt is off, so choosing an
         /// existing file opens it without a warning, and EPPlus then adds a sheet to that workbook.
         /// </summary>
-        private async void btnImportExcel_Click(object sender, EventArgs e)
+        private async void btnExportExcel_Click(object sender, EventArgs e)
         {
             var dialog = new SaveFileDialog
             {

@@ -54,7 +54,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.chkbxFiltering = new Telerik.WinControls.UI.RadCheckBox();
             this.radLabel7 = new Telerik.WinControls.UI.RadLabel();
             this.chkbxDuplicate = new Telerik.WinControls.UI.RadCheckBox();
-            this.btnImportExcel = new Telerik.WinControls.UI.RadButton();
+            this.btnExportExcel = new Telerik.WinControls.UI.RadButton();
             ((System.ComponentModel.ISupportInitialize)(this.cmbTemplates)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnColumns)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chbxProperties)).BeginInit();
@@ -78,7 +78,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             ((System.ComponentModel.ISupportInitialize)(this.chkbxFiltering)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel7)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkbxDuplicate)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 
@@ -372,25 +372,25 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.chkbxDuplicate.ThemeName = "VisualStudio2012Dark";
             this.chkbxDuplicate.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.chkbxDuplicate_ToggleStateChanged);
             // 
-            // btnImportExcel
+            // btnExportExcel
             // 
-            this.btnImportExcel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnImportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnImportExcel.Image")));
-            this.btnImportExcel.Location = new System.Drawing.Point(1233, 53);
-            this.btnImportExcel.Name = "btnImportExcel";
-            this.btnImportExcel.Size = new System.Drawing.Size(101, 24);
-            this.btnImportExcel.TabIndex = 39;
-            this.btnImportExcel.Text = "Export Excel";
-            this.btnImportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnImportExcel.ThemeName = "VisualStudio2012Dark";
-            this.btnImportExcel.Click += new System.EventHandler(this.btnImportExcel_Click);
+            this.btnExportExcel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnExportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnExportExcel.Image")));
+            this.btnExportExcel.Location = new System.Drawing.Point(1233, 53);
+            this.btnExportExcel.Name = "btnExportExcel";
+            this.btnExportExcel.Size = new System.Drawing.Size(101, 24);
+            this.btnExportExcel.TabIndex = 39;
+            this.btnExportExcel.Text = "Export Excel";
+            this.btnExportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnExportExcel.ThemeName = "VisualStudio2012Dark";
+            this.btnExportExcel.Click += new System.EventHandler(this.btnExportExcel_Click);
             // 
             // CustodialDataFileImportDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1423, 450);
-            this.Controls.Add(this.btnImportExcel);
+            this.Controls.Add(this.btnExportExcel);
             this.Controls.Add(this.radLabel7);
             this.Controls.Add(this.chkbxDuplicate);
             this.Controls.Add(this.radLabel6);
@@ -442,7 +442,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             ((System.ComponentModel.ISupportInitialize)(this.chkbxFiltering)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel7)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkbxDuplicate)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -475,6 +475,6 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
         private Telerik.WinControls.UI.RadCheckBox chkbxFiltering;
         internal Telerik.WinControls.UI.RadLabel radLabel7;
         private Telerik.WinControls.UI.RadCheckBox chkbxDuplicate;
-        private Telerik.WinControls.UI.RadButton btnImportExcel;
+        private Telerik.WinControls.UI.RadButton btnExportExcel;
     }
 }

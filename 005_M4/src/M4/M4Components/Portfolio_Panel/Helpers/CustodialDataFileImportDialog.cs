@@ -512,7 +512,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.custodialDataWatchVirtualGrid1.CustodialDuplicate(chkbxDuplicate.Checked);
         }
 
-        private void btnImportExcel_Click(object sender, EventArgs e)
+        private void btnExportExcel_Click(object sender, EventArgs e)
         {
             this.custodialDataWatchVirtualGrid1.AddExportToExcel();
         }

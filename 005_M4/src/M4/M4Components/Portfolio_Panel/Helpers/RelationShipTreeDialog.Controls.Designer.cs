@@ -37,7 +37,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.btnOpenRelationShipAccountNumbers = new Telerik.WinControls.UI.RadButton();
             this.txtCustodialAccount = new Telerik.WinControls.UI.RadTextBox();
             this.radLabel10 = new Telerik.WinControls.UI.RadLabel();
-            this.btnImportExcel = new Telerik.WinControls.UI.RadButton();
+            this.btnExportExcel = new Telerik.WinControls.UI.RadButton();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbPMCode)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel2)).BeginInit();
@@ -62,7 +62,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             ((System.ComponentModel.ISupportInitialize)(this.btnOpenRelationShipAccountNumbers)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtCustodialAccount)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel10)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 
@@ -324,24 +324,24 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             this.radLabel10.Text = "Custodial Account";
             this.radLabel10.ThemeName = "VisualStudio2012Dark";
             // 
-            // btnImportExcel
+            // btnExportExcel
             // 
-            this.btnImportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnImportExcel.Image")));
-            this.btnImportExcel.Location = new System.Drawing.Point(166, 90);
-            this.btnImportExcel.Name = "btnImportExcel";
-            this.btnImportExcel.Size = new System.Drawing.Size(101, 24);
-            this.btnImportExcel.TabIndex = 160;
-            this.btnImportExcel.Text = "Export Excel";
-            this.btnImportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnImportExcel.ThemeName = "VisualStudio2012Dark";
-            this.btnImportExcel.Click += new System.EventHandler(this.btnImportExcel_Click);
+            this.btnExportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnExportExcel.Image")));
+            this.btnExportExcel.Location = new System.Drawing.Point(166, 90);
+            this.btnExportExcel.Name = "btnExportExcel";
+            this.btnExportExcel.Size = new System.Drawing.Size(101, 24);
+            this.btnExportExcel.TabIndex = 160;
+            this.btnExportExcel.Text = "Export Excel";
+            this.btnExportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnExportExcel.ThemeName = "VisualStudio2012Dark";
+            this.btnExportExcel.Click += new System.EventHandler(this.btnExportExcel_Click);
             // 
             // RelationShipTreeDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1396, 471);
-            this.Controls.Add(this.btnImportExcel);
+            this.Controls.Add(this.btnExportExcel);
             this.Controls.Add(this.radLabel10);
             this.Controls.Add(this.txtCustodialAccount);
             this.Controls.Add(this.btnOpenRelationShipAccountNumbers);
@@ -393,7 +393,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             ((System.ComponentModel.ISupportInitialize)(this.btnOpenRelationShipAccountNumbers)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtCustodialAccount)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel10)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

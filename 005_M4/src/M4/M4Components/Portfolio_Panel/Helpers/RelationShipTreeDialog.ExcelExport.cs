@@ -39,7 +39,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             }
         }
 
-        private void btnImportExcel_Click(object sender, EventArgs e)
+        private void btnExportExcel_Click(object sender, EventArgs e)
         {
             var dialog = new SaveFileDialog
             {

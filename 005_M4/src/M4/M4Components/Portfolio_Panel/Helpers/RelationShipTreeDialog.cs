@@ -101,7 +101,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
 		private RadButton btnOpenRelationShipAccountNumbers;
 		private RadTextBox txtCustodialAccount;
 		private RadLabel radLabel10;
-		private RadButton btnImportExcel;
+		private RadButton btnExportExcel;
 		private Timer _timer;
 
 		public RelationShipTreeDialog()

@@ -408,7 +408,7 @@ public partial class TalnetorSuitabilityDialog : RadForm
         }
     }
 
-    private void btnImportExcel_Click(object sender, EventArgs e)
+    private void btnExportExcel_Click(object sender, EventArgs e)
     {
         CreateXlsx();
     }

@@ -51,7 +51,7 @@ namespace M4.Trading.Forms.TalnetorSD
             this.btnProfile = new Telerik.WinControls.UI.RadButton();
             this.btnAllocation = new Telerik.WinControls.UI.RadButton();
             this.lblAllocation = new Telerik.WinControls.UI.RadLabel();
-            this.btnImportExcel = new Telerik.WinControls.UI.RadButton();
+            this.btnExportExcel = new Telerik.WinControls.UI.RadButton();
             this.cmbFilter = new Telerik.WinControls.UI.RadDropDownList();
             this.btnRefreshHoldings = new Telerik.WinControls.UI.RadButton();
             this.radWaitingBar1 = new Telerik.WinControls.UI.RadWaitingBar();
@@ -92,7 +92,7 @@ namespace M4.Trading.Forms.TalnetorSD
             ((System.ComponentModel.ISupportInitialize)(this.btnProfile)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnAllocation)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblAllocation)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbFilter)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnRefreshHoldings)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radWaitingBar1)).BeginInit();
@@ -430,17 +430,17 @@ namespace M4.Trading.Forms.TalnetorSD
             this.lblAllocation.TabIndex = 45;
             this.lblAllocation.Text = "<html><span style=\"font-size: 8pt\"><strong>FCC: 0</strong></span></html>";
             // 
-            // btnImportExcel
+            // btnExportExcel
             // 
-            this.btnImportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnImportExcel.Image")));
-            this.btnImportExcel.Location = new System.Drawing.Point(301, 47);
-            this.btnImportExcel.Name = "btnImportExcel";
-            this.btnImportExcel.Size = new System.Drawing.Size(101, 24);
-            this.btnImportExcel.TabIndex = 47;
-            this.btnImportExcel.Text = "Export Excel";
-            this.btnImportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnImportExcel.ThemeName = "VisualStudio2012Dark";
-            this.btnImportExcel.Click += new System.EventHandler(this.btnImportExcel_Click);
+            this.btnExportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnExportExcel.Image")));
+            this.btnExportExcel.Location = new System.Drawing.Point(301, 47);
+            this.btnExportExcel.Name = "btnExportExcel";
+            this.btnExportExcel.Size = new System.Drawing.Size(101, 24);
+            this.btnExportExcel.TabIndex = 47;
+            this.btnExportExcel.Text = "Export Excel";
+            this.btnExportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnExportExcel.ThemeName = "VisualStudio2012Dark";
+            this.btnExportExcel.Click += new System.EventHandler(this.btnExportExcel_Click);
             // 
             // cmbFilter
             // 
@@ -614,7 +614,7 @@ namespace M4.Trading.Forms.TalnetorSD
             this.Controls.Add(this.radWaitingBar1);
             this.Controls.Add(this.btnRefreshHoldings);
             this.Controls.Add(this.cmbFilter);
-            this.Controls.Add(this.btnImportExcel);
+            this.Controls.Add(this.btnExportExcel);
             this.Controls.Add(this.btnAllocation);
             this.Controls.Add(this.lblAllocation);
             this.Controls.Add(this.lblProfile);
@@ -664,7 +664,7 @@ namespace M4.Trading.Forms.TalnetorSD
             ((System.ComponentModel.ISupportInitialize)(this.btnProfile)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnAllocation)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblAllocation)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbFilter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnRefreshHoldings)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radWaitingBar1)).EndInit();

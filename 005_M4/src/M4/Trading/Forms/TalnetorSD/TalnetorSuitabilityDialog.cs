@@ -135,7 +135,7 @@ namespace M4.Trading.Forms.TalnetorSD
         private RadButton btnAllocation;
         private RadLabel lblAllocation;
         private RadGridView grdSearch;
-        private RadButton btnImportExcel;
+        private RadButton btnExportExcel;
         private RadDropDownList cmbFilter;
         private RadButton btnRefreshHoldings;
         private RadWaitingBar radWaitingBar1;

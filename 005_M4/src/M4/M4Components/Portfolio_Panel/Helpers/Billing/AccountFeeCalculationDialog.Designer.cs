@@ -40,7 +40,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             this.chkbxFCC = new Telerik.WinControls.UI.RadCheckBox();
             this.radLabel3 = new Telerik.WinControls.UI.RadLabel();
             this.chkbxSYNEVEL = new Telerik.WinControls.UI.RadCheckBox();
-            this.btnImportExcel = new Telerik.WinControls.UI.RadButton();
+            this.btnExportExcel = new Telerik.WinControls.UI.RadButton();
             this.grdInstruments = new Telerik.WinControls.UI.RadGridView();
             this.cmbFeeCalculation = new Telerik.WinControls.UI.RadDropDownList();
             this.radWaitingBar1 = new Telerik.WinControls.UI.RadWaitingBar();
@@ -79,7 +79,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             ((System.ComponentModel.ISupportInitialize)(this.chkbxFCC)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkbxSYNEVEL)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdInstruments)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdInstruments.MasterTemplate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbFeeCalculation)).BeginInit();
@@ -274,17 +274,17 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             this.chkbxSYNEVEL.ToggleState = Telerik.WinControls.Enumerations.ToggleState.On;
             this.chkbxSYNEVEL.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.chkbxSYNEVEL_ToggleStateChanged);
             // 
-            // btnImportExcel
+            // btnExportExcel
             // 
-            this.btnImportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnImportExcel.Image")));
-            this.btnImportExcel.Location = new System.Drawing.Point(327, 65);
-            this.btnImportExcel.Name = "btnImportExcel";
-            this.btnImportExcel.Size = new System.Drawing.Size(101, 24);
-            this.btnImportExcel.TabIndex = 154;
-            this.btnImportExcel.Text = "Table Export";
-            this.btnImportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnImportExcel.ThemeName = "VisualStudio2012Dark";
-            this.btnImportExcel.Click += new System.EventHandler(this.btnImportExcel_Click);
+            this.btnExportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnExportExcel.Image")));
+            this.btnExportExcel.Location = new System.Drawing.Point(327, 65);
+            this.btnExportExcel.Name = "btnExportExcel";
+            this.btnExportExcel.Size = new System.Drawing.Size(101, 24);
+            this.btnExportExcel.TabIndex = 154;
+            this.btnExportExcel.Text = "Table Export";
+            this.btnExportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnExportExcel.ThemeName = "VisualStudio2012Dark";
+            this.btnExportExcel.Click += new System.EventHandler(this.btnExportExcel_Click);
             // 
             // grdInstruments
             // 
@@ -548,7 +548,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1616, 618);
-            this.Controls.Add(this.btnImportExcel);
+            this.Controls.Add(this.btnExportExcel);
             this.Controls.Add(this.cmbFeeCalculation);
             this.Controls.Add(this.radLabel11);
             this.Controls.Add(this.btnExportSCV);
@@ -608,7 +608,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             ((System.ComponentModel.ISupportInitialize)(this.chkbxFCC)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel3)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkbxSYNEVEL)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdInstruments.MasterTemplate)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdInstruments)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cmbFeeCalculation)).EndInit();
@@ -651,7 +651,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
         private Telerik.WinControls.UI.RadCheckBox chkbxFCC;
         internal Telerik.WinControls.UI.RadLabel radLabel3;
         private Telerik.WinControls.UI.RadCheckBox chkbxSYNEVEL;
-        private Telerik.WinControls.UI.RadButton btnImportExcel;
+        private Telerik.WinControls.UI.RadButton btnExportExcel;
         private Telerik.WinControls.UI.RadGridView grdInstruments;
         private Telerik.WinControls.UI.RadDropDownList cmbFeeCalculation;
         private Telerik.WinControls.UI.RadWaitingBar radWaitingBar1;

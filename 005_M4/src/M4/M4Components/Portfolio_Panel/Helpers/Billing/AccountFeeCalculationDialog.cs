@@ -1474,7 +1474,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing {
             }
             RadMessageBox.Show("Files saved", "Save dialog", MessageBoxButtons.OK, RadMessageIcon.Info);
         }
-        private void btnImportExcel_Click(object sender, EventArgs e) {
+        private void btnExportExcel_Click(object sender, EventArgs e) {
 
             var results = _results.Where(x => x.Save);
 

@@ -38,7 +38,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             this.PickerStatementTo = new Telerik.WinControls.UI.RadDateTimePicker();
             this.radLabel6 = new Telerik.WinControls.UI.RadLabel();
             this.PickerStatementFrom = new Telerik.WinControls.UI.RadDateTimePicker();
-            this.btnImportExcel = new Telerik.WinControls.UI.RadButton();
+            this.btnExportExcel = new Telerik.WinControls.UI.RadButton();
             this.btnLookup = new Telerik.WinControls.UI.RadButton();
             this.radLabel7 = new Telerik.WinControls.UI.RadLabel();
             this.chkbxSYNEVEL = new Telerik.WinControls.UI.RadCheckBox();
@@ -92,7 +92,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             ((System.ComponentModel.ISupportInitialize)(this.PickerStatementTo)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel6)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.PickerStatementFrom)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnLookup)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel7)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkbxSYNEVEL)).BeginInit();
@@ -337,16 +337,16 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             this.PickerStatementFrom.ThemeName = "VisualStudio2012Dark";
             this.PickerStatementFrom.Value = new System.DateTime(2023, 1, 1, 0, 0, 0, 0);
             // 
-            // btnImportExcel
+            // btnExportExcel
             // 
-            this.btnImportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnImportExcel.Image")));
-            this.btnImportExcel.Location = new System.Drawing.Point(787, 92);
-            this.btnImportExcel.Name = "btnImportExcel";
-            this.btnImportExcel.Size = new System.Drawing.Size(101, 24);
-            this.btnImportExcel.TabIndex = 180;
-            this.btnImportExcel.Text = "Export Excel";
-            this.btnImportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnImportExcel.ThemeName = "VisualStudio2012Dark";
+            this.btnExportExcel.Image = ((System.Drawing.Image)(resources.GetObject("btnExportExcel.Image")));
+            this.btnExportExcel.Location = new System.Drawing.Point(787, 92);
+            this.btnExportExcel.Name = "btnExportExcel";
+            this.btnExportExcel.Size = new System.Drawing.Size(101, 24);
+            this.btnExportExcel.TabIndex = 180;
+            this.btnExportExcel.Text = "Export Excel";
+            this.btnExportExcel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnExportExcel.ThemeName = "VisualStudio2012Dark";
             // 
             // btnLookup
             // 
@@ -772,7 +772,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             this.Controls.Add(this.radLabel9);
             this.Controls.Add(this.chkbxIBR);
             this.Controls.Add(this.btnLookup);
-            this.Controls.Add(this.btnImportExcel);
+            this.Controls.Add(this.btnExportExcel);
             this.Controls.Add(this.radLabel3);
             this.Controls.Add(this.PickerStatementTo);
             this.Controls.Add(this.radLabel6);
@@ -816,7 +816,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             ((System.ComponentModel.ISupportInitialize)(this.PickerStatementTo)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel6)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.PickerStatementFrom)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.btnImportExcel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnExportExcel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnLookup)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.radLabel7)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.chkbxSYNEVEL)).EndInit();

@@ -103,7 +103,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             btnDollarValues.Enabled = enable;
             btnPlusMinusFlows.Enabled = enable;
             btnProcentReturns.Enabled = enable;
-            btnImportExcel.Enabled = enable;
+            btnExportExcel.Enabled = enable;
             btnLookup.Enabled = enable;
             cmbTemplatesIBR.Enabled = enable;
             cmbTemplatesFCC.Enabled = enable;

@@ -133,7 +133,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         internal RadLabel radLabel3;
         internal RadLabel radLabel6;
         private RadDateTimePicker PickerStatementFrom;
-        private RadButton btnImportExcel;
+        private RadButton btnExportExcel;
         private RadButton btnLookup;
         internal RadLabel radLabel7;
         private RadCheckBox chkbxSYNEVEL;

@@ -48,7 +48,7 @@ namespace CommonObjects
         }
         #endregion
 
-        #region publiс methods
+        #region public methods
         /// <summary>
         /// Takes quote's Symbol and AdditionalFields instances rather than copies; if quote has
         /// null AdditionalFields, this quote keeps its own.

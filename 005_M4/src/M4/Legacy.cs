@@ -131,11 +131,7 @@ namespace M4
         public const string TDAmeritrade = "TD Ameritrade";
         public const string Eikon = "Eikon";
         public const string Talnetor = "Talnetor";
-        /// <summary>
-        /// The name begins with a Cyrillic letter, so code that refers to it must use that same
-        /// character.
-        /// </summary>
-        public const string СMC = "SYNEVEL Markets";
+        public const string CMC = "SYNEVEL Markets";
         public const string QuoteMedia = "Quote Media";
 
         public const string HalifaxGainCapital = "Halifax America OEC";
@@ -166,7 +162,7 @@ namespace M4
             Eikon,
             HalifaxGainCapital,
             HalifaxIB,
-            СMC,
+            CMC,
             QuoteMedia
         };
     }

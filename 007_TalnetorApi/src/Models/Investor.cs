@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace Talnetor.Api.Models
 {
-    #region Сlasses
+    #region Classes
 
     /// <summary>
     /// Investor profile; the C# property Id is bound to the JSON name InvestorId.

@@ -4481,9 +4481,9 @@ namespace M4.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        public static System.Drawing.Bitmap Logo_ESignalІSmall {
+        public static System.Drawing.Bitmap Logo_ESignalSmall {
             get {
-                object obj = ResourceManager.GetObject("Logo_ESignalІSmall", resourceCulture);
+                object obj = ResourceManager.GetObject("Logo_ESignalSmall", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

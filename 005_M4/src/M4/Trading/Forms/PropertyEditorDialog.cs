@@ -75,7 +75,7 @@ namespace M4.Trading.Forms
             string nameText = txtTemplateName.Text;
             if (!string.IsNullOrWhiteSpace(nameText) && format != null)
             {
-                bool nameЕxist = _templatesManager.Get(nameText) != null;
+                bool nameExists = _templatesManager.Get(nameText) != null;
 
                 var selectedFormat = cmbTemplates.SelectedItem?.Value as TickerTemplate;
 
@@ -88,7 +88,7 @@ namespace M4.Trading.Forms
                 }
                 else
                 {
-                    if (nameЕxist)
+                    if (nameExists)
                     {
                         RadMessageBox.Show(this, $"Template with name {nameText} already exist.", "Error", MessageBoxButtons.OK, RadMessageIcon.Error);
                     }

@@ -175,11 +175,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         /// </summary>
         public decimal[,] Procents { get; set; } = new decimal[10, 6];
         private decimal _chargedFee;
-        /// <summary>
-        /// The first letter of this identifier is not the Latin C. Code or bindings that refer to
-        /// the property by typing "ChargedFee" with a Latin C will not find it.
-        /// </summary>
-        public decimal СhargedFee
+        public decimal ChargedFee
         {
             get
             {
@@ -189,13 +185,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             {
                 // The comparison goes through the getter, which here is the backing field, so an
                 // early return means the stored value already equals the new one.
-                if (Equals(СhargedFee, value))
+                if (Equals(ChargedFee, value))
                     return;
                 _chargedFee = value;
-                // This string repeats the identifier's exact first character. If the property is
-                // renamed, this literal must change with it, or notifications stop matching the
-                // property.
-                OnPropertyChanged("СhargedFee");
+                OnPropertyChanged("ChargedFee");
             }
         }
 

@@ -28,17 +28,17 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             {
                 // ManagementFeeProcent and CustodyFeeProcent are whole percentages, so they are
                 // divided by 100 here. Only the final sum is rounded, not each part.
-                row.СhargedFee = Math.Round((row.ManagementFeeValueCalculated) * row.ManagementFeeProcent / 100 +
+                row.ChargedFee = Math.Round((row.ManagementFeeValueCalculated) * row.ManagementFeeProcent / 100 +
                                             (row.CustodyFeeValueCalculated) * row.CustodyFeeProcent / 100, 2);
             }
             else
             {
-                row.СhargedFee = Math.Round((row.ManagementFeeValueCalculated) * row.ManagementFeeProcent / 100 -
+                row.ChargedFee = Math.Round((row.ManagementFeeValueCalculated) * row.ManagementFeeProcent / 100 -
                                             (row.CustodyFeeValueCalculated) * row.CustodyFeeProcent / 100, 2);
             }
 
             // 1
-            row.Fee1 = row.SettlerFee1 = Math.Round(row.СhargedFee * row.STK1Pct / 100, 2);
+            row.Fee1 = row.SettlerFee1 = Math.Round(row.ChargedFee * row.STK1Pct / 100, 2);
             // Procents row N-1 belongs to slot N. Columns 0 to 2 are the slot's GST, HST and QST,
             // and columns 3 to 5 are the settler GST, HST and QST. They hold fractions already
             // divided by 100 in AddData, so they are not divided again here. Example: GST 5 is
@@ -59,7 +59,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee1 + row.SettlerGST1 + row.SettlerHST1 + row.SettlerQST1, 2);
 
             // 2
-            row.Fee2 = row.SettlerFee2 = Math.Round(row.СhargedFee * row.STK2Pct / 100, 2);
+            row.Fee2 = row.SettlerFee2 = Math.Round(row.ChargedFee * row.STK2Pct / 100, 2);
             // Slot 2 repeats the slot 1 steps using Procents row 1.
             row.GST2 = Math.Round(row.Fee2 * row.Procents[1, 0], 2);
             row.HST2 = Math.Round(row.Fee2 * row.Procents[1, 1], 2);
@@ -72,7 +72,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee2 + row.SettlerGST2 + row.SettlerHST2 + row.SettlerQST2, 2);
 
             // 3
-            row.Fee3 = row.SettlerFee3 = Math.Round(row.СhargedFee * row.STK3Pct / 100, 2);
+            row.Fee3 = row.SettlerFee3 = Math.Round(row.ChargedFee * row.STK3Pct / 100, 2);
             // Slot 3 uses Procents row 2.
             row.GST3 = Math.Round(row.Fee3 * row.Procents[2, 0], 2);
             row.HST3 = Math.Round(row.Fee3 * row.Procents[2, 1], 2);
@@ -85,7 +85,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee3 + row.SettlerGST3 + row.SettlerHST3 + row.SettlerQST3, 2);
 
             // 4
-            row.Fee4 = row.SettlerFee4 = Math.Round(row.СhargedFee * row.STK4Pct / 100, 2);
+            row.Fee4 = row.SettlerFee4 = Math.Round(row.ChargedFee * row.STK4Pct / 100, 2);
             // Slot 4 uses Procents row 3.
             row.GST4 = Math.Round(row.Fee4 * row.Procents[3, 0], 2);
             row.HST4 = Math.Round(row.Fee4 * row.Procents[3, 1], 2);
@@ -98,7 +98,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee4 + row.SettlerGST4 + row.SettlerHST4 + row.SettlerQST4, 2);
 
             // 5
-            row.Fee5 = row.SettlerFee5 = Math.Round(row.СhargedFee * row.STK5Pct / 100, 2);
+            row.Fee5 = row.SettlerFee5 = Math.Round(row.ChargedFee * row.STK5Pct / 100, 2);
             // Slot 5 uses Procents row 4.
             row.GST5 = Math.Round(row.Fee5 * row.Procents[4, 0], 2);
             row.HST5 = Math.Round(row.Fee5 * row.Procents[4, 1], 2);
@@ -111,7 +111,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee5 + row.SettlerGST5 + row.SettlerHST5 + row.SettlerQST5, 2);
 
             // 6
-            row.Fee6 = row.SettlerFee6 = Math.Round(row.СhargedFee * row.STK6Pct / 100, 2);
+            row.Fee6 = row.SettlerFee6 = Math.Round(row.ChargedFee * row.STK6Pct / 100, 2);
             // Slot 6 uses Procents row 5.
             row.GST6 = Math.Round(row.Fee6 * row.Procents[5, 0], 2);
             row.HST6 = Math.Round(row.Fee6 * row.Procents[5, 1], 2);
@@ -124,7 +124,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee6 + row.SettlerGST6 + row.SettlerHST6 + row.SettlerQST6, 2);
 
             // 7
-            row.Fee7 = row.SettlerFee7 = Math.Round(row.СhargedFee * row.STK7Pct / 100, 2);
+            row.Fee7 = row.SettlerFee7 = Math.Round(row.ChargedFee * row.STK7Pct / 100, 2);
             // Slot 7 uses Procents row 6.
             row.GST7 = Math.Round(row.Fee7 * row.Procents[6, 0], 2);
             row.HST7 = Math.Round(row.Fee7 * row.Procents[6, 1], 2);
@@ -137,7 +137,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee7 + row.SettlerGST7 + row.SettlerHST7 + row.SettlerQST7, 2);
 
             // 8
-            row.Fee8 = row.SettlerFee8 = Math.Round(row.СhargedFee * row.STK8Pct / 100, 2);
+            row.Fee8 = row.SettlerFee8 = Math.Round(row.ChargedFee * row.STK8Pct / 100, 2);
             // Slot 8 uses Procents row 7.
             row.GST8 = Math.Round(row.Fee8 * row.Procents[7, 0], 2);
             row.HST8 = Math.Round(row.Fee8 * row.Procents[7, 1], 2);
@@ -150,7 +150,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee8 + row.SettlerGST8 + row.SettlerHST8 + row.SettlerQST8, 2);
 
             // 9
-            row.Fee9 = row.SettlerFee9 = Math.Round(row.СhargedFee * row.STK9Pct / 100, 2);
+            row.Fee9 = row.SettlerFee9 = Math.Round(row.ChargedFee * row.STK9Pct / 100, 2);
             // Slot 9 uses Procents row 8.
             row.GST9 = Math.Round(row.Fee9 * row.Procents[8, 0], 2);
             row.HST9 = Math.Round(row.Fee9 * row.Procents[8, 1], 2);
@@ -163,7 +163,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
                 row.SettlerFee9 + row.SettlerGST9 + row.SettlerHST9 + row.SettlerQST9, 2);
 
             // 10
-            row.Fee10 = row.SettlerFee10 = Math.Round(row.СhargedFee * row.STK10Pct / 100, 2);
+            row.Fee10 = row.SettlerFee10 = Math.Round(row.ChargedFee * row.STK10Pct / 100, 2);
             // Slot 10 uses Procents row 9, the last row. Procents must therefore have at least 10
             // rows and 6 columns.
             row.GST10 = Math.Round(row.Fee10 * row.Procents[9, 0], 2);

@@ -135,7 +135,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
             // The charged fee is read-only and has no Minimum or Maximum set, so it shows whatever
             // value the bound field carries. The field name here must match the data member
             // character for character, or the column stays empty.
-            _clmnChargedFee = new GridViewDecimalColumn(@"СhargedFee");
+            _clmnChargedFee = new GridViewDecimalColumn(@"ChargedFee");
             _clmnChargedFee.HeaderText = @"Charged Fee";
             _clmnChargedFee.Name = @"clmnChargedFee";
             _clmnChargedFee.Width = 50;

@@ -386,7 +386,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers.Billing
         Alias = row.Alias,
         CustodialAccount = row.CustodialAccount,
         Currency = row.Currency,
-        ChargedFee = row.СhargedFee,
+        ChargedFee = row.ChargedFee,
         Stakeholder = stakeholder,
         Settle = settle,
         STKPct = STKPct,

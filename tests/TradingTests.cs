@@ -368,6 +368,20 @@ namespace M4.Tests
             Assert.Equal(new[] { "Advisor", "Office" }, listed);
         }
 
+        // The Talnetor login typed is saved with its password protected in the user's settings file,
+        // and the saved login connects again (as at the next start).
+        [Fact]
+        public void TalnetorLoginSavedProtectedConnectsAgain()
+        {
+            TalnetorLogin(MainWindow("TalnetorPortfolio"));
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.TalnetorSettings").GetProperty("Default").GetValue(null);
+            Assert.NotEqual("m4", settings["Password"]);
+            var saved = new Data_Feed.Talnetor.TalnetorApi();
+            saved.NewErrorPortfolio += (portfolio, message) => { };
+            saved.Connect();
+            Until(() => saved.IsConnected);
+        }
+
         // The Account Import Utility lists the accounts of the connected IB stand-in.
         [Fact]
         public void AccountImportUtilityListsTheBrokersAccounts()

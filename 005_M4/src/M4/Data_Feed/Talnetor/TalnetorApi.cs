@@ -75,7 +75,7 @@ namespace M4.Data_Feed.Talnetor
                     _credentials = new TalnetorLoginCredentials
                     {
                         Login = TalnetorSettings.Default.Login,
-                        Password = TalnetorSettings.Default.Password,
+                        Password = SettingsPassword.Unprotect(TalnetorSettings.Default.Password),
                         Url = TalnetorSettings.Default.Url
                     };
                 }
@@ -157,11 +157,11 @@ namespace M4.Data_Feed.Talnetor
         /// </summary>
         protected virtual void SaveCredentials()
         {
-            // Copies all three values to user settings and saves them, so the next session starts
-            // from the last login used.
+            // Copies all three values to user settings (the password protected) and saves them, so
+            // the next session starts from the last login used.
             var credentialsData = TalnetorSettings.Default;
             credentialsData.Login = _credentials.Login;
-            credentialsData.Password = _credentials.Password;
+            credentialsData.Password = SettingsPassword.Protect(_credentials.Password);
             credentialsData.Url = _credentials.Url;
             credentialsData.Save();
         }

@@ -40,7 +40,7 @@ namespace M4.Data_Feed.Talnetor.Helpers
                 if ((_password != value) && value != string.Empty)
                 {
                     _password = value;
-                    TalnetorSettings.Default.Password = value;
+                    TalnetorSettings.Default.Password = SettingsPassword.Protect(value);
                     TalnetorSettings.Default.Save();
                     OnPropertyChanged(nameof(Password));
                 }
@@ -80,7 +80,7 @@ namespace M4.Data_Feed.Talnetor.Helpers
             // Loading the saved values through the setters saves the settings again whenever a
             // stored value differs from the current field, including the initial null.
             Login = TalnetorSettings.Default.Login;
-            Password = TalnetorSettings.Default.Password;
+            Password = SettingsPassword.Unprotect(TalnetorSettings.Default.Password);
             Url = TalnetorSettings.Default.Url;
         }
 

@@ -214,6 +214,26 @@ namespace M4.Tests
             }
         }
 
+        // A feed's login saved by the login dialog keeps its password protected in the user's
+        // settings file; the saved login, as the next start reads it, is the password typed.
+        [Theory]
+        [InlineData("HalifaxGainCapitalStream", "HalifaxGainCapitalSettings")]
+        public void SavedLoginKeepsThePasswordProtected(string permission, string settingsName)
+        {
+            var main = LoggedIn(permission);
+            try
+            {
+                var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties." + settingsName).GetProperty("Default").GetValue(null);
+                Assert.NotEqual("m4", settings["Password"]);
+                var feed = main.DataManager.GetFeeds().Single();
+                var saved = feed.LoginControl is ctlDataServerLoginInfo
+                    ? new ctlDataServerLoginInfo(settings).GetLoginData().Item2
+                    : ((IGainLoginCredentials)((Trading.Base.ITradingBroker)Activator.CreateInstance(feed.GetType())).Credentials).Password;
+                Assert.Equal("m4", saved);
+            }
+            finally { main.DataManager.StopData(); }
+        }
+
         // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes;
         // at 7 Min (m1 bars from the broker, as no larger bar fits) and at 5 Tick (the broker's
         // single ticks: the file's rows) as a chart asks them, the 40 bars asked, each the feed's

@@ -60,7 +60,7 @@ namespace M4
                         Host = M4.Properties.HalifaxGainCapitalSettings.Default.Host,
                         Port = M4.Properties.HalifaxGainCapitalSettings.Default.Port,
                         Username = M4.Properties.HalifaxGainCapitalSettings.Default.UserName,
-                        Password = M4.Properties.HalifaxGainCapitalSettings.Default.Password,
+                        Password = M4.Properties.SettingsPassword.Unprotect(M4.Properties.HalifaxGainCapitalSettings.Default.Password),
                     };
                 }
                 return _credentials;
@@ -98,7 +98,7 @@ namespace M4
         protected override void SaveCredentials()
         {
             M4.Properties.HalifaxGainCapitalSettings.Default.UserName = _credentials.Username;
-            M4.Properties.HalifaxGainCapitalSettings.Default.Password = _credentials.Password;
+            M4.Properties.HalifaxGainCapitalSettings.Default.Password = M4.Properties.SettingsPassword.Protect(_credentials.Password);
             M4.Properties.HalifaxGainCapitalSettings.Default.Save();
         }
 

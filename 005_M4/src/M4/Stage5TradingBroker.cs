@@ -59,7 +59,7 @@ namespace M4
                     {
                         Port = M4.Properties.Stage5Settings.Default.Port,
                         Username = M4.Properties.Stage5Settings.Default.UserName,
-                        Password = M4.Properties.Stage5Settings.Default.Password,
+                        Password = M4.Properties.SettingsPassword.Unprotect(M4.Properties.Stage5Settings.Default.Password),
                     };
                 }
                 return _credentials;
@@ -97,7 +97,7 @@ namespace M4
         protected override void SaveCredentials()
         {
             M4.Properties.Stage5Settings.Default.UserName = _credentials.Username;
-            M4.Properties.Stage5Settings.Default.Password = _credentials.Password;
+            M4.Properties.Stage5Settings.Default.Password = M4.Properties.SettingsPassword.Protect(_credentials.Password);
             M4.Properties.Stage5Settings.Default.Save();
         }
 

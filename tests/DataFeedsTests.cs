@@ -218,6 +218,7 @@ namespace M4.Tests
         // settings file; the saved login, as the next start reads it, is the password typed.
         [Theory]
         [InlineData("HalifaxGainCapitalStream", "HalifaxGainCapitalSettings")]
+        [InlineData("GainCapitalStream", "GainCapitalSettings")]
         public void SavedLoginKeepsThePasswordProtected(string permission, string settingsName)
         {
             var main = LoggedIn(permission);

@@ -547,7 +547,7 @@ namespace M4
                         Host = GainCapitalSettings.Default.Host,
                         Port = GainCapitalSettings.Default.Port,
                         Username = GainCapitalSettings.Default.UserName,
-                        Password = GainCapitalSettings.Default.Password
+                        Password = SettingsPassword.Unprotect(GainCapitalSettings.Default.Password)
                     };
                 }
                 return _credentials;
@@ -1026,7 +1026,7 @@ namespace M4
         protected virtual void SaveCredentials()
         {
             GainCapitalSettings.Default.UserName = _credentials.Username;
-            GainCapitalSettings.Default.Password = _credentials.Password;
+            GainCapitalSettings.Default.Password = SettingsPassword.Protect(_credentials.Password);
             GainCapitalSettings.Default.Save();
         }
 

@@ -235,6 +235,22 @@ namespace M4.Tests
             finally { main.DataManager.StopData(); }
         }
 
+        // The same for eSignal, its feed made directly (the data manager adds it only where eSignal's
+        // own libraries are installed).
+        [Fact]
+        public void ESignalSavedLoginKeepsThePasswordProtected()
+        {
+            var feed = new ESignalDataFeed(Behind.MainWindow());
+            foreach (var box in new[] { "txtUsername", "txtPassword" })
+                Field<RadTextBox>(feed.LoginControl, box).Text = "m4";
+            var login = feed.Login(error => Assert.Empty(error));
+            Until(() => login.IsCompleted);
+            feed.StopData();
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.EsignalSettings").GetProperty("Default").GetValue(null);
+            Assert.NotEqual("m4", settings["Password"]);
+            Assert.Equal("m4", new ctlDataServerLoginInfo(settings).GetLoginData().Item2);
+        }
+
         // FXCM stopped is not logged in: Login Settings logs it in again, and its history comes;
         // at 7 Min (m1 bars from the broker, as no larger bar fits) and at 5 Tick (the broker's
         // single ticks: the file's rows) as a chart asks them, the 40 bars asked, each the feed's

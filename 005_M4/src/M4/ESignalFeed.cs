@@ -206,7 +206,7 @@ namespace M4
                 {
                     Status = FeedStatus.Connected;
                     M4.Properties.EsignalSettings.Default.UserName = _userName;
-                    M4.Properties.EsignalSettings.Default.Password = _password;
+                    M4.Properties.EsignalSettings.Default.Password = M4.Properties.SettingsPassword.Protect(_password);
                     M4.Properties.EsignalSettings.Default.Save();
                     result = string.Empty;
                 }

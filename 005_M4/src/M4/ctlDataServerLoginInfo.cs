@@ -26,7 +26,7 @@ namespace M4
             txtPassword.GotFocus += (sender, e) => txtPassword.SelectAll();
 
             txtUsername.Text = settings["UserName"] as string;
-            txtPassword.Text = settings["Password"] as string;
+            txtPassword.Text = SettingsPassword.Unprotect(settings["Password"] as string);
         }
 
         private void ctlDataServerLoginInfo_Load(object sender, EventArgs e)

@@ -219,6 +219,7 @@ namespace M4.Tests
         [Theory]
         [InlineData("HalifaxGainCapitalStream", "HalifaxGainCapitalSettings")]
         [InlineData("GainCapitalStream", "GainCapitalSettings")]
+        [InlineData("DataServerAccess", "DataServerSettings")]
         public void SavedLoginKeepsThePasswordProtected(string permission, string settingsName)
         {
             var main = LoggedIn(permission);

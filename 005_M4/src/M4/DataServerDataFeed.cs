@@ -130,7 +130,7 @@ namespace M4
 				_server.Login(new DataServer.LoginRequest { Login = _userName, Password = _password });
 
 				DataServerSettings.Default.UserName = _userName;
-				DataServerSettings.Default.Password = _password;
+				DataServerSettings.Default.Password = SettingsPassword.Protect(_password);
 				DataServerSettings.Default.Save();
 
 				_enableServer = true;

@@ -88,6 +88,24 @@ namespace M4.Tests
             Assert.Equal(FileBars("AAPL", 30).Select(b => (b.Close, b.Open)), Bubbles(chart));
         }
 
+        // A row of the charts' indicator templates, made with the text of its value, takes the built-in
+        // study picked in Insert Study and OKed in its settings.
+        [Fact]
+        public void IndicatorRowTakesTheBuiltInStudyPicked()
+        {
+            var row = new IndicatorRow("X", Open(Main("LC2DSingleSymbol"), 2).Manager.TSIndicatorsManager);
+            Answer<Chart.ChartTools.TSIndicators.Forms.UpdateIndicatorDialog>(settings => Field<Telerik.WinControls.UI.RadButton>(settings, "btnAdd").PerformClick());
+            Answer<Chart.ChartTools.TSIndicators.Forms.InsertIndicatorDialog>(dialog =>
+            {
+                var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lbIndicators");
+                list.SelectedItem = list.Items.Single(i => i.Text == "Simple MA");
+                Call(dialog, "btnInsert_Click", null, EventArgs.Empty);
+            });
+            Call(row, "btnIndicator_Click", null, EventArgs.Empty);
+
+            Assert.Equal("Simple MA", row.builIndicator.Name);
+        }
+
         // Chart type 4: a multi-symbol 2D chart adds the symbol checked in its list of the feed's
         // portfolio files, each symbol's bars plotted by the template.
         [Fact]

@@ -49,10 +49,11 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
 			_TSIndicatorsManager = TSIndicatorsManager;
 			cmbTypeIndicator.SelectedIndex = 1;
 		}
-		public IndicatorRow(string i)
+		public IndicatorRow(string i, LightningChartTSIndicatorsManager TSIndicatorsManager)
 		{
 			InitializeComponent();
 			lblValue.Text = i + " Value";
+			_TSIndicatorsManager = TSIndicatorsManager;
 		}
 
 		private void WriteLabel()

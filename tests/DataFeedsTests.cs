@@ -410,6 +410,22 @@ namespace M4.Tests
             Assert.Equal(new DateTime(2026, 12, 14), update.Bar.TradeDate);
         }
 
+        // Live tick bars of 3 quotes: six quotes make two bars, opened by the first and the fourth.
+        [Fact]
+        public void TickBarsTakeTheirIntervalOfQuotes()
+        {
+            BarData bar = null;
+            var ticks = 0;
+            var opens = new List<double>();
+            for (var i = 1; i <= 6; i++)
+            {
+                var update = RealtimeHelper.ProceedTick(new WrappedQuote("AAPL", i, 5, new DateTime(2026, 12, 14, 10, 0, i)), bar, 3, ref ticks);
+                if (update.isNewBar) opens.Add(update.Bar.OpenPrice);
+                bar = update.Bar;
+            }
+            Assert.Equal(new[] { 1.0, 4.0 }, opens);
+        }
+
         // An IB bid or ask after a trade leaves Last at the trade price; a forex quote,
         // which gets no trade tick, has its bid/ask midpoint as Last.
         [Fact]

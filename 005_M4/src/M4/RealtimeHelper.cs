@@ -31,13 +31,13 @@ namespace M4
 
         /// <summary>
         /// tickCount restarts at 0 on each new bar and rises by one per merged quote. With
-        /// barInterval 3, quotes counted 0, 1, 2 and 3 share a bar, and the fifth quote opens the
+        /// barInterval 3, quotes counted 0, 1 and 2 share a bar, and the fourth quote opens the
         /// next.
         /// </summary>
         public static QuoteUpdate ProceedTick(WrappedQuote quote, BarData lastBar, int barInterval, ref int tickCount)
         {
 
-            var isNewBar = (lastBar == null || IsNewBar(barInterval, tickCount));
+            var isNewBar = (lastBar == null || IsNewBar(barInterval, tickCount + 1));
             
             if (isNewBar)
             {

@@ -49,8 +49,8 @@ namespace M4
         public void Update(WrappedQuote quote)
         {
             var previewBar = GetLastBar();
-            // ProceedTick moves _tickCount by reference and counts after its check, so quotes fill
-            // interval + 1 per bar, unlike the BarData path.
+            // ProceedTick moves _tickCount by reference, so quotes fill interval per bar, as on the
+            // BarData path.
             var res = RealtimeHelper.ProceedTick(quote, previewBar, _barInterval, ref _tickCount);
             if (res.isNewBar)
             {

@@ -100,6 +100,28 @@ namespace M4.Tests
             finally { main.DataManager.StopData(); }
         }
 
+        // A composite whose last price has no value (a divisor of zero, or zero over zero) comes,
+        // after its last bar's quote, from its symbols' quotes as a quote without a last price (0),
+        // as its bars take such a value.
+        [Fact]
+        public void CompositeWithAZeroDivisorComesWithoutALastPrice()
+        {
+            var main = LoggedIn("IBDataFeed");
+            try
+            {
+                var composites = new[] { "[AAPL]/([MSFT]-[MSFT])", "([AAPL]-[AAPL])/([MSFT]-[MSFT])" };
+                var lasts = new System.Collections.Concurrent.ConcurrentQueue<(string, double)>();
+                main.DataManager.NewQuote += (feed, quote) =>
+                {
+                    if (composites.Contains(quote.Symbol.Name)) lasts.Enqueue((quote.Symbol.Name, quote.Last));
+                };
+                main.DataManager.Subscribe("IB", composites.Select(c => new ManagerSymbol(c)).ToArray());
+                Until(() => composites.All(c => lasts.Count(l => l.Item1 == c) >= 2));
+                Assert.All(lasts, l => Assert.Equal(0.0, l.Item2));
+            }
+            finally { main.DataManager.StopData(); }
+        }
+
         // Data Managment > IB Symbol Search lists the contracts that match.
         [Fact]
         public void IBSymbolSearchListsMatchingSymbols()

@@ -1641,17 +1641,17 @@ namespace M4
                                         break;
                                 }
                             }
-                            // Any unset parameter makes the value null. NaN never equals NaN, so
-                            // the NaN test on the next line never matches.
+                            // Any unset parameter makes the value null, and so does a value that
+                            // is not a number (a divisor of zero).
                             double? value = (expression.Parameters.Any(p => p.Value == null)) ? null : (double?)expression.Evaluate();
-                            if (value == double.PositiveInfinity || value == double.NegativeInfinity || value == double.NaN)
+                            if (value == double.PositiveInfinity || value == double.NegativeInfinity || double.IsNaN(value ?? 0))
                                 value = null;
                             switch (i)
                             {
                                 case 0:
-                                    // Last uses value.Value, which throws when a parameter is
-                                    // null. Bid and Ask accept null.
-                                    cp.Last = value.Value;
+                                    // Last has no null: a null value gives 0, a quote without a
+                                    // last price. Bid and Ask accept null.
+                                    cp.Last = value ?? 0;
                                     break;
                                 case 1:
                                     cp.Bid = value;

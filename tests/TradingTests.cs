@@ -527,6 +527,24 @@ namespace M4.Tests
             dialog.Close();
         }
 
+        // A Size cell cleared in the Suitability and Trade Sizes dialog's grid leaves its account
+        // without a size rule.
+        [Fact]
+        public void SuitabilityDialogSizeClearedLeavesNoSizeRule()
+        {
+            MainWindow();
+            using (var dialog = new TalnetorSuitabilityDialog())
+            {
+                var account = new TalnetorSuitabilityDialog.Account("P1", "Ann Lee", Size: "Upper integer");
+                typeof(TalnetorSuitabilityDialog).GetField("_results", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(dialog, new List<TalnetorSuitabilityDialog.Account> { account });
+                var grid = Field<RadGridView>(dialog, "grdInstruments");
+                grid.RowCount = 1;
+                grid.Controls.OfType<DataGridView>().Single()[grid.Columns["clmnSize"].Index, 0].Value = null;
+                Assert.Null(account.Size);
+            }
+        }
+
         // The brokers refreshed again, as the trading panel does, keep a connected broker connected and listed once.
         [Fact]
         public void RefreshingTheBrokersAgainKeepsTheConnectedBroker()

@@ -188,8 +188,8 @@ namespace M4.Trading.Forms.TalnetorSD
 			}
 			else if (ColumnIndex == this._clmnSize.Index)
 			{
-				// ToString throws if the grid pushes a null size.
-				string newValue = (e.Value).ToString();
+				// A cleared cell pushes null, which leaves the account without a size rule.
+				string newValue = e.Value?.ToString();
 				if (account.Size != newValue)
 				{
 					account.Size = newValue;

@@ -602,6 +602,22 @@ namespace M4.Tests
             Assert.Equal(new[] { "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Sell" }, alerts.OrderBy(t => t));
         }
 
+        // An expert advisor applied to the chart and then deleted in the dialog comes off the chart.
+        [Fact]
+        public void DeletedExpertAdvisorComesOffTheChart()
+        {
+            var main = Main();
+            var chart = Excel(main, 5);
+            var ea = Advisor();
+            var dialog = new frmExpertAdvisors(new List<ItemWrapper> { new ItemWrapper(ea.Name, StoreItemType.ExpertAdviser, ea) }, main.ActiveChart);
+            var list = Field<Telerik.WinControls.UI.RadCheckedListBox>(dialog, "lstEAs");
+            list.Items[0].CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
+            Menu(dialog, "cmdApply_Click");
+
+            Assert.Equal(new[] { "Are you sure you want to delete 'Cross' ?" }, Answering(() => Call(dialog, "DeleteExpertAdvisor", list.Items[0])));
+            Assert.DoesNotContain("Cross", chart.GetAppliedExpertAdvisors().SelectMany(s => s.Value));
+        }
+
         // Show Consensus Report shows the report panel of the active chart; Go there reports
         // the signals of the expert advisor picked over the chart's last bars.
         [Fact]

@@ -700,9 +700,9 @@ namespace M4
                 GroupsRelations[item.Group.Text].Remove(item.Text);
                 SaveGroupsRelations();
                 frmMain.GInstance.LoadExpertAdvisors();
-                ApplyToChart();
                 _expertAdvisors = frmMain.GInstance.ExpertAdvisors;
                 ListExpertAdvisors();
+                ApplyToChart();
                 nRichTextLabelEA.Text = "";
                 cmdScripts.Visible = false;
             }

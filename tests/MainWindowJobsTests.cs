@@ -204,6 +204,22 @@ namespace M4.Tests
             }
         }
 
+        // A Scheduler event set up with Auto Refresh's interval ticked, then switched to Simple Run,
+        // is saved with no refresh interval.
+        [Fact]
+        public void ScheduleSetupSavesNoIntervalForSimpleRun()
+        {
+            using (Loaded())
+            using (var setup = new frmScheduleSetup())
+            {
+                Field<RadTextBox>(setup, "txbName").Text = "Nightly";
+                foreach (var box in new[] { "chbAutoRefresh", "chbInterval", "chbSimpleRun" })
+                    Field<RadCheckBox>(setup, box).Checked = true;
+
+                Assert.Null(setup.GetCurrentSelection().Interval);
+            }
+        }
+
         // Scripted Alert opens a module on the feed picked in its dialog; Run puts the
         // script on each symbol's history from the feed, then on its live quotes, and lists an
         // alert for each bar on which it holds.

@@ -387,7 +387,7 @@ namespace M4
             }
             else
             {
-                if (chbInterval.Checked)
+                if (chbAutoRefresh.Checked && chbInterval.Checked)
                 {
                     // Inverse of the index mapping used on load. For example, Daily at index 2
                     // becomes periodicity value 4.
@@ -402,16 +402,17 @@ namespace M4
                 
                 _currentAutoRefreshSelection.TimeFrame = new TimeFrame(interval, periodicity);
 
-                // Interval and Periodicity are always either both set or both null.
-                if (!chbInterval.Checked)
+                // Interval and Periodicity are always either both set or both null, and set
+                // only under Auto Refresh.
+                if (!(chbAutoRefresh.Checked && chbInterval.Checked))
                 {
                     _currentAutoRefreshSelection.Interval = null;
                     _currentAutoRefreshSelection.Periodicity = null;
                 }
 
                 // Time is set independently of Interval, so both can be filled when both
-                // sub-options are checked.
-                if (chbTimeOfDay.Checked)
+                // sub-options are checked under Auto Refresh.
+                if (chbAutoRefresh.Checked && chbTimeOfDay.Checked)
                 {
                     _currentAutoRefreshSelection.Time = dtpTimeOfDay.Value;
                 }

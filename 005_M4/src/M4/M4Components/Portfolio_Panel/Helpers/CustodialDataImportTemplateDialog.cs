@@ -589,10 +589,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     // The definitions are removed before the template, and both calls read
                     // TemplateId. They must therefore finish before the selected item is removed
                     // from the list.
-                    Parallel.ForEach(_results, (x) =>
+                    foreach (var x in _results)
                     {
                         RemoveTemplatedefinition(x, service);
-                    });
+                    }
                     service.DeleteTemplate(frmMain.GInstance.UserDataBaseName, TemplateId);
                 }
                 _results.Clear();

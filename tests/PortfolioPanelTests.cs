@@ -236,6 +236,29 @@ namespace M4.Tests
             Assert.Equal(new[] { "", "USD RN81-811-USD,USD RN82-811-USD", "USD RN81-811-USD" }, listed);
         }
 
+        // In the relationship tree dialog, the performance fee header ticked clears the performance
+        // fee of a portfolio the fee table has no code for, and leaves its custody fee.
+        [Fact]
+        public void PerformanceFeeHeaderClearsOnlyThePerformanceFeeOfAPortfolioWithNoFeeCode()
+        {
+            Behind.MainWindow();
+            RelationshipTreeTables();
+            Table("OnlyPortfolios", new List<RelationShipTreeDialog.RelationShipTreeDialogRow>
+            {
+                new RelationShipTreeDialog.RelationShipTreeDialogRow { Portfolio_ID = 2, DisplayOrder = 1, Portfolio = "PM1-A0000002-GR1-OAK-C2-I-1-RBC", PercentCustodyFee = 0.25m, PerfFee = 10 }
+            });
+            RelationShipTreeDialog.RelationShipTreeDialogRow row = null;
+            Assert.Empty(Answering(() => Handler(RelationshipTrees(), "btnTree_Click"), dialog =>
+            {
+                var grid = Field<RadGridView>(dialog, "grdInstruments");
+                var column = Field<GridViewColumn>(dialog, "_clmnFeeReg");
+                (grid.CurrentRow, grid.CurrentColumn) = (grid.Rows[0], column);
+                Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, column, Telerik.WinControls.Enumerations.ToggleState.On));
+                row = Field<System.ComponentModel.BindingList<RelationShipTreeDialog.RelationShipTreeDialogRow>>(dialog, "_results").Single();
+            }));
+            Assert.Equal((0.25m, (decimal?)null), (row.PercentCustodyFee, row.PerfFee));
+        }
+
         // A RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the
         // dialogs list both links again, and the same custodian twice is refused.
         [Fact]

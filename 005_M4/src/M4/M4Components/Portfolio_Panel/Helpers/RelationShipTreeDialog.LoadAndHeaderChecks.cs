@@ -306,7 +306,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                     else
                                         row.FeeReg = false;
 
-                                    row.PercentCustodyFee = 0;
+                                    row.PerfFee = null;
+                                    row.PerfFeeThreshold = null;
                                 }
                             }
                         }

@@ -167,6 +167,18 @@ namespace M4.Tests
             }
         }
 
+        // A workspace file holding a type that a workspace never holds (here as a window's tag) is refused
+        // on load, as an unreadable file is.
+        [Fact]
+        public void WorkspaceHoldingAForeignTypeIsRefused()
+        {
+            var file = Path.Combine(TempFolder(), "foreign.work");
+            var item = new WorkspaceItem();
+            item.ObjectInfos.Add(Guid.NewGuid(), new ObjectInfo("Quote Lists", new Version(1, 0), DockState.TabbedDocument, "Quote Lists"));
+            item.Save(file);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => new WorkspaceItem().Load(file));
+        }
+
         // Symbols typed into a Quote List show the feed's last prices; an unknown one gets none.
         // A double-click on the blank row's Symbol cell shows the edit box over that cell. A clicked
         // row stays selected through a quote that changes more than three of its fields.

@@ -87,7 +87,17 @@ namespace M4
 
         public WorkspaceItem Load(string fileName)
         {
-            var binaryFormatter = new BinaryFormatter();
+            // Besides the item's own graph, the file holds what its windows' infos tag them with (a
+            // UIObject, or in the RRGs tab a list of infos tagged with watch contexts, charts and
+            // chart settings) and the kinds of indicator info, symbol, source and time frame that
+            // its charts keep.
+            var binaryFormatter = new BinaryFormatter
+            {
+                Binder = new SavedGraphBinder(typeof(WorkspaceItem), typeof(UIObject), typeof(List<ObjectInfo>), typeof(JALVANEXWatchContext), typeof(M4.JALVANEX.JALVANEXChartSettings),
+                    typeof(M4.Chart.BuiltInIndicatorInfo), typeof(M4.Chart.CustomIndicatorInfo), typeof(M4.Chart.IndependentIndicatorInfo), typeof(M4.Chart.SVAIndicatorsInfo),
+                    typeof(CommonObjects.StructuredSymbol), typeof(PortfolioSymbol), typeof(LocalDataFile), typeof(CompositeLocalData), typeof(PortfolioAdvisorSymbol),
+                    typeof(DownloadedTimeFrame))
+            };
 
             if (File.Exists(fileName))
             {

@@ -264,6 +264,38 @@ namespace M4.Tests
             }
         }
 
+        // Scheduler items holding a type that they never hold (here as an item's data) are refused at start, as
+        // an unreadable file is: no item is added, and the Status Panel tells why.
+        [Fact]
+        public void SchedulerItemsHoldingAForeignTypeAreRefused()
+        {
+            var main = Behind.MainWindow("IBDataFeed");
+            var file = Path.Combine(Documents, main.RS_SCHEDULER_ITEMS);
+            SchedulerEventInfo Item(string name, object data) => new SchedulerEventInfo
+            {
+                ComponentType = ComponentType.SymbolsDownload, ItemName = "Instruments", ItemData = data,
+                ScheduleInfo = new EventSchedule { EventName = name, TimeFrame = new TimeFrame(1, ManagerPeriodicity.Daily) }
+            };
+            using (var stream = File.Create(file))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new List<SchedulerEventInfo>
+                {
+                    Item("Download", new List<StructuredSymbol> { new StructuredSymbol("IB", new ManagerSymbol("AAPL") { Source = new PortfolioSymbol { Name = "AAPL", ProviderName = "IB" } }, "IB", "AAPL") }),
+                    Item("Foreign", new Version(1, 0))
+                });
+            try
+            {
+                using (Behind.Loaded(main))
+                {
+                    Assert.Empty(Field<ctlScheduler>(main, "_scheduler").GetSaveData());
+                    Assert.Contains(Status(main), line => line.Contains("SerializationException"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         // A line typed in Chat & Media reaches the other people on the chat server.
         [Fact]
         public void ChatSendsATypedLineToTheOthers()

@@ -321,7 +321,13 @@ namespace M4
         {
             Utils.CreateDirectoryIfNotExist(PathConstants.MyDocuments);
             var file = Directory.GetFiles(PathConstants.MyDocuments, RS_SCHEDULER_ITEMS).FirstOrDefault();
-            var serializer = new BinaryFormatter();
+            // An item's data is a symbol list or a basket, its symbols' sources and its time frame
+            // any of their kinds.
+            var serializer = new BinaryFormatter
+            {
+                Binder = new SavedGraphBinder(typeof(List<SchedulerEventInfo>), typeof(List<StructuredSymbol>), typeof(JALVANEX.Baskets.BasketItem),
+                    typeof(PortfolioSymbol), typeof(LocalDataFile), typeof(CompositeLocalData), typeof(PortfolioAdvisorSymbol), typeof(DownloadedTimeFrame))
+            };
             if (file != null)
             {
                 using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))

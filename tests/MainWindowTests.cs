@@ -786,6 +786,17 @@ namespace M4.Tests
             });
         }
 
+        // A store item kept with a password holding a letter outside ASCII opens with that password, its data
+        // as it was.
+        [Fact]
+        public void StoreItemWithANonAsciiPasswordOpensWithIt()
+        {
+            var data = new RelativeStrengthFormula { Name = "Knot", Formula = "CLOSE" }.ProtoSerialize();
+            var stored = StoreSecurity.EncryptStoreData(data, "P\u00e4sswort");
+            Assert.True(StoreSecurity.CheckPassword(stored, "P\u00e4sswort"));
+            Assert.Equal(data, StoreSecurity.DecryptStoreItemData(stored));
+        }
+
         // A study imported through the Organizer, while the local studies hold two of one name
         // (Clone Study used twice on Plover names both copies "Plover Clone"), is stored beside every local study.
         [Fact]

@@ -137,7 +137,7 @@ namespace M4
         public static byte[] EncryptStoreData(byte[] data, string sharedSecret)
         {
             byte[] norm = string.IsNullOrWhiteSpace(sharedSecret) ? data : EncryptData(data, sharedSecret);
-            byte[] psw = string.IsNullOrWhiteSpace(sharedSecret) ? new byte[0] : Encoding.ASCII.GetBytes(sharedSecret);
+            byte[] psw = string.IsNullOrWhiteSpace(sharedSecret) ? new byte[0] : Encoding.UTF8.GetBytes(sharedSecret);
 
             Random rd = new Random();
 
@@ -295,7 +295,7 @@ namespace M4
 
                 if (hasPassw)
                 {
-                    lastPassword = Encoding.ASCII.GetString(passwordBytes);
+                    lastPassword = Encoding.UTF8.GetString(passwordBytes);
                 }
             }
             else
@@ -509,7 +509,7 @@ namespace M4
 
                 if (hasPassw)
                 {
-                    lastPassword = Encoding.ASCII.GetString(passwordBytes);
+                    lastPassword = Encoding.UTF8.GetString(passwordBytes);
                 }
             }
 
@@ -629,7 +629,7 @@ namespace M4
             }
 
             if (hasPassw)
-                lastPassword = Encoding.ASCII.GetString(passwordBytes);
+                lastPassword = Encoding.UTF8.GetString(passwordBytes);
             else
                 norm = cipherData;
 

@@ -583,28 +583,10 @@ namespace M4.Tests
         // An expert advisor as its editor saves it, the alert messages left empty.
         private static ExpertAdvisor Advisor() => new ExpertAdvisor { Name = "Cross", BuyScript = "CLOSE > 11", SellScript = "CLOSE < 11", BuyAlertMessage = "", SellAlertMessage = "" };
 
-        // An expert advisor ticked in the Expert Advisors dialog applies to the active chart.
+        // An expert advisor ticked in the Expert Advisors dialog applies to the active chart; deleted in
+        // the dialog, it comes off the chart.
         [Fact]
         public void ExpertAdvisorAppliesToTheActiveChart()
-        {
-            var main = Main();
-            var chart = Excel(main, 5);
-            var ea = Advisor();
-            var dialog = new frmExpertAdvisors(new List<ItemWrapper> { new ItemWrapper(ea.Name, StoreItemType.ExpertAdviser, ea) }, main.ActiveChart);
-            Field<Telerik.WinControls.UI.RadCheckedListBox>(dialog, "lstEAs").Items[0].CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
-            Menu(dialog, "cmdApply_Click");
-
-            Assert.Equal(new[] { "Cross" }, chart.GetAppliedExpertAdvisors()["TEST"]);
-            // Its signals are listed in the Status Panel, each with its side: the sheet's closes
-            // are 10, 12, 11, 12, 18.
-            var alerts = Field<OutputWindow>(main, "_outputControl").Controls[0].Controls.Cast<TabPage>()
-                .SelectMany(p => ((ListView)p.Controls[0]).Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text).Where(t => t.StartsWith("Cross"));
-            Assert.Equal(new[] { "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Sell" }, alerts.OrderBy(t => t));
-        }
-
-        // An expert advisor applied to the chart and then deleted in the dialog comes off the chart.
-        [Fact]
-        public void DeletedExpertAdvisorComesOffTheChart()
         {
             var main = Main();
             var chart = Excel(main, 5);
@@ -613,6 +595,13 @@ namespace M4.Tests
             var list = Field<Telerik.WinControls.UI.RadCheckedListBox>(dialog, "lstEAs");
             list.Items[0].CheckState = Telerik.WinControls.Enumerations.ToggleState.On;
             Menu(dialog, "cmdApply_Click");
+
+            Assert.Equal(new[] { "Cross" }, chart.GetAppliedExpertAdvisors()["TEST"]);
+            // Its signals are listed in the Status Panel, each with its side: the sheet's closes
+            // are 10, 12, 11, 12, 18.
+            var alerts = Field<OutputWindow>(main, "_outputControl").Controls[0].Controls.Cast<TabPage>()
+                .SelectMany(p => ((ListView)p.Controls[0]).Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text).Where(t => t.StartsWith("Cross"));
+            Assert.Equal(new[] { "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Buy", "Cross (TEST): Sell" }, alerts.OrderBy(t => t));
 
             Assert.Equal(new[] { "Are you sure you want to delete 'Cross' ?" }, Answering(() => Call(dialog, "DeleteExpertAdvisor", list.Items[0])));
             Assert.DoesNotContain("Cross", chart.GetAppliedExpertAdvisors().SelectMany(s => s.Value));

@@ -436,6 +436,32 @@ namespace M4.Tests
             }
         }
 
+        // Editing a protected basket: renamed, the password box changed, then No to the new password
+        // saves the new name under the old password.
+        [Fact]
+        public void BasketEditKeepsTheOldPasswordOnNo()
+        {
+            using (var main = Behind.Loaded("IBDataFeed", "JALVANEX"))
+            {
+                main.OpenJALVANEX(null, null);
+                var basket = new M4.JALVANEX.Baskets.BasketItem { BasketName = "Energy", FeedName = "IB", Benchmarks = new List<StructuredSymbol>(), Constituents = new List<StructuredSymbol>() };
+                var wrapper = new ItemWrapper("Energy", StoreItemType.Basket, basket) { SerializedData = StoreSecurity.EncryptStoreData(basket.ProtoSerialize(), "pw") };
+                M4.JALVANEX.Baskets.BasketManager.Manager.Add(wrapper);
+                Answer<frmFormulaPassword>(d => { d.Controls.Find("txtPassword", true).Single().Text = "pw"; Click(d, "btnOk"); });
+                Answer<M4.JALVANEX.Baskets.Forms.BasketSetupDialog>(d =>
+                {
+                    Field<RadTextBox>(d, "txtBasketName").Text = "Oil";
+                    Field<RadTextBox>(d, "txtPassword").Text = "new";
+                    Click(d, "btnOk");
+                });
+                AnswerMessage("Password protection", DialogResult.No);
+                AnswerMessage("Success", DialogResult.OK);
+                var edited = M4.JALVANEX.Baskets.BasketManager.Manager.Edit(wrapper);
+                Assert.Equal("Oil", M4.JALVANEX.Baskets.BasketManager.Manager.GetBasketItem("Oil")?.BasketName);
+                Assert.True(StoreSecurity.CheckPassword(edited.SerializedData, "pw"));
+            }
+        }
+
         // The menus that open a tool tab (Genetic Algorithm, a partner page in the
         // Web Browser tab, Newsletter Store), and the About box.
         [Fact]

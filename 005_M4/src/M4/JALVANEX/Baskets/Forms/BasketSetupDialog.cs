@@ -160,9 +160,6 @@ namespace M4.JALVANEX.Baskets.Forms
             }
 
             var basketExists = this._basketManager.GetBasketByName(basketName) != null;
-            // Snapshot taken before any field below is overwritten, so the No answer can restore
-            // it.
-            var oldBasketName = this._currentBasket.Copy();
             var basketNameChenged = _currentBasket.BasketName != basketName;
             // A clashing name is rejected only when it differs from the basket's current name, so
             // re-saving under the same name passes.
@@ -195,9 +192,8 @@ namespace M4.JALVANEX.Baskets.Forms
                         return;
 
                     case DialogResult.No:
-                        // No reverts to the snapshot taken before this click's edits.
-                        // useNewPassword stays false, so the original encryption path is used.
-                        this._currentBasket = oldBasketName;
+                        // No keeps this click's edits. useNewPassword stays false, so the original
+                        // encryption path is used.
                         break;
 
                     case DialogResult.Yes:

@@ -71,6 +71,23 @@ namespace M4.Tests
         private static IEnumerable<(double, double)> Bubbles(ctlLightningChartSingleSymbol1 chart, int series = 0) =>
             Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries[series].Points.Select(p => (p.X, p.Y));
 
+        // Chart type 1: a trading chart adds each live trade's size to its last bar, a trade at the
+        // price of the one before too.
+        [Fact]
+        public void TradingChartAddsEachTradesVolumeToItsBar()
+        {
+            var main = Main("LCTraderCharts");
+            main.CreateNewChart(new ChartCreateParams("IB"), new ChartSelection { Symbol = new ManagerSymbol("AAPL"),
+                Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 30, ChartControl = 1 });
+            M4.M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart chart = null;
+            Until(() => (chart = main.DockingManager.DockWindows.SelectMany(w => w.Controls.OfType<M4.M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart>()).FirstOrDefault()) != null);
+            var bar = chart.SymbolsManager[0].Data.Last();
+            double volume = bar.Volume, price = bar.ClosePrice + 1;
+
+            Call(chart, "UpdateChart", (object)new[] { 5, 7 }.Select(size => new WrappedQuote("AAPL", price, size, bar.TradeDate)).ToArray());
+            Assert.Equal((price, volume + 12), (bar.ClosePrice, bar.Volume));
+        }
+
         // Chart type 2: a single-symbol 2D chart plots the symbol's bars by the template; at an
         // interval outside its Interval list (3 Minute: each daily bar of the feed stays a bar of
         // its own), that interval is added to the list and shown.

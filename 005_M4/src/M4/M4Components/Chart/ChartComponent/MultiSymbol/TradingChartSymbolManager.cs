@@ -272,9 +272,9 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                 }
                 else if (value.Data.Count > 0)
                 {
-                    // An unchanged last price returns null and raises no event, so that quote's
-                    // volume is not applied.
-                    if (Math.Abs(e.Last - value.LastValue) < double.Epsilon)
+                    // An unchanged last price without volume returns null and raises no event.
+                    // A trade at the same price still adds its volume.
+                    if (Math.Abs(e.Last - value.LastValue) < double.Epsilon && e.Volume <= 0)
                     {
                         return null;
                     }

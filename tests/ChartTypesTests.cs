@@ -72,9 +72,9 @@ namespace M4.Tests
             Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries[series].Points.Select(p => (p.X, p.Y));
 
         // Chart type 1: a trading chart adds each live trade's size to its last bar, a trade at the
-        // price of the one before too.
+        // price of the one before too; a trade of the next day opens one new bar.
         [Fact]
-        public void TradingChartAddsEachTradesVolumeToItsBar()
+        public void TradingChartTakesLiveTradesIntoItsBars()
         {
             var main = Main("LCTraderCharts");
             main.CreateNewChart(new ChartCreateParams("IB"), new ChartSelection { Symbol = new ManagerSymbol("AAPL"),
@@ -86,6 +86,9 @@ namespace M4.Tests
 
             Call(chart, "UpdateChart", (object)new[] { 5, 7 }.Select(size => new WrappedQuote("AAPL", price, size, bar.TradeDate)).ToArray());
             Assert.Equal((price, volume + 12), (bar.ClosePrice, bar.Volume));
+            int bars = chart.SymbolsManager.RecordsCount;
+            Call(chart, "UpdateChart", (object)new[] { new WrappedQuote("AAPL", price, 3, bar.TradeDate.AddDays(1)) });
+            Assert.Equal(bars + 1, chart.SymbolsManager.RecordsCount);
         }
 
         // Chart type 2: a single-symbol 2D chart plots the symbol's bars by the template; at an

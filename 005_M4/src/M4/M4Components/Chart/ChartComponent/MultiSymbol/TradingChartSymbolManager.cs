@@ -434,12 +434,14 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                         {
                             ClearOhlc(instrumentName);
                         }
+                        // The helper keeps the list it is given and adds live bars to it, so it
+                        // gets a copy, not this symbol's own list.
                         if (j == 0)
                         {
                             if (isInit)
-                                _chartUiHelper.AddBars(instrumentName, symbolDataList);
+                                _chartUiHelper.AddBars(instrumentName, symbolDataList.ToList());
                             else
-                                _chartUiHelper.AddBars(instrumentName, symbolDataList);
+                                _chartUiHelper.AddBars(instrumentName, symbolDataList.ToList());
                         }
                         else
                         {
@@ -450,7 +452,7 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                                 // length.
                                 symbolDataList[j2].JDate = jDates[j2];
                             }
-                            _chartUiHelper.AddBars(instrumentName, symbolDataList);
+                            _chartUiHelper.AddBars(instrumentName, symbolDataList.ToList());
                         }
                     }
                 }

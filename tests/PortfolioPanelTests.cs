@@ -688,7 +688,8 @@ namespace M4.Tests
         }
 
         // Upload missing prices lists the prices Talnetor misses with the IB feed's closes;
-        // of the rows ticked, those not yet on Talnetor are uploaded.
+        // of the rows ticked, those not yet on Talnetor are uploaded. An upload to a Talnetor
+        // gone down fails with its button back, for a try once Talnetor is back.
         [Fact]
         public void UploadMissingPricesUploadsTheTickedPricesNotYetOnTalnetor()
         {
@@ -709,6 +710,19 @@ namespace M4.Tests
                 foreach (var row in grid.Rows)
                     Handler(dialog, "GrdInstruments_CellValuePushed", grid, new GridViewCellValueEventArgs(row, grid.Columns["clmncheckbox IB"]) { Value = true });
                 var upload = Field<RadButton>(dialog, "btnUploadMissingAssetPrices");
+                void LogIn(string url)
+                {
+                    talnetor.Disconnect();
+                    System.ComponentModel.TypeDescriptor.GetProperties(talnetor.Credentials)["Url"].SetValue(talnetor.Credentials, url);
+                    Task.Run(() => talnetor.Connect());
+                    Until(() => talnetor.IsConnected);
+                }
+                using (new TalnetorServer.TalnetorServer("http://127.0.0.1:8094/"))
+                    LogIn("http://127.0.0.1:8094/");
+                upload.PerformClick();
+                Assert.Throws<System.Net.Http.HttpRequestException>(() => Until(() => upload.Enabled));
+                Assert.True(upload.Enabled);
+                LogIn(TalnetorServer.TalnetorServer.DefaultUrl);
                 upload.PerformClick();
                 Until(() => upload.Enabled);
             }

@@ -576,18 +576,23 @@ namespace M4.M4Components.Symbols_Panel.Helpers
             // 350 and 1.
             int numberOfBatches = (Int32)Math.Ceiling((missedDatas.Count) / (350 * 1.0));
 
-            for (var i = 0; i < numberOfBatches; i++)
-
+            try
             {
-                await Task.WhenAll(missedDatas.Skip(i * 350)
-                    .Take(350).Select((data) =>
-                    {
+                for (var i = 0; i < numberOfBatches; i++)
 
-                        return Test(data, talnetor);
-                    }));
+                {
+                    await Task.WhenAll(missedDatas.Skip(i * 350)
+                        .Take(350).Select((data) =>
+                        {
+
+                            return Test(data, talnetor);
+                        }));
+                }
             }
-
-            StartLoading(false);
+            finally
+            {
+                StartLoading(false);
+            }
         }
 
         private async Task Test(AssetPrice data, TalnetorApi talnetor)

@@ -367,7 +367,7 @@ namespace M4.M4Components.Symbols_Panel.Helpers
             else
             {
                 list = await _talnetor.GetAssetPrices(new DateTime(1900, 1, 1), DateTime.Now, RIC.RIC);
-                _dictionaryPrices.Add(RIC.RIC, list);
+                _dictionaryPrices[RIC.RIC] = list;
             }
 
             foreach (var result in mas)

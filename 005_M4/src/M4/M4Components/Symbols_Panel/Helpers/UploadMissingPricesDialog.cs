@@ -526,6 +526,7 @@ namespace M4.M4Components.Symbols_Panel.Helpers
                 var ppp = _results.Any(x => !x.dataFeeds[feed].Import);
                 if (ppp)
                 {
+                    grdInstruments.HeaderCellToggleStateChanged += GrdInstruments_HeaderCellToggleStateChanged;
                     return;
                 }
             }

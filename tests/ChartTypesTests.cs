@@ -108,6 +108,28 @@ namespace M4.Tests
             Assert.Equal(FileBars("AAPL", 30).Select(b => (b.Close, b.Open)), Bubbles(chart));
         }
 
+        // Custom on the Interval list, OKed at the interval its extra item already shows, keeps that
+        // interval selected, shown once.
+        [Fact]
+        public void CustomIntervalAlreadyShownStaysSelected()
+        {
+            var chart = Open(Main("LC2DSingleSymbol"), 2, ManagerPeriodicity.Minutely, 3);
+            Pick(chart);
+            Until(() => Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries.Count > 0);
+            var interval = Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbInterval");
+            int count = interval.Items.Count;
+            Answer<frmChangeChartPeriodicity>(dialog =>
+            {
+                Field<Telerik.WinControls.UI.RadSpinEditor>(dialog, "numInterval").Value = 3;
+                Field<Telerik.WinControls.UI.RadDropDownList>(dialog, "cboPeriodicity").Text = "Minute";
+                Field<Telerik.WinControls.UI.RadButton>(dialog, "cmdOK").PerformClick();
+            });
+            interval.SelectedIndex = interval.Items.IndexOf("Custom");
+
+            Assert.Equal("3 Minute", interval.Text);
+            Assert.Equal(count, interval.Items.Count);
+        }
+
         // A row of the charts' indicator templates, made with the text of its value, takes the built-in
         // study picked in Insert Study and OKed in its settings.
         [Fact]

@@ -1651,9 +1651,9 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                     // 2 or less show the number and the name without "ly". An existing preset with
                     // the same text is selected instead of adding a duplicate.
                     string s = _timeFrame.Interval == 1 && (int)_timeFrame.Periodicity > 2 ? _timeFrame.Periodicity.ToString() : (int)_timeFrame.Periodicity > 2 ? _timeFrame.Interval.ToString() + " " + _timeFrame.Periodicity.ToString().Replace("ly", "s") : _timeFrame.Interval.ToString() + " " + _timeFrame.Periodicity.ToString().Replace("ly", "");
-                    int i = cmbInterval.Items.IndexOf(s);
                     if (cmbInterval.Items.Last.Text != "Custom")
                         cmbInterval.Items.Remove(cmbInterval.Items.Last);
+                    int i = cmbInterval.Items.IndexOf(s);
                     if (i > -1)
                     {
                         cmbInterval.SelectedIndex = i;

@@ -109,13 +109,15 @@ namespace M4.Tests
         }
 
         // Custom on the Interval list, OKed at the interval its extra item already shows, keeps that
-        // interval selected, shown once.
+        // interval selected, shown once; the chart reloads at it once, taking the feed's quotes once.
         [Fact]
         public void CustomIntervalAlreadyShownStaysSelected()
         {
-            var chart = Open(Main("LC2DSingleSymbol"), 2, ManagerPeriodicity.Minutely, 3);
+            var main = Main("LC2DSingleSymbol");
+            var chart = Open(main, 2, ManagerPeriodicity.Minutely, 3);
             Pick(chart);
             Until(() => Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries.Count > 0);
+            var plotted = Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries[0];
             var interval = Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbInterval");
             int count = interval.Items.Count;
             Answer<frmChangeChartPeriodicity>(dialog =>
@@ -128,6 +130,9 @@ namespace M4.Tests
 
             Assert.Equal("3 Minute", interval.Text);
             Assert.Equal(count, interval.Items.Count);
+            var series = Field<LightningChart>(chart, "lightningChart1").ViewXY.FreeformPointLineSeries;
+            Until(() => series.Count > 0 && series[0] != plotted);
+            Assert.Single(Field<Delegate>(main.DataManager, "NewQuote").GetInvocationList(), d => d.Target == chart);
         }
 
         // A row of the charts' indicator templates, made with the text of its value, takes the built-in

@@ -1662,6 +1662,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                     RadListDataItem r = new RadListDataItem(s);
                     cmbInterval.Items.Add(r);
                     cmbInterval.SelectedItem = r;
+                    return;
                 }
             }
             else

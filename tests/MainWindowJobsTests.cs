@@ -220,6 +220,23 @@ namespace M4.Tests
             }
         }
 
+        // An event's schedule edited and OK pressed, then the save declined, is left as it was.
+        [Fact]
+        public void ScheduleSetupLeavesTheEditedScheduleUntilSaved()
+        {
+            var schedule = new EventSchedule { EventName = "Nightly", Interval = 5, Periodicity = ManagerPeriodicity.Minutely, TimeFrame = new TimeFrame(1, ManagerPeriodicity.Daily) };
+            using (Loaded())
+            using (var setup = new frmScheduleSetup(schedule))
+            {
+                Field<RadCheckBox>(setup, "chbSimpleRun").Checked = true;
+                Answer<Form>(box => box.DialogResult = DialogResult.Cancel, "Confirmation");
+                Call(setup, "btnOk_Click", null, null);
+
+                Assert.Null(setup.Result);
+                Assert.Equal((5, ManagerPeriodicity.Minutely), (schedule.Interval, schedule.Periodicity));
+            }
+        }
+
         // Scripted Alert opens a module on the feed picked in its dialog; Run puts the
         // script on each symbol's history from the feed, then on its live quotes, and lists an
         // alert for each bar on which it holds.

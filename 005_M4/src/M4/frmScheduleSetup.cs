@@ -16,8 +16,8 @@ namespace M4
         public EventSchedule Result;
 
         /// <summary>
-        /// Replaced by the caller's selection in the editing constructor. Init compares against its
-        /// EventName, so it must never be null.
+        /// Takes the name of the caller's selection in the editing constructor. Init compares against
+        /// its EventName, so it must never be null.
         /// </summary>
         private readonly EventSchedule _currentAutoRefreshSelection = new EventSchedule();
         private bool _canEditTF = true;
@@ -53,7 +53,7 @@ namespace M4
             {
                 // Must be assigned before Init(), so that Init leaves the edited event out of
                 // cmbEvents and an event cannot be set to run after itself.
-                _currentAutoRefreshSelection = selection;
+                _currentAutoRefreshSelection = new EventSchedule { EventName = selection.EventName };
                 Init();        
                 if (!string.IsNullOrEmpty(selection.CustodianName))
                 {
@@ -372,8 +372,8 @@ namespace M4
         }
 
         /// <summary>
-        /// Writes into _currentAutoRefreshSelection. In the editing constructor that is the
-        /// caller's object, so the writes reach it before the user confirms the save.
+        /// Writes into _currentAutoRefreshSelection, never the caller's object, so an edited
+        /// schedule stays as it was until the caller takes Result after the user confirms the save.
         /// </summary>
         public void RefreshAutoRefreshSelection()
         {

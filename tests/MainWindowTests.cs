@@ -576,7 +576,7 @@ namespace M4.Tests
         }
 
         // A backup saved from Platform Tools is restored into the documents folder, folders
-        // deleted since the backup included.
+        // deleted since the backup included; so is one zipped by a tool that lists the folders too.
         [Fact]
         public void BackupSavedIsRestored()
         {
@@ -585,6 +585,13 @@ namespace M4.Tests
             var layout = string.Concat(Enumerable.Range(0, 20000).Select(i => i.ToString()));
             File.WriteAllText(workspace, layout);
             var zip = Path.Combine(TempFolder(), "backup.zip");
+            var zipped = Path.Combine(TempFolder(), "zipped.zip");
+            using (var archive = ZipFile.Open(zipped, ZipArchiveMode.Create))
+            {
+                archive.CreateEntry("WorkSpaces/");
+                using (var writer = new StreamWriter(archive.CreateEntry("WorkSpaces/backup-test.work").Open()))
+                    writer.Write(layout);
+            }
             using (var main = Behind.MainWindow())
             {
                 Answer<frmSaveBackup>(dialog =>
@@ -593,16 +600,19 @@ namespace M4.Tests
                     Click(dialog, "btnSave");
                 });
                 Call(main, "mnuSaveBackUp_Click", null, null);
-                Directory.Delete(Path.GetDirectoryName(workspace), true);
 
-                Answer<Form>(picker =>
+                foreach (var backup in new[] { zip, zipped })
                 {
-                    All(picker).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = zip;
-                    All(picker).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-                }, "Open");
-                Call(main, "mnuRestoreBackUp_Click", null, null); // then restarts through cmd.exe, which Mono lacks
+                    Directory.Delete(Path.GetDirectoryName(workspace), true);
+                    Answer<Form>(picker =>
+                    {
+                        All(picker).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = backup;
+                        All(picker).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                    }, "Open");
+                    Call(main, "mnuRestoreBackUp_Click", null, null); // then restarts through cmd.exe, which Mono lacks
 
-                Assert.Equal(layout, File.ReadAllText(workspace));
+                    Assert.Equal(layout, File.ReadAllText(workspace));
+                }
             }
         }
 

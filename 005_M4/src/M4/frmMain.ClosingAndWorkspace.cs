@@ -784,6 +784,9 @@ namespace M4
 									var fileBytes = new byte[entry.Length];
 									stream.Read(fileBytes, 0, (int)entry.Length);
 									Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
+									// A folder entry (its name ends with the separator) only makes its folder.
+									if (Path.GetFileName(targetPath).Length == 0)
+										continue;
 									using (var file = new FileStream(targetPath, System.IO.FileMode.Create))
 									{
 										file.Write(fileBytes, 0, fileBytes.Length);

@@ -782,7 +782,10 @@ namespace M4
 
 									var stream = entry.Open();
 									var fileBytes = new byte[entry.Length];
-									stream.Read(fileBytes, 0, (int)entry.Length);
+									// A Read may return fewer bytes than asked, so it is repeated until the entry is read.
+									int read = 0, count;
+									while (read < fileBytes.Length && (count = stream.Read(fileBytes, read, fileBytes.Length - read)) > 0)
+										read += count;
 									Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
 									// A folder entry (its name ends with the separator) only makes its folder.
 									if (Path.GetFileName(targetPath).Length == 0)

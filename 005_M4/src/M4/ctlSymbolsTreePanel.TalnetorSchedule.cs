@@ -68,7 +68,8 @@ namespace M4
                         if (assets == null || assets.Count == 0)
                         {
                             RadMessageBox.Show($"Talnetor doesn't have {portfolioSymbol.STraderName}", "Quote List", MessageBoxButtons.OK, RadMessageIcon.Error);
-                            this.btnScheduleDownload.Enabled = true;
+                            // The worker runs this off the UI thread, so the button is set on its own thread.
+                            this.Invoke(new MethodInvoker(() => this.btnScheduleDownload.Enabled = true));
                             // A symbol that the asset service does not know ends the whole run,
                             // not just this symbol, and the remaining symbols are skipped.
                             break;
@@ -153,7 +154,7 @@ namespace M4
                         if (assets == null || assets.Count == 0)
                         {
                             RadMessageBox.Show($"Talnetor doesn't have {portfolioSymbol.STraderName}", "Quote List", MessageBoxButtons.OK, RadMessageIcon.Error);
-                            this.btnScheduleDownload.Enabled = true;
+                            this.Invoke(new MethodInvoker(() => this.btnScheduleDownload.Enabled = true));
                             break;
                         }
 

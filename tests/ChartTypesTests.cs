@@ -106,6 +106,12 @@ namespace M4.Tests
             Assert.Equal("3 Minute", Field<Telerik.WinControls.UI.RadDropDownList>(chart, "cmbInterval").Text);
             Assert.Equal(FileBars("AAPL", 30).Select(b => b.Close), chart.SymbolsManager[0].Data.Select(b => b.ClosePrice));
             Assert.Equal(FileBars("AAPL", 30).Select(b => (b.Close, b.Open)), Bubbles(chart));
+
+            // Two live trades at one price both add their size to the last bar.
+            var bar = chart.SymbolsManager[0].Data.Last();
+            double volume = bar.Volume, price = bar.ClosePrice + 1;
+            Call(chart, "UpdateChart", (object)new[] { 5, 7 }.Select(size => new WrappedQuote("AAPL", price, size, bar.TradeDate)).ToArray());
+            Assert.Equal((price, volume + 12), (bar.ClosePrice, bar.Volume));
         }
 
         // Custom on the Interval list, OKed at the interval its extra item already shows, keeps that

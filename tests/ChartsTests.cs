@@ -129,6 +129,10 @@ namespace M4.Tests
             var chart = Live(main, 30, "QRX");
             Assert.Same(chart, main.ActiveChart);
             Assert.Equal(FileCloses(30, "QRX"), ChartCloses(chart, 30));
+            // Two live trades at one price, on a day after the feed's quotes, both go into that day's bar.
+            foreach (var size in new[] { 5, 7 }) Call(chart, "OnNewQuote", "IB", new WrappedQuote("QRX", 80, size, DateTime.Today.AddDays(7)));
+            Call(chart, "DrainQuotes");
+            Assert.Equal((80.0, 12.0), (chart.SymbolsManager[0].Data.Last().ClosePrice, chart.SymbolsManager[0].Data.Last().Volume));
 
             InstrumentPanelDBSQLite.CreateIfNotExists(); // as Load leaves it: OK looks the symbol up there
             Control Focused(Control c) => c.Controls.Cast<Control>().Select(Focused).FirstOrDefault(f => f != null) ?? (c.Focused ? c : null);

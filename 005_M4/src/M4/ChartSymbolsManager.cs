@@ -461,9 +461,9 @@ namespace M4
                 {
                     if (symbol.Data.Count > 0)
                     {
-                        // A quote with an unchanged price is ignored entirely, including any
-                        // volume change, and SymbolUpdated is not raised.
-                        if (Math.Abs(e.Last - symbol.LastValue) < double.Epsilon)
+                        // A quote with an unchanged price and no volume is ignored, and
+                        // SymbolUpdated is not raised. A trade at the same price still adds its volume.
+                        if (Math.Abs(e.Last - symbol.LastValue) < double.Epsilon && e.Volume <= 0)
                             return null;
 
                         symbol.LastValue = e.Last;

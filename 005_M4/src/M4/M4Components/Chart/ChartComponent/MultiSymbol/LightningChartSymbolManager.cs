@@ -246,9 +246,9 @@ namespace M4.M4Components.Chart.ChartComponent.MultiSymbol
                 }
                 else if (symbolData.Data.Count > 0)
                 {
-                    // An unchanged price ends here with null and raises no SymbolUpdated, even if
-                    // the volume changed.
-                    if (Math.Abs(e.Last - symbolData.LastValue) < double.Epsilon)
+                    // An unchanged price without volume ends here with null and raises no
+                    // SymbolUpdated. A trade at the same price still adds its volume.
+                    if (Math.Abs(e.Last - symbolData.LastValue) < double.Epsilon && e.Volume <= 0)
                     {
                         return null;
                     }

@@ -159,6 +159,36 @@ namespace M4.Tests
             Assert.Equal("Simple MA", row.builIndicator.Name);
         }
 
+        // The chart's template dialog: a new spider template, refused while a row has no study, is
+        // saved once when its rows are picked.
+        [Fact]
+        public void TemplatesDialogSavesDeletesAndShowsTemplates()
+        {
+            var manager = Open(Main("LC2DSingleSymbol"), 2).Manager.TSIndicatorsManager;
+            string[] Listed(TemplatesIndicatorsDialog d) => Field<Telerik.WinControls.UI.RadListView>(d, "lvTemplates").Items.Select(i => i.Text).ToArray();
+            using (var dialog = new TemplatesIndicatorsDialog(manager))
+            {
+                Field<Telerik.WinControls.UI.RadTextBox>(dialog, "txtSymbol").Text = "Web";
+                Field<Telerik.WinControls.UI.RadDropDownList>(dialog, "cmb2D3D").SelectedIndex = 2;
+                void SaveClick() => Call(dialog, "btnSave_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "All indicators should be select" }, Answering(SaveClick));
+                foreach (var row in Field<TableLayoutPanel>(dialog, "tlpOrders").Controls.OfType<IndicatorRow>().ToList())
+                {
+                    Answer<Chart.ChartTools.TSIndicators.Forms.UpdateIndicatorDialog>(settings => Field<Telerik.WinControls.UI.RadButton>(settings, "btnAdd").PerformClick());
+                    Answer<Chart.ChartTools.TSIndicators.Forms.InsertIndicatorDialog>(insert =>
+                    {
+                        var studies = Field<Telerik.WinControls.UI.RadListView>(insert, "lbIndicators");
+                        studies.SelectedItem = studies.Items.Single(i => i.Text == "Simple MA");
+                        Call(insert, "btnInsert_Click", null, EventArgs.Empty);
+                    });
+                    Call(row, "btnIndicator_Click", null, EventArgs.Empty);
+                }
+                Assert.Empty(Answering(SaveClick));
+                using (var reopened = new TemplatesIndicatorsDialog(manager))
+                    Assert.Equal(new[] { "Close/Open", "Web" }, Listed(reopened));
+            }
+        }
+
         // Chart type 4: a multi-symbol 2D chart adds the symbol checked in its list of the feed's
         // portfolio files, each symbol's bars plotted by the template.
         [Fact]

@@ -468,18 +468,6 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                     return;
                 }
             }
-            // The old name is kept so the list item can still be found by its previous text after
-            // the rename.
-            var lastName = _template.Name;
-            _template.Name = txtSymbol.Text;
-
-            // With nothing selected, this is a new template; a selected one is already in the
-            // list.
-            if (lvTemplates.SelectedIndex == -1)
-            {
-                _templates.Add(_template);
-            }
-
             if (cmb2D3D.SelectedIndex == 2)
             {
                 List<TemplateIndicatorRow> rows = new List<TemplateIndicatorRow>();
@@ -508,6 +496,18 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                     return;
                 }
                 _template.Rows = rows;
+            }
+
+            // The old name is kept so the list item can still be found by its previous text after
+            // the rename.
+            var lastName = _template.Name;
+            _template.Name = txtSymbol.Text;
+
+            // With nothing selected, this is a new template; a selected one is already in the
+            // list.
+            if (lvTemplates.SelectedIndex == -1)
+            {
+                _templates.Add(_template);
             }
 
             // Falls back to "Default" when the name has no group yet.

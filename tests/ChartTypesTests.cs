@@ -160,7 +160,7 @@ namespace M4.Tests
         }
 
         // The chart's template dialog: a new spider template, refused while a row has no study, is
-        // saved once when its rows are picked.
+        // saved and listed once when its rows are picked; deleted, it leaves the list.
         [Fact]
         public void TemplatesDialogSavesDeletesAndShowsTemplates()
         {
@@ -184,8 +184,14 @@ namespace M4.Tests
                     Call(row, "btnIndicator_Click", null, EventArgs.Empty);
                 }
                 Assert.Empty(Answering(SaveClick));
+                Assert.Equal(new[] { "Close/Open", "Web" }, Listed(dialog));
                 using (var reopened = new TemplatesIndicatorsDialog(manager))
                     Assert.Equal(new[] { "Close/Open", "Web" }, Listed(reopened));
+
+                var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lvTemplates");
+                list.SelectedItem = list.Items.Single(i => i.Text == "Web");
+                Assert.Equal(new[] { "Do you want to delete template Web?" }, Answering(() => Call(dialog, "btnDelete_Click", null, EventArgs.Empty)));
+                Assert.Equal(new[] { "Close/Open" }, Listed(dialog));
             }
         }
 

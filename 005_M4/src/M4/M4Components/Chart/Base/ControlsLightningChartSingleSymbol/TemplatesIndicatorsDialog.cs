@@ -546,8 +546,10 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             {
                 xmlSerializer.Serialize(fs1, _templates);
             }
-            // A list item for a new template is added only after serialization has succeeded.
-            if (lvTemplates.SelectedIndex == -1)
+            // A list item is added, after serialization has succeeded, only for a template of the
+            // list that no item shows yet: saving its group relation has listed a new one already,
+            // and a deleted template gets none.
+            if (_templates.Contains(_template) && lvTemplates.Items.All(x => x.Tag != _template))
             {
 
                 ListViewDataItem newItem = new ListViewDataItem(txtSymbol.Text);

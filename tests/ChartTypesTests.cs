@@ -160,11 +160,14 @@ namespace M4.Tests
         }
 
         // The chart's template dialog: a new spider template, refused while a row has no study, is
-        // saved and listed once when its rows are picked; deleted, it leaves the list.
+        // saved and listed once when its rows are picked; deleted, it leaves the list. A template
+        // whose built-in study takes no parameters shows it as "Name ()".
         [Fact]
         public void TemplatesDialogSavesDeletesAndShowsTemplates()
         {
             var manager = Open(Main("LC2DSingleSymbol"), 2).Manager.TSIndicatorsManager;
+            var flat = new Chart.ChartTools.TSIndicators.Base.TSIndicator { Name = "Flat" };
+            Save("TemplateIndicators.xml", new List<TemplateIndicators> { new TemplateIndicators { Name = "Flat", BuiltInIndicatorX = flat, BuiltInIndicatorY = flat, BuiltInIndicatorDotSize = flat } });
             string[] Listed(TemplatesIndicatorsDialog d) => Field<Telerik.WinControls.UI.RadListView>(d, "lvTemplates").Items.Select(i => i.Text).ToArray();
             using (var dialog = new TemplatesIndicatorsDialog(manager))
             {
@@ -184,14 +187,17 @@ namespace M4.Tests
                     Call(row, "btnIndicator_Click", null, EventArgs.Empty);
                 }
                 Assert.Empty(Answering(SaveClick));
-                Assert.Equal(new[] { "Close/Open", "Web" }, Listed(dialog));
+                Assert.Equal(new[] { "Flat", "Web" }, Listed(dialog));
                 using (var reopened = new TemplatesIndicatorsDialog(manager))
-                    Assert.Equal(new[] { "Close/Open", "Web" }, Listed(reopened));
+                    Assert.Equal(new[] { "Flat", "Web" }, Listed(reopened));
 
                 var list = Field<Telerik.WinControls.UI.RadListView>(dialog, "lvTemplates");
                 list.SelectedItem = list.Items.Single(i => i.Text == "Web");
                 Assert.Equal(new[] { "Do you want to delete template Web?" }, Answering(() => Call(dialog, "btnDelete_Click", null, EventArgs.Empty)));
-                Assert.Equal(new[] { "Close/Open" }, Listed(dialog));
+                Assert.Equal(new[] { "Flat" }, Listed(dialog));
+
+                list.SelectedItem = list.Items.Single(i => i.Text == "Flat");
+                Assert.Equal("Flat ()", Field<Telerik.WinControls.UI.RadLabel>(dialog, "lblXAxis").Text);
             }
         }
 

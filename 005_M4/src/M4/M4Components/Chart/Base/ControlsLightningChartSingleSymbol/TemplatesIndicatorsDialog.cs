@@ -727,9 +727,9 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 paramsStr += ", " + param.Value?.ToString();
             }
 
-            // Strips the leading ", ". This needs at least one parameter, because Substring(2) on
-            // an empty string throws.
-            paramsStr = paramsStr.Substring(2);
+            // Strips the leading ", "; with no parameters the label reads "Name ()".
+            if (paramsStr.Length >= 2)
+                paramsStr = paramsStr.Substring(2);
 
             label.Text = indicator.Name + " (" + paramsStr + ")";
         }

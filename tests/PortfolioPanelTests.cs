@@ -259,6 +259,36 @@ namespace M4.Tests
             Assert.Equal((0.25m, (decimal?)null), (row.PercentCustodyFee, row.PerfFee));
         }
 
+        // In the relationship tree dialog, the custody unregistered header ticked, with the focus in
+        // the registered custody column or in no cell, gives a portfolio its custodian's unregistered
+        // custody fee and clears its registered custody tick; its relationship ticks stay. The
+        // performance fee header ticked with no cell focused clears the other performance fee tick.
+        [Fact]
+        public void FeeHeadersFollowTheirOwnColumnAndClearOnlyTheirOtherTick()
+        {
+            Behind.MainWindow();
+            RelationshipTreeTables();
+            Table("CustodiansWithAllProperties", new List<Custodians> { new Custodians { Id = 1, Code = "RBC", Name = "RBC", CustodyFee_Reg = 0.1m, CustodyFee_NonReg = 0.2m } });
+            var shown = new List<string>();
+            Assert.Empty(Answering(() => Handler(RelationshipTrees(), "btnTree_Click"), dialog =>
+            {
+                var grid = Field<RadGridView>(dialog, "grdInstruments");
+                var row = Field<System.ComponentModel.BindingList<RelationShipTreeDialog.RelationShipTreeDialogRow>>(dialog, "_results")[1];
+                var column = Field<GridViewColumn>(dialog, "_clmnCustUnreg");
+                foreach (var focused in new[] { Field<GridViewColumn>(dialog, "_clmnCustReg"), null })
+                {
+                    (grid.CurrentRow, grid.CurrentColumn) = (grid.Rows[1], focused);
+                    (row.RelReg, row.RelUnreg, row.CustReg, row.CustUnreg) = (true, false, true, true); // the header has ticked its column
+                    Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, column, Telerik.WinControls.Enumerations.ToggleState.On));
+                    shown.Add($"{row.RelReg} {row.CustReg} {row.CustUnreg} {row.PercentCustodyFee}");
+                }
+                (row.FeeReg, row.FeeUnreg) = (true, true);
+                Handler(dialog, "GrdInstruments_HeaderCellToggleStateChanged", e: new GridViewHeaderCellEventArgs(null, Field<GridViewColumn>(dialog, "_clmnFeeReg"), Telerik.WinControls.Enumerations.ToggleState.On));
+                shown.Add($"{row.FeeReg} {row.FeeUnreg}");
+            }));
+            Assert.Equal(new[] { "True False True 0.2", "True False True 0.2", "True False" }, shown);
+        }
+
         // A RIC of the library is pegged to a custodian's symbol and to a feed's symbol; the
         // dialogs list both links again, and the same custodian twice is refused.
         [Fact]

@@ -238,22 +238,19 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                     return;
 
                                 // Custody rows match by Code containment. The registered or
-                                // non-registered branch is picked from the grid's current cell
-                                // column, not from e.ColumnIndex, so the result depends on which
-                                // cell has focus when the header toggles.
+                                // non-registered branch is picked from the toggled header's
+                                // column, the same one the save below uses.
                                 var cust = _custodians.FirstOrDefault(x => row.Portfolio.Contains(x.Code));
                                 if (cust != null)
                                 {
-                                    if (grdInstruments.CurrentCell.ColumnInfo == _clmnCustReg)
+                                    if (e.ColumnIndex == _clmnCustReg.Index)
                                     {
-                                        // This branch clears RelUnreg or RelReg, not the Cust
-                                        // pair.
-                                        row.RelUnreg = false;
+                                        row.CustUnreg = false;
                                         row.PercentCustodyFee = cust.CustodyFee_Reg;
                                     }
                                     else
                                     {
-                                        row.RelReg = false;
+                                        row.CustReg = false;
                                         row.PercentCustodyFee = cust.CustodyFee_NonReg;
                                     }
                                     if (!custodians.Contains(cust))
@@ -261,10 +258,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 }
                                 else
                                 {
-                                    if (grdInstruments.CurrentCell.ColumnInfo == _clmnCustReg)
-                                        row.RelUnreg = false;
+                                    if (e.ColumnIndex == _clmnCustReg.Index)
+                                        row.CustUnreg = false;
                                     else
-                                        row.RelReg = false;
+                                        row.CustReg = false;
 
                                     row.PercentCustodyFee = 0;
                                 }
@@ -276,11 +273,11 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                     return;
                                 // Performance fee defaults copy frequency, threshold, fee and
                                 // threshold type together from the registered or non-registered
-                                // set, chosen again by the current cell column.
+                                // set, chosen again by the toggled header's column.
                                 RelFee fee = _relFees.FirstOrDefault(x => row.Portfolio.Contains(x.Rel_Code.Split('_')[0]));
                                 if (fee != null)
                                 {
-                                    if (grdInstruments.CurrentCell.ColumnInfo == _clmnFeeReg)
+                                    if (e.ColumnIndex == _clmnFeeReg.Index)
                                     {
                                         row.FeeUnreg = false;
                                         row.PerfFeeFrequency = fee.RegPerfFrequency;
@@ -301,7 +298,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                                 }
                                 else
                                 {
-                                    if (grdInstruments.CurrentCell.ColumnInfo == _clmnFeeReg)
+                                    if (e.ColumnIndex == _clmnFeeReg.Index)
                                         row.FeeUnreg = false;
                                     else
                                         row.FeeReg = false;

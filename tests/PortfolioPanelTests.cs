@@ -717,6 +717,30 @@ namespace M4.Tests
             templates.Close();
         }
 
+        // In the Custodial Data tab's Excel templates dialog, a template saved leaves no template
+        // chosen, and its name, links and filter groups are no longer shown.
+        [Fact]
+        public void CustodialExcelTemplateSavedShowsNoneOfItsLinks()
+        {
+            Behind.MainWindow();
+            Table("CustodiansWithAllProperties", new List<Custodians> { new Custodians { Id = 1, Name = "RBC" } });
+            Table("FileImportDefinitions", new[] { "Account", "Symbol" }.Select((p, i) => new FileTypeDefinition { TypeId = 5, Type = "TRD", PropertyId = 11 + i, Property = p }).ToList());
+            Table("ExcelTypeWithDefinitions", new[] { "InvestorAccount", "Symbol" }.Select((p, i) => new FileTypeDefinition { TypeId = 1, Type = "Transaction", PropertyId = 21 + i, Property = p }).ToList());
+            Table("TemplatesExcel", new List<Template> { new Template { Id = 1, Name = "RBC trades" } });
+            Table("FilterGroups", new List<IdWithName> { new IdWithName { Id = "1", Name = "Big trades" } });
+            Table("TemplateDefinitionsExcel", new[] { ("Account", "InvestorAccount"), ("Symbol", "Symbol") }
+                .Select(d => new TemplateDefinitionResult { typeName = "TRD", typeProperty = d.Item1, talnetorName = "Transaction", talnetorProperty = d.Item2 }).ToList());
+            var tab = new ctlCustodialData();
+            tab.CreateControl();
+            Handler(tab, "btnTemplatesExcel_Click");
+            var dialog = Application.OpenForms.OfType<CustodialExcelDataImportTemplateDialog>().Last();
+            Field<RadListView>(dialog, "lvTemplates").SelectedItem = Field<RadListView>(dialog, "lvTemplates").Items.Single();
+            Assert.Equal((2, 2), (Field<RadGridView>(dialog, "grdInstruments").Rows.Count, Field<RadDropDownList>(dialog, "cmbGroupFilters").Items.Count));
+            Handler(dialog, "btnSave_Click");
+            Assert.Equal((0, "", 0), (Field<RadGridView>(dialog, "grdInstruments").Rows.Count, Field<RadTextBox>(dialog, "txtName").Text, Field<RadDropDownList>(dialog, "cmbGroupFilters").Items.Count));
+            dialog.Close();
+        }
+
         // Upload missing prices lists the prices Talnetor misses with the IB feed's closes;
         // of the rows ticked, those not yet on Talnetor are uploaded. An upload to a Talnetor
         // gone down fails with its button back, for a try once Talnetor is back.

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Telerik.WinControls;
@@ -549,10 +548,10 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 // calls.
                 using (var service = new M4.FormulasService.Service())
                 {
-                    Parallel.ForEach(_results, x =>
+                    foreach (var x in _results)
                     {
                         RemoveTemplatedefinition(x,service); 
-                    });
+                    }
                     service.DeleteTemplateExcdel(frmMain.GInstance.UserDataBaseName, TemplateId);
                 }
                 _results.Clear();

@@ -668,7 +668,8 @@ namespace M4.Tests
         // In the Custodial Data tab's Templates dialog a verification ticked in the grid is
         // kept (the template shows it again when reopened); in its Filters dialog, with a group chosen,
         // a tick puts a filter in the group and an untick takes it out, and a value typed in a filter's
-        // cell is saved (the dialog reopened shows both).
+        // cell is saved (the dialog reopened shows both). A template saved leaves no template chosen,
+        // and its name, links and filter groups are no longer shown.
         [Fact]
         public void CustodialTemplateVerificationAndFilterGroupAreSavedFromTheirGrids()
         {
@@ -714,6 +715,8 @@ namespace M4.Tests
                 shown.AddRange(Grid(filters).Rows.Select(r => $"{r.Cells["clmnProperty"].Value} {r.Cells["clmnValue"].Value} {r.Cells["clmnCheckBox"].Value}"));
             });
             Assert.Equal(new[] { "Quantity 100 True", "Account U2 False" }, shown);
+            Handler(templates, "btnSave_Click");
+            Assert.Equal((0, "", 0), (Grid(templates).Rows.Count, Field<RadTextBox>(templates, "txtName").Text, Field<RadDropDownList>(templates, "cmbGroupFilters").Items.Count));
             templates.Close();
         }
 

@@ -653,6 +653,9 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 {
                     ctrlTalnetor.Enabled = false;
                     ctrlTemplate.Enabled = false;
+                    _results.Clear();
+                    txtName.Text = "";
+                    cmbGroupFilters.Items.Clear();
                 }
 
             }

@@ -161,7 +161,8 @@ namespace M4.Tests
 
         // The chart's template dialog: a new spider template, refused while a row has no study, is
         // saved and listed once when its rows are picked; deleted, it leaves the list. A template
-        // whose built-in study takes no parameters shows it as "Name ()".
+        // whose built-in study takes no parameters shows it as "Name ()". The colour scheme dialog
+        // likewise lists a new scheme once and drops a deleted one.
         [Fact]
         public void TemplatesDialogSavesDeletesAndShowsTemplates()
         {
@@ -198,6 +199,17 @@ namespace M4.Tests
 
                 list.SelectedItem = list.Items.Single(i => i.Text == "Flat");
                 Assert.Equal("Flat ()", Field<Telerik.WinControls.UI.RadLabel>(dialog, "lblXAxis").Text);
+            }
+            using (var colors = new TemplatesColorDialog())
+            {
+                var list = Field<Telerik.WinControls.UI.RadListView>(colors, "lvTemplates");
+                Field<Telerik.WinControls.UI.RadTextBox>(colors, "txtSymbol").Text = "Warm";
+                Field<Telerik.WinControls.UI.RadSpinEditor>(colors, "numOrdersCount").Value = 2;
+                Assert.Empty(Answering(() => Call(colors, "btnSave_Click", null, EventArgs.Empty)));
+                Assert.Equal(new[] { "Plain", "Warm" }, list.Items.Select(i => i.Text));
+                list.SelectedItem = list.Items.Single(i => i.Text == "Warm");
+                Assert.Equal(new[] { "Do you want to delete Color Scheme Warm?" }, Answering(() => Call(colors, "btnDelete_Click", null, EventArgs.Empty)));
+                Assert.Equal(new[] { "Plain" }, list.Items.Select(i => i.Text));
             }
         }
 

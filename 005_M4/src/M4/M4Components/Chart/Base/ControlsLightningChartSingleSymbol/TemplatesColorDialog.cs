@@ -425,9 +425,10 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
                 serialize.Serialize(stream, this._templates.ToList());
             }
             
-            // An entry is added only when nothing is selected, meaning a new scheme. After that
-            // the editor is cleared for the next scheme.
-            if (this.lvTemplates.SelectedIndex == -1)
+            // An entry is added only for a scheme of the list that no entry shows yet: saving its
+            // group relation has listed a new one already, and a deleted scheme gets none. After
+            // that the editor is cleared for the next scheme.
+            if (this._templates.Contains(this._template) && this.lvTemplates.Items.All(x => x.Tag != this._template))
             {
                 var item = new ListViewDataItem(this.txtSymbol.Text);
                 item.Tag= this._template;

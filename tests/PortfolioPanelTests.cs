@@ -1195,6 +1195,28 @@ namespace M4.Tests
                 Assert.Empty(Field<RadListView>(dialog, "lvTemplates").Items);
         }
 
+        // In the allocation import templates dialog, a template saved leaves no template chosen,
+        // and its name and links are no longer shown.
+        [Fact]
+        public void AllocationTemplateSavedShowsNoneOfItsLinks()
+        {
+            Behind.MainWindow();
+            Table("CustodiansWithAllProperties", new List<Custodians> { new Custodians { Id = 1, Name = "RBC" } });
+            Table("FileImportDefinitions", new[] { "Account", "Symbol" }.Select((p, i) => new FileTypeDefinition { TypeId = 5, Type = "TRD", PropertyId = 11 + i, Property = p }).ToList());
+            Table("TalnetorTypeWithDefinitions", new[] { "InvestorAccount", "Symbol" }.Select((p, i) => new FileTypeDefinition { TypeId = 1, Type = "Transaction", PropertyId = 21 + i, Property = p }).ToList());
+            Table("Templates", new List<Template> { new Template { Id = 1, Name = "RBC trades" } });
+            Table("TemplateDefinitions", new[] { ("Account", "InvestorAccount"), ("Symbol", "Symbol") }
+                .Select(d => new TemplateDefinitionResult { typeName = "TRD", typeProperty = d.Item1, talnetorName = "Transaction", talnetorProperty = d.Item2 }).ToList());
+            using (var dialog = new AllocationDataImportTemplateDialog())
+            {
+                Field<RadListView>(dialog, "lvTemplates").SelectedItem = Field<RadListView>(dialog, "lvTemplates").Items.Single();
+                Assert.Equal(2, Field<RadGridView>(dialog, "grdInstruments").Rows.Count);
+                Field<RadTextBox>(dialog, "txtName").Text = "RBC allocations";
+                Handler(dialog, "btnSave_Click");
+                Assert.Equal((0, ""), (Field<RadGridView>(dialog, "grdInstruments").Rows.Count, Field<RadTextBox>(dialog, "txtName").Text));
+            }
+        }
+
         // The typed dates, the 15th to the 5th bar from the end, then Download Data and IB in the feed dialog.
         private static void DownloadFromIB(ctlDownloadedDataFundIQ panel, List<LocalBarFiles.Bar> bars)
         {

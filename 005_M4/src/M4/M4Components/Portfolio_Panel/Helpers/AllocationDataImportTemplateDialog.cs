@@ -556,8 +556,7 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
             ctrlTemplate.SetDefault(_fileDictionary, "File Type", false);
         }
         /// <summary>
-        /// A null selection clears the grid and the name. A blank item only disables the pickers
-        /// and leaves the grid as it is.
+        /// A null selection clears the grid and the name. A blank item also disables the pickers.
         /// </summary>
         private void lvTemplates_SelectedItemChanged(object sender, EventArgs e)
         {
@@ -601,6 +600,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                 {
                     ctrlTalnetor.Enabled = false;
                     ctrlTemplate.Enabled = false;
+                    _results.Clear();
+                    txtName.Text = "";
                 }
             else
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using M4.Trading.Base;
@@ -73,6 +74,38 @@ namespace M4.Tests
                 && o.FilledQuantity == 10 && o.AvgFillPrice == (decimal)LocalBarFiles.BarStore.Last("AAPL").Close)) != null; });
             // Its title reads the caption's words, without the markup.
             Until(() => alerts.GetRegisteredAlerts().Any(a => a.CaptionText == $"<html>Order {filled.LocalOrderId} filled" && a.Popup.Text == $"Order {filled.LocalOrderId} filled"));
+        }
+
+        // A Rithmic position's open profit is its unrealized PnL: 10 bought at 50, the close then 52,
+        // 5 sold leave 5 held with 10 open and nothing realized in the position's PnL update.
+        [Fact]
+        public void RithmicPositionsOpenProfitIsUnrealized()
+        {
+            var main = Behind.MainWindow("RithmicBroker");
+            GC.KeepAlive(main.Handle);
+            void Close(double close) => File.WriteAllLines(Path.Combine(Behind.BarFolder, "PNLR.csv"), new[] { "Date,Open,High,Low,Close,Volume",
+                string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd},{1},{1},{1},{1},1000", DateTime.Today.AddDays(-1), close) });
+            Close(50);
+            main.TradingManager.RefreshBrokers();
+            // The Rithmic broker outlives a test: start from a closed connection, and leave it closed.
+            var broker = main.TradingManager.Brokers.Single();
+            broker.Disconnect();
+            Until(() => !broker.IsConnected);
+            foreach (var field in new[] { "txtUsername", "txtPassword" })
+                ((IDataFeed)broker).LoginControl.Controls.Find(field, true).Single().Text = "m4";
+            main.TradingManager.ChangeBrokerSettings(broker, new BrokerSettings { AccountName = "Main" });
+            broker.Connect();
+            Until(() => broker.IsConnected && broker.Accounts.Any());
+
+            main.TradingManager.PlaceOrderAsync("Main", new OrderInfo { Symbol = "PNLR", Quantity = 10, Side = OrderSide.Buy, Type = OrderType.Market });
+            Until(() => main.TradingManager.GetPosition("Main", "PNLR")?.Quantity == 10);
+            Close(52);
+            main.TradingManager.PlaceOrderAsync("Main", new OrderInfo { Symbol = "PNLR", Quantity = 5, Side = OrderSide.Sell, Type = OrderType.Market });
+            Until(() => main.TradingManager.GetPosition("Main", "PNLR")?.Quantity == 5);
+            var position = main.TradingManager.GetPosition("Main", "PNLR");
+            Assert.Equal((10m, 0m), (position.UnrealizedPnL, position.RealizedPnL));
+            broker.Disconnect();
+            Until(() => !broker.IsConnected);
         }
     }
 }

@@ -740,7 +740,7 @@ namespace M4.Trading.RithmicTrading.Helpers
 
             if (oInfo.OpenPnl.Use)
             {
-                result.RealizedPnL = Convert.ToDecimal(oInfo.OpenPnl.Value);
+                result.UnrealizedPnL = Convert.ToDecimal(oInfo.OpenPnl.Value);
             }
 
             if (oInfo.Position.Use)

@@ -196,6 +196,37 @@ namespace M4.Tests
                 Trading.Base.TradingLink.Manager.TickerTemplatesManager.GetLastTemplate().OrderPlacingConfirmation.SoundFileName);
         }
 
+        // A trading chart's trade panel (it draws no orders on the chart) takes the decimals of the
+        // broker's symbol: MSFT kept with 2 decimals under IB's folder prices orders to 2 places.
+        [Fact]
+        public void TradePanelOfATradingChartTakesTheBrokerSymbolsDecimals()
+        {
+            var main = MainWindow("IBDataFeed", "IBBroker");
+            InstrumentPanelDBSQLite.CreateIfNotExists();
+            using (var db = new InstrumentPanelDBSQLite())
+            {
+                var folder = new InstrumentPanelEntity { Name = Trading.Base.BrokerKeys.IB, Type = InstrumentPanelEntityType.Directory | InstrumentPanelEntityType.ServerSide };
+                db.Insert(folder);
+                db.Insert(new InstrumentPanelEntity { Name = "MSFT", Type = InstrumentPanelEntityType.ExchangeSymbol, ParentId = folder.Id,
+                    Data = Newtonsoft.Json.JsonConvert.SerializeObject(new CommonObjects.ManagerSymbol("MSFT") { Decimals = 2 }) });
+            }
+            main.TradingManager.RefreshBrokers();
+            main.TradingManager.ChangeBrokerSettings(main.TradingManager.Brokers.Single(), new Trading.Base.BrokerSettings { AccountName = "Main" });
+            using (var chart = new M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart(new ChartInitParams(main.DataManager.GetFeeds().Single().FeedKey, main, main.DataManager, false),
+                new CommonObjects.ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 50, false, null, false))
+            {
+                Handler(chart, "MnuTradingAndOrderRouting_Click");
+                var panel = chart.Controls.Find("tlpChart", true).Single().Controls.OfType<TradingAndOrderRouting>().Single();
+                var brokers = Find<RadDropDownList>(panel, "cmbBrokers");
+                brokers.SelectedItem = brokers.FindItemExact("Main", true);
+                // MSFT typed as the trade symbol and entered.
+                var symbol = Find<RadTextBox>(panel, "txtTradeSymbol");
+                symbol.Text = "MSFT";
+                Call(panel, "txtTradeSymbol_PreviewKeyDown", symbol, new PreviewKeyDownEventArgs(Keys.Enter));
+                Assert.Equal(2, Find<RadSpinEditor>(panel, "numActualPrice").DecimalPlaces);
+            }
+        }
+
         // A template deleted in the trade panel's template setup, then OK: the setup closes and the
         // templates are saved without it.
         [Fact]

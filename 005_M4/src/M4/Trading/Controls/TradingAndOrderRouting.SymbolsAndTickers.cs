@@ -133,8 +133,9 @@ namespace M4.Trading.Controls
             var decimalsCount = 5;
             if (_brokerSymbol is not null)
             {
+                decimalsCount = _brokerSymbol.Decimals;
                 if (_chartOrdersManager != null)
-                    _chartOrdersManager.DecimalsCountSymbol = decimalsCount = _brokerSymbol.Decimals;
+                    _chartOrdersManager.DecimalsCountSymbol = decimalsCount;
 
                 if (_brokerSymbol.TickSize.HasValue)
                 {

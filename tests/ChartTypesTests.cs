@@ -147,6 +147,14 @@ namespace M4.Tests
         public void IndicatorRowTakesTheBuiltInStudyPicked()
         {
             var row = new IndicatorRow("X", Open(Main("LC2DSingleSymbol"), 2).Manager.TSIndicatorsManager);
+            PickSimpleMA(row);
+
+            Assert.Equal("Simple MA", row.builIndicator.Name);
+        }
+
+        // The row's study button: Simple MA picked in Insert Study and OKed in its settings.
+        private static void PickSimpleMA(IndicatorRow row)
+        {
             Answer<Chart.ChartTools.TSIndicators.Forms.UpdateIndicatorDialog>(settings => Field<Telerik.WinControls.UI.RadButton>(settings, "btnAdd").PerformClick());
             Answer<Chart.ChartTools.TSIndicators.Forms.InsertIndicatorDialog>(dialog =>
             {
@@ -155,8 +163,6 @@ namespace M4.Tests
                 Call(dialog, "btnInsert_Click", null, EventArgs.Empty);
             });
             Call(row, "btnIndicator_Click", null, EventArgs.Empty);
-
-            Assert.Equal("Simple MA", row.builIndicator.Name);
         }
 
         // The chart's template dialog: a new spider template, refused while a row has no study, is
@@ -177,16 +183,7 @@ namespace M4.Tests
                 void SaveClick() => Call(dialog, "btnSave_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "All indicators should be select" }, Answering(SaveClick));
                 foreach (var row in Field<TableLayoutPanel>(dialog, "tlpOrders").Controls.OfType<IndicatorRow>().ToList())
-                {
-                    Answer<Chart.ChartTools.TSIndicators.Forms.UpdateIndicatorDialog>(settings => Field<Telerik.WinControls.UI.RadButton>(settings, "btnAdd").PerformClick());
-                    Answer<Chart.ChartTools.TSIndicators.Forms.InsertIndicatorDialog>(insert =>
-                    {
-                        var studies = Field<Telerik.WinControls.UI.RadListView>(insert, "lbIndicators");
-                        studies.SelectedItem = studies.Items.Single(i => i.Text == "Simple MA");
-                        Call(insert, "btnInsert_Click", null, EventArgs.Empty);
-                    });
-                    Call(row, "btnIndicator_Click", null, EventArgs.Empty);
-                }
+                    PickSimpleMA(row);
                 Assert.Empty(Answering(SaveClick));
                 Assert.Equal(new[] { "Flat", "Web" }, Listed(dialog));
                 using (var reopened = new TemplatesIndicatorsDialog(manager))

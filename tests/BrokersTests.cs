@@ -44,7 +44,7 @@ namespace M4.Tests
             var entries = login.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=')).ToList();
             foreach (var setting in entries.Where(e => e[0].Contains('.')).Select(e => e[0].Split('.').Concat(e.Skip(1)).ToArray()))
             {
-                var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties." + setting[0]).GetProperty("Default").GetValue(null);
+                var settings = Behind.UserSettings(setting[0]);
                 settings[setting[1]] = TypeDescriptor.GetConverter(settings.Properties[setting[1]].PropertyType).ConvertFromInvariantString(setting[2]);
             }
             main.TradingManager.RefreshBrokers();

@@ -40,8 +40,7 @@ namespace M4.Tests
         /// </summary>
         private static frmMain LoggedIn(params string[] permissions)
         {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings")
-                .GetProperty("Default").GetValue(null);
+            var settings = UserSettings();
             settings["AutoLoginFeedsOnStartup"] = false;
             frmMain main;
             _user?.Dispose();
@@ -247,7 +246,7 @@ namespace M4.Tests
             var main = LoggedIn(permission);
             try
             {
-                var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties." + settingsName).GetProperty("Default").GetValue(null);
+                var settings = UserSettings(settingsName);
                 Assert.NotEqual("m4", settings["Password"]);
                 var feed = main.DataManager.GetFeeds().Single();
                 var saved = feed.LoginControl is ctlDataServerLoginInfo
@@ -269,7 +268,7 @@ namespace M4.Tests
             var login = feed.Login(error => Assert.Empty(error));
             Until(() => login.IsCompleted);
             feed.StopData();
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.EsignalSettings").GetProperty("Default").GetValue(null);
+            var settings = UserSettings("EsignalSettings");
             Assert.NotEqual("m4", settings["Password"]);
             Assert.Equal("m4", new ctlDataServerLoginInfo(settings).GetLoginData().Item2);
         }

@@ -53,7 +53,7 @@ namespace M4.Tests
         [Fact]
         public void NewsReaderLogsAFailedFeedSearchesAndOpensItsSettings()
         {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+            var settings = UserSettings();
             settings["ActiveFeeds"] = "http://127.0.0.1:9/news.rss"; // nothing answers there
             using (var main = MainWindow())
             {

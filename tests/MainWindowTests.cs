@@ -32,8 +32,7 @@ namespace M4.Tests
 
         private static void Click(Control form, string button) => ((IButtonControl)form.Controls.Find(button, true).Single()).PerformClick();
 
-        private static System.Configuration.ApplicationSettingsBase Settings =>
-            (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+        private static System.Configuration.ApplicationSettingsBase Settings => UserSettings();
 
         // Closing asks whether to save the workspace; Cancel keeps the window, No stops the
         // feeds and saves the settings and the scheduler items.

@@ -405,7 +405,7 @@ namespace M4.Tests
         public void TalnetorLoginSavedProtectedConnectsAgain()
         {
             TalnetorLogin(MainWindow("TalnetorPortfolio"));
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.TalnetorSettings").GetProperty("Default").GetValue(null);
+            var settings = UserSettings("TalnetorSettings");
             Assert.NotEqual("m4", settings["Password"]);
             var saved = new Data_Feed.Talnetor.TalnetorApi();
             saved.NewErrorPortfolio += (portfolio, message) => { };

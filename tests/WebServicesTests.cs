@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
 using System.Threading.Tasks;
 using CommonObjects;
@@ -32,7 +31,7 @@ namespace M4.Tests
         public void LicenceCheckRefusesAKeyAndAsksForAnotherOne()
         {
             var main = Behind.MainWindow();
-            var settings = (ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("M4.Properties.Settings").GetProperty("Default").GetValue(null);
+            var settings = Behind.UserSettings();
             settings["LSTR"] = new string('A', 47);
             var asked = new List<string>();
             // The user answers the dialogs: OK on the message box, Cancel on the key dialog.

@@ -211,7 +211,9 @@ namespace M4.Tests
                     Data = Newtonsoft.Json.JsonConvert.SerializeObject(new CommonObjects.ManagerSymbol("MSFT") { Decimals = 2 }) });
             }
             main.TradingManager.RefreshBrokers();
-            main.TradingManager.ChangeBrokerSettings(main.TradingManager.Brokers.Single(), new Trading.Base.BrokerSettings { AccountName = "Main" });
+            var broker = main.TradingManager.Brokers.Single();
+            main.TradingManager.ChangeBrokerSettings(broker, new Trading.Base.BrokerSettings { AccountName = "Main" });
+            Until(() => broker.IsConnected && broker.Accounts.Any());
             using (var chart = new M4Components.Chart.Base.ControlsTradingChart.ctlTradingChart(new ChartInitParams(main.DataManager.GetFeeds().Single().FeedKey, main, main.DataManager, false),
                 new CommonObjects.ManagerSymbol("MSFT"), ManagerPeriodicity.Daily, 1, 50, false, null, false))
             {

@@ -129,6 +129,8 @@ namespace M4.Tests
             var chart = Live(main, 30, "QRX");
             Assert.Same(chart, main.ActiveChart);
             Assert.Equal(FileCloses(30, "QRX"), ChartCloses(chart, 30));
+            // The feed's first quotes of the symbol, which may come after its bars, make today's bar; its trade size comes last.
+            Until(() => { Call(chart, "DrainQuotes"); return chart.SymbolsManager[0].Data.Count > 30 && chart.SymbolsManager[0].Data.Last().Volume > 0; });
             // Two live trades at one price, on a day after the feed's quotes, both go into that day's bar.
             foreach (var size in new[] { 5, 7 }) Call(chart, "OnNewQuote", "IB", new WrappedQuote("QRX", 80, size, DateTime.Today.AddDays(7)));
             Call(chart, "DrainQuotes");

@@ -64,7 +64,8 @@ namespace M4.Tests
                 main.Visible = true;
                 main.DockingManager.ActiveWindow = window;
                 var story = Field<Label>(reader, "lblStory");
-                Until(() => story.Text == "" && (string)settings["ErrorLog"] != "");
+                // The reader's last step gives the cursor back; the window is closed only after it.
+                Until(() => story.Text == "" && (string)settings["ErrorLog"] != "" && !Application.UseWaitCursor);
 
                 Field<ToolStripTextBox>(reader, "txtSearch").Text = "Markets";
                 Call(reader, "cmdSearch_Click", null, null);
@@ -182,6 +183,8 @@ namespace M4.Tests
                 {
                     var local = Field<Control>(Field<ctlSymbolsPanel>(form, "symbolsTree"), "pgLocal").Controls.OfType<ctlSymbolsTreePanel>().Single();
                     var nodes = Field<RadTreeView>(local, "trvPortfolios").Nodes;
+                    // The series joins its time frame's folder once its files are read; a folder expanded before shows none.
+                    Until(() => nodes.OfType<ExNode>().Any(n => n.Text == "CSV Data" && n.MetaChilds.Any(d => d.NotFormattedText == "Daily Data" && d.Childs.Any(c => c.NotFormattedText == "Own"))));
                     foreach (var text in new[] { "CSV Data", "Daily Data", "Own", "AAPL" })
                     {
                         Until(() => nodes.Any(n => n.Text == text));

@@ -32,8 +32,8 @@ namespace M4.Tests
         }
 
         /// <summary>The shown Market Scanner, its scanner "Above" (column Over: CLOSE over the level, for AAPL, MSFT
-        /// and ZENO) run by Run, live or up to now, once primed.</summary>
-        private static ctlScanner Run(frmMain main, bool live)
+        /// and ZENO) run by Run, live or up to now, once primed (what the user does while it primes, done).</summary>
+        private static ctlScanner Run(frmMain main, bool live, Action<ctlScanner> priming = null)
         {
             ThisThread.Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
             var scanner = Saved(main);
@@ -43,6 +43,7 @@ namespace M4.Tests
             Field<RadRadioButton>(scanner, live ? "radioLive" : "radioHistorical").IsChecked = true;
             Field<RadDateTimePicker>(scanner, "dtpEndDate").Value = DateTime.Now;
             Call(scanner, "RunClick", null, null);
+            priming?.Invoke(scanner);
             ThisThread.Until(() => Field<RadLabel>(scanner, "lblInfo").Text == ""); // done priming
             return scanner;
         }
@@ -93,6 +94,27 @@ namespace M4.Tests
                 Assert.Null(grid.Rows[0].Cells["Over"].Value);
                 Assert.Equal(BarStore.Last("MSFT").Date.ToString(), grid.Rows[1].Cells["Over"].Value); // its newest bar's time
                 Assert.Null(grid.Rows[2].Cells["Over"].Value);
+            }
+        }
+
+        // Run again while the scanner primes, the stop confirmed once a symbol is primed and no
+        // periodicity picked: the priming ends with the rows of the symbols primed before the stop.
+        [Fact]
+        public void StoppedWhilePrimingShowsTheSymbolsPrimed()
+        {
+            using (ThisThread.Install())
+            using (var main = Loaded("IBDataFeed"))
+            {
+                var scanner = Run(main, false, priming =>
+                {
+                    var rows = Field<RadGridView>(priming, "grdResults").Rows;
+                    bool First(Form box) { Field<Button[]>(box, "buttons")[0].PerformClick(); return true; }
+                    ThisThread.Answer<Form>(box => rows.Count > 0 && First(box), "Continue?");
+                    ThisThread.Answer<Form>(First, "Error");
+                    Field<RadDropDownList>(priming, "cmbPeriodicity").SelectedIndex = -1;
+                    Call(priming, "RunClick", null, null);
+                });
+                Assert.InRange(Field<RadGridView>(scanner, "grdResults").Rows.Count, 1, 2);
             }
         }
 

@@ -837,8 +837,9 @@ namespace M4
 
         private void AddRowsToGroup()
         {
-            // Grid row i is taken to be Symbols[i]. AddNewRow adds the rows in symbol order.
-            for (int i = 0; i < _currentScanner.Symbols.Count; i++)
+            // Grid row i is taken to be Symbols[i]. AddNewRow adds the rows in symbol order; a load
+            // stopped while priming has rows only for the symbols primed before the stop.
+            for (int i = 0; i < _currentScanner.Symbols.Count && i < grdResults.Rows.Count; i++)
             {
                 var symbol = _currentScanner.Symbols[i];
 

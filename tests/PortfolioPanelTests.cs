@@ -746,7 +746,8 @@ namespace M4.Tests
 
         // Upload missing prices lists the prices Talnetor misses with the IB feed's closes;
         // of the rows ticked, those not yet on Talnetor are uploaded. An upload to a Talnetor
-        // gone down fails with its button back, for a try once Talnetor is back.
+        // gone down fails with its button back, for a try once Talnetor is back; one clicked
+        // before the list has come uploads nothing.
         [Fact]
         public void UploadMissingPricesUploadsTheTickedPricesNotYetOnTalnetor()
         {
@@ -762,11 +763,13 @@ namespace M4.Tests
             using (var dialog = new UploadMissingPricesDialog()) // as its button in the Downloaded Data tab opens it
             {
                 dialog.Show();
+                var upload = Field<RadButton>(dialog, "btnUploadMissingAssetPrices");
+                upload.PerformClick();
                 var grid = Field<RadGridView>(dialog, "grdInstruments");
                 Until(() => grid.RowCount == 3 && grid.Rows.All(r => (decimal)r.Cells["clmnDecimal IB"].Value > 0));
+                Assert.True(upload.Enabled);
                 foreach (var row in grid.Rows)
                     Handler(dialog, "GrdInstruments_CellValuePushed", grid, new GridViewCellValueEventArgs(row, grid.Columns["clmncheckbox IB"]) { Value = true });
-                var upload = Field<RadButton>(dialog, "btnUploadMissingAssetPrices");
                 void LogIn(string url)
                 {
                     talnetor.Disconnect();

@@ -560,7 +560,8 @@ namespace M4.M4Components.Symbols_Panel.Helpers
             StartLoading(true);
 
             TalnetorApi talnetor = frmMain.GInstance.TalnetorApi;
-            if (talnetor == null || !talnetor.IsConnected)
+            // Nothing is uploaded before the missing-price list has arrived.
+            if (talnetor == null || !talnetor.IsConnected || _results == null)
             {
                 StartLoading(false);
                 return;

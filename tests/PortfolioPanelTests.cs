@@ -615,16 +615,19 @@ namespace M4.Tests
         // A custodian's trade file, ticked in the Custodial Data tab, is read by its file
         // type; its row double-clicked shows its trades, and the one ticked in its CheckBox cell is
         // imported through a template into Talnetor, its symbol mapped to the RIC, the other not.
+        // A file with no date in its name opens in the import dialog too, over no date range, and
+        // in the setup of an event scheduled for it.
         [Fact]
         public void CustodialFileIsImportedThroughATemplate()
         {
-            var talnetor = Talnetor(Behind.MainWindow());
+            var talnetor = Talnetor(Behind.Loaded()); // with the scheduler, for the event's setup
             var files = Path.Combine(Behind.BarFolder, "RBC");
             Directory.CreateDirectory(files);
-            File.WriteAllText(Path.Combine(files, "TRD_20240603.csv"), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\nU2,20240603,Buy,MSFT,20,301\n");
+            foreach (var file in new[] { "TRD_20240603.csv", "TRD_latest.csv" })
+                File.WriteAllText(Path.Combine(files, file), "Account,Date,Type,Symbol,Quantity,Price\nU1,20240603,Buy,MSFT,10,300\nU2,20240603,Buy,MSFT,20,301\n");
             Table("FileTypes", new List<FileType> { new FileType { Id = 5, Name = "TRD", FileNameStructure = "TRD_{YYYYMMDD}.csv" } });
             Table("FileTypeDefinitions", new FileTypeDefinitionWithSeparator { Separator = "\",\"", FirstData = 2, Property = new[] { "Account", "Date", "Type", "Symbol", "Quantity", "Price" }.Select(p => new TypeProperty { Property = p }).ToList() });
-            Table("CustodialDirectories", new CustodialDataDownload { Data = new DirectoryData { ChildDirectories = new List<DirectoryData> { new DirectoryData { ShowName = "Trades", Custodian = "RBC", Files = new List<string> { "TRD_20240603.csv" } } } }, Custodians = { "RBC" }, ShowNames = { "Trades" } });
+            Table("CustodialDirectories", new CustodialDataDownload { Data = new DirectoryData { ChildDirectories = new List<DirectoryData> { new DirectoryData { ShowName = "Trades", Custodian = "RBC", Files = new List<string> { "TRD_20240603.csv", "TRD_latest.csv" } } } }, Custodians = { "RBC" }, ShowNames = { "Trades" } });
             Table("MainAndArchivePathes", new List<MainAndArchivedPath> { new MainAndArchivedPath { Main = files, ST_Show_Name = "Trades" } });
             Table("Templates", new List<Template> { new Template { Id = 1, Name = "RBC trades" } });
             Table("TemplateDefinitions", new[] { ("Account", "InvestorAccount"), ("Date", "TransactionDate"), ("Type", "TransactionType"), ("Symbol", "Symbol"), ("Quantity", "Quantity"), ("Price", "Price") }
@@ -661,6 +664,14 @@ namespace M4.Tests
 
             var transaction = System.Threading.Tasks.Task.Run(() => talnetor.GetTransactionInfoAsync(new DateTime(2024, 6, 1), new DateTime(2024, 6, 30))).Result.Single();
             Assert.Equal("U1 2024-06-03 Buy MSFT.O 10 300", string.Join(" ", transaction.InvestorAccount, transaction.TransactionDate?.ToString("yyyy-MM-dd"), transaction.TransactionType, transaction.Symbol, transaction.Quantity, transaction.Price));
+
+            all(new[] { (ExxNode)Tree(tab).Nodes[0] }).Single(n => n.Text == "TRD_20240603.csv").Checked = false;
+            all(new[] { (ExxNode)Tree(tab).Nodes[0] }).Single(n => n.Text == "TRD_latest.csv").Checked = true;
+            Handler(tab, "btnOpenDialog_Click");
+            var undated = Application.OpenForms.OfType<CustodialDataFileImportDialog>().Last();
+            Until(() => Field<Control>(undated, "txtInitialDate").Text == DateTime.MinValue.ToShortDateString());
+            Answer<frmScheduleSetup>(setup => setup.Close()); // its Add Event opens the schedule's setup
+            Handler(tab, "mnuAddEvent_Click");
             foreach (var form in Application.OpenForms.OfType<CustodialDataFileImportDialog>().ToList())
                 form.Dispose();
         }

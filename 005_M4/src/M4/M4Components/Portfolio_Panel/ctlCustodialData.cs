@@ -1022,7 +1022,8 @@ namespace M4.M4Components.Portfolio_Panel
         /// <summary>
         /// Builds server paths for all checked files. For a dated file the fifth ancestor is the
         /// section and the third is the directory, whose text is looked up as ST_Show_Name. Main is
-        /// used under "Current custodial data" and Archived otherwise.
+        /// used under "Current custodial data" and Archived otherwise. An undated file's path is
+        /// built by GetCheckedFilePathWithLevel.
         /// </summary>
         public List<string> GetCheckedFilePathes()
         {
@@ -1032,7 +1033,9 @@ namespace M4.M4Components.Portfolio_Panel
             {
                 foreach (var node in nodes)
                 {
-                    if(node.Parent.Parent.Parent.Parent.Parent.Text == "Current custodial data") 
+                    if (node.data == null)
+                        fileNames.Add(GetCheckedFilePathWithLevel(node));
+                    else if(node.Parent.Parent.Parent.Parent.Parent.Text == "Current custodial data") 
                     {
                        // The file name is the node text up to the first '(', with trailing spaces
                        // removed. For example, "F.txt (x)" gives "F.txt".
@@ -1100,7 +1103,8 @@ namespace M4.M4Components.Portfolio_Panel
         }
         /// <summary>
         /// A file already marked Completed (LightSeaGreen) is included only if the user confirms
-        /// reprocessing. The symbol name is section/custodian/directory/year/month.
+        /// reprocessing. The symbol name is section/custodian/directory/year/month, or
+        /// section/custodian/directory for an undated file.
         /// </summary>
         public List<StructuredSymbol> GetCheckedStructuredSymbols()
         {
@@ -1115,21 +1119,22 @@ namespace M4.M4Components.Portfolio_Panel
                         var dialogResult = RadMessageBox.Show("Do you want to reprocess the file" + node.Name + "? If not, file will be ignored","Question dialog",MessageBoxButtons.YesNo,RadMessageIcon.Question);
                         if (dialogResult == DialogResult.No) { continue; }   
                     }
-                    string name = node.Parent.Parent.Parent.Parent.Parent.Text + "/"
+                    // An undated file has no year and month: its name ends with its directory.
+                    string name = node.data == null ? node.Parent.Parent.Parent.Text + "/" + node.Parent.Parent.Text + "/" + node.Parent.Text : node.Parent.Parent.Parent.Parent.Parent.Text + "/"
                         + node.Parent.Parent.Parent.Parent.Text + "/" + node.Parent.Parent.Parent.Text + "/" + node.Parent.Parent.Text + "/" + node.Parent.Text;
-                    symbols.Add(new StructuredSymbol(name, new ManagerSymbol(), GetCheckedFilePathes(node),node.Text, null,null));
+                    symbols.Add(new StructuredSymbol(name, new ManagerSymbol(), node.data == null ? GetCheckedFilePathWithLevel(node) : GetCheckedFilePathes(node),node.Text, null,null));
                 }
             }
             return symbols;
         }
 
         /// <summary>
-        /// Returns the earliest and latest dates among checked files. With none checked it returns
-        /// DateTime.MinValue..DateTime.MaxValue.
+        /// Returns the earliest and latest dates among checked dated files. With none checked it
+        /// returns DateTime.MinValue..DateTime.MaxValue.
         /// </summary>
         private (DateTime minDate, DateTime maxDate) getMinMaxDate()
         {
-            var nodes = GetFileNodes(this.trvStructure.Nodes, onlyVisble: false, onlyChecked: true);
+            var nodes = GetFileNodes(this.trvStructure.Nodes, onlyVisble: false, onlyChecked: true).Where(node => node.data != null).ToList();
             if (nodes != null && nodes.Count > 0)
             {
                 var minDate = (DateTime)nodes[0].data;

@@ -83,6 +83,23 @@ namespace M4.Tests
             Field<OutputWindow>(main, "_outputControl").Controls[0].Controls.Cast<TabPage>()
                 .SelectMany(p => ((ListView)p.Controls[0]).Items.Cast<ListViewItem>()).Select(i => i.SubItems[1].Text);
 
+        // The data manager, made by Load after the check, is made while the formulas service,
+        // which gives the feeds' sign-up links, can't be reached: its feeds come, with no link.
+        [Fact]
+        public void DataManagerIsMadeWithTheFormulasServiceDown()
+        {
+            var settings = UserSettings();
+            var url = settings["S_Trader_FormulasService_Service"];
+            settings["S_Trader_FormulasService_Service"] = "http://127.0.0.1:9/Service.asmx"; // nothing answers there
+            try
+            {
+                var main = Behind.MainWindow("IBDataFeed");
+                Assert.True(string.IsNullOrEmpty(main.DataManager.GetFeeds().Single(f => f.FeedKey == "IB").SignUpUrl));
+                main.DataManager.StopData();
+            }
+            finally { settings["S_Trader_FormulasService_Service"] = url; }
+        }
+
         // The login dialog logs in; the status bar counts the symbols watched on the feed.
         [Fact]
         public void LoginThenStatusBarCountsWatchedSymbols()

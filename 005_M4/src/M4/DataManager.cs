@@ -94,15 +94,16 @@ namespace M4
         public DataManager(frmMain frmMain)
         {
             _frmMain = frmMain;
-            // Sign-up links for feeds come from the formulas service. A payload that fails to
-            // deserialize leaves an empty list, so no feed gets a link.
+            // Sign-up links for feeds come from the formulas service. A service that can't be
+            // reached, or a payload that fails to deserialize, leaves an empty list, so no feed
+            // gets a link.
             var service = new FormulasService.Service();
-            var marr = service.GetDataFeedWebSites();
-            MemoryStream stream1 = null;
-            stream1 = new MemoryStream(marr);
-            stream1.Position = 0;
             try
             {
+                var marr = service.GetDataFeedWebSites();
+                MemoryStream stream1 = null;
+                stream1 = new MemoryStream(marr);
+                stream1.Position = 0;
                 var serializer = new XmlSerializer(typeof(List<DataFeedWebSite>));
                 _dataFeedWebSites = serializer.Deserialize(stream1) as List<DataFeedWebSite>;
             }

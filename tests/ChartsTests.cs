@@ -218,6 +218,19 @@ namespace M4.Tests
             Assert.True(main.mnuFileSaveChart.Enabled);
         }
 
+        // A local series of daily bars asked for its newest weeks, as a chart of it at 1 Week asks,
+        // gives as many weeks as asked, the last one up to its newest day.
+        [Fact]
+        public void LocalDailySeriesGivesTheNewestWeeksAsked()
+        {
+            var main = Main();
+            var source = OwnSeries(OwnBars(Temp("")));
+            var weeks = main.DataManager.GetHistory("No Feed (Local Data)", new ManagerSymbol(Own[0], source), ManagerPeriodicity.Weekly, 1, 3);
+            Until(() => weeks.IsCompleted);
+            Assert.Equal(3, weeks.Result.Data.Count);
+            Assert.Equal(BarStore.Read(Own[0]).Last().Close, weeks.Result.Data.Last().ClosePrice);
+        }
+
         // An Excel sheet opens as a local-data chart; one with fewer than 3 records is refused.
         [Fact]
         public void ExcelSheetOpensAsAChart()

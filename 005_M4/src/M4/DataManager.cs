@@ -1948,7 +1948,9 @@ namespace M4
             var source = symbol.Source as ILocalData;
             if (source != null)
             {
-                var result = await ReadLocalData(symbol, barsCount);
+                // The whole file is read: the range and the compression below leave fewer bars
+                // than lines, and the newest barsCount of them are kept at the end.
+                var result = await ReadLocalData(symbol);
 
                 if (startTime.HasValue && endTime.HasValue)
                     result = result.Where(b => b.TradeDate >= startTime && b.TradeDate <= endTime).ToList();

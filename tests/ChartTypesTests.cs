@@ -114,6 +114,25 @@ namespace M4.Tests
             Assert.Equal((price, volume + 12), (bar.ClosePrice, bar.Volume));
         }
 
+        // A further symbol added to a single-symbol chart whose own symbol has no bars (the feed
+        // has none of it) leaves the chart enabled.
+        [Fact]
+        public void FurtherSymbolOfAChartWithoutBarsLeavesItEnabled()
+        {
+            var main = Main("LC2DSingleSymbol");
+            main.CreateNewChart(new ChartCreateParams("IB"), new ChartSelection { Symbol = new ManagerSymbol("NOSUCH"),
+                Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 30, ChartControl = 2 });
+            var chart = Find(main);
+            using (var user = new User())
+            {
+                Pick(chart);
+                Until(() => user.Messages.Count > 0);
+                var added = chart.AddParalelSymbol(new ManagerSymbol("MSFT"), 0);
+                Until(() => added.IsCompleted);
+            }
+            Assert.True(chart.Enabled);
+        }
+
         // Custom on the Interval list, OKed at the interval its extra item already shows, keeps that
         // interval selected, shown once; the chart reloads at it once, taking the feed's quotes once.
         [Fact]

@@ -3055,6 +3055,7 @@ namespace M4.M4Components.Chart.Base.ControlsLightningChartSingleSymbol
             catch (Exception ex)
             {
                 _frmMain.WriteOutput(ex);
+                Enabled = true;
             }
         }
 

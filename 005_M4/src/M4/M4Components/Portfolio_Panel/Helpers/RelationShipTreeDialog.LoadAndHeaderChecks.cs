@@ -311,9 +311,8 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                     }
 
                     // Each fee column saves in two steps: first a reset call with no value and no
-                    // code, then one call per collected fee code. Only the reset reply is checked;
-                    // the replies from the per-code calls are assigned but never examined, so a
-                    // failure there is not shown.
+                    // code, then one call per collected fee code. Each reply is checked, and the
+                    // first failure is shown and ends the save.
                     if (e.ColumnIndex == _clmnRelReg.Index)
                     {
                         var result = formSvc.UpdatePortfoliosPercentFee(frmMain.GInstance.UserDataBaseName, null, null, false, false, true);
@@ -324,8 +323,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         }
 
                         foreach (var fee in relFees)
+                        {
                             result = formSvc.UpdatePortfoliosPercentFee(frmMain.GInstance.UserDataBaseName, fee.RegisteredAccFee.ToString(),
                                                                         fee.Rel_Code.Split('_')[0], false, true, false);
+                            if (!CommonUtils.IsDigitsOnly(result))
+                            {
+                                RadMessageBox.Show(result, "Error text", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                return;
+                            }
+                        }
                     }
                     else if (e.ColumnIndex == _clmnRelUnreg.Index)
                     {
@@ -337,8 +343,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         }
 
                         foreach (var fee in relFees)
+                        {
                             result = formSvc.UpdatePortfoliosPercentFee(frmMain.GInstance.UserDataBaseName, fee.NonRegisteredAccFee.ToString(),
                                                                         fee.Rel_Code.Split('_')[0], false, true, false);
+                            if (!CommonUtils.IsDigitsOnly(result))
+                            {
+                                RadMessageBox.Show(result, "Error text", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                return;
+                            }
+                        }
                     }
                     else if (e.ColumnIndex == _clmnCustReg.Index)
                     {
@@ -352,8 +365,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         }
 
                         foreach (var fee in custodians)
+                        {
                             result = formSvc.UpdatePortfoliosPercentFee(frmMain.GInstance.UserDataBaseName, fee.CustodyFee_Reg.ToString(),
                                                                         fee.Code, true, true, false);
+                            if (!CommonUtils.IsDigitsOnly(result))
+                            {
+                                RadMessageBox.Show(result, "Error text", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                return;
+                            }
+                        }
                     }
                     else if (e.ColumnIndex == _clmnCustUnreg.Index)
                     {
@@ -365,8 +385,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         }
 
                         foreach (var fee in custodians)
+                        {
                             result = formSvc.UpdatePortfoliosPercentFee(frmMain.GInstance.UserDataBaseName, fee.CustodyFee_NonReg.ToString(),
                                                                         fee.Code, true, true, false);
+                            if (!CommonUtils.IsDigitsOnly(result))
+                            {
+                                RadMessageBox.Show(result, "Error text", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                return;
+                            }
+                        }
                     }
                     else if (e.ColumnIndex == _clmnFeeReg.Index)
                     {
@@ -380,8 +407,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         }
 
                         foreach (var fee in relFees)
+                        {
                             result = formSvc.UpdatePortfoliosPerFee(frmMain.GInstance.UserDataBaseName, fee.RegPerfFrequency, fee.RegPerformanceFee.ToString(),
                                                                     fee.RegThreshold.ToString(), fee.RegThresholdType, fee.Rel_Code.Split('_')[0], true, false);
+                            if (!CommonUtils.IsDigitsOnly(result))
+                            {
+                                RadMessageBox.Show(result, "Error text", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                return;
+                            }
+                        }
                     }
                     else if (e.ColumnIndex == _clmnFeeUnreg.Index)
                     {
@@ -393,8 +427,15 @@ namespace M4.M4Components.Portfolio_Panel.Helpers
                         }
 
                         foreach (var fee in relFees)
+                        {
                             result = formSvc.UpdatePortfoliosPerFee(frmMain.GInstance.UserDataBaseName, fee.NonRegPerfFrequency, fee.NonRegPerformanceFee.ToString(),
                                                                     fee.NonRegThreshold.ToString(), fee.NonRegThresholdType, fee.Rel_Code.Split('_')[0], true, false);
+                            if (!CommonUtils.IsDigitsOnly(result))
+                            {
+                                RadMessageBox.Show(result, "Error text", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                return;
+                            }
+                        }
                     }
                     else if (e.ColumnIndex == _clmnReviewOverRide.Index)
                     {

@@ -35,7 +35,8 @@ namespace M4.Tests
         private static System.Configuration.ApplicationSettingsBase Settings => UserSettings();
 
         // Closing asks whether to save the workspace; Cancel keeps the window, No stops the
-        // feeds and saves the settings and the scheduler items.
+        // feeds and saves the settings and the scheduler items. A chart with changes, its tab
+        // after Chat & Media's, asks to save them: its Cancel keeps the window too.
         [Fact]
         public void ClosingAsksThenStopsTheFeedsOrStaysOpen()
         {
@@ -43,7 +44,7 @@ namespace M4.Tests
             Settings["LSTR"] = new string('K', 47); // the key the passed check read
             try
             {
-                using (var main = Behind.Loaded())
+                using (var main = Behind.Loaded("IBDataFeed"))
                 {
                     Started(main);
                     var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
@@ -52,8 +53,26 @@ namespace M4.Tests
                     Assert.True(closing.Cancel);
                     Assert.NotNull(main.DataManager);
 
+                    ctlChart chart = null;
+                    main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => chart = c },
+                        new ChartSelection { Symbol = new ManagerSymbol("AAPL"), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 20 });
+                    Until(() => chart != null);
+                    Answer<frmCustomIndicators>(d => d.Close()); // Insert Custom Indicator, closed: the chart has changes
+                    Call(chart, "mnuInsertCustomIndicator_Click", null, null);
+                    Settings["ChatServerAddress"] = "127.0.0.1:" + WebServices.ChatServer.DefaultPort;
+                    Call(main, "mnuChat_Click", null, null); // its tab comes first, before the chart's
+                    Assert.Equal(new[] { "ctlChat", "ctlChart" }, main.DockingManager.DockWindows.Select(w => w.Controls[0]).Where(c => c is ctlChat || c is ctlChart).Select(c => c.GetType().Name));
+                    void AnswerSaveChart(string button) => Answer<Form>(box => Field<Button[]>(box, "buttons").Single(b => b?.Text == button).PerformClick(), "Save chart");
                     closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
                     Answer<frmMainCloseDialog>(d => Click(d, "btnNo"));
+                    AnswerSaveChart("Cancel");
+                    Call(main, "frmMain_FormClosing", main, closing);
+                    Assert.True(closing.Cancel);
+                    Assert.NotNull(main.DataManager);
+
+                    closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                    Answer<frmMainCloseDialog>(d => Click(d, "btnNo"));
+                    AnswerSaveChart("No");
                     Call(main, "frmMain_FormClosing", main, closing);
                     Assert.False(closing.Cancel);
                     Assert.Null(main.DataManager);

@@ -281,7 +281,6 @@ namespace M4
 					else if (dockWindow.Controls[0].Name == "ctlChat")
 					{
 						((ctlChat)dockWindow.Controls[0]).Disconnect();
-						break;
 					}
 				}
 			}

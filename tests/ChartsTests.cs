@@ -101,7 +101,7 @@ namespace M4.Tests
 
         // A live chart as Create Live Data Chart opens it once the symbol is picked (no symbol: as the
         // user picks it in the dialog; daily unless asked otherwise), on the IB feed the data manager logs in to at start; null when none opens.
-        private static ctlChart Live(frmMain main, int bars, string symbol = "AAPL", ManagerPeriodicity periodicity = ManagerPeriodicity.Daily, int interval = 1)
+        internal static ctlChart Live(frmMain main, int bars, string symbol = "AAPL", ManagerPeriodicity periodicity = ManagerPeriodicity.Daily, int interval = 1)
         {
             Until(() => InteractiveBrokerDataFeed.Instance.LoggedIn);
             ctlChart chart = null;

@@ -53,10 +53,7 @@ namespace M4.Tests
                     Assert.True(closing.Cancel);
                     Assert.NotNull(main.DataManager);
 
-                    ctlChart chart = null;
-                    main.CreateNewChart(new ChartCreateParams("IB") { OnChartComplete = c => chart = c },
-                        new ChartSelection { Symbol = new ManagerSymbol("AAPL"), Periodicity = ManagerPeriodicity.Daily, BarInterval = 1, BarsCount = 20 });
-                    Until(() => chart != null);
+                    var chart = ChartsTests.Live(main, 20);
                     Answer<frmCustomIndicators>(d => d.Close()); // Insert Custom Indicator, closed: the chart has changes
                     Call(chart, "mnuInsertCustomIndicator_Click", null, null);
                     Settings["ChatServerAddress"] = "127.0.0.1:" + WebServices.ChatServer.DefaultPort;
